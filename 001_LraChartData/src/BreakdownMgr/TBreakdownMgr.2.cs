@@ -1,0 +1,11 @@
+namespace BreakdownMgr
+{
+   using Borland.Delphi;
+
+  [Borland.Delphi.TUnitName("BreakdownMgr")]
+  public partial class TBreakdownMgr : System.IDisposable
+  {
+
+  }
+
+}

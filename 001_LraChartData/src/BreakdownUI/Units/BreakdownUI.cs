@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using Analysis.Utils;
+using Analysis.GeneralUI;
+using Borland.Delphi.Units;
+
+namespace BreakdownUI.Units {
+using Borland.Vcl.Units;
+using Borland.Vcl;
+/// <summary>
+/// This class has no members.
+/// </summary>
+public sealed class BreakdownUI {
+}
+}

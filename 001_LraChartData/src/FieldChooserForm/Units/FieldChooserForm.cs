@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using Analysis.Utils;
+using Analysis.GeneralUI;
+using Borland.Delphi.Units;
+
+namespace FieldChooserForm.Units {
+using Borland.Vcl.Units;
+/// <summary>
+/// This class has no members.
+/// </summary>
+public sealed class FieldChooserForm {
+}
+}

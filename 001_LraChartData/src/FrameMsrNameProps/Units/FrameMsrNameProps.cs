@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+
+namespace FrameMsrNameProps.Units
+{
+    using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
+using Borland.Delphi.Classes; 
+using Borland.Delphi.Forms; 
+using Borland.Delphi.Graphics;
+using Borland.Vcl.MFC;
+using Borland.Vcl.Classes; 
+
+using Borland.Delphi.SysUtils; 
+using Borland.Vcl.ComCtrls; 
+using Borland.Vcl.Controls;
+using LraSeries.Units;
+
+    public sealed class FrameMsrNameProps
+    {
+/// <summary>
+/// Empty static constructor. This type holds no static members to set up.
+/// </summary>
+static FrameMsrNameProps()
+        {
+        }
+        public static void xv()
+        {
+        }
+    }
+}

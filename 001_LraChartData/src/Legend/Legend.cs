@@ -1,0 +1,23 @@
+using Borland.Delphi.System;
+using Borland.Delphi;
+
+namespace Legend
+{
+    using LegendNotInTree;
+    using LTPathServices;
+    using Borland.Vcl;
+    using Common;
+    using Windows;
+    using LrCriExprFrm;
+    using ExprBuilderServices;
+
+    //------------------------------------------------------------------------------
+    //------------------------------------------------------------------------------
+    [TUnitNameAttribute("Legend")]
+    public delegate void TLra_LegendOnItemHint(object Sender, string Title, ref string HintStr);
+    /// <summary>
+    /// The handler sets Exists and FullPath to report whether the titled item can be located.
+    /// </summary>
+    [TUnitNameAttribute("Legend")]
+    public delegate void TLra_LegendOnPopup(string Title, ref bool Exists, ref string FullPath);
+}

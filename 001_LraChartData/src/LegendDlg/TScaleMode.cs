@@ -1,0 +1,38 @@
+using Borland.Delphi.System;
+using Borland.Delphi;
+
+namespace LegendDlg
+{
+    using Borland.Vcl;
+    using LegendDlgLegend;
+    using Classes;
+    using TreeViewEx;
+    using TreeListWrapperLib;
+    using General;
+    using Windows;
+    using ResourceStrings;
+    using LegendCaption;
+    using UIInfoMsr;
+    using FormStyleMsr;
+    using VCLWrapperTypes;
+    using LegendImgs;
+    using SortData;
+    using VirtualTrees;
+    using Consysts;
+    using SimplifiedMsrData_TLB;
+    using LegendNotInTree;
+    using Logger;
+
+    /// <summary>
+    /// MANUAL_SCALE_MODE keeps the user's scale. The other modes compute the scale themselves, and
+    /// standardized mode normalizes values across measurements.
+    /// </summary>
+    [TUnitNameAttribute("LegendDlg")]
+    public enum TScaleMode : byte
+    {
+        MANUAL_SCALE_MODE = 0,
+        AUTO_MODE = 1,
+        SCALE_1_MODE = 2,
+        STANDARDIZED_MODE = 3,
+    }
+}

@@ -1,0 +1,20 @@
+using Borland.Delphi.System;
+using Borland.Delphi;
+
+namespace LraChartData
+{
+    using Node;
+    using Borland.Vcl;
+    using Trace;
+
+    /// <summary>
+    /// MsrTypeCodes holds one flag per measurement type code for this tree item.
+    /// </summary>
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+    internal struct MsrTreeItemInfo
+    {
+        public MsrsTree.TMsrTreeItem MsrTreeItem;
+        public bool[] MsrTypeCodes;
+        public TObjectList FloatingBD;
+    }
+}

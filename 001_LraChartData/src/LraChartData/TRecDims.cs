@@ -1,0 +1,18 @@
+namespace LraChartData
+{
+	using Borland.Delphi;
+	using Borland.Vcl;
+	using Borland.Delphi.Units;
+	using Analysis.ManagedLer;
+	using LraErrLib;
+	using LtErrorsLib;
+	
+	/// <summary>
+	/// A pair of integer dimensions, x and y.
+	/// </summary>
+	public struct TRecDims
+	{
+		public int x;
+		public int y;
+	}
+}

@@ -1,0 +1,112 @@
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Chart;
+using TeEngine;
+using TeeTools;
+
+namespace LraChartForm
+{
+    [TUnitNameAttribute("LraChartForm")]
+    public partial class TLra_TeeChartTools
+    {
+        [TMethodAttribute(4u)]
+        public static TTeeCustomTool FindToolOfClass(dw Self, TChart aChart, [TAliasTypeAttribute(typeof(TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc))] TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc aToolClass)
+        {
+            TTeeCustomTool result;
+
+            result = null;
+            // Returns the first tool that is an instance of aToolClass, subclasses included, or
+            // null when the chart has none. Null slots in the tool list are skipped.
+            int ToolsCount = aChart.Tools.Count;
+            for (int i = 0; i < ToolsCount; i++)
+            {
+                // IsInstanceOfType matches derived classes too, so asking for a base tool class
+                // can return a tool of a more specific class.
+                if ((object)aChart.Tools[i] != null && aToolClass.InstanceType().IsInstanceOfType(aChart.Tools[i]))
+                {
+                    result = aChart.Tools[i];
+                    break;
+                }
+            }
+            return result;
+        }
+
+        [TMethodAttribute(4u)]
+        public static TDrawLineTool FindDrawLineTool(dw Self, TChart aChart)
+        {
+            TDrawLineTool result;
+            // The cast is safe because FindToolOfClass only returns a tool of the requested class
+            // or null, so the result is null when the chart has no draw-line tool.
+            result = (TDrawLineTool)FindToolOfClass(Self, aChart, TDrawLineTool.__n2a22a354f6d97c56f0882f5d.__nb235c1e93c71e7796b98d39c);
+            return result;
+        }
+
+        public void Free()
+        {
+            Borland.Delphi.TObjectHelper.Free(this);
+        }
+
+        [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
+        public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        {
+            return Borland.Delphi.TObjectHelper.ClassType(this);
+        }
+
+        [TMethodAttribute(4u)]
+        public static string ClassName(dw Self)
+        {
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
+        }
+
+        [TMethodAttribute(4u)]
+        public static bool ClassNameIs(dw Self, [In] string Name)
+        {
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        }
+
+        [TMethodAttribute(4u)]
+        [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
+        public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(dw Self)
+        {
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
+        }
+
+        [TMethodAttribute(4u)]
+        public static System.Type ClassInfo(dw Self)
+        {
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
+        }
+
+        [TMethodAttribute(4u)]
+        public static bool InheritsFrom(dw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        {
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        }
+
+        [TMethodAttribute(4u)]
+        public static System.Reflection.MemberInfo MethodAddress(dw Self, [In] string AName)
+        {
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        }
+
+        [TMethodAttribute(4u)]
+        public static string MethodName(dw Self, System.Reflection.MemberInfo ACode)
+        {
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
+        }
+
+        public object FieldAddress([In] string AName)
+        {
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
+        }
+
+        public void Dispatch(ref object Message)
+        {
+            Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
+        }
+        static TLra_TeeChartTools()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.LraChartForm).TypeHandle);
+        }
+    }
+}

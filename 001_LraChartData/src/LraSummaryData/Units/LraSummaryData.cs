@@ -1,0 +1,47 @@
+using System.Windows.Forms;
+
+namespace LraSummaryData.Units
+{
+    using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
+using LRTypes.Units;
+using LraConstants.Units;
+using LraSummaryData;
+using UIGeneralClasses.Units;
+using LraChart.Units;
+using metadata.Units;
+using Borland.Delphi.Classes; 
+using Borland.Delphi.Forms; 
+using Borland.Delphi.Graphics;
+using Borland.Vcl.MFC;
+using Borland.Vcl.Classes; 
+
+using Borland.Delphi.SysUtils; 
+using Borland.Vcl.ComCtrls; 
+using Borland.Vcl.Controls;
+using LraBaseForm.Units;
+using Variants.Units;
+using Dialogs.Units;
+
+    public sealed class LraSummaryData
+    {
+        /// <summary>
+        /// Most summary fields allowed on one line. Because the type is byte, the value must stay
+        /// between 0 and 255.
+        /// </summary>
+        public const byte MAX_NUMBER_FIEALDS_IN_LINE = 40;
+        /// <summary>
+        /// Fixed text used for the result-name dimension. Any lookup that matches this string must
+        /// use exactly the same text.
+        /// </summary>
+        public const string RESULT_NAME_DIMENSION = "Result Name";
+static LraSummaryData()
+        {
+        }
+        public static void xt()
+        {
+        }
+    }
+}

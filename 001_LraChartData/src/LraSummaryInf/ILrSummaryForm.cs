@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Borland.Delphi.System;
+using Borland.Delphi;
+
+namespace LraSummaryInf
+{
+    using LrSummary_Intf;
+    using Borland.Vcl;
+    using MyIniFiles;
+
+    /// <summary>
+    /// Summary report contract reached through IMainForm.SummaryReport.
+    /// </summary>
+    [TUnitNameAttribute("LraSummaryInf")]
+    public interface ILrSummaryForm
+    {
+        /// <summary>
+        /// With bCopyImegs set, graph images are copied along with the summary. With UseIds set,
+        /// the summary is saved by ids rather than names.
+        /// </summary>
+        void SaveSummary([DefaultParameterValueAttribute(true)] bool bCopyImegs, [DefaultParameterValueAttribute(true)] bool UseIds);
+
+        [BrowsableAttribute(false)]
+        string WorkSpaceLocation {
+            get;
+            set;
+        }
+
+        TStringList GetTabUserNotes();
+    }
+}

@@ -1,0 +1,13 @@
+namespace SessionMgr
+{
+    using Borland.Delphi;
+    using System;
+
+    /// <summary>
+    /// Summary description for SessionMgr.
+    /// </summary>
+    [Borland.Delphi.TUnitName("SessionMgr")]
+    public partial class TLra_SessionMgr : System.IDisposable
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace UIInfoMsr
+{
+   using Borland.Delphi;
+
+  /// <summary>
+  /// Monitoring UI info type; it declares no members here.
+  /// </summary>
+  [Borland.Delphi.TUnitName("UIInfoMsr")]
+  public class TUIInfo
+  {
+
+  }
+
+}

@@ -1,0 +1,41 @@
+namespace Borland.Vcl.Units {
+  using Borland.Vcl;
+  using System;
+  using System.Runtime.InteropServices;
+  using System.Security;
+
+  internal sealed class Windows {
+    private static class DeclarationTypes {
+      private static IntPtr LPCWSTR;
+      private static IntPtr PSID;
+      private static IntPtr PSECURITY_DESCRIPTOR;
+      private static IntPtr FARPROC;
+      private static IntPtr TFarProc;
+      private static IntPtr PROC_22;
+      private static IntPtr ENUMRESTYPEPROC;
+      private static IntPtr ENUMRESNAMEPROC;
+      private static IntPtr ENUMRESLANGPROC;
+      private static IntPtr TWinTrustSubject;
+      private static IntPtr HDEVNOTIFY;
+    }
+    /// <summary>
+    /// SetLastError is on, so the Win32 error code can be read with Marshal.GetLastWin32Error after
+    /// a failed call.
+    /// </summary>
+    [DllImport("user32.dll", EntryPoint = "SetFocus", CharSet = CharSet.Ansi, SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: THandle()]
+    internal static extern IntPtr SetFocus([THandle()] IntPtr hWnd);
+    internal static uint RGB(byte r, byte g, byte b) {
+      // Packs red into the low byte, green into the next byte and blue into the third byte. For
+      // example, RGB(1,2,3) gives 0x030201.
+      uint Result = (uint)((r | (g << 8)) | (b << 16));
+      return Result;
+    }
+    static Windows() {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+    }
+  }
+}

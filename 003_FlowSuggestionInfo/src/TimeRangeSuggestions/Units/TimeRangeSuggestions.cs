@@ -1,0 +1,25 @@
+namespace TimeRangeSuggestions.Units {
+using Borland.Delphi;
+using Borland.Delphi.Classes;
+using StatisticClasses.Units;
+
+
+public sealed class TimeRangeSuggestions {
+	static TimeRangeSuggestions() {
+		Initialization();
+	}
+
+	class TypeReferences {
+		TTimeRangeSuggestions TTimeRangeSuggestions;
+		/// <summary>
+		/// Lists both the suggestion type and its array type.
+		/// </summary>
+		TTimeRangeSuggestions[] TTimeRangeSuggestionsArray;
+	}
+	/// <summary>
+	/// Empty: the unit keeps no shared state to prepare.
+	/// </summary>
+	public static void Initialization() {
+	}
+}
+} // End of TimeRangeSuggestions.Units namespace

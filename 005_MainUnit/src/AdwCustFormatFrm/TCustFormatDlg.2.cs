@@ -1,0 +1,95 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Security.Cryptography;
+using Analysis.CrossCutting;
+using Analysis.EventManager;
+using Analysis.CorrelationManager;
+using Analysis.Globalization;
+using Analysis.SLA;
+using Analysis.SLA.Extensions.OffPeakAlert;
+using Analysis.SLA.ResultParser;
+using Analysis.Utilities;
+using Analysis.Business;
+using Analysis.DataLayer;
+using Analysis.Logger;
+using Analysis.Reporting;
+using Analysis.ReportGeneration;
+using Analysis.ReportGenerator;
+using Analysis.ReportUI;
+using Analysis.Services;
+using Analysis.Loader;
+using Analysis.ScriptingEngine;
+using Analysis.SLA.Utilities;
+using ADODB;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.StandardsTool;
+using LraBaseForm;
+using LRAWrapperLib;
+using LraGlobals;
+using ManageDirDlg;
+using Microsoft.Win32;
+using OutputUIProj1;
+using ScrVuserImport;
+using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
+using PCLogger = RCW_LoggerLib.PCLogger;
+using Directory = System.IO.Directory;
+using Path = System.IO.Path;
+using StreamReader = System.IO.StreamReader;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using reportManager = RCW_ReportGeneratorLib.report_manager;
+using LraUIUtilities;
+using Analysis.UI.Common.UserControls;
+namespace AdwCustFormatFrm
+{
+   [Borland.Delphi.TUnitName("AdwCustFormatFrm")]
+   public partial class TCustFormatDlg : LraBaseForm.TAForm
+   {
+      /// <summary>
+      /// Metaclass for TCustFormatDlg, so the custom format dialog can be created from a class
+      /// reference.
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public class MetaTCustFormatDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
+      {
+         /// <summary>
+         /// This handle selects the concrete form. Keep it TCustFormatDlg, or another dialog is
+         /// built.
+         /// </summary>
+         public MetaTCustFormatDlg()
+         {
+            FInstanceTypeHandle = typeof(TCustFormatDlg).TypeHandle;
+            // Chains to TAForm's metaclass for class-level members not redefined here.
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+         }
+         static MetaTCustFormatDlg()
+         {
+            mk = new TCustFormatDlg.MetaTCustFormatDlg();
+            // Ensures TCustFormatDlg's static initialization happens before any instance exists.
+            // The runtime runs it once only.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustFormatDlg).TypeHandle);
+         }
+         /// <summary>
+         /// Owner-only factory returning a TCustFormatDlg owned by AOwner.
+         /// </summary>
+         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         {
+            object result = new TCustFormatDlg(AOwner);
+            return result;
+         }
+         /// <summary>
+         /// Full factory. Dummy and e reach the constructor unchanged; the defaults are 0 and
+         /// wpDefault.
+         /// </summary>
+         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         {
+            object result = new TCustFormatDlg(AOwner, Dummy, e);
+            return result;
+         }
+      }
+   }
+}

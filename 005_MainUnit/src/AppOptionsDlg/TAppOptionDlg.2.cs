@@ -1,0 +1,101 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Security.Cryptography;
+using ADODB;
+using Analysis.CrossCutting;
+using Analysis.EventManager;
+using Analysis.CorrelationManager;
+using Analysis.Globalization;
+using Analysis.SLA;
+using Analysis.SLA.Extensions.OffPeakAlert;
+using Analysis.SLA.ResultParser;
+using Analysis.Utilities;
+using Analysis.Business;
+using Analysis.DataLayer;
+using Analysis.Logger;
+using Analysis.Reporting;
+using Analysis.ReportGeneration;
+using Analysis.ReportGenerator;
+using Analysis.Loader;
+using Analysis.ReportUI;
+using Analysis.ScriptingEngine;
+using Analysis.Services;
+using Analysis.Globalization.Settings.Options;
+using Analysis.SLA.Extensions;
+using Analysis.SLA.Utilities;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.StandardsTool;
+using LraBaseForm;
+using LRAWrapperLib;
+using LraGlobals;
+using ManageDirDlg;
+using Microsoft.Win32;
+using OutputUIProj1;
+using ScrVuserImport;
+using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
+using PCLogger = RCW_LoggerLib.PCLogger;
+using Directory = System.IO.Directory;
+using Path = System.IO.Path;
+using StreamReader = System.IO.StreamReader;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using reportManager = RCW_ReportGeneratorLib.report_manager;
+using LraUIUtilities;
+using Analysis.UI.Common.UserControls;
+using System.Web;
+using gappCmdThinClientLib = Analysis.ApiDL.CmdThinClientLib.apiMgr;
+using System.Windows.Forms.VisualStyles;
+namespace AppOptionsDlg
+{
+   [Borland.Delphi.TUnitName("AppOptionsDlg")]
+   public partial class TAppOptionDlg : LraBaseForm.TAForm
+   {
+      /// <summary>
+      /// Metaclass for TAppOptionDlg: lets the form framework create this dialog from a class
+      /// reference without naming the concrete type.
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public class MetaTAppOptionDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
+      {
+         /// <summary>
+         /// The type handle stored here decides which form type the framework builds. If it is
+         /// copied from another stub and not changed, the wrong dialog opens.
+         /// </summary>
+         public MetaTAppOptionDlg()
+         {
+            FInstanceTypeHandle = typeof(TAppOptionDlg).TypeHandle;
+            // Links this metaclass to the base form's one, so inherited class-level behaviour
+            // resolves through TAForm.
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+         }
+         static MetaTAppOptionDlg()
+         {
+            lv = new TAppOptionDlg.MetaTAppOptionDlg();
+            // Runs TAppOptionDlg's type initializer now, before any instance is requested. The
+            // runtime does this at most once, so a repeat call does nothing.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAppOptionDlg).TypeHandle);
+         }
+         /// <summary>
+         /// Creates the dialog with only an owner. The owner's lifetime then governs the form's.
+         /// </summary>
+         public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component aOwner)
+         {
+            object result = new TAppOptionDlg(aOwner);
+            return result;
+         }
+         /// <summary>
+         /// Creates the dialog with Dummy and e passed through unchanged. A caller that omits them
+         /// gets 0 and wpDefault.
+         /// </summary>
+         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         {
+            object result = new TAppOptionDlg(AOwner, Dummy, e);
+            return result;
+         }
+      }
+   }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Security.Cryptography;
+using Analysis.CrossCutting;
+using Analysis.EventManager;
+using Analysis.CorrelationManager;
+using Analysis.Globalization;
+using Analysis.SLA;
+using Analysis.SLA.Extensions.OffPeakAlert;
+using Analysis.SLA.ResultParser;
+using Analysis.Utilities;
+using Analysis.Business;
+using Analysis.DataLayer;
+using Analysis.Logger;
+using Analysis.Reporting;
+using Analysis.ReportGeneration;
+using Analysis.ReportGenerator;
+using Analysis.ReportUI;
+using Analysis.Services;
+using Analysis.Loader;
+
+using Analysis.Globalization.Settings.Options;
+using Analysis.SLA.Extensions;
+
+
+using Analysis.ScriptingEngine;
+using Analysis.SLA.Utilities;
+using ADODB;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.StandardsTool;
+using LraBaseForm;
+using LRAWrapperLib;
+using LraGlobals;
+using ManageDirDlg;
+using Microsoft.Win32;
+using OutputUIProj1;
+using ScrVuserImport;
+using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
+using PCLogger = RCW_LoggerLib.PCLogger;
+using Directory = System.IO.Directory;
+using Path = System.IO.Path;
+using StreamReader = System.IO.StreamReader;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using reportManager = RCW_ReportGeneratorLib.report_manager;
+using LraUIUtilities;
+using Analysis.UI.Common.UserControls;
+namespace AppOptionsWebPageBreakdownDlg
+{
+   [Borland.Delphi.TUnitName("AppOptionsWebPageBreakdownDlg")]
+   public partial class TfrmAppOptionsWebPageBreakdown : LraBaseForm.TAForm
+   {
+      /// <summary>
+      /// Metaclass for TfrmAppOptionsWebPageBreakdown, used by the framework to create the web page
+      /// breakdown options page by class reference.
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public class MetaTfrmAppOptionsWebPageBreakdown : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
+      {
+         /// <summary>
+         /// The stored handle decides which form is built. A handle copied unchanged from another
+         /// stub would open the wrong page.
+         /// </summary>
+         public MetaTfrmAppOptionsWebPageBreakdown()
+         {
+            FInstanceTypeHandle = typeof(TfrmAppOptionsWebPageBreakdown).TypeHandle;
+            // Links to TAForm's metaclass so class-level lookups not handled here reach the base
+            // form.
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+         }
+         static MetaTfrmAppOptionsWebPageBreakdown()
+         {
+            md = new TfrmAppOptionsWebPageBreakdown.MetaTfrmAppOptionsWebPageBreakdown();
+            // Ensures TfrmAppOptionsWebPageBreakdown's type initializer has completed before the
+            // first instance is requested. Repeat calls have no effect.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAppOptionsWebPageBreakdown).TypeHandle);
+         }
+         /// <summary>
+         /// Creates the page owned by AOwner. The owner governs when it is released.
+         /// </summary>
+         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         {
+            object result = new TfrmAppOptionsWebPageBreakdown(AOwner);
+            return result;
+         }
+         /// <summary>
+         /// Creates the page forwarding Dummy and e untouched. Callers that omit them get 0 and
+         /// wpDefault.
+         /// </summary>
+         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         {
+            object result = new TfrmAppOptionsWebPageBreakdown(AOwner, Dummy, e);
+            return result;
+         }
+      }
+   }
+}

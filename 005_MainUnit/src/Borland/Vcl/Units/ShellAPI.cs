@@ -1,0 +1,96 @@
+using Borland.Delphi.Units;
+
+
+using Borland.Delphi;
+
+namespace Borland.Vcl.Units
+{
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+	using System.Security;
+	using System.Drawing;
+	using System.Windows.Forms;
+
+	/// <summary>
+	/// Shell file operations and document launching, with the structure layout chosen to match the
+	/// process bitness.
+	/// </summary>
+	internal  sealed class ShellAPI
+		{
+		/// <summary>
+		/// Entry point for a 4-byte pointer process, where the 32-bit structure layout is passed as
+		/// is.
+		/// </summary>
+		[DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
+		internal static extern int _SHFileOperation([In] ref _SHFILEOPSTRUCT lpFileOp);
+		
+		/// <summary>
+		/// Same shell entry point taking the 64-bit structure layout; reached from the wrapper
+		/// below when pointers are not 4 bytes.
+		/// </summary>
+		[DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
+		internal static extern int SHFileOperation([In] ref _SHFILEOPSTRUCT64 lpFileOp);
+		
+		[DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
+		[return: THandle]
+		internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, string Operation, string FileName, string Parameters, string Directory, int ShowCmd);
+		
+		/// <summary>
+		/// Overload for passing the operation as a raw pointer rather than a string, such as a null
+		/// pointer for the default verb.
+		/// </summary>
+		[DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
+		[return: THandle]
+		internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, IntPtr Operation, string FileName, string Parameters, string Directory, int ShowCmd);
+		
+		static ShellAPI()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+		}
+
+		/// <summary>
+		/// Callers always build the 32-bit structure; this wrapper converts it when the process
+		/// runs with 8-byte pointers.
+		/// </summary>
+		internal static int SHFileOperation([In] _SHFILEOPSTRUCT lpFileOp)
+		{
+			int result;
+			// Pointer size decides which native layout the shell expects; passing the wrong one
+			// would misplace every field after the window handle.
+			if (IntPtr.Size == 4)
+			{
+				result = ShellAPI._SHFileOperation(ref lpFileOp);
+			}
+			else
+			{
+				// Every field is copied across one by one because the two structure types share no
+				// layout.
+				_SHFILEOPSTRUCT64 _TSHFILEOPSTRUCT = new _SHFILEOPSTRUCT64();
+				_TSHFILEOPSTRUCT.Wnd = lpFileOp.Wnd;
+				_TSHFILEOPSTRUCT.wFunc = lpFileOp.wFunc;
+				_TSHFILEOPSTRUCT.pFrom = lpFileOp.pFrom;
+				_TSHFILEOPSTRUCT.pTo = lpFileOp.pTo;
+				_TSHFILEOPSTRUCT.fFlags = lpFileOp.fFlags;
+				// Copied into the 64-bit structure only; the value the shell sets after the call
+				// is not written back to lpFileOp, so callers of this wrapper never see the
+				// aborted flag on 64-bit.
+				_TSHFILEOPSTRUCT.fAnyOperationsAborted = lpFileOp.fAnyOperationsAborted;
+				_TSHFILEOPSTRUCT.hNameMappings = lpFileOp.hNameMappings;
+				_TSHFILEOPSTRUCT.lpszProgressTitle = lpFileOp.lpszProgressTitle;
+                result = ShellAPI.SHFileOperation(ref _TSHFILEOPSTRUCT);
+			}
+			return result;
+		}
+
+		private  class ShellExecuteError
+		{
+			private _SHFILEOPSTRUCT TSHFileOpStruct = new _SHFILEOPSTRUCT();
+			private _SHFILEOPSTRUCT SHFILEOPSTRUCT;
+			private _SHFILEOPSTRUCT64 TSHFileOpStruct64 = new _SHFILEOPSTRUCT64();
+			private _SHFILEOPSTRUCT64 SHFILEOPSTRUCT64;
+		}
+	}
+}

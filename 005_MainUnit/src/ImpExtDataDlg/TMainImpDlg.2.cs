@@ -1,0 +1,111 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Security.Cryptography;
+using Analysis.CrossCutting;
+using Analysis.EventManager;
+using Analysis.CorrelationManager;
+using Analysis.Globalization;
+using Analysis.SLA;
+using Analysis.SLA.Extensions.OffPeakAlert;
+using Analysis.SLA.ResultParser;
+using Analysis.Utilities;
+using Analysis.Business;
+using Analysis.DataLayer;
+using Analysis.Logger;
+using Analysis.Reporting;
+using Analysis.ReportGeneration;
+using Analysis.ReportGenerator;
+using Analysis.ReportUI;
+using Analysis.Services;
+using Analysis.Loader;
+using Analysis.ScriptingEngine;
+using Analysis.SLA.Utilities;
+using ADODB;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.StandardsTool;
+using LraBaseForm;
+using LRAWrapperLib;
+using LraGlobals;
+using ManageDirDlg;
+using Microsoft.Win32;
+using OutputUIProj1;
+using ScrVuserImport;
+using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
+using PCLogger = RCW_LoggerLib.PCLogger;
+using Directory = System.IO.Directory;
+using Path = System.IO.Path;
+using StreamReader = System.IO.StreamReader;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using reportManager = RCW_ReportGeneratorLib.report_manager;
+using LraUIUtilities;
+using Analysis.UI.Common.UserControls;
+using Analysis.Services.ScriptViewer.Script.Data;
+using Analysis.Services.ScriptViewer.Script.Data.Action;
+using Borland.Vcl.ComCtrls;
+using Analysis.Services.ScriptViewer.Script.Data.Common;
+using Analysis.Services.ScriptViewer.Script.Data.Event;
+using Analysis.Services.ScriptViewer.Script.Data.Function;
+using Analysis.Services.ScriptViewer.Script.Data.LineComment;
+using Analysis.Services.ScriptViewer.Script.Data.LRThinkTime;
+using Analysis.Services.ScriptViewer.Script.Data.Segment;
+using Analysis.Services.ScriptViewer.Script.Data.Transaction;
+using Analysis.Services.ScriptViewer.Script.Data.XmlComment;
+using Borland.Vcl.Dialogs;
+using Analysis.CppParser;
+namespace ImpExtDataDlg
+{
+   [Borland.Delphi.TUnitName("ImpExtDataDlg")]
+   public partial class TMainImpDlg : LraBaseForm.TAForm
+   {
+      /// <summary>
+      /// Metaclass for TMainImpDlg, used by the framework to create the external-data import dialog
+      /// from a class reference.
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public class MetaTMainImpDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
+      {
+         /// <summary>
+         /// The stored type handle decides which form the framework builds. It must stay
+         /// TMainImpDlg, or the import entry point would open a different dialog.
+         /// </summary>
+         public MetaTMainImpDlg()
+         {
+            FInstanceTypeHandle = typeof(TMainImpDlg).TypeHandle;
+            // Chains to TAForm's metaclass so class-level lookups that this stub does not handle
+            // reach the base form.
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+         }
+         static MetaTMainImpDlg()
+         {
+            mi = new TMainImpDlg.MetaTMainImpDlg();
+            // Forces TMainImpDlg's static initialization before any instance is created. The
+            // runtime runs a type initializer at most once per application domain, so this call is
+            // a no-op if it already ran.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMainImpDlg).TypeHandle);
+         }
+         /// <summary>
+         /// Owner-only factory. It returns a new TMainImpDlg owned by AOwner, which governs the
+         /// form's lifetime.
+         /// </summary>
+         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         {
+            object result = new TMainImpDlg(AOwner);
+            return result;
+         }
+         /// <summary>
+         /// Full factory. Dummy and e are forwarded exactly as received; callers that omit them get
+         /// 0 and wpDefault.
+         /// </summary>
+         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         {
+            object result = new TMainImpDlg(AOwner, Dummy, e);
+            return result;
+         }
+      }
+   }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace RG_AnalysisInjector
+{
+	[Borland.Delphi.TUnitName("RG_AnalysisInjector")]
+	public partial class TaskEventArgs : System.EventArgs
+	{
+		/// <summary>
+		/// Metaclass for the progress event arguments. It has a single Create that takes a task
+		/// name and a percent.
+		/// </summary>
+		[System.CLSCompliant(false)]
+		[ComVisible(false)]
+		public new class MetaTaskEventArgs : Borland.Delphi.__na21253d601aa31a4612b438b
+		{
+			internal static MetaTaskEventArgs FFactory;
+			
+			public MetaTaskEventArgs()
+			{
+				this.FInstanceTypeHandle = typeof(TaskEventArgs).TypeHandle;
+			} //Create
+			
+			static MetaTaskEventArgs()
+			{
+				FFactory = new TaskEventArgs.MetaTaskEventArgs();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TaskEventArgs).TypeHandle);
+			} //_cctor
+			
+			public virtual object Create(string task, int percent)
+			{
+				// percent is passed on without a range check.
+				return new TaskEventArgs(task, percent);
+			} //Create
+		} //MetaTaskEventArgs
+	} //TaskEventArgs
+} //RG_AnalysisInjector

@@ -1,0 +1,9 @@
+namespace RG_ScriptsIP.Units
+{
+    /// <summary>
+    /// Empty sealed class; holds no members in this unit.
+    /// </summary>
+    public sealed class RG_ScriptsIP
+    {
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Security.Cryptography;
+using Analysis.CrossCutting;
+using Analysis.EventManager;
+using Analysis.CorrelationManager;
+using Analysis.Globalization;
+using Analysis.SLA;
+using Analysis.SLA.Extensions.OffPeakAlert;
+using Analysis.SLA.ResultParser;
+using Analysis.Utilities;
+using Analysis.Business;
+using Analysis.DataLayer;
+using Analysis.Logger;
+using Analysis.Reporting;
+using Analysis.ReportGeneration;
+using Analysis.ReportGenerator;
+using Analysis.ReportUI;
+using Analysis.Services;
+using Analysis.Scheduling;
+using Analysis.ScriptingEngine;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.StandardsTool;
+using LraBaseForm;
+using LRAWrapperLib;
+using LraGlobals;
+using ManageDirDlg;
+using Microsoft.Win32;
+using OutputUIProj1;
+using ScrVuserImport;
+using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
+using PCLogger = RCW_LoggerLib.PCLogger;
+using Directory = System.IO.Directory;
+using Path = System.IO.Path;
+using StreamReader = System.IO.StreamReader;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using reportManager = RCW_ReportGeneratorLib.report_manager;
+using LraUIUtilities;
+using Analysis.UI.Common.UserControls;
+namespace ScenarioSchDlg
+{
+   [Borland.Delphi.TUnitName("ScenarioSchDlg")]
+   public partial class TScenSchDlg : LraBaseForm.TAForm
+   {
+      /// <summary>
+      /// Metaclass for TScenSchDlg, through which the framework creates the scenario scheduling
+      /// dialog by class reference.
+      /// </summary>
+      [System.CLSCompliant(false), ComVisible(false)]
+      public class MetaTScenSchDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
+      {
+         /// <summary>
+         /// This handle must name TScenSchDlg, because the framework instantiates exactly what it
+         /// names.
+         /// </summary>
+         public MetaTScenSchDlg()
+         {
+            FInstanceTypeHandle = typeof(TScenSchDlg).TypeHandle;
+            // Points at TAForm's metaclass for class-level behaviour not redefined here.
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+         }
+         static MetaTScenSchDlg()
+         {
+            mh = new TScenSchDlg.MetaTScenSchDlg();
+            // Ensures TScenSchDlg's type initializer has run before first use. Calls after the
+            // first do nothing.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TScenSchDlg).TypeHandle);
+         }
+         /// <summary>
+         /// Builds the dialog owned by AOwner, with no further arguments.
+         /// </summary>
+         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         {
+            object result = new TScenSchDlg(AOwner);
+            return result;
+         }
+         /// <summary>
+         /// Builds the dialog with Dummy and e forwarded untouched, defaulting to 0 and wpDefault.
+         /// </summary>
+         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         {
+            object result = new TScenSchDlg(AOwner, Dummy, e);
+            return result;
+         }
+      }
+   }
+}

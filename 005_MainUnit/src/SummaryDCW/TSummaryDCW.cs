@@ -1,0 +1,32 @@
+namespace SummaryDCW
+{
+    #region Interface
+
+    using Borland.Delphi;
+    using Borland.Delphi.Units;
+    using Borland.Vcl;
+    using Borland.Vcl.Units;
+    using DockContentWrapper;
+    using SummaryForm;
+    using WeifenLuo.WinFormsUI;
+    #endregion Interface
+
+    #region Implementation
+
+    /// <summary>
+    /// Implementation of Pascal unit SummaryDCW in file SummaryDCW.pas.
+    /// </summary>
+    [TUnitName("SummaryDCW")]
+    public class TSummaryDCW : TDockContentWrapper
+    {
+        public TSummaryDCW(TForm WrappedControl) : base(WrappedControl)
+        {
+            // Every dock position is allowed, including document tabs.
+            DockableAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight |
+                DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
+            // No close button, so the user cannot close this summary window.
+            CloseButton = false;
+        }
+    }
+    #endregion Implementation
+}

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+
+using Borland.Delphi;
+using Borland.Vcl;
+
+namespace RITransactionsForm.Units
+{
+    using cxControls.Units;
+    using cxContainer.Units;
+    using cxEdit.Units;
+    using cxLabel.Units;
+    using cxGroupBox.Units;
+    using cxCheckBox.Units;
+    using cxTextEdit.Units;
+    using cxMaskEdit.Units;
+    using cxSpinEdit.Units;
+    using cxButtonEdit.Units;
+
+    using cxPC.Units;
+
+    using ReportItemFilterForm.Units;
+    using eReportSelectedItemsForm.Units;
+    using RIForm.Units;
+
+    public sealed class RITransactionsForm
+    {
+        /// <summary>
+        /// Transactions form variable. The unit imports the filter, selected items and report item
+        /// form namespaces alongside the editor controls.
+        /// </summary>
+        private TRIFormTransactions TRIFormTransactions;
+    }
+}

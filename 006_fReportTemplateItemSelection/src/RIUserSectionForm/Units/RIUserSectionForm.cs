@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+using Borland.Delphi;
+using Borland.Vcl;
+
+namespace RIUserSectionForm.Units
+{
+    using cxControls.Units;
+    using cxContainer.Units;
+    using cxEdit.Units;
+    using cxTextEdit.Units;
+    using cxGroupBox.Units;
+
+    using eReportRTFTextForm.Units;
+    using RIForm.Units;
+
+    public sealed class RIUserSectionForm
+    {
+        /// <summary>
+        /// This unit keeps two variables, the section value and its form, both private here.
+        /// </summary>
+        private ERIUserSection ERIUserSection;
+        private TRIFormUserSection TRIFormUserSection;
+    }
+}

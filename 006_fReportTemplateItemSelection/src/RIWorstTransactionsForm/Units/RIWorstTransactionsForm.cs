@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+using Borland.Delphi;
+using Borland.Vcl;
+
+namespace RIWorstTransactionsForm.Units
+{
+    using cxControls.Units;
+    using cxContainer.Units;
+    using cxEdit.Units;
+    using cxGroupBox.Units;
+    using cxTextEdit.Units;
+    using cxMaskEdit.Units;
+    using cxSpinEdit.Units;
+    using cxCheckBox.Units;
+    
+    using RIForm.Units;
+
+    public sealed class RIWorstTransactionsForm
+    {
+        /// <summary>
+        /// Worst transactions form variable. It is private, so only code inside this class can
+        /// reach it.
+        /// </summary>
+        private TFormRIWorstTransactions TFormRIWorstTransactions;
+    }
+}

@@ -1,0 +1,96 @@
+using System.Windows.Forms;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using cxTEEGrid;
+using RTSWrapperLib.Controls;
+using Borland.Vcl.Design.DesignEditors;
+using cxGrid;
+using cxCustomData;
+using cxData;
+using RTSWrapperLib;
+using cxDBData;
+using cxGridCustomView;
+using cxGridLevel;
+using cxGraphics;
+using cxVariants;
+using cxDataStorage;
+using cxEdit;
+using cxDBLookupComboBox;
+using cxStyles;
+using cxCustomPivotGrid;
+using cxTL;
+using cxTLData;
+using cxDropDownEdit;
+using cxMaskEdit;
+using cxCurrencyEdit;
+using cxHyperLinkEdit;
+using cxImageEdit;
+using cxRadioGroup;
+using cxCheckBox;
+using cxCustomEdit;
+using cxCheckListBox;
+using cxButtonEdit;
+using Analysis.Api;
+using cxCalendar;
+using cxLookAndFeels;
+using cxExportUtils;
+using System.ServiceModel.Diagnostics;
+using Analysis.Trending.types;
+using Analysis.ChartUI;
+using Analysis.SLA.TargetLines;
+using Analysis.LTErrors.Inf;
+using Analysis.LTErrors.types;
+using cxGridDBTableView;
+using System.Data.SqlTypes;
+using Analysis.Trending.forms;
+using Analysis.Trending;
+using Analysis.LTErrors;
+using cxTiles;
+
+namespace ReportTextPreviewControl.Units
+{
+  using System.Runtime.CompilerServices;
+  using Analysis.Fase;
+  using Analysis.Strict12;
+  using Analysis.Strict7;
+  using Analysis.Strict8;
+  using Analysis.TimingUtils;
+  using Stimulsoft.Report;
+  using Borland.Vcl.Units;
+  using cxGridTableView.Strict;
+  using ListBox;
+  using Loader.Loader;
+  using RIForm.Units;
+  using RIUFunctions.Units;
+  using ReportItemFilterForm.Units;
+  using ReportTabHandler;
+  using Stimulsoft.Report.Components;
+  using Stimulsoft.Report.Export;
+  using Styles;
+  using System.Windows.Forms;
+  using Analysis.ReportGenerator;
+
+  /// <summary>
+  /// Constants for the text preview control: the text area margin and the resource keys for the
+  /// paragraph captions.
+  /// </summary>
+  public static class ReportTextPreviewControl
+  {
+    /// <summary>
+    /// Margin around the text area. It is declared as a byte, so any value must stay within 0 to
+    /// 255.
+    /// </summary>
+    public const byte TEXT_AREA_MARGINES = 5;
+    /// <summary>
+    /// PREV_PARA, CUR_PARA and NEXT_PARA are resource keys, not display text. Each follows the
+    /// pattern unit:type.method:name and is resolved through the resource string mechanism.
+    /// Renaming a key breaks its lookup.
+    /// </summary>
+    [Borland.Delphi.TResourceKeyStringAttribute]
+    public const string PREV_PARA = "ReportTextPreviewControl:TReportTextPreviewControl.Create:PREV_PARA";
+    [Borland.Delphi.TResourceKeyStringAttribute]
+    public const string CUR_PARA = "ReportTextPreviewControl:TReportTextPreviewControl.Create:CUR_PARA";
+    [Borland.Delphi.TResourceKeyStringAttribute]
+    public const string NEXT_PARA = "ReportTextPreviewControl:TReportTextPreviewControl.Create:NEXT_PARA";
+  }
+}

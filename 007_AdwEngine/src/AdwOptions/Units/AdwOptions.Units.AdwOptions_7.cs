@@ -1,0 +1,9 @@
+namespace AdwOptions.Units
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public sealed class AdwOptions
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Borland.Vcl.Units
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal sealed class WinSpool
+    {
+    }
+}
