@@ -174,8 +174,8 @@ namespace DiagAlerts
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -337,8 +337,8 @@ namespace DiagAlerts
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }

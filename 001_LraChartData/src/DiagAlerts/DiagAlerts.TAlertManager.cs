@@ -321,7 +321,7 @@ namespace DiagAlerts
                 }
                 if (position == -1)
                 {
-                    dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name");
+                    dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name");
                     if (globalDim?.DimensionValuesCount == 1)
                     {
                         globalDim.GetDimensionValue(0, ref transactionName);
@@ -366,7 +366,7 @@ namespace DiagAlerts
                 }
                 if (position == -1)
                 {
-                    dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name");
+                    dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name");
                     if (globalDim?.DimensionValuesCount == 1)
                     {
                         globalDim.GetDimensionValue(0, ref serverName);
@@ -462,7 +462,7 @@ namespace DiagAlerts
 
         internal void ApplyContextToDimension(object chartData, string dimName, string dimVal, LraResult.TLra_ResultMgr resultMgr)
         {
-            dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)resultMgr.GlobalMetadata).GetDimensionObj(dimName);
+            dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)resultMgr.GlobalMetadata).GetDimensionObj(dimName);
             bool relevant = (chartData as LraChartData.TLra_SingleChartData).isDimensionRelevent(dimName);
             if (globalDim != null && relevant)
             {
@@ -881,7 +881,7 @@ namespace DiagAlerts
                     {
                         TAlertReport report = new TAlertReport(seriesSetOfBuckets[bucketIndex].Alerts[alertIndex]);
                         int position = report.alertContext.IndexOfName("SAP Transaction Name");
-                        dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name");
+                        dimension.TLra_Dimension globalDim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name");
                         if (position != -1)
                         {
                             if (globalDim?.DimensionValuesCount == 1)

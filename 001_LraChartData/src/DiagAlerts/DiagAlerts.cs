@@ -182,48 +182,48 @@ public void Free()
 Borland.Delphi.TObjectHelper.Free(this);
 }
 
-public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+public Borland.Delphi.TClass ClassType()
 {
 return Borland.Delphi.TObjectHelper.ClassType(this);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string ClassName(TAlertsDataDocClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassName(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static bool ClassNameIs(TAlertsDataDocClass Self, string Name)
 {
 return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TAlertsDataDocClass Self)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static Borland.Delphi.TClass ClassParent(TAlertsDataDocClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassParent(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Type ClassInfo(TAlertsDataDocClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static bool InheritsFrom(TAlertsDataDocClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static bool InheritsFrom(TAlertsDataDocClass Self, Borland.Delphi.TClass AClass)
 {
 return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Reflection.MemberInfo MethodAddress(TAlertsDataDocClass Self, string AName)
 {
 return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string MethodName(TAlertsDataDocClass Self, System.Reflection.MemberInfo ACode)
 {
 return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -252,7 +252,7 @@ int RetVal;
 
 if (rec1 != null && rec2 != null && rec1.AlertReportInstance != null && rec2.AlertReportInstance != null)
 {
-RetVal = Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(rec1.AlertReportInstance.name, rec2.AlertReportInstance.name);
+RetVal = Borland.Delphi.Units.System.CompareStr(rec1.AlertReportInstance.name, rec2.AlertReportInstance.name);
 if (RetVal == 0 && rec1.RuleIndicator == rec2.RuleIndicator && ((Borland.Vcl.TStrings)rec1.AlertReportInstance.alertContext).Equals(rec2.AlertReportInstance.alertContext))
 {
 if (rec1.BucketEndTime >= rec2.BucketStartTime)
@@ -386,48 +386,48 @@ public void Free()
 Borland.Delphi.TObjectHelper.Free(this);
 }
 
-public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+public Borland.Delphi.TClass ClassType()
 {
 return Borland.Delphi.TObjectHelper.ClassType(this);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string ClassName(TFullAlertsDataCollectionClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassName(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static bool ClassNameIs(TFullAlertsDataCollectionClass Self, string Name)
 {
 return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFullAlertsDataCollectionClass Self)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static Borland.Delphi.TClass ClassParent(TFullAlertsDataCollectionClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassParent(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Type ClassInfo(TFullAlertsDataCollectionClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static bool InheritsFrom(TFullAlertsDataCollectionClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static bool InheritsFrom(TFullAlertsDataCollectionClass Self, Borland.Delphi.TClass AClass)
 {
 return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Reflection.MemberInfo MethodAddress(TFullAlertsDataCollectionClass Self, string AName)
 {
 return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string MethodName(TFullAlertsDataCollectionClass Self, System.Reflection.MemberInfo ACode)
 {
 return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -551,48 +551,48 @@ public void Free()
 Borland.Delphi.TObjectHelper.Free(this);
 }
 
-public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+public Borland.Delphi.TClass ClassType()
 {
 return Borland.Delphi.TObjectHelper.ClassType(this);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string ClassName(TAlertDataRecClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassName(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static bool ClassNameIs(TAlertDataRecClass Self, string Name)
 {
 return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TAlertDataRecClass Self)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static Borland.Delphi.TClass ClassParent(TAlertDataRecClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassParent(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Type ClassInfo(TAlertDataRecClass Self)
 {
 return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
-public static bool InheritsFrom(TAlertDataRecClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+[Borland.Delphi.TMethodAttribute(4u)]
+public static bool InheritsFrom(TAlertDataRecClass Self, Borland.Delphi.TClass AClass)
 {
 return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static System.Reflection.MemberInfo MethodAddress(TAlertDataRecClass Self, string AName)
 {
 return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 
-[Borland.Delphi.TMethodAttribute(4)]
+[Borland.Delphi.TMethodAttribute(4u)]
 public static string MethodName(TAlertDataRecClass Self, System.Reflection.MemberInfo ACode)
 {
 return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -6,7 +6,6 @@ using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 using Borland.Vcl;
 using Logging;
-using Borland.Vcl.Classes;
 
 
 using MemUtils;

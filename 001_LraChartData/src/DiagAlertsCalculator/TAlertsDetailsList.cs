@@ -118,7 +118,7 @@ namespace DiagAlertsCalculator
             }
             __with2.m_Alerts = createArray;
             m_length = inLength;
-            m_count = Borland.Vcl.Units.Math.Min(m_count, m_length);
+            m_count = global::System.Math.Min(m_count, m_length);
         }
         /// <summary>
         /// Since count never exceeds m_length, this test always passes, so the array grows by one
@@ -170,38 +170,38 @@ namespace DiagAlertsCalculator
         {
             return TObjectHelper.ClassType(this);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string ClassName(MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static Type ClassInfo(MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool InheritsFrom(MetaClass Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

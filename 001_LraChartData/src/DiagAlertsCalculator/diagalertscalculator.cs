@@ -2,11 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Controls;
 using Borland.Vcl;
-using Borland.Vcl.Controls;
 
 //Unit DiagAlertsCalculator
 
@@ -118,8 +114,8 @@ namespace DiagAlertsCalculator
 			{
 				// the .GlobalMetadata is now accessible via LRA
 				//( new 8-july)
-				transDim = ((TLra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name") as TLra_DiscreteDimension;
-				serverDim = ((TLra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name") as TLra_DiscreteDimension;
+				transDim = ((TGalratra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Transaction Name") as TLra_DiscreteDimension;
+				serverDim = ((TGalratra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name") as TLra_DiscreteDimension;
 
 				if (transDim != null && serverDim != null)
 				{
@@ -209,7 +205,7 @@ namespace DiagAlertsCalculator
 			{
 				// the .GlobalMetadata is now accessible via LRA
 				//( new 8-july)
-				serverDim = ((TLra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name") as TLra_DiscreteDimension;
+				serverDim = ((TGalratra_DimensionMetaDataInfo)m_ResultMgr.GlobalMetadata).GetAnyDimByName("SAP Server Name") as TLra_DiscreteDimension;
 
 				if (serverDim != null)
 				{

@@ -97,7 +97,7 @@ namespace DockContentImages
             // keeps its old content.
             if (Lra_Functions.Units.Lra_Functions.IsFileInUse(LayoutFileName))
             {
-                m_logger.Log(RCW_PCLogger.LogLevel.llError, "TDockContentImagesForm.SaveLayout: Unable to save layout to file: " + LayoutFileName + "; file in use.", "", -1);
+                m_logger.Log(RCW_PCLogger.LogLevel.LogError, "TDockContentImagesForm.SaveLayout: Unable to save layout to file: " + LayoutFileName + "; file in use.", "", -1);
                 return;
             }
             m_DockPanel.SaveAsXml(LayoutFileName);
@@ -108,7 +108,7 @@ namespace DockContentImages
             // A missing layout file leaves the current layout untouched. Only an error is logged.
             if (!Borland.Vcl.Units.SysUtils.FileExists(LayoutFileName))
             {
-                m_logger.Log(RCW_PCLogger.LogLevel.llError, "TDockContentImagesForm.LoadLayout: Unable to load layout from file: " + LayoutFileName + "; file not found.", "", -1);
+                m_logger.Log(RCW_PCLogger.LogLevel.LogError, "TDockContentImagesForm.LoadLayout: Unable to load layout from file: " + LayoutFileName + "; file not found.", "", -1);
                 return;
             }
 
@@ -158,8 +158,8 @@ namespace DockContentImages
                 }
                 catch (System.Exception E)
                 {
-                    m_logger.Log(RCW_PCLogger.LogLevel.llError, "TDockContentImagesForm.LoadLayout: Failed to load layout from filename: " + LayoutFileName, E);
-                    m_logger.Log(RCW_PCLogger.LogLevel.llWarning, "TDockContentImagesForm.LoadLayout: Trying to load stored layout from file: " + LayoutFileName, "", -1);
+                    m_logger.Log(RCW_PCLogger.LogLevel.LogError, "TDockContentImagesForm.LoadLayout: Failed to load layout from filename: " + LayoutFileName, E);
+                    m_logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TDockContentImagesForm.LoadLayout: Trying to load stored layout from file: " + LayoutFileName, "", -1);
                     // This fallback runs outside the inner try. If the stored layout also fails,
                     // the exception leaves the method, and the finally block still deletes the
                     // temp file and resumes layout.

@@ -27,7 +27,7 @@ namespace ErrorsHelper
 			bool retval = false;
 			/* first log */
 			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
-			vLogger.Log(LogLevel.Debug, "TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath was entered. OutputMdbPath = "
+			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath was entered. OutputMdbPath = "
 				+ OutputMdbPath, "", -1);
 			try
 			{
@@ -58,7 +58,7 @@ namespace ErrorsHelper
 			catch (Exception e)
 			{
 				vPreservException = e;
-				vLogger.Log(LogLevel.Trace, 
+				vLogger.Log(LogLevel.LogDebug, 
 					String.Format("{0}: Exception occurred while connecting errors database {1}. Inner message: {2}", 
 					"TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath", 
 					OutputMdbPath, 
@@ -70,7 +70,7 @@ namespace ErrorsHelper
 					Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_WHILE_CONNECT_DB"),
 					new object[] { OutputMdbPath }), vPreservException);
 			}
-			vLogger.Log(LogLevel.Debug, "TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath ended. Result = "
+			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath ended. Result = "
 				+ retval.ToString(), "", -1);
 			return retval;
 		}
@@ -86,7 +86,7 @@ namespace ErrorsHelper
 			Exception vPreservException;
 			bool retval = false;
 			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
-			vLogger.Log(LogLevel.Debug, "TErrorsHelper.IsDBVersionCorrect was entered. OutputMdbPath = " + OutputMdbPath, "", -1);
+			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsDBVersionCorrect was entered. OutputMdbPath = " + OutputMdbPath, "", -1);
 			LRTypes.DBConfigRec vTmpOutputDBrec = new LRTypes.DBConfigRec();
 			vTmpOutputDBrec.DBType = 1;
 			vTmpOutputDBrec.sDataBaseLocation = OutputMdbPath;
@@ -109,7 +109,7 @@ namespace ErrorsHelper
 			catch (Exception e)
 			{
 				vPreservException = e;
-				vLogger.Log(LogLevel.Trace,
+				vLogger.Log(LogLevel.LogDebug,
 					String.Format("{0}: Exception occurred while connecting errors database {1}. Inner message: {2}",
 					"TErrorsHelper.IsDBVersionCorrect",
 					OutputMdbPath,
@@ -119,7 +119,7 @@ namespace ErrorsHelper
 					Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_WHILE_CONNECT_DB"),
 					new object[] { OutputMdbPath }), vPreservException);
 			}
-			vLogger.Log(LogLevel.Debug, "TErrorsHelper.IsDBVersionCorrect ended. Result = " + retval.ToString(), "", -1);
+			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsDBVersionCorrect ended. Result = " + retval.ToString(), "", -1);
 			return retval;
 		}
 		/// <summary>
@@ -132,7 +132,7 @@ namespace ErrorsHelper
 			PCLoggerFactory.TPCLoggerSingleton vLogger;
 			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
 			string retval = "";
-			vLogger.Log(LogLevel.Debug, "TErrorsHelper.GetErrorMdbFilePath was entered.", "", -1);
+			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.GetErrorMdbFilePath was entered.", "", -1);
 			//if we don't have any open results loaded, we can't know the working directory, we can't know which bins are loaded, etc, so just cancel the operation:
 			if (SessionMgr.Units.SessionMgr.GSessionMgr == null ||
 				SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr == null ||
@@ -140,7 +140,7 @@ namespace ErrorsHelper
 			{
 				//cancel the operation
 				ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:NO_RESULT_ERROR");
-				vLogger.Log(LogLevel.Trace, String.Format(
+				vLogger.Log(LogLevel.LogDebug, String.Format(
 					"{0} : Could not find a valid open result to work with.",
 					"TErrorsHelper.GetErrorMdbFilePath"), "", -1);
 				throw new TErrorHelperException(Units.ErrorsHelper.GetString("ErrorsHelper:NO_RESULT_ERROR"));
@@ -153,7 +153,7 @@ namespace ErrorsHelper
 				if (SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResultCount() != 1)
 				{
 					ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:CROSS_RESULT_NOT_SUPPORTED");
-					vLogger.Log(LogLevel.Trace, String.Format(
+					vLogger.Log(LogLevel.LogDebug, String.Format(
 						"{0} : Viewing Controller output messages in Cross result mode is not supported.",
 						"TErrorsHelper.GetErrorMdbFilePath"), "", -1);
 				}
@@ -176,7 +176,7 @@ namespace ErrorsHelper
 						else
 						{
 							ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:OLD_DB_VER");
-							vLogger.Log(LogLevel.Debug, String.Format(
+							vLogger.Log(LogLevel.LogDebug, String.Format(
 								"{0} : Database file {1} is of on older version.",
                                 "TErrorsHelper.GetErrorMdbFilePath",
 								vResultsOutputMdbPath), "", -1);
@@ -184,7 +184,7 @@ namespace ErrorsHelper
 					}
 					else
 					{
-						vLogger.Log(LogLevel.Debug, String.Format(
+						vLogger.Log(LogLevel.LogDebug, String.Format(
 							"{0} : Controller output messages mdb file was not found in {1}.",
 							"TErrorsHelper.GetErrorMdbFilePath", vResultsOutputMdbPath), "", -1);
 						//if the file wasn't found, need to check if it's a RES.DIR with an invalid reference to a parent dir
@@ -194,7 +194,7 @@ namespace ErrorsHelper
 							ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_MDB_NOT_FOUND_IN_NO_DIR_1") + 
 								Environment.NewLine +
 								Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_MDB_NOT_FOUND_IN_NO_DIR_2");
-							vLogger.Log(LogLevel.Trace, String.Format(
+							vLogger.Log(LogLevel.LogDebug, String.Format(
 								"{0} : The result directory used for this session is no longer a valid one.", 
 								"TErrorsHelper.GetErrorMdbFilePath"), "", -1);
 						}
@@ -202,7 +202,7 @@ namespace ErrorsHelper
 						{
 							ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_RESULT_MISMATCHED") + Environment.NewLine +
 								Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_MDB_NOT_FOUND_IN_NO_DIR_2");
-							vLogger.Log(LogLevel.Trace, Borland.Vcl.Units.SysUtils.Format(
+							vLogger.Log(LogLevel.LogDebug, Borland.Vcl.Units.SysUtils.Format(
 								Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_RESULT_MISMATCHED"), 
 								new object[] { "TErrorsHelper.GetErrorMdbFilePath" }), "", -1);
 						}
@@ -222,7 +222,7 @@ namespace ErrorsHelper
 								else
 								{
 									ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:OLD_DB_VER");
-									vLogger.Log(LogLevel.Debug, String.Format(
+									vLogger.Log(LogLevel.LogDebug, String.Format(
 										"{0} : Database file {1} is of on older version.", 
 										"TErrorsHelper.GetErrorMdbFilePath",
 										vResultsOutputMdbPath), "", -1);
@@ -233,7 +233,7 @@ namespace ErrorsHelper
 								ErrorMessage = Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_MDB_NOT_FOUND_IN_NO_DIR_1") +
 									Environment.NewLine + 
 									Units.ErrorsHelper.GetString("ErrorsHelper:ERROR_MDB_NOT_FOUND_IN_NO_DIR_2");
-								vLogger.Log(LogLevel.Debug, String.Format(
+								vLogger.Log(LogLevel.LogDebug, String.Format(
 									"{0} : Controller output messages mdb file was not found in {1}.", 
 									"TErrorsHelper.GetErrorMdbFilePath",
 									vResultsOutputMdbPath), "", -1);
@@ -246,7 +246,7 @@ namespace ErrorsHelper
 			{
 				// The exit log also runs when an exception is thrown, and then shows the empty
 				// result and whatever ErrorMessage held so far.
-				vLogger.Log(LogLevel.Debug, String.Format(
+				vLogger.Log(LogLevel.LogDebug, String.Format(
 					"TErrorsHelper.GetErrorMdbFilePath ended. Result = {0}, ErrorMessage = {1}", 
 					retval.ToString(),
 					ErrorMessage), "", -1);
@@ -264,7 +264,7 @@ namespace ErrorsHelper
 			PCLoggerFactory.TPCLoggerSingleton vLogger;
 			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
 			bool retval = false;
-			vLogger.Log(LogLevel.Debug, String.Format("TErrorsHelper.CopyErrorFileIfNeeded was entered. ToLoc = {0}, MBSizeThreshold = {1:d}", ToLoc, MBSizeThreshold), "", -1);
+			vLogger.Log(LogLevel.LogDebug, String.Format("TErrorsHelper.CopyErrorFileIfNeeded was entered. ToLoc = {0}, MBSizeThreshold = {1:d}", ToLoc, MBSizeThreshold), "", -1);
 			try
 			{
 				// An empty path means no usable database was found; ErrorMessage then holds the
@@ -273,7 +273,7 @@ namespace ErrorsHelper
 				//if no results found, or no settings found for this result, don't copy anything
 				if (("" == vResultDbLocation))
 				{
-					vLogger.Log(LogLevel.Debug, "TErrorsHelper.CopyErrorFileIfNeeded No File Found." + ErrorMessage, "", -1);
+					vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.CopyErrorFileIfNeeded No File Found." + ErrorMessage, "", -1);
 					return false;
 				}
 				string vToFolder = Path.GetDirectoryName(ToLoc);
@@ -286,7 +286,7 @@ namespace ErrorsHelper
 				//gets around the hassle of checking for filename changes etc.
 				if (File.Exists(ToLoc))
 				{
-					vLogger.Log(LogLevel.Debug, "TErrorsHelper.CopyErrorFileIfNeeded has File.", "", -1);
+					vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.CopyErrorFileIfNeeded has File.", "", -1);
 					return false;
 				}
 				//check file size and do not copy if too big
@@ -299,12 +299,12 @@ namespace ErrorsHelper
 					//we'd be comparing apples to oranges, and no file would be above the threshold.
 					if ((MBSizeThreshold != -1 && vSourceFileSize > Lra_Functions.Units.Lra_Functions.MB2Bytes(MBSizeThreshold)))
 					{
-						vLogger.Log(LogLevel.Debug, String.Format(
+						vLogger.Log(LogLevel.LogDebug, String.Format(
 							"TErrorsHelper.CopyErrorFileIfNeeded : File is larger than threshold. File: {0} Size: {1:N} bytes.",
 							vResultDbLocation, vSourceFileSize), "", -1);
 						return false;
 					}
-					vLogger.Log(LogLevel.Debug, "TErrorsHelper.CopyErrorFileIfNeeded try to copy to loc " + vToFolder, "", -1);
+					vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.CopyErrorFileIfNeeded try to copy to loc " + vToFolder, "", -1);
 					// Overwrite is false, so a file created at ToLoc after the existence check
 					// makes CopyTo throw, and that is reported as a copy error.
 					vSourceFileInfo.CopyTo(ToLoc, false);
@@ -321,7 +321,7 @@ namespace ErrorsHelper
 			}
 			catch (Exception ex)
 			{
-				vLogger.Log(LogLevel.Trace, String.Format(
+				vLogger.Log(LogLevel.LogDebug, String.Format(
 					"{0} : Exception occurred while trying to copy Controller output messages database. Inner message: {1}",
 					"TErrorsHelper.CopyErrorFileIfNeeded",
 					ex.Message), "", -1);
@@ -330,7 +330,7 @@ namespace ErrorsHelper
 			}
 			finally
 			{
-				vLogger.Log(LogLevel.Debug, String.Format(
+				vLogger.Log(LogLevel.LogDebug, String.Format(
 					"TErrorsHelper.CopyErrorFileIfNeeded ended. Result = {0}", 
 					retval.ToString()), "", -1);
 			}

@@ -2,7 +2,6 @@ using Analysis.Logger;
 using Analysis.Services;
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.VclRtl;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

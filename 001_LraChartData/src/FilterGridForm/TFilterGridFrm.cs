@@ -36,7 +36,7 @@ namespace FilterGridForm
 		internal LegendMatrix.TLegendMatrix m_MeasuremetsMatrix;
 		internal QGridMemoryDataSource.TQGMemDataSourceLegend m_MeasuremetsDS;
 		internal Borland.Vcl.TWinControl ActiveEditor;
-		internal graphmetadatainfo.TLra_DimensionMetaDataInfo m_DimensionInfo;
+		internal graphmetadatainfo.TGalratra_DimensionMetaDataInfo m_DimensionInfo;
 		internal filterdata.TLra_FilterData m_FilterObj;
 		internal string m_DefaultTimeFormat;
 		internal bool m_bFirstTime;
@@ -1763,7 +1763,7 @@ namespace FilterGridForm
 			}
 		}
 
-		public void SetGridData(graphmetadatainfo.TLra_DimensionMetaDataInfo DimensionInfo, filterdata.TLra_FilterData FilterObj, bool EmptyFilter = false)
+		public void SetGridData(graphmetadatainfo.TGalratra_DimensionMetaDataInfo DimensionInfo, filterdata.TLra_FilterData FilterObj, bool EmptyFilter = false)
 		{
 			string value = null;
 			FreeAllGridObjects();
@@ -1781,7 +1781,7 @@ namespace FilterGridForm
 				{
 					m_bIsGlobal = false;
 				}
-				m_DimensionInfo = new graphmetadatainfo.TLra_DimensionMetaDataInfo(DimensionInfo);
+				m_DimensionInfo = new graphmetadatainfo.TGalratra_DimensionMetaDataInfo(DimensionInfo);
 				m_DimensionInfo.ClearDimensions();
 				m_DimensionInfo.DimeFunc.Assign(DimensionInfo.DimeFunc);
 				m_DimensionInfo.RawDataDimes.Assign(DimensionInfo.RawDataDimes);

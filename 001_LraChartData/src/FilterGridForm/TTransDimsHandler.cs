@@ -107,46 +107,46 @@ namespace FilterGridForm
         {
             Borland.Delphi.TObjectHelper.Free((object) this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
             return Borland.Delphi.TObjectHelper.ClassType((object) this);
         }
-        [TMethod(0x04)]
+        [TMethod(4u)]
         public static string ClassName(eb Self)
         {
-        	return Borland.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+        	return Borland.Delphi.TObjectHelper.ClassName((TClass) Self);
         }
-        [TMethod(0x04)]
+        [TMethod(4u)]
         public static bool ClassNameIs(eb Self,  [In] string Name)
         {
-        	return Borland.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+        	return Borland.Delphi.TObjectHelper.ClassNameIs((TClass) Self, Name);
         }
-        [TMethod(0x04)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(eb Self)
+        [TMethod(4u)]
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(eb Self)
         {
-        	return Borland.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+        	return Borland.Delphi.TObjectHelper.ClassParent((TClass) Self);
         }
-        [TMethod(0x04)]
+        [TMethod(4u)]
         public static Type ClassInfo(eb Self)
         {
-        	return Borland.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+        	return Borland.Delphi.TObjectHelper.ClassInfo((TClass) Self);
         }
-        [TMethod(0x04)]
-        public static bool InheritsFrom(eb Self,  __na21253d601aa31a4612b438b AClass)
+        [TMethod(4u)]
+        public static bool InheritsFrom(eb Self,  TClass AClass)
         {
-        	return Borland.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+        	return Borland.Delphi.TObjectHelper.InheritsFrom((TClass) Self, AClass);
         }
-        [TMethod(0x04)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(eb Self,  [In] string AName)
         {
-        	return Borland.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+        	return Borland.Delphi.TObjectHelper.MethodAddress((TClass) Self, AName);
         }
-        [TMethod(0x04)]
+        [TMethod(4u)]
         public static string MethodName(eb Self,  MemberInfo ACode)
         {
-        	return Borland.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+        	return Borland.Delphi.TObjectHelper.MethodName((TClass) Self, ACode);
         }
         public object FieldAddress([In] string AName)
         {

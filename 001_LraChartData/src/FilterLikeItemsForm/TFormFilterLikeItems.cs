@@ -71,7 +71,7 @@ namespace FilterLikeItemsForm
 			bool Result = false;
 			for (int i = 0; i <= lvItems.Items.Count - 1; i++)
 			{
-				Result = Borland.Delphi.Units.System.WStrCmp(lvItems.Items[i].Caption, aMask) == 0;
+				Result = Borland.Delphi.Units.System.CompareStr(lvItems.Items[i].Caption, aMask) == 0;
 				if (Result)
 				{
 					break;
@@ -86,7 +86,7 @@ namespace FilterLikeItemsForm
 			bool Result = default;
 			// CheckMask runs first, so an empty pattern shows the quote message before the other
 			// tests run.
-			if (!CheckMask(aMask) || Borland.Delphi.Units.System.WStrCmp(aMask, "") == 0 || IsMaskExists(aMask))
+			if (!CheckMask(aMask) || Borland.Delphi.Units.System.CompareStr(aMask, "") == 0 || IsMaskExists(aMask))
 			{
 				isValid = 0;
 			}
@@ -111,7 +111,7 @@ namespace FilterLikeItemsForm
 			int i;
 			int isDoubled = 0;
 			bool Result = default;
-			Result = Borland.Delphi.Units.System.WStrCmp(aMask, "") != 0;
+			Result = Borland.Delphi.Units.System.CompareStr(aMask, "") != 0;
 			if (Result)
 			{
 				i = 0;

@@ -6,7 +6,6 @@ namespace FrameMsrNameProps
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Borland.Delphi;
-    using Borland.Delphi.Imports;
     [Borland.Delphi.TUnitNameAttribute("FrameMsrNameProps")]
     public partial class TFrmMsrNameProps : Borland.Vcl.TFrame
     {

@@ -41,7 +41,7 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
     try {
       CurrentURL = m_StartPageManager.GeneratePage(S);
     } catch (Exception) {
-      m_Logger.Log(RCW_PCLogger.LogLevel.llMin, "Unable to generate the start page's content.", "", -1);
+      m_Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "Unable to generate the start page's content.", "", -1);
       CurrentURL = "about:blank";
     }
     // CurrentURL is set before the ancestor's show runs, so the first navigation uses the
@@ -61,7 +61,7 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
       // A command that fails is only logged; the user sees no error.
       m_StartPageManager.ExecuteUri(BefNav.uRL as string);
     } catch (Exception) {
-      m_Logger.Log(RCW_PCLogger.LogLevel.llMin, "Unable to execute the start page's command.", "", -1);
+      m_Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "Unable to execute the start page's command.", "", -1);
     }
     
   }
@@ -99,7 +99,7 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
   {
     // Runs once per process before first use; a missing or failing DLL here makes the type
     // unusable for the rest of the run.
-    m_Logger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.TLoggerType.ltDefault, "Analysis");
+    m_Logger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     System.Reflection.Assembly DllAssembly;
     // The implementation DLL is looked up next to the executing assembly, not on the probing path.
     string DllPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "StartPageImpl.dll");
@@ -121,7 +121,7 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
   /// The "CreateNew" constructor.
   /// </summary>
   [global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-  public TLra_StartPageView(System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In()] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.TCreateMode.cmDefault)] global::Borland.Vcl.TCustomForm.TCreateMode CreateMode)
+  public TLra_StartPageView(System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In()] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 CreateMode)
            : base(AOwner, Dummy, CreateMode)
   {
   }

@@ -7,10 +7,8 @@ namespace LRView
 	using Analysis.DataLayer;
 	using Analysis.GeneralUI;
 	using Borland.Delphi.Units;
-	using Borland.Vcl.Windows;
 	using JPEGWorkarounds;
 	using Chart;
-	using Borland.Vcl.Forms;
 	using LraBaseForm;
 	using PCLoggerFactory;
 	using LRTypes;
@@ -263,7 +261,7 @@ namespace LRView
 		internal bool fLoadingSessionIsInProgress;
 		protected internal TPCLoggerSingleton GetLogger()
 		{
-			TPCLoggerSingleton result = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.TLogDestination.ldDefault, "Analysis");
+			TPCLoggerSingleton result = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			return result;
 		}
 		

@@ -17,57 +17,57 @@ public partial class TRg_ItemRec
   }
 
 
-  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-  public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+  public Borland.Delphi.TClass ClassType()
   {
     return Borland.Delphi.TObjectHelper.ClassType(this);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static string ClassName(TRg_ItemRec.iu Self)
   {
     return Borland.Delphi.TObjectHelper.ClassName(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static bool ClassNameIs(TRg_ItemRec.iu Self, [System.Runtime.InteropServices.In] string Name)
   {
     return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
-  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-  public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRg_ItemRec.iu Self)
+  [Borland.Delphi.TMethod(4u)]
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+  public static Borland.Delphi.TClass ClassParent(TRg_ItemRec.iu Self)
   {
     return Borland.Delphi.TObjectHelper.ClassParent(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static System.Type ClassInfo(TRg_ItemRec.iu Self)
   {
     return Borland.Delphi.TObjectHelper.ClassInfo(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
-  public static bool InheritsFrom(TRg_ItemRec.iu Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+  [Borland.Delphi.TMethod(4u)]
+  public static bool InheritsFrom(TRg_ItemRec.iu Self, Borland.Delphi.TClass AClass)
   {
     return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static System.Reflection.MemberInfo MethodAddress(TRg_ItemRec.iu Self, [System.Runtime.InteropServices.In] string AName)
   {
     return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static string MethodName(TRg_ItemRec.iu Self, System.Reflection.MemberInfo ACode)
   {
     return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

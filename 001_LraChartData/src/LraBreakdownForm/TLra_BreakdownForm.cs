@@ -1,11 +1,6 @@
 namespace LraBreakdownForm {
 	using Borland.Delphi;
-	using Borland.Delphi.System;
-	using Borland.Delphi.SysUtils;
 	using Borland.Vcl;
-	using Borland.Vcl.Classes;
-	using Borland.Vcl.Controls;
-	using Borland.Vcl.Forms;
 	using Chart;
 	using DevUtils;
 	using TeeProcs;
@@ -260,7 +255,7 @@ namespace LraBreakdownForm {
 							aDim.ClearAll();
 							aDim.AddDimensionValue(pNames.get_Values(pNames.get_Names(i)));
 						} else {
-							aDim = ((TLra_DimensionMetaDataInfo)currentSingleChartData.DataObj.GraphMetaDataInfoObj).GetDimensionObj(pNames.get_Names(i));
+							aDim = ((TGalratra_DimensionMetaDataInfo)currentSingleChartData.DataObj.GraphMetaDataInfoObj).GetDimensionObj(pNames.get_Names(i));
 							if (aDim != null) {
 								TLra_Dimension clonedDim = newView.GetDocument().GetChartDataObject().GetDataObject().GetFilterObject().AddDimension(aDim, true, false);
 								clonedDim.ClearAll();

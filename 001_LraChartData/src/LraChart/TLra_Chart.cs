@@ -49,49 +49,49 @@ namespace LraChart
 				RuntimeHelpers.RunClassConstructor(typeof(TLra_Chart).TypeHandle);
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartData ChartData, [DefaultParameterValueAttribute(true)][OptionalAttribute]bool Init)
+			public virtual object Create(TLra_ChartData ChartData, [DefaultParameterValueAttribute(true)][OptionalAttribute]bool Init)
 			{
 				object result = new TLra_Chart(ChartData, Init);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartData ChartData, TLra_ChartType ChartType)
+			public virtual object Create(TLra_ChartData ChartData, TLra_ChartType ChartType)
 			{
 				object result = new TLra_Chart(ChartData, ChartType);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartData ChartData, TLra_ChartTemplate BasicInfo)
+			public virtual object Create(TLra_ChartData ChartData, TLra_ChartTemplate BasicInfo)
 			{
 				object result = new TLra_Chart(ChartData, BasicInfo);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartData ChartData, string DefFileName)
+			public virtual object Create(TLra_ChartData ChartData, string DefFileName)
 			{
 				object result = new TLra_Chart(ChartData, DefFileName);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartType ChartType)
+			public virtual object Create(TLra_ChartType ChartType)
 			{
 				object result = new TLra_Chart(ChartType);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_ChartTemplate SourceTemplate)
+			public virtual object Create(TLra_ChartTemplate SourceTemplate)
 			{
 				object result = new TLra_Chart(SourceTemplate);
 				return result;
 			}
 
-			public override object __n44d8890f883820620ec58307(string DefFileName)
+			public override object Create(string DefFileName)
 			{
 				object result = new TLra_Chart(DefFileName);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = new TLra_Chart();
 				return result;
@@ -150,11 +150,11 @@ namespace LraChart
 			m_bSaved = false;
 			// Execution notes are loaded only for the VuserStateGraph template, and only when the
 			// file derived from the workspace path exists.
-			if (__n5c13c701d68c16d38d30a747(m_TemplateName, "VuserStateGraph") == 0)
+			if (CompareStr(m_TemplateName, "VuserStateGraph") == 0)
 			{
 				string FileName;
 				string WSPath = ChartData.GetResultObj().ResultWSPath;
-				FileName = __n96faef23f3f411bd0cf79c45(WSPath, 1, (WSPath != null ? WSPath.Length : 0) - 3) + "unt";
+				FileName = Copy(WSPath, 1, (WSPath != null ? WSPath.Length : 0) - 3) + "unt";
 				if (FileExists(FileName))
 				{
 					SetUserExecNotes(FileName);
@@ -249,7 +249,7 @@ namespace LraChart
 			}
 			string FileName;
 			// The template's own graph file is the first source for legend columns.
-			FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + BasicInfo.GetTemplateName() + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + BasicInfo.GetTemplateName() + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 			TMyMemIniFile IniFile;
 			IniFile = new TMyMemIniFile(FileName, false);
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(false);
@@ -429,7 +429,7 @@ namespace LraChart
 				// The new chart data is built from the runtime class of the source's data, so a
 				// subclass of TLra_ChartData is kept rather than reduced to its base type.
 				TLra_ChartData.ac DataClass = Classes.FindClass(TLra_ChartData.ClassName(__nef0726f7190bd53527b35cfc(Src.m_ChartData) as TLra_ChartData.ac)) as TLra_ChartData.ac;
-				m_ChartData = DataClass.__n44d8890f883820620ec58307(Src.m_ChartData) as TLra_ChartData;
+				m_ChartData = DataClass.Create(Src.m_ChartData) as TLra_ChartData;
 				// Legend columns are deep-copied, so the two charts never share TLegendColumn
 				// objects.
 				AssignLegendColumns(Src.LegendColumns, ref m_LegendColumns);
@@ -495,7 +495,7 @@ namespace LraChart
 			{
 				// A non-empty old table name means the underlying data changed, so the chart is
 				// marked unsaved before refreshing.
-				if (__n5c13c701d68c16d38d30a747(m_ChartData.OldGraphTableName, "") != 0)
+				if (CompareStr(m_ChartData.OldGraphTableName, "") != 0)
 				{
 					m_bSaved = false;
 				}
@@ -637,43 +637,43 @@ namespace LraChart
 			m_LegendColumns = null;
 			TLegendColumn TempLC;
 			TempLC = new TLegendColumn();
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COLOR_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COLOR_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcColor;
 			TempLC.ColumnWidth = 38;
 			AddColumnToLegendColumns(TempLC);
 			// Only charts that combine several graphs get a column naming the source graph.
 			if (m_ChartType == TLra_ChartType.ctOverlay || m_ChartType == TLra_ChartType.ctTile)
 			{
-				TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_NAME_COLUMN_NAME");
+				TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_NAME_COLUMN_NAME");
 				TempLC.ColumnType = TColumnTypes.lcGraphName;
 				TempLC.ColumnWidth = 80;
 				AddColumnToLegendColumns(TempLC);
 			}
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SCALE_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SCALE_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcScale;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcMeasurement;
 			TempLC.ColumnWidth = 242;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MIN_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MIN_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcMin;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AVG_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AVG_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcAvg;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MAX_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MAX_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcMax;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MED_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MED_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcMed;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
-			TempLC.ColumnName = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:STD_COLUMN_NAME");
+			TempLC.ColumnName = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:STD_COLUMN_NAME");
 			TempLC.ColumnType = TColumnTypes.lcStd;
 			TempLC.ColumnWidth = 80;
 			AddColumnToLegendColumns(TempLC);
@@ -772,17 +772,17 @@ namespace LraChart
 			int I;
 			TDisplayType J;
 			string s;
-			DispTypeStr = IniFile.ReadString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE"), "");
+			DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE"), "");
 			m_DisplayOptions.DisplayType = LraChart.Units.LraChart.DisplayTypeFromStr(DispTypeStr);
-			DispTypeStr = IniFile.ReadString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET"), "");
+			DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET"), "");
 			m_DisplayOptions.DisplayValuesSet = LraChart.Units.LraChart.DisplayValueSetFromStr(DispTypeStr);
-			m_DisplayOptions.DisplayValIsMsr = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR"), false);
-			m_DisplayOptions.AbsoluteTime = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME"), false);
-			m_DisplayOptions.BDMsrShow = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW"), false);
-			DispTypeStr = IniFile.ReadString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_SUB_GRAPHS_DISPLAY_TYPES"), "");
+			m_DisplayOptions.DisplayValIsMsr = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR"), false);
+			m_DisplayOptions.AbsoluteTime = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME"), false);
+			m_DisplayOptions.BDMsrShow = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW"), false);
+			DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_SUB_GRAPHS_DISPLAY_TYPES"), "");
 			// The sub-graph types are stored as one comma-separated list, for example "A,B,C"
 			// becomes three entries. When the key is empty, DisplayTypesArray is left unchanged.
-			if (__n5c13c701d68c16d38d30a747(DispTypeStr, "") != 0)
+			if (CompareStr(DispTypeStr, "") != 0)
 			{
 				TStringList SL;
 				SL = new TStringList();
@@ -800,23 +800,23 @@ namespace LraChart
 			// so its index in the file and its slot in the array can differ.
 			while (true)
 			{
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE") + IntToStr(I);
-				if (!IniFile.ValueExists(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s))
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE") + IntToStr(I);
+				if (!IniFile.ValueExists(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s))
 				{
 					break;
 				}
-				DispTypeStr = IniFile.ReadString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, "");
+				DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, "");
 				J = LraChart.Units.LraChart.DisplayTypeFromStr(DispTypeStr);
 				m_DisplayLastOptions[(int)J].DisplayType = J;
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET") + IntToStr(I);
-				DispTypeStr = IniFile.ReadString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, "");
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET") + IntToStr(I);
+				DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, "");
 				m_DisplayLastOptions[(int)J].DisplayValuesSet = LraChart.Units.LraChart.DisplayValueSetFromStr(DispTypeStr);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR") + IntToStr(I);
-				m_DisplayLastOptions[(int)J].DisplayValIsMsr = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME") + IntToStr(I);
-				m_DisplayLastOptions[(int)J].AbsoluteTime = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW") + IntToStr(I);
-				m_DisplayLastOptions[(int)J].BDMsrShow = IniFile.ReadBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR") + IntToStr(I);
+				m_DisplayLastOptions[(int)J].DisplayValIsMsr = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME") + IntToStr(I);
+				m_DisplayLastOptions[(int)J].AbsoluteTime = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW") + IntToStr(I);
+				m_DisplayLastOptions[(int)J].BDMsrShow = IniFile.ReadBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, false);
 				I++;
 			}
 		}
@@ -826,15 +826,15 @@ namespace LraChart
 			// The section is erased first so that entries from an earlier save cannot survive. The
 			// loader reads indexes in sequence until a key is missing, and it would otherwise pick
 			// up stale keys.
-			IniFile.EraseSection(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"));
+			IniFile.EraseSection(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"));
 			string DispTypeStr;
 			DispTypeStr = LraConstants.Units.LraConstants.DisplayTypeStrs[(int)m_DisplayOptions.DisplayType];
-			IniFile.WriteString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE"), DispTypeStr);
+			IniFile.WriteString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE"), DispTypeStr);
 			DispTypeStr = LraChart.Units.LraChart.DisplayValueSetToStr(m_DisplayOptions.DisplayValuesSet);
-			IniFile.WriteString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET"), DispTypeStr);
-			IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR"), m_DisplayOptions.DisplayValIsMsr);
-			IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME"), m_DisplayOptions.AbsoluteTime);
-			IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW"), m_DisplayOptions.BDMsrShow);
+			IniFile.WriteString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET"), DispTypeStr);
+			IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR"), m_DisplayOptions.DisplayValIsMsr);
+			IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME"), m_DisplayOptions.AbsoluteTime);
+			IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW"), m_DisplayOptions.BDMsrShow);
 			TDisplayType[] DisplayTypes = m_DisplayOptions.DisplayTypesArray;
 			// The sub-graph list is written only when non-empty, with the same comma format that
 			// LoadFromFileDisplayOptions splits.
@@ -845,24 +845,24 @@ namespace LraChart
 				{
 					DispTypeStr = DispTypeStr + "," + LraConstants.Units.LraConstants.DisplayTypeStrs[(int)m_DisplayOptions.DisplayTypesArray[I]];
 				}
-				IniFile.WriteString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_SUB_GRAPHS_DISPLAY_TYPES"), DispTypeStr);
+				IniFile.WriteString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_SUB_GRAPHS_DISPLAY_TYPES"), DispTypeStr);
 			}
 			// All 9 slots are written, including unused ones, under their array index. The loader
 			// maps each one back by the type string it holds.
 			for (int DispIdx = 0; DispIdx <= m_DisplayLastOptions.Length - 1; DispIdx++)
 			{
-				string s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE") + IntToStr(DispIdx);
+				string s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_TYPE") + IntToStr(DispIdx);
 				DispTypeStr = LraConstants.Units.LraConstants.DisplayTypeStrs[(int)m_DisplayLastOptions[DispIdx].DisplayType];
-				IniFile.WriteString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, DispTypeStr);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET") + IntToStr(DispIdx);
+				IniFile.WriteString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, DispTypeStr);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_VALUE_SET") + IntToStr(DispIdx);
 				DispTypeStr = LraChart.Units.LraChart.DisplayValueSetToStr(m_DisplayLastOptions[DispIdx].DisplayValuesSet);
-				IniFile.WriteString(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, DispTypeStr);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR") + IntToStr(DispIdx);
-				IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].DisplayValIsMsr);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME") + IntToStr(DispIdx);
-				IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].AbsoluteTime);
-				s = __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW") + IntToStr(DispIdx);
-				IniFile.WriteBool(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].BDMsrShow);
+				IniFile.WriteString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, DispTypeStr);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_IS_MSR") + IntToStr(DispIdx);
+				IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].DisplayValIsMsr);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_ABSOLUTE_TIME") + IntToStr(DispIdx);
+				IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].AbsoluteTime);
+				s = LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_LAST_DISPLAY") + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_BD_MSR_SHOW") + IntToStr(DispIdx);
+				IniFile.WriteBool(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), s, m_DisplayLastOptions[DispIdx].BDMsrShow);
 			}
 		}
 
@@ -896,8 +896,8 @@ namespace LraChart
 						// Both inserts use MeasurementIdx + 1. The second insert pushes the first
 						// one right, so the order becomes Measurement, value column, direction
 						// column.
-						AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_DIR_COLUMN_NAME"), TColumnTypes.lcSmartCorrDir, 94, MeasurementIdx + 1, true);
-						AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_VAL_COLUMN_NAME"), TColumnTypes.lcSmartCorrVal, 98, MeasurementIdx + 1, true);
+						AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_DIR_COLUMN_NAME"), TColumnTypes.lcSmartCorrDir, 94, MeasurementIdx + 1, true);
+						AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_VAL_COLUMN_NAME"), TColumnTypes.lcSmartCorrVal, 98, MeasurementIdx + 1, true);
 					}
 				}
 			}
@@ -919,10 +919,10 @@ namespace LraChart
 						CreateDefaultLegendColumns();
 					}
 					CopyColumnsToSeriesInfos();
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_MIN_COLUMN_NAME"), TColumnTypes.lcRealMin, 80, -1, true);
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_AVG_COLUMN_NAME"), TColumnTypes.lcRealAvg, 80, -1, true);
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_MAX_COLUMN_NAME"), TColumnTypes.lcRealMax, 80, -1, true);
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_STD_COLUMN_NAME"), TColumnTypes.lcRealStd, 80, -1, true);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_MIN_COLUMN_NAME"), TColumnTypes.lcRealMin, 80, -1, true);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_AVG_COLUMN_NAME"), TColumnTypes.lcRealAvg, 80, -1, true);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_MAX_COLUMN_NAME"), TColumnTypes.lcRealMax, 80, -1, true);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:REAL_STD_COLUMN_NAME"), TColumnTypes.lcRealStd, 80, -1, true);
 				}
 			}
 		}
@@ -941,8 +941,8 @@ namespace LraChart
 				}
 				if (m_ChartData.IsAStandAloneMonitorGraph())
 				{
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:HOST_COLUMN_NAME"), TColumnTypes.lcHost, 80, -1, false);
-					AddColumnToLegendColumns(__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MONITOR_TYPE_NAME"), TColumnTypes.lcMonitorType, 80, -1, false);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:HOST_COLUMN_NAME"), TColumnTypes.lcHost, 80, -1, false);
+					AddColumnToLegendColumns(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MONITOR_TYPE_NAME"), TColumnTypes.lcMonitorType, 80, -1, false);
 				}
 			}
 		}
@@ -1196,7 +1196,7 @@ namespace LraChart
 				{
 					try
 					{
-						TLra_SingleChartData TempRes = new TLra_SingleChartData(GetChartDataObject().GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + AddTemplates.get_Strings(i) + __n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"), true);
+						TLra_SingleChartData TempRes = new TLra_SingleChartData(GetChartDataObject().GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + AddTemplates.get_Strings(i) + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"), true);
 						TempRes.AddResultGroupBy();
 						TempRes.bCanUseQueryMasters = false;
 						bool Res = TempRes.SetTimeFilterGranuAndRealAndRefresh(TimeFilterFrom, TimeFilterTo, SelectedGranularity, false);

@@ -330,57 +330,57 @@ public partial class TLra_ChartTemplateTree : System.IDisposable
   }
 
 
-  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-  public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+  public Borland.Delphi.TClass ClassType()
   {
     return Borland.Delphi.TObjectHelper.ClassType(this);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static string ClassName(TLra_ChartTemplateTree.iw Self)
   {
     return Borland.Delphi.TObjectHelper.ClassName(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static bool ClassNameIs(TLra_ChartTemplateTree.iw Self, [System.Runtime.InteropServices.In] string Name)
   {
     return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
-  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-  public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TLra_ChartTemplateTree.iw Self)
+  [Borland.Delphi.TMethod(4u)]
+  [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+  public static Borland.Delphi.TClass ClassParent(TLra_ChartTemplateTree.iw Self)
   {
     return Borland.Delphi.TObjectHelper.ClassParent(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static System.Type ClassInfo(TLra_ChartTemplateTree.iw Self)
   {
     return Borland.Delphi.TObjectHelper.ClassInfo(Self);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
-  public static bool InheritsFrom(TLra_ChartTemplateTree.iw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+  [Borland.Delphi.TMethod(4u)]
+  public static bool InheritsFrom(TLra_ChartTemplateTree.iw Self, Borland.Delphi.TClass AClass)
   {
     return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static System.Reflection.MemberInfo MethodAddress(TLra_ChartTemplateTree.iw Self, [System.Runtime.InteropServices.In] string AName)
   {
     return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
 
 
-  [Borland.Delphi.TMethod((Borland.Delphi.TMethodKind) 4)]
+  [Borland.Delphi.TMethod(4u)]
   public static string MethodName(TLra_ChartTemplateTree.iw Self, System.Reflection.MemberInfo ACode)
   {
     return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

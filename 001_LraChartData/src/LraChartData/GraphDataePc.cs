@@ -130,19 +130,19 @@ new public class ei : TLra_OverlayData.bd
         sh = new TLra_MultiDispData.ei();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_MultiDispData).TypeHandle);
       }
-    public override object __n44d8890f883820620ec58307(TLra_ChartData[] ChartArray) {
+    public override object Create(TLra_ChartData[] ChartArray) {
         object result = new TLra_MultiDispData(ChartArray);
         return result;
       }
-    public override object __n44d8890f883820620ec58307(TLra_ChartData SourceChartData) {
+    public override object Create(TLra_ChartData SourceChartData) {
         object result = new TLra_MultiDispData(SourceChartData);
         return result;
       }
-    public override object __n44d8890f883820620ec58307(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) {
+    public override object Create(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) {
         object result = new TLra_MultiDispData(Result,DefFileName,AApplyGlobalFilter);
         return result;
       }
-    public override object __n44d8890f883820620ec58307() {
+    public override object Create() {
         object result = new TLra_MultiDispData();
         return result;
       }

@@ -21,31 +21,31 @@ public partial class EIniDataMissingException : System.Exception
 	/// Members marked ClassMethod take the class reference as Self instead of working on an
 	/// instance. Each one forwards that reference unchanged to ExceptionHelper or TObjectHelper.
 	/// </summary>
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateFmt(MetaClass Self, [In] string Msg, [In] params object[] Args)
 	{
 		return ExceptionHelper.CreateFmt(Self, Msg, Args);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateHelp(MetaClass Self, [In] string Msg, int AHelpContext)
 	{
 		return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateFmtHelp(MetaClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 	{
 		return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateRes(MetaClass Self, [In] string Msg)
 	{
 		return ExceptionHelper.CreateRes(Self, Msg);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateResFmt(MetaClass Self, [In] string Msg, [In] params object[] Args)
 	{
 		return ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -65,44 +65,44 @@ public partial class EIniDataMissingException : System.Exception
 		return TObjectHelper.ClassType(this);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static string ClassName(MetaClass Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static bool ClassNameIs(MetaClass Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	[return: TAliasType(typeof(TClass))]
 	public static TClass ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Type ClassInfo(MetaClass Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static bool InheritsFrom(MetaClass Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
@@ -164,31 +164,31 @@ public partial class EBadIniData : System.Exception
 	/// This helper set is identical to the one in EIniDataMissingException, member for member. A
 	/// change to either list should be copied to the other.
 	/// </summary>
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateFmt(MetaClass Self, [In] string Msg, [In] params object[] Args)
 	{
 		return ExceptionHelper.CreateFmt(Self, Msg, Args);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateHelp(MetaClass Self, [In] string Msg, int AHelpContext)
 	{
 		return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateFmtHelp(MetaClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 	{
 		return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateRes(MetaClass Self, [In] string Msg)
 	{
 		return ExceptionHelper.CreateRes(Self, Msg);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Exception CreateResFmt(MetaClass Self, [In] string Msg, [In] params object[] Args)
 	{
 		return ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -205,44 +205,44 @@ public partial class EBadIniData : System.Exception
 		return TObjectHelper.ClassType(this);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static string ClassName(MetaClass Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static bool ClassNameIs(MetaClass Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	[return: TAliasType(typeof(TClass))]
 	public static TClass ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static Type ClassInfo(MetaClass Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static bool InheritsFrom(MetaClass Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 	
-	[TMethod(TMethodKind.ClassMethod)]
+	[TMethod(4u)]
 	public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);

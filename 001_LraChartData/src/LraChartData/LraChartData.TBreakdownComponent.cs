@@ -11,7 +11,7 @@ using VCLHack.Units;
 namespace LraChartData
 {
 	[global::Borland.Delphi.TUnitNameAttribute("LraChartData")]
-	public partial class TBreakdownComponent : MarshalByRefObject, IDisposable, global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+	public partial class TBreakdownComponent : MarshalByRefObject, IDisposable, global::Borland.Vcl.IPersistentVirtuals
 	{
 		/// <summary>
 		/// A node with no parent reports -2. Lookups treat any parent id below -1 as "any parent".
@@ -50,7 +50,7 @@ namespace LraChartData
 			}
 			if (result.Length == 0)
 			{
-				result = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:HIGHEST_LEVEL");
+				result = global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:HIGHEST_LEVEL");
 			}
 			return result;
 		}
@@ -192,7 +192,7 @@ namespace LraChartData
 		public global::LraChartData.TBreakdownComponent GetComponentByNameAndParentPathID(string AName, int AParentPathID)
 		{
 			global::LraChartData.TBreakdownComponent result = null;
-			if ((global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.m_Name, AName) == 0 && this.ParentPathID == AParentPathID) || (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.m_Name, AName) == 0 && AParentPathID < -1))
+			if ((global::Borland.Delphi.Units.System.CompareStr(this.m_Name, AName) == 0 && this.ParentPathID == AParentPathID) || (global::Borland.Delphi.Units.System.CompareStr(this.m_Name, AName) == 0 && AParentPathID < -1))
 			{
 				result = this;
 			}
@@ -256,7 +256,7 @@ namespace LraChartData
 		/// </summary>
 		public void GetAllComponentsByName(string inName, ref global::LraChartData.TBreakdownComponent[] BreakdownComponentArray)
 		{
-			if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.m_Name, inName) == 0)
+			if (global::Borland.Delphi.Units.System.CompareStr(this.m_Name, inName) == 0)
 			{
 				global::LraChartData.TBreakdownComponent[] oldArray = BreakdownComponentArray;
 				int newLength = ((oldArray != null) ? oldArray.Length : 0) + 1;
@@ -313,7 +313,7 @@ namespace LraChartData
 			{
 				// The -2 id keeps the constructor from entering this placeholder in the map. The
 				// Assign call right after gives it the real id and registers it.
-				global::LraChartData.TBreakdownComponent tBreakdownComponent = new global::LraChartData.TBreakdownComponent(this, -2, "", global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:HIGHEST_LEVEL"), "");
+				global::LraChartData.TBreakdownComponent tBreakdownComponent = new global::LraChartData.TBreakdownComponent(this, -2, "", global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:HIGHEST_LEVEL"), "");
 				this.m_Sons[index] = tBreakdownComponent;
 				this.m_Sons[index].Assign(Source[index]);
 			}
@@ -477,7 +477,7 @@ namespace LraChartData
 			global::Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
+		void global::Borland.Vcl.IPersistentVirtuals.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -487,7 +487,7 @@ namespace LraChartData
 			global::Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(global::Borland.Vcl.TFiler Filer)
+		void global::Borland.Vcl.IPersistentVirtuals.DefineProperties(global::Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -497,7 +497,7 @@ namespace LraChartData
 			return global::Borland.Vcl.TPersistentHelper.GetOwner(this);
 		}
 
-		MarshalByRefObject global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+		MarshalByRefObject global::Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -522,57 +522,57 @@ namespace LraChartData
 			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType()
 		{
-			global::Borland.Delphi.__na21253d601aa31a4612b438b result = global::Borland.Delphi.TObjectHelper.ClassType(this);
+			global::Borland.Delphi.TClass result = global::Borland.Delphi.TObjectHelper.ClassType(this);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string ClassName(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self)
 		{
 			string result = global::Borland.Delphi.TObjectHelper.ClassName(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static bool ClassNameIs(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self, [In] string Name)
 		{
 			bool result = global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self)
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self)
 		{
-			global::Borland.Delphi.__na21253d601aa31a4612b438b result = global::Borland.Delphi.TObjectHelper.ClassParent(Self);
+			global::Borland.Delphi.TClass result = global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static Type ClassInfo(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self)
 		{
 			Type result = global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
-		public static bool InheritsFrom(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self, global::Borland.Delphi.TClass AClass)
 		{
 			bool result = global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self, [In] string AName)
 		{
 			global::System.Reflection.MemberInfo result = global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string MethodName(global::LraChartData.TBreakdownComponent.TBreakdownComponentClass Self, global::System.Reflection.MemberInfo ACode)
 		{
 			string result = global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -604,7 +604,7 @@ namespace LraChartData
 		#region TBreakdownComponent__Class
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class TBreakdownComponentClass : global::Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class TBreakdownComponentClass : global::Borland.Delphi.TClass
 		{
 			static TBreakdownComponentClass()
 			{

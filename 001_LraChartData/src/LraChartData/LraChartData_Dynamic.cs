@@ -342,19 +342,19 @@ new public class ch : TLra_MainAndSecsData.bc
         qj = new TLra_DynamicData.ch();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_DynamicData).TypeHandle);
       }
-    public override object __n44d8890f883820620ec58307() {
+    public override object Create() {
         object result = new TLra_DynamicData();
         return result;
       }
-    public override object __n44d8890f883820620ec58307(TLra_ChartData[] ChartArray) {
+    public override object Create(TLra_ChartData[] ChartArray) {
         object result = new TLra_DynamicData(ChartArray);
         return result;
       }
-    public override object __n44d8890f883820620ec58307(TLra_ChartData SourceChartData) {
+    public override object Create(TLra_ChartData SourceChartData) {
         object result = new TLra_DynamicData(SourceChartData);
         return result;
       }
-    public override object __n44d8890f883820620ec58307(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) {
+    public override object Create(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) {
         object result = new TLra_DynamicData(Result,DefFileName,AApplyGlobalFilter);
         return result;
       }

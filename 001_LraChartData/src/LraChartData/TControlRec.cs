@@ -2,7 +2,6 @@ namespace LraChartData
 {
 	using Borland.Delphi;
 
-	using Borland.Delphi.System;
 
 
 	/// <summary>

@@ -394,25 +394,25 @@ namespace LraChartData
             /// <summary>
             /// Each overload builds a TLra_BreakdownData through the matching constructor.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(TLra_ChartData[] ChartArray)
+            public override object Create(TLra_ChartData[] ChartArray)
             {
                 object obj2 = new TLra_BreakdownData(ChartArray);
                 return obj2;
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_ChartData SourceChartData)
+            public override object Create(TLra_ChartData SourceChartData)
             {
                 object obj2 = new TLra_BreakdownData(SourceChartData);
                 return obj2;
             }
 
-            public override object __n44d8890f883820620ec58307(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
+            public override object Create(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
             {
                 object obj2 = new TLra_BreakdownData(Result, DefFileName, AApplyGlobalFilter);
                 return obj2;
             }
 
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object obj2 = new TLra_BreakdownData();
                 return obj2;

@@ -6,7 +6,7 @@ using LraChartData.Units;
 namespace LraChartData
 {
     [TUnitNameAttribute("LraChartData")]
-    public abstract partial class TLra_ChartData : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.XControl
+    public abstract partial class TLra_ChartData : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
     {
         internal int GetSeriesInfoCount()
         {
@@ -85,7 +85,7 @@ namespace LraChartData
         protected internal virtual string GetFirstDataColName()
         {
             string result;
-            result = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
+            result = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
             return result;
         }
         
@@ -229,7 +229,7 @@ namespace LraChartData
             if (TempDim == null || (TempDim is dimension.TLra_DiscreteDimension)) {
                 FilterDimension = (TempDim as dimension.TLra_DiscreteDimension);
                 graphmetadatainfo.TLra_GraphMetaDataInfo MDInfo = GetDimensionInfo();
-                TempDim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)MDInfo).GetDimensionObj(DimeName);
+                TempDim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)MDInfo).GetDimensionObj(DimeName);
                 if (TempDim != null && (TempDim is dimension.TLra_DiscreteDimension)) {
                     NewDimension = (TempDim as dimension.TLra_DiscreteDimension);
                     if (FilterDimension != null && FilterDimension.EqualFlag == dimension.TEqualType.etEqualTo) {
@@ -403,9 +403,9 @@ namespace LraChartData
             dimension.TLra_IdsDimension IdsDimension;
             string DimName;
             if (System.String.Compare(GetBreakdownType(), "Component Breakdown") == 0) {
-                DimName = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_FATHER_TREE_PATH_DIMENSION_NAME");
+                DimName = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_FATHER_TREE_PATH_DIMENSION_NAME");
             } else if (System.String.Compare(GetBreakdownType(), "Transaction Breakdown") == 0) {
-                DimName = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_FATHER_TREE_PATH_DIMENSION_NAME");
+                DimName = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_FATHER_TREE_PATH_DIMENSION_NAME");
             } else {
                 return;
             }
@@ -429,9 +429,9 @@ namespace LraChartData
             string DimName;
             result = "";
             if (System.String.Compare(GetBreakdownType(), "Component Breakdown") == 0) {
-                DimName = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_NAME_DIMENSION_NAME");
+                DimName = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_NAME_DIMENSION_NAME");
             } else if (System.String.Compare(GetBreakdownType(), "Transaction Breakdown") == 0) {
-                DimName = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME");
+                DimName = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME");
             } else {
                 return result;
             }
@@ -601,32 +601,32 @@ namespace LraChartData
                     tmpTitle = SysUtils.IntToStr(OutGran);
                     switch (OutTimeScale) {
                     case groupbydata.TTimeScaleType.Mili_Second:
-                        tmpTitle = SysUtils.FloatToStr(OutGran / 1000.0) + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
+                        tmpTitle = SysUtils.FloatToStr(OutGran / 1000.0) + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
                         break;
                     case groupbydata.TTimeScaleType.Second:
                         if (OutGran == 1) {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC1");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC1");
                         } else {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
                         }
                         break;
                     case groupbydata.TTimeScaleType.Minute:
                         if (OutGran == 1) {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTE");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTE");
                         } else {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTES");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTES");
                         }
                         break;
                     case groupbydata.TTimeScaleType.Hour:
                         if (OutGran == 1) {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUER");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUER");
                         } else {
-                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUERS");
+                            tmpTitle = tmpTitle + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUERS");
                         }
                         break;
                     }
                 } catch (ELra_ChartDataException) {
-                    tmpTitle = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:NA_STR");
+                    tmpTitle = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NA_STR");
                 }
                 result = tmpTitle;
             }
@@ -1008,7 +1008,7 @@ namespace LraChartData
         public void GetDetails(ref Borland.Vcl.TStringList StringList)
         {
             StringList.Clear();
-            StringList.Add((string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_TITLE") + ":" + "\t\t" + m_ChartTitle);
+            StringList.Add((string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_TITLE") + ":" + "\t\t" + m_ChartTitle);
             Borland.Vcl.TStringList TempList = new Borland.Vcl.TStringList();
             try {
                 GetTypeSpecificInfo(ref TempList);
@@ -1034,34 +1034,34 @@ namespace LraChartData
                     TempStr = SysUtils.IntToStr(OutGran);
                     switch (OutTimeScale) {
                     case groupbydata.TTimeScaleType.Mili_Second:
-                        TempStr = SysUtils.FloatToStr(OutGran / 1000.0) + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
+                        TempStr = SysUtils.FloatToStr(OutGran / 1000.0) + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
                         break;
                     case groupbydata.TTimeScaleType.Second:
                         if (OutGran == 1) {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC1");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC1");
                         } else {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_SEC");
                         }
                         break;
                     case groupbydata.TTimeScaleType.Minute:
                         if (OutGran == 1) {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTE");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTE");
                         } else {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTES");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_MINUTES");
                         }
                         break;
                     case groupbydata.TTimeScaleType.Hour:
                         if (OutGran == 1) {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUER");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUER");
                         } else {
-                            TempStr = TempStr + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUERS");
+                            TempStr = TempStr + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_HOUERS");
                         }
                         break;
                     }
                 } catch (ELra_ChartDataException) {
-                    TempStr = (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:NA_STR");
+                    TempStr = (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NA_STR");
                 }
-                StringList.Add((string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:D_GRAN") + "\t" + TempStr);
+                StringList.Add((string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_GRAN") + "\t" + TempStr);
             }
         }
         
@@ -1156,10 +1156,10 @@ namespace LraChartData
             if (m_bAbsoluteTime != inAbsoluteTime) {
                 TmpTitle = GetXAxisTitle();
                 if (inAbsoluteTime == true) {
-                    if (ModifyTransTypeStrings((string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), ref TmpTitle) == true) {
+                    if (ModifyTransTypeStrings((string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), ref TmpTitle) == true) {
                         SetAxisTitle(LRTypes.TDocAxes.taXbottom, TmpTitle);
                     }
-                } else if (ModifyTransTypeStrings((string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), ref TmpTitle) == true) {
+                } else if (ModifyTransTypeStrings((string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), ref TmpTitle) == true) {
                     SetAxisTitle(LRTypes.TDocAxes.taXbottom, TmpTitle);
                 }
             }
@@ -1342,11 +1342,11 @@ namespace LraChartData
                         for (j = 0; j <= NumRows - 1; j++) {
                             TempLabel.Caption = LegendArr[j][i];
                             if (i > 0) {
-                                ColWidth = Borland.Vcl.Units.Math.Max(ColWidth, TempLabel.Width);
+                                ColWidth = global::System.Math.Max(ColWidth, TempLabel.Width);
                             } else {
                                 // Column 0 is the colour swatch, with no text, so its width comes
                                 // from the series info and not from measured captions.
-                                ColWidth = Borland.Vcl.Units.Math.Max(ColWidth, GetOneSeriesInfo(0).GetColumnWidth(i));
+                                ColWidth = global::System.Math.Max(ColWidth, GetOneSeriesInfo(0).GetColumnWidth(i));
                             }
                         }
                         // Column widths carry 1 extra pixel, and the total adds another 1 per
@@ -1488,7 +1488,7 @@ namespace LraChartData
             NumCols = (LegendArr[0] != null ? LegendArr[0].Length : 0);
             NumRows = LegendArr.Length;
             if (EndRow > NumRows || StartRow > EndRow) {
-                Borland.Vcl.Units.Forms.Application.MessageBox((string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:LEGEND_TABLE_TOO_BIG"), Borland.Vcl.Units.Forms.Application.Title, 0);
+                Borland.Vcl.Units.Forms.Application.MessageBox((string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:LEGEND_TABLE_TOO_BIG"), Borland.Vcl.Units.Forms.Application.Title, 0);
                 result = null;
                 return result;
             }
@@ -1511,9 +1511,9 @@ namespace LraChartData
                             for (j = 0; j <= NumRows - 1; j++) {
                                 DataStr = LegendArr[j][i];
                                 if (i > 0) {
-                                    ColumnWidthArray[i] = Borland.Vcl.Units.Math.Max(ColumnWidthArray[i], TempLabel.Canvas.TextWidth(DataStr));
+                                    ColumnWidthArray[i] = global::System.Math.Max(ColumnWidthArray[i], TempLabel.Canvas.TextWidth(DataStr));
                                 } else {
-                                    ColumnWidthArray[i] = Borland.Vcl.Units.Math.Max(ColumnWidthArray[i], GetOneSeriesInfo(0).GetColumnWidth(i));
+                                    ColumnWidthArray[i] = global::System.Math.Max(ColumnWidthArray[i], GetOneSeriesInfo(0).GetColumnWidth(i));
                                 }
                             }
                             ColumnWidthArray[i] = ColumnWidthArray[i] + 1;
@@ -1846,7 +1846,7 @@ namespace LraChartData
                 // frees the temporaries.
                 if (System.String.Compare(DataObj.MainFactTableName, "Breakdown_meter") == 0) {
                     m_BDTree.FRoot.Free();
-                    m_BDTree.FRoot = new TBreakdownComponent(null, -1, (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_BREAKDOWN_TITLE"), "Component Breakdown", "");
+                    m_BDTree.FRoot = new TBreakdownComponent(null, -1, (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPONENT_BREAKDOWN_TITLE"), "Component Breakdown", "");
                     m_BDTree.FRoot.m_BDTree = m_BDTree;
                     m_BDTree.FByPathID.Clear();
                     // The root is registered under its own PathID so lookups by ID find it like
@@ -1857,7 +1857,7 @@ namespace LraChartData
                     Context.MsrTypeCodes[1] = true;
                 } else if (System.String.Compare(DataObj.MainFactTableName, "Event_meter") == 0) {
                     m_BDTree.FRoot.Free();
-                    m_BDTree.FRoot = new TBreakdownComponent(null, -1, (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_BREAKDOWN_TITLE"), "Transaction Breakdown", "");
+                    m_BDTree.FRoot = new TBreakdownComponent(null, -1, (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_BREAKDOWN_TITLE"), "Transaction Breakdown", "");
                     m_BDTree.FRoot.m_BDTree = m_BDTree;
                     m_BDTree.FByPathID.Clear();
                     m_BDTree.FByPathID[m_BDTree.FRoot.PathID] = m_BDTree.FRoot;
@@ -2445,7 +2445,7 @@ namespace LraChartData
                             if (string.IsNullOrEmpty(CheckTemplate) || UsedTemplates.IndexOf(CheckTemplate) != -1) {
                                 continue;
                             }
-                            string MonFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + CheckTemplate + (string)Borland.Delphi.Units.System.GetUnitPropValue(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                            string MonFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + CheckTemplate + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
                             if (!(SysUtils.FileExists(MonFileName))) {
                                 continue;
                             }
@@ -2718,7 +2718,7 @@ namespace LraChartData
             try {
                 MDInfo = GetDimensionInfo();
                 if (MDInfo != null) {
-                    result = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)MDInfo).GetDimensionObj(DimensionName) != null;
+                    result = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)MDInfo).GetDimensionObj(DimensionName) != null;
                 }
             } catch (System.Exception) {
             }
@@ -2797,7 +2797,7 @@ namespace LraChartData
                     string ADimValue = DimVals.get_Values(ADimName);
                     if (isDimensionRelevent(ADimName)) {
                         if (IgnoreDims == null || IgnoreDims.IndexOf(ADimName) == -1) {
-                            resDimension = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetDimensionObj(ADimName);
+                            resDimension = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetDimensionObj(ADimName);
                             if (resDimension is dimension.TLra_DiscreteDimension) {
                                 if (!string.IsNullOrEmpty(ADimValue)) {
                                     AFilterDimension = GetFilterObject().AddDimension(resDimension, false, false);
@@ -2921,7 +2921,7 @@ namespace LraChartData
         {
             Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
         }
-        void Borland.Vcl.XControl.AssignTo(System.MarshalByRefObject Dest)
+        void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -2930,7 +2930,7 @@ namespace LraChartData
         {
             Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
         }
-        void Borland.Vcl.XControl.DefineProperties(Borland.Vcl.TFiler Filer)
+        void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -2939,7 +2939,7 @@ namespace LraChartData
         {
             return Borland.Vcl.TPersistentHelper.GetOwner(this);
         }
-        System.MarshalByRefObject Borland.Vcl.XControl.GetOwner()
+        System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
         {
             return this.GetOwner();
         }
@@ -3064,7 +3064,7 @@ namespace LraChartData
         
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class MetaTLra_ChartData : Borland.Delphi._TClass
+        public class MetaTLra_ChartData : Borland.Delphi.TClass
         {
             public MetaTLra_ChartData()
             : base()

@@ -4,7 +4,6 @@ using LraCounterChartData.Units;
 using Workarounds.Units;
 using LraDatabaseAccess;using LraDatabaseAccess.Units;using LraResult;using LraResult.Units;using LraHelper.Units;using LraYearUtils.Units;using Lra_StatOptionsDefNames;using LraModelDescDefNames;using LraChartData;using LraChartData.Units;using LraCounterChartData;using LraData;using LraData.Units;using LraSystemUtils;using Lra.Units;using LraRegDefault.Units;using LraXMLSettings;using LraXMLSettings.Units;using MyIniFiles;using MyIniFiles.Units;
 using System;
-using Borland.Delphi.System;
 namespace LraChartData{[Borland.Delphi.TUnitNameAttribute("LraChartData")]public class TLra_ExtDependData : TLra_SingleChartData{[ComVisibleAttribute(false)]
 [CLSCompliantAttribute(false)]
 public class MetaClass : TLra_SingleChartData.be{static MetaClass(){qk=new TLra_ExtDependData.MetaClass();
@@ -13,17 +12,17 @@ RuntimeHelpers.RunClassConstructor(typeof(TLra_ExtDependData).TypeHandle);
 public MetaClass(){FInstanceTypeHandle=typeof(TLra_ExtDependData).TypeHandle;
 FClassParent=TLra_SingleChartData.be.pg;
 }
-public override System.Object __n44d8890f883820620ec58307()
+public override System.Object Create()
 {System.Object n44d8890f883820620ec58307;
 n44d8890f883820620ec58307=new TLra_ExtDependData();
 return n44d8890f883820620ec58307;
 }
-public override System.Object __n44d8890f883820620ec58307(TLra_Result Result,System.String DefFileName,System.Boolean AApplyGlobalFilter)
+public override System.Object Create(TLra_Result Result,System.String DefFileName,System.Boolean AApplyGlobalFilter)
 {System.Object n44d8890f883820620ec58307;
 n44d8890f883820620ec58307=new TLra_ExtDependData(Result,DefFileName,AApplyGlobalFilter);
 return n44d8890f883820620ec58307;
 }
-public override System.Object __n44d8890f883820620ec58307(TLra_ChartData SourceChartData)
+public override System.Object Create(TLra_ChartData SourceChartData)
 {System.Object n44d8890f883820620ec58307;
 n44d8890f883820620ec58307=new TLra_ExtDependData(SourceChartData);
 return n44d8890f883820620ec58307;

@@ -172,7 +172,7 @@ namespace LraChartData
               // Each entry is a name=value pair. The name is the dimension and the value is the
               // filter text.
               string sDimName = DiscFilters.get_Names(i);
-              if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(sDimName, "") != 0)
+              if (Borland.Delphi.Units.System.CompareStr(sDimName, "") != 0)
               {
                 {
                   // A null DataObjects gives -1 here, and the inner loop is skipped.
@@ -190,7 +190,7 @@ namespace LraChartData
                       {
                         // An empty value removes the dimension's filter. Otherwise a discrete
                         // filter is added.
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(DiscFilters.get_Values(sDimName), "") == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(DiscFilters.get_Values(sDimName), "") == 0)
                           GetFilterObject().DeleteFilterDimension(sDimName);
                         else
                           AddDiscreteFilter(sDimName, DiscFilters.get_Values(sDimName), true, false);
@@ -231,7 +231,7 @@ namespace LraChartData
             do
             {
               string sDimName = GroupBys.get_Strings(i);
-              if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(sDimName, "") != 0)
+              if (Borland.Delphi.Units.System.CompareStr(sDimName, "") != 0)
               {
                 {
                   int stop2 = (DataObjects != null ? DataObjects.Length : 0) - 1;
@@ -289,7 +289,7 @@ namespace LraChartData
             do
             {
               string sDimName = GroupBys.get_Strings(i);
-              if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(sDimName, "") != 0)
+              if (Borland.Delphi.Units.System.CompareStr(sDimName, "") != 0)
               {
                 {
                   int stop2 = (DataObjects != null ? DataObjects.Length : 0) - 1;
@@ -428,22 +428,22 @@ namespace LraChartData
       /// These factory overloads mirror the constructors one to one, so a new constructor needs a
       /// matching overload here.
       /// </summary>
-      public override object __n44d8890f883820620ec58307(LraChartData.TLra_ChartData[] ChartArray)
+      public override object Create(LraChartData.TLra_ChartData[] ChartArray)
       {
         object result = new LraChartData.TLra_MainAndSecsData(ChartArray);
         return result;
       }
-      public override object __n44d8890f883820620ec58307(LraChartData.TLra_ChartData SourceChartData)
+      public override object Create(LraChartData.TLra_ChartData SourceChartData)
       {
         object result = new LraChartData.TLra_MainAndSecsData(SourceChartData);
         return result;
       }
-      public override object __n44d8890f883820620ec58307(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
+      public override object Create(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
       {
         object result = new LraChartData.TLra_MainAndSecsData(Result, DefFileName, AApplyGlobalFilter);
         return result;
       }
-      public override object __n44d8890f883820620ec58307()
+      public override object Create()
       {
         object result = new LraChartData.TLra_MainAndSecsData();
         return result;

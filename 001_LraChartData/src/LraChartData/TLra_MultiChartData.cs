@@ -41,7 +41,6 @@ using LraDataList ;
 
 using Borland.Delphi.Units ;
 
-using Borland.Vcl.DesignIntf ;
 
 using Borland.Delphi ;
 
@@ -880,7 +879,7 @@ namespace LraChartData
       {
         // The overall minimum is the largest of the children's minimums, and at least 1. For
         // example, children with minimums 2 and 5 give 5.
-        Result = Borland.Vcl.Units.Math.Max(Result,m_DataObjects[i].GetMinGranularity());
+        Result = global::System.Math.Max(Result,m_DataObjects[i].GetMinGranularity());
       }
       return Result;
     }
@@ -1167,8 +1166,8 @@ namespace LraChartData
       {
         if (m_DataObjects[i].GetRawDimMinMaxTime(ref TempMin,ref TempMax))
         {
-          MinTemp = Borland.Vcl.Units.Math.Min(MinTemp,TempMin);
-          MaxTemp = Borland.Vcl.Units.Math.Max(MaxTemp,TempMax);
+          MinTemp = global::System.Math.Min(MinTemp,TempMin);
+          MaxTemp = global::System.Math.Max(MaxTemp,TempMax);
         }
       }
       if ((MinTemp < 2147483647.0) && (MaxTemp > -2147483647.0))

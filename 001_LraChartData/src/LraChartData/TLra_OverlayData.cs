@@ -270,7 +270,7 @@ namespace LraChartData
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_OverlayData).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_ChartData[] ChartArray)
+            public override object Create(TLra_ChartData[] ChartArray)
             {
                 // Each overload mirrors a public constructor, so creating an instance through the
                 // class reference takes the same ownership rules.
@@ -278,19 +278,19 @@ namespace LraChartData
                 return value;
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_ChartData SourceChartData)
+            public override object Create(TLra_ChartData SourceChartData)
             {
                 object value = new TLra_OverlayData(SourceChartData);
                 return value;
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
+            public override object Create(TLra_Result Result, string DefFileName, bool AApplyGlobalFilter)
             {
                 object value = new TLra_OverlayData(Result, DefFileName, AApplyGlobalFilter);
                 return value;
             }
 
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object value = new TLra_OverlayData();
                 return value;

@@ -5,7 +5,6 @@ namespace LraChartData
 
 	using Borland.Delphi;
 
-	using Borland.Delphi.System;
 
 	using Lra_Functions.Units;
 
@@ -264,23 +263,23 @@ namespace LraChartData
 			TObjectHelper.Free(this);
 		}
 
-		[return: Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		[return: Borland.Delphi.TAliasType(typeof(TClass))]
 		public System.Type ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
+		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(String))]
-		public static string ClassName([Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public static string ClassName([Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
+		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(Boolean))]
-		public static bool ClassNameIs([Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public static bool ClassNameIs([Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self, [System.Runtime.InteropServices.In()]
 			[Borland.Delphi.TAliasType(typeof(String))]
 			string Name)
@@ -288,37 +287,37 @@ namespace LraChartData
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
-		[return: Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(TClass))]
 		public static System.Type ClassParent(
-			[Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+			[Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
-		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TObject))]
-		public static System.Type ClassInfo([Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(object))]
+		public static System.Type ClassInfo([Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
+		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(Boolean))]
 		public static bool InheritsFrom(
-			[Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-			System.Type Self, [Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+			[Borland.Delphi.TAliasType(typeof(TClass))]
+			System.Type Self, [Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
-		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TMemberAddress))]
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(System.Reflection.MemberInfo))]
 		public static System.Reflection.MemberInfo MethodAddress(
-			[Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
+			[Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self, [System.Runtime.InteropServices.In()]
 			[Borland.Delphi.TAliasType(typeof(String))]
 			string AName)
@@ -326,17 +325,17 @@ namespace LraChartData
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[Borland.Delphi.TMethod((8 - 4) * 1)]
+		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(String))]
 		public static string MethodName(
-			[Borland.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-			System.Type Self, [Borland.Delphi.TAliasType(typeof(Borland.Delphi.TMemberAddress))]
+			[Borland.Delphi.TAliasType(typeof(TClass))]
+			System.Type Self, [Borland.Delphi.TAliasType(typeof(System.Reflection.MemberInfo))]
 			System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
 
-		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TObject))]
+		[return: Borland.Delphi.TAliasType(typeof(object))]
 		public object FieldAddress(
 			[System.Runtime.InteropServices.In()]
 			[Borland.Delphi.TAliasType(typeof(String))]

@@ -27,7 +27,7 @@ namespace LraChartData
     		try
     		{
     			
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData() has started", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData() has started", "");
     			
     			
     			l_SingleFilter = this.GetFilterObject();
@@ -72,10 +72,10 @@ namespace LraChartData
     			this.@DataChanged = this.m_LoadChartData.@DataChanged;
     			this.GetDataObj().@FirstTime = this.m_LoadChartData.GetDataObj().@FirstTime;
     			
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData() has ended", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData() has ended", "");
     		}
     		catch (global::System.Exception e) {
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "Exception encountered within TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData(). Throwing TSLAException.", e);
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData(). Throwing TSLAException.", e);
     			throw new System.Exception("TLra_SLALoadSingleChartData.CopySettingsFromLoadChartData terminated abnormally.",e);	
     		}
     	}
@@ -84,7 +84,7 @@ namespace LraChartData
     	{
     		// Only this constructor creates the logger. The other two rely on the base class
     		// having set m_pLogger before any logging call.
-    		this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.c_ApllicationLoggerContext, "Analysis");
+    		this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     	}
     	
     	public TLra_SLALoadSingleChartData(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) : base(Result, DefFileName, AApplyGlobalFilter)
@@ -105,15 +105,15 @@ namespace LraChartData
     		try
     		{
     			
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.SetLoadChartData() has started", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.SetLoadChartData() has started", "");
     			
     			this.m_LoadChartData = loadChartData;
     			CopySettingsFromLoadChartData();
     			
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.SetLoadChartData() has ended", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.SetLoadChartData() has ended", "");
     		}
     		catch (global::System.Exception e) {
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "Exception encountered within TLra_SLALoadSingleChartData.SetLoadChartData(). Throwing TSLAException.", e);
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_SLALoadSingleChartData.SetLoadChartData(). Throwing TSLAException.", e);
     			throw new System.Exception("TLra_SLALoadSingleChartData.SetLoadChartData terminated abnormally.",e);
     		}
     	}
@@ -128,15 +128,15 @@ namespace LraChartData
     		
     		try
     		{
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.Refresh() has started", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.Refresh() has started", "");
     			
     			Result = this.m_LoadChartData.Refresh();
     			
     			
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_INFORMATION, "TLra_SLALoadSingleChartData.Refresh() has ended", "");
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TLra_SLALoadSingleChartData.Refresh() has ended", "");
     		}
     		catch (global::System.Exception e) {
-    			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "Exception encountered within TLra_SLALoadSingleChartData.Refresh(). Throwing TSLAException.", e);
+    			m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_SLALoadSingleChartData.Refresh(). Throwing TSLAException.", e);
     			throw new System.Exception("TLra_SLALoadSingleChartData.Refresh terminated abnormally.",e);			
     		}
     		

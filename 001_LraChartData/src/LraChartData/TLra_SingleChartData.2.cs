@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using MyUtility;
 using Analysis.ApiDL;
@@ -308,11 +307,11 @@ namespace LraChartData
             LabelFormatMask = Lra_Functions.Units.Lra_Functions.MyStringReplaceAll(GetTimeFormatString(), "nn", "mm");
             if (ResultSeriesInfo.AbosuteTime)
             {
-                XTitle = string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), LabelFormatMask);
+                XTitle = string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME"), LabelFormatMask);
             }
             else
             {
-                XTitle = string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), LabelFormatMask);
+                XTitle = string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME"), LabelFormatMask);
             }
             ResultSeriesInfo.SetAxisTitle(TAxes.GR_XAXIS, XTitle);
             ResultSeriesInfo.SetAxisTitle(TAxes.GR_YAXIS, InSeriesInfo.GetAxisTitle(TAxes.GR_YAXIS));
@@ -367,7 +366,7 @@ namespace LraChartData
             }
             else
             {
-                GetFirstDataColNameRet = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
+                GetFirstDataColNameRet = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MEASUREMENT_COLUMN_NAME");
             }
             return GetFirstDataColNameRet;
         }
@@ -417,7 +416,7 @@ namespace LraChartData
                     // empty.
                     if (!m_BuildSeriesSpcialColumns.m_IdsDims[FieldIndex].GetShortName(IdValue, ref GetFieldTextRet))
                     {
-                        GetFieldTextRet = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_SQL_DIM_VAL");
+                        GetFieldTextRet = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_SQL_DIM_VAL");
                     }
                 }
                 else
@@ -758,7 +757,7 @@ namespace LraChartData
             analysis_server_driver.TAggResult AggResult = m_Lra_Data.SelectStringObj.BasicSelectString.GetResultAgg(ColIndex);
             if (AggResult >= analysis_server_driver.TAggResult.Y_MINIMUM)
             {
-                throw new ELra_InvalidSelectOrder(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:FIRST_COLUMN_NOT_Y"));
+                throw new ELra_InvalidSelectOrder(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:FIRST_COLUMN_NOT_Y"));
             }
         }
 

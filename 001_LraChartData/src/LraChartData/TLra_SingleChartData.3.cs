@@ -193,8 +193,8 @@ namespace LraChartData
                             this.AdjustTimes(ref iMinX, ref iMaxX);
                             // The range is the overlap of the graph time and the result time. For
                             // example, graph 0..600 and result 100..900 give 100..600.
-                            FromTime = Borland.Vcl.Units.Math.Max(GraphFromTime, (double)iMinX);
-                            UntilTime = Borland.Vcl.Units.Math.Min(GraphUntilTime, (double)iMaxX);
+                            FromTime = global::System.Math.Max(GraphFromTime, (double)iMinX);
+                            UntilTime = global::System.Math.Min(GraphUntilTime, (double)iMaxX);
                         }
                         // Relative origin values are stored as float. A value that overflows float
                         // becomes infinity, and that is raised as an overflow instead of being
@@ -569,7 +569,7 @@ namespace LraChartData
             // order is broken.
             if (AggRes >= analysis_server_driver.TAggResult.agResMin)
             {
-                throw new ELra_InvalidSelectOrder(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:FIRST_COLUMN_NOT_Y"));
+                throw new ELra_InvalidSelectOrder(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:FIRST_COLUMN_NOT_Y"));
             }
             TotalItems = this.m_Lra_Data.ValuesCount;
             Found = false;
@@ -673,7 +673,7 @@ namespace LraChartData
                 // standard filters are read from that copy.
                 if (TmpTemplatePath != TmpTemplateFile)
                 {
-                    TemplateName = tmpIni.ReadString("BasicInfo", "TemplateName", "") + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                    TemplateName = tmpIni.ReadString("BasicInfo", "TemplateName", "") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
                     tmpIni = new MyIniFiles.TMyMemIniFile(TmpTemplateFile + TemplateName, false);
                 }
                 Count = (int)tmpIni.ReadInteger("Graph Definitions", "NumAdditionalFilters", 0);

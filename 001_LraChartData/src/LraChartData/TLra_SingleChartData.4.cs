@@ -18,9 +18,7 @@ namespace LraChartData
 	using Workarounds;
 	using __Enum = Borland.Delphi.Enum;
 	using LRTypes = LraConstants.LRTypes;
-	using Borland.Vcl.Design;
 	using LeakTest;
-	using Borland.Delphi.Exceptions;
 	using GraphThreads;
 	using graphmetadatainfo;
 	using Organization_Const;
@@ -67,7 +65,7 @@ namespace LraChartData
 			int j;
 			int z;
 			TStringList SL;
-			TLra_MetadataInfo AMetaData;
+			TGalratra_MetadataInfo AMetaData;
 			TLra_GlobalMetaDataInfo GlobalMetaDataInfo;
 			TLra_MainFactTableInfo MainInfo;
 			TLra_GraphMetaDataInfo LocalGraphMetaDataInfo;
@@ -537,7 +535,7 @@ namespace LraChartData
 				m_Lra_Data.AddRawDataAggregationFields();
 			}
 			m_LoadedFromOriginalTemplate = ($"{GetDatDirectoryPath()}{m_TemplateFileName}{GRAPH_EXTENSION}" == DefFileName);
-			m_Lra_Data.RawDataDimension = (TLra_DimensionMetaDataInfo) m_Lra_Data.GraphMetaDataInfoObj.GetDimensionObj(RawDataDimName);
+			m_Lra_Data.RawDataDimension = (TGalratra_DimensionMetaDataInfo) m_Lra_Data.GraphMetaDataInfoObj.GetDimensionObj(RawDataDimName);
 			OldTemplateFilterData.Free();
 			m_Lra_Data.MainFactTableName = m_Lra_Data.GraphMetaDataInfoObj.MainFactTableName;
 			AddRealStatisToSelect();

@@ -171,7 +171,7 @@ namespace LraChartData
 					TemplateName = FilterFunc.get_Options(0).TemplateName;
 					
 					//Checks if another Internalfile is used
-					if (m_CountChartData != null && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_CountChartData.m_TemplateFileName, TemplateName) != 0)
+					if (m_CountChartData != null && Borland.Delphi.Units.System.CompareStr(m_CountChartData.m_TemplateFileName, TemplateName) != 0)
 					{
 						FreeCountChartData();
 					}
@@ -182,7 +182,7 @@ namespace LraChartData
 					// released, so an existing chart with the same template keeps its state.
 					if (m_CountChartData == null)
 					{
-						FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + TemplateName + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+						FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + TemplateName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 						m_CountChartData = new TLra_SingleChartData(m_Result, FileName, false);
 					}
 					
@@ -581,7 +581,7 @@ namespace LraChartData
 			Borland.Vcl.TStringList GroupsList;
 			string AdditionalFilter;
 			ClearFilterAndGroupBy(OnlyNotHidden);
-			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 			MyMemIniFileObj = new MyIniFiles.TMyMemIniFile(TemplateFileName, false);
 			
 			//Filter
@@ -598,7 +598,7 @@ namespace LraChartData
 			//Adds the given Groups to
 			AdditionalFilter = MyMemIniFileObj.ReadString("Graph Definitions", "AdditionalGroupBy", "");
 			// An empty AdditionalGroupBy entry in the template adds no group-bys.
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AdditionalFilter, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStr(AdditionalFilter, "") != 0)
 			{
 				GroupsList = new Borland.Vcl.TStringList();
 				try
@@ -625,14 +625,14 @@ namespace LraChartData
 			string AdditionalFilter;
 			string TemplateFileName;
 			ClearFilterAndGroupBy(OnlyNotHidden);
-			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 			MyMemIniFileObj = new MyIniFiles.TMyMemIniFile(TemplateFileName, false);
 			// This matches SetGraphDefaults except that no filter is read from the template, so
 			// the filter stays as ClearFilterAndGroupBy left it.
 			AddResultGroupBy();
 			//Add the given Groups to
 			AdditionalFilter = MyMemIniFileObj.ReadString("Graph Definitions", "AdditionalGroupBy", "");
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AdditionalFilter, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStr(AdditionalFilter, "") != 0)
 			{
 				GroupsList = new Borland.Vcl.TStringList();
 				try

@@ -5,11 +5,8 @@ using Analysis.LTErrors.Inf;
 using Analysis.SLA.Inf;
 using Analysis.Utils.Units;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Windows;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.VclX;
 using DevExpress.XtraEditors;
 using Lra_Functions.Units;
 using LraChartData_Package;
@@ -166,10 +163,10 @@ namespace LraChartData
 				dimension.TLra_Dimension TimeObj;
 				int LoopFit;
 				//find time dimension in data
-				Loop = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)GetDimensionInfo()).DimensionsCount;
+				Loop = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)GetDimensionInfo()).DimensionsCount;
 				for (LoopFit = 0, Loop = Loop - 1; LoopFit <= Loop; LoopFit++)
 				{
-					TimeObj = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)GetDimensionInfo()).GetDimensionObj(LoopFit);
+					TimeObj = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)GetDimensionInfo()).GetDimensionObj(LoopFit);
 					if (TimeObj is dimension.TLra_ContinuousDimension)
 					{
 						if ((TimeObj as dimension.TLra_ContinuousDimension).IsTimeBased)
@@ -412,7 +409,7 @@ namespace LraChartData
 			// The first value of the raw-data dimension is read as the time range. When that
 			// dimension is missing, the result is false and outmin/outmax keep their incoming
 			// values.
-			DimObj = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)GetDimensionInfo()).GetDimensionObj(RawDataObj.RawDataDimension.DimensionName);
+			DimObj = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)GetDimensionInfo()).GetDimensionObj(RawDataObj.RawDataDimension.DimensionName);
 			LRTypes.TRangePair OutPair = default(LRTypes.TRangePair);
 			if (DimObj != null)
 			{

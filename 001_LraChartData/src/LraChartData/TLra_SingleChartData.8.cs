@@ -80,8 +80,8 @@ namespace LraChartData
 					GetTimeFilter(ref Tmp_FromTimeStamp, ref Tmp_ToTimeStamp);
 					// Rounding the start up and the end down keeps the alert window inside the
 					// chart's time filter. For example, 100.4 to 200.7 becomes 101 to 200.
-					alertTimeProperties.fromTimeStamp = Borland.Vcl.Units.Math.Ceil(Tmp_FromTimeStamp);
-					alertTimeProperties.toTimeStamp = Borland.Vcl.Units.Math.Floor(Tmp_ToTimeStamp);
+					alertTimeProperties.fromTimeStamp = (int)global::System.Math.Ceiling(Tmp_FromTimeStamp);
+					alertTimeProperties.toTimeStamp = (int)global::System.Math.Floor(Tmp_ToTimeStamp);
 
 					TLra_Filter Filter;
 					Filter = DataObj.FilterObj;
@@ -314,9 +314,9 @@ namespace LraChartData
 			}
 		}
 
-		public TLra_NamesMap GetDataNamesMap()
+		public TGalratra_NamesMap GetDataNamesMap()
 		{
-			TLra_NamesMap Result = m_Lra_Data.NamesMapObj;
+			TGalratra_NamesMap Result = m_Lra_Data.NamesMapObj;
 			if (Result == null)
 				new System.Exception("GetDataNamesMap: Result is nil.");
 			return Result;

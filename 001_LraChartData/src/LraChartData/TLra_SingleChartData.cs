@@ -82,7 +82,7 @@ namespace LraChartData
                     DimAsStringList = new TStringList();
                     try
                     {
-                        (this.m_Lra_Data.GraphMetaDataInfoObj as TLra_DimensionMetaDataInfo).GetListOfAllDims(DimList);
+                        (this.m_Lra_Data.GraphMetaDataInfoObj as TGalratra_DimensionMetaDataInfo).GetListOfAllDims(DimList);
                         this.m_Lra_Data.FilterObj.AdditionalFilter.GetDimsAsString(this[0].SameValDims, DimList, DimAsStringList, true);
                         if (DimAsStringList.Count > 0)
                         {
@@ -122,7 +122,7 @@ namespace LraChartData
                     FilterObj.GetDimensionObj(I).MetadataModule = this.m_Result.GetMetadataHandle().MetadataModule;
             }
 
-            string Str1 = FilterObj.GetFilterListAsString(DataObj.NamesMapObj.HiddenDimensions, (this.m_Lra_Data.GraphMetaDataInfoObj as TLra_DimensionMetaDataInfo).DimeFunc);
+            string Str1 = FilterObj.GetFilterListAsString(DataObj.NamesMapObj.HiddenDimensions, (this.m_Lra_Data.GraphMetaDataInfoObj as TGalratra_DimensionMetaDataInfo).DimeFunc);
 
             StringList.Add(
                 LraConstants.Units.LraConstants.GRAPH_DETAILS_FILTER +
@@ -203,7 +203,7 @@ namespace LraChartData
                         SeriesInfo.PathIdDimensionIndex = I;
                     }
 
-                    DimObj = (this.GetDimensionInfo() as TLra_DimensionMetaDataInfo).GetAnyDimByName(GroupByStringList.Strings[I]);
+                    DimObj = (this.GetDimensionInfo() as TGalratra_DimensionMetaDataInfo).GetAnyDimByName(GroupByStringList.Strings[I]);
                     // Only non-tree id dimensions are registered. Every other position is set to
                     // null so that an earlier entry for that column is not reused.
                     if ((DimObj is TLra_IdsDimension) && (!(DimObj as TLra_IdsDimension).IsTree))

@@ -3,14 +3,14 @@ using System;
 namespace LraChartFactory
 {
 	[Borland.Delphi.TUnitNameAttribute("LraChartFactory")]
-	public partial class TLra_ChartFactory : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+	public partial class TLra_ChartFactory : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
 	{
 		 #pragma warning disable 1591
 
 		 #region Methods
 		private static string GetGraphExtension()
 		{
-			return Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			return Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace LraChartFactory
 
 			for (I = 0; I <= count - 1; I++)
 			{
-				claChartDataObjects[I] = clss.__n44d8890f883820620ec58307(Results[I], DefFileName, false) as LraChartData.TLra_ChartData;
+				claChartDataObjects[I] = clss.Create(Results[I], DefFileName, false) as LraChartData.TLra_ChartData;
 				// The global filter is applied per object as it is made, before any group-by is
 				// added below.
 				claChartDataObjects[I].ApplyGlobalFilterIfLoadedFromOriginalTemplate();
@@ -601,7 +601,7 @@ namespace LraChartFactory
 				ChartDataArray[Index] = null;
 
 			if(ChartDataArray[Index] == null) // it should never be null, therefore we raise an assertion failure
-				Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientDoc\\src\\LraChartFactory.pas", 748);
+				Borland.Delphi.Units.System._Assert("Assertion failure", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientDoc\\src\\LraChartFactory.pas", 748);
 
 			// For tiles the first object is unstandardized and gets the top axis title of its
 			// first series as the chart's top axis title.
@@ -877,7 +877,7 @@ namespace LraChartFactory
 		{
 			Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -885,7 +885,7 @@ namespace LraChartFactory
 		{
 			Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -893,7 +893,7 @@ namespace LraChartFactory
 		{
 			return Borland.Vcl.TPersistentHelper.GetOwner(this);
 		}
-		System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			return this.GetOwner();
 		}

@@ -1,4 +1,3 @@
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace LraChartForm
@@ -16,9 +15,7 @@ namespace LraChartForm
     using LRDataMgr;
     using MnlrStringConst;
     using Axis;
-    using Borland.Vcl.DateUtils;
     using ToolCtrlsEh;
-    using Borland.Vcl.MaskUtils;
     using LRAGraphEnums;
     using LraSeries;
     using TDateTimeTeeFunctionsPrecise;

@@ -7,7 +7,6 @@ namespace LraChartForm
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using Borland.Delphi;
-    using Borland.Delphi.Imports;
     using JPEGWorkarounds;
     public abstract partial class TLra_ChartForm : LRView.TLra_TabChartView
     {
@@ -174,7 +173,7 @@ namespace LraChartForm
             MainChart.View3D = View3D;
             // Forces the 3D depth percent to at least 1, so a zero depth can never reach
             // MainChart.
-            MainChart.Chart3DPercent = Borland.Vcl.Units.Math.Max(Chart.Chart3dPercent, 1);
+            MainChart.Chart3DPercent = global::System.Math.Max(Chart.Chart3dPercent, 1);
             // Horizontal bar displays keep whatever orthogonal setting they already have. Every
             // other display type is made orthogonal.
             if (DisplayOptions.DisplayType != LRTypes.TDisplayType.dtHorizontalBars)

@@ -29,7 +29,6 @@ using UIGeneralClasses.Units;
 using static UIGeneralClasses.Units.UIGeneralClasses;
 using GeneralClasses;
 using LTEvent;
-using Borland.VclXmlRtl;
 using System.Runtime.CompilerServices;
 using BreakdownMgr;
 

@@ -357,7 +357,7 @@ namespace LraChartForm
                     SameValDimsAsMsrs = new Borland.Vcl.TStringList();
                     try
                     {
-                        ((graphmetadatainfo.TLra_DimensionMetaDataInfo)((LRView.TLra_TabChartView)this).Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).GetListOfAllDims(DimList);
+                        ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)((LRView.TLra_TabChartView)this).Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).GetListOfAllDims(DimList);
 
                         ((LRView.TLra_TabChartView)this).Chart.GetChartDataObject().DataObj.FilterObj.AdditionalFilter.GetDimsAsString(SeriesInfo.SameValDims, DimList, SameValDimsAsMsrs, false);
                         if (SameValDimsAsMsrs.Count > 0)
@@ -704,7 +704,7 @@ namespace LraChartForm
             }
             if (m_DispFuncStrSubTitle)
             {
-                Str2 = this.Chart.GetChartDataObject().DataObj.FilterObj.AdditionalFilter.GetFuncsAsString(((graphmetadatainfo.TLra_DimensionMetaDataInfo)this.Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).DimeFunc, true);
+                Str2 = this.Chart.GetChartDataObject().DataObj.FilterObj.AdditionalFilter.GetFuncsAsString(((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)this.Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).DimeFunc, true);
             }
             else
             {

@@ -1,10 +1,7 @@
 using Borland.Delphi;
-using Borland.Delphi.Interfaces;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Interfaces;
 using Borland.Vcl.Units;
-using Borland.VclDb.Data;
 using MyIniFiles;
 using System;
 using System.Runtime.CompilerServices;
@@ -191,9 +188,9 @@ namespace LraChartForm
             i <= staticForEndValue1; 
             i ++ )
       {
-        SmallestTimeFilter = Borland.Vcl.Units.Math.Min(SmallestTimeFilter, (double)MainUnitInf.Units.MainUnitInf.MainFormObj.ResultManager.GetResult(i)
+        SmallestTimeFilter = global::System.Math.Min(SmallestTimeFilter, (double)MainUnitInf.Units.MainUnitInf.MainFormObj.ResultManager.GetResult(i)
                                                                                   .StartTime.RelativeTime);
-        GreatestTimeFilter = Borland.Vcl.Units.Math.Max(GreatestTimeFilter, (double)MainUnitInf.Units.MainUnitInf.MainFormObj.ResultManager.GetResult(i)
+        GreatestTimeFilter = global::System.Math.Max(GreatestTimeFilter, (double)MainUnitInf.Units.MainUnitInf.MainFormObj.ResultManager.GetResult(i)
                                                                                   .EndTime.RelativeTime);
       }
       // When raw-dimension times are available, they can widen the bounds further, but never
@@ -202,8 +199,8 @@ namespace LraChartForm
                                                                  RawMinTime, ref
                                                                                RawMaxTime) )
       {
-        SmallestTimeFilter = Borland.Vcl.Units.Math.Min(SmallestTimeFilter, RawMinTime);
-        GreatestTimeFilter = Borland.Vcl.Units.Math.Max(GreatestTimeFilter, RawMaxTime);
+        SmallestTimeFilter = global::System.Math.Min(SmallestTimeFilter, RawMinTime);
+        GreatestTimeFilter = global::System.Math.Max(GreatestTimeFilter, RawMaxTime);
       }
       // A multi chart takes its time filter from the first data object that has one. Index 0 is
       // tried first, and the loop stops as soon as a filter is found.
@@ -411,7 +408,7 @@ namespace LraChartForm
             }
             // Each accepted correlation gets a title with the current counter. The counter then
             // goes up, so later graphs get distinct numbers.
-            outAddTitles.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AutoCorrelateGraphTitleStr") +
+            outAddTitles.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AutoCorrelateGraphTitleStr") +
                           " [" + Borland.Vcl.Units.SysUtils.IntToStr(LraChartForm.Units.LraChartForm.CorrelationsCounter) + "]");
             LraChartForm.Units.LraChartForm.CorrelationsCounter ++;
             SelectedGranularity = smartCorrInputForm.SelectedGranularity;

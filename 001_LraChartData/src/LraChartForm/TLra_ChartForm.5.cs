@@ -2,7 +2,6 @@ namespace LraChartForm
 {
 	using BdpMetaDataStores;
 	using Borland.Delphi;
-	using Borland.Delphi.System;
 	using Borland.Vcl;
 	using DateUtils;
 	using Debug;

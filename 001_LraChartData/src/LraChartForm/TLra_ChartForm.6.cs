@@ -430,8 +430,8 @@ using System.Runtime.InteropServices;
                 pSeries = ((TeEngine.TCustomSeriesList) pChart.SeriesList).get_Items(i) as Series.TAreaSeries;
                 if (pSeries != null && pSeries.MultiArea == Series.TMultiArea.maStacked)
                 {
-                    MinX = Borland.Vcl.Units.Math.Min(MinX, pSeries.MinXValue());
-                    MaxX = Borland.Vcl.Units.Math.Max(MaxX, pSeries.MaxXValue());
+                    MinX = global::System.Math.Min(MinX, pSeries.MinXValue());
+                    MaxX = global::System.Math.Max(MaxX, pSeries.MaxXValue());
                     
                     if (((TeEngine.TChartSeries) pSeries).AssociatedToAxis(pChart.LeftAxis))
                     {
@@ -454,22 +454,22 @@ using System.Runtime.InteropServices;
             
             if (LArea != null)
             {
-                MinLY = Borland.Vcl.Units.Math.Min(MinLY, LArea.MinYValue());
+                MinLY = global::System.Math.Min(MinLY, LArea.MinYValue());
             }
             
             if (RArea != null)
             {
-                MinRY = Borland.Vcl.Units.Math.Min(MinRY, RArea.MinYValue());
+                MinRY = global::System.Math.Min(MinRY, RArea.MinYValue());
             }
             
             if (LastAreaLeft != null)
             {
-                MaxLY = Borland.Vcl.Units.Math.Max(MaxLY, LastAreaLeft.MaxYValue());
+                MaxLY = global::System.Math.Max(MaxLY, LastAreaLeft.MaxYValue());
             }
             
             if (LastAreaRight != null)
             {
-                MaxRY = Borland.Vcl.Units.Math.Max(MaxRY, LastAreaRight.MaxYValue());
+                MaxRY = global::System.Math.Max(MaxRY, LastAreaRight.MaxYValue());
             }
 
             Result = true;
@@ -495,19 +495,19 @@ using System.Runtime.InteropServices;
                 // the stacked height; the area scan handles them.
                 if (!(pSeries is Series.TAreaSeries) || (pSeries as Series.TAreaSeries).MultiArea != Series.TMultiArea.maStacked)
                 {
-                    MinX = Borland.Vcl.Units.Math.Min(MinX, pSeries.MinXValue());
-                    MaxX = Borland.Vcl.Units.Math.Max(MaxX, pSeries.MaxXValue());
+                    MinX = global::System.Math.Min(MinX, pSeries.MinXValue());
+                    MaxX = global::System.Math.Max(MaxX, pSeries.MaxXValue());
                     
                     // Any series not on the left axis counts toward the right-axis range.
                     if (pSeries.AssociatedToAxis(pChart.LeftAxis))
                     {
-                        MinLY = Borland.Vcl.Units.Math.Min(MinLY, pSeries.MinYValue());
-                        MaxLY = Borland.Vcl.Units.Math.Max(MaxLY, pSeries.MaxYValue());
+                        MinLY = global::System.Math.Min(MinLY, pSeries.MinYValue());
+                        MaxLY = global::System.Math.Max(MaxLY, pSeries.MaxYValue());
                     }
                     else
                     {
-                        MinRY = Borland.Vcl.Units.Math.Min(MinRY, pSeries.MinYValue());
-                        MaxRY = Borland.Vcl.Units.Math.Max(MaxRY, pSeries.MaxYValue());
+                        MinRY = global::System.Math.Min(MinRY, pSeries.MinYValue());
+                        MaxRY = global::System.Math.Max(MaxRY, pSeries.MaxYValue());
                     }
                 }
             }
@@ -552,7 +552,7 @@ using System.Runtime.InteropServices;
         {
             this.MainChart.View3D = this.Chart.View3D;
             // The 3D percent is clamped to at least 1.
-            this.MainChart.Chart3DPercent = Borland.Vcl.Units.Math.Max(this.Chart.Chart3dPercent, 1);
+            this.MainChart.Chart3DPercent = global::System.Math.Max(this.Chart.Chart3dPercent, 1);
             this.MainChart.Legend.Visible = this.Chart.bInternalLegendVisible;
             TeeTools.TDrawLineTool drawLine = TLra_TeeChartTools.FindDrawLineTool(TLra_TeeChartTools.dw.rv, this.MainChart);
             

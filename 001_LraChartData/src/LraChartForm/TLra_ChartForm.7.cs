@@ -1,14 +1,10 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Delphi.Classes;
 using Borland.Delphi;
-using Borland.Vcl.Comctrls;
 using ListViewEx;
 
-using Borland.Delphi.Imports;
 using System.Drawing;
 using Analysis.Caesium;
 using Chart;

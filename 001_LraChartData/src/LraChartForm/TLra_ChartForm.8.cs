@@ -1,6 +1,5 @@
 namespace LraChartForm {
     using System.Runtime.InteropServices;
-    using Borland.Delphi.System;
     using Borland.Vcl;
     using System.Drawing;
     using System.Windows.Forms;
@@ -61,12 +60,9 @@ namespace LraChartForm {
     using cisCommon;
     using System.Runtime.InteropServices.ComTypes;
     using CoolTrayIcon;
-    using Borland.Delphi.Design;
     using DBClient;
     using groupbydata;
     using filterdata;
-    using Borland.Delphi.Interfaces;
-    using Borland.Delphi.Interop;
 
     public abstract partial class TLra_ChartForm : LRView.TLra_TabChartView {
         /// <summary>

@@ -102,8 +102,8 @@ namespace LraChartForm {
           Borland.Vcl.TPoint LPt = MainChart.GetCursorPos();
 		  // Negative cursor coordinates, meaning the cursor is outside the chart, are clamped to
 		  // 0.
-		  LPoint.Y = Borland.Vcl.Units.Math.Max(LPt.Y, 0);
-		  LPoint.X = Borland.Vcl.Units.Math.Max(MainChart.GetCursorPos().X, 0);
+		  LPoint.Y = global::System.Math.Max(LPt.Y, 0);
+		  LPoint.X = global::System.Math.Max(MainChart.GetCursorPos().X, 0);
 		  CreateNoteAtPos(LPoint, false);
 		}
 

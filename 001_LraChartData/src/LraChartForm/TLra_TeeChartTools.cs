@@ -37,7 +37,7 @@ namespace LraChartForm
             TDrawLineTool result;
             // The cast is safe because FindToolOfClass only returns a tool of the requested class
             // or null, so the result is null when the chart has no draw-line tool.
-            result = (TDrawLineTool)FindToolOfClass(Self, aChart, TDrawLineTool.__n2a22a354f6d97c56f0882f5d.__nb235c1e93c71e7796b98d39c);
+            result = (TDrawLineTool)FindToolOfClass(Self, aChart, TDrawLineTool.__n2a22a354f6d97c56f0882f5d.Instance);
             return result;
         }
 
@@ -46,8 +46,8 @@ namespace LraChartForm
             Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return Borland.Delphi.TObjectHelper.ClassType(this);
         }
@@ -65,8 +65,8 @@ namespace LraChartForm
         }
 
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(dw Self)
+        [return: TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        public static Borland.Delphi.TClass ClassParent(dw Self)
         {
             return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
@@ -78,7 +78,7 @@ namespace LraChartForm
         }
 
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(dw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(dw Self, Borland.Delphi.TClass AClass)
         {
             return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }

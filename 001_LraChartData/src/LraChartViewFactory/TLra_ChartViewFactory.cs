@@ -14,7 +14,7 @@ using LraChartFactory;
 namespace LraChartViewFactory
 {
     [TUnitName("LraChartViewFactory")]
-    public partial class TLra_ChartViewFactory : MarshalByRefObject, IDisposable, __n55dcf512b8b3d981086a5e3e
+    public partial class TLra_ChartViewFactory : MarshalByRefObject, IDisposable, IPersistentVirtuals
     {
         /// <summary>
         /// Each factory owns its own chart factory and frees it in Dispose. The logger is fetched
@@ -24,7 +24,7 @@ namespace LraChartViewFactory
          : base() {
             TPersistentHelper.Create(this);
             m_ChartFactory = new LraChartFactory.TLra_ChartFactory();
-            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
 
         /// <summary>
@@ -77,9 +77,9 @@ namespace LraChartViewFactory
                 // Exceptions thrown with a non-Exception object are unwrapped, so the value stored
                 // for the duration of the handler is the object that was actually thrown.
                 object E = generatedExceptionName is RuntimeWrappedException ? ((RuntimeWrappedException)generatedExceptionName).WrappedException : generatedExceptionName;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                Borland.Delphi.Units.System.ExceptObject = E;
                 CreateChartView_result = (TLra_TabChartView)null;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
             return CreateChartView_result;
         }
@@ -90,7 +90,7 @@ namespace LraChartViewFactory
             // The file path is made by plain concatenation of the data directory, the template
             // name and the graph extension. TemplateName should therefore carry no extension or
             // directory part of its own.
-            S = string.Concat(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), TemplateName, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"));
+            S = string.Concat(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), TemplateName, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"));
             CreateChartViewFromTemplate_result = 
               CreateChartViewFromTemplateFile(S, ResultList);
             return CreateChartViewFromTemplate_result;
@@ -141,17 +141,17 @@ namespace LraChartViewFactory
             string FormatStr = "";
             object[] SysUtils_Format_Arr = new object[2];
             int i = default; int Limit = default; int CurrIndex = default; TLra_Chart[] Charts = default;
-            FormatStr = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
-            SysUtils_Format_Arr[0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS");
+            FormatStr = Borland.Delphi.Units.System.LoadResString(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
+            SysUtils_Format_Arr[0] = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS");
             SysUtils_Format_Arr[1] = "...";
-            UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(SysUtils.Format(FormatStr, SysUtils_Format_Arr), "", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS"));
+            UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(SysUtils.Format(FormatStr, SysUtils_Format_Arr), "", Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS"));
             Charts = m_ChartFactory.CreateDefaultCharts(LraResult);
             CurrIndex = 0;
             for (i = 0, Limit = (Charts != null ? Charts.Length : 0) - 1; i <= Limit; i++) {
                 string FormatStr_1 = "";
                 object[] SysUtils_Format_Arr_1 = new object[2];
-                FormatStr_1 = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
-                SysUtils_Format_Arr_1[0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:W_CR_GRAPHS");
+                FormatStr_1 = Borland.Delphi.Units.System.LoadResString(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
+                SysUtils_Format_Arr_1[0] = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:W_CR_GRAPHS");
                 SysUtils_Format_Arr_1[1] = Charts[i].ChartTitle;
                 UIGeneralClasses.Units.UIGeneralClasses.SetWaitDialogCurrentText(SysUtils.Format(FormatStr_1, SysUtils_Format_Arr_1));
                 if (Charts[i].Refresh() == LRTypes.TReturnCodes.R_DataOK) {
@@ -172,8 +172,8 @@ namespace LraChartViewFactory
                 } else {
                     string FormatStr_2 = "";
                     object[] SysUtils_Format_Arr_2 = new object[2];
-                    FormatStr_2 = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
-                    SysUtils_Format_Arr_2[0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_DATA_FOR_GRAPHS");
+                    FormatStr_2 = Borland.Delphi.Units.System.LoadResString(typeof(LraChartViewFactory.Units.LraChartViewFactory), "LraChartViewFactory:TLra_ChartViewFactory.CreateDefaultCharts:FormatStr");
+                    SysUtils_Format_Arr_2[0] = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_DATA_FOR_GRAPHS");
                     SysUtils_Format_Arr_2[1] = Charts[i].ChartTitle;
                     UIGeneralClasses.Units.UIGeneralClasses.SetWaitDialogSecText(SysUtils.Format(FormatStr_2, SysUtils_Format_Arr_2));
                     Charts[i].Free();
@@ -239,7 +239,7 @@ namespace LraChartViewFactory
             TLra_TabChartView Result = default;
             TLra_ChartType ChartType = default;
             if (Chart != null) {
-                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "TLra_ChartViewFactory.CreateView - start");
+                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "TLra_ChartViewFactory.CreateView - start");
                 // The chart is cast to TLra_ChartTemplate to read its type, so any chart passed
                 // here must be of that class or derived from it, or the cast throws before the try
                 // block.
@@ -261,9 +261,9 @@ namespace LraChartViewFactory
                     }
                 }
                 catch (Exception generatedExceptionName) {
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = generatedExceptionName;
+                    Borland.Delphi.Units.System.ExceptObject = generatedExceptionName;
                     Exception E = generatedExceptionName;
-                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, string.Concat("TLra_ChartViewFactory.CreateView: Unable to create view: ", E.Message));
+                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, string.Concat("TLra_ChartViewFactory.CreateView: Unable to create view: ", E.Message));
                     object obj = Chart;
                     SysUtils.FreeAndNil(ref obj);
                     Chart = obj as TLra_Chart;
@@ -273,26 +273,26 @@ namespace LraChartViewFactory
                 // the sensor overlay and breakdown types. With the dialog forced, the other types
                 // reach SetDocument without a refresh.
                 if (!m_ForceChartFilterDialog || ChartType == LRTypes.TLra_ChartType.TC_OVERLAY_SENSOR || ChartType == LRTypes.TLra_ChartType.TC_BREAKDOWNPLOT) {
-                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "   refresh Chart document");
+                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "   refresh Chart document");
                     Chart.Refresh();
                 }
-                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "   set document to form");
+                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "   set document to form");
                 try 
                 {
                     Result.SetDocument((TLra_Document)Chart);
                 }
                 catch (LraChartData.ELra_NoDataException EE) {
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = EE;
-                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "<<< NO DATA >>>");
+                    Borland.Delphi.Units.System.ExceptObject = EE;
+                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "<<< NO DATA >>>");
                     if (Result is LraChartForm.TLra_ChartForm) {
                         (Result as LraChartForm.TLra_ChartForm).DisplayNoDataGraph();
                     }
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 catch (Exception generatedExceptionName_1) {
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = generatedExceptionName_1;
+                    Borland.Delphi.Units.System.ExceptObject = generatedExceptionName_1;
                     Exception E = generatedExceptionName_1;
-                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, string.Concat("TLra_ChartViewFactory.CreateView: Unable to set document: ", E.Message));
+                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, string.Concat("TLra_ChartViewFactory.CreateView: Unable to set document: ", E.Message));
                     object obj = Chart;
                     SysUtils.FreeAndNil(ref obj);
                     Chart = obj as TLra_Chart;
@@ -301,10 +301,10 @@ namespace LraChartViewFactory
                 // The filter dialog opens only for chart windows that actually hold data, so a
                 // window showing the empty graph never opens it.
                 if (m_ForceChartFilterDialog && Result is LraChartForm.TLra_ChartForm && ((TLra_ChartView)Result).HasData()) {
-                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "   call Graph Filter dialog");
+                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "   call Graph Filter dialog");
                     ((LraChartForm.TLra_ChartForm)Result).FilterGroupBySet(null, null, LraChartForm.TFilterGroupBy.FilterAndGroupBy);
                 }
-                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "TLra_ChartViewFactory.CreateView - end");
+                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "TLra_ChartViewFactory.CreateView - end");
                 return Result;
             } else {
                 return Result;
@@ -333,7 +333,7 @@ namespace LraChartViewFactory
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest) {
+        void IPersistentVirtuals.AssignTo(MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 
@@ -341,7 +341,7 @@ namespace LraChartViewFactory
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer) {
+        void IPersistentVirtuals.DefineProperties(TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -349,7 +349,7 @@ namespace LraChartViewFactory
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner() {
+        MarshalByRefObject IPersistentVirtuals.GetOwner() {
             return this.GetOwner();
         }
 
@@ -368,8 +368,8 @@ namespace LraChartViewFactory
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
@@ -384,8 +384,8 @@ namespace LraChartViewFactory
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) {
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(MetaClass Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
@@ -395,7 +395,7 @@ namespace LraChartViewFactory
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(MetaClass Self, TClass AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
@@ -419,9 +419,9 @@ namespace LraChartViewFactory
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaClass : __na21253d601aa31a4612b438b
+        public class MetaClass : TClass
         {
-            public virtual object __n44d8890f883820620ec58307() {
+            public virtual object Create() {
                 object __n44d8890f883820620ec58307_result = new TLra_ChartViewFactory();
                 return __n44d8890f883820620ec58307_result;
             }

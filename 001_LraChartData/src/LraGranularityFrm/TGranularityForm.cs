@@ -239,7 +239,7 @@ int NavTimeCode;
     { 
       m_OriginalTimeScale = this.TimeCombo.ItemIndex;
     }
-    Dim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)ChartData.GetDimensionInfo()).GetDimensionObj(DimName);
+    Dim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)ChartData.GetDimensionInfo()).GetDimensionObj(DimName);
     if (Dim == null)
     {
       this.GranularitySpin.Max = (short)100;
@@ -287,7 +287,7 @@ int NavTimeCode;
       }
       // The cap of 32000 keeps the value within the short range used by the spin. For example, a
       // maximum of 7200 seconds gives Max = 120 in Minutes.
-      this.GranularitySpin.Max = (short)System.Math.Round(Borland.Vcl.Units.Math.Min(32000, MaxVal));
+      this.GranularitySpin.Max = (short)System.Math.Round(global::System.Math.Min(32000, MaxVal));
       // With Max 0, Min is lowered as well so that Min does not exceed Max. BtnOkClick then
       // refuses any entry.
       if (this.GranularitySpin.Max == 0)

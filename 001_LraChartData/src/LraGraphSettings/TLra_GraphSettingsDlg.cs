@@ -315,13 +315,13 @@ namespace LraGraphSettings
                         {
                             aggFldLst = aggFldLst.Substring(0, aggLen);
                         }
-                        cLst = Borland.Vcl.Units.SysUtils.StringReplace(cLst, ",", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ANDW"), default(Borland.Vcl.TReplaceFlags));
+                        cLst = Borland.Vcl.Units.SysUtils.StringReplace(cLst, ",", Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ANDW"), default(Borland.Vcl.TReplaceFlags));
                         aggFldLst += cLst;
-                        msgToShow = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG1") + aggFldLst + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG2_M");
+                        msgToShow = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG1") + aggFldLst + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG2_M");
                     }
                     else
                     {
-                        msgToShow = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG1") + aggFldLst + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG2_S");
+                        msgToShow = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG1") + aggFldLst + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG2_S");
                     }
                     Lra_Functions.Units.Lra_Functions.MyMessageDlg(msgToShow, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.mbOk, 524);
                 }
@@ -423,7 +423,7 @@ namespace LraGraphSettings
         }
 
         [TIdentifierAttribute("CreateNew")]
-        public TLra_GraphSettingsDlg(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.fsNormal), In()] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 a) : base(AOwner, Dummy, a)
+        public TLra_GraphSettingsDlg(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In()] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 a) : base(AOwner, Dummy, a)
         {
 
         }

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.Rtl;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Types;
 
 namespace LraMultiDispFrm
 {
@@ -42,53 +39,53 @@ namespace LraMultiDispFrm
                 TObjectHelper.Free((object) this);
             }
             
-            [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-            public __na21253d601aa31a4612b438b ClassType()
+            [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+            public TClass ClassType()
             {
                 return Borland.Delphi.TObjectHelper.ClassType((object) this);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
+            [Borland.Delphi.TMethodAttribute(4u)]
             public static string ClassName(gw Self)
             {
-                return Borland.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+                return Borland.Delphi.TObjectHelper.ClassName((TClass) Self);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
+            [Borland.Delphi.TMethodAttribute(4u)]
             public static bool ClassNameIs(gw Self, [System.Runtime.InteropServices.In()] string Name)
             {
-                return Borland.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+                return Borland.Delphi.TObjectHelper.ClassNameIs((TClass) Self, Name);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
-            [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-            public static __na21253d601aa31a4612b438b ClassParent(gw Self)
+            [Borland.Delphi.TMethodAttribute(4u)]
+            [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+            public static TClass ClassParent(gw Self)
             {
-                return Borland.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+                return Borland.Delphi.TObjectHelper.ClassParent((TClass) Self);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
+            [Borland.Delphi.TMethodAttribute(4u)]
             public static Type ClassInfo(gw Self)
             {
-                return Borland.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+                return Borland.Delphi.TObjectHelper.ClassInfo((TClass) Self);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
-            public static bool InheritsFrom(gw Self, __na21253d601aa31a4612b438b AClass)
+            [Borland.Delphi.TMethodAttribute(4u)]
+            public static bool InheritsFrom(gw Self, TClass AClass)
             {
-                return Borland.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+                return Borland.Delphi.TObjectHelper.InheritsFrom((TClass) Self, AClass);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
+            [Borland.Delphi.TMethodAttribute(4u)]
             public static System.Reflection.MemberInfo MethodAddress(gw Self, [System.Runtime.InteropServices.In()] string AName)
             {
-                return Borland.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+                return Borland.Delphi.TObjectHelper.MethodAddress((TClass) Self, AName);
             }
             
-            [Borland.Delphi.TMethodAttribute(4)]
+            [Borland.Delphi.TMethodAttribute(4u)]
             public static string MethodName(gw Self, System.Reflection.MemberInfo ACode)
             {
-                return Borland.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+                return Borland.Delphi.TObjectHelper.MethodName((TClass) Self, ACode);
             }
             
             public object FieldAddress([System.Runtime.InteropServices.In()] string AName)

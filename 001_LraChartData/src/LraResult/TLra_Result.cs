@@ -5,7 +5,7 @@ namespace LraResult
     using System.IO;
 
     [Borland.Delphi.TUnitNameAttribute("LraResult")]
-    public partial class TLra_Result : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+    public partial class TLra_Result : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
     {
         
         /// <summary>
@@ -23,7 +23,7 @@ namespace LraResult
             System.Exception E = default(System.Exception);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.CreateSLASupervisor has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.CreateSLASupervisor has started", "", -1);
                 // The configuration file is read from the dat directory on every call, so edits to
                 // SLAConfig.ini take effect on the next supervisor creation without restarting.
                 string ConfigFilePath = System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLAConfig.ini");
@@ -51,7 +51,7 @@ namespace LraResult
 
                 // load SLA Configuration
                 //
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.m_SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
+                if (Borland.Delphi.Units.System.CompareStr(this.m_SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
                 {
                     ((TLra_ResultMgr)(this.m_Father)).ReadAggMTDGroups();
                     // The aggregation groups are re-read just before this call, because
@@ -88,13 +88,13 @@ namespace LraResult
                         slaStreamReader = oStreamReader as System.IO.StreamReader;
                     }
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.CreateSLASupervisor has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.CreateSLASupervisor has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.CreateSLASupervisor(). Throwing TSLAException.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.CreateSLASupervisor(). Throwing TSLAException.", E);
                 throw new System.Exception("TLra_Result.CreateSLASupervisor terminated abnormally.", E);
             }
             return __Result;
@@ -113,7 +113,7 @@ namespace LraResult
             System.Exception E = default(System.Exception);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.LoadSupervisorFromFile has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.LoadSupervisorFromFile has started", "", -1);
                 __Result = null;
                 string ConfigFilePath = System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLAConfig.ini");
                 SLAConfigFile = new MyIniFiles.TMyMemIniFile(ConfigFilePath, false);
@@ -145,9 +145,9 @@ namespace LraResult
                     // pSLASupervisor then stays null or keeps whatever DepersistSupervisor
                     // returned before ReadFromFile failed.
                     object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = oException;
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.LoadSupervisorFromFile while loading the SLASupervisor for result: " + this.m_ResultName + ". Setting the result SLA Supervisor to nil.", "", -1);
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = oException;
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.LoadSupervisorFromFile while loading the SLASupervisor for result: " + this.m_ResultName + ". Setting the result SLA Supervisor to nil.", "", -1);
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
 
                 // A saved supervisor does not carry its data provider, so a new provider from the
@@ -163,13 +163,13 @@ namespace LraResult
                     pSLASupervisor.SetDataProvider(pSLADataProvider);
                 }
                 __Result = pSLASupervisor;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.LoadSupervisorFromFile has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.LoadSupervisorFromFile has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.LoadSupervisorFromFile(). Throwing Exception.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.LoadSupervisorFromFile(). Throwing Exception.", E);
                 throw new System.Exception("TLra_Result.LoadSupervisorFromFile terminated abnormally.", E);
             }
             return __Result;
@@ -187,7 +187,7 @@ namespace LraResult
             System.Exception E = default(System.Exception);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.LoadErrorsSupervisorFromFile has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.LoadErrorsSupervisorFromFile has started", "", -1);
                 __Result = null;
                 string ConfigFilePath = System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "ErrorsDataConfig.ini");
                 ErrorsDataConfigIniFile = new MyIniFiles.TMyMemIniFile(ConfigFilePath, false);
@@ -215,9 +215,9 @@ namespace LraResult
                     // Read failures are logged and the supervisor is left as it stands, so the
                     // caller decides whether to build a new one.
                     object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = oException;
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.LoadErrorsSupervisorFromFile while loading the ErrorsDataSupervisor for result: " + this.m_ResultName + ". Setting the result Errors data supervisor to nil.", "", -1);
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = oException;
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.LoadErrorsSupervisorFromFile while loading the ErrorsDataSupervisor for result: " + this.m_ResultName + ". Setting the result Errors data supervisor to nil.", "", -1);
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
 
                 // The provider type here is the SLA data provider interface. The errors supervisor
@@ -235,13 +235,13 @@ namespace LraResult
                     pErrorsSupervisor.SetDataProvider(pErrorsDataProvider);
                 }
                 __Result = pErrorsSupervisor;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.LoadErrorsSupervisorFromFile has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.LoadErrorsSupervisorFromFile has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.LoadErrorsSupervisorFromFile(). Throwing Exception.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.LoadErrorsSupervisorFromFile(). Throwing Exception.", E);
                 throw new System.Exception("TLra_Result.LoadErrorsSupervisorFromFile terminated abnormally.", E);
             }
             return __Result;
@@ -259,15 +259,15 @@ namespace LraResult
             System.IO.StreamWriter pStreamWriter = default(System.IO.StreamWriter);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.UpdateSLAConfigDir has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.UpdateSLAConfigDir has started", "", -1);
                 try
                 {
                     // When the configuration check against EmptyStr returns 0, nothing is written
                     // and any existing file on disk is left unchanged.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(this.SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) == 0)
                     {
-                        this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.UpdateSLAConfigDir: The result SLA configuration string is empty. exiting the procedure.", "", -1);
-                        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.UpdateSLAConfigDir: The result SLA configuration string is empty. exiting the procedure.", "", -1);
+                        Borland.Delphi.Units.System.ExceptObject = null;
                         return;
                     }
                     string sSLADirPath = Borland.Vcl.Units.SysUtils.EmptyStr;
@@ -301,13 +301,13 @@ namespace LraResult
                     Borland.Vcl.Units.SysUtils.FreeAndNil(ref oStreamWriter);
                     pStreamWriter = oStreamWriter as System.IO.StreamWriter;
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.UpdateSLAConfigDir has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.UpdateSLAConfigDir has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.UpdateSLAConfigDir(). Throwing Exception.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.UpdateSLAConfigDir(). Throwing Exception.", E);
                 throw new System.Exception("TLra_Result.UpdateSLAConfigDir terminated abnormally.", E);
             }
         }
@@ -324,7 +324,7 @@ namespace LraResult
             System.Exception E = default(System.Exception);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.CreateErrorsSupervisor has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.CreateErrorsSupervisor has started", "", -1);
                 string ConfigFilePath = System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "ErrorsDataConfig.ini");
                 pErrorsDataConfigFile = new MyIniFiles.TMyMemIniFile(ConfigFilePath, false);
 
@@ -346,13 +346,13 @@ namespace LraResult
                 pErrorsDataSupervisor.SetDataProvider(pErrorsDataProvider);
 
                 __Result = pErrorsDataSupervisor;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.CreateErrorsSupervisor has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.CreateErrorsSupervisor has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.CreateErrorsSupervisor(). Throwing TSLAException.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.CreateErrorsSupervisor(). Throwing TSLAException.", E);
                 throw new System.Exception("TLra_Result.CreateErrorsSupervisor terminated abnormally.", E);
             }
             return __Result;
@@ -404,14 +404,14 @@ namespace LraResult
                 // Example: with edges 60..3600 and a metadata end time of 3500, the end is clamped
                 // to 3500, so the range is 3500 - 60 = 3440 seconds.
                 int FEStartTime = TimeEdgeFilterInfo.FEStartTime;
-                int FEEndTime = Borland.Vcl.Units.Math.Min(TimeEdgeFilterInfo.FEEndTime, GetMetadataHandle().EndTime);
+                int FEEndTime = global::System.Math.Min(TimeEdgeFilterInfo.FEEndTime, GetMetadataHandle().EndTime);
                 iTransactionsTimeRange = FEEndTime - FEStartTime;
             }
             int timeRange = iTransactionsTimeRange;
             if (this.m_GlobalFilter.IsTimeFilterd())
             {
                 int OldTimeRangeFromMaxTime = timeRange;
-                dimension.TLra_Dimension TimeDimObj = (dimension.TLra_Dimension)m_GlobalFilter.GetDimensionObj(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME"));
+                dimension.TLra_Dimension TimeDimObj = (dimension.TLra_Dimension)m_GlobalFilter.GetDimensionObj(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME"));
                 if (TimeDimObj != null && !TimeDimObj.IsEmpty())
                 {
                     LRTypes.TRangePair RangeInterval = default(LRTypes.TRangePair);
@@ -419,7 +419,7 @@ namespace LraResult
                     // The filter range is rounded and kept at least 1. For example, 100.4..400
                     // gives a range of 300. A zero-width filter gives 1, which avoids asking for a
                     // granularity for an empty span.
-                    timeRange = (int)Borland.Vcl.Units.Math.Max(checked((long)System.Math.Round(RangeInterval.max - RangeInterval.min)), 1L);
+                    timeRange = (int)global::System.Math.Max(checked((long)System.Math.Round(RangeInterval.max - RangeInterval.min)), 1L);
                     // A time filter wider than the run never enlarges the range. The smaller of
                     // the two values is used.
                     if (OldTimeRangeFromMaxTime < timeRange)
@@ -439,7 +439,7 @@ namespace LraResult
             float fMaxResponseTime;
             float fDecreesCoeff;
             int iFilterDecreesCoeff;
-            dimension.TLra_Dimension pResponseTimeDimObj = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)GlobalMetadata).GetDimensionObj(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_RESPONSE_TIME_DIMENSION_NAME"));
+            dimension.TLra_Dimension pResponseTimeDimObj = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)GlobalMetadata).GetDimensionObj(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_RESPONSE_TIME_DIMENSION_NAME"));
             // The starting values 1000 and 0 mean a minimum above 1000 is never picked up. With no
             // dimension values at all, the step becomes (0 - 1000) / 20 = -50.
             fMinResponseTime = 1000;
@@ -602,7 +602,7 @@ namespace LraResult
             // The database name is the combined result name with its extension replaced by "mdb".
             // The count passed is the name length minus the extension tail length plus one, for
             // example 7 - 4 + 1 = 4 for "res.lrr" with tail ".lrr".
-            this.m_ResultDBName = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(CombResName, 1, (CombResName?.Length ?? 0) - (sExtension?.Length ?? 0) + 1) + "mdb";
+            this.m_ResultDBName = Borland.Delphi.Units.System.Copy(CombResName, 1, (CombResName?.Length ?? 0) - (sExtension?.Length ?? 0) + 1) + "mdb";
             this.m_Father = Father;
             // IsResultProTune reads the file on disk, so ResultName must be the full path of the
             // result file for this check to find it.
@@ -632,15 +632,15 @@ namespace LraResult
             }
             catch (ELra_ResultError ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 ELra_ResultError E3 = ex;
                 throw;
             }
             catch (Exception ex)
             {
                 object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = oException;
-                Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:CANT_OPEN_DIR") + ResultName, Borland.Vcl.Units.Forms.Application.Title, 64);
+                Borland.Delphi.Units.System.ExceptObject = oException;
+                Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CANT_OPEN_DIR") + ResultName, Borland.Vcl.Units.Forms.Application.Title, 64);
                 throw;
             }
 
@@ -705,7 +705,7 @@ namespace LraResult
             // default values.
             if (ImportEndStatus == 0)
             {
-                this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+                this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
                 this.m_ResIdInDB = ResultMgrObj.GetResultIdByResultName(m_ResultName);
                 // close all opened files
                 ResultMgrObj.DirsCollection.FreeResources();
@@ -737,11 +737,11 @@ namespace LraResult
                 }
                 catch (Exception ex)
                 {
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                    Borland.Delphi.Units.System.ExceptObject = ex;
                     E = ex;
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.Create. The session SLA Supervisor was not created properly. Refer to the CreateSLASupervisor function in order to verify the cause. setting the SLASupervisor to nil.", E);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.Create. The session SLA Supervisor was not created properly. Refer to the CreateSLASupervisor function in order to verify the cause. setting the SLASupervisor to nil.", E);
                     this.m_SLASupervisor = null;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
                 try
                 {
@@ -749,11 +749,11 @@ namespace LraResult
                 }
                 catch (Exception ex)
                 {
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                    Borland.Delphi.Units.System.ExceptObject = ex;
                     E2 = ex;
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.Create. The session Errors Supervisor was not created properly. Refer to the CreateErrorsSupervisor function in order to verify the cause. setting the ErrorsDataSupervisor to nil.", E2);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.Create. The session Errors Supervisor was not created properly. Refer to the CreateErrorsSupervisor function in order to verify the cause. setting the ErrorsDataSupervisor to nil.", E2);
                     this.m_ErrorsDataSupervisor = null;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
             }
         }
@@ -775,7 +775,7 @@ namespace LraResult
             this.m_ResultTDName = IniFile.ReadString(SectionName, "ResultTDPath", this.m_ResultName);
             string LastPathDelimiter = Workarounds.Units.Workarounds.AnsiStrRScan(sWSFolderName, '.');
             // The database name here is derived from the workspace path, not from the result path.
-            this.m_ResultDBName = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(sWSFolderName, 1, (sWSFolderName?.Length ?? 0) - (LastPathDelimiter?.Length ?? 0) + 1) + "mdb";
+            this.m_ResultDBName = Borland.Delphi.Units.System.Copy(sWSFolderName, 1, (sWSFolderName?.Length ?? 0) - (LastPathDelimiter?.Length ?? 0) + 1) + "mdb";
             this.m_WebGranularity = IniFile.ReadInteger(SectionName, "WebGran", -1);
 
             // time zone details
@@ -806,7 +806,7 @@ namespace LraResult
             this.m_IsProTuneResult = IniFile.ReadBool(SectionName, "IsProTuneResult", false);
             // Any value other than "Goal Oriented", including a missing key, restores the scenario
             // as manual.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(IniFile.ReadString(SectionName, "Scenario Type", ""), "Goal Oriented") == 0)
+            if (Borland.Delphi.Units.System.CompareStr(IniFile.ReadString(SectionName, "Scenario Type", ""), "Goal Oriented") == 0)
             {
                 this.m_ScenarioSummaryInfo.ScenarioType = LRTypes.TLra_ScenarioType.gsGoalOriented;
                 this.m_ScenarioSummaryInfo.LoadBehavior = IniFile.ReadString(SectionName, "Load Behavior", "");
@@ -834,7 +834,7 @@ namespace LraResult
             // must handle null.
             this.m_EventMetaData = null;
 
-            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             this.m_ResIdInDB = ((TLra_ResultMgr)(m_Father)).GetResultIdByResultName(m_ResultName);
             string sDirLabel = ((TLra_ResultMgr)(this.m_Father)).DirsCollection.GetDirPath("SLARules" + Borland.Vcl.Units.SysUtils.IntToStr(m_ResIdInDB)) + Borland.Vcl.Units.SysUtils.ExtractFileName("SLAConfiguration.xml");
             if (!Borland.Vcl.Units.SysUtils.FileExists(sDirLabel))
@@ -875,7 +875,7 @@ namespace LraResult
             System.Exception E = default(System.Exception);
             System.Exception E2 = default(System.Exception);
             string sExtension = Workarounds.Units.Workarounds.AnsiStrRScan(CombResName, '.');
-            this.m_ResultDBName = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(CombResName, 1, (CombResName?.Length ?? 0) - (sExtension?.Length ?? 0) + 1) + "mdb";
+            this.m_ResultDBName = Borland.Delphi.Units.System.Copy(CombResName, 1, (CombResName?.Length ?? 0) - (sExtension?.Length ?? 0) + 1) + "mdb";
             this.m_TestID = -1;
             this.m_RunID = -1;
             this.m_Father = Father;
@@ -901,7 +901,7 @@ namespace LraResult
             this.TimeEdgeFilterInfo.FEEndTime = rLoadInfo.FEEndTime;
             this.TimeEdgeFilterInfo.bFilterEdges = rLoadInfo.bFilterEdges;
 
-            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             this.m_ResIdInDB = ((TLra_ResultMgr)(m_Father)).GetResultIdByResultName(m_ResultName);
             string sDirLabel = ((TLra_ResultMgr)(this.m_Father)).DirsCollection.GetDirPath("SLARules" + Borland.Vcl.Units.SysUtils.IntToStr(m_ResIdInDB)) + Borland.Vcl.Units.SysUtils.ExtractFileName("SLAConfiguration.xml");
             if (!Borland.Vcl.Units.SysUtils.FileExists(sDirLabel))
@@ -922,11 +922,11 @@ namespace LraResult
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.Create. The session SLA Supervisor was not created properly. Refer to the CreateSLASupervisor function in order to verify the cause. setting the SLASupervisor to nil.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.Create. The session SLA Supervisor was not created properly. Refer to the CreateSLASupervisor function in order to verify the cause. setting the SLASupervisor to nil.", E);
                 this.m_SLASupervisor = null;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
             try
             {
@@ -934,11 +934,11 @@ namespace LraResult
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E2 = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception caught within TLra_Result.Create. The session Errors Supervisor was not created properly. Refer to the CreateErrorsSupervisor function in order to verify the cause. setting the ErrorsDataSupervisor to nil.", E2);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.Create. The session Errors Supervisor was not created properly. Refer to the CreateErrorsSupervisor function in order to verify the cause. setting the ErrorsDataSupervisor to nil.", E2);
                 this.m_ErrorsDataSupervisor = null;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -970,16 +970,16 @@ namespace LraResult
             if (aGlobalMetadata != null)
             {
                 bool bAtLeastOneValuefromFuncFound = false;
-                for (int i = 0; i <= ((graphmetadatainfo.TLra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.Count() - 1; i = i + 1)
+                for (int i = 0; i <= ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.Count() - 1; i = i + 1)
                 {
-                    if (((graphmetadatainfo.TLra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i) is dimension.TLra_DimeFuncFragment && GlobalFilter.DimeFunction.FindMatch(((graphmetadatainfo.TLra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i)) < 0)
+                    if (((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i) is dimension.TLra_DimeFuncFragment && GlobalFilter.DimeFunction.FindMatch(((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i)) < 0)
                     {
                         // The first unmatched fragment sets the flag, so any later unmatched
                         // fragment reaches this throw. Fragments already present in the filter are
                         // skipped and do not count.
                         if (bAtLeastOneValuefromFuncFound == true)
                             throw new Exception("TLra_Result.InitializeGlobalFilterFromGlobalMetadata: Duplication of TLra_DimeFuncFragment in global filter.");
-                        dimension.TLra_DimeFuncFragment GraphFunction = (dimension.TLra_DimeFuncFragment)((graphmetadatainfo.TLra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i);
+                        dimension.TLra_DimeFuncFragment GraphFunction = (dimension.TLra_DimeFuncFragment)((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)aGlobalMetadata).DimeFunc.get_Items(i);
                         dimension.TLra_DimeFuncFragment DefaultFunction = new dimension.TLra_DimeFuncFragment();
                         DefaultFunction.Assign(GraphFunction);
                         // The copy is cleared and given only the value at index 0, so the default
@@ -1043,7 +1043,7 @@ namespace LraResult
                     index = aggFieldsList.IndexOf(DimObj.DimensionName);
                     if (index >= 0)
                     {
-                        if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FieldsUI, "") != 0)
+                        if (Borland.Delphi.Units.System.CompareStr(FieldsUI, "") != 0)
                             FieldsUI = FieldsUI + ",";
                         FieldsUI = FieldsUI + DimObj.DimensionName;
                         n++;
@@ -1098,8 +1098,8 @@ namespace LraResult
             catch (Exception ex)
             {
                 object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = oException;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Borland.Delphi.Units.System.ExceptObject = oException;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace LraResult
             this.m_GlobalFilter.SaveToFile(IniFile, SectionName + "_GLOBALFILTER", "DimensionFunctions", true);
 
             // Save the SLA Configuration string
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
+            if (Borland.Delphi.Units.System.CompareStr(this.SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
                 UpdateSLAConfigDir();
         }
 
@@ -1180,8 +1180,8 @@ namespace LraResult
         {
             if (TimeEdgeFilterInfo.bFilterEdges)
             {
-                OutStart = Borland.Vcl.Units.Math.Max(this.StartTime.RelativeTime, this.TimeEdgeFilterInfo.FEStartTime);
-                OutEnd = Borland.Vcl.Units.Math.Min(this.EndTime.RelativeTime, this.TimeEdgeFilterInfo.FEEndTime);
+                OutStart = global::System.Math.Max(this.StartTime.RelativeTime, this.TimeEdgeFilterInfo.FEStartTime);
+                OutEnd = global::System.Math.Min(this.EndTime.RelativeTime, this.TimeEdgeFilterInfo.FEEndTime);
             }
             else
             {
@@ -1198,10 +1198,10 @@ namespace LraResult
             return AResult;
         }
 
-        public metadata_info.TLra_MetadataInfo GetMetadataHandle()
+        public metadata_info.TGalratra_MetadataInfo GetMetadataHandle()
         {
             // Obtain the Metadata object from the ResultsMgr
-            metadata_info.TLra_MetadataInfo AResult;
+            metadata_info.TGalratra_MetadataInfo AResult;
             AResult = ((TLra_ResultMgr)m_Father).GetMetadataHandle();
             return AResult;
         }
@@ -1243,7 +1243,7 @@ namespace LraResult
             groupbydata.TTimeScaleType vTimeScale = default(groupbydata.TTimeScaleType);
             GetDefaultTimeGranularity(ref iDefaultTimeGranularity, ref vTimeScale, -1);
             GetSessionTimes(ref iStartTime, ref iEndTime);
-            iEndTime = Borland.Vcl.Units.Math.Max(iEndTime, iExtEndTime);
+            iEndTime = global::System.Math.Max(iEndTime, iExtEndTime);
             if (iEndTime - iStartTime > 3600)
                 __Result = "hh:nn";
             else if (vTimeScale == groupbydata.TTimeScaleType.gtsSeconds)
@@ -1342,7 +1342,7 @@ namespace LraResult
                 int i = 0;
                 for (; i < 2; i++)
                 {
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(res.LoaderGranArray[i].UIName, UiName) == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(res.LoaderGranArray[i].UIName, UiName) == 0)
                     {
                         iRes = res.LoaderGranArray[i].GranularyTime;
                         break;
@@ -1378,14 +1378,14 @@ namespace LraResult
                 try
                 {
                     string AProdLine = LrrFile.ReadString("Scenario", "Product", "");
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AProdLine, "") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr(AProdLine, "") == 0)
                     {
-                        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                        Borland.Delphi.Units.System.ExceptObject = null;
                     }
                     else
                     {
                         AProdLine = Borland.Vcl.Units.SysUtils.LowerCase(AProdLine);
-                        bResult = ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Workarounds.Units.Workarounds.AnsiStrPos(AProdLine, "protune"), null) != 0) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Workarounds.Units.Workarounds.AnsiStrPos(AProdLine, "tuning"), null) != 0));
+                        bResult = ((Borland.Delphi.Units.System.CompareStr(Workarounds.Units.Workarounds.AnsiStrPos(AProdLine, "protune"), null) != 0) || (Borland.Delphi.Units.System.CompareStr(Workarounds.Units.Workarounds.AnsiStrPos(AProdLine, "tuning"), null) != 0));
                     }
                 }
                 finally
@@ -1795,7 +1795,7 @@ namespace LraResult
             int maxAggregation;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.GetMaxAggregation has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.GetMaxAggregation has started", "", -1);
 
                 maxAggregation = 1;
                 pAggMTDGroups = ((TLra_ResultMgr)(m_Father)).AggMTDGroups;
@@ -1807,15 +1807,15 @@ namespace LraResult
                             maxAggregation = aggregationLevel;
                     }
                 __Result = maxAggregation;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.GetMaxAggregation has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.GetMaxAggregation has started", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 System.Exception E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.GetMaxAggregation(). Setting the maximum aggregation to 1.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.GetMaxAggregation(). Setting the maximum aggregation to 1.", E);
                 __Result = 1;
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
             return __Result;
         }
@@ -1824,7 +1824,7 @@ namespace LraResult
         {
             bool __Result = default(bool);
             // Both null and the empty string count as an empty group name.
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(groupName, null) == 0 || Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(groupName, Borland.Vcl.Units.SysUtils.EmptyStr) == 0)
+            if (Borland.Delphi.Units.System.CompareStr(groupName, null) == 0 || Borland.Delphi.Units.System.CompareStr(groupName, Borland.Vcl.Units.SysUtils.EmptyStr) == 0)
                 __Result = true;
             else
                 __Result = false;
@@ -1914,19 +1914,19 @@ namespace LraResult
             MemoryStream pMemoryStream = default(MemoryStream);
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.UpdateSLAConfiguration has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.UpdateSLAConfiguration has started", "", -1);
                 if (this.m_SLASupervisor == null)
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "TLra_Result.UpdateSLAConfiguration: " + Borland.Vcl.Units.SysUtils.Format("The SLA supervisor of the result %s is undefined.", new object[]
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TLra_Result.UpdateSLAConfiguration: " + Borland.Vcl.Units.SysUtils.Format("The SLA supervisor of the result %s is undefined.", new object[]
                     {
                         this.m_ResultName
                     }), "", -1);
-                    throw new System.Exception(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SLA_SUPERVISOR_UNDEFINED"), new object[]
+                    throw new System.Exception(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SLA_SUPERVISOR_UNDEFINED"), new object[]
                     {
                         this.m_ResultName
                     }));
                 }
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.m_SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
+                if (Borland.Delphi.Units.System.CompareStr(this.m_SLAConfigString, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
                 {
                     ((TLra_ResultMgr)(m_Father)).ReadAggMTDGroups();
                     aggregation = GetMaxAggregation();
@@ -1957,13 +1957,13 @@ namespace LraResult
                         pSLAStreamReader = oStreamReader as System.IO.StreamReader;
                     }
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TLra_Result.UpdateSLAConfiguration has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_Result.UpdateSLAConfiguration has ended", "", -1);
             }
             catch (Exception ex)
             {
-                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
+                Borland.Delphi.Units.System.ExceptObject = ex;
                 E = ex;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TLra_Result.UpdateSLAConfiguration(). Throwing Exception.", E);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_Result.UpdateSLAConfiguration(). Throwing Exception.", E);
                 throw new System.Exception("TLra_Result.UpdateSLAConfiguration terminated abnormally.", E);
             }
         }
@@ -1973,7 +1973,7 @@ namespace LraResult
             Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+        void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -1983,7 +1983,7 @@ namespace LraResult
             Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
+        void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -1993,7 +1993,7 @@ namespace LraResult
             return Borland.Vcl.TPersistentHelper.GetOwner(this);
         }
 
-        System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+        System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
         {
             return this.GetOwner();
         }
@@ -2023,8 +2023,8 @@ namespace LraResult
             Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        public Borland.Delphi.TClass ClassType()
         {
             return Borland.Delphi.TObjectHelper.ClassType(this);
         }
@@ -2042,8 +2042,8 @@ namespace LraResult
         }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-        static public Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TLra_ResultClass Self)
+        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        static public Borland.Delphi.TClass ClassParent(TLra_ResultClass Self)
         {
             return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
@@ -2055,7 +2055,7 @@ namespace LraResult
         }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        static public bool InheritsFrom(TLra_ResultClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        static public bool InheritsFrom(TLra_ResultClass Self, Borland.Delphi.TClass AClass)
         {
             return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -2093,7 +2093,7 @@ namespace LraResult
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class TLra_ResultClass : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class TLra_ResultClass : Borland.Delphi.TClass
         {
             
             public TLra_ResultClass()

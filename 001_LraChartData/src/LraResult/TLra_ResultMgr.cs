@@ -17,7 +17,7 @@ namespace LraResult
 
 
 	[Borland.Delphi.TUnitNameAttribute("LraResult")]
-	public partial class TLra_ResultMgr : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+	public partial class TLra_ResultMgr : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
 	{
 		/// <summary>
 		/// Ordinal, case-sensitive comparison in which null counts as an empty string, so null and
@@ -268,11 +268,11 @@ namespace LraResult
 			Borland.Vcl.TList scriptsList;
 			bool isExist;
 			GeneralClasses.TScriptDescriptor newScriptDescriptor;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems has entered.", "", -1);
 			// A missing item or table ends the walk silently; callers get no indication.
 			if (scenarioItem == null || m_ScriptsHashTable == null)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems is exiting since scenarioItem is nil or m_ScriptsHashTable is nil", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems is exiting since scenarioItem is nil or m_ScriptsHashTable is nil", "", -1);
 				return;
 			}
 			currentScenarioItem = scenarioItem as ScenarioDoc.TScenarioItem;
@@ -280,17 +280,17 @@ namespace LraResult
 			// untouched.
 			if (isRoot && currentScenarioItem.ItemType != ScenarioDoc.TScenarioItemType.SCN_ITEM_NONE)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems is exiting since currentScenarioItem is root and is not SCN_ITEM_NONE", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems is exiting since currentScenarioItem is root and is not SCN_ITEM_NONE", "", -1);
 				return;
 			}
 			if (currentScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_SCRIPT)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: script item was identified", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: script item was identified", "", -1);
 				// Only scripts are recorded. Result and other items contribute nothing themselves
 				// and are only descended into.
 				if (m_ScriptsHashTable.ContainsKey(resultName))
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: Result name " + resultName + " exists in the scripts hash table.", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: Result name " + resultName + " exists in the scripts hash table.", "", -1);
 					scriptsList = m_ScriptsHashTable[resultName] as Borland.Vcl.TList;
 					isExist = false;
 					for (i = 0; i < scriptsList.Count; i++)
@@ -311,19 +311,19 @@ namespace LraResult
 						newScriptDescriptor = new GeneralClasses.TScriptDescriptor(currentScenarioItem.PathToScript, m_ScriptsUniqueCounter);
 						m_ScriptsUniqueCounter++;
 						scriptsList.Add(newScriptDescriptor);
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: Script " + currentScenarioItem.PathToScript + " Was added to the result script list", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: Script " + currentScenarioItem.PathToScript + " Was added to the result script list", "", -1);
 					}
 				}
 				else
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: Result name " + resultName + " doesnt exist in the scripts hash table.", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: Result name " + resultName + " doesnt exist in the scripts hash table.", "", -1);
 					// The first script seen for a result creates that result's list.
 					scriptsList = new Borland.Vcl.TList();
 					newScriptDescriptor = new GeneralClasses.TScriptDescriptor(currentScenarioItem.PathToScript, m_ScriptsUniqueCounter);
 					m_ScriptsUniqueCounter++;
 					scriptsList.Add(newScriptDescriptor);
 					m_ScriptsHashTable.Add(resultName, scriptsList);
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: Script " + currentScenarioItem.PathToScript + " Was added to the result script list", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: Script " + currentScenarioItem.PathToScript + " Was added to the result script list", "", -1);
 				}
 			}
 			int itemsCount = currentScenarioItem.ItemsCount();
@@ -333,16 +333,16 @@ namespace LraResult
 				// inherit the key passed in, which is "" directly under the root.
 				if (currentScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_RESULT)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: currentScenarioItem is SCN_ITEM_RESULT. recursive call to TraverseScenarioItems. ", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: currentScenarioItem is SCN_ITEM_RESULT. recursive call to TraverseScenarioItems. ", "", -1);
 					this.TraverseScenarioItems(currentScenarioItem.GetItem(i), false, currentScenarioItem.ItemName);
 				}
 				else
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems: currentScenarioItem is not SCN_ITEM_RESULT. recursive call to TraverseScenarioItems. ", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems: currentScenarioItem is not SCN_ITEM_RESULT. recursive call to TraverseScenarioItems. ", "", -1);
 					this.TraverseScenarioItems(currentScenarioItem.GetItem(i), false, resultName);
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.TraverseScenarioItems has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.TraverseScenarioItems has ended.", "", -1);
 		}
 
 		/// <summary>
@@ -470,7 +470,7 @@ namespace LraResult
 			this.m_TimeFormatCode = 0;
 			this.m_ScriptsHashTable = new System.Collections.Hashtable();
 			this.m_ScriptsUniqueCounter = 0;
-			this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+			this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 
 		/// <summary>
@@ -802,7 +802,7 @@ namespace LraResult
 				m_Metadata.Free();
 				m_GlobalMetadata = null;
 				m_Metadata = null;
-				m_Metadata = new metadata_info.TLra_MetadataInfo(m_WorkSpacePath, m_DBHandle);
+				m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_WorkSpacePath, m_DBHandle);
 				m_Metadata.SetStartEndTime(ref m_SessionStartTime.RelativeTime, ref m_SessionEndTime.RelativeTime);
 				m_Metadata.SetEventParamValues(null);
 				ReadAggMTDGroups();
@@ -937,7 +937,7 @@ namespace LraResult
 				// instead.
 				if (m_ResultNames.Count == 1)
 				{
-					m_Metadata = new metadata_info.TLra_MetadataInfo(DBHandle);
+					m_Metadata = new metadata_info.TGalratra_MetadataInfo(DBHandle);
 					ReCalcSessionLevelValues();
 					m_Metadata.SetStartEndTime(ref m_SessionStartTime.RelativeTime, ref m_SessionEndTime.RelativeTime);
 					m_Metadata.SetEventParamValues(ResOject.EventMetaData);
@@ -995,50 +995,50 @@ namespace LraResult
 				{
 					throw new System.Exception("File is read only");
 				}
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2.3");
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2.3");
 				try
 				{
-					m_Metadata = new metadata_info.TLra_MetadataInfo(m_WorkSpacePath, m_DBHandle);
-					LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2.4");
+					m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_WorkSpacePath, m_DBHandle);
+					LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2.4");
 					m_Metadata.SetStartEndTime(ref m_SessionStartTime.RelativeTime, ref m_SessionEndTime.RelativeTime);
 					m_Metadata.SetEventParamValues(null);
 					m_GlobalMetadata = new graphmetadatainfo.TLra_GlobalMetaDataInfo(m_Metadata, DataCollectionInfo);
-					LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2.5");
+					LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2.5");
 					ReadAggMTDGroups();
-					LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2.6");
+					LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2.6");
 					LoadMastersMapForWiseQuery();
-					LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2.7");
+					LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2.7");
 				}
 				catch (System.Exception)
 				{
 					ReleasMetaDataObjects();
-					LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 2 - exception");
+					LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 2 - exception");
 					return Result;
 				}
 				// The first result is added here. m_ResultNames is filled only at the end, so the
 				// branch below does not add it a second time.
 				ResOject = m_ResultList.Add(new LraResult.TLra_Result(IniFile, SectionName, this));
 			}
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 3");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 3");
 			if (m_ResultNames.Count != 0)
 			{
 				ResOject = m_ResultList.Add(new LraResult.TLra_Result(IniFile, SectionName, this));
 			}
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 5");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 5");
 			EnsureAlertsConfigurationExistence();
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 6");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 6");
 			// The stored name comes from the section's ResultPath key, or "" when the key is
 			// missing.
 			m_ResultNames.Add(IniFile.ReadString(SectionName, "ResultPath", ""));
 			(m_ResultList.get_Items(ResOject) as LraResult.TLra_Result).SetDefaultData();
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 7");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 7");
 			ReCalcSessionLevelValues();
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 8");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 8");
 			UpdateScriptsStructure();
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - 9");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - 9");
 			SetProductByResults();
 			Result = m_ResultList.get_Items(ResOject) as LraResult.TLra_Result;
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " AddResult - end");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " AddResult - end");
 			return Result;
 		}
 
@@ -1053,7 +1053,7 @@ namespace LraResult
 			m_DirsCollection = DirsCollection;
 			ResNum = m_ResultList.Add(ResultObject);
 			m_ResultNames.Add(ResultObject.ResultName);
-			m_Metadata = new metadata_info.TLra_MetadataInfo(m_DBHandle);
+			m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_DBHandle);
 			ReCalcSessionLevelValues();
 			LRTypes.DataCollectionCfgRec temp = default(LRTypes.DataCollectionCfgRec);
 			// If the database was cancelled, null is returned, but the result and its name stay in
@@ -1087,9 +1087,9 @@ namespace LraResult
 			return Result;
 		}
 
-		public metadata_info.TLra_MetadataInfo GetMetadataHandle()
+		public metadata_info.TGalratra_MetadataInfo GetMetadataHandle()
 		{
-			metadata_info.TLra_MetadataInfo Result = m_Metadata;
+			metadata_info.TGalratra_MetadataInfo Result = m_Metadata;
 			return Result;
 		}
 
@@ -1243,7 +1243,7 @@ namespace LraResult
 				DataBaseConfigInfo.sDataBaseLocation = DBName;
 				CreateDbHandle();
 				DBHandle.ConnectToDataBase(false, true);
-				m_Metadata = new metadata_info.TLra_MetadataInfo(m_DBHandle);
+				m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_DBHandle);
 				m_Metadata.SetEventParamValues(null);
 				// Outside summary mode the global metadata is built with full-entry mode; the
 				// saved mode is restored afterwards.
@@ -1436,7 +1436,7 @@ namespace LraResult
 			m_Metadata = null;
 			m_GlobalMetadata.Free();
 			m_GlobalMetadata = null;
-			m_Metadata = new metadata_info.TLra_MetadataInfo(m_DBHandle);
+			m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_DBHandle);
 			ReCalcSessionLevelValues();
 			m_Metadata.SetStartEndTime(ref m_SessionStartTime.RelativeTime, ref m_SessionEndTime.RelativeTime);
 			m_Metadata.SetEventParamValues(null);
@@ -1973,8 +1973,8 @@ namespace LraResult
 			for (i = 0; i < resultCount; i++)
 			{
 				ResultObj = GetResult(i);
-				MinStart = Borland.Vcl.Units.Math.Min(MinStart, LraTime.Units.LraTime.ChangeTimesZones(ResultObj.StartTime.AbsoluteTime - ResultObj.m_DaylightSavingSecsAddition, ResultObj.ScenarioTimeZone, false));
-				MaxEnd = Borland.Vcl.Units.Math.Max(MaxEnd, LraTime.Units.LraTime.ChangeTimesZones(ResultObj.EndTime.AbsoluteTime - ResultObj.m_DaylightSavingSecsAddition, ResultObj.ScenarioTimeZone, false));
+				MinStart = global::System.Math.Min(MinStart, LraTime.Units.LraTime.ChangeTimesZones(ResultObj.StartTime.AbsoluteTime - ResultObj.m_DaylightSavingSecsAddition, ResultObj.ScenarioTimeZone, false));
+				MaxEnd = global::System.Math.Max(MaxEnd, LraTime.Units.LraTime.ChangeTimesZones(ResultObj.EndTime.AbsoluteTime - ResultObj.m_DaylightSavingSecsAddition, ResultObj.ScenarioTimeZone, false));
 			}
 			iStart = MinStart;
 			iEnd = MaxEnd;
@@ -2274,8 +2274,8 @@ namespace LraResult
 		public void UpdateScriptsStructure()
 		{
 			ScenarioDoc.TScenarioItem rootScenarioItem;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.UpdateScriptsStructure has entered.", "", -1);
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "   1");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.UpdateScriptsStructure has entered.", "", -1);
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "   1");
 			this.m_ScriptsHashTable.Clear();
 			ScenarioDoc.TLra_ScenarioDoc tempScenarioObject = new ScenarioDoc.TLra_ScenarioDoc(this);
 			if ((tempScenarioObject != null))
@@ -2289,11 +2289,11 @@ namespace LraResult
 			}
 			if (rootScenarioItem == null)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.UpdateScriptsStructure is exiting since rootScenarioItem is nil.", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.UpdateScriptsStructure is exiting since rootScenarioItem is nil.", "", -1);
 				return;
 			}
 			this.TraverseScenarioItems(rootScenarioItem, true, "");
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.UpdateScriptsStructure has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.UpdateScriptsStructure has ended.", "", -1);
 		}
 
 		/// <summary>
@@ -2305,10 +2305,10 @@ namespace LraResult
 			Borland.Vcl.TList currentScriptsList;
 			System.Collections.IDictionaryEnumerator Enumerator;
 			bool Result = true;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable has entered.", "", -1);
 			if (m_ScriptsHashTable == null)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since m_ScriptsHashTable is nil.", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since m_ScriptsHashTable is nil.", "", -1);
 				return Result;
 			}
 			Enumerator = ScriptsHashTable.GetEnumerator();
@@ -2317,20 +2317,20 @@ namespace LraResult
 				currentScriptsList = Enumerator.Value as Borland.Vcl.TList;
 				if (currentScriptsList == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since currentScriptsList is nil.", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since currentScriptsList is nil.", "", -1);
 					continue;
 				}
 				for (j = 0; j < currentScriptsList.Count; j++)
 				{
 					if ((currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ValidPath)
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting with result --> false. at least one script has valid path.", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting with result --> false. at least one script has valid path.", "", -1);
 						Result = false;
 						return Result;
 					}
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable has ended.", "", -1);
 			return Result;
 		}
 
@@ -2344,10 +2344,10 @@ namespace LraResult
 			Borland.Vcl.TList currentScriptsList;
 			System.Collections.IDictionaryEnumerator Enumerator;
 			bool Result = true;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable has entered.", "", -1);
 			if (m_ScriptsHashTable == null)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since m_ScriptsHashTable is nil.", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since m_ScriptsHashTable is nil.", "", -1);
 				return Result;
 			}
 			Enumerator = ScriptsHashTable.GetEnumerator();
@@ -2356,20 +2356,20 @@ namespace LraResult
 				currentScriptsList = Enumerator.Value as Borland.Vcl.TList;
 				if (currentScriptsList == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since currentScriptsList is nil.", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting since currentScriptsList is nil.", "", -1);
 					continue;
 				}
 				for (j = 0; j < currentScriptsList.Count; j++)
 				{
 					if ((currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ValidThumbNailsScript)
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable is exiting with result --> false. at least one script has valid path.", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable is exiting with result --> false. at least one script has valid path.", "", -1);
 						Result = false;
 						return Result;
 					}
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.AreNoScriptsAvailable has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.AreNoScriptsAvailable has ended.", "", -1);
 			return Result;
 		}
 
@@ -2384,29 +2384,29 @@ namespace LraResult
 			int i;
 			int totalResultsCount;
 			string currentResultName;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidScripts has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidScripts has entered.", "", -1);
 			Borland.Vcl.TList Result = new Borland.Vcl.TList();
 			totalResultsCount = GetResultCount();
 			for (i = 0; i < totalResultsCount; i++)
 			{
 				currentResultName = Borland.Vcl.Units.SysUtils.ExtractFileName(GetResult(i).ResultName);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.DEBUG, "TLra_ResultMgr.GetInvalidScripts: currentResultName is " + currentResultName, "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidScripts: currentResultName is " + currentResultName, "", -1);
 				currentScriptsList = ScriptsHashTable[currentResultName] as Borland.Vcl.TList;
 				if (currentScriptsList == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidScripts: currentScriptsList is nil. continue to the next result", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidScripts: currentScriptsList is nil. continue to the next result", "", -1);
 					continue;
 				}
 				for (j = 0; j < currentScriptsList.Count; j++)
 				{
 					if (!((currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ValidPath))
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
 						Result.Add(("Result Name: " + currentResultName + ",  " + "Script" + ": " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath));
 					}
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidScripts has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidScripts has ended.", "", -1);
 			return Result;
 		}
 
@@ -2417,29 +2417,29 @@ namespace LraResult
 			int i;
 			int totalResultsCount;
 			string currentResultName;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidThumbNailsScripts has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidThumbNailsScripts has entered.", "", -1);
 			Borland.Vcl.TList Result = new Borland.Vcl.TList();
 			totalResultsCount = GetResultCount();
 			for (i = 0; i < totalResultsCount; i++)
 			{
 				currentResultName = Borland.Vcl.Units.SysUtils.ExtractFileName(GetResult(i).ResultName);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.DEBUG, "TLra_ResultMgr.GetInvalidThumbNailsScripts: currentResultName is " + currentResultName, "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidThumbNailsScripts: currentResultName is " + currentResultName, "", -1);
 				currentScriptsList = ScriptsHashTable[currentResultName] as Borland.Vcl.TList;
 				if (currentScriptsList == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidThumbNailsScripts: currentScriptsList is nil. continue to the next result", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidThumbNailsScripts: currentScriptsList is nil. continue to the next result", "", -1);
 					continue;
 				}
 				for (j = 0; j < currentScriptsList.Count; j++)
 				{
 					if (!((currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ValidThumbNailsScript))
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidThumbNailsScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidThumbNailsScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
 						Result.Add(("Result Name: " + currentResultName + ",  " + "Script" + ": " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath));
 					}
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetInvalidThumbNailsScripts has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetInvalidThumbNailsScripts has ended.", "", -1);
 			return Result;
 		}
 
@@ -2453,29 +2453,29 @@ namespace LraResult
 			int i;
 			int totalResultsCount;
 			string currentResultName;
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetValidScripts has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetValidScripts has entered.", "", -1);
 			Borland.Vcl.TList Result = new Borland.Vcl.TList();
 			totalResultsCount = GetResultCount();
 			for (i = 0; i < totalResultsCount; i++)
 			{
 				currentResultName = Borland.Vcl.Units.SysUtils.ExtractFileName(GetResult(i).ResultName);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.DEBUG, "TLra_ResultMgr.GetValidScripts: currentResultName is " + currentResultName, "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetValidScripts: currentResultName is " + currentResultName, "", -1);
 				currentScriptsList = ScriptsHashTable[currentResultName] as Borland.Vcl.TList;
 				if (currentScriptsList == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetValidScripts: currentScriptsList is nil. continue to the next result", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetValidScripts: currentScriptsList is nil. continue to the next result", "", -1);
 					continue;
 				}
 				for (j = 0; j < currentScriptsList.Count; j++)
 				{
 					if ((currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ValidThumbNailsScript)
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetValidScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetValidScripts: " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath + " has an invalid path. adding it to the list.", "", -1);
 						Result.Add(("Result Name: " + currentResultName + ",  " + "Script" + ": " + (currentScriptsList.get_Items(j) as GeneralClasses.TScriptDescriptor).ScriptPath));
 					}
 				}
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetValidScripts has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetValidScripts has ended.", "", -1);
 			return Result;
 		}
 
@@ -2499,7 +2499,7 @@ namespace LraResult
 			int Result;
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetResultIndex has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetResultIndex has started", "", -1);
 				Result = -1;
 				for (i = 0; i < m_ResultList.Count; i++)
 				{
@@ -2509,11 +2509,11 @@ namespace LraResult
 						return Result;
 					}
 				}
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetResultIndex has ended", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetResultIndex has ended", "", -1);
 			}
 			catch (System.Exception ex)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.ERROR, "Exception encountered within TLra_ResultMgr.GetResultIndex(). Throwing TSLAException.", ex);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_ResultMgr.GetResultIndex(). Throwing TSLAException.", ex);
 				throw new System.Exception("TLra_ResultMgr.GetResultIndex terminated abnormally.", ex);
 			}
 			return Result;
@@ -2553,7 +2553,7 @@ namespace LraResult
 			int Result;
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetResultIdByResultName has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetResultIdByResultName has started", "", -1);
 				dbHandle = GetDatabaseHandle();
 				string strQuery;
 				// Quotes in the name are doubled for the SQL literal and only the file-name part
@@ -2572,15 +2572,15 @@ namespace LraResult
 				// Exactly one row is required; zero or several rows throw.
 				if (loaderRes.Rows.Count != 1)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetResultIdByResultName: Throwing exception: Unexpected number of result ids was returned(" + Borland.Vcl.Units.SysUtils.IntToStr(loaderRes.Rows.Count) + ").", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetResultIdByResultName: Throwing exception: Unexpected number of result ids was returned(" + Borland.Vcl.Units.SysUtils.IntToStr(loaderRes.Rows.Count) + ").", "", -1);
 					throw new System.Exception("Unexpected number of result ids was returned(" + Borland.Vcl.Units.SysUtils.IntToStr(loaderRes.Rows.Count) + ").");
 				}
 				Result = loaderRes.AsInteger(0);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.GetResultIdByResultName has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.GetResultIdByResultName has started", "", -1);
 			}
 			catch (System.Exception ex)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.ERROR, "Exception encountered within TLra_ResultMgr.GetResultIdByResultName(). Throwing Exception.", ex);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_ResultMgr.GetResultIdByResultName(). Throwing Exception.", ex);
 				throw new System.Exception("TLra_ResultMgr.GetResultIdByResultName terminated abnormally.", ex);
 			}
 			return Result;
@@ -2591,17 +2591,17 @@ namespace LraResult
 			int i;
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.UpdateSLAConfiguration has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.UpdateSLAConfiguration has started", "", -1);
 				int resultCount = GetResultCount();
 				for (i = 0; i < resultCount; i++)
 				{
 					(m_ResultList.get_Items(i) as LraResult.TLra_Result).UpdateSLAConfiguration();
 				}
-				m_pLogger.Log(RCW_PCLogger.LogLevel.VERBOSE, "TLra_ResultMgr.UpdateSLAConfiguration has ended", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TLra_ResultMgr.UpdateSLAConfiguration has ended", "", -1);
 			}
 			catch (System.Exception ex)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.ERROR, "Exception encountered within TLra_ResultMgr.UpdateSLAConfiguration(). Throwing Exception.", ex);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TLra_ResultMgr.UpdateSLAConfiguration(). Throwing Exception.", ex);
 				throw new System.Exception("TLra_ResultMgr.UpdateSLAConfiguration terminated abnormally.", ex);
 			}
 		}
@@ -2725,7 +2725,7 @@ namespace LraResult
 		{
 			Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -2733,7 +2733,7 @@ namespace LraResult
 		{
 			Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -2741,7 +2741,7 @@ namespace LraResult
 		{
 			return Borland.Vcl.TPersistentHelper.GetOwner(this);
 		}
-		System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -2761,8 +2761,8 @@ namespace LraResult
 		{
 			Borland.Delphi.TObjectHelper.Free(this);
 		}
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -2777,8 +2777,8 @@ namespace LraResult
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TLra_ResultMgr.MetaClass Self)
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(TLra_ResultMgr.MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
@@ -2788,7 +2788,7 @@ namespace LraResult
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TLra_ResultMgr.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TLra_ResultMgr.MetaClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -2819,7 +2819,7 @@ namespace LraResult
 
 		}
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
+		public class MetaClass : Borland.Delphi.TClass
 		{
 			public MetaClass() : base()
 			{

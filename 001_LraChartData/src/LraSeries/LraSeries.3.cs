@@ -1,10 +1,8 @@
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace LraSeries
 {
     using GeneralClasses;
-    using Borland.Vcl.SysUtils;
     using LTSvcHelpStr;
     using RtsManagerServices;
     using Borland.Vcl;

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace LraSeries
 {
 	[global::Borland.Delphi.TUnitNameAttribute("LraSeries")]
-	public partial class TLegendColumn : MarshalByRefObject, global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+	public partial class TLegendColumn : MarshalByRefObject, global::Borland.Vcl.IPersistentVirtuals
 	{
 		[Browsable(false)]
 		public string ColumnName
@@ -94,7 +94,7 @@ namespace LraSeries
 			global::Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
+		void global::Borland.Vcl.IPersistentVirtuals.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -104,7 +104,7 @@ namespace LraSeries
 			global::Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(global::Borland.Vcl.TFiler Filer)
+		void global::Borland.Vcl.IPersistentVirtuals.DefineProperties(global::Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -114,7 +114,7 @@ namespace LraSeries
 			return global::Borland.Vcl.TPersistentHelper.GetOwner(this);
 		}
 
-		MarshalByRefObject global::Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+		MarshalByRefObject global::Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -143,57 +143,57 @@ namespace LraSeries
 			global::Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType()
 		{
-			global::Borland.Delphi.__na21253d601aa31a4612b438b result = global::Borland.Delphi.TObjectHelper.ClassType(this);
+			global::Borland.Delphi.TClass result = global::Borland.Delphi.TObjectHelper.ClassType(this);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string ClassName(global::LraSeries.TLegendColumn.TLegendColumnClass Self)
 		{
 			string result = global::Borland.Delphi.TObjectHelper.ClassName(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static bool ClassNameIs(global::LraSeries.TLegendColumn.TLegendColumnClass Self, [In] string Name)
 		{
 			bool result = global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(global::LraSeries.TLegendColumn.TLegendColumnClass Self)
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(global::LraSeries.TLegendColumn.TLegendColumnClass Self)
 		{
-			global::Borland.Delphi.__na21253d601aa31a4612b438b result = global::Borland.Delphi.TObjectHelper.ClassParent(Self);
+			global::Borland.Delphi.TClass result = global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static Type ClassInfo(global::LraSeries.TLegendColumn.TLegendColumnClass Self)
 		{
 			Type result = global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
-		public static bool InheritsFrom(global::LraSeries.TLegendColumn.TLegendColumnClass Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(global::LraSeries.TLegendColumn.TLegendColumnClass Self, global::Borland.Delphi.TClass AClass)
 		{
 			bool result = global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(global::LraSeries.TLegendColumn.TLegendColumnClass Self, [In] string AName)
 		{
 			global::System.Reflection.MemberInfo result = global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 
-		[global::Borland.Delphi.TMethod((ushort)4)]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string MethodName(global::LraSeries.TLegendColumn.TLegendColumnClass Self, global::System.Reflection.MemberInfo ACode)
 		{
 			string result = global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -225,7 +225,7 @@ namespace LraSeries
 		#region TLegendColumn__Class
 		[global::System.Runtime.InteropServices.ComVisible(false)]
 		[global::System.CLSCompliant(false)]
-		public partial class TLegendColumnClass : global::Borland.Delphi.__na21253d601aa31a4612b438b
+		public partial class TLegendColumnClass : global::Borland.Delphi.TClass
 		{
 			static TLegendColumnClass()
 			{

@@ -10,7 +10,6 @@ using Analysis.CommonUI;
 using Analysis.Loader;
 using Analysis.SLA.Inf;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Analysis.Business;
 using dtoLra = Analysis.Business.Dto.Lra;
 using TString = System.String;
@@ -32,9 +31,7 @@ using Extended = System.Double;
 using Float = System.Double;
 using Analysis.GeneralUI;
 using Analysis.Loader.Entities;
-using Borland.Vcl.Db;
 using Steema.TeeChart.Functions;
-using Borland.Delphi.Classes;
 
 namespace LraSeries
 {
@@ -374,7 +371,7 @@ namespace LraSeries
 		#endregion
 		
 		#region ClassName()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static TString ClassName(TLra_SeriesInfosGroup.af Self)
 		{
 			TString Result;
@@ -384,7 +381,7 @@ namespace LraSeries
 		#endregion
 		
 		#region ClassNameIs()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static bool ClassNameIs(TLra_SeriesInfosGroup.af Self, [In] TString Name)
 		{
 			bool Result;
@@ -394,7 +391,7 @@ namespace LraSeries
 		#endregion
 		
 		#region ClassParent()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		[return: TAliasType(typeof(TClass))]
 		public static TClass ClassParent(TLra_SeriesInfosGroup.af Self)
 		{
@@ -405,7 +402,7 @@ namespace LraSeries
 		#endregion
 		
 		#region ClassInfo()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static Type ClassInfo(TLra_SeriesInfosGroup.af Self)
 		{
 			Type Result;
@@ -415,7 +412,7 @@ namespace LraSeries
 		#endregion
 		
 		#region InheritsFrom()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static bool InheritsFrom(TLra_SeriesInfosGroup.af Self, TClass AClass)
 		{
 			bool Result;
@@ -425,7 +422,7 @@ namespace LraSeries
 		#endregion
 		
 		#region MethodAddress()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static MemberInfo MethodAddress(TLra_SeriesInfosGroup.af Self, [In] TString AName)
 		{
 			MemberInfo Result;
@@ -435,7 +432,7 @@ namespace LraSeries
 		#endregion
 		
 		#region MethodName()
-		[TMethod(MethodKind.mkClassFunction)]
+		[TMethod(4u)]
 		public static TString MethodName(TLra_SeriesInfosGroup.af Self, MemberInfo ACode)
 		{
 			TString Result;

@@ -1225,7 +1225,7 @@ namespace LraSeries
 			}
 			else
 			{
-				m_TotalMin = Borland.Vcl.Units.Math.Min(m_TotalMin, Val);
+				m_TotalMin = global::System.Math.Min(m_TotalMin, Val);
 			}
 		}
 
@@ -1237,7 +1237,7 @@ namespace LraSeries
 			}
 			else
 			{
-				m_TotalMax = Borland.Vcl.Units.Math.Max(m_TotalMax, Val);
+				m_TotalMax = global::System.Math.Max(m_TotalMax, Val);
 			}
 		}
 

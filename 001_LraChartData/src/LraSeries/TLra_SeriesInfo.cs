@@ -15,12 +15,12 @@ namespace LraSeries
     /// Represents the Pascal class TLra_SeriesInfo.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("LraSeries")]
-    public partial class TLra_SeriesInfo : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.ITPersistentHelper
+    public partial class TLra_SeriesInfo : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
     {
         
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class MetaTLra_SeriesInfo : Borland.Delphi.TObjectClass
+        public class MetaTLra_SeriesInfo : Borland.Delphi.TClass
         {
             
             public MetaTLra_SeriesInfo() 
@@ -2169,7 +2169,7 @@ namespace LraSeries
             TPersistentHelper.AssignTo(this, Dest);
         }
         
-        void Borland.Vcl.ITPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
+        void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
         {
 
                     // Redirect
@@ -2181,7 +2181,7 @@ namespace LraSeries
             Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
         }
         
-        void ITPersistentHelper.DefineProperties(TFiler Filer)
+        void IPersistentVirtuals.DefineProperties(TFiler Filer)
         {
 
                     // Redirect
@@ -2193,7 +2193,7 @@ namespace LraSeries
             return Borland.Vcl.TPersistentHelper.GetOwner(this);
         }
         
-        System.MarshalByRefObject ITPersistentHelper.GetOwner()
+        System.MarshalByRefObject IPersistentVirtuals.GetOwner()
         {
 
                     // Redirect
@@ -2215,8 +2215,8 @@ namespace LraSeries
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasTypeAttribute(typeof(TObjectClass))]
-        public TObjectClass ClassType()
+        [return: TAliasTypeAttribute(typeof(TClass))]
+        public TClass ClassType()
         {
             return Borland.Delphi.TObjectHelper.ClassType(this);
         }
@@ -2234,8 +2234,8 @@ namespace LraSeries
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(TObjectClass))]
-        public static TObjectClass ClassParent(MetaTLra_SeriesInfo Self)
+        [return: TAliasTypeAttribute(typeof(TClass))]
+        public static TClass ClassParent(MetaTLra_SeriesInfo Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -2247,7 +2247,7 @@ namespace LraSeries
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(MetaTLra_SeriesInfo Self, TObjectClass AClass)
+        public static bool InheritsFrom(MetaTLra_SeriesInfo Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -87,7 +87,7 @@ namespace LraSingleChartFrm
             else
             {
                 RawDataDim = RawDataObj.RawDataDimension;
-                Dim = (ChartDataObj.GetDimensionInfo() as TLra_DimensionMetaDataInfo).GetDimensionObj(RawDataDim.DimensionName);
+                Dim = (ChartDataObj.GetDimensionInfo() as TGalratra_DimensionMetaDataInfo).GetDimensionObj(RawDataDim.DimensionName);
                 RangeDialog = new TRangeDialog(this);
                 RangeDialog.Caption = LraConstants.Units.LraConstants.RAW_DATA_TAB_NAME;
                 RangeDialog.SetHelpContexes(562);
@@ -782,7 +782,7 @@ namespace LraSingleChartFrm
             {
                 // this must be done in c# otherwise hint tooltip window stays open!!
                 HintLabel.Visible = false;
-                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "> Drill down - starting...");
+                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "> Drill down - starting...");
                 const bool True = true;
                 // since there's no PopupMenu component anymore (so the pm was not clicked), I must set
                 // index here
@@ -834,7 +834,7 @@ namespace LraSingleChartFrm
                             {
                                 return;
                             }
-                            LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " OK button was pressed...");
+                            LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " OK button was pressed...");
                             if (!Lra_Functions.Units.Lra_Functions.COMServerMode)
                             {
                                 MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(2);
@@ -908,7 +908,7 @@ namespace LraSingleChartFrm
                         {
                             ChartDataObj.GetFilterObject().DeleteFilterDimension(LraConstants.Units.LraConstants.COMPONENT_TYPE_DIMENSION_NAME);
                         }
-                        LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Calculate dimentions...");
+                        LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Calculate dimentions...");
                         TLra_Dimension DimObj;
                         string DimName;
                         {
@@ -916,8 +916,8 @@ namespace LraSingleChartFrm
                             for (i = 0; i <= LastIndex; i++)
                             {
                                 DimName = m_SeriesInfo.GetDimension(i);
-                                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Dimention : " + DimName);
-                                DimObj = (ChartDataObj.GetDimensionInfo() as TLra_DimensionMetaDataInfo).GetDimensionObj(DimName);
+                                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Dimention : " + DimName);
+                                DimObj = (ChartDataObj.GetDimensionInfo() as TGalratra_DimensionMetaDataInfo).GetDimensionObj(DimName);
                                 if (DimObj != null)
                                 {
                                     bool abd_IsSpecialDiscNumDim;
@@ -963,7 +963,7 @@ namespace LraSingleChartFrm
                             }
                         }
                         Grouping.Free();
-                        LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Calculate dimentions - done");
+                        LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Calculate dimentions - done");
                         // The count stamp is raised before the refresh, ahead of the work that
                         // changes the data.
                         m_CountStamp = m_CountStamp + 1;
@@ -972,16 +972,16 @@ namespace LraSingleChartFrm
                         try
                         {
                             // this needs to be done inorder to mark modify
-                            LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Refreshing Chart...");
+                            LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Refreshing Chart...");
                             RetVal = ChartDataObj.Refresh();  // NOTE: This is where all the work is done...
-                            LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Refreshing Chart - done");
+                            LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Refreshing Chart - done");
                         }
                         finally
                         {
                             this.RestoreSettingsAfterThreadExec();
                             UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
                         }
-                        LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Update document and update view...");
+                        LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Update document and update view...");
                         // If the refresh does not return OK, the user is told, the original
                         // group-by and filter are restored, and the chart is refreshed and redrawn
                         // from them.
@@ -1007,7 +1007,7 @@ namespace LraSingleChartFrm
                             this.Chart.Saved = false;
                             this.AddToActionList((int)ActionsList.TActionsListItemsType.aiList);
                         }
-                        LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " Update document and update view - done");
+                        LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Update document and update view - done");
                     }
                     finally
                     {
@@ -1024,7 +1024,7 @@ namespace LraSingleChartFrm
                 {
                     MainUnitInf.Units.MainUnitInf.MainFormObj.HandleBreakdownWindow(true);
                 }
-                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "> Drill down - end");
+                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "> Drill down - end");
             }
             return;
         }

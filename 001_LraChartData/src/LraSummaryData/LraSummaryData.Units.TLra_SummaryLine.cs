@@ -9,7 +9,7 @@ using Borland.Vcl.Units;
 namespace LraSummaryData
 {
     [TUnitNameAttribute("LraSummaryData")]
-    public partial class TLra_SummaryLine : MarshalByRefObject, IDisposable, __n55dcf512b8b3d981086a5e3e
+    public partial class TLra_SummaryLine : MarshalByRefObject, IDisposable, IPersistentVirtuals
     {
         internal bool HasTableStyle()
         {
@@ -459,7 +459,7 @@ namespace LraSummaryData
             {
                 // This cast assumes that only TLra_GraphSQLField objects carry a TemplateName.
                 TLra_GraphSQLField GraphSQLField = (TLra_GraphSQLField)aField;
-                string TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + aField.TemplateName + (string)Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                string TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + aField.TemplateName + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
                 LraChart.TLra_ChartTemplate ChartTemplate = new LraChart.TLra_ChartTemplate(TemplateFileName);
                 try
                 {
@@ -686,7 +686,7 @@ namespace LraSummaryData
                                 // Inside a scroll div the table is made 20 pixels narrower than
                                 // the div, never below 0. Example: fwidth "500" gives width="480";
                                 // "10" gives width="0".
-                                int IntVal = Borland.Vcl.Units.Math.Max((SysUtils.StrToInt(m_sWidth) - 20), 0);
+                                int IntVal = global::System.Math.Max((SysUtils.StrToInt(m_sWidth) - 20), 0);
                                 tempHead += "width=\"" + SysUtils.IntToStr(IntVal) + "\" ";
                             }
                         }
@@ -1102,7 +1102,7 @@ namespace LraSummaryData
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest)
+        void IPersistentVirtuals.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -1112,7 +1112,7 @@ namespace LraSummaryData
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
+        void IPersistentVirtuals.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -1122,7 +1122,7 @@ namespace LraSummaryData
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner()
+        MarshalByRefObject IPersistentVirtuals.GetOwner()
         {
             return this.GetOwner();
         }
@@ -1153,8 +1153,8 @@ namespace LraSummaryData
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -1172,8 +1172,8 @@ namespace LraSummaryData
         }
 
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TLra_SummaryLineMeta Self)
+        [return: TAliasTypeAttribute(typeof(TClass))]
+        public static TClass ClassParent(TLra_SummaryLineMeta Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -1185,7 +1185,7 @@ namespace LraSummaryData
         }
 
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(TLra_SummaryLineMeta Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TLra_SummaryLineMeta Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -1220,7 +1220,7 @@ namespace LraSummaryData
         }
 
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-        public class TLra_SummaryLineMeta : __na21253d601aa31a4612b438b
+        public class TLra_SummaryLineMeta : TClass
         {
             public virtual object Create(TLra_SummaryData AOwner)
             {

@@ -38,19 +38,19 @@ namespace LraSummaryData
             /// Factory overloads. Each one forwards to the matching TLra_WorstTxField constructor,
             /// so a new constructor needs a matching overload here.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(LraSummaryData.TLra_SummaryLine  AOwner)
+            public override object Create(LraSummaryData.TLra_SummaryLine  AOwner)
             {
                 object result;
                 result = new LraSummaryData.TLra_WorstTxField(AOwner);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307(LraSummaryData.TLra_SummaryLine  AOwner,string  Name)
+            public virtual object Create(LraSummaryData.TLra_SummaryLine  AOwner,string  Name)
             {
                 object result;
                 result = new LraSummaryData.TLra_WorstTxField(AOwner,Name);
                 return result;
             }
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result;
                 result = new LraSummaryData.TLra_WorstTxField();

@@ -2,42 +2,24 @@ namespace LraSummaryData
 {
 	using WebBrowserWrapperLib.Controls;
 	using ListViewEx;
-	using Borland.Vcl.SysConst;
 	using SHDocVw;
 	using mshtml;
-	using Borland.Delphi.System;
 	using Borland.Vcl;
 	using AxSQLSynEditProj1;
 	using ADODB;
 	using Borland.Delphi;
-	using Borland.Delphi.Classes;
-	using Borland.Vcl.ComStrs;
 	using Borland.Delphi.Imports.cxDataUtils;
-	using Borland.Vcl.Dialogs;
-	using Borland.Vcl.Graphics;
-	using Borland.Vcl.StdCtrls;
 	using SHDocVw_TLB;
 	using Borland.Delphi.Imports.cxClasses;
 	using Borland.Delphi.Imports.cxCustomData;
 	using TeeSeriesTypes;
 	using Borland.Delphi.Imports.cxDBData;
-	using Borland.Delphi.Math;
 	using Borland.Vcl.TeCanvas;
 	using Borland.Vcl.TeePenDlg;
 	using cxCustomData_TLB;
-	using Borland.Vcl.Messages;
-	using Borland.Delphi.Exceptions;
-	using Borland.Vcl.System;
 	using cxGridLevel;
 	using cxGridCardView;
-	using Borland.Vcl.Spl;
-	using Borland.Vcl.Forms;
-	using Borland.Vcl.Controls;
-	using Borland.Vcl.Imaging.pngimage;
-	using Borland.Delphi.Objpas.sysutils;
-	using Borland.Delphi.Sysinit;
 	using Borland.Vcl.cxDBData;
-	using Borland.Delphi.Fgl;
 	using Borland.Vcl.cxCurrencyEdit;
 	using Borland.Vcl.cxCustomData;
 	using DColorGrd;
@@ -64,7 +46,6 @@ namespace LraSummaryData
 	using Borland.Vcl.cxGridCustomTableView;
 	using LraResult;
 	using Borland.Vcl.cxGridGCOView;
-	using Borland.Vcl.ImgList;
 	using LraUserConv;
 	using cxGridBandedTableView_TLB;
 	using Borland.Vcl.cxEditConsts;
@@ -86,7 +67,6 @@ namespace LraSummaryData
 	using Borland.Vcl.cxDropDownEdit;
 	using SLASupervisorInf;
 	using cxGridCardView_TLB;
-	using Borland.Delphi.Fgl.BaseTypes;
 	using Borland.Vcl.cxVariants;
 	using Lra_Functions;
 	using cxGridDBBandedTableView;
@@ -490,19 +470,19 @@ namespace LraSummaryData
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::LraSummaryData.TLra_AlertsField).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+			public override object Create(TLra_SummaryLine AOwner)
 			{
 				object result = new TLra_AlertsField(AOwner);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+			public virtual object Create(TLra_SummaryLine AOwner, string Name)
 			{
 				object result = new TLra_AlertsField(AOwner, Name);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = new TLra_AlertsField();
 				return result;

@@ -42,17 +42,17 @@ namespace LraSummaryData
 			/// Factory overloads mirror the three constructors so the metaclass can create fields
 			/// by owner, owner and name, or no arguments.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+			public override object Create(TLra_SummaryLine AOwner)
 			{
 				object createResult = new TLra_GraphSQLField(AOwner);
 				return createResult;
 			}
-			public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+			public virtual object Create(TLra_SummaryLine AOwner, string Name)
 			{
 				object createResult = new TLra_GraphSQLField(AOwner, Name);
 				return createResult;
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object createResult = new TLra_GraphSQLField();
 				return createResult;

@@ -259,19 +259,19 @@ namespace LraSummaryData
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_GridField).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+            public override object Create(TLra_SummaryLine AOwner)
             {
                 object result = new TLra_GridField(AOwner);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+            public virtual object Create(TLra_SummaryLine AOwner, string Name)
             {
                 object result = new TLra_GridField(AOwner,  Name);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new TLra_GridField();
                 return result;

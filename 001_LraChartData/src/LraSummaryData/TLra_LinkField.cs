@@ -79,21 +79,21 @@ namespace LraSummaryData
             }
             else
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_sAlign, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_sAlign, "") != 0)
                 {
                     res += " align=\"" + m_sAlign + "\"";
                 }
                 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_WidthClass, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_WidthClass, "") != 0)
                 {
                     stdClass = AddClassAttribute(stdClass, m_WidthClass);
                 }
-                else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_sWidth, "") != 0)
+                else if (Borland.Delphi.Units.System.CompareStr(m_sWidth, "") != 0)
                 {
                     res += " width=\"" + m_sWidth + "\"";
                 }
                 
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_sBorderColor, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_sBorderColor, "") != 0)
                 {
                     res += " bordercolor=\"" + m_sBorderColor + "\" ";
                 }
@@ -101,11 +101,11 @@ namespace LraSummaryData
             // The class attribute is only written if something was added to it; an empty "
             // class=\"\"" is dropped.
             stdClass += "\"";
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(stdClass, " class=\"\"") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(stdClass, " class=\"\"") != 0)
             {
                 res += stdClass;
             }
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_AdditionalStyle, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(m_AdditionalStyle, "") != 0)
             {
                 res += " " + m_AdditionalStyle;
             }
@@ -115,7 +115,7 @@ namespace LraSummaryData
             {
                 // "NotCreated" is the marker for no link: the name then sits in a span using the
                 // IAL font class instead of an anchor.
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_URL, "NotCreated") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_URL, "NotCreated") != 0)
                 {
                     res += "<a href=\"" + m_URL + "\" span class=\"" + m_sFontClass + "\">";
                 }
@@ -126,7 +126,7 @@ namespace LraSummaryData
             }
             else
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_URL, "NotCreated") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_URL, "NotCreated") != 0)
                 {
                     res += "<a href=\"" + m_URL + "\">";
                 }
@@ -135,7 +135,7 @@ namespace LraSummaryData
             if (NoTdStyle() && (BoldenName))
             {
                 res += "<b";
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_sFontSize, "") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_sFontSize, "") != 0)
                 {
                     res += " style=\"font-size:";
                     res += m_sFontSize;
@@ -153,7 +153,7 @@ namespace LraSummaryData
             // the no-link case closes with span.
             if (NoTdStyle())
             {
-            	if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_URL, "NotCreated") != 0)
+            	if (Borland.Delphi.Units.System.CompareStr(m_URL, "NotCreated") != 0)
                 {
                     res += "</a>";
                 }
@@ -164,7 +164,7 @@ namespace LraSummaryData
             }
             else
             {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_URL, "NotCreated") != 0)
+                if (Borland.Delphi.Units.System.CompareStr(m_URL, "NotCreated") != 0)
                 {
                     res += "</a>";
                 }
@@ -257,19 +257,19 @@ namespace LraSummaryData
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_LinkField).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+            public override object Create(TLra_SummaryLine AOwner)
             {
                 object result = new TLra_LinkField(AOwner);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+            public virtual object Create(TLra_SummaryLine AOwner, string Name)
             {
                 object result = new TLra_LinkField(AOwner,  Name);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new TLra_LinkField();
                 return result;

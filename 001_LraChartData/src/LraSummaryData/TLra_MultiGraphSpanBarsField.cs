@@ -287,13 +287,13 @@ namespace LraSummaryData
                                             LbLn = true;
                                             int BarWidth;
                                             if (TestVal > 0)
-                                                BarWidth = (int) Borland.Vcl.Units.Math.Max((long) 2, checked((long) System.Math.Round((double) (Val1 * 300F / TestVal))));
+                                                BarWidth = (int) global::System.Math.Max((long) 2, checked((long) System.Math.Round((double) (Val1 * 300F / TestVal))));
                                             else
                                                 BarWidth = 0;
                                             // Writes the span colour as six hex digits after
                                             // ReverseRGB, so it can be used as an HTML bgcolor
                                             // value.
-                                            string ColorHex = Borland.Vcl.Units.SysUtils.IntToHex(Lra_Colors.TColorTable.ReverseRGB(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.__nb235c1e93c71e7796b98d39c, (int)LColors[ColIndx1]), 6);
+                                            string ColorHex = Borland.Vcl.Units.SysUtils.IntToHex(Lra_Colors.TColorTable.ReverseRGB(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.Instance, (int)LColors[ColIndx1]), 6);
                                             LRslt.AddStr(IndentLevelStr(5) + "<td width=\"" + Borland.Vcl.Units.SysUtils.IntToStr(BarWidth) + "\" bgcolor=\"#" + ColorHex + "\">");
                                             if (LbPrint)
                                             {
@@ -375,7 +375,7 @@ namespace LraSummaryData
                     // Every entry on a line except the first is preceded by a 20-pixel gap cell.
                     if ((LorderCol % BarsPerLine) != 0)
                         LRslt.Add2Str(IndentLevelStr(5) + "<td width=\"" + Borland.Vcl.Units.SysUtils.IntToStr(20) + "\"></td>", "\r\n");
-                    string ColorHex1 = Borland.Vcl.Units.SysUtils.IntToHex(Lra_Colors.TColorTable.ReverseRGB(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.__nb235c1e93c71e7796b98d39c, (int)LColors[LorderCol]), 6);
+                    string ColorHex1 = Borland.Vcl.Units.SysUtils.IntToHex(Lra_Colors.TColorTable.ReverseRGB(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.Instance, (int)LColors[LorderCol]), 6);
                     LRslt.Add2Str(IndentLevelStr(5) + "<td width=\"" + Borland.Vcl.Units.SysUtils.IntToStr(10) + "\" bgcolor=\"#" + ColorHex1 + "\"></td>", "\r\n");
                     LRslt.Add2Str(IndentLevelStr(5) + "<td width=\"" + Borland.Vcl.Units.SysUtils.IntToStr(3) + "\"></td>", "\r\n");
                     if (BarsPerLine == 3)
@@ -440,19 +440,19 @@ namespace LraSummaryData
                 RuntimeHelpers.RunClassConstructor(typeof(TLra_MultiGraphSpanBarsField).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+            public override object Create(TLra_SummaryLine AOwner)
             {
                 object result = new TLra_MultiGraphSpanBarsField(AOwner);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+            public virtual object Create(TLra_SummaryLine AOwner, string Name)
             {
                 object result = new TLra_MultiGraphSpanBarsField(AOwner, Name);
                 return result;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object result = new TLra_MultiGraphSpanBarsField();
                 return result;

@@ -103,7 +103,7 @@ namespace LraSummaryData
                 {
                     // Numeric description ids are replaced by the dimension's short names, but
                     // only for a non-tree ids dimension. An empty short name keeps the raw id.
-                    if (((TLra_DimensionMetaDataInfo)m_DataObjects[0].GetResultObj().GetGlobalMetadataHandle())
+                    if (((TGalratra_DimensionMetaDataInfo)m_DataObjects[0].GetResultObj().GetGlobalMetadataHandle())
                         .GetDimensionObj(m_SQLSpanColIdsDimName) is TLra_IdsDimension oDim
                         && !(oDim.IsTree))
                     {

@@ -2,42 +2,24 @@ namespace LraSummaryData
 {
 	using WebBrowserWrapperLib.Controls;
 	using ListViewEx;
-	using Borland.Vcl.SysConst;
 	using SHDocVw;
 	using mshtml;
-	using Borland.Delphi.System;
 	using Borland.Vcl;
 	using AxSQLSynEditProj1;
 	using ADODB;
 	using Borland.Delphi;
-	using Borland.Delphi.Classes;
-	using Borland.Vcl.ComStrs;
 	using Borland.Delphi.Imports.cxDataUtils;
-	using Borland.Vcl.Dialogs;
-	using Borland.Vcl.Graphics;
-	using Borland.Vcl.StdCtrls;
 	using SHDocVw_TLB;
 	using Borland.Delphi.Imports.cxClasses;
 	using Borland.Delphi.Imports.cxCustomData;
 	using TeeSeriesTypes;
 	using Borland.Delphi.Imports.cxDBData;
-	using Borland.Delphi.Math;
 	using Borland.Vcl.TeCanvas;
 	using Borland.Vcl.TeePenDlg;
 	using cxCustomData_TLB;
-	using Borland.Vcl.Messages;
-	using Borland.Delphi.Exceptions;
-	using Borland.Vcl.System;
 	using cxGridLevel;
 	using cxGridCardView;
-	using Borland.Vcl.Spl;
-	using Borland.Vcl.Forms;
-	using Borland.Vcl.Controls;
-	using Borland.Vcl.Imaging.pngimage;
-	using Borland.Delphi.Objpas.sysutils;
-	using Borland.Delphi.Sysinit;
 	using Borland.Vcl.cxDBData;
-	using Borland.Delphi.Fgl;
 	using Borland.Vcl.cxCurrencyEdit;
 	using Borland.Vcl.cxCustomData;
 	using DColorGrd;
@@ -64,7 +46,6 @@ namespace LraSummaryData
 	using Borland.Vcl.cxGridCustomTableView;
 	using LraResult;
 	using Borland.Vcl.cxGridGCOView;
-	using Borland.Vcl.ImgList;
 	using LraUserConv;
 	using cxGridBandedTableView_TLB;
 	using Borland.Vcl.cxEditConsts;
@@ -86,7 +67,6 @@ namespace LraSummaryData
 	using Borland.Vcl.cxDropDownEdit;
 	using SLASupervisorInf;
 	using cxGridCardView_TLB;
-	using Borland.Delphi.Fgl.BaseTypes;
 	using Borland.Vcl.cxVariants;
 	using Lra_Functions;
 	using cxGridDBBandedTableView;
@@ -104,7 +84,7 @@ namespace LraSummaryData
 		protected internal override void Initialize(TLra_SummaryLine AOwner)
 		{
 			base.Initialize(AOwner);
-			m_Status = TRulesStatusEnum.esNODATA;
+			m_Status = TRulesStatusEnum.rsNoData;
 		}
 
 		public TLra_SLAField(TLra_SummaryLine AOwner) : base(AOwner)
@@ -115,7 +95,7 @@ namespace LraSummaryData
 		{
 			// The status is reset to no data first, so a missing supervisor or rule name leaves
 			// esNODATA and not the previous status.
-			Status = TRulesStatusEnum.esNODATA;
+			Status = TRulesStatusEnum.rsNoData;
 
 			TSLaSupervisorAbstract SLASupervisor = null;
 			var Result = GetResultObject();
@@ -207,17 +187,17 @@ namespace LraSummaryData
 			// still appended.
 			switch (Status)
 			{
-				case TRulesStatusEnum.esOK:
+				case TRulesStatusEnum.rsPass:
 				{
 					Result += "<img src=\"" + "led_ok.gif";
 					break;
 				}
-				case TRulesStatusEnum.esERROR:
+				case TRulesStatusEnum.rsFail:
 				{
 					Result += "<img src=\"" + "led_error.gif";
 					break;
 				}
-				case TRulesStatusEnum.esNODATA:
+				case TRulesStatusEnum.rsNoData:
 				{
 					Result += "<img src=\"" + "led_no_data.gif";
 					break;
@@ -297,19 +277,19 @@ namespace LraSummaryData
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::LraSummaryData.TLra_SLAField).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+			public override object Create(TLra_SummaryLine AOwner)
 			{
 				object result = new TLra_SLAField(AOwner);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+			public virtual object Create(TLra_SummaryLine AOwner, string Name)
 			{
 				object result = new TLra_SLAField(AOwner, Name);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = new TLra_SLAField();
 				return result;

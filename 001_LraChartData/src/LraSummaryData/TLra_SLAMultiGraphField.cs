@@ -43,7 +43,7 @@ namespace LraSummaryData
 			rs = sup.GetRuleResultByName(msrName);
 			if (null == rs)
 			{
-				st = SLAState.stNoData;
+				st = SLAState.rsNoData;
 			}
 			else
 			{
@@ -68,7 +68,7 @@ namespace LraSummaryData
 			rs = sup.GetRuleResultByName(ruleMsr);
 			if (null == rs)
 			{
-				slaRuleState = SLAState.stNoData;
+				slaRuleState = SLAState.rsNoData;
 			}
 			else
 			{
@@ -87,19 +87,19 @@ namespace LraSummaryData
 			// Any other status emits no image source, leaving an empty src attribute.
 			switch (slaRuleState)
 			{
-				case SLAState.stOk:
+				case SLAState.rsPass:
 					app.Add2Str("<img src=\"", "led_ok.gif");
 					break;
 
-				case SLAState.stFailed:
+				case SLAState.rsFail:
 					app.Add2Str("<img src=\"", "led_error.gif");
 					break;
 
-				case SLAState.stNoData:
+				case SLAState.rsNoData:
 					app.Add2Str("<img src=\"", "led_no_data.gif");
 					break;
 			}
-			app.Add2Str("\" alt=\"", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SLA_LEDS_TOOLTIP"));
+			app.Add2Str("\" alt=\"", Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SLA_LEDS_TOOLTIP"));
 			// The closing anchor tag is emitted even when no anchor was opened.
 			app.Add2Str("\" border=0></a>", "\r\n");
 			app.AddStr("</td>");
@@ -367,19 +367,19 @@ namespace LraSummaryData
 				this.FClassParent = TLra_MultiGraphField.ht.vs;
 			}
 
-			public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+			public override object Create(TLra_SummaryLine AOwner)
 			{
 				object result = new LraSummaryData.TLra_SLAMultiGraphField(AOwner);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+			public virtual object Create(TLra_SummaryLine AOwner, string Name)
 			{
 				object result = new LraSummaryData.TLra_SLAMultiGraphField(AOwner, Name);
 				return result;
 			}
 
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = new LraSummaryData.TLra_SLAMultiGraphField();
 				return result;

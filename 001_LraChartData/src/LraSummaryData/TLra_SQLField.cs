@@ -496,19 +496,19 @@ namespace LraSummaryData
                 vm = new TLra_SQLField.hn();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_SQLField).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner)
+            public override object Create(TLra_SummaryLine AOwner)
             {
                 object Result;
                 Result = new TLra_SQLField(AOwner);
                 return Result;
             }
-            public virtual object __n44d8890f883820620ec58307(TLra_SummaryLine AOwner, string Name)
+            public virtual object Create(TLra_SummaryLine AOwner, string Name)
             {
                 object Result;
                 Result = new TLra_SQLField(AOwner, Name);
                 return Result;
             }
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object Result;
                 Result = new TLra_SQLField();

@@ -1110,7 +1110,7 @@ namespace LraSummaryData
 					m_SummaryFilter.GetDimensionObj(I).MetadataModule = ResultManager.GetMetadataHandle().MetadataModule;
 				}
 			}
-			Result = Result + m_SummaryFilter.GetFilterListAsString((TStrings)AFilterStatementList, ((TLra_DimensionMetaDataInfo)ResultManager.GlobalMetadata).DimeFunc);
+			Result = Result + m_SummaryFilter.GetFilterListAsString((TStrings)AFilterStatementList, ((TGalratra_DimensionMetaDataInfo)ResultManager.GlobalMetadata).DimeFunc);
 			AFilterStatementList.Free();
 			return Result;
 		}
@@ -1340,7 +1340,7 @@ namespace LraSummaryData
 					m_SummaryFilter.GetDimensionObj(I).MetadataModule = ResultManager.GetMetadataHandle().MetadataModule;
 				}
 			}
-			Result = Result + m_SummaryFilter.GetFilterListAsString((TStrings)FilterStatementList, ((TLra_DimensionMetaDataInfo)ResultManager.GlobalMetadata).DimeFunc);
+			Result = Result + m_SummaryFilter.GetFilterListAsString((TStrings)FilterStatementList, ((TGalratra_DimensionMetaDataInfo)ResultManager.GlobalMetadata).DimeFunc);
 			FilterStatementList.Free();
 			return Result;
 		}
@@ -1488,12 +1488,12 @@ namespace LraSummaryData
 			{
 				vf = new TLra_SummaryData.hg();
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object Result = new TLra_SummaryData();
 				return Result;
 			}
-			public virtual object __n44d8890f883820620ec58307(TLra_Result aDefaultResult, [In] string aFileName)
+			public virtual object Create(TLra_Result aDefaultResult, [In] string aFileName)
 			{
 				object Result = new TLra_SummaryData(aDefaultResult, aFileName);
 				return Result;

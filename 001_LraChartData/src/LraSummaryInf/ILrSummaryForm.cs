@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace LraSummaryInf

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace MainUnitInf

@@ -136,7 +136,7 @@ namespace MsrsTreeForm
 			// Only the system menu and help buttons appear; the bit shifts build the set value.
 			m_FrmFloat.BorderIcons = (TBorderIcons)((1 << (int)TBorderIcon.biSystemMenu) | (1 << (int)TBorderIcon.biHelp));
 			m_FrmFloat.AutoClose = true;
-			m_FrmFloat.Caption = SysUtils.Format(Borland.Delphi.Units.System.GetResourceString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:VALS_TREE_INFO_CAPTION"), new object[]{Caption});
+			m_FrmFloat.Caption = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:VALS_TREE_INFO_CAPTION"), new object[]{Caption});
 			PanelMsrsTreeProps.BevelOuter = TBevelCut.bvNone;
 			// Moving the panel into the float window takes it out of this form until it is moved
 			// back.
@@ -342,11 +342,11 @@ namespace MsrsTreeForm
 				// different caption.
 				if (string.CompareOrdinal(Inst, "SAP.R3") == 0)
 				{
-					PageSQL.Caption = Borland.Delphi.Units.System.GetResourceString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:RFC_NAME");
+					PageSQL.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:RFC_NAME");
 				}
 				else
 				{
-					PageSQL.Caption = Borland.Delphi.Units.System.GetResourceString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:SQL_QUERY");
+					PageSQL.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:SQL_QUERY");
 				}
 			}
 			else

@@ -300,7 +300,7 @@ namespace MsrsTreeFrame
 				if(m_MsrInfosCfg.GetTreeProps().ForX != m_MsrInfosCfg.GetTreeProps().ForXOrgSelected)
 				{
 					m_MessageShown = false;
-					PanelTimeWasMoved.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:TREE_PROPS_FOR_X_WAS_MOVED");
+					PanelTimeWasMoved.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:TREE_PROPS_FOR_X_WAS_MOVED");
 					if(m_DontShowMessage)
 					{
 						PanelTimeWasMoved.Align = TAlign.alClient;
@@ -465,40 +465,40 @@ namespace MsrsTreeFrame
 				case TMsrType.MSR_TYPE_J2EE:
 					if(m_WhoItemCalled)
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_STACK_STAT");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_STACK_STAT");
 					}
 					else
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
 					}
-					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_CHAIN_OF_CALLS");
-					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_STACK_STAT");
+					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_CHAIN_OF_CALLS");
+					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_STACK_STAT");
 					break;
 				
 				case TMsrType.MSR_TYPE_J2EE_SR:
 					if(m_WhoItemCalled)
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_STACK_STAT");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_STACK_STAT");
 					}
 					else
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
 					}
-					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_CHAIN_OF_CALLS");
-					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_STACK_STAT");
+					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_CHAIN_OF_CALLS");
+					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:J2EE_SHOW_METHOD_STACK_STAT");
 					break;
 				
 				case TMsrType.MSR_TYPE_SARM:
 					if(m_WhoItemCalled)
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SWITCH_TO_METHOD_STACK_STAT");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SWITCH_TO_METHOD_STACK_STAT");
 					}
 					else
 					{
-						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
+						ActionSwitchCallType.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SWITCH_TO_METHOD_CHAIN_OF_CALLS");
 					}
-					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SHOW_METHOD_CHAIN_OF_CALLS");
-					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SHOW_METHOD_STACK_STAT");
+					ActionWhoItemCalled.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SHOW_METHOD_CHAIN_OF_CALLS");
+					ActionWhoCalledItem.Caption = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:SARM_SHOW_METHOD_STACK_STAT");
 					break;
 			}
 			ActionWhoItemCalled.Hint = ActionWhoItemCalled.Caption;
@@ -906,7 +906,7 @@ namespace MsrsTreeFrame
 		public IMsrProps CreateDefaultMsrProps()
 		{
 			IMsrProps Result = new TMsrProps();
-			Result.Add(0, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:MSR_PROP_MSR"));
+			Result.Add(0, Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeFrame.Units.MsrsTreeFrame), "MsrsTreeFrame:MSR_PROP_MSR"));
 			return Result;
 		}
 

@@ -86,11 +86,11 @@ namespace MsrsTreeItemPropsJ2EE {
         internal void ChangeLabalCaptions() {
 			if (FMsrInfos != null) {
                 if (IsTrans) {
-                    lblPctTrans.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+                    lblPctTrans.Caption = Borland.Delphi.Units.System.LoadResString(
                     typeof(Units.MsrsTreeItemPropsJ2EE), "MsrsTreeItemPropsJ2EE:PCT_OF_TRANS");
 				}
 				else {
-				    lblPctTrans.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(
+				    lblPctTrans.Caption = Borland.Delphi.Units.System.LoadResString(
 				    typeof(Units.MsrsTreeItemPropsJ2EE), "MsrsTreeItemPropsJ2EE:PCT_OF_ROOT_METHOD");
 				}
 
@@ -100,77 +100,77 @@ namespace MsrsTreeItemPropsJ2EE {
                     case TTreeCallType.TCT_CALLER:
                     {
                         lblPctCaller.Caption = Borland.Delphi.Units.System.
-						__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+						LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 						"MsrsTreeItemPropsJ2EE:PCT_CALLER");
 					    LblMethodVal.Caption = Borland.Delphi.Units.System.
-						__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+						LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 						"MsrsTreeItemPropsJ2EE:METHOD_VAL_CALLER");
 					    lblMethodSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:METHOD_SUM_CALLER");
 					    lblMethodCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:METHOD_COUNT_CALLER");
 					    lblTrxVal.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_VAL_CALLER");
 					    lblTrxSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_SUM_CALLER");
 					    // The caption's width changes with its text, so the edit box is moved to
 					    // sit 8 pixels right of the label's new right edge. For example, a label
 					    // at Left 10 with Width 60 puts the edit at 78.
 					    edtTrxSum.Left = lblTrxSum.Left + lblTrxSum.Width + 8;
 					    lblTrxCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_COUNT_CALLER");
 					    LblReqVal.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_VAL_CALLER");
 					    LblReqSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_SUM_CALLER");
 					    // Same re-alignment as for the transaction sum: the edit box follows the
 					    // new label width with an 8-pixel gap.
 					    EdtReqSum.Left = LblReqSum.Left + LblReqSum.Width + 8;
 					    LblReqCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_COUNT_CALLER");
 					    break;
                     }
                     case TTreeCallType.TCT_CALLED:
                     {
                         lblPctCaller.Caption = Borland.Delphi.Units.System.
-						__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+						LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 						"MsrsTreeItemPropsJ2EE:PCT_CALLED");
 					    LblMethodVal.Caption = Borland.Delphi.Units.System.
-						__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+						LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 						"MsrsTreeItemPropsJ2EE:METHOD_VAL_CALLED");
 					    lblMethodSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:METHOD_SUM_CALLED");
 					    lblMethodCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:METHOD_COUNT_CALLED");
 					    lblTrxVal.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_VAL_CALLED");
 					    lblTrxSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_SUM_CALLED");
 					    edtTrxSum.Left = lblTrxSum.Left + lblTrxSum.Width + 8;
 					    lblTrxCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:TRX_COUNT_CALLED");
 					    LblReqVal.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_VAL_CALLED");
 					    LblReqSum.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_SUM_CALLED");
 					    EdtReqSum.Left = LblReqSum.Left + LblReqSum.Width + 8;
 					    LblReqCount.Caption = Borland.Delphi.Units.System.
-					    __n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+					    LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 					    "MsrsTreeItemPropsJ2EE:REQ_COUNT_CALLED");
 					    break;
                     }
@@ -214,11 +214,11 @@ namespace MsrsTreeItemPropsJ2EE {
                     case J2EEMsrInfo.TJ2EEValMeaning.TRANSACTION :
                         edtTrxName.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_NAME);
                         edtTrxVal.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_AVG), 
-                        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+                        Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
                         "MsrsTreeItemPropsJ2EE:SECONDS_STR"));
                         edtTrxCount.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_COUNT);
                         edtTrxSum.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_SUM),
-                        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+                        Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
                         "MsrsTreeItemPropsJ2EE:SECONDS_STR"));
                         ProcessedTransProps = true;
         				PanelTransProps.Show();
@@ -226,11 +226,11 @@ namespace MsrsTreeItemPropsJ2EE {
                     case J2EEMsrInfo.TJ2EEValMeaning.TRX_REQUEST:
                         EdtReqName.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_NAME);
                         EdtReqVal.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_AVG), 
-                        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 										
+                        Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 										
                         "MsrsTreeItemPropsJ2EE:SECONDS_STR"));
 						EdtReqCount.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_COUNT);
 						EdtReqSum.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_SUM),
-						Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+						Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 						"MsrsTreeItemPropsJ2EE:SECONDS_STR"));
 						ProcessedRequestProps = true;
         				PanelRequestProps.Show();
@@ -252,11 +252,11 @@ namespace MsrsTreeItemPropsJ2EE {
 				        edtPctTrans.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_PCT_TRANS) + "%";
 				        edtPctCaller.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_PCT_CALLER) + "%";
 				        edtAvg.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_AVG), 
-				        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+				        Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 				        "MsrsTreeItemPropsJ2EE:SECONDS_STR"));
 				        edtCount.Text = Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_COUNT);
 				        edtSum.Text = nn(Msr.GetPropFmt((int) J2EEMsrInfo.TJ2EEProp.JEP_SUM), 
-				        Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsJ2EE), 
+				        Borland.Delphi.Units.System.LoadResString(typeof(Units.MsrsTreeItemPropsJ2EE), 
 				        "MsrsTreeItemPropsJ2EE:SECONDS_STR"));
 				        ProcessedMethodProps = true;
                         PanelMethodProps.Show();
@@ -312,7 +312,7 @@ namespace MsrsTreeItemPropsJ2EE {
         /// </summary>
         private static string nn(string Num, string Units) {
             string Result;
-            if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Num, "") != 0)
+            if (Borland.Delphi.Units.System.CompareStr(Num, "") != 0)
                 Result = Num + " " + Units;
             else
                 Result = "";

@@ -94,49 +94,49 @@ namespace MsrsTreeItemPropsJ2EE_SR
 				// root method, depending on IsTrans.
 				if (IsTrans)
 				{
-					lblPctTrans.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_OF_TRANS");
+					lblPctTrans.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_OF_TRANS");
 				}
 				else
 				{
-					lblPctTrans.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_OF_ROOT_METHOD");
+					lblPctTrans.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_OF_ROOT_METHOD");
 				}
 				// Only the two inclusive call directions are handled; any other CallType leaves
 				// the caller, value, sum and count captions as they were before this call.
 				switch (FMsrInfosCfg.GetTreeProps().CallType)
 				{
 					case global::MsrInfo.TTreeCallType.fttInclCallR:
-						lblPctCaller.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_CALLER");
-						LblMethodVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_VAL_CALLER");
-						lblMethodSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_SUM_CALLER");
-						lblMethodCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_COUNT_CALLER");
-						lblTrxVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_VAL_CALLER");
-						lblTrxSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_SUM_CALLER");
+						lblPctCaller.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_CALLER");
+						LblMethodVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_VAL_CALLER");
+						lblMethodSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_SUM_CALLER");
+						lblMethodCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_COUNT_CALLER");
+						lblTrxVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_VAL_CALLER");
+						lblTrxSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_SUM_CALLER");
 						// The sum edit box sits 8 pixels to the right of its label. The new
 						// caption can change the label's width, so the box is moved again after
 						// every caption change. For example, a label at Left 10 with Width 60 puts
 						// the edit at 78.
 						edtTrxSum.Left = lblTrxSum.Left + lblTrxSum.Width + 8;
-						lblTrxCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_COUNT_CALLER");
-						LblReqVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_VAL_CALLER");
-						LblReqSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_SUM_CALLER");
+						lblTrxCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_COUNT_CALLER");
+						LblReqVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_VAL_CALLER");
+						LblReqSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_SUM_CALLER");
 						// This applies the same 8-pixel offset to the request sum box, for the
 						// same reason.
 						EdtReqSum.Left = LblReqSum.Left + LblReqSum.Width + 8;
-						LblReqCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_COUNT_CALLER");
+						LblReqCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_COUNT_CALLER");
 						break;
 					case global::MsrInfo.TTreeCallType.fttInclCallE:
-						lblPctCaller.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_CALLED");
-						LblMethodVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_VAL_CALLED");
-						lblMethodSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_SUM_CALLED");
-						lblMethodCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_COUNT_CALLED");
-						lblTrxVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_VAL_CALLED");
-						lblTrxSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_SUM_CALLED");
+						lblPctCaller.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:PCT_CALLED");
+						LblMethodVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_VAL_CALLED");
+						lblMethodSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_SUM_CALLED");
+						lblMethodCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:METHOD_COUNT_CALLED");
+						lblTrxVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_VAL_CALLED");
+						lblTrxSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_SUM_CALLED");
 						edtTrxSum.Left = lblTrxSum.Left + lblTrxSum.Width + 8;
-						lblTrxCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_COUNT_CALLED");
-						LblReqVal.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_VAL_CALLED");
-						LblReqSum.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_SUM_CALLED");
+						lblTrxCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:TRX_COUNT_CALLED");
+						LblReqVal.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_VAL_CALLED");
+						LblReqSum.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_SUM_CALLED");
 						EdtReqSum.Left = LblReqSum.Left + LblReqSum.Width + 8;
-						LblReqCount.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_COUNT_CALLED");
+						LblReqCount.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:REQ_COUNT_CALLED");
 						break;
 				}
 			}
@@ -185,9 +185,9 @@ namespace MsrsTreeItemPropsJ2EE_SR
 				{
 					case TJ2EEValMeaning.SERVER_REQUEST:
 						EdtReqName.Text = Msr.GetPropFmt((ushort)TStatProperty.spName);
-						EdtReqVal.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spVal), global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
+						EdtReqVal.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spVal), global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
 						EdtReqCount.Text = Msr.GetPropFmt((ushort)TStatProperty.spCount);
-						EdtReqSum.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spSum), global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
+						EdtReqSum.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spSum), global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
 						HasReqProps = true;
 						PanelRequestProps.Show();
 						break;
@@ -207,9 +207,9 @@ namespace MsrsTreeItemPropsJ2EE_SR
 						// "%".
 						edtPctTrans.Text = (Msr.GetPropFmt((ushort)TStatProperty.spAllPct) + "%");
 						edtPctCaller.Text = (Msr.GetPropFmt((ushort)TStatProperty.spWholeTreePct) + "%");
-						edtAvg.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spVal), global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
+						edtAvg.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spVal), global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
 						edtCount.Text = Msr.GetPropFmt((ushort)TStatProperty.spCount);
-						edtSum.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spSum), global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
+						edtSum.Text = no(Msr.GetPropFmt((ushort)TStatProperty.spSum), global::Borland.Delphi.Units.System.LoadResString(typeof(global::MsrsTreeItemPropsJ2EE_SR.Units.MsrsTreeItemPropsJ2EE_SR), "MsrsTreeItemPropsJ2EE_SR:SECONDS_STR"));
 						HasMethodProps = true;
 						PanelMethodProps.Show();
 						break;

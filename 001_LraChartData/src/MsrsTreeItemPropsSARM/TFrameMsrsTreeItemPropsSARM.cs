@@ -117,11 +117,11 @@ namespace MsrsTreeItemPropsSARM
                 // Change caption of lblPctTrans.
                 if (IsTrans)
                 {
-                    this.lblPctTrans.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_OF_TRANS");
+                    this.lblPctTrans.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_OF_TRANS");
                 }
                 else
                 {
-                    this.lblPctTrans.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_OF_ROOT_METHOD");
+                    this.lblPctTrans.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_OF_ROOT_METHOD");
                 }
 
                 // Captions differ between the callers tree and the called tree. Any other call
@@ -130,81 +130,81 @@ namespace MsrsTreeItemPropsSARM
                 {
                     case MsrInfo.TTreeCallType.CALLERS_TREE:
                         // lblPctCaller.
-                        this.lblPctCaller.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_CALLER");
+                        this.lblPctCaller.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_CALLER");
                         // lblPctTrans, this.lblPctCaller, edtPctTrans, edtPctCaller do not change.
 
                         // Methods Box -- lblMethodVal.
-                        this.lblMethodVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_VAL_CALLER");
+                        this.lblMethodVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_VAL_CALLER");
 
                         // lblMethodSum.
-                        this.lblMethodSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_SUM_CALLER");
+                        this.lblMethodSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_SUM_CALLER");
 
                         // lblMethodCount.
-                        this.lblMethodCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_COUNT_CALLER");
+                        this.lblMethodCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_COUNT_CALLER");
                         // lblMethodVal, edtAvg, lblMethodSum, edtSum, lblMethodCount, edtCount do not change.
 
                         // Trans Box -- TrxVal.
-                        this.lblTrxVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_VAL_CALLER");
+                        this.lblTrxVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_VAL_CALLER");
 
                         // lblTrxSum.
-                        this.lblTrxSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_SUM_CALLER");
+                        this.lblTrxSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_SUM_CALLER");
                         // edtTrxSum.
                         this.edtTrxSum.Left = this.lblTrxSum.Left + this.lblTrxSum.Width + 8;
 
                         // lblTrxCount.
-                        this.lblTrxCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_COUNT_CALLER");
+                        this.lblTrxCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_COUNT_CALLER");
                         // lblTrxName, edtTrxName, lblTrxVal, edtTrxVal, lblTrxSum, edtTrxSum, lblTrxCount, edtTrxCount do not change.
 
                         // URL Box -- LblURLVal.
-                        this.LblURLVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_VAL_CALLER");
+                        this.LblURLVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_VAL_CALLER");
 
                         // LblURLSum.
-                        this.LblURLSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_SUM_CALLER");
+                        this.LblURLSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_SUM_CALLER");
                         // EdtURLSum.
                         this.EdtURLSum.Left = this.LblURLSum.Left + this.LblURLSum.Width + 8;
 
                         // LblURLCount.
-                        this.LblURLCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_COUNT_CALLER");
+                        this.LblURLCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_COUNT_CALLER");
                         // LblURLShortName, EdtURLShortName, LblURLName, memoURLName, LblURLVal, EdtURLVal, LblURLSum, EdtURLSum, LblURLCount, EdtURLCount do not change.
                         break;
 
                     case MsrInfo.TTreeCallType.CALLED_TREE:
                         // lblPctCaller.
-                        this.lblPctCaller.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_CALLED");
+                        this.lblPctCaller.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:PCT_CALLED");
                         // lblPctTrans, this.lblPctCaller, edtPctTrans, edtPctCaller do not change.
 
                         // Methods Box -- lblMethodVal.
-                        this.lblMethodVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_VAL_CALLED");
+                        this.lblMethodVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_VAL_CALLED");
 
                         // lblMethodSum.
-                        this.lblMethodSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_SUM_CALLED");
+                        this.lblMethodSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_SUM_CALLED");
 
                         // lblMethodCount.
-                        this.lblMethodCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_COUNT_CALLED");
+                        this.lblMethodCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:METHOD_COUNT_CALLED");
                         // lblMethodVal, edtAvg, lblMethodSum, edtSum, lblMethodCount, edtCount do not change.
 
                         // Trans Box -- lblTrxVal.
-                        this.lblTrxVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_VAL_CALLED");
+                        this.lblTrxVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_VAL_CALLED");
 
                         // lblTrxSum.
-                        this.lblTrxSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_SUM_CALLED");
+                        this.lblTrxSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_SUM_CALLED");
                         // edtTrxSum.
                         this.edtTrxSum.Left = this.lblTrxSum.Left + lblTrxSum.Width + 8;
 
                         // lblTrxCount.
-                        this.lblTrxCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_COUNT_CALLED");
+                        this.lblTrxCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:TRX_COUNT_CALLED");
                         // lblTrxName, edtTrxName, lblTrxVal, edtTrxVal, lblTrxSum, edtTrxSum, lblTrxCount, edtTrxCount do not change.
 
                         // URL Box -- LblURLVal.
-                        this.LblURLVal.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_VAL_CALLED");
+                        this.LblURLVal.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_VAL_CALLED");
 
                         // LblURLSum.
-                        this.LblURLSum.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_SUM_CALLED");
+                        this.LblURLSum.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_SUM_CALLED");
                         // EdtURLSum.
                         this.EdtURLSum.Left = this.LblURLSum.Left + this.LblURLSum.Width + 8;
 
                         // LblURLCount.
-                        this.LblURLCount.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_COUNT_CALLED");
+                        this.LblURLCount.Caption = System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:URL_COUNT_CALLED");
                         // LblURLShortName, EdtURLShortName, LblURLName, memoURLName, LblURLVal, EdtURLVal, LblURLSum, EdtURLSum, LblURLCount, EdtURLCount do not change.
                         break;
                 }
@@ -270,9 +270,9 @@ namespace MsrsTreeItemPropsSARM
                         // Property 2 is the value and property 9 is the sum. Both get a seconds
                         // suffix through np, so an empty figure stays empty instead of showing a
                         // bare unit.
-                        this.edtTrxVal.Text = np(Msr.GetPropFmt(2), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.edtTrxVal.Text = np(Msr.GetPropFmt(2), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         this.edtTrxCount.Text = ((Msr.GetPropFmt(3)));
-                        this.edtTrxSum.Text = np(Msr.GetPropFmt(9), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.edtTrxSum.Text = np(Msr.GetPropFmt(9), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         ifTransPropsSet = true;
                         this.PanelTransProps.Show();
                         break;
@@ -285,9 +285,9 @@ namespace MsrsTreeItemPropsSARM
                         // suffix is added even when the figure is empty.
                         this.edtPctTrans.Text = ((Msr.GetPropFmt(8))) + "%";
                         this.edtPctCaller.Text = ((Msr.GetPropFmt(7))) + "%";
-                        this.edtAvg.Text = np(Msr.GetPropFmt(2), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.edtAvg.Text = np(Msr.GetPropFmt(2), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         this.edtCount.Text = ((Msr.GetPropFmt(3)));
-                        this.edtSum.Text = np(Msr.GetPropFmt(9), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.edtSum.Text = np(Msr.GetPropFmt(9), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         ifMethodPropsSet = true;
                         this.PanelMethodProps.Show();
                         break;
@@ -295,9 +295,9 @@ namespace MsrsTreeItemPropsSARM
                     case SARMMsrInfo.TSARMValMeaning.URL:
                         this.EdtURLShortName.Text = ((Msr.GetPropFmt(0)));
                         this.memoURLName.Text = ((Msr.GetPropFmt(13)));
-                        this.EdtURLVal.Text = np(Msr.GetPropFmt(2), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.EdtURLVal.Text = np(Msr.GetPropFmt(2), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         this.EdtURLCount.Text = ((Msr.GetPropFmt(3)));
-                        this.EdtURLSum.Text = np(Msr.GetPropFmt(9), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
+                        this.EdtURLSum.Text = np(Msr.GetPropFmt(9), System.LoadResString(typeof(Units.MsrsTreeItemPropsSARM), "MsrsTreeItemPropsSARM:SECONDS_STR"));
                         ifURLPropsSet = true;
                         this.PanelURLProps.Show();
                         break;
@@ -342,7 +342,7 @@ namespace MsrsTreeItemPropsSARM
         private static string np(string Num, string Units)
         {
             string result;
-            if (System.__n5c13c701d68c16d38d30a747(Num, "") != 0)
+            if (System.CompareStr(Num, "") != 0)
             {
                 result = Num + " " + Units;
             }

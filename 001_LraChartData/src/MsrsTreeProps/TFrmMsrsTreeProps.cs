@@ -3,7 +3,6 @@ namespace MsrsTreeProps
     using Borland.Delphi;
     using Borland.Delphi.Units;
     using Borland.Vcl;
-    using Borland.VclAdoDb;
     using LraConstants.Units;
     using LraTime.Units;
     using SessionMgr.Units;
@@ -127,19 +126,19 @@ namespace MsrsTreeProps
                 }
                 // An empty server list is shown as the text for the all-servers key rather than as
                 // a blank.
-                if (System.__n5c13c701d68c16d38d30a747(s, "") == 0)
+                if (System.CompareStr(s, "") == 0)
                 {
-                    s = System.__n1ed976cf218efd4876055e6d(typeof(LraConstants), "LraConstants:ALL_STR");
+                    s = System.LoadResString(typeof(LraConstants), "LraConstants:ALL_STR");
                 }
                 this.LabelJVMs.Visible = TreeProps.MsrType == MsrInfo.TMsrType.JAVA_MSR_TYPE || TreeProps.MsrType == MsrInfo.TMsrType.SESSION_MSR_TYPE;
                 this.LabelSiebelServer.Visible = TreeProps.MsrType == MsrInfo.TMsrType.SARM_MSR_TYPE;
                 if (TreeProps.MsrType == MsrInfo.TMsrType.SESSION_MSR_TYPE)
                 {
-                    this.lblEventName.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:REQUEST_NAME_STR");
+                    this.lblEventName.Caption = System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:REQUEST_NAME_STR");
                 }
                 else
                 {
-                    this.lblEventName.Caption = System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:TRANSACTION_NAME_STR");
+                    this.lblEventName.Caption = System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:TRANSACTION_NAME_STR");
                 }
                 this.EditServers.Text = s;
                 // Two time pairs are built. Offset 0 gives the times on the first pair. The trace
@@ -157,30 +156,30 @@ namespace MsrsTreeProps
                 Borland.Vcl.Units.SysUtils.DateTimeToString(ref start, "hh:mm:ss", StartTimeStructure);
                 string end = "";
                 Borland.Vcl.Units.SysUtils.DateTimeToString(ref end, "hh:mm:ss", EndTimeStructure);
-                this.edtTimeRange.Text = Borland.Vcl.Units.SysUtils.Format(System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:VALS_TREE_FROM_X_TO_X_TIME_SCN_TIME"), new object[] { Workarounds.FormatDateTimeInterop(this.FDateTimeFormat, StartScnTimeStructure), Workarounds.FormatDateTimeInterop(this.FDateTimeFormat, EndScnTimeStructure), start, end });
+                this.edtTimeRange.Text = Borland.Vcl.Units.SysUtils.Format(System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:VALS_TREE_FROM_X_TO_X_TIME_SCN_TIME"), new object[] { Workarounds.FormatDateTimeInterop(this.FDateTimeFormat, StartScnTimeStructure), Workarounds.FormatDateTimeInterop(this.FDateTimeFormat, EndScnTimeStructure), start, end });
                 // The caption depends on IsTrans as well as on the measurement type and call type.
                 // This is why SetIsTrans redraws.
                 this.FTreeTypeStr = Units.MsrsTreeProps.GetValsTreeCallTypeStr(TreeProps.MsrType, TreeProps.CallType, IsTrans);
-                this.Caption = Borland.Vcl.Units.SysUtils.Format(System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:VALS_TREE_INFO_CAPTION"), new object[] { TreeTypeStr });
+                this.Caption = Borland.Vcl.Units.SysUtils.Format(System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:VALS_TREE_INFO_CAPTION"), new object[] { TreeTypeStr });
                 // The summary reads back the edit texts set above, so it must stay after them. The
                 // variant that includes results is used only when the results text is not empty.
-                if (System.__n5c13c701d68c16d38d30a747(EditResults.Text, "") == 0)
+                if (System.CompareStr(EditResults.Text, "") == 0)
                 {
-                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.Format(System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:MSR_TREE_FRM_OPTS_FMT"), new object[] { edtEventName.Text, edtTimeRange.Text });
+                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.Format(System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:MSR_TREE_FRM_OPTS_FMT"), new object[] { edtEventName.Text, edtTimeRange.Text });
                 }
                 else
                 {
-                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.Format(System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:MSR_TREE_FRM_OPTS_FMT_FOR_RES"), new object[] { edtEventName.Text, edtTimeRange.Text, EditResults.Text });
+                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.Format(System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:MSR_TREE_FRM_OPTS_FMT_FOR_RES"), new object[] { edtEventName.Text, edtTimeRange.Text, EditResults.Text });
                 }
                 // The event-type placeholder in the summary is replaced with the request wording
                 // for session trees and with the transaction wording for all others.
                 if (TreeProps.MsrType == MsrInfo.TMsrType.SESSION_MSR_TYPE)
                 {
-                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.StringReplace(this.FTreePropsOneStr, System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:EVENT_TYPE_IDENTIFIER"), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:REQUEST_NAME_STR"), TReplaceFlags.rfReplaceAll);
+                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.StringReplace(this.FTreePropsOneStr, System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:EVENT_TYPE_IDENTIFIER"), System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:REQUEST_NAME_STR"), TReplaceFlags.rfReplaceAll);
                 }
                 else
                 {
-                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.StringReplace(this.FTreePropsOneStr, System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:EVENT_TYPE_IDENTIFIER"), System.__n1ed976cf218efd4876055e6d(typeof(Units.MsrsTreeProps), "MsrsTreeProps:TRANSACTION_NAME_STR"), TReplaceFlags.rfReplaceAll);
+                    this.FTreePropsOneStr = Borland.Vcl.Units.SysUtils.StringReplace(this.FTreePropsOneStr, System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:EVENT_TYPE_IDENTIFIER"), System.LoadResString(typeof(Units.MsrsTreeProps), "MsrsTreeProps:TRANSACTION_NAME_STR"), TReplaceFlags.rfReplaceAll);
                 }
             }
             else

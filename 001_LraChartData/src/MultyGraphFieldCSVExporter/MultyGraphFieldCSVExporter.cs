@@ -125,7 +125,7 @@ namespace MultyGraphFieldCSVExporter
         /// Returns aStr with every occurrence of aCharToRemove deleted. The index is advanced only
         /// when nothing is removed, so runs such as ",," are removed completely.
         /// </summary>
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         protected internal static string RemoveChars(MetaClass Self, [In] string aStr, [In] char aCharToRemove)
         {
             StringBuilder isb = new StringBuilder(aStr);
@@ -222,7 +222,7 @@ namespace MultyGraphFieldCSVExporter
                     loopStart3++;
                     do
                     {
-                        sb.Append(Borland.Delphi.Units.System.GetConstValueAsString(typeof(LraConstants.Units.LraConstants),
+                        sb.Append(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants),
                                                                               "LraConstants:COMM_CONST"));
                         // The header is the source column name joined to the result name with an
                         // underscore, for example "Avg_run". Commas are removed so the header
@@ -254,7 +254,7 @@ namespace MultyGraphFieldCSVExporter
                             loopStart5++;
                             do
                             {
-                                sb.Append(Borland.Delphi.Units.System.GetConstValueAsString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST"));
+                                sb.Append(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST"));
                                 sb.Append(FCSVColumns[i].GetValue(loopStart));
                                 i++;
                             } while (i != loopStart5);
@@ -321,38 +321,38 @@ namespace MultyGraphFieldCSVExporter
         {
             return TObjectHelper.ClassType(this);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string ClassName(MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static Type ClassInfo(MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool InheritsFrom(MetaClass Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
@@ -553,38 +553,38 @@ namespace MultyGraphFieldCSVExporter
         {
             return TObjectHelper.ClassType(this);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string ClassName(MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static Type ClassInfo(MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool InheritsFrom(MetaClass Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
@@ -652,38 +652,38 @@ namespace MultyGraphFieldCSVExporter
         {
             return TObjectHelper.ClassType(this);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string ClassName(MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static Type ClassInfo(MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static bool InheritsFrom(MetaClass Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
-        [TMethod(TMethodImplementationFlags.RenamedInstanceMethod)]
+        [TMethod(4u)]
         public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using Borland.Delphi;
 using Borland.Vcl;
 using GalratraBaseForm;
-using GalratraTime;
-using Galratra_Functions;
-using GalratraConstants;
+using LraTime;
+using Lra_Functions;
+using LraConstants;
 using Borland.Vcl.Units;
 using Workarounds;
 using System.Runtime.InteropServices;
@@ -62,7 +62,7 @@ namespace RangeDlg
 				string RetVal = ValidateAsDouble(FromEdit.Text);
 				if ((String)(RetVal) != Borland.Vcl.Units.SysUtils.EmptyStr)
 				{
-					Galratra_Functions.Units.Galratra_Functions.MyMessageBox(RetVal, Borland.Vcl.Units.Forms.Application.Title, 48);
+					Lra_Functions.Units.Lra_Functions.MyMessageBox(RetVal, Borland.Vcl.Units.Forms.Application.Title, 48);
 					this.ActiveControl = (Borland.Vcl.TWinControl)(FromEdit);
 				}
 			}
@@ -75,7 +75,7 @@ namespace RangeDlg
 				string RetVal = ValidateAsDouble(ToEdit.Text);
 				if ((String)(RetVal) != Borland.Vcl.Units.SysUtils.EmptyStr)
 				{
-					Galratra_Functions.Units.Galratra_Functions.MyMessageBox(RetVal, Borland.Vcl.Units.Forms.Application.Title, 48);
+					Lra_Functions.Units.Lra_Functions.MyMessageBox(RetVal, Borland.Vcl.Units.Forms.Application.Title, 48);
 					this.ActiveControl = (Borland.Vcl.TWinControl)(ToEdit);
 				}
 			}
@@ -109,7 +109,7 @@ namespace RangeDlg
 				}
 				catch (Exception)
 				{
-					RetVal = GalratraConstants.Units.GalratraConstants.NUMRIC_FIELD;
+					RetVal = LraConstants.Units.LraConstants.NUMRIC_FIELD;
 					return RetVal;
 				}
 			}
@@ -131,7 +131,7 @@ namespace RangeDlg
 			}
 			catch (Exception)
 			{
-				RetVal = GalratraConstants.Units.GalratraConstants.NUMRIC_FIELD;
+				RetVal = LraConstants.Units.LraConstants.NUMRIC_FIELD;
 				return RetVal;
 			}
 			result = RetVal;
@@ -228,9 +228,9 @@ namespace RangeDlg
 			m_StartVal = vStart;
 			m_EndVal = vEnd;
 			m_TimeDisplay = TimeDisplay;
-			lbTimeFormat1.Caption = GalratraConstants.Units.GalratraConstants.DEF_TIME_FORMT_UI;
+			lbTimeFormat1.Caption = LraConstants.Units.LraConstants.DEF_TIME_FORMT_UI;
 			lbTimeFormat1.Visible = m_TimeDisplay;
-			lbTimeFormat2.Caption = GalratraConstants.Units.GalratraConstants.DEF_TIME_FORMT_UI;
+			lbTimeFormat2.Caption = LraConstants.Units.LraConstants.DEF_TIME_FORMT_UI;
 			lbTimeFormat2.Visible = m_TimeDisplay;
 		}
 
@@ -248,8 +248,8 @@ namespace RangeDlg
 		{
 			if (m_TimeDisplay)
 			{
-				FromEdit.Text = Galratra_Functions.Units.Galratra_Functions.GetHHHTimeString(m_StartVal);
-				ToEdit.Text = Galratra_Functions.Units.Galratra_Functions.GetHHHTimeString(m_EndVal);
+				FromEdit.Text = Lra_Functions.Units.Lra_Functions.GetHHHTimeString(m_StartVal);
+				ToEdit.Text = Lra_Functions.Units.Lra_Functions.GetHHHTimeString(m_EndVal);
 			}
 		}
 
@@ -264,8 +264,8 @@ namespace RangeDlg
 			// The mask is cleared so that free numeric text can be typed after time mode.
 			FromEdit.EditMask = "";
 			ToEdit.EditMask = "";
-			FromEdit.Text = Galratra_Functions.Units.Galratra_Functions.FormatFloatAsString(m_StartVal, 7, 4);
-			ToEdit.Text = Galratra_Functions.Units.Galratra_Functions.FormatFloatAsString(m_EndVal, 7, 4);
+			FromEdit.Text = Lra_Functions.Units.Lra_Functions.FormatFloatAsString(m_StartVal, 7, 4);
+			ToEdit.Text = Lra_Functions.Units.Lra_Functions.FormatFloatAsString(m_EndVal, 7, 4);
 		}
 
 		public void SetInGridMode()
@@ -288,8 +288,8 @@ namespace RangeDlg
 				{
 					// Time entries are turned into seconds, so the bound checks below compare
 					// seconds against the min and max.
-					Start = GalratraTime.Units.GalratraTime.TimeStrToSeconds(FromEdit.Text);
-					End = GalratraTime.Units.GalratraTime.TimeStrToSeconds(ToEdit.Text);
+					Start = LraTime.Units.LraTime.TimeStrToSeconds(FromEdit.Text);
+					End = LraTime.Units.LraTime.TimeStrToSeconds(ToEdit.Text);
 				}
 				else
 				{
@@ -341,7 +341,7 @@ namespace RangeDlg
 					if ((double)(Temp4) > 0.0001)
 					{
 						result = false;
-						ST = GalratraConstants.Units.GalratraConstants.MIN_NOT_VAL;
+						ST = LraConstants.Units.LraConstants.MIN_NOT_VAL;
 					}
 					else
 					{
@@ -351,17 +351,17 @@ namespace RangeDlg
 				else if (End > m_MaxValue)
 				{
 					result = false;
-					ST = GalratraConstants.Units.GalratraConstants.MAX_NOT_VAL;
+					ST = LraConstants.Units.LraConstants.MAX_NOT_VAL;
 				}
 				else if (End < Start)
 				{
 					result = false;
-					ST = GalratraConstants.Units.GalratraConstants.MIN_LARGER_THEN_MAX;
+					ST = LraConstants.Units.LraConstants.MIN_LARGER_THEN_MAX;
 				}
 				else if (End == Start)
 				{
 					result = false;
-					ST = GalratraConstants.Units.GalratraConstants.MIN_EQUAL_TO_MAX;
+					ST = LraConstants.Units.LraConstants.MIN_EQUAL_TO_MAX;
 				}
 
 				return result;
@@ -373,7 +373,7 @@ namespace RangeDlg
 				// still empty.
 				if (bShowMsg && !string.IsNullOrEmpty(ST))
 				{
-					Galratra_Functions.Units.Galratra_Functions.MyMessageBox(ST, Borland.Vcl.Units.Forms.Application.Title, 48);
+					Lra_Functions.Units.Lra_Functions.MyMessageBox(ST, Borland.Vcl.Units.Forms.Application.Title, 48);
 				}
 			}
 		}

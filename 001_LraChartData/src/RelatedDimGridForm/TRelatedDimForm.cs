@@ -3,10 +3,7 @@ namespace RelatedDimGridForm
     using Borland.Delphi;
     using Borland.Delphi.Units;
     using Borland.Vcl;
-    using Borland.Vcl.Design.DesignIntf;
-    using Borland.Vcl.Design.DesignEditors;
     using Borland.Vcl.Units;
-    using Borland.Vcl.UiTypes;
     using dimension;
     using global::LraBaseForm;
     using global::LraConstants.Units;

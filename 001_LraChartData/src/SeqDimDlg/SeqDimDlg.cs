@@ -1,11 +1,9 @@
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace SeqDimDlg
 {
     using Borland.Vcl;
     using General;
-    using Borland.Vcl.SysUtils;
     using ResourceStrings;
     using RRVirtualUsers;
 

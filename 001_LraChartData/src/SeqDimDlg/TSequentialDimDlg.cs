@@ -114,7 +114,7 @@ namespace SeqDimDlg
 				this.ActiveControl = this.edFrom;
 			}
 			// An empty message means the check passed.
-			if (Borland.Delphi.Units.System.WStrCmp(aMessage, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
+			if (Borland.Delphi.Units.System.CompareStr(aMessage, Borland.Vcl.Units.SysUtils.EmptyStr) != 0)
 			{
 				if (isMissingVu)
 				{
@@ -137,7 +137,7 @@ namespace SeqDimDlg
 		public void btnExistVuClick(System.Object Sender)
 		{
 			// The button does nothing until the caller has set sVuserRangeString.
-			if (Borland.Delphi.Units.System.WStrCmp(this.sVuserRangeString, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStr(this.sVuserRangeString, "") != 0)
 			{
 				// Only one list window is shown at a time. MemoMsgFormClosed clears the field, so
 				// another one can open once it is closed.
@@ -187,11 +187,11 @@ namespace SeqDimDlg
 			string s0;
 			s0 = Borland.Vcl.Units.SysUtils.Trim(this.edValue.Text);
 			Result = ReturnVals.SEQDIMDLG_BAD_SYNTAX;
-			if (Borland.Delphi.Units.System.WStrCmp(s0, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStr(s0, "") == 0)
 			{
 				Result = ReturnVals.SEQDIMDLG_OK;
 			}
-			else if (Borland.Delphi.Units.System.WStrCmp(Workarounds.Units.Workarounds.AnsiStrPos(s0, ",,"), null) == 0)
+			else if (Borland.Delphi.Units.System.CompareStr(Workarounds.Units.Workarounds.AnsiStrPos(s0, ",,"), null) == 0)
 			{
 				s = s0;
 				s0 = Lra_Functions.Units.Lra_Functions.RemoveChar(s0, ',');
@@ -289,9 +289,9 @@ namespace SeqDimDlg
 			Result = ReturnVals.SEQDIMDLG_BAD_SYNTAX;
 			sFrom = Borland.Vcl.Units.SysUtils.Trim(this.edFrom.Text);
 			sTo = Borland.Vcl.Units.SysUtils.Trim(this.edTo.Text);
-			if (Borland.Delphi.Units.System.WStrCmp(sTo, "") == 0 || Borland.Delphi.Units.System.WStrCmp(sFrom, "") == 0)
+			if (Borland.Delphi.Units.System.CompareStr(sTo, "") == 0 || Borland.Delphi.Units.System.CompareStr(sFrom, "") == 0)
 			{
-				if (Borland.Delphi.Units.System.WStrCmp(sTo, "") == 0 && Borland.Delphi.Units.System.WStrCmp(sFrom, "") == 0)
+				if (Borland.Delphi.Units.System.CompareStr(sTo, "") == 0 && Borland.Delphi.Units.System.CompareStr(sFrom, "") == 0)
 				{
 					Result = ReturnVals.SEQDIMDLG_OK;
 				}

@@ -203,17 +203,17 @@ namespace SeriesDescribeUI
           // Once any series info has the dimension the flag stays true; the else branch only runs
           // while it is still false.
           if ((m_HasTxREQ)
-            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME")) >= 0))
+            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME")) >= 0))
             m_HasTxREQ = true;
           else
             m_HasTxREQ = false;
           if ((m_HasSerREQ)
-            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME")) >= 0))
+            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME")) >= 0))
             m_HasSerREQ = true;
           else
             m_HasSerREQ = false;
           if ((m_HasURL)
-            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME")) >= 0))
+            || (seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME")) >= 0))
             m_HasURL = true;
           else
             m_HasURL = false;
@@ -226,9 +226,9 @@ namespace SeriesDescribeUI
         else
           PanelURL.Visible = false;
         if (m_HasURL)
-          lblURL.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SeriesDescribeUI.Units.SeriesDescribeUI), "SeriesDescribeUI:URL_TITLE");
+          lblURL.Caption = Borland.Delphi.Units.System.LoadResString(typeof(SeriesDescribeUI.Units.SeriesDescribeUI), "SeriesDescribeUI:URL_TITLE");
         else if ((m_HasSerREQ) || (m_HasTxREQ))
-          lblURL.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(SeriesDescribeUI.Units.SeriesDescribeUI), "SeriesDescribeUI:REQUEST_TITLE");
+          lblURL.Caption = Borland.Delphi.Units.System.LoadResString(typeof(SeriesDescribeUI.Units.SeriesDescribeUI), "SeriesDescribeUI:REQUEST_TITLE");
         // The short-to-long map is built only once per form: it is never rebuilt when the document
         // changes, so a later document keeps the first one's map.
         if ((m_HasURL) || (m_HasSerREQ) || (m_HasTxREQ))
@@ -236,11 +236,11 @@ namespace SeriesDescribeUI
           {
             m_MapURLShortToLong = new GeneralClasses.TMapStrToStr();
             if (m_HasURL)
-              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME"));
+              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME"));
             else if (m_HasSerREQ)
-              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME"));
+              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME"));
             else
-              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME"));
+              requestDim = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetAnyDimByName(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME"));
             urlMap = null;
             if ((requestDim != null) && (requestDim is dimension.TLra_DiscreteDimension) && (requestDim.MetadataModule != null))
               urlMap = requestDim.MetadataModule.GetListOrVals("URL_map", "URL ID");
@@ -355,11 +355,11 @@ namespace SeriesDescribeUI
             sqlStr = "";
           dimIndex = -1;
           if (m_HasURL)
-            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME"));
+            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SARM_REQUEST_DIM_NAME"));
           else if (m_HasSerREQ)
-            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME"));
+            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_SERVER_REQUEST_DIM_NAME"));
           else if (m_HasTxREQ)
-            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME"));
+            dimIndex = seriesInfo.GetDimIndex(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:J2EE_TRANS_REQUEST_DIM_NAME"));
           MemoURL.Lines.Clear();
           // A dimension index outside the series' DimVals, or a missing map, leaves the URL memo
           // empty instead of indexing past the array.

@@ -128,7 +128,7 @@ namespace SessionDocument
                 {
                     // Manual granularity is shown with a floor of 5, so a stored 2 displays as
                     // "5".
-                    lbWebGranN = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Math.Max(DataSource.DataCollectionInfo.iWebGranu, 5));
+                    lbWebGranN = Borland.Vcl.Units.SysUtils.IntToStr(global::System.Math.Max(DataSource.DataCollectionInfo.iWebGranu, 5));
                 }
                 else
                 {
@@ -146,7 +146,7 @@ namespace SessionDocument
                         }
                         else 
                         {
-                            lbWebGranN = Borland.Vcl.Units.SysUtils.IntToStr(Borland.Vcl.Units.Math.Max(DataSource.GetResult(0).WebGranularity, 5));
+                            lbWebGranN = Borland.Vcl.Units.SysUtils.IntToStr(global::System.Math.Max(DataSource.GetResult(0).WebGranularity, 5));
                         }
                     }
                 }

@@ -161,7 +161,7 @@ using LraIniParams;
                 if (ResultMgr.GlobalMetadata == null)
                     return;
                 dimension.TLra_IdsDimension IdsDimension = null;
-                dimension.TLra_Dimension Dimension = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)(ResultMgr.GlobalMetadata)).GetDimensionObj(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SQL_DIMENSION_UI_NAME"));
+                dimension.TLra_Dimension Dimension = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)(ResultMgr.GlobalMetadata)).GetDimensionObj(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SQL_DIMENSION_UI_NAME"));
                 // GetDimensionObj may return some other dimension type. Only an ids dimension
                 // supplies the map; any other type leaves FIdToSQLs null.
                 if (Dimension is dimension.TLra_IdsDimension)
@@ -342,12 +342,12 @@ using LraIniParams;
                 PCLoggerFactory.TPCLoggerSingleton log = null;
                 string LRA_FileName = null;
 
-                log = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.DEFAULT_LOGGER_NAME, "Analysis");
+                log = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 
                 LRA_FileName = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.AllResultNames[0];
                 if (!System.IO.File.Exists(LRA_FileName))
                 {
-                    log.Log(RCW_PCLogger.LogLevel.ERROR_LEVEL, "TLra_SessionMgr.ValidateResDir: The Result directory is invalid", "", -1);
+                    log.Log(RCW_PCLogger.LogLevel.LogError, "TLra_SessionMgr.ValidateResDir: The Result directory is invalid", "", -1);
                     Result = false;
                 }
 
@@ -373,14 +373,14 @@ using LraIniParams;
                 Result = false;
                 try
                 {
-                    log = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.DEFAULT_LOGGER_NAME, "Analysis");
+                    log = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 
                     LRA_FileName = ResultMgr.AllResultNames[0];
                     ini = new TMyMemIniFile(LRA_FileName, false);
                     LRRID = ini.ReadString("Scenario", "LRRID", "");
 
                     if (string.CompareOrdinal(LRRID ?? "", ResultMgr.GetResult(0).ResultGUID ?? "") != 0)
-                        log.Log(RCW_PCLogger.LogLevel.ERROR_LEVEL, "TLra_SessionMgr.IsResultGUIDValid: The Result that was requested is different from the current result guid in the LRA file", "", -1);
+                        log.Log(RCW_PCLogger.LogLevel.LogError, "TLra_SessionMgr.IsResultGUIDValid: The Result that was requested is different from the current result guid in the LRA file", "", -1);
                     else
                         Result = true;
                 }

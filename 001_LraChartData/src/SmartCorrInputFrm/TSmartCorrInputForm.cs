@@ -232,8 +232,8 @@ namespace SmartCorrInputFrm
 			GraphsTabSheet.Name = "tsSmartCorrOptions";
 			TimeFilterTabSheet.Tag = global::Borland.Vcl.VariantHelper.op_Implicit((sbyte)0);
 			GraphsTabSheet.Tag = global::Borland.Vcl.VariantHelper.op_Implicit((sbyte)1);
-			TimeFilterTabSheet.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_TIME_FILTER_TAB_CAPTION");
-			GraphsTabSheet.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_GRAPHS_TAB_CAPTION");
+			TimeFilterTabSheet.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_TIME_FILTER_TAB_CAPTION");
+			GraphsTabSheet.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SMART_CORR_GRAPHS_TAB_CAPTION");
 			SmartCorrTimeRangeForm.Parent = TimeFilterTabSheet;
 			SmartCorrOptionsForm.Parent = GraphsTabSheet;
 			SmartCorrTimeRangeForm.Align = global::Borland.Vcl.TAlign.alClient;
@@ -290,7 +290,7 @@ namespace SmartCorrInputFrm
 						string title = (chart.SeriesList.get_Items(i) as TLineSeries).Title;
 						m_LineTitles.Add(title);
 						SelectLineCombo.Items.Add(title);
-						if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(title, m_SelectedMeasurement) == 0)
+						if (global::Borland.Delphi.Units.System.CompareStr(title, m_SelectedMeasurement) == 0)
 						{
 							selectedIndex = i;
 						}

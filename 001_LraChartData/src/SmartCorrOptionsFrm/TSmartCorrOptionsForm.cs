@@ -293,7 +293,7 @@ namespace SmartCorrOptionsFrm
 
             [TIdentifierAttribute("CreateNew")]
             public TSmartCorrOptionsForm( Component AOwner,  [DefaultParameterValue( (int)0 )] int Dummy,
-                [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.fsNormal)] TCustomForm.__n0be0df517a220723ab663310 a)
+                [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 a)
                 : base(AOwner, Dummy, a)
             {}
 

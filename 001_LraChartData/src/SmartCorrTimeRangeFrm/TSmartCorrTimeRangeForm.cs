@@ -4,28 +4,8 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 
-using Borland.Delphi.System;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Clx;
 using Borland.Vcl;
-using Borland.Vcl.Windows;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Messages;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.Mask;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Db;
-using Borland.Vcl.ADODb;
-using Borland.Vcl.DBCtrls;
-using Borland.Vcl.Grids;
-using Borland.Vcl.DBGrids;
-using Borland.Vcl.ImgList;
 
 using TreeListWrapperLib.Controls;
 using TreeListWrapperLib.Controls.Events;

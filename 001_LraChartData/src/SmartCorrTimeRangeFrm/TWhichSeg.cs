@@ -1,4 +1,3 @@
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace SmartCorrTimeRangeFrm

@@ -132,9 +132,9 @@ namespace TChartSaveManager
 			}
 			catch (Exception _e1)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=_e1;
+				Borland.Delphi.Units.System.ExceptObject=_e1;
 				E = _e1;
-				PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c,"Analysis").Log(RCW_PCLogger.LogLevel.Definition,string.Format("Could not create the following series : {0}, the reason was : {1} ", (System.Object) Series1.GetType().ToString(), (System.Object) E.Message),"",-1);
+				PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance,"Analysis").Log(RCW_PCLogger.LogLevel.LogInfo,string.Format("Could not create the following series : {0}, the reason was : {1} ", (System.Object) Series1.GetType().ToString(), (System.Object) E.Message),"",-1);
         		// The original exception is kept as the inner exception, so the caller sees both
         		// the series type and the cause.
         		E = new System.Exception(string.Format("Failed to create Chart Series : {0}",(System.Object) Series1.GetType().ToString()),E);
@@ -196,9 +196,9 @@ namespace TChartSaveManager
 			}
 			catch (Exception _e1)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=_e1;
+				Borland.Delphi.Units.System.ExceptObject=_e1;
 				E = _e1;
-				PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c,"Analysis").Log(RCW_PCLogger.LogLevel.Definition,string.Format("Could not create the following tool : {0}, the reason was : {1} ", (System.Object) Tool.GetType().ToString(), (System.Object) E.Message),"",-1);
+				PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance,"Analysis").Log(RCW_PCLogger.LogLevel.LogInfo,string.Format("Could not create the following tool : {0}, the reason was : {1} ", (System.Object) Tool.GetType().ToString(), (System.Object) E.Message),"",-1);
         		E = new System.Exception(string.Format("Failed to create TChart tool : {0}",(System.Object) Tool.GetType().ToString()),E);
         		throw E;
 			}
@@ -246,7 +246,7 @@ namespace TChartSaveManager
 				MemoryStream.Free();
 			}
 			
-			(Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(ToComponent, typeof(Borland.Vcl.TComponentHelper)) as Borland.Vcl.__n540d45434920155a96117943).Name = "x" + Guid.NewGuid().ToString("N");
+			(Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(ToComponent, typeof(Borland.Vcl.TComponentHelper)) as Borland.Vcl.IComponentVirtuals).Name = "x" + Guid.NewGuid().ToString("N");
 		}
 		
 		internal void ClearTChart(Chart.TCustomChart ToChart)
@@ -283,7 +283,7 @@ namespace TChartSaveManager
 				catch (Exception Error)
 				{
 					object E = (Error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) Error).WrappedException : Error);
-					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=E;Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=null;
+					Borland.Delphi.Units.System.ExceptObject=E;Borland.Delphi.Units.System.ExceptObject=null;
 				}
 			}
 			this.CFGList.Clear();
@@ -301,7 +301,7 @@ namespace TChartSaveManager
 				throw Borland.Vcl.ExceptionHelper.CreateFmt(Borland.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle), "ERROR : Stream for chart \"%s\" is empty", new object[]{AName});
 			}
 			
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"  ...loading chart - start");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"  ...loading chart - start");
 			try
 			{
 				ChartStream = (Borland.Vcl.TStream) ChartObject;
@@ -312,7 +312,7 @@ namespace TChartSaveManager
 			}
 			finally
 			{
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"  ...loading chart - end");
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"  ...loading chart - end");
 			}
 		}
 		
@@ -331,15 +331,15 @@ namespace TChartSaveManager
 				uChartStreamSaver.Units.uChartStreamSaver.CanSeriesClearAfter=MemoryFlag >= 1;
 				uChartStreamSaver.Units.uChartStreamSaver.CanSeriesClearStep=MemoryFlag >= 2;
 
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"MemoryFlag = " + MemoryFlag.ToString());
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"MemoryFlag = " + MemoryFlag.ToString());
 			}
 			catch (Exception _e1)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=_e1;
+				Borland.Delphi.Units.System.ExceptObject=_e1;
 				E = _e1;
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"ReadMemoryOptions error");
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,E);
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=null;
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"ReadMemoryOptions error");
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,E);
+				Borland.Delphi.Units.System.ExceptObject=null;
 			}
 		}
 		public TTChartSaveManager()
@@ -382,23 +382,23 @@ namespace TChartSaveManager
 			{
 				try
 				{
-					if (LogUtils.TLog.FileSize(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,AName) <= 0)
+					if (LogUtils.TLog.FileSize(LogUtils.TLog.MetaTLog.Instance,AName) <= 0)
 					{
-						LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"TTChartSaveManager.LoadChart - no such file or it is empty: " + AName);
+						LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"TTChartSaveManager.LoadChart - no such file or it is empty: " + AName);
 					}
 					else
 					{
-						LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"   Loading chart " + AName);
+						LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"   Loading chart " + AName);
 						// LoadFromFile returns false when the file is not in the newer format; the
 						// older reader is then tried on the same file.
 						if (uChartStreamSaver.TChartStreamSaver.LoadFromFile(uChartStreamSaver.TChartStreamSaver.co.qq, AName, (Chart.TChart) AChart))
 						{
-							LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"   New 9.5 chart file format was used");
+							LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"   New 9.5 chart file format was used");
 						}
 						else
 						{
 							TeeStore.Units.TeeStore.LoadChartFromFile(ref AChart, AName);
-							LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"   Old 9.1 chart file format was used");
+							LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"   Old 9.1 chart file format was used");
 						}
 					}
 				}
@@ -407,8 +407,8 @@ namespace TChartSaveManager
 					Exception E = Error;
 					
 					{
-						LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"TeeStore.LoadChartFromFile raise an exception");
-						LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,E);
+						LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"TeeStore.LoadChartFromFile raise an exception");
+						LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,E);
 					}
 				}
 			}
@@ -423,7 +423,7 @@ namespace TChartSaveManager
 				throw new Exception("TTChartSaveManager.SaveChart - parameter is nil");
 			}
 			
-			LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"  ...saving chart - start");
+			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"  ...saving chart - start");
 			try
 			{
 				// A forced save writes straight to the file; otherwise the layout is kept in
@@ -444,7 +444,7 @@ namespace TChartSaveManager
 			}
 			finally
 			{
-				LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c,"  ...saving chart - end");
+				LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"  ...saving chart - end");
 			}
 		}
 		
@@ -469,7 +469,7 @@ namespace TChartSaveManager
 				catch (Exception Error)
 				{
 					object E = (Error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) Error).WrappedException : Error);
-					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=E;Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9=null;
+					Borland.Delphi.Units.System.ExceptObject=E;Borland.Delphi.Units.System.ExceptObject=null;
 				}
 			}
 			this.ChartHashtable.Clear();
@@ -495,7 +495,7 @@ namespace TChartSaveManager
 					// The new series is created from the source series' own class with DestChart
 					// as owner, so it keeps its exact type without going through
 					// CreateChartSeries.
-					DestChartSeries = SeriesClass.__n44d8890f883820620ec58307(DestChart) as TeEngine.TChartSeries;
+					DestChartSeries = SeriesClass.Create(DestChart) as TeEngine.TChartSeries;
 					DestChartSeries.Assign(SourceChart.get_Series(i));
 					DestChart.AddSeries(DestChartSeries);
 				}
@@ -516,8 +516,8 @@ namespace TChartSaveManager
 			Borland.Delphi.TObjectHelper.Free(this);
 		}
 		
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 return(Borland.Delphi.TObjectHelper.ClassType(this));
 		}
@@ -525,32 +525,32 @@ return(Borland.Delphi.TObjectHelper.ClassType(this));
 		[Borland.Delphi.TMethod(4u)]
 		public static string ClassName(cn Self)
 		{
-return(Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+return(Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.TClass) Self));
 		}
 
 		[Borland.Delphi.TMethod(4u)]
 		public static bool ClassNameIs(cn Self, [System.Runtime.InteropServices.In] string Name)
 		{
-return(Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b) Self, Name));
+return(Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.TClass) Self, Name));
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(cn Self)
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(cn Self)
 		{
-return(Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+return(Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.TClass) Self));
 		}
 
 		[Borland.Delphi.TMethod(4u)]
 		public static System.Type ClassInfo(cn Self)
 		{
-return(Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+return(Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.TClass) Self));
 		}
 
 		[Borland.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(cn Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(cn Self, Borland.Delphi.TClass AClass)
 		{
-return(Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AClass));
+return(Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.TClass) Self, AClass));
 		}
 
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)
@@ -561,13 +561,13 @@ return(Borland.Delphi.TObjectHelper.FieldAddress(this, AName));
 		[Borland.Delphi.TMethod(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(cn Self, [System.Runtime.InteropServices.In] string AName)
 		{
-return(Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AName));
+return(Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.TClass) Self, AName));
 		}
 
 		[Borland.Delphi.TMethod(4u)]
 		public static string MethodName(cn Self, System.Reflection.MemberInfo ACode)
 		{
-return(Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b) Self, ACode));
+return(Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.TClass) Self, ACode));
 		}
 
 		public void Dispatch(ref object Message)

@@ -1,5 +1,4 @@
 using System;
-using Borland.Delphi.System;
 using Borland.Delphi;
 
 namespace TaskPane

@@ -77,27 +77,27 @@ namespace TaskPane
 	        
 	        Borland.Delphi.Units.System.AssignFile(ref f, FileName);
 	        Borland.Delphi.Units.System.Append(f);
-	        Borland.Delphi.Units.System.__IOcheck();
+	        Borland.Delphi.Units.System.CheckIOResult();
 	        
 	        try 
 	        {
 	            f.WriteWideString("DataRule - BaseString: " + mBaseString, 0).WriteLn();
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	            f.WriteWideString(" - ExtraData: " + mExtraData, 0).WriteLn();
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	            // The step enum value is cast to byte to index the step-name table, so the table
 	            // must have an entry for every step value.
 	            f.WriteWideString(" - NextStep: " + TaskPane.Units.TaskPane.SapTaskPaneStepNames[(byte)mNextStep], 0).WriteLn();
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 
 	            // A blank line separates this rule's entry from the next one in the dump.
 	            f.WriteWideChar(' ', 0).WriteLn();
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	        }
 	        finally 
 	        {
 	            Borland.Delphi.Units.System.CloseFile(f);
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	        }
 	    }
 	}
@@ -257,7 +257,7 @@ namespace TaskPane
                 // Only direct links are checked, one level deep.
                 if (DependentCntrl.IsDependent(Cntrl)) 
                 {
-                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.GetResourceString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_CIRCULAR_DEPENDENCY_ERORR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
+                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_CIRCULAR_DEPENDENCY_ERORR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
                 }
                 else if (!IsDataDependent(DependentCntrl.Cntrl)) 
                 {
@@ -278,7 +278,7 @@ namespace TaskPane
                 // link.
                 if (DependentCntrl.IsDependent(Cntrl)) 
                 {
-                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.GetResourceString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_CIRCULAR_DEPENDENCY_ERORR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
+                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_CIRCULAR_DEPENDENCY_ERORR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
                 }
                 else if (!IsEnableDependent(DependentCntrl.Cntrl)) 
                 {
@@ -350,7 +350,7 @@ namespace TaskPane
 	        // A rule of the wrong type is reported to the user and ignored; nothing is added.
 	        if (!(Rule is TDisableRule)) 
 	        {
-	            Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.GetResourceString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_RULE_TYPE_ERROR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
+	            Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_RULE_TYPE_ERROR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
 	        }
 	        else 
 	        {
@@ -375,7 +375,7 @@ namespace TaskPane
 	        TStepObject StepObj;
 	        if (!(Rule is TDataRule)) 
 	        {
-	            Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.GetResourceString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_RULE_TYPE_ERROR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
+	            Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof (LraConstants.Units.LraConstants), "LraConstants:SAP_RULE_TYPE_ERROR"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, -1);
 	        }
 	        else 
 	        {
@@ -562,32 +562,32 @@ namespace TaskPane
             Text F = default(Text);
             Borland.Delphi.Units.System.AssignFile(ref F, FileName);
 	        Borland.Delphi.Units.System.Append(F);
-	        Borland.Delphi.Units.System.__IOcheck();
+	        Borland.Delphi.Units.System.CheckIOResult();
 	        try 
 	        {
 	            F.WriteWideString("VisibleSteps --->", 0).WriteLn();
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	        }
 	        finally 
 	        {
 	            Borland.Delphi.Units.System.CloseFile(F);
-	            Borland.Delphi.Units.System.__IOcheck();
+	            Borland.Delphi.Units.System.CheckIOResult();
 	        }
 
 	        for (Index = 0; Index <= mVisibleSteps.Count - 1; Index++)
             {
                 Borland.Delphi.Units.System.AssignFile(ref F, FileName);
                 Borland.Delphi.Units.System.Append(F);
-                Borland.Delphi.Units.System.__IOcheck();
+                Borland.Delphi.Units.System.CheckIOResult();
                 try
                 {
                     F.WriteWideString(mVisibleSteps.get_Strings(Index) + ",", 0).WriteLn();
-                    Borland.Delphi.Units.System.__IOcheck();
+                    Borland.Delphi.Units.System.CheckIOResult();
                 }
                 finally
                 {
                     Borland.Delphi.Units.System.CloseFile(F);
-                    Borland.Delphi.Units.System.__IOcheck();
+                    Borland.Delphi.Units.System.CheckIOResult();
                 }
 
                 (mVisibleSteps.get_Objects(Index) as TStepObject).writeToFile(FileName);

@@ -3,10 +3,7 @@ namespace TreePathDim
     using Borland.Delphi;
     using Borland.Delphi.Units;
     using Borland.Vcl;
-    using Borland.Vcl.Design.DesignIntf;
-    using Borland.Vcl.Design.DesignEditors;
     using Borland.Vcl.Units;
-    using Borland.Vcl.UiTypes;
     using LraBaseForm;
     using LraConstants.Units;
     using dimension;

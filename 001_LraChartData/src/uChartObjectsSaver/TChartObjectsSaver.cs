@@ -14,7 +14,7 @@ namespace uChartObjectsSaver
 		/// single bytes and colours as 32-bit integers. Reordering or resizing any field shifts
 		/// every value read after it.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartPen([In] cr Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aPen.EndStyle = (TeCanvas.TPenEndStyle)aStream.ReadByte();
@@ -31,7 +31,7 @@ namespace uChartObjectsSaver
 		/// Writes a chart pen. Many other methods embed this block, so changing its layout changes
 		/// the layout of every saved object that contains a pen.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartPen([In] cr Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aPen.EndStyle);
@@ -48,7 +48,7 @@ namespace uChartObjectsSaver
 		/// Reads a dark-gray pen as a normal chart pen followed by one extra colour integer. That
 		/// colour is assigned last, so it replaces the colour read from the pen block.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartDarkGrayPen([In] cr Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartPen(Self, aDarkGrayPen, aStream);
@@ -59,7 +59,7 @@ namespace uChartObjectsSaver
 		/// Writes the base pen and then the colour a second time. The extra integer must stay,
 		/// because ReadChartDarkGrayPen always consumes it.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartDarkGrayPen([In] cr Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartPen(Self, aDarkGrayPen, aStream);
@@ -69,7 +69,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// An axis pen is a chart pen followed by one byte for LineMode.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartAxisPen([In] cr Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartPen(Self, aChartAxisPen, aStream);
@@ -79,7 +79,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The chart pen block comes first, then LineMode as a byte, matching ReadChartAxisPen.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartAxisPen([In] cr Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartPen(Self, aChartAxisPen, aStream);
@@ -90,7 +90,7 @@ namespace uChartObjectsSaver
 		/// Reads a shadow as colour, horizontal size, smoothing flag, transparency as one byte, and
 		/// vertical size.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartTeeShadow([In] cr Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aShadow.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -103,7 +103,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Transparency is narrowed to a byte here, and ReadChartTeeShadow reads it back as a byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartTeeShadow([In] cr Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aShadow.Color);
@@ -119,7 +119,7 @@ namespace uChartObjectsSaver
 		/// types (axis titles, walls, chart titles, legends, legend titles, mark symbols) start
 		/// with this block.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeCustomShape([In] cr Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShapeBrushPen(Self, aTeeCustomShape, aStream);
@@ -142,7 +142,7 @@ namespace uChartObjectsSaver
 		/// Writes a custom shape in the order ReadTeeCustomShape consumes. Every type built on it
 		/// inherits this layout as its prefix.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeCustomShape([In] cr Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShapeBrushPen(Self, aTeeCustomShape, aStream);
@@ -165,7 +165,7 @@ namespace uChartObjectsSaver
 		/// Reads brush, frame pen, pen and Visible. The brush goes first because the writer puts it
 		/// first.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeCustomShapeBrushPen([In] cr Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartBrush(Self, aTeeCustomShapeBrushPen.Brush, aStream);
@@ -177,7 +177,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// This block is the common prefix of custom shapes and series pointers.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeCustomShapeBrushPen([In] cr Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartBrush(Self, aTeeCustomShapeBrushPen.Brush, aStream);
@@ -190,7 +190,7 @@ namespace uChartObjectsSaver
 		/// Reads a series pointer. Transparency here is stored as a full integer, not a byte,
 		/// matching WriteSeriesPointer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadSeriesPointer([In] cr Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShapeBrushPen(Self, aPointer, aStream);
@@ -208,7 +208,7 @@ namespace uChartObjectsSaver
 		/// Writes a series pointer. TCallout builds on this, so callouts carry the whole pointer
 		/// block ahead of their own fields.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteSeriesPointer([In] cr Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShapeBrushPen(Self, aPointer, aStream);
@@ -225,7 +225,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// A marks symbol is a custom shape followed by Transparency stored as an integer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadSeriesMarksSymbol([In] cr Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aSeriesMarksSymbol, aStream);
@@ -235,7 +235,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The custom shape block comes first, then Transparency as an integer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteSeriesMarksSymbol([In] cr Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aSeriesMarksSymbol, aStream);
@@ -247,7 +247,7 @@ namespace uChartObjectsSaver
 		/// the width must follow the writer. Nested arrow, callout, brush, font, frame, gradient,
 		/// shadow and symbol blocks appear in the writer's order.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadSeriesMarks([In] cr Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aMarks.Angle = aStream.ReadInteger();
@@ -278,7 +278,7 @@ namespace uChartObjectsSaver
 		/// Writes series marks. The callout block is written between ArrowLength and BackColor, and
 		/// ReadSeriesMarks reads it at that same spot.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteSeriesMarks([In] cr Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aMarks.Angle);
@@ -309,7 +309,7 @@ namespace uChartObjectsSaver
 		/// Reads a callout: the full series pointer block, then the arrow pen, arrow head style
 		/// byte, head size and distance.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadCallout([In] cr Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadSeriesPointer(cr.qt, aCallout, aStream);
@@ -323,7 +323,7 @@ namespace uChartObjectsSaver
 		/// Writes a callout with its series pointer prefix. Annotation and marks callouts extend
 		/// this layout.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteCallout([In] cr Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteSeriesPointer(cr.qt, aCallout, aStream);
@@ -336,7 +336,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// An annotation callout is a callout followed by X, Y and Z positions as integers.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadAnnotationCallout([In] cr Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadCallout(cr.qt, aAnnotationCallout, aStream);
@@ -348,7 +348,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes the callout block and then the three position integers.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteAnnotationCallout([In] cr Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteCallout(cr.qt, aAnnotationCallout, aStream);
@@ -360,7 +360,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// A marks callout is a callout followed by Length.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadMarksCallout([In] cr Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadCallout(Self, aCallout, aStream);
@@ -370,7 +370,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Length is written after the callout block, matching ReadMarksCallout.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteMarksCallout([In] cr Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteCallout(Self, aCallout, aStream);
@@ -382,7 +382,7 @@ namespace uChartObjectsSaver
 		/// Style is a set packed into one byte, so only style members that fit in those eight bits
 		/// survive the round trip. Size is read last, after Height.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadFont([In] cr Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aFont.Charset = (Borland.Vcl.TFontCharset)aStream.ReadByte();
@@ -403,7 +403,7 @@ namespace uChartObjectsSaver
 		/// Writes a font in the order ReadFont reads. Name is the only string, and its encoding
 		/// depends on the stream writer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteFont([In] cr Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aFont.Charset);
@@ -424,7 +424,7 @@ namespace uChartObjectsSaver
 		/// Reads a gradient. RadialX and RadialY come before StartColor here, unlike
 		/// ReadCustomTeeGradient, so the two gradient readers cannot be swapped.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeGradient([In] cr Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeGradient.Balance = aStream.ReadInteger();
@@ -441,7 +441,7 @@ namespace uChartObjectsSaver
 		/// Writes a gradient. The field order differs from WriteCustomTeeGradient, and each must be
 		/// paired only with its own reader.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeGradient([In] cr Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aTeeGradient.Balance);
@@ -457,7 +457,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// A font gradient is a full gradient block followed by the Outline flag.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeFontGradient([In] cr Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeGradient(Self, aFontGradient, aStream);
@@ -467,7 +467,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The gradient block comes first, then Outline as a boolean.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeFontGradient([In] cr Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeGradient(Self, aFontGradient, aStream);
@@ -480,7 +480,7 @@ namespace uChartObjectsSaver
 		/// range fields are present only when Automatic is false, and each limit only when its own
 		/// automatic flag is false. The number of bytes consumed therefore depends on those flags.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartAxis([In] cr Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aChartAxis.DateTimeFormat = aStream.ReadString();
@@ -585,7 +585,7 @@ namespace uChartObjectsSaver
 		/// not automatic. ReadChartAxis relies on reading these same flags first to know whether
 		/// the doubles follow.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartAxis([In] cr Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteString(aChartAxis.DateTimeFormat);
@@ -654,7 +654,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Reads a brush as a colour integer and a style byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartBrush([In] cr Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aChartBrush.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -664,7 +664,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes a brush colour as an integer and its style as a byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartBrush([In] cr Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aChartBrush.Color);
@@ -675,7 +675,7 @@ namespace uChartObjectsSaver
 		/// Reads a custom gradient with Visible before RadialX and RadialY. This order matches
 		/// WriteCustomTeeGradient only.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadCustomTeeGradient([In] cr Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aCustomTeeGradient.Balance = aStream.ReadInteger();
@@ -692,7 +692,7 @@ namespace uChartObjectsSaver
 		/// Writes a custom gradient. It is used for shapes, shape positions and bar series
 		/// gradients.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteCustomTeeGradient([In] cr Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aCustomTeeGradient.Balance);
@@ -708,7 +708,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// A bar series gradient is a custom gradient followed by the Relative flag.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadBarSeriesGradient([In] cr Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadCustomTeeGradient(Self, aBarSeriesGradient, aStream);
@@ -718,7 +718,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The custom gradient block comes first, then Relative.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteBarSeriesGradient([In] cr Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteCustomTeeGradient(Self, aBarSeriesGradient, aStream);
@@ -728,7 +728,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Reads the "other" pie slice, which embeds a whole legend block between Color and Style.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadPieOtherSlice([In] cr Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aPieOtherSlice.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -742,7 +742,7 @@ namespace uChartObjectsSaver
 		/// Writes the "other" pie slice. The nested legend makes this record variable in length,
 		/// since the legend may include a custom position.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WritePieOtherSlice([In] cr Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aPieOtherSlice.Color);
@@ -756,7 +756,7 @@ namespace uChartObjectsSaver
 		/// Reads a grid pen. Its layout is three grid-specific fields followed by a full chart pen,
 		/// in the order WriteAxisGridPen uses.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadAxisGridPen([In] cr Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			// ZPosition, Color and Style are read before the general pen block. ReadChartPen then
@@ -772,7 +772,7 @@ namespace uChartObjectsSaver
 		/// Writes a grid pen: ZPosition, Color and Style first, then the complete chart pen. The
 		/// reader expects exactly this order.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteAxisGridPen([In] cr Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteDouble(aAxisGridPen.ZPosition);
@@ -784,7 +784,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// An axis title is a custom shape followed by its angle and caption.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartAxisTitle([In] cr Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartAxisTitle, aStream);
@@ -795,7 +795,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The custom shape block comes first, then Angle and Caption.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartAxisTitle([In] cr Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartAxisTitle, aStream);
@@ -806,7 +806,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Reads zoom settings. KeyShift is a shift-state set packed into one byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeZoom([In] cr Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeZoom.Allow = aStream.ReadBoolean();
@@ -825,7 +825,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes zoom settings in the order ReadTeeZoom expects.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeZoom([In] cr Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteBoolean(aTeeZoom.Allow);
@@ -844,7 +844,7 @@ namespace uChartObjectsSaver
 		/// A wall is a custom shape followed by its own pen and fields. Transparency is stored as a
 		/// byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartWall([In] cr Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartWall, aStream);
@@ -858,7 +858,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes the custom shape block, then the wall-specific fields.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartWall([In] cr Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartWall, aStream);
@@ -873,7 +873,7 @@ namespace uChartObjectsSaver
 		/// Reads a chart title. Left and Top are present only when CustomPosition is true, so the
 		/// flag must be read before them.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartTitle([In] cr Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartTitle, aStream);
@@ -898,7 +898,7 @@ namespace uChartObjectsSaver
 		/// Writes a chart title. The position is written only for a custom-positioned title,
 		/// matching the conditional read.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartTitle([In] cr Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartTitle, aStream);
@@ -918,7 +918,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Reads 3D view options as integers and flags in writer order.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadView3DOptions([In] cr Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aView3DOptions.Elevation = aStream.ReadInteger();
@@ -937,7 +937,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes 3D view options, with the two booleans at fixed positions among the integers.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteView3DOptions([In] cr Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aView3DOptions.Elevation);
@@ -956,7 +956,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Reads a legend symbol, including a nested gradient and pen.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadLegendSymbol([In] cr Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aLegendSymbol.Continuous = aStream.ReadBoolean();
@@ -973,7 +973,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// Writes a legend symbol in the order ReadLegendSymbol reads it.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteLegendSymbol([In] cr Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteBoolean(aLegendSymbol.Continuous);
@@ -991,7 +991,7 @@ namespace uChartObjectsSaver
 		/// Reads a legend. Left and Top follow only when CustomPosition is true. The symbol and
 		/// title are nested blocks, and Transparency is an integer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadChartLegend([In] cr Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartLegend, aStream);
@@ -1033,7 +1033,7 @@ namespace uChartObjectsSaver
 		/// Writes a legend. Its length varies with CustomPosition, because Left and Top are
 		/// conditional.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteChartLegend([In] cr Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartLegend, aStream);
@@ -1072,7 +1072,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// A legend title is a custom shape followed by its text and an alignment byte.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadLegendTitle([In] cr Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aLegendTitle, aStream);
@@ -1083,7 +1083,7 @@ namespace uChartObjectsSaver
 		/// <summary>
 		/// The custom shape block comes first, then Text and TextAlignment.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteLegendTitle([In] cr Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aLegendTitle, aStream);
@@ -1095,7 +1095,7 @@ namespace uChartObjectsSaver
 		/// Reads a shape position. Unlike the chart title, Left and Top are always present here
 		/// whatever CustomPosition holds.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void ReadTeeShapePosition([In] cr Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeShapePosition.Bevel = (Borland.Vcl.TBevelCut)aStream.ReadByte();
@@ -1119,7 +1119,7 @@ namespace uChartObjectsSaver
 		/// Writes a shape position with Left and Top written unconditionally. Transparency is
 		/// written as an integer.
 		/// </summary>
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(4u)]
 		public static void WriteTeeShapePosition([In] cr Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aTeeShapePosition.Bevel);

@@ -3,7 +3,6 @@ namespace uChartSeriesSaver
 using System.ComponentModel;
 using System.Drawing;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using TeeShape;
 using uChartObjectsSaver;

@@ -25,7 +25,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TBarSeries.__ne8f550c14513d257ab6afa3e.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TBarSeries.__ne8f550c14513d257ab6afa3e.Instance);
       
       return _Result;
     }
@@ -252,7 +252,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.THorizBarSeries.__n4e73517d2cf06058fce90fea.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.THorizBarSeries.__n4e73517d2cf06058fce90fea.Instance);
       
       return _Result;
     }
@@ -310,7 +310,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TPieSeries.__nb064e506c2619616907155ed.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TPieSeries.__nb064e506c2619616907155ed.Instance);
       
       return _Result;
     }
@@ -529,7 +529,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TFastLineSeries.__na3b86b78cefc219027cd37c0.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)Series.TFastLineSeries.__na3b86b78cefc219027cd37c0.Instance);
       
       return _Result;
     }
@@ -601,7 +601,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)ArrowCha.TArrowSeries.__n2b761bb94212cb5b67f5cebb.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)ArrowCha.TArrowSeries.__n2b761bb94212cb5b67f5cebb.Instance);
       
       return _Result;
     }
@@ -741,7 +741,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)GanttCh.TGanttSeries.__n3bbfb28aba96b3975fba9e12.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)GanttCh.TGanttSeries.__n3bbfb28aba96b3975fba9e12.Instance);
       
       return _Result;
     }
@@ -877,7 +877,7 @@ namespace uChartSeriesSaver
     /// </summary>
     protected internal override string GetSeriesClass()
     {
-      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)BubbleCh.TBubbleSeries.__n16525fb200e77ce55fa33145.__nb235c1e93c71e7796b98d39c);
+      string _Result = TeEngine.TCustomChartElement.ClassName((TeEngine.TCustomChartElement.__ne7ed39f4e19742600fd9a204)BubbleCh.TBubbleSeries.__n16525fb200e77ce55fa33145.Instance);
       
       return _Result;
     }

@@ -587,51 +587,51 @@ namespace uChartStreamSaver
 		{
 			TObjectHelper.Free(this);
 		}
-		public __na21253d601aa31a4612b438b ClassType()
+		public TClass ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			TClass result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethodAttribute(4u)]
 		public static string ClassName(co Self)
 		{
-			string result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+			string result = TObjectHelper.ClassName((TClass) Self);
 			return result;
 		}
 		[TMethodAttribute(4u)]
 		public static bool ClassNameIs(co Self, [In()] string Name)
 		{
-			bool result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+			bool result = TObjectHelper.ClassNameIs((TClass) Self, Name);
 			return result;
 		}
 		[TMethodAttribute(4u)]
-		public static __na21253d601aa31a4612b438b ClassParent(co Self)
+		public static TClass ClassParent(co Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+			TClass result = TObjectHelper.ClassParent((TClass) Self);
 			return result;
 		}
 		[TMethodAttribute(4u)]
 		public static Type ClassInfo(co Self)
 		{
-			Type result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+			Type result = TObjectHelper.ClassInfo((TClass) Self);
 			return result;
 		}
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(co Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(co Self, TClass AClass)
 		{
-			bool result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+			bool result = TObjectHelper.InheritsFrom((TClass) Self, AClass);
 			return result;
 		}
 		[TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(co Self, [In()] string AName)
 		{
-			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((TClass) Self, AName);
 			return result;
 		}
 		[TMethodAttribute(4u)]
 		public static string MethodName(co Self, System.Reflection.MemberInfo ACode)
 		{
-			string result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+			string result = TObjectHelper.MethodName((TClass) Self, ACode);
 			return result;
 		}
 		public void Dispatch(ref System.Object Message)

@@ -16,7 +16,7 @@ namespace uChartToolsSaver
         {
             // The handler serves only tools of this class, so LoadTool and SaveTool can cast the
             // tool to TColorLineTool without a check.
-            TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc toolClass = TColorLineTool.__nd486f6f29ec837ef35e234ce.__nb235c1e93c71e7796b98d39c;
+            TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc toolClass = TColorLineTool.__nd486f6f29ec837ef35e234ce.Instance;
             return toolClass;
         }
 

@@ -9,7 +9,6 @@ using TeePageNumTool;
 using uChartObjectsSaver;
 using uStreamReaderWriter;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using TeeProcs;
 using TeeTools;

@@ -8,6 +8,21 @@ namespace LraBaseForm
 	[Borland.Delphi.TUnitName("LraBaseForm")]
 	public class TAForm : Borland.Vcl.TForm
 	{
+		/// <summary>
+		/// TAForm's metaclass; the metaclasses of the forms derived from TAForm derive from it.
+		/// </summary>
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+		public class __n04db1b7e743ef8a0956531cb : Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		{
+			public static readonly __n04db1b7e743ef8a0956531cb Instance = new __n04db1b7e743ef8a0956531cb();
+
+			public __n04db1b7e743ef8a0956531cb()
+			{
+				this.FInstanceTypeHandle = typeof(TAForm).TypeHandle;
+				this.FClassParent = Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance;
+			}
+		}
+
 		protected override void DoShow()
 		{
 			Borland.Vcl.TFont GUIFont;

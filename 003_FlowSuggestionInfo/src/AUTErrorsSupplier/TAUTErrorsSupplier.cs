@@ -47,7 +47,7 @@ namespace AUTErrorsSupplier
 			}
 		}
 
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			ComputeAUTErrors();
 		}
@@ -108,7 +108,7 @@ namespace AUTErrorsSupplier
 						m_AUTSummaryErrors = new global::AUTSummaryErrors.TAUTSummaryErrors();
 						errorFactory = new AUTErrorFactory.TAUTErrorFactory();
 
-						ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier();
+						ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 						ErrorsPerSecondChart = chartSupplier.GetErrorsPerSecondChart(Inputs);
 
 						LraChartData.TLra_ChartData ChartDataObject = ErrorsPerSecondChart.GetChartDataObject();
@@ -140,7 +140,7 @@ namespace AUTErrorsSupplier
 					{
 						// A run with no raw data is not treated as a problem, so the empty result
 						// is returned without a cause.
-						if (e.Message != Borland.Delphi.Units.System.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"))
+						if (e.Message != Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"))
 						{
 							m_AUTSummaryErrors.ProblemCause = Lra_Functions.Units.Lra_Functions.GetSerializableException(e);
 						}
@@ -155,7 +155,7 @@ namespace AUTErrorsSupplier
 			finally
 			{
 				// 100 is always reported so that listeners finish and DoneProcessing is set.
-				OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:PROGRESS_DONE_GETTING_AUT_ERROR_DETAILS"));
+				OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:PROGRESS_DONE_GETTING_AUT_ERROR_DETAILS"));
 			}
 
 			return m_AUTSummaryErrors;

@@ -23,7 +23,7 @@ namespace AlertsHandler
 		/// </summary>
 		protected internal override TErrorType GetErrorType()
 		{
-			TErrorType result = TErrorType.ET_ALERTS;
+			TErrorType result = TErrorType.Alert;
 			return result;
 		}
 

@@ -7,7 +7,6 @@ namespace AutoSuggestHandler {
 
     using Borland.Delphi;
 
-    using Borland.Delphi.System;
 
     using TimeRangeSuggestorInf;
 
@@ -27,7 +26,7 @@ namespace AutoSuggestHandler {
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __ClassType : __TObjectClass {
+        public class __ClassType : TClass {
             public static __ClassType Instance;
 
             public __ClassType() {
@@ -46,7 +45,7 @@ namespace AutoSuggestHandler {
             /// <summary>
             /// Each call builds a new handler; nothing is cached.
             /// </summary>
-            public virtual Object __n44d8890f883820620ec58307() {
+            public virtual Object Create() {
                 TAutoSuggestHandler result = new TAutoSuggestHandler();
                 return result;
             }

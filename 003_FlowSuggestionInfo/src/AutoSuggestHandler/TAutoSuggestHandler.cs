@@ -31,7 +31,7 @@ namespace AutoSuggestHandler
       LraSeries.TLra_Series VUsers = this.GetRunningVUsers(ChartData);
       if (VUsers == null)
       {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Alert, (string)"TAutoSuggestHandler.FindSuggestions: Can't find any running vusers.", (string)"", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, (string)"TAutoSuggestHandler.FindSuggestions: Can't find any running vusers.", (string)"", -1);
         return null;
       }
       // Only the first series info is used. Any further series infos on the chart are ignored.
@@ -45,14 +45,14 @@ namespace AutoSuggestHandler
         // Progress is i/Count*100, so 4 series report 0, 25, 50 and 75 before the final 100.
         // Convert.ToInt32 rounds halves to even, so 1/8 gives 12. The message ends with the
         // series' first dimension value.
-        this.OnProgressUpdated(System.Convert.ToInt32((double)i / (double)SeriesList.Count * (double)100), string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), (string)"FlowConstants:FLOW_PROGRESS_GETTING_SUGGESTIONS"), System.Convert.ToString(((object[])LRASeries.DimVals)[0])));
+        this.OnProgressUpdated(System.Convert.ToInt32((double)i / (double)SeriesList.Count * (double)100), string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), (string)"FlowConstants:FLOW_PROGRESS_GETTING_SUGGESTIONS"), System.Convert.ToString(((object[])LRASeries.DimVals)[0])));
         SegSuggestsRVals[i] = this.FindSuggestedSegments(SmartDoc, LRASeries, VUsers);
         // The tag carries the transaction name and time span, so each result can be matched to its
         // series later.
         SegSuggestsRVals[i].Tag = this.CreateFlowSuggestionInfo(LRASeries);
       }
       // Reported after the loop, so listeners always see 100, even when there are no series.
-      this.OnProgressUpdated(100, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), (string)"FlowConstants:FLOW_PROGRESS_DONE_GETTING_SUGGESTIONS"));
+      this.OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), (string)"FlowConstants:FLOW_PROGRESS_DONE_GETTING_SUGGESTIONS"));
       return SegSuggestsRVals;
     }
     
@@ -92,7 +92,7 @@ namespace AutoSuggestHandler
       if (List == null)
       {
         
-        this.m_pLogger.Log(RCW_PCLogger.LogLevel.Alert, (string)"TAutoSuggestHandler.GetRunningVUsers: Can't find any running vusers.", (string)"", -1);
+        this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, (string)"TAutoSuggestHandler.GetRunningVUsers: Can't find any running vusers.", (string)"", -1);
         return Result;
       }
       // Only the first series in the list is used.
@@ -158,7 +158,7 @@ namespace AutoSuggestHandler
     
     public TAutoSuggestHandler()
     {
-      this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, (string)"Analysis");
+      this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, (string)"Analysis");
     }
 
     /// <summary>
@@ -168,13 +168,13 @@ namespace AutoSuggestHandler
     public StatisticClasses.TLra_SegSuggests[] GetSuggestions(filterdata.TLra_FilterData ActiveFilter)
     {
             
-      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, ActiveFilter, (string)"ActiveFilter must not be null.");
+      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, ActiveFilter, (string)"ActiveFilter must not be null.");
       StatisticClasses.TLra_SegSuggests[] Result = null;
-      ChartSupplierInf.IChartSupplier ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.n.dj);
+      ChartSupplierInf.IChartSupplier ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
       LraChart.TLra_Chart Chart = ChartSupplier.GetChartWithTransactionsDefaultGranularity(ActiveFilter);
       if (Chart.GetChartDataObject().NoData)
       {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Alert, (string)"TAutoSuggestHandler.GetSuggestions: Can't find any transactions.", (string)"", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, (string)"TAutoSuggestHandler.GetSuggestions: Can't find any transactions.", (string)"", -1);
         return Result;
       }
       SmartAnalysisDocument.TSmartAnalysisDoc SmartDoc = new SmartAnalysisDocument.TSmartAnalysisDoc();
@@ -206,51 +206,51 @@ namespace AutoSuggestHandler
       }
     }
 
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string ClassName(TAutoSuggestHandler.ak Self)
+    public static string ClassName(TAutoSuggestHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool ClassNameIs(TAutoSuggestHandler.ak Self, [System.Runtime.InteropServices.InAttribute()] string Name)
+    public static bool ClassNameIs(TAutoSuggestHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string Name)
     {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TAutoSuggestHandler.ak Self)
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TAutoSuggestHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Type ClassInfo(TAutoSuggestHandler.ak Self)
+    public static System.Type ClassInfo(TAutoSuggestHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TAutoSuggestHandler.ak Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TAutoSuggestHandler.__ClassType Self, Borland.Delphi.TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(TAutoSuggestHandler.ak Self, [System.Runtime.InteropServices.InAttribute()] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TAutoSuggestHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string MethodName(TAutoSuggestHandler.ak Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TAutoSuggestHandler.__ClassType Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Delphi.System;
 
 namespace ChartSupplier {
 	[TUnitName("ChartSupplier")]
@@ -14,7 +13,7 @@ namespace ChartSupplier {
 			// a range spanning 120000 units gives 120, and one spanning 3000 gives 3, which is
 			// raised to 5. The result is passed to ChangeGranularity, so wider ranges give coarser
 			// buckets.
-			return (float)Borland.Vcl.Units.Math.Max (Convert.ToInt64 (Math.Round ((Inputs.SelectedTimeRange.max - Inputs.SelectedTimeRange.min) / 1000.0)), 5);
+			return (float)global::System.Math.Max (Convert.ToInt64 (Math.Round ((Inputs.SelectedTimeRange.max - Inputs.SelectedTimeRange.min) / 1000.0)), 5);
 		}
 		
 		/// <summary>
@@ -201,7 +200,7 @@ namespace ChartSupplier {
 			filterdata.TLra_FilterData ActiveFilter;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,Inputs, "Inputs must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,Inputs, "Inputs must not be null." );
 			FlowFilterHelper.TFlowFilterHelper FlowFilterHelper1 = new FlowFilterHelper.TFlowFilterHelper ();
 			
 			ActiveFilter = FlowFilterHelper1.CreateCombinedFilter (Inputs);
@@ -220,7 +219,7 @@ namespace ChartSupplier {
 		public LraChart.TLra_Chart GetChartWithTransactionsDefaultGranularity (filterdata.TLra_FilterData ActiveFilter) {
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,ActiveFilter, "ActiveFilter must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,ActiveFilter, "ActiveFilter must not be null." );
 			result = InternalGetChartWithTransactions (ActiveFilter.Clone (), -1);
 			
 			return result;
@@ -237,7 +236,7 @@ namespace ChartSupplier {
 			int TrackingPeriodInSec;
 			LraResult.TLra_Result Result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,ActiveFilter, "ActiveFilter must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,ActiveFilter, "ActiveFilter must not be null." );
 			Result = MainUnitInf.Units.MainUnitInf.MainFormObj.ResultManager.FirstResultObj ();
 			TrackingPeriodInSec = Result.SLASupervisor.GetTrackingPeriodInSec ();
 			
@@ -259,8 +258,8 @@ namespace ChartSupplier {
 			LraChartFactory.TLra_ChartFactory ChartFactory;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, Inputs, "Inputs must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, Observation, "Observation must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, Inputs, "Inputs must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, Observation, "Observation must not be null." );
 			ResponseChart = GetChartWithTransaction (Inputs);
 			
 			ObservationChart = InternalGetChartByObservation (Inputs, Observation);
@@ -286,8 +285,8 @@ namespace ChartSupplier {
 			LraChart.TLra_Chart MergedChart;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,Chart, "Chart must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,ActiveFilter, "ActiveFilter must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,Chart, "Chart must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,ActiveFilter, "ActiveFilter must not be null." );
 			RunningVUsersChart = GetChartWithRunningVusers (ActiveFilter);
 			
 			MergedChart = MergeCharts (Chart, RunningVUsersChart);
@@ -302,8 +301,8 @@ namespace ChartSupplier {
 			LraChart.TLra_Chart MergedChart;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,Chart, "Chart must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,ActiveFilter, "ActiveFilter must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,Chart, "Chart must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,ActiveFilter, "ActiveFilter must not be null." );
 			ThroughputChart = GetChartWithThroughput (ActiveFilter);
 			
 			MergedChart = MergeCharts (Chart, ThroughputChart);
@@ -318,8 +317,8 @@ namespace ChartSupplier {
 			LraChart.TLra_Chart MergedChart;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,Chart, "Chart must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,ActiveFilter, "ActiveFilter must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,Chart, "Chart must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,ActiveFilter, "ActiveFilter must not be null." );
 			HitsPerSecondChart = GetChartWithHitsPerSecond (ActiveFilter);
 			
 			MergedChart = MergeCharts (Chart, HitsPerSecondChart);
@@ -347,9 +346,9 @@ namespace ChartSupplier {
 			LraChartData.TLra_OverlayData _OverlayData;
 			LraChart.TLra_Chart result;
 			
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,BaseChart, "BaseChart must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,Inputs, "Inputs must not be null." );
-			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc,TemplatesList, "TemplatesList must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,BaseChart, "BaseChart must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,Inputs, "Inputs must not be null." );
+			Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance,TemplatesList, "TemplatesList must not be null." );
 			FlowFilterHelper.TFlowFilterHelper FlowFilterHelper1 = new FlowFilterHelper.TFlowFilterHelper ();
 			
 			_Filter = FlowFilterHelper1.AddTimeRangeFilter (Inputs.ActiveFilter, Inputs.SelectedTimeRange);
@@ -416,50 +415,50 @@ namespace ChartSupplier {
 			TObjectHelper.Free(this);
 		}
 		
-		public TAliasType ClassType () {
+		public TClass ClassType () {
 			return TObjectHelper.ClassType(this);
 		}
 		
 		// Returns the name of a class as string.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static string ClassName (TChartSupplier.aq Self) {
-			return TObjectHelper.ClassName((TAliasType)Self);
+			return TObjectHelper.ClassName((TClass)Self);
 		}
 		
 		// Indicates whether the name of a class as a string is specified.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static bool ClassNameIs (TChartSupplier.aq Self, [In] string Name) {
-			return TObjectHelper.ClassNameIs((TAliasType)Self, Name);
+			return TObjectHelper.ClassNameIs((TClass)Self, Name);
 		}
 		
 		// Returns the parent class of a class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
-		public static TAliasType ClassParent (TChartSupplier.aq Self) {
-			return TObjectHelper.ClassParent((TAliasType)Self);
+		[TMethod(4u)] 
+		public static TClass ClassParent (TChartSupplier.aq Self) {
+			return TObjectHelper.ClassParent((TClass)Self);
 		}
 		
 		// Returns the class information for the specified class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static Type ClassInfo (TChartSupplier.aq Self) {
-			return TObjectHelper.ClassInfo((TAliasType)Self);
+			return TObjectHelper.ClassInfo((TClass)Self);
 		}
 		
 		// Indicates whether a specified class is at any level a subclass of another class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
-		public static bool InheritsFrom (TChartSupplier.aq Self, TAliasType AClass) {
-			return TObjectHelper.InheritsFrom((TAliasType)Self, AClass);
+		[TMethod(4u)] 
+		public static bool InheritsFrom (TChartSupplier.aq Self, TClass AClass) {
+			return TObjectHelper.InheritsFrom((TClass)Self, AClass);
 		}
 		
 		// Returns the address of a public method.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static System.Reflection.MemberInfo MethodAddress (TChartSupplier.aq Self, [In] string AName) {
-			return TObjectHelper.MethodAddress((TAliasType)Self, AName);
+			return TObjectHelper.MethodAddress((TClass)Self, AName);
 		}
 		
 		// Returns the address of a public method as a string.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static string MethodName (TChartSupplier.aq Self, System.Reflection.MemberInfo ACode) {
-			return TObjectHelper.MethodName((TAliasType)Self, ACode);
+			return TObjectHelper.MethodName((TClass)Self, ACode);
 		}
 		
 		// Returns the address of the published field passed in.

@@ -88,7 +88,7 @@ public class TErrorsHandler : FlowThread.TFlowThread, LraProgress.IExposesProgre
 
     protected internal virtual ErrorsHelper.TErrorType GetErrorType()
     {
-        ErrorsHelper.TErrorType Result = ErrorsHelper.TErrorType.tEtError;
+        ErrorsHelper.TErrorType Result = ErrorsHelper.TErrorType.Error;
 
         return Result;
     }
@@ -130,7 +130,6 @@ public class TErrorsHandler : FlowThread.TFlowThread, LraProgress.IExposesProgre
 
         // Need to assert valid inputs here because this can also be run directly as a non-threaded method.
         Preconditions.TPreconditions.AssertValidFlowAnalysisInputs(
-            Preconditions.TPreconditions.f.dc,
             Inputs,
             "Inputs must be assigned and have a selected transaction.");
 

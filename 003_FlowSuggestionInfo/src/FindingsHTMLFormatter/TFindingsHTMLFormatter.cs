@@ -114,7 +114,7 @@ namespace FindingsHTMLFormatter
         {
             string XslFileName;
             // Checked before any copying, because the copy target folder is taken from this path.
-            TPreconditions.AssertNotNull(TPreconditions.TMetaClass.Instance, this.m_DocumentXMLFilename, "DocumentXMLFilename is not assigned.");
+            TPreconditions.AssertNotNull(TPreconditions.ClassRefTypes.Instance, this.m_DocumentXMLFilename, "DocumentXMLFilename is not assigned.");
             this.CopyDependentFiles();
             using (FileStream fs = new FileStream(this.DocumentXMLFilename, FileMode.Open))
             {

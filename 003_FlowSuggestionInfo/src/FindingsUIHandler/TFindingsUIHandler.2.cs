@@ -7,7 +7,6 @@ namespace FindingsUIHandler {
 
     using Borland.Delphi;
 
-    using Borland.Delphi.System;
 
     
 
@@ -15,13 +14,13 @@ namespace FindingsUIHandler {
     /// <summary>
     ///* Contains TFindingsUIHandler class.</summary>
     [TUnitName("FindingsUIHandler")]
-    public class TFindingsUIHandler {
+    public partial class TFindingsUIHandler {
         /// <summary>
         /// Class reference for TFindingsUIHandler, held in the static Instance.
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __ClassType : __TObjectClass {
+        public class __ClassType : TClass {
             public static __ClassType Instance;
 
             public __ClassType() {
@@ -39,7 +38,7 @@ namespace FindingsUIHandler {
             /// <summary>
             /// Each call yields a separate handler.
             /// </summary>
-            public virtual Object __n44d8890f883820620ec58307() {
+            public virtual Object Create() {
                 TFindingsUIHandler result = new TFindingsUIHandler();
                 return result;
             }

@@ -39,51 +39,51 @@ namespace FindingsUIHandler
     
     #endregion
 
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string ClassName(TFindingsUIHandler.an Self)
+    public static string ClassName(TFindingsUIHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool ClassNameIs(TFindingsUIHandler.an Self, [System.Runtime.InteropServices.InAttribute()] string Name)
+    public static bool ClassNameIs(TFindingsUIHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string Name)
     {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFindingsUIHandler.an Self)
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TFindingsUIHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Type ClassInfo(TFindingsUIHandler.an Self)
+    public static System.Type ClassInfo(TFindingsUIHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TFindingsUIHandler.an Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TFindingsUIHandler.__ClassType Self, Borland.Delphi.TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(TFindingsUIHandler.an Self, [System.Runtime.InteropServices.InAttribute()] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TFindingsUIHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string MethodName(TFindingsUIHandler.an Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TFindingsUIHandler.__ClassType Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }

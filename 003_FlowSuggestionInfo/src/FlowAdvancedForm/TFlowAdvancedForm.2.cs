@@ -4,19 +4,10 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.Design;
-using LraManageForm;
 using LraBaseForm;
-using LraResultProps;
-using FlowFormData;
 using LraChart;
 using LRTypes;
-using Analysis.UtilityExecutables.Units;
-using GlobalConstants;
-using CommDlg;
-using LraInputs;
 using MainUnitInf;
 using FlowAnalysisInputs;
 
@@ -29,8 +20,10 @@ namespace FlowAdvancedForm
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public new partial class ClassRefTypes : LraBaseForm.TAForm.ClassRefTypes
+		public new partial class ClassRefTypes : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
 		{
+			public static new ClassRefTypes Instance;
+
 			/// <summary>
 			/// The parent reference is set to TAForm's class reference so that ClassParent and
 			/// InheritsFrom walk the form hierarchy correctly.
@@ -38,7 +31,7 @@ namespace FlowAdvancedForm
 			public ClassRefTypes() : base()
 			{
 				FInstanceTypeHandle = typeof(TFlowAdvancedForm).TypeHandle;
-				FClassParent = LraBaseForm.TAForm.ClassRefTypes.Instance;
+				FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
 			}
 
 			static ClassRefTypes()
@@ -57,7 +50,7 @@ namespace FlowAdvancedForm
 			/// Overrides the base form's CreateNew, so class-reference construction yields this
 			/// form type rather than the base form.
 			/// </summary>
-			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCustomForm.CreateNewMarker)0)] TCustomForm.CreateNewMarker Marker)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 Marker)
 			{
 				object _result = new TFlowAdvancedForm(AOwner, Dummy, Marker);
 				return _result;

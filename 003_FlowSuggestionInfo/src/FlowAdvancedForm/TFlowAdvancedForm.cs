@@ -9,7 +9,7 @@ using SIL.FieldWorks.Common.Controls;
 namespace FlowAdvancedForm
 {
 	[Borland.Delphi.TUnitNameAttribute("FlowAdvancedForm")]
-	public class TFlowAdvancedForm : LraBaseForm.TAForm
+	public partial class TFlowAdvancedForm : LraBaseForm.TAForm
 	{
 		public Borland.Vcl.TButton btnOK;
 		public Borland.Vcl.TButton btnCancel;
@@ -174,7 +174,7 @@ set
 			// Resets the dialog, not m_FlowSettings; nothing is stored until SaveSettings runs.
 			FlowSettings.TFlowSettings FlowSettings = FlowSettingsFactory.
 				TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.
-				TFlowSettingsFactory.MetaClass.Instance);
+				TFlowSettingsFactory.ClassRefTypes.Instance);
 			SetUIFromFlowSettings(FlowSettings);
 			SetTreeFromFlowSettings(FlowSettings);
 		}
@@ -227,7 +227,7 @@ set
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
 		public TFlowAdvancedForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue
 			(0)] int Dummy, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue
-			(default(Borland.Vcl.TCustomForm.TBorderStyle))] Borland.Vcl.TCustomForm.TBorderStyle 
+			(default(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310))] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 
 			BorderStyle) : base(AOwner, Dummy, BorderStyle)
 		{
 		}

@@ -3,29 +3,24 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Analysis.TimeRange;
-using FlowFilterSuggestion;
 using FlowLegendItems;
 using FlowSuggestionInfo;
 using LRTypes;
-using GlobalConstants;
-using CommDlg;
 using FlowSettings;
-using LraInputs;
 
 
 namespace FlowAnalysisInputs
 {
 	[TUnitName("FlowAnalysisInputs")]
-	[Serializable]
 	public partial class TFlowAnalysisInputs
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			/// <summary>
 			/// Class reference that lets the runtime create TFlowAnalysisInputs through a virtual
 			/// constructor call.

@@ -153,8 +153,7 @@ set
 			if (RelevantFlowSettings == null)
 			{
 				RelevantFlowSettings = FlowSettingsFactory.TFlowSettingsFactory.
-					CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.
-					MetaClass.Instance);
+					CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
 			}
 			RelevantFlowSettings.ReadFromFile(IniFile);
 		}
@@ -205,7 +204,7 @@ set
 				}
 			}
 			result = ActiveFilter.GetFilterListAsString(new Borland.Vcl.TStringList(), 
-				((graphmetadatainfo.TLra_DimensionMetaDataInfo)ResultObj.GlobalMetadata).DimeFunc);
+				((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)ResultObj.GlobalMetadata).DimeFunc);
 			return result;
 		}
 		public string GetTransactionDescription()
@@ -249,40 +248,40 @@ set
 			return TObjectHelper.ClassType(this);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(TFlowAnalysisInputs.MetaClass Self)
+		public static string ClassName(TFlowAnalysisInputs.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(TFlowAnalysisInputs.MetaClass Self, [System.Runtime.InteropServices.In]
+		public static bool ClassNameIs(TFlowAnalysisInputs.ClassRefTypes Self, [System.Runtime.InteropServices.In]
 			 string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
-		public static TClass ClassParent(TFlowAnalysisInputs.MetaClass Self)
+		public static TClass ClassParent(TFlowAnalysisInputs.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Type ClassInfo(TFlowAnalysisInputs.MetaClass Self)
+		public static System.Type ClassInfo(TFlowAnalysisInputs.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TFlowAnalysisInputs.MetaClass Self, TClass AClass)
+		public static bool InheritsFrom(TFlowAnalysisInputs.ClassRefTypes Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TFlowAnalysisInputs.MetaClass Self,
+		public static System.Reflection.MemberInfo MethodAddress(TFlowAnalysisInputs.ClassRefTypes Self,
 			 [System.Runtime.InteropServices.In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(TFlowAnalysisInputs.MetaClass Self, System.Reflection.MemberInfo
+		public static string MethodName(TFlowAnalysisInputs.ClassRefTypes Self, System.Reflection.MemberInfo
 			 ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

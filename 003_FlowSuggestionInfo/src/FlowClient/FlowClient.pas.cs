@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using PCLoggerFactory;
 using InputSupplierInf;
@@ -27,7 +26,7 @@ namespace FlowClient
 		
 		public TFlowClient()
 		{
-			this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+			this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			this.m_ChartTemplateTree = new LraChart.TLra_ChartTemplateTree();
 		}
 		
@@ -168,7 +167,7 @@ namespace FlowClient
 			TrxHandler.TTrxHandler TrxHandler = new TrxHandler.TTrxHandler();
 			if (InputSupplier == null)
 			{
-				InputSupplier = FlowFactories.TFlowFactories.CreateInputSupplier(FlowFactories.TFlowFactories.n.dj);
+				InputSupplier = FlowFactories.TFlowFactories.CreateInputSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 				InputSupplier.ActiveFilter = TrxHandler.ActiveFilter;
 			}
 			if (InputSupplier.FreshForm)
@@ -182,9 +181,9 @@ namespace FlowClient
 				// The handler is detached right after the read, so later progress from this
 				// TrxHandler is not forwarded.
 				TrxHandler.ProgressUpdated -= new LraProgress.ProgressUpdatedEventHandler(this.HandleProgressUpdated);
-				ChartSupplierInf.IChartSupplier ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.n.dj);
+				ChartSupplierInf.IChartSupplier ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 				// Reported directly, not through HandleProgressUpdated, so 50 is passed unscaled.
-				OnProgressUpdated(50, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_PREPARING_TRXS_CHART"));
+				OnProgressUpdated(50, Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_PREPARING_TRXS_CHART"));
 				InputSupplier.TransactionsChart = ChartSupplier.GetChartWithTransactionsSLAGranularity(InputSupplier.ActiveFilter);
 				// Checked after the chart is stored, so the supplier already holds time ranges and
 				// chart when this throws.
@@ -234,7 +233,7 @@ namespace FlowClient
 		internal void HandleProgressUpdated(System.Object Sender, LraProgress.ProgressUpdatedEventArgs E)
 		{
 			int Progress = LraProgress.Units.LraProgress.FitPercentInRange(m_ProgressRangeMin, m_ProgressRangeMax, E.Progress);
-			m_pLogger.Log(PCLoggerFactory.TPCLoggerSingleton.n.c, ("TFlowClient.HandleProgressUpdated: Reporting progress: Progress: " + System.Convert.ToString(Progress)) + ", Message: " + E.Message, "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, ("TFlowClient.HandleProgressUpdated: Reporting progress: Progress: " + System.Convert.ToString(Progress)) + ", Message: " + E.Message, "", -1);
 			OnProgressUpdated(Progress, E.Message);
 		}
 		

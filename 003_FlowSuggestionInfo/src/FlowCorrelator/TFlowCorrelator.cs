@@ -16,7 +16,7 @@ namespace FlowCorrelator
 		// TFlowSeriesInfo)
 		internal LraChart.TLra_Chart GetChartWithTransaction()
 		{
-			ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier();
+			ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 			LraChart.TLra_Chart result = chartSupplier.GetChartWithTransaction(Inputs);
 			return result;
 		}
@@ -34,13 +34,13 @@ namespace FlowCorrelator
 			int MeasurementsPerLine = 1;
 			// Ceiling makes a last, shorter round hold the leftover templates, e.g. 7 templates at
 			// 3 per round give 3 rounds.
-			int Lines = Borland.Vcl.Units.Math.Ceil((double)Templates.Count / MeasurementsPerLine);
+			int Lines = (int)global::System.Math.Ceiling((double)Templates.Count / MeasurementsPerLine);
 
 			for (int i = 0; i < Lines; ++i)
 			{
 				// Progress is reported before the cancel check, so a cancelled run still shows the
 				// point it stopped at.
-				OnProgressUpdated(System.Convert.ToInt32(i * 100.0 / Lines), Borland.Delphi.Units.System.LoadResourceString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_GETTING_CORRELATIONS"));
+				OnProgressUpdated(System.Convert.ToInt32(i * 100.0 / Lines), Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_GETTING_CORRELATIONS"));
 
 				// Cancellation is polled once per round only; a round that has started runs to the
 				// end.
@@ -73,13 +73,13 @@ namespace FlowCorrelator
 				Observations.Sort();
 			}
 
-			OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResourceString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_CORRELATIONS"));
+			OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_CORRELATIONS"));
 		}
 
 		// take a base chart => enlarge it with more measurements
 		internal LraChart.TLra_Chart AddMoreMeasurements(LraChart.TLra_Chart TrxsChart, TStringList TemplatesList)
 		{
-			ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier();
+			ChartSupplierInf.IChartSupplier chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 			LraChart.TLra_Chart combinedChart = chartSupplier.GetOverlaidChart(TrxsChart, Inputs, TemplatesList);
 
 			LRTypes.TDisplayOptions displayOptions = new LRTypes.TDisplayOptions();
@@ -133,7 +133,7 @@ namespace FlowCorrelator
 			ChartData.GetGranularity(ref Granularity);
 			for (int i = 0; i < ChartData.SeriesInfoArray.Length; ++i)
 			{
-				var seriesInfo = ChartData.get_SeriesInfo(i);
+				var seriesInfo = ChartData[i];
 				for (int j = 0; j < seriesInfo.GetSeriesCount(); ++j)
 				{
 					LraSeries.TLra_Series series = seriesInfo.GetSeries(j);
@@ -156,7 +156,7 @@ namespace FlowCorrelator
 			}
 		}
 
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			ComputeObservations();
 		}
@@ -216,7 +216,7 @@ namespace FlowCorrelator
 					// on the observations rather than passed on to the caller.
 					if (BaseChart.GetChartDataObject().NoData)
 					{
-						throw new FlowException.TFlowException(Borland.Delphi.Units.System.LoadResourceString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_NO_DATA_AND_OBSERVATIONS"));
+						throw new FlowException.TFlowException(Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_NO_DATA_AND_OBSERVATIONS"));
 					}
 
 					TStringList Templates = Lra_Functions.Units.Lra_Functions.EnumerableToStringList(Lra_Functions.Units.Lra_Functions.StringListToEnumerable(Inputs.RelevantFlowSettings.ChartsToCorrelate));
@@ -235,7 +235,7 @@ namespace FlowCorrelator
 			{
 				// The final 100 is always sent, even after an error or cancellation, so the done
 				// flag is set and listeners are released.
-				OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResourceString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_CORRELATIONS"));
+				OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_CORRELATIONS"));
 			}
 
 			return this.Observations;

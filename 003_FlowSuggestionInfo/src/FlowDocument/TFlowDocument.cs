@@ -81,7 +81,7 @@ namespace FlowDocument
             int Chg_else_with__IntegerResult__;
 
             // A missing title falls back to the default tab title resource.
-            this.ChartTitle = IniFile.ReadString("BasicInfo", "Title", Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_DEFAULT_TABSHEET_TITLE"));
+            this.ChartTitle = IniFile.ReadString("BasicInfo", "Title", Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_DEFAULT_TABSHEET_TITLE"));
             {
                 // A missing or zero count makes the limit -1, so the loop body never runs and the
                 // existing memo is kept unchanged.

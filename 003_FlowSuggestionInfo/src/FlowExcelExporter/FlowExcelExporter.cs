@@ -4,7 +4,6 @@ namespace FlowExcelExporter
 	using Borland.Vcl.Units;
 	using Borland.Delphi;
 	using Lra_Functions.Units;
-	using QuaroLia.Projects.Source.Interfaces.Units;
 	using System.Runtime.CompilerServices;
 	using System;
 	using FlowConstants.Units;
@@ -19,7 +18,7 @@ namespace FlowExcelExporter
 		/// </summary>
 		internal void SaveStringGridToFile(TStringGrid sgDataFormat, string FileName)
 		{
-			ValdeRio.TLra_GridToExcel Excel = new ValdeRio.TLra_GridToExcel(sgDataFormat, false);
+			ValdeRio.TGalratra_GridToExcel Excel = new ValdeRio.TGalratra_GridToExcel(sgDataFormat, false);
 			try
 			{
 				// The first row is the title row rather than a row of column names, and each
@@ -57,11 +56,11 @@ namespace FlowExcelExporter
 			// section.
 			System.Array.Resize(ref Arr, 2);
 			System.Array.Resize(ref Arr[0], 5);
-			Arr[0][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ANALYSIS_OF_TRANSACTION");
+			Arr[0][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ANALYSIS_OF_TRANSACTION");
 			Arr[0][1] = FlowDocumentObject.Inputs.SelectedTransaction;
 			// An empty cell separates the transaction name from the period label and value.
 			Arr[0][2] = "";
-			Arr[0][3] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_PERIOD");
+			Arr[0][3] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_PERIOD");
 			Arr[0][4] = FlowDocumentObject.Inputs.GetTimeRangeDescription();
 		}
 		
@@ -84,13 +83,13 @@ namespace FlowExcelExporter
 				// The heading row gets a single cell; the row after it is never resized and stays
 				// null, so it acts as the blank spacer row.
 				System.Array.Resize(ref Arr[RowCount], 1);
-				Arr[RowCount][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_OBSERVATIONS");
+				Arr[RowCount][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_OBSERVATIONS");
 				System.Array.Resize(ref Arr[RowCount + 2], 5);
-				Arr[RowCount + 2][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CHART_TITLE");
-				Arr[RowCount + 2][1] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CHART_GROUP");
-				Arr[RowCount + 2][2] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_SERIES_TITLE");
-				Arr[RowCount + 2][3] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CORRELATION_RATIO");
-				Arr[RowCount + 2][4] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_INSUFFICIENT_DATA");
+				Arr[RowCount + 2][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CHART_TITLE");
+				Arr[RowCount + 2][1] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CHART_GROUP");
+				Arr[RowCount + 2][2] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_SERIES_TITLE");
+				Arr[RowCount + 2][3] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_CORRELATION_RATIO");
+				Arr[RowCount + 2][4] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_INSUFFICIENT_DATA");
 				FlowObservation.TObservation Observation = default(FlowObservation.TObservation);
 				for (i = 0; i < FlowDocumentObject.Findings.Observations.Count; i++)
 				{
@@ -116,7 +115,7 @@ namespace FlowExcelExporter
 				// header and item rows.
 				System.Array.Resize(ref Arr, RowCount + 4 + FlowDocumentObject.Findings.Errors.Count);
 				System.Array.Resize(ref Arr[RowCount], 1);
-				Arr[RowCount][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERRORS");
+				Arr[RowCount][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERRORS");
 				FormatErrorItems(FlowDocumentObject, ref Arr, RowCount, FlowDocumentObject.Findings.Errors);
 			}
 		}
@@ -130,7 +129,7 @@ namespace FlowExcelExporter
 				// header and item rows.
 				System.Array.Resize(ref Arr, RowCount + 4 + FlowDocumentObject.Findings.AUTErrors.Count);
 				System.Array.Resize(ref Arr[RowCount], 1);
-				Arr[RowCount][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_VUSERS_ERRORS");
+				Arr[RowCount][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_VUSERS_ERRORS");
 				FormatAUTErrorItems(FlowDocumentObject, ref Arr, RowCount, FlowDocumentObject.Findings.AUTErrors);
 			}
 		}
@@ -143,7 +142,7 @@ namespace FlowExcelExporter
 				// Alerts use the same column layout as scenario errors.
 				System.Array.Resize(ref Arr, RowCount + 4 + FlowDocumentObject.Findings.Alerts.Count);
 				System.Array.Resize(ref Arr[RowCount], 1);
-				Arr[RowCount][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ALERTS");
+				Arr[RowCount][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ALERTS");
 				FormatErrorItems(FlowDocumentObject, ref Arr, RowCount, FlowDocumentObject.Findings.Alerts);
 			}
 		}
@@ -158,14 +157,14 @@ namespace FlowExcelExporter
 		{
 			int i = 0;
 			System.Array.Resize(ref Arr[RowIndex + 2], 8);
-			Arr[RowIndex + 2][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TYPE");
-			Arr[RowIndex + 2][1] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_CODE");
-			Arr[RowIndex + 2][2] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TEMPLATE");
-			Arr[RowIndex + 2][3] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_TOTAL_MESSAGES");
-			Arr[RowIndex + 2][4] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_AREA");
-			Arr[RowIndex + 2][5] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_VUSERS");
-			Arr[RowIndex + 2][6] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_SCRIPTS");
-			Arr[RowIndex + 2][7] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_GENERATORS");
+			Arr[RowIndex + 2][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TYPE");
+			Arr[RowIndex + 2][1] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_CODE");
+			Arr[RowIndex + 2][2] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TEMPLATE");
+			Arr[RowIndex + 2][3] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_TOTAL_MESSAGES");
+			Arr[RowIndex + 2][4] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_AREA");
+			Arr[RowIndex + 2][5] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_VUSERS");
+			Arr[RowIndex + 2][6] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_SCRIPTS");
+			Arr[RowIndex + 2][7] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_NUMBER_OF_GENERATORS");
 			ScenarioSummaryError.TScenarioSummaryError ScenarioSummaryError = default(ScenarioSummaryError.TScenarioSummaryError);
 			for (i = 0; i < Errors.Count; i++)
 			{
@@ -174,7 +173,7 @@ namespace FlowExcelExporter
 				Arr[RowIndex + 3 + i][0] = ScenarioSummaryError.TypeName;
 				// Here the error code goes through the localized format string, unlike the error
 				// code of the application under test, which is written as a plain number.
-				Arr[RowIndex + 3 + i][1] = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_FORMAT"), new object[] {System.Convert.ToString(ScenarioSummaryError.ErrorCode)});
+				Arr[RowIndex + 3 + i][1] = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_FORMAT"), new object[] {System.Convert.ToString(ScenarioSummaryError.ErrorCode)});
 				Arr[RowIndex + 3 + i][2] = ScenarioSummaryError.ErrorTemplate;
 				Arr[RowIndex + 3 + i][3] = System.Convert.ToString(ScenarioSummaryError.TotalMessages);
 				Arr[RowIndex + 3 + i][4] = ScenarioSummaryError.Area;
@@ -192,10 +191,10 @@ namespace FlowExcelExporter
 		{
 			int i = 0;
 			System.Array.Resize(ref Arr[RowIndex + 2], 4);
-			Arr[RowIndex + 2][0] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TYPE");
-			Arr[RowIndex + 2][1] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_CODE");
-			Arr[RowIndex + 2][2] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TEMPLATE");
-			Arr[RowIndex + 2][3] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_TOTAL_MESSAGES");
+			Arr[RowIndex + 2][0] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TYPE");
+			Arr[RowIndex + 2][1] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_CODE");
+			Arr[RowIndex + 2][2] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_ERROR_TEMPLATE");
+			Arr[RowIndex + 2][3] = Borland.Delphi.Units.System.LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXCEL_EXPORTER_TOTAL_MESSAGES");
 			AUTSummaryError.TAUTSummaryError AUTError = default(AUTSummaryError.TAUTSummaryError);
 			for (i = 0; i < AUTErrors.Count; i++)
 			{
@@ -237,57 +236,57 @@ namespace FlowExcelExporter
 		/// <summary>
 		/// Returns the pointer to this object's meta-class.
 		/// </summary>
-		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static string ClassName(Borland.Delphi.__na21253d601aa31a4612b438b Self)
+		[Borland.Delphi.TMethod(4u)]
+		public static string ClassName(Borland.Delphi.TClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static bool ClassNameIs(Borland.Delphi.__na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.In] string Name)
+		[Borland.Delphi.TMethod(4u)]
+		public static bool ClassNameIs(Borland.Delphi.TClass Self, [System.Runtime.InteropServices.In] string Name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(Borland.Delphi.__na21253d601aa31a4612b438b Self)
+		[Borland.Delphi.TMethod(4u)]
+		[return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(Borland.Delphi.TClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static System.Type ClassInfo(Borland.Delphi.__na21253d601aa31a4612b438b Self)
+		[Borland.Delphi.TMethod(4u)]
+		public static System.Type ClassInfo(Borland.Delphi.TClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static bool InheritsFrom(Borland.Delphi.__na21253d601aa31a4612b438b Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(Borland.Delphi.TClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 			 
 		}
 		
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static System.Reflection.MemberInfo MethodAddress(Borland.Delphi.__na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.In] string AName)
+		[Borland.Delphi.TMethod(4u)]
+		public static System.Reflection.MemberInfo MethodAddress(Borland.Delphi.TClass Self, [System.Runtime.InteropServices.In] string AName)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 			 
 		}
-		[Borland.Delphi.TMethod(Borland.Delphi.CallingConvention.MwPascal)]
-		public static string MethodName(Borland.Delphi.__na21253d601aa31a4612b438b Self, System.Reflection.MemberInfo ACode)
+		[Borland.Delphi.TMethod(4u)]
+		public static string MethodName(Borland.Delphi.TClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 			 
@@ -313,7 +312,6 @@ namespace FlowExcelExporter.Units
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Lra_Functions.Units;
-	using QuaroLia.Projects.Source.Interfaces.Units;
 	using System.Runtime.CompilerServices;
 	using System;
 	using FlowConstants.Units;

@@ -4,16 +4,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using GlobalConstants;
-using CommDlg;
 
 
 namespace FlowException
 {
 	[TUnitName("FlowException")]
-	[Serializable]
 	public partial class TFlowException
 		: Exception, ISerializable
 	{
@@ -21,6 +17,8 @@ namespace FlowException
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			public ClassRefTypes() : base()
 			{
 				FInstanceTypeHandle = typeof(TFlowException).TypeHandle;

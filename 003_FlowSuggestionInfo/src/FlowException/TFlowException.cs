@@ -6,15 +6,15 @@ namespace FlowException
 {
     [Serializable()]
     [Borland.Delphi.TUnitName("FlowException")]
-    public class TFlowException : System.Exception, ISerializable
+    public partial class TFlowException : System.Exception, ISerializable
     {
         /// <summary>
         /// Every public constructor calls this and passes the new instance to the logger.
         /// </summary>
         internal void LogOnCreate()
         {
-            PCLoggerFactory.TPCLoggerSingleton inst = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory._PCLOGGER_CLSID, PCLoggerFactory.PC_LOGGING_SUBSYSTEM_ANALYSIS);
-            inst.Log(LogLevel.llDEBUG, "TFlowException.LogOnCreate: Created an exception of type FlowException.", this);
+            PCLoggerFactory.TPCLoggerSingleton inst = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+            inst.Log(LogLevel.LogDebug, "TFlowException.LogOnCreate: Created an exception of type FlowException.", this);
         }
         
         /// <summary>

@@ -11,8 +11,8 @@ namespace FlowFactories
         /// "IInputSupplier", or the built-in GUI supplier when that entry is absent or cannot be
         /// created.
         /// </summary>
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static InputSupplierInf.IInputSupplier CreateInputSupplier(FlowFactories.TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static InputSupplierInf.IInputSupplier CreateInputSupplier(FlowFactories.TFlowFactories.ClassRefTypes Self)
         {
             InputSupplierInf.IInputSupplier Result = null;
 
@@ -32,8 +32,8 @@ namespace FlowFactories
         /// Builds the time-range suggestors from configuration; with no usable configuration the
         /// default is the auto-suggest and SLA handlers, in that order.
         /// </summary>
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static TimeRangeSuggestorInf.ITimeRangeSuggestor[] CreateTimeRangeSuggestors(FlowFactories.TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static TimeRangeSuggestorInf.ITimeRangeSuggestor[] CreateTimeRangeSuggestors(FlowFactories.TFlowFactories.ClassRefTypes Self)
         {
             TimeRangeSuggestorInf.ITimeRangeSuggestor[] Result = null;
 
@@ -53,8 +53,8 @@ namespace FlowFactories
             return Result;
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static DataProviderInf.IDataProvider CreateDataProvider(FlowFactories.TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static DataProviderInf.IDataProvider CreateDataProvider(FlowFactories.TFlowFactories.ClassRefTypes Self)
         {
             DataProviderInf.IDataProvider Result = null;
 
@@ -68,8 +68,8 @@ namespace FlowFactories
             return Result;
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static ChartSupplierInf.IChartSupplier CreateChartSupplier(FlowFactories.TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static ChartSupplierInf.IChartSupplier CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes Self)
         {
             ChartSupplierInf.IChartSupplier Result = null;
 
@@ -104,10 +104,10 @@ namespace FlowFactories
             }
             catch (System.Exception _E)
             {
-                global::Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = _E;
+                global::Borland.Delphi.Units.System.ExceptObject = _E;
                 E = _E;
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LogLevel_ERROR, "Exception encountered in TFlowFactories.CreateSimpleType; continuing execution.", E);
-                global::Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered in TFlowFactories.CreateSimpleType; continuing execution.", E);
+                global::Borland.Delphi.Units.System.ExceptObject = null;
             }
 
             return Result;
@@ -151,10 +151,10 @@ namespace FlowFactories
             }
             catch (System.Exception _E)
             {
-                global::Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = _E;
+                global::Borland.Delphi.Units.System.ExceptObject = _E;
                 Exception E = _E;
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LogLevel_ERROR, "Exception encountered in TFlowFactories.CreateArrayType; continuing execution.", E);
-                global::Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered in TFlowFactories.CreateArrayType; continuing execution.", E);
+                global::Borland.Delphi.Units.System.ExceptObject = null;
             }
 
             return Result;
@@ -184,7 +184,7 @@ namespace FlowFactories
         {
             object Result = null;
 
-            if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AssemblyName, (string)null) == 0 || global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AssemblyName, "") == 0 || global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TypeName, (string)null) == 0 || global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TypeName, "") == 0)
+            if (global::Borland.Delphi.Units.System.CompareStr(AssemblyName, (string)null) == 0 || global::Borland.Delphi.Units.System.CompareStr(AssemblyName, "") == 0 || global::Borland.Delphi.Units.System.CompareStr(TypeName, (string)null) == 0 || global::Borland.Delphi.Units.System.CompareStr(TypeName, "") == 0)
             {
                 Result = null;
                 return Result;
@@ -210,7 +210,7 @@ namespace FlowFactories
         static TFlowFactories()
         {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FlowFactories.Units.FlowFactories).TypeHandle);
-			m_pLogger = (PCLoggerFactory.TPCLoggerSingleton)(global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(global::PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis"));
+			m_pLogger = (PCLoggerFactory.TPCLoggerSingleton)(global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis"));
 			m_FlowIniFile = (MyIniFiles.TMyMemIniFile)(new MyIniFiles.TMyMemIniFile(System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "FlowConfig.ini"), false));
         }
 
@@ -219,53 +219,53 @@ namespace FlowFactories
             global::Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public global::Borland.Delphi.TClass ClassType()
         {
             return global::Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static string ClassName(TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static string ClassName(TFlowFactories.ClassRefTypes Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassName((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassName((global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static bool ClassNameIs(TFlowFactories.n Self, [global::System.Runtime.InteropServices.In] string Name)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static bool ClassNameIs(TFlowFactories.ClassRefTypes Self, [global::System.Runtime.InteropServices.In] string Name)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassNameIs((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return global::Borland.Delphi.TObjectHelper.ClassNameIs((global::Borland.Delphi.TClass)Self, Name);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public static global::Borland.Delphi.TClass ClassParent(TFlowFactories.ClassRefTypes Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassParent((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassParent((global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static global::System.Type ClassInfo(TFlowFactories.n Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static global::System.Type ClassInfo(TFlowFactories.ClassRefTypes Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassInfo((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassInfo((global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static bool InheritsFrom(TFlowFactories.n Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static bool InheritsFrom(TFlowFactories.ClassRefTypes Self, global::Borland.Delphi.TClass AClass)
         {
-            return global::Borland.Delphi.TObjectHelper.InheritsFrom((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return global::Borland.Delphi.TObjectHelper.InheritsFrom((global::Borland.Delphi.TClass)Self, AClass);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static global::System.Reflection.MemberInfo MethodAddress(TFlowFactories.n Self, [global::System.Runtime.InteropServices.In] string AName)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static global::System.Reflection.MemberInfo MethodAddress(TFlowFactories.ClassRefTypes Self, [global::System.Runtime.InteropServices.In] string AName)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodAddress((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return global::Borland.Delphi.TObjectHelper.MethodAddress((global::Borland.Delphi.TClass)Self, AName);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static string MethodName(TFlowFactories.n Self, global::System.Reflection.MemberInfo ACode)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static string MethodName(TFlowFactories.ClassRefTypes Self, global::System.Reflection.MemberInfo ACode)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodName((global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return global::Borland.Delphi.TObjectHelper.MethodName((global::Borland.Delphi.TClass)Self, ACode);
         }
 
         public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)

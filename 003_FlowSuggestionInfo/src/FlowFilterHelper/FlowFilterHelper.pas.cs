@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using LRTypes;
 using LraResult;
@@ -49,8 +48,8 @@ namespace FlowFilterHelper
 			// Clones before deleting and adding, so callers can reuse their filter; the time
 			// dimension is removed first so only the new range applies.
 			Filter = (filterdata.TLra_FilterData) Filter.Clone();
-			Filter.DeleteFilterDimension(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME"));
-			dimension.TLra_ContinuousDimension TimeDim = new dimension.TLra_ContinuousDimension((dimension.TLra_Dimension) ((graphmetadatainfo.TLra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME")), false);
+			Filter.DeleteFilterDimension(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME"));
+			dimension.TLra_ContinuousDimension TimeDim = new dimension.TLra_ContinuousDimension((dimension.TLra_Dimension) ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TIME_DIM_NAME")), false);
 			TimeDim.AddDimensionValue(RangePair);
 			Filter.AddDimension(TimeDim, true, false);
 			return Filter;
@@ -59,8 +58,8 @@ namespace FlowFilterHelper
 		public filterdata.TLra_FilterData AddTransactionFilter(filterdata.TLra_FilterData Filter, System.String TransactionName)
 		{
 			Filter = (filterdata.TLra_FilterData) Filter.Clone();
-			Filter.DeleteFilterDimension(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME"));
-			dimension.TLra_DiscreteDimension TransactionDim = new dimension.TLra_DiscreteDimension((dimension.TLra_Dimension) ((graphmetadatainfo.TLra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME")), false);
+			Filter.DeleteFilterDimension(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME"));
+			dimension.TLra_DiscreteDimension TransactionDim = new dimension.TLra_DiscreteDimension((dimension.TLra_Dimension) ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME")), false);
 			TransactionDim.AddDimensionValue(TransactionName);
 			Filter.AddDimension(TransactionDim, true, false);
 			return Filter;
@@ -74,7 +73,7 @@ namespace FlowFilterHelper
 		{
 			Filter = (filterdata.TLra_FilterData) Filter.Clone();
 			Filter.DeleteFilterDimension(DimensionName);
-			dimension.TLra_Dimension Dim = (dimension.TLra_Dimension) ((graphmetadatainfo.TLra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(DimensionName).CloneWithoutValues();
+			dimension.TLra_Dimension Dim = (dimension.TLra_Dimension) ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo) m_ResultMgr.GlobalMetadata).GetAnyDimByName(DimensionName).CloneWithoutValues();
 			// An Ids dimension expects an integer id, so DimensionValue must convert with
 			// Convert.ToInt32; other dimensions get its string form.
 			if (Dim is dimension.TLra_IdsDimension)

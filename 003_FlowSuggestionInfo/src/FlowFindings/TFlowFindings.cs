@@ -5,7 +5,6 @@ using MyIniFiles;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Analysis.EES.Constants;
 using LraChart;
 using FlowObservations;
 using ScenarioSummaryErrors;

@@ -62,7 +62,7 @@ namespace FlowFindingsController
         /// </summary>
         public TFlowFindings GetFindings()
         {
-            PreconditionsU.TPreconditions.AssertValidFlowAnalysisInputs(PreconditionsU.TPreconditions.f.dc,
+            PreconditionsU.TPreconditions.AssertValidFlowAnalysisInputs(
                                                                         Inputs, 
                                                                         "Inputs must be assigned and have a selected transaction.");
 

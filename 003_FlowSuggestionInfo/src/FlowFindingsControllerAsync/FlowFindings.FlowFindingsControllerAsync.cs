@@ -158,7 +158,7 @@ namespace FlowFindingsControllerAsync
         /// </summary>
         public void RunAsync()
         {
-            PreconditionsU.TPreconditions.AssertValidFlowAnalysisInputs(PreconditionsU.TPreconditions.f.dc, 
+            PreconditionsU.TPreconditions.AssertValidFlowAnalysisInputs(
                                                                         Inputs, 
                                                                         "Inputs must be assigned and have a selected transaction.");
  

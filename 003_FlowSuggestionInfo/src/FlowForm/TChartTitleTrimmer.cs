@@ -20,8 +20,8 @@ namespace FlowForm
         /// The members below forward to TObjectHelper so this class exposes the same
         /// class-reference and reflection surface as a Delphi TObject.
         /// </summary>
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -43,8 +43,8 @@ namespace FlowForm
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TChartTitleTrimmer.TMetaClass Self)
+        [return: TAliasType(typeof(TClass))]
+        public static TClass ClassParent(TChartTitleTrimmer.TMetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -56,7 +56,7 @@ namespace FlowForm
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(TChartTitleTrimmer.TMetaClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TChartTitleTrimmer.TMetaClass Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

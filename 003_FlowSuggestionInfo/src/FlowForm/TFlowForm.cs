@@ -497,7 +497,7 @@ namespace FlowForm {
 			try
 			{
 				cmbAnalyzeMode.Items.Clear();
-				cmbAnalyzeMode.Items.AddObject(FlowConstants.Units.FlowConstants.ANALYZE_MODE_SUGGESTIONS, StatisticClasses.SuggestionSource.Transactions);
+				cmbAnalyzeMode.Items.AddObject(FlowConstants.Units.FlowConstants.ANALYZE_MODE_SUGGESTIONS, StatisticClasses.SuggestionSource.LoadRunnerTransactionsSource);
 				m_AvailableTimeRanges = null;
 				// When SLA suggestions contain at least one range, both modes are offered and SLA
 				// becomes the default, since it is added last and the last item is selected.
@@ -506,7 +506,7 @@ namespace FlowForm {
 				{
 					// The name is misleading: this holds the Transactions-source suggestions,
 					// which are the fallback when there are no SLA violations.
-					var SlaSuggestions = FindSuggestionsWithSource(StatisticClasses.SuggestionSource.Transactions);
+					var SlaSuggestions = FindSuggestionsWithSource(StatisticClasses.SuggestionSource.LoadRunnerTransactionsSource);
 					if(SlaSuggestions == null)
 						throw new FlowException.TFlowException("Can't find any suggestions.");
 					m_AvailableTimeRanges = SlaSuggestions;
@@ -666,7 +666,7 @@ namespace FlowForm {
 		{
 			try
 			{
-				var provider = FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.TDataProviderType.Default);
+				var provider = FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 				m_TransactionSummary = provider.TransactionSummary;
 			}
 			catch(Exception e)
@@ -814,7 +814,7 @@ namespace FlowForm {
 					currentSuggestions = SlaSuggestions.Suggestions[I];
 					// Any table with at least one entry counts as a violation. An empty or null
 					// list gives false.
-					if(currentSuggestions.Count() > 0)
+					if(currentSuggestions.Count > 0)
 						result = true;
 				}
 			}
@@ -988,7 +988,7 @@ namespace FlowForm {
 				TransactionName = m_SelectedTransaction;
 			else
 				TransactionName = aTransactionName;
-			result = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(LraChartData.TLra_ChartData.TDurationSource.Default, TransactionName, null);
+			result = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(new LraChartData.TLra_ChartData.MetaTLra_ChartData(), TransactionName, null);
 			return result;
 		}
 		#endregion
@@ -997,7 +997,7 @@ namespace FlowForm {
 		{
 		}
 		[Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TFlowForm(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.TCustomForm.TFormCreateMode CreateMode = 0): base(AOwner, Dummy, CreateMode)
+		public TFlowForm(System.ComponentModel.Component AOwner, int Dummy = 0, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 CreateMode = 0): base(AOwner, Dummy, CreateMode)
 		{
 		}
 		#endregion

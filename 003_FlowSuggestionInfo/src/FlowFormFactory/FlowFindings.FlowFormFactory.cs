@@ -9,7 +9,7 @@ namespace FlowFormFactory
     ///Factory for TFlowForm objects. It knows when to destroy and recreate a 
     ///TFlowForm in order to updated the displayed information.
     ///</summary>    
-    public class TFlowFormFactory : IDisposable
+    public partial class TFlowFormFactory : IDisposable
     {
         #region Constructors
         #endregion
@@ -29,7 +29,7 @@ namespace FlowFormFactory
         /// The Self argument is never read; every call returns the one shared instance, created on
         /// first use.
         /// </summary>
-        public static TFlowFormFactory GetInstance(TFlowFormFactory Self)
+        public static TFlowFormFactory GetInstance(ClassRefTypes Self = null)
         {
             if (Units.FlowFormFactory.m_FlowFormFactoryInstance == null)
             {
@@ -51,7 +51,7 @@ namespace FlowFormFactory
         {
             if (!Disposed_)
             {
-                this.m_FlowForm.Free();
+                Borland.Delphi.TObjectHelper.Free(this.m_FlowForm);
                 Disposed_ = true;
             }
         }
@@ -73,7 +73,7 @@ namespace FlowFormFactory
                 Filter.ToString() != this.m_CurrentFilter.ToString() ||
                 !Object.Equals(ResultObj, this.m_CurrentResult))
             {
-                this.m_FlowForm.Free();
+                Borland.Delphi.TObjectHelper.Free(this.m_FlowForm);
                 this.m_FlowForm = new TFlowForm(null);
 
                 this.m_CurrentFilter = Filter;

@@ -16,7 +16,7 @@ namespace FlowFormattingHelper
 
             // Each call goes through the factory again, and therefore through the settings file,
             // to get a new data provider.
-            DataProvider = (DataProviderInf.IDataProvider)(FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.n.dj));
+            DataProvider = (DataProviderInf.IDataProvider)(FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.ClassRefTypes.Instance));
             Result = global::Workarounds.Units.Workarounds.FormatDateTimeInterop(DataProvider.DateFormatString + " " + DataProvider.TimeFormatString, DateTime);
             return Result;
         }
@@ -75,53 +75,53 @@ namespace FlowFormattingHelper
             global::Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public global::Borland.Delphi.TClass ClassType()
         {
             return global::Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static string ClassName(TFlowFormattingHelper.o Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassName((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassName((o)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(TFlowFormattingHelper.o Self, [global::System.Runtime.InteropServices.In] string Name)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassNameIs((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return global::Borland.Delphi.TObjectHelper.ClassNameIs((o)(global::Borland.Delphi.TClass)Self, Name);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFlowFormattingHelper.o Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public static global::Borland.Delphi.TClass ClassParent(TFlowFormattingHelper.o Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassParent((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassParent((o)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static global::System.Type ClassInfo(TFlowFormattingHelper.o Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassInfo((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassInfo((o)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static bool InheritsFrom(TFlowFormattingHelper.o Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static bool InheritsFrom(TFlowFormattingHelper.o Self, global::Borland.Delphi.TClass AClass)
         {
-            return global::Borland.Delphi.TObjectHelper.InheritsFrom((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return global::Borland.Delphi.TObjectHelper.InheritsFrom((o)(global::Borland.Delphi.TClass)Self, AClass);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static global::System.Reflection.MemberInfo MethodAddress(TFlowFormattingHelper.o Self, [global::System.Runtime.InteropServices.In] string AName)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodAddress((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, (string)AName);
+            return global::Borland.Delphi.TObjectHelper.MethodAddress((o)(global::Borland.Delphi.TClass)Self, (string)AName);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static string MethodName(TFlowFormattingHelper.o Self, global::System.Reflection.MemberInfo ACode)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodName((o)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, (global::System.Reflection.MemberInfo)ACode);
+            return global::Borland.Delphi.TObjectHelper.MethodName((o)(global::Borland.Delphi.TClass)Self, (global::System.Reflection.MemberInfo)ACode);
         }
 
         public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)

@@ -1,47 +1,25 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Borland.Vcl;
-using WBWrapper;
-using Graphs;
 using SLARules;
 using TeeTools;
 using Series;
-using SlaEvent;
 using Chart;
-using FontCollector;
-using WebBrowserWrapperLib;
 using TeEngine;
 using TeeProcs;
-using FLogger;
 using FlowConstants;
-using Identifiers;
 using SLARulesInf;
-using LogManager;
-using Session;
 using MainUnitInf;
-using Tree;
-using paramInfo;
-using Steema.TeeChart;
 using LraResult;
-using Analysis.Utils;
-using ChartHandler;
 using FlowFormattingHelper;
-using FlowFilterNodeCheckboxHelper;
-using FlowHelperInf;
-using Analysis.SmartAnalysis;
-using LogConstantsInf;
 using Analysis.Logger;
 using FlowException;
 using FlowLegendItem;
 using FlowLegendItems;
-using Msxml2_TLB;
-using WinInet;
-using xmldom_TLB;
 using Services = Analysis.Services;
 using LRView;
 using LraChartForm;
@@ -66,7 +44,7 @@ namespace FlowGraphHelper
 			// sloping between them.
 			FlowSLASeries.Stairs = true;
 			FlowSLASeries.Title = TransactionName + " - " +
-			                      TFlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX;
+			                      FlowConstants.Units.FlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX;
 			FlowSLASeries.LinePen.Width = 1;
 			
 			TLra_ChartForm.InitializeSeriesPointer(LraChartForm.TLra_ChartForm.GPointerStyles, FlowSLASeries.Pointer);
@@ -88,7 +66,7 @@ namespace FlowGraphHelper
 				{
 					// Not-applicable periods add no point, so the stair line carries the previous
 					// level across them.
-					if (TimeRangeRecordItem.Status != TRulesStatusEnum.rsNotApplicable)
+					if (TimeRangeRecordItem.Status != TRulesStatusEnum.rsNoData)
 					{
 						// The bottom axis holds time as fractions of a day, so each period start
 						// in seconds is divided by 86400. For example, 3600 s plots at about
@@ -188,7 +166,7 @@ namespace FlowGraphHelper
 					{
 						// SLA series are recognised only by the title suffix given when they are
 						// created. Renaming that title breaks their colouring.
-						if (MainChartSeries.Title.EndsWith(TFlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX))
+						if (MainChartSeries.Title.EndsWith(FlowConstants.Units.FlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX))
 							MainChartSeries.Color = TFlowFormattingHelper.SLASeriesColor;
 						else
 							MainChartSeries.Color = TFlowFormattingHelper.TransactionSeriesColor;
@@ -222,7 +200,7 @@ namespace FlowGraphHelper
 				Item.Color = TFlowFormattingHelper.TransactionSeriesColor;
 				result.Add(Item);
 				Item = new TFlowLegendItem();
-				Item.Name = TFlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX;
+				Item.Name = FlowConstants.Units.FlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX;
 				Item.ImageFileName = "legend2.png";
 				Item.Color = TFlowFormattingHelper.SLASeriesColor;
 				result.Add(Item);
@@ -257,7 +235,7 @@ namespace FlowGraphHelper
 				{
 					(MainChartSeries).Active = string.CompareOrdinal(MainChartSeries.Title, SelectedTransaction) == 0
 					                           || string.CompareOrdinal(MainChartSeries.Title, SelectedTransaction + " - " + 
-					                           TFlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX) == 0;
+					                           FlowConstants.Units.FlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX) == 0;
 				}
 			}
 		}

@@ -87,48 +87,48 @@ namespace FlowLegendItem {
 
 		
 		#region Published
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType() {
 			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
 		/// <summary>
 		/// Static metaclass members forward to TObjectHelper with Self and answer for the class.
 		/// </summary>
-		[global::Borland.Delphi.TMethod]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string ClassName(MetaTFlowLegendItem Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static bool ClassNameIs(MetaTFlowLegendItem Self, [global::System.Runtime.InteropServices.In()] string Name) {
 			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTFlowLegendItem Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(MetaTFlowLegendItem Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static global::System.Type ClassInfo(MetaTFlowLegendItem Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool InheritsFrom(MetaTFlowLegendItem Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(MetaTFlowLegendItem Self, global::Borland.Delphi.TClass AClass) {
 			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		#endregion
 
 		#region Interop
-		[global::Borland.Delphi.TMethod]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(MetaTFlowLegendItem Self, [global::System.Runtime.InteropServices.In()] string AName) {
 			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[global::Borland.Delphi.TMethod]
+		[global::Borland.Delphi.TMethod(4u)]
 		public static string MethodName(MetaTFlowLegendItem Self, global::System.Reflection.MemberInfo ACode) {
 			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}

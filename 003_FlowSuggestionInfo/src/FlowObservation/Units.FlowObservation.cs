@@ -77,7 +77,7 @@ namespace FlowObservation
             Observation = obj as TObservation;
             // Fails when obj is null or not a TObservation, so a list being sorted must hold only
             // observations.
-            global::Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, Observation, "obj is null or not a TObservation.");
+            global::Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, Observation, "obj is null or not a TObservation.");
 
             if (this.PerformanceClass < Observation.PerformanceClass)
             {
@@ -148,17 +148,17 @@ namespace FlowObservation
 
                             if (this.TemplateIndex == Observation.TemplateIndex)
                             {
-                                if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.SeriesTitle, Observation.SeriesTitle) < 0)
+                                if (global::Borland.Delphi.Units.System.CompareStr(this.SeriesTitle, Observation.SeriesTitle) < 0)
                                 {
                                     Result = -1;
                                 }
 
-                                if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.SeriesTitle, Observation.SeriesTitle) > 0)
+                                if (global::Borland.Delphi.Units.System.CompareStr(this.SeriesTitle, Observation.SeriesTitle) > 0)
                                 {
                                     Result = 1;
                                 }
 
-                                if (global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.SeriesTitle, Observation.SeriesTitle) == 0)
+                                if (global::Borland.Delphi.Units.System.CompareStr(this.SeriesTitle, Observation.SeriesTitle) == 0)
                                 {
                                     Result = 0;
                                 }
@@ -417,7 +417,7 @@ namespace FlowObservation
                     {
                         // The loop does not stop at the first match, so when template names
                         // repeat, the last matching position wins.
-                        if (Node[I] != null && global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Node[I].GetTemplateName(), this.ChartTemplate) == 0)
+                        if (Node[I] != null && global::Borland.Delphi.Units.System.CompareStr(Node[I].GetTemplateName(), this.ChartTemplate) == 0)
                         {
                             this.m_TemplateIndex = I;
                         }
@@ -440,53 +440,53 @@ namespace FlowObservation
             global::Borland.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public global::Borland.Delphi.TClass ClassType()
         {
             return global::Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static string ClassName(TObservation.m Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassName((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassName((m)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(TObservation.m Self, [global::System.Runtime.InteropServices.In] string Name)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassNameIs((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return global::Borland.Delphi.TObjectHelper.ClassNameIs((m)(global::Borland.Delphi.TClass)Self, Name);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TObservation.m Self)
+        [global::Borland.Delphi.TMethod(4u)]
+        [return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+        public static global::Borland.Delphi.TClass ClassParent(TObservation.m Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassParent((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassParent((m)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static global::System.Type ClassInfo(TObservation.m Self)
         {
-            return global::Borland.Delphi.TObjectHelper.ClassInfo((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+            return global::Borland.Delphi.TObjectHelper.ClassInfo((m)(global::Borland.Delphi.TClass)Self);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
-        public static bool InheritsFrom(TObservation.m Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        [global::Borland.Delphi.TMethod(4u)]
+        public static bool InheritsFrom(TObservation.m Self, global::Borland.Delphi.TClass AClass)
         {
-            return global::Borland.Delphi.TObjectHelper.InheritsFrom((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return global::Borland.Delphi.TObjectHelper.InheritsFrom((m)(global::Borland.Delphi.TClass)Self, AClass);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static global::System.Reflection.MemberInfo MethodAddress(TObservation.m Self, [global::System.Runtime.InteropServices.In] string AName)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodAddress((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, (string)AName);
+            return global::Borland.Delphi.TObjectHelper.MethodAddress((m)(global::Borland.Delphi.TClass)Self, (string)AName);
         }
 
-        [global::Borland.Delphi.TMethod(global::Borland.Delphi.TMethodKind.Class)]
+        [global::Borland.Delphi.TMethod(4u)]
         public static string MethodName(TObservation.m Self, global::System.Reflection.MemberInfo ACode)
         {
-            return global::Borland.Delphi.TObjectHelper.MethodName((m)(global::Borland.Delphi.__na21253d601aa31a4612b438b)Self, (global::System.Reflection.MemberInfo)ACode);
+            return global::Borland.Delphi.TObjectHelper.MethodName((m)(global::Borland.Delphi.TClass)Self, (global::System.Reflection.MemberInfo)ACode);
         }
 
         public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)

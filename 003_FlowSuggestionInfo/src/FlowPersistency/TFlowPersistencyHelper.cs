@@ -135,7 +135,7 @@ public class TFlowPersistencyHelper
 
     internal void SaveToFileSOAP(FlowDocument.TFlowDocument Document, string Filename)
     {
-        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, Document,
+        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, Document,
             "Document must not be null.");
 
         System.IO.FileStream FileStr = new System.IO.FileStream(Filename, System.IO.FileMode.Create);
@@ -152,9 +152,9 @@ public class TFlowPersistencyHelper
     internal void SaveToStreamSOAP(FlowDocument.TFlowDocument Document,
                                    System.IO.Stream OutputStream)
     {
-        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, Document,
+        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, Document,
             "Document must not be null.");
-        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, OutputStream,
+        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, OutputStream,
             "OutputStream must not be null.");
 
         System.Runtime.Serialization.Formatters.Soap.SoapFormatter Serializer = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
@@ -185,7 +185,7 @@ public class TFlowPersistencyHelper
 
     internal FlowDocument.TFlowDocument LoadFromStreamSOAP(System.IO.Stream InputStream)
     {
-        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, InputStream,
+        Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, InputStream,
             "InputStream must not be null.");
 
         System.Runtime.Serialization.Formatters.Soap.SoapFormatter Serializer = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();

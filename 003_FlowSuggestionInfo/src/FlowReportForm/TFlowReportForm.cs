@@ -67,9 +67,9 @@ namespace FlowReportForm
 					SaveDialogTmp = new global::Borland.Vcl.TSaveDialog(this);
 					SaveDialogTmp.DefaultExt = "xls";
 					SaveDialogTmp.FileName = "TransactionAnalysis.xls";
-					SaveDialogTmp.Filter = global::Borland.Delphi.Units.System.@__n1ed976cf218efd4876055e6d(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXPORT_TO_EXCEL_SAVE_DIALOG_FILTER");
+					SaveDialogTmp.Filter = global::Borland.Delphi.Units.System.@LoadResString(typeof(global::FlowConstants.Units.FlowConstants), "FlowConstants:EXPORT_TO_EXCEL_SAVE_DIALOG_FILTER");
 					SaveDialogTmp.InitialDir = global::Lra_Functions.Units.Lra_Functions.GetTempDir();
-					SaveDialogTmp.Title = global::Borland.Delphi.Units.System.@__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:SELECT_RAW_DATA");
+					SaveDialogTmp.Title = global::Borland.Delphi.Units.System.@LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:SELECT_RAW_DATA");
 					SaveDialogTmp.Options = global::Borland.Vcl.TOpenOptions.ofOverwritePrompt | global::Borland.Vcl.TOpenOptions.ofHideReadOnly;
 					// Cancelling the dialog returns before export, and the dialog is still freed
 					// by the finally block.
@@ -90,7 +90,7 @@ namespace FlowReportForm
 			global::Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(FileName);
 			if (global::Borland.Vcl.Units.SysUtils.FileExists(FileName))
 			{
-				global::Lra_Functions.Units.Lra_Functions.MyMessageBox(global::Borland.Delphi.Units.System.@__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:MSG_FILE_IN_USE"), global::Borland.Vcl.Units.Forms.Application.Title, MB_ICONWARNING);
+				global::Lra_Functions.Units.Lra_Functions.MyMessageBox(global::Borland.Delphi.Units.System.@LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:MSG_FILE_IN_USE"), global::Borland.Vcl.Units.Forms.Application.Title, MB_ICONWARNING);
 			}
 			else
 			{
@@ -160,14 +160,14 @@ namespace FlowReportForm
 			{
 				// A comparison result of zero is taken as a match. The URL and the keyword are
 				// both lower-cased, so the match ignores case.
-				if (global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(global::Borland.Vcl.Units.SysUtils.LowerCase(Url), global::Borland.Vcl.Units.SysUtils.LowerCase("do:ChangeThreshold")) == 0)
+				if (global::Borland.Delphi.Units.System.@CompareStr(global::Borland.Vcl.Units.SysUtils.LowerCase(Url), global::Borland.Vcl.Units.SysUtils.LowerCase("do:ChangeThreshold")) == 0)
 				{
 					ChangeThreshold(this);
 					BefNav.cancel = true;
 				}
 				else
 				{
-					if (global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(global::Borland.Vcl.Units.SysUtils.LowerCase(Url), global::Borland.Vcl.Units.SysUtils.LowerCase("do:RegenerateReport")) == 0)
+					if (global::Borland.Delphi.Units.System.@CompareStr(global::Borland.Vcl.Units.SysUtils.LowerCase(Url), global::Borland.Vcl.Units.SysUtils.LowerCase("do:RegenerateReport")) == 0)
 					{
 						RegenerateReportBasedOnNewThreshold();
 						BefNav.cancel = true;
@@ -201,10 +201,10 @@ namespace FlowReportForm
 			P = global::Borland.Delphi.Units.System.Pos(":", Url);
 			if (P != -1)
 			{
-				string OperationText = global::Borland.Delphi.Units.System.@__n96faef23f3f411bd0cf79c45(Url, 1, P - 1);
-				if (global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(global::Borland.Vcl.Units.SysUtils.LowerCase(OperationText), "observationguid") == 0)
+				string OperationText = global::Borland.Delphi.Units.System.@Copy(Url, 1, P - 1);
+				if (global::Borland.Delphi.Units.System.@CompareStr(global::Borland.Vcl.Units.SysUtils.LowerCase(OperationText), "observationguid") == 0)
 				{
-					string ObservationGuid = global::Borland.Delphi.Units.System.@__n96faef23f3f411bd0cf79c45(Url, P + 1, int.MaxValue);
+					string ObservationGuid = global::Borland.Delphi.Units.System.@Copy(Url, P + 1, int.MaxValue);
 					result = FlowDocumentObject.Findings.Observations.FindFromGuid(ObservationGuid);
 				}
 			}
@@ -213,7 +213,7 @@ namespace FlowReportForm
 		
 		internal void OpenGraphBasedOnObservation(global::FlowObservation.TObservation Observation)
 		{
-			global::Preconditions.TPreconditions.AssertNotNull(global::Preconditions.TPreconditions.f.dc, Observation, "Observation must not be null.");
+			global::Preconditions.TPreconditions.AssertNotNull(global::Preconditions.TPreconditions.ClassRefTypes.Instance, Observation, "Observation must not be null.");
 			global::LraChart.TLra_Chart
 					Chart = default(global::LraChart.TLra_Chart);
 			global::LRView.TLra_TabChartView
@@ -223,7 +223,7 @@ namespace FlowReportForm
 			global::LraChartForm.TLra_ChartForm
 					ChartForm = default(global::LraChartForm.TLra_ChartForm);
 			global::ChartSupplierInf.IChartSupplier
-					ChartSupplier = global::FlowFactories.TFlowFactories.CreateChartSupplier(global::FlowFactories.TFlowFactories.n.dj);
+					ChartSupplier = global::FlowFactories.TFlowFactories.CreateChartSupplier(global::FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 			// The supplier may find no chart for the observation, and in that case nothing opens.
 			Chart = ChartSupplier.GetChartByObservation(FlowDocumentObject.Inputs, Observation);
 			if (Chart != null)
@@ -318,14 +318,14 @@ namespace FlowReportForm
 		
 		internal void RefreshDocument()
 		{
-			GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshDocument entered.", "", -1);
+			GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshDocument entered.", "", -1);
 			try
 			{
 				try
 				{
 					if (FlowFindingsControllerAsync == null)
 					{
-						GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshDocument: FlowFindingsControllerAsync is nil; exiting.", "", -1);
+						GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshDocument: FlowFindingsControllerAsync is nil; exiting.", "", -1);
 						
 						return;
 					}
@@ -352,7 +352,7 @@ namespace FlowReportForm
 			}
 			finally
 			{
-				GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshDocument exited.", "", -1);
+				GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshDocument exited.", "", -1);
 			}
 		}
 		
@@ -365,22 +365,22 @@ namespace FlowReportForm
 					// Each collection's ToString text is compared with the text from the last
 					// pass. On the first pass the previous value is unset, and a zero result from
 					// the comparison is taken as "unchanged".
-					m_ObservationsChanged = global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(m_PrevObservationsString, FlowDocumentObject.Findings.Observations.ToString()) != 0;
+					m_ObservationsChanged = global::Borland.Delphi.Units.System.@CompareStr(m_PrevObservationsString, FlowDocumentObject.Findings.Observations.ToString()) != 0;
 					m_PrevObservationsString = FlowDocumentObject.Findings.Observations.ToString();
 				}
 				if (FlowDocumentObject.Findings.Errors != null)
 				{
-					m_ErrorsChanged = global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(m_PrevErrorsString, FlowDocumentObject.Findings.Errors.ToString()) != 0;
+					m_ErrorsChanged = global::Borland.Delphi.Units.System.@CompareStr(m_PrevErrorsString, FlowDocumentObject.Findings.Errors.ToString()) != 0;
 					m_PrevErrorsString = FlowDocumentObject.Findings.Errors.ToString();
 				}
 				if (FlowDocumentObject.Findings.AUTErrors != null)
 				{
-					m_AUTErrorsChanged = global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(m_PrevAUTErrorsString, FlowDocumentObject.Findings.AUTErrors.ToString()) != 0;
+					m_AUTErrorsChanged = global::Borland.Delphi.Units.System.@CompareStr(m_PrevAUTErrorsString, FlowDocumentObject.Findings.AUTErrors.ToString()) != 0;
 					m_PrevAUTErrorsString = FlowDocumentObject.Findings.AUTErrors.ToString();
 				}
 				if (FlowDocumentObject.Findings.Alerts != null)
 				{
-					m_AlertsChanged = global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(m_PrevAlertsString, FlowDocumentObject.Findings.Alerts.ToString()) != 0;
+					m_AlertsChanged = global::Borland.Delphi.Units.System.@CompareStr(m_PrevAlertsString, FlowDocumentObject.Findings.Alerts.ToString()) != 0;
 					m_PrevAlertsString = FlowDocumentObject.Findings.Alerts.ToString();
 				}
 			}
@@ -388,7 +388,7 @@ namespace FlowReportForm
 		
 		internal bool RefreshPart(string PartName, global::System.Xml.XmlDocument XmlDoc, global::mshtml.IHTMLDocument3 CurrentHtmlDoc)
 		{
-			GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshPart entered, with PartName = " + PartName, "", -1);
+			GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshPart entered, with PartName = " + PartName, "", -1);
 			global::System.Xml.XmlNode
 					NewPartNode = default(global::System.Xml.XmlNode);
 			bool result = default(bool);
@@ -398,13 +398,13 @@ namespace FlowReportForm
 				NewPartNode = FindXmlNodeById(XmlDoc.DocumentElement, PartName + "PlaceHolder");
 				if (NewPartNode != null)
 				{
-					GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshPart: NewPartNode is assigned.", "", -1);
+					GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshPart: NewPartNode is assigned.", "", -1);
 					global::mshtml.IHTMLElement
 							CurrentPart = default(global::mshtml.IHTMLElement);
 					CurrentPart = CurrentHtmlDoc.getElementById(PartName + "PlaceHolder");
 					if (CurrentPart != null)
 					{
-						GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshPart: CurrentPart is also assigned.", "", -1);
+						GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshPart: CurrentPart is also assigned.", "", -1);
 						// Only the placeholder element is swapped in the live page, so the browser
 						// does not reload the whole document during processing. The placeholder
 						// ids must match between the generated file and the displayed page.
@@ -429,7 +429,7 @@ namespace FlowReportForm
 			}
 			finally
 			{
-				GetLogger().Log(global::RCW_PCLogger.LogLevel.LOG_LEVEL_INFO, "TFlowReportForm.RefreshPart exited.", "", -1);
+				GetLogger().Log(global::RCW_PCLogger.LogLevel.LogInfo, "TFlowReportForm.RefreshPart exited.", "", -1);
 			}
 			return result;
 		}
@@ -490,7 +490,7 @@ namespace FlowReportForm
 			if (Node.Attributes != null)
 			{
 				IdAttribute = Node.Attributes["id"];
-				if (IdAttribute != null && global::Borland.Delphi.Units.System.@__n5c13c701d68c16d38d30a747(IdAttribute.Value, IdValue) == 0)
+				if (IdAttribute != null && global::Borland.Delphi.Units.System.@CompareStr(IdAttribute.Value, IdValue) == 0)
 				{
 					result = Node;
 					return result;

@@ -3,17 +3,9 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using FlowLegendItems;
 using LraChart;
-using ExcptHandle;
-using LraResultProps;
-using GlobalConstants;
-using CommDlg;
-using LraBaseSettings;
-using LraSettings;
-using ChartSettings;
 using FlowSettings;
 using SessionMgr;
 
@@ -27,6 +19,8 @@ namespace FlowSettingsFactory
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			/// <summary>
 			/// Class reference that lets the Delphi runtime create TFlowSettingsFactory through a
 			/// virtual constructor call.

@@ -67,7 +67,7 @@ namespace FlowSettingsFactory
 			return result;
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static FlowSettings.TFlowSettings CreateFlowSettings(TFlowSettingsFactory.MetaClass Self)
+		public static FlowSettings.TFlowSettings CreateFlowSettings(TFlowSettingsFactory.ClassRefTypes Self)
 		{
 			FlowSettings.TFlowSettings result = new FlowSettings.TFlowSettings();
 			TFlowSettingsFactory.InitializeDefaultValues(result);
@@ -83,40 +83,40 @@ namespace FlowSettingsFactory
 			return TObjectHelper.ClassType(this);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string ClassName(TFlowSettingsFactory.MetaClass Self)
+		public static string ClassName(TFlowSettingsFactory.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool ClassNameIs(TFlowSettingsFactory.MetaClass Self, [System.Runtime.InteropServices.In]
+		public static bool ClassNameIs(TFlowSettingsFactory.ClassRefTypes Self, [System.Runtime.InteropServices.In]
 			 string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
 		[return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
-		public static TClass ClassParent(TFlowSettingsFactory.MetaClass Self)
+		public static TClass ClassParent(TFlowSettingsFactory.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Type ClassInfo(TFlowSettingsFactory.MetaClass Self)
+		public static System.Type ClassInfo(TFlowSettingsFactory.ClassRefTypes Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TFlowSettingsFactory.MetaClass Self, TClass AClass)
+		public static bool InheritsFrom(TFlowSettingsFactory.ClassRefTypes Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TFlowSettingsFactory.MetaClass Self,
+		public static System.Reflection.MemberInfo MethodAddress(TFlowSettingsFactory.ClassRefTypes Self,
 			 [System.Runtime.InteropServices.In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static string MethodName(TFlowSettingsFactory.MetaClass Self, System.Reflection.MemberInfo
+		public static string MethodName(TFlowSettingsFactory.ClassRefTypes Self, System.Reflection.MemberInfo
 			 ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

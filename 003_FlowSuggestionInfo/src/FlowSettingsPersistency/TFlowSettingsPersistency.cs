@@ -19,12 +19,12 @@ namespace FlowSettingsPersistency
     {
       FlowSettings.TFlowSettings Result = default(FlowSettings.TFlowSettings);
       #if DEBUG
-      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, IniFile,
+      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, IniFile,
                                                  "IniFile must be an open INI file."
                                                 );
 
       #endif
-      Result = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.a.cy);
+      Result = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
       Result.IsEnabled = ((Borland.Vcl.TCustomIniFile) IniFile).ReadBool("FlowSettings",
                                                                          "IsEnabled", Result.IsEnabled
                                                                         );
@@ -79,7 +79,7 @@ namespace FlowSettingsPersistency
     public void StoreSettingsToFile(FlowSettings.TFlowSettings Settings, MyIniFiles.TMyMemIniFile IniFile)
     {
       #if DEBUG
-      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, IniFile,
+      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, IniFile,
                                                  "IniFile must be an open INI file."
                                                 );
 
@@ -134,48 +134,48 @@ namespace FlowSettingsPersistency
       TObjectHelper.Free(this);
     }
 
-    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string ClassName(TFlowSettingsPersistency.at Self)
+    [Borland.Delphi.TMethod(4u)] public static string ClassName(TFlowSettingsPersistency.at Self)
     {
-      return TObjectHelper.ClassName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassName(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool ClassNameIs(TFlowSettingsPersistency.at Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static bool ClassNameIs(TFlowSettingsPersistency.at Self, [System.Runtime.InteropServices.InAttribute()]
     string Name)
     {
-      return TObjectHelper.ClassNameIs(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), Name);
+      return TObjectHelper.ClassNameIs(((Borland.Delphi.TClass) Self), Name);
     }
 
-    [Borland.Delphi.TMethod(4)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFlowSettingsPersistency.at Self)
+    [Borland.Delphi.TMethod(4u)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TFlowSettingsPersistency.at Self)
     {
-      return TObjectHelper.ClassParent(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassParent(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Type ClassInfo(TFlowSettingsPersistency.at Self)
+    [Borland.Delphi.TMethod(4u)] public static System.Type ClassInfo(TFlowSettingsPersistency.at Self)
     {
-      return TObjectHelper.ClassInfo(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassInfo(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool InheritsFrom(TFlowSettingsPersistency.at Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    [Borland.Delphi.TMethod(4u)] public static bool InheritsFrom(TFlowSettingsPersistency.at Self, Borland.Delphi.TClass AClass)
     {
-      return TObjectHelper.InheritsFrom(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
+      return TObjectHelper.InheritsFrom(((Borland.Delphi.TClass) Self), AClass);
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Reflection.MemberInfo MethodAddress(TFlowSettingsPersistency.at Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static System.Reflection.MemberInfo MethodAddress(TFlowSettingsPersistency.at Self, [System.Runtime.InteropServices.InAttribute()]
     string AName)
     {
-      return TObjectHelper.MethodAddress(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AName);
+      return TObjectHelper.MethodAddress(((Borland.Delphi.TClass) Self), AName);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string MethodName(TFlowSettingsPersistency.at Self, System.Reflection.MemberInfo ACode)
+    [Borland.Delphi.TMethod(4u)] public static string MethodName(TFlowSettingsPersistency.at Self, System.Reflection.MemberInfo ACode)
     {
-      return TObjectHelper.MethodName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
+      return TObjectHelper.MethodName(((Borland.Delphi.TClass) Self), ACode);
     }
 
     public object FieldAddress([System.Runtime.InteropServices.InAttribute()]

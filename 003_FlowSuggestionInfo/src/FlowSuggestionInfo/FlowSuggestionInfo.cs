@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 
@@ -16,6 +15,8 @@ namespace FlowSuggestionInfo
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			public ClassRefTypes() : base()
 			{
 				FInstanceTypeHandle = typeof(TFlowSuggestionInfo).TypeHandle;
@@ -44,6 +45,8 @@ namespace FlowSuggestionInfo
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			/// <summary>
 			/// Class reference for the cell info type, which is declared in the same unit as
 			/// TFlowSuggestionInfo.

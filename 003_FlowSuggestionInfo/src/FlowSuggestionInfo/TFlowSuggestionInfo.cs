@@ -1,32 +1,9 @@
 using System;
 
-using InputInfo;
-using Analysis.DataLayer.Shared;
-using Graph;
 using StatisticClasses;
-using DataSetIntf;
-using Statistics;
-using VarUtils;
-using UtilityDate1;
-using Forms;
-using Intf;
 using System.Windows.Forms;
-using AnalyisisShared;
-using ShareData;
-using ExtCtrlsEx;
-using opendocumentfileintf;
-using Delphi2VisualBasic;
 using PCLoggerFactory;
 using RCW_PCLogger;
-using Delphi2Net;
-using GlobalSettings;
-using DataLayerEnums;
-using FlowAnalysisType;
-using Windows;
-using TimeRange;
-using GraphConstants;
-using DataType;
-using DataLayer;
 
 namespace FlowSuggestionInfo {
 	[global::Borland.Delphi.TUnitName("FlowSuggestionInfo")]
@@ -101,8 +78,8 @@ namespace FlowSuggestionInfo {
 
 		
 		#region Published
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType() {
 			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
@@ -110,41 +87,41 @@ namespace FlowSuggestionInfo {
 		/// Static metaclass members forward to TObjectHelper with Self and report on the class, not
 		/// on this instance.
 		/// </summary>
-		[global::Borland.Delphi.TMethod]
-		public static string ClassName(MetaTFlowSuggestionInfo Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string ClassName(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool ClassNameIs(MetaTFlowSuggestionInfo Self, [global::System.Runtime.InteropServices.In()] string Name) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool ClassNameIs(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string Name) {
 			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTFlowSuggestionInfo Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Type ClassInfo(MetaTFlowSuggestionInfo Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Type ClassInfo(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool InheritsFrom(MetaTFlowSuggestionInfo Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(ClassRefTypes Self, global::Borland.Delphi.TClass AClass) {
 			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		#endregion
 
 		#region Interop
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Reflection.MemberInfo MethodAddress(MetaTFlowSuggestionInfo Self, [global::System.Runtime.InteropServices.In()] string AName) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Reflection.MemberInfo MethodAddress(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string AName) {
 			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static string MethodName(MetaTFlowSuggestionInfo Self, global::System.Reflection.MemberInfo ACode) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string MethodName(ClassRefTypes Self, global::System.Reflection.MemberInfo ACode) {
 			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 

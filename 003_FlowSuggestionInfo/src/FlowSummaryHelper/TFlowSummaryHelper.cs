@@ -51,7 +51,7 @@ namespace FlowSummaryHelper {
             }
             // Only the end is checked against StartTime. A bucket counts when it ends at or after
             // the start and has not yet started past the end.
-            if (TimeRangeData.PeriodEndInSec >= StartTimeInSec && TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rse_RedAlert)
+            if (TimeRangeData.PeriodEndInSec >= StartTimeInSec && TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rsFail)
             {
               if (FirstViolation == -1)
               {
@@ -75,7 +75,7 @@ namespace FlowSummaryHelper {
         for (LoopIndex = FirstViolation; LoopIndex >= 0; LoopIndex--)
         {
           TimeRangeData = (SLARules.TimeRangeRecord) SLATimeRanges[LoopIndex];
-          if (TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rse_Green)
+          if (TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rsPass)
           {
             Result = TimeRangeData;
             break;
@@ -99,7 +99,7 @@ namespace FlowSummaryHelper {
           for (LoopIndex = LastViolation; LoopIndex <= LastIndex; LoopIndex++)
           {
             TimeRangeData = (SLARules.TimeRangeRecord) SLATimeRanges[LoopIndex];
-            if (TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rse_Green)
+            if (TimeRangeData.Status == SLARulesInf.TRulesStatusEnum.rsPass)
             {
               Result = TimeRangeData;
               break;
@@ -110,7 +110,7 @@ namespace FlowSummaryHelper {
       return Result;
     }
     public TFlowSummaryHelper() : base() {
-      this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+      this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     }
     public void GetObservationsForSummary() {
     }
@@ -213,15 +213,15 @@ namespace FlowSummaryHelper {
         {
           // Failures are logged and swallowed. The caller keeps whatever values StartTime and
           // EndTime had when the exception was thrown.
-          this.m_pLogger.Log(RCW_PCLogger.LogLevel.llWarn, "TFlowSummaryHelper.AdjustRangeToSLA: Exception encountered. Continuing anyway.", E);
+          this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TFlowSummaryHelper.AdjustRangeToSLA: Exception encountered. Continuing anyway.", E);
         }
       }
     }
     public void Free() {
       Borland.Delphi.TObjectHelper.Free(this);
     }
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType() {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
     [Borland.Delphi.TMethodAttribute(4u)]
@@ -233,8 +233,8 @@ namespace FlowSummaryHelper {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
     [Borland.Delphi.TMethodAttribute(4u)]
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TFlowSummaryHelper.TFlowSummaryHelperClass Self) {
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TFlowSummaryHelper.TFlowSummaryHelperClass Self) {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
     [Borland.Delphi.TMethodAttribute(4u)]
@@ -242,7 +242,7 @@ namespace FlowSummaryHelper {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TFlowSummaryHelper.TFlowSummaryHelperClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+    public static bool InheritsFrom(TFlowSummaryHelper.TFlowSummaryHelperClass Self, Borland.Delphi.TClass AClass) {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     [Borland.Delphi.TMethodAttribute(4u)]
@@ -262,7 +262,11 @@ namespace FlowSummaryHelper {
     static TFlowSummaryHelper() {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FlowSummaryHelper.Units.FlowSummaryHelper).TypeHandle);
     }
-    public interface TFlowSummaryHelperClass : Borland.Delphi.__na21253d601aa31a4612b438b {
+    public class TFlowSummaryHelperClass : Borland.Delphi.TClass {
+      public static TFlowSummaryHelperClass Instance = new TFlowSummaryHelperClass();
+      public TFlowSummaryHelperClass() {
+        this.FInstanceTypeHandle = typeof(TFlowSummaryHelper).TypeHandle;
+      }
     }
   }
 }

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Analysis.TimeRange;
-using LraBaseResult;
 using ChartSupplierInf;
 using InputSupplierInf;
 using FlowAnalysisInputs;
@@ -16,19 +13,10 @@ using FlowLegendItems;
 using LraProgress;
 using LraChart;
 using FlowFactories;
-using ExcptHandle;
-using LraResultProps;
 using StatisticClasses;
-using FrmSegments;
-using GradientLib;
 using LRTypes;
-using GlobalConstants;
-using CommDlg;
 using MainUnitInf;
-using LRReportImgs;
 using FlowConstants;
-using LraInputs;
-using LraPictCaptions;
 using FlowFormFactory;
 using FlowForm;
 
@@ -389,6 +377,8 @@ namespace GUIInputSupplier
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			/// <summary>
 			/// Class reference used by the Delphi runtime for virtual construction and class
 			/// metadata.

@@ -18,7 +18,7 @@ namespace ObservationHandler
 
 		public TObservationHandler()
 		{
-			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance("Analysis");
+			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 
 		/// <summary>
@@ -40,7 +40,7 @@ namespace ObservationHandler
 			// Index 0 holds the base transaction series, so the loop starts at 1.
 			for (int i = 1; i < ChartData.SeriesInfoArray.Length; ++i)
 			{
-				LraSeries.TLra_SeriesInfo seriesInfo = ChartData.get_SeriesInfo(i);
+				LraSeries.TLra_SeriesInfo seriesInfo = ChartData[i];
 				LraChartData.TLra_SingleChartData ChartDataObject;
 
 				// An overlay keeps one data object per series info, so index i picks the chart
@@ -106,7 +106,7 @@ namespace ObservationHandler
 					}
 					catch (System.Exception e)
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TObservationHandler.ExtractObservations: Cannot add observation, see exception.", e);
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TObservationHandler.ExtractObservations: Cannot add observation, see exception.", e);
 					}
 
 					// Advanced outside the try so a skipped series still uses up its matrix

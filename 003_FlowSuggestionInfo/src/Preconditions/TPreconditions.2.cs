@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using LraChart;
 using filterdata;
 
@@ -17,6 +16,8 @@ namespace Preconditions
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			public ClassRefTypes() : base()
 			{
 				FInstanceTypeHandle = typeof(TPreconditions).TypeHandle;

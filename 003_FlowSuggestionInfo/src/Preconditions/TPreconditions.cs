@@ -5,8 +5,6 @@ using PCLoggerFactory;
 using RCW_PCLogger;
 using System.Xml.Xsl;
 using System.Runtime.InteropServices;
-using GlobalSettings;
-using UtilityDate1;
 
 namespace Preconditions
 {
@@ -24,8 +22,8 @@ namespace Preconditions
 		/// </summary>
 		internal static void LogAndThrowException(string Text) {
 			System.Exception e = new FlowException.TFlowException(Text);
-			TPCLoggerSingleton log = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-            log.Log(LogLevel.DEBUG, "TPreconditions.LogAndThrowException: Throwing an exception of type FlowException.", e);
+			TPCLoggerSingleton log = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+            log.Log(LogLevel.LogDebug, "TPreconditions.LogAndThrowException: Throwing an exception of type FlowException.", e);
 			throw e;
 		}
 
@@ -33,8 +31,8 @@ namespace Preconditions
 		/// Only a null reference fails. Empty strings, zero numbers and empty arrays all pass. The
 		/// thrown message is "Precondition violated: " followed by Text.
 		/// </summary>
-		[global::Borland.Delphi.TMethod]
-		public static void AssertNotNull(MetaTPreconditions Self, object obj, string Text) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static void AssertNotNull(ClassRefTypes Self, object obj, string Text) {
 			if (obj == null) {
 				LogAndThrowException("Precondition violated: " + Text);
 			}
@@ -46,19 +44,19 @@ namespace Preconditions
 		/// checks share Text, so the message does not say which one failed.
 		/// </summary>
 		public static void AssertValidFlowSettings(FlowSettings.TFlowSettings obj, string Text) {
-			AssertNotNull(MetaTPreconditions.Instance, obj, Text);
-			AssertNotNull(MetaTPreconditions.Instance, obj.ChartsToCorrelate, Text);
+			AssertNotNull(ClassRefTypes.Instance, obj, Text);
+			AssertNotNull(ClassRefTypes.Instance, obj.ChartsToCorrelate, Text);
 		}
 
 		/// <summary>
 		/// Same order rule as above: the container is checked first, then its two members. The
 		/// first null found stops the checks.
 		/// </summary>
-		[global::Borland.Delphi.TMethod]
-		public static void AssertValidFlowAnalysisInputs(MetaTPreconditions Self, FlowAnalysisInputs.TFlowAnalysisInputs obj, string Text) {
-			AssertNotNull(Self, obj, Text);
-			AssertNotNull(Self, obj.SelectedTransaction, Text);
-			AssertNotNull(Self, obj.RelevantFlowSettings, Text);
+		[global::Borland.Delphi.TMethod(4u)]
+		public static void AssertValidFlowAnalysisInputs(FlowAnalysisInputs.TFlowAnalysisInputs obj, string Text) {
+			AssertNotNull(ClassRefTypes.Instance, obj, Text);
+			AssertNotNull(ClassRefTypes.Instance, obj.SelectedTransaction, Text);
+			AssertNotNull(ClassRefTypes.Instance, obj.RelevantFlowSettings, Text);
 		}
 		#endregion
 
@@ -71,46 +69,46 @@ namespace Preconditions
 
 		
 		#region Published
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType() {
 			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static string ClassName(MetaTPreconditions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string ClassName(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool ClassNameIs(MetaTPreconditions Self, [global::System.Runtime.InteropServices.In()] string Name) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool ClassNameIs(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string Name) {
 			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTPreconditions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Type ClassInfo(MetaTPreconditions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Type ClassInfo(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool InheritsFrom(MetaTPreconditions Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(ClassRefTypes Self, global::Borland.Delphi.TClass AClass) {
 			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		#endregion
 
 		#region Interop
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Reflection.MemberInfo MethodAddress(MetaTPreconditions Self, [global::System.Runtime.InteropServices.In()] string AName) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Reflection.MemberInfo MethodAddress(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string AName) {
 			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static string MethodName(MetaTPreconditions Self, global::System.Reflection.MemberInfo ACode) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string MethodName(ClassRefTypes Self, global::System.Reflection.MemberInfo ACode) {
 			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 

@@ -86,7 +86,7 @@ namespace SLASingleSuggestHandler
       LraResult.TLra_Result ResultObj = default(LraResult.TLra_Result);
       string TransactionName = default(string);
       StatisticClasses.TLra_SegSuggests[] By = default(StatisticClasses.TLra_SegSuggests[]);
-      TransactionDim = ActiveFilter.GetDimensionObj(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME"));
+      TransactionDim = ActiveFilter.GetDimensionObj(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRANSACTION_NAME_DIMENSION_NAME"));
       // Only the first value of the transaction dimension is used, so with several transactions
       // selected the rest are ignored.
       TransactionDim.GetDimensionValue(0, ref TransactionName);
@@ -100,27 +100,29 @@ namespace SLASingleSuggestHandler
       return Result;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public StatisticClasses.SuggestionSource get_Source()
+    public StatisticClasses.SuggestionSource Source
     {
+      get
+      {
       // Reports source 0, the same value the per-transaction handler returns.
       StatisticClasses.SuggestionSource Result = (StatisticClasses.SuggestionSource)0;
       return Result;
+      }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public void add_ProgressUpdated(LraProgress.ProgressUpdatedEventHandler Value)
+    public event LraProgress.ProgressUpdatedEventHandler ProgressUpdated
     {
+      add
+      {
       // This handler reports no progress, so subscribing throws rather than silently doing
       // nothing.
       throw new FlowException.TFlowException("Operation not supported.");
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void remove_ProgressUpdated(LraProgress.ProgressUpdatedEventHandler Value)
-    {
+      }
+      remove
+      {
       // Removing a handler is unsupported for the same reason as adding one.
       throw new FlowException.TFlowException("Operation not supported.");
+      }
     }
     
     public void Free()
@@ -128,48 +130,48 @@ namespace SLASingleSuggestHandler
       TObjectHelper.Free(this);
     }
 
-    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string ClassName(TSLASingleSuggestHandler.aw Self)
+    [Borland.Delphi.TMethod(4u)] public static string ClassName(TSLASingleSuggestHandler.aw Self)
     {
-      return TObjectHelper.ClassName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassName(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool ClassNameIs(TSLASingleSuggestHandler.aw Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static bool ClassNameIs(TSLASingleSuggestHandler.aw Self, [System.Runtime.InteropServices.InAttribute()]
     string Name)
     {
-      return TObjectHelper.ClassNameIs(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), Name);
+      return TObjectHelper.ClassNameIs(((Borland.Delphi.TClass) Self), Name);
     }
 
-    [Borland.Delphi.TMethod(4)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TSLASingleSuggestHandler.aw Self)
+    [Borland.Delphi.TMethod(4u)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TSLASingleSuggestHandler.aw Self)
     {
-      return TObjectHelper.ClassParent(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassParent(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Type ClassInfo(TSLASingleSuggestHandler.aw Self)
+    [Borland.Delphi.TMethod(4u)] public static System.Type ClassInfo(TSLASingleSuggestHandler.aw Self)
     {
-      return TObjectHelper.ClassInfo(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassInfo(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool InheritsFrom(TSLASingleSuggestHandler.aw Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    [Borland.Delphi.TMethod(4u)] public static bool InheritsFrom(TSLASingleSuggestHandler.aw Self, Borland.Delphi.TClass AClass)
     {
-      return TObjectHelper.InheritsFrom(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
+      return TObjectHelper.InheritsFrom(((Borland.Delphi.TClass) Self), AClass);
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Reflection.MemberInfo MethodAddress(TSLASingleSuggestHandler.aw Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static System.Reflection.MemberInfo MethodAddress(TSLASingleSuggestHandler.aw Self, [System.Runtime.InteropServices.InAttribute()]
     string AName)
     {
-      return TObjectHelper.MethodAddress(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AName);
+      return TObjectHelper.MethodAddress(((Borland.Delphi.TClass) Self), AName);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string MethodName(TSLASingleSuggestHandler.aw Self, System.Reflection.MemberInfo ACode)
+    [Borland.Delphi.TMethod(4u)] public static string MethodName(TSLASingleSuggestHandler.aw Self, System.Reflection.MemberInfo ACode)
     {
-      return TObjectHelper.MethodName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
+      return TObjectHelper.MethodName(((Borland.Delphi.TClass) Self), ACode);
     }
 
     public object FieldAddress([System.Runtime.InteropServices.InAttribute()]

@@ -58,15 +58,15 @@ namespace SLASuggestHandler
         {
           do 
           {
-            OneSeries = SeriesList.get_Items(Counter);
-            OnProgressUpdated(System.Convert.ToInt32(((double) Counter) / ((double) ((Borland.Vcl.TList) SeriesList).Count) * 100), Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_GETTING_SUGGESTIONS") + Borland.Vcl.VariantHelper.op_Implicit(((object[]) OneSeries.DimVals)[0]));
+            OneSeries = SeriesList[Counter];
+            OnProgressUpdated(System.Convert.ToInt32(((double) Counter) / ((double) ((Borland.Vcl.TList) SeriesList).Count) * 100), Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_GETTING_SUGGESTIONS") + Borland.Vcl.VariantHelper.op_Implicit(((object[]) OneSeries.DimVals)[0]));
             Result[Counter] = FindSuggestedSegments(SLAManager, OneSeries);
             Result[Counter].Tag = CreateFlowSuggestionInfo(OneSeries);
             ++Counter;
           }
           while (!((Counter > Stop0)));
         }
-        OnProgressUpdated(100, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_SUGGESTIONS"));
+        OnProgressUpdated(100, Borland.Delphi.Units.System.LoadResString(typeof(FlowConstants.Units.FlowConstants), "FlowConstants:FLOW_PROGRESS_DONE_GETTING_SUGGESTIONS"));
       }
       return Result;
     }
@@ -147,7 +147,7 @@ namespace SLASuggestHandler
     public TSLASuggestHandler()
       : base()
     {
-      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     }
 
     
@@ -157,12 +157,12 @@ namespace SLASuggestHandler
       LraChart.TLra_Chart ChartObj = default(LraChart.TLra_Chart);
       ChartSupplierInf.IChartSupplier ChartSupplier = default(ChartSupplierInf.IChartSupplier);
       #if DEBUG
-      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.f.dc, ActiveFilter,
+      Preconditions.TPreconditions.AssertNotNull(Preconditions.TPreconditions.ClassRefTypes.Instance, ActiveFilter,
                                                  "ActiveFilter must not be null."
                                                 );
 
       #endif
-      ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.n.dj);
+      ChartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
       ChartObj = ChartSupplier.GetChartWithTransactionsSLAGranularity(ActiveFilter);
       if (ChartObj.GetChartDataObject().NoData)
       {
@@ -175,23 +175,25 @@ namespace SLASuggestHandler
       return Result;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public StatisticClasses.SuggestionSource get_Source()
+    public StatisticClasses.SuggestionSource Source
     {
+      get
+      {
       StatisticClasses.SuggestionSource Result = (StatisticClasses.SuggestionSource)0;
       return Result;
+      }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public void add_ProgressUpdated(LraProgress.ProgressUpdatedEventHandler Value)
+    public event LraProgress.ProgressUpdatedEventHandler ProgressUpdated
     {
-      m_ProgressUpdated = ((LraProgress.ProgressUpdatedEventHandler) (System.Delegate.Combine(m_ProgressUpdated as System.Delegate, Value as System.Delegate)));
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void remove_ProgressUpdated(LraProgress.ProgressUpdatedEventHandler Value)
-    {
-      m_ProgressUpdated = ((LraProgress.ProgressUpdatedEventHandler) (System.Delegate.Remove(m_ProgressUpdated as System.Delegate, Value as System.Delegate)));
+      add
+      {
+      m_ProgressUpdated = ((LraProgress.ProgressUpdatedEventHandler) (System.Delegate.Combine(m_ProgressUpdated as System.Delegate, value as System.Delegate)));
+      }
+      remove
+      {
+      m_ProgressUpdated = ((LraProgress.ProgressUpdatedEventHandler) (System.Delegate.Remove(m_ProgressUpdated as System.Delegate, value as System.Delegate)));
+      }
     }
     
     public void Free()
@@ -199,48 +201,48 @@ namespace SLASuggestHandler
       TObjectHelper.Free(this);
     }
 
-    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string ClassName(TSLASuggestHandler.au Self)
+    [Borland.Delphi.TMethod(4u)] public static string ClassName(TSLASuggestHandler.au Self)
     {
-      return TObjectHelper.ClassName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassName(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool ClassNameIs(TSLASuggestHandler.au Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static bool ClassNameIs(TSLASuggestHandler.au Self, [System.Runtime.InteropServices.InAttribute()]
     string Name)
     {
-      return TObjectHelper.ClassNameIs(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), Name);
+      return TObjectHelper.ClassNameIs(((Borland.Delphi.TClass) Self), Name);
     }
 
-    [Borland.Delphi.TMethod(4)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TSLASuggestHandler.au Self)
+    [Borland.Delphi.TMethod(4u)] [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TSLASuggestHandler.au Self)
     {
-      return TObjectHelper.ClassParent(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassParent(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Type ClassInfo(TSLASuggestHandler.au Self)
+    [Borland.Delphi.TMethod(4u)] public static System.Type ClassInfo(TSLASuggestHandler.au Self)
     {
-      return TObjectHelper.ClassInfo(((Borland.Delphi.__na21253d601aa31a4612b438b) Self));
+      return TObjectHelper.ClassInfo(((Borland.Delphi.TClass) Self));
     }
 
-    [Borland.Delphi.TMethod(4)] public static bool InheritsFrom(TSLASuggestHandler.au Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    [Borland.Delphi.TMethod(4u)] public static bool InheritsFrom(TSLASuggestHandler.au Self, Borland.Delphi.TClass AClass)
     {
-      return TObjectHelper.InheritsFrom(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AClass);
+      return TObjectHelper.InheritsFrom(((Borland.Delphi.TClass) Self), AClass);
     }
 
-    [Borland.Delphi.TMethod(4)] public static System.Reflection.MemberInfo MethodAddress(TSLASuggestHandler.au Self, [System.Runtime.InteropServices.InAttribute()]
+    [Borland.Delphi.TMethod(4u)] public static System.Reflection.MemberInfo MethodAddress(TSLASuggestHandler.au Self, [System.Runtime.InteropServices.InAttribute()]
     string AName)
     {
-      return TObjectHelper.MethodAddress(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), AName);
+      return TObjectHelper.MethodAddress(((Borland.Delphi.TClass) Self), AName);
     }
 
-    [Borland.Delphi.TMethod(4)] public static string MethodName(TSLASuggestHandler.au Self, System.Reflection.MemberInfo ACode)
+    [Borland.Delphi.TMethod(4u)] public static string MethodName(TSLASuggestHandler.au Self, System.Reflection.MemberInfo ACode)
     {
-      return TObjectHelper.MethodName(((Borland.Delphi.__na21253d601aa31a4612b438b) Self), ACode);
+      return TObjectHelper.MethodName(((Borland.Delphi.TClass) Self), ACode);
     }
 
     public object FieldAddress([System.Runtime.InteropServices.InAttribute()]

@@ -5,30 +5,18 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Analysis.TimeRange;
-using LraBaseResult;
 using ChartSupplierInf;
 using InputSupplierInf;
 using FlowAnalysisInputs;
 using FlowLegendItems;
 using LraProgress;
 using LraChart;
-using ExcptHandle;
-using LraResultProps;
 using StatisticClasses;
-using FrmSegments;
-using GradientLib;
 using LRTypes;
-using GlobalConstants;
-using CommDlg;
 using MainUnitInf;
-using LRReportImgs;
 using LraChartData;
 using FlowConstants;
-using LraInputs;
-using LraPictCaptions;
 using Preconditions;
 using FlowException;
 using FlowFactories;
@@ -39,8 +27,6 @@ using JPEGWorkarounds;
 using RCW_PCLogger;
 using PCLoggerFactory;
 using TeeTools;
-using Analysis.SessionMgr;
-using LogClient;
 
 
 namespace SilentSLAInputSupplier
@@ -114,7 +100,7 @@ namespace SilentSLAInputSupplier
 		/// </summary>
 		public TSilentSLAInputSupplier() : base()
 		{
-			m_pLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.ClassRefTypes.Instance, "Analysis");
+			m_pLogger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 
 
@@ -154,7 +140,7 @@ namespace SilentSLAInputSupplier
 				Result.RelevantFlowSettings = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.FlowSettings.Clone();
 				// PopulateChart reads these fields, so every field must be set before it is
 				// called.
-				Result.TransactionDurationTimeRange = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(LraChartData.TLra_ChartData.ClassRefTypes.Instance, Result.SelectedTransaction, null);
+				Result.TransactionDurationTimeRange = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(new LraChartData.TLra_ChartData.MetaTLra_ChartData(), Result.SelectedTransaction, null);
 				PopulateChart(Result);
 				//+ ModelMaker runs for SupplyFlowInputs(0-9)
 				m_pLogger.Log((RCW_PCLogger.LogLevel) 2, Borland.Vcl.Units.SysUtils.Format("TSilentSLAInputSupplier.SupplyFlowInputs: Ready to analyze transaction: %s, between %d and %d seconds.", new object[]{(object)Result.SelectedTransaction, Convert.ToInt32(Result.SelectedTimeRange.min), Convert.ToInt32(Result.SelectedTimeRange.max)}), "", -1);
@@ -327,6 +313,8 @@ namespace SilentSLAInputSupplier
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			public ClassRefTypes() : base()
 			{
 				FInstanceTypeHandle = typeof(TSilentSLAInputSupplier).TypeHandle;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Delphi.System;
 
 namespace SummaryPageDataProvider {
 	[TUnitName("SummaryPageDataProvider")]
@@ -136,50 +135,50 @@ namespace SummaryPageDataProvider {
 			TObjectHelper.Free(this);
 		}
 		
-		public TAliasType ClassType () {
+		public TClass ClassType () {
 			return TObjectHelper.ClassType(this);
 		}
 		
 		// Returns the name of a class as string.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static string ClassName (TSummaryPageDataProvider.ar Self) {
-			return TObjectHelper.ClassName((TAliasType)Self);
+			return TObjectHelper.ClassName((TClass)Self);
 		}
 		
 		// Indicates whether the name of a class as a string is specified.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static bool ClassNameIs (TSummaryPageDataProvider.ar Self, [In] string Name) {
-			return TObjectHelper.ClassNameIs((TAliasType)Self, Name);
+			return TObjectHelper.ClassNameIs((TClass)Self, Name);
 		}
 		
 		// Returns the parent class of a class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
-		public static TAliasType ClassParent (TSummaryPageDataProvider.ar Self) {
-			return TObjectHelper.ClassParent((TAliasType)Self);
+		[TMethod(4u)] 
+		public static TClass ClassParent (TSummaryPageDataProvider.ar Self) {
+			return TObjectHelper.ClassParent((TClass)Self);
 		}
 		
 		// Returns the class information for the specified class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static Type ClassInfo (TSummaryPageDataProvider.ar Self) {
-			return TObjectHelper.ClassInfo((TAliasType)Self);
+			return TObjectHelper.ClassInfo((TClass)Self);
 		}
 		
 		// Indicates whether a specified class is at any level a subclass of another class.
-		[TMethod(TMethodAttributes.ClassMethod)] 
-		public static bool InheritsFrom (TSummaryPageDataProvider.ar Self, TAliasType AClass) {
-			return TObjectHelper.InheritsFrom((TAliasType)Self, AClass);
+		[TMethod(4u)] 
+		public static bool InheritsFrom (TSummaryPageDataProvider.ar Self, TClass AClass) {
+			return TObjectHelper.InheritsFrom((TClass)Self, AClass);
 		}
 		
 		// Returns the address of a public method.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static System.Reflection.MemberInfo MethodAddress (TSummaryPageDataProvider.ar Self, [In] string AName) {
-			return TObjectHelper.MethodAddress((TAliasType)Self, AName);
+			return TObjectHelper.MethodAddress((TClass)Self, AName);
 		}
 		
 		// Returns the address of a public method as a string.
-		[TMethod(TMethodAttributes.ClassMethod)] 
+		[TMethod(4u)] 
 		public static string MethodName (TSummaryPageDataProvider.ar Self, System.Reflection.MemberInfo ACode) {
-			return TObjectHelper.MethodName((TAliasType)Self, ACode);
+			return TObjectHelper.MethodName((TClass)Self, ACode);
 		}
 		
 		// Returns the address of the published field passed in.

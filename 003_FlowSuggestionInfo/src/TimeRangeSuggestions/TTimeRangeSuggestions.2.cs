@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using StatisticClasses;
 
@@ -17,6 +16,8 @@ namespace TimeRangeSuggestions
 		[ComVisible(false)]
 		public partial class ClassRefTypes : TClass
 		{
+			public static ClassRefTypes Instance;
+
 			/// <summary>
 			/// Class reference that lets the runtime create TTimeRangeSuggestions through a virtual
 			/// constructor call.

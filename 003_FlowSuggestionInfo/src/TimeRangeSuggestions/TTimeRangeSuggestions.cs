@@ -1,40 +1,12 @@
 using System;
 
-using Statistics;
-using UtilityDate1;
-using FlowAnalysisType;
-using GlobalSettings;
 using StatisticClasses;
-using Intf;
-using Windows;
-using Delphi2VisualBasic;
-using Delphi2Net;
 using Analysis.ChartUI;
-using AuXiliaLib;
-using VisualBasic4Delphi;
-using ClassMediatorLib;
-using DataSetIntf;
-using Analysis.Utils;
 using System.Xml.Xsl;
 using System.Runtime.Serialization.Formatters.Soap;
 using FlowSettings;
-using DataType;
-using Form;
-using Shared;
 using PCLoggerFactory;
 using RCW_PCLogger;
-using Forms;
-using TimeRange;
-using ChartTemplate;
-using TriStateTreeView.Controls;
-using OpenDocument;
-using WebBrowserWrapperLib.Controls;
-using TreeListWrapperlLib.Controls;
-using TriStateTreeView.Events;
-using Graph;
-using SequenceUtilities;
-using DevExpress.XtraTreeList3;
-using DevExpress.XtraTreeList3.Nodes;
 
 namespace TimeRangeSuggestions {
 	[global::Borland.Delphi.TUnitName("TimeRangeSuggestions")]
@@ -95,8 +67,8 @@ namespace TimeRangeSuggestions {
 
 		
 		#region Published
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Borland.Delphi.__na21253d601aa31a4612b438b ClassType() {
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public global::Borland.Delphi.TClass ClassType() {
 			return global::Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 
@@ -104,41 +76,41 @@ namespace TimeRangeSuggestions {
 		/// The static members take the metaclass as Self and forward to TObjectHelper, so they
 		/// answer for the class, not for any one instance.
 		/// </summary>
-		[global::Borland.Delphi.TMethod]
-		public static string ClassName(MetaTTimeRangeSuggestions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string ClassName(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool ClassNameIs(MetaTTimeRangeSuggestions Self, [global::System.Runtime.InteropServices.In()] string Name) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool ClassNameIs(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string Name) {
 			return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaTTimeRangeSuggestions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		[return: global::Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.TClass))]
+		public static global::Borland.Delphi.TClass ClassParent(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Type ClassInfo(MetaTTimeRangeSuggestions Self) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Type ClassInfo(ClassRefTypes Self) {
 			return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static bool InheritsFrom(MetaTTimeRangeSuggestions Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(ClassRefTypes Self, global::Borland.Delphi.TClass AClass) {
 			return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		#endregion
 
 		#region Interop
-		[global::Borland.Delphi.TMethod]
-		public static global::System.Reflection.MemberInfo MethodAddress(MetaTTimeRangeSuggestions Self, [global::System.Runtime.InteropServices.In()] string AName) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static global::System.Reflection.MemberInfo MethodAddress(ClassRefTypes Self, [global::System.Runtime.InteropServices.In()] string AName) {
 			return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[global::Borland.Delphi.TMethod]
-		public static string MethodName(MetaTTimeRangeSuggestions Self, global::System.Reflection.MemberInfo ACode) {
+		[global::Borland.Delphi.TMethod(4u)]
+		public static string MethodName(ClassRefTypes Self, global::System.Reflection.MemberInfo ACode) {
 			return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 

@@ -7,7 +7,6 @@ namespace TimeRangeSuggestorHandler {
 
     using Borland.Delphi;
 
-    using Borland.Delphi.System;
 
     using LraProgress;
 
@@ -25,7 +24,7 @@ namespace TimeRangeSuggestorHandler {
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __ClassType : __TObjectClass {
+        public class __ClassType : TClass {
             public static __ClassType Instance;
 
             public __ClassType() {
@@ -44,7 +43,7 @@ namespace TimeRangeSuggestorHandler {
             /// <summary>
             /// Returns a new handler on each call, typed as Object.
             /// </summary>
-            public virtual Object __n44d8890f883820620ec58307() {
+            public virtual Object Create() {
                 TTimeRangeSuggestorHandler result = new TTimeRangeSuggestorHandler();
                 return result;
             }

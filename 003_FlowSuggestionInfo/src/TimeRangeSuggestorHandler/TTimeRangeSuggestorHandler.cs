@@ -50,7 +50,7 @@ namespace TimeRangeSuggestorHandler
     
     public TTimeRangeSuggestorHandler()
     {
-      this.m_SuggestorsArray = FlowFactories.TFlowFactories.CreateTimeRangeSuggestors(FlowFactories.TFlowFactories.n.dj);
+      this.m_SuggestorsArray = FlowFactories.TFlowFactories.CreateTimeRangeSuggestors(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
     }
 
     /// <summary>
@@ -107,51 +107,51 @@ namespace TimeRangeSuggestorHandler
       Borland.Delphi.TObjectHelper.Free(this);
     }
 
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string ClassName(TTimeRangeSuggestorHandler.al Self)
+    public static string ClassName(TTimeRangeSuggestorHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool ClassNameIs(TTimeRangeSuggestorHandler.al Self, [System.Runtime.InteropServices.InAttribute()] string Name)
+    public static bool ClassNameIs(TTimeRangeSuggestorHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string Name)
     {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TTimeRangeSuggestorHandler.al Self)
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TTimeRangeSuggestorHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Type ClassInfo(TTimeRangeSuggestorHandler.al Self)
+    public static System.Type ClassInfo(TTimeRangeSuggestorHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TTimeRangeSuggestorHandler.al Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TTimeRangeSuggestorHandler.__ClassType Self, Borland.Delphi.TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(TTimeRangeSuggestorHandler.al Self, [System.Runtime.InteropServices.InAttribute()] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TTimeRangeSuggestorHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string MethodName(TTimeRangeSuggestorHandler.al Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TTimeRangeSuggestorHandler.__ClassType Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }

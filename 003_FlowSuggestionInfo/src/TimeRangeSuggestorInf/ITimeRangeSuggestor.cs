@@ -8,5 +8,6 @@ namespace TimeRangeSuggestorInf {
         /// IExposesProgress.
         /// </summary>
         StatisticClasses.TLra_SegSuggests[] GetSuggestions(filterdata.TLra_FilterData ActiveFilter);
+        StatisticClasses.SuggestionSource Source { get; }
     }
 }

@@ -7,7 +7,6 @@ namespace TrxHandler {
 
     using Borland.Delphi;
 
-    using Borland.Delphi.System;
 
     
 
@@ -15,13 +14,13 @@ namespace TrxHandler {
     /// <summary>
     ///* Contains TTrxHandler class.</summary>
     [TUnitName("TrxHandler")]
-    public class TTrxHandler {
+    public partial class TTrxHandler {
         /// <summary>
         /// Class reference for TTrxHandler, held in the static Instance.
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class __ClassType : __TObjectClass {
+        public class __ClassType : TClass {
             public static __ClassType Instance;
 
             /// <summary>
@@ -39,7 +38,7 @@ namespace TrxHandler {
             /// <summary>
             /// Creates a new TTrxHandler per call and returns it as Object.
             /// </summary>
-            public virtual Object __n44d8890f883820620ec58307() {
+            public virtual Object Create() {
                 TTrxHandler result = new TTrxHandler();
                 return result;
             }

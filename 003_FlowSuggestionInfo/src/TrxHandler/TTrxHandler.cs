@@ -49,7 +49,7 @@ namespace TrxHandler
     public TTrxHandler()
     {
       this.m_SuggestorHandler = new TimeRangeSuggestorHandler.TTimeRangeSuggestorHandler();
-      this.m_DataProvider = FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.n.dj);
+      this.m_DataProvider = FlowFactories.TFlowFactories.CreateDataProvider(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
     }
 
     /// <summary>
@@ -116,51 +116,51 @@ namespace TrxHandler
     
     #endregion
 
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string ClassName(TTrxHandler.am Self)
+    public static string ClassName(TTrxHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool ClassNameIs(TTrxHandler.am Self, [System.Runtime.InteropServices.InAttribute()] string Name)
+    public static bool ClassNameIs(TTrxHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string Name)
     {
       return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TTrxHandler.am Self)
+    [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TTrxHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Type ClassInfo(TTrxHandler.am Self)
+    public static System.Type ClassInfo(TTrxHandler.__ClassType Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TTrxHandler.am Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TTrxHandler.__ClassType Self, Borland.Delphi.TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(TTrxHandler.am Self, [System.Runtime.InteropServices.InAttribute()] string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TTrxHandler.__ClassType Self, [System.Runtime.InteropServices.InAttribute()] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [Borland.Delphi.TMethodAttribute(4u)]
-    public static string MethodName(TTrxHandler.am Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TTrxHandler.__ClassType Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }

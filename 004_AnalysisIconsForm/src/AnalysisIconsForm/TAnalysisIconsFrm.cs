@@ -29,7 +29,7 @@ namespace AnalysisIconsForm
 		{
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TAnalysisIconsFrm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.CreateNew)] TCustomForm.__n0be0df517a220723ab663310 e) : 
+		public TAnalysisIconsFrm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 e) : 
 			base((System.ComponentModel.Component) AOwner, (int) Dummy, (TCustomForm.__n0be0df517a220723ab663310) e)
 		{
 		}

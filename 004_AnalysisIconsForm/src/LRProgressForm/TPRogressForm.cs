@@ -55,7 +55,7 @@ namespace LRProgressForm
 			{
 				vAnalysisIconsFrm.Free();
 			}
-			StopMsg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:STOP_ANALYSIS");
+			StopMsg = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:STOP_ANALYSIS");
 		}
 		
 		/// <summary>
@@ -65,7 +65,7 @@ namespace LRProgressForm
 		/// </summary>
 		public void Smessage(object Sender)
 		{
-			if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_ResultName, SysUtils.EmptyStr) == 0)
+			if (Borland.Delphi.Units.System.CompareStr(m_ResultName, SysUtils.EmptyStr) == 0)
 			{
 				if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(StopMsg, TMsgDlgType.mtConfirmation, (TMsgDlgButtons) ((1 << (int) TMsgDlgBtn.mbYes) | (1 << (int) TMsgDlgBtn.mbNo)), -1) == (int) (TModalResult.mrYes))
 				{
@@ -179,7 +179,7 @@ namespace LRProgressForm
 			m_ResultName = Resname;
 			if (ResNam.Canvas.TextWidth(Resname) > ResNam.Width)
 			{
-				Resname = FullName.Substring(Math.Max(FullName.Length - 60, 0));
+				Resname = FullName.Substring(System.Math.Max(FullName.Length - 60, 0));
 				while (ResNam.Canvas.TextWidth(Resname) > ResNam.Width)
 				{
 					Resname = Resname.Substring(1);
@@ -355,7 +355,7 @@ namespace LRProgressForm
 		{
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TPRogressForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.CreateNew)] TCustomForm.__n0be0df517a220723ab663310 e) : 
+		public TPRogressForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 e) : 
 			base((System.ComponentModel.Component) AOwner, (int) Dummy, (TCustomForm.__n0be0df517a220723ab663310) e)
 		{
 		}

@@ -76,7 +76,7 @@ namespace LraBaseClasses
 		/// </summary>
 		public void ShowNoDiskSpaceMsg()
 		{
-			Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_DISK_SPACE_FD_IMPORT"), TMsgDlgType.mtInformation, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), -1);
+			Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_DISK_SPACE_FD_IMPORT"), TMsgDlgType.mtInformation, (TMsgDlgButtons) (1 << (int) TMsgDlgBtn.mbOK), -1);
 		}
 		static TBaseSyncThread()
 		{

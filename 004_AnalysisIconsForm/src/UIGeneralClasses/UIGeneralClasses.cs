@@ -91,6 +91,11 @@ namespace UIGeneralClasses
 			Windows.InitializeCriticalSection(out UIGeneralClasses.Units.UIGeneralClasses.CrSec);
 		}
 		
+		public void Free()
+		{
+			Borland.Delphi.TObjectHelper.Free(this);
+		}
+		
 		public virtual void Dispose()
 		{
 			if (!Disposed_)
@@ -119,7 +124,7 @@ namespace UIGeneralClasses
 			{
 				// The status bar is updated when the value changes or when panel 0 shows nothing
 				// or one of the data-mode messages, so the percentage text replaces those.
-				if ((m_StatusBar.ProgressBar.Position != iPos) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_StatusBar.Panels[0].Text, "") == 0) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_StatusBar.Panels[0].Text, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SUMMARY_DATA_MODE_MSG")) == 0) || (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_StatusBar.Panels[0].Text, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:FULL_DATA_MODE_MSG")) == 0))
+				if ((m_StatusBar.ProgressBar.Position != iPos) || (Borland.Delphi.Units.System.CompareStr(m_StatusBar.Panels[0].Text, "") == 0) || (Borland.Delphi.Units.System.CompareStr(m_StatusBar.Panels[0].Text, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SUMMARY_DATA_MODE_MSG")) == 0) || (Borland.Delphi.Units.System.CompareStr(m_StatusBar.Panels[0].Text, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:FULL_DATA_MODE_MSG")) == 0))
 				{
 					m_StatusBar.ProgressBar.Position = iPos;
 					m_StatusBar.ProgressBar.Visible = true;

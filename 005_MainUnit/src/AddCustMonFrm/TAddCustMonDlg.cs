@@ -46,7 +46,7 @@ namespace AddCustMonFrm
                 Lra_Functions.Units.Lra_Functions.MyMessageDlg(SysUtils.Format(LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE_FMT,
                                                                new object[] { LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE1,
                                                        SysUtils.Trim(edMonName.Text),LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE2,sExistingGraphTitle,LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE3}),
-                                                         TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgButton.mbOK), -1);
+                                                         TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                 ModalResult = TModalResult.mrNone;
             }
         }
@@ -80,7 +80,7 @@ namespace AddCustMonFrm
                 if (StrLenAfter.CompareTo(StrLenBefore) < 0)
                     SelPos = SelPos - 1;
 
-                edMonName.SelStart = Borland.Vcl.Units.Math.Min(StrLenAfter, SelPos);
+                edMonName.SelStart = global::System.Math.Min(StrLenAfter, SelPos);
 		    }
         }
 

@@ -8,7 +8,7 @@ using Borland.Vcl;
 using System.Runtime.InteropServices;
 
 [Borland.Delphi.TUnitNameAttribute("AdwCustFormatFrm")]
-public class TCustFormatDlg : LraBaseForm.TAForm
+public partial class TCustFormatDlg : LraBaseForm.TAForm
 {
 
     public Borland.Vcl.TButton btnSave; 
@@ -35,7 +35,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         }
         else
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgButton.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
         }
     }
     
@@ -45,7 +45,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         // Save is enabled only while changes may be unsaved, so the question is asked only then.
         if (this.btnSave.Enabled)
         {
-            if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:SV_CHANGE"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgButton.mbYes, TMsgDlgButton.mbNo), -1) == System.Convert.ToInt32(System.Windows.Forms.DialogResult.Yes))
+            if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SV_CHANGE"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgBtn.mbYes, TMsgDlgBtn.mbNo), -1) == System.Convert.ToInt32(System.Windows.Forms.DialogResult.Yes))
             {
                 sErrorMsg = CheckValidInputs();
                 if (Borland.Delphi.Units.System.CompareStr(sErrorMsg, "") == 0)
@@ -54,7 +54,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
                 }
                 else
                 {
-                    Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgButton.mbOK), -1);
+                    Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
                     // An invalid entry keeps the dialog open so it can be corrected; answering No
                     // closes without saving.
                     return;
@@ -70,8 +70,8 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         bCanceld = false;
         m_CustManFmtTab = new AdwManCustTab.TCustManFmtTab(null);
         m_CustAdvCustTab = new AdwAdvCustDlg.TCustAdvCustTab(null);
-        AddTab(m_CustManFmtTab, Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:W_MANEDATORY"));
-        AddTab(m_CustAdvCustTab, Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:W_OPTIONAL"));
+        AddTab(m_CustManFmtTab, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:W_MANEDATORY"));
+        AddTab(m_CustAdvCustTab, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:W_OPTIONAL"));
         // Both tabs get the Save button so they can change its state from their own controls.
         m_CustAdvCustTab.SetBtn(btnSave);
         m_CustManFmtTab.SetBtn(btnSave);
@@ -154,7 +154,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         ErrorMsg = CheckValidInputs();
         if (Borland.Delphi.Units.System.CompareStr(ErrorMsg, "") != 0)
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgButton.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
             // An invalid entry keeps the user on the current format by putting the combo selection
             // back, so the bad data is not stored over another entry.
             this.cmbFmtNames.ItemIndex = m_CurrentIndex;
@@ -176,11 +176,11 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         ErrorMsg = CheckValidInputs();
         if (Borland.Delphi.Units.System.CompareStr(ErrorMsg, "") != 0)
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgButton.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
             return ;
         }
         sFmtName = "";
-        OKClick = Borland.Vcl.Units.Dialogs.InputQuery(Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:ENTER_FMT_NAME"), "", ref sFmtName);
+        OKClick = Borland.Vcl.Units.Dialogs.InputQuery(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ENTER_FMT_NAME"), "", ref sFmtName);
         if (OKClick)
         {
             if (Borland.Delphi.Units.System.CompareStr(sFmtName, "") == 0)
@@ -221,7 +221,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
     
     public void btnDeleteClick(System.Object Sender)
     {
-        if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:DEL_C_FMT"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgButton.mbOK, TMsgDlgButton.mbCancel), -1) == 1)
+        if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DEL_C_FMT"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgBtn.mbOK, TMsgDlgBtn.mbCancel), -1) == 1)
         {
             // Entries after the deleted one move down one place, then the array shrinks by one.
             // For example, deleting index 2 of 5 copies 3 into 2 and 4 into 3, leaves length 4 and
@@ -258,7 +258,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
             else
             {
                 // The previous entry is selected, or the first when index 0 was removed.
-                curPos = Borland.Vcl.Units.Math.Max(0, curPos - 1);
+                curPos = global::System.Math.Max(0, curPos - 1);
                 cmbFmtNames.ItemIndex = curPos;
                 // bStorePrev is false because m_CurrentIndex still refers to the removed slot, now
                 // holding the shifted entry; storing the screen there would overwrite it.
@@ -296,11 +296,11 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         sIgFlds = m_CustAdvCustTab.edIgnoreFlds.Text;
         if (Borland.Delphi.Units.System.CompareStr(sFmtName, "") == 0)
         {
-            Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FMT_NAME");
+            Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FMT_NAME");
         }
         else if (Borland.Delphi.Units.System.CompareStr(m_CustManFmtTab.edDateCol.Text, m_CustManFmtTab.edTimeCol.Text) == 0)
         {
-            Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DATE_EQ_TIME");
+            Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DATE_EQ_TIME");
         }
         else
         {
@@ -310,22 +310,22 @@ public class TCustFormatDlg : LraBaseForm.TAForm
             {
                 if (Borland.Delphi.Units.System.CompareStr(m_CustManFmtTab.edDateCol.Text, m_CustManFmtTab.edMasterCol.Text) == 0)
                 {
-                    Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DATE_EQ_MASTER");
+                    Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DATE_EQ_MASTER");
                     return Result;
                 }
                 if (Borland.Delphi.Units.System.CompareStr(m_CustManFmtTab.edMasterCol.Text, m_CustManFmtTab.edTimeCol.Text) == 0)
                 {
-                    Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TIME_EQ_MASTER");
+                    Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TIME_EQ_MASTER");
                     return Result;
                 }
             }
             if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(sFileSepField), "") == 0)
             {
-                Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_EXP_FIELD_SEP");
+                Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_EXP_FIELD_SEP");
             }
             else if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(sFileExt), "") == 0)
             {
-                Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_EXP_FILE_EXT");
+                Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_EXP_FILE_EXT");
             }
             else if (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.Trim(sIgFlds), "") != 0)
             {
@@ -335,7 +335,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
                 sIgFlds = Lra_Functions.Units.Lra_Functions.RemoveChar(Borland.Vcl.Units.SysUtils.Trim(sIgFlds), ',');
                 if (!Lra_Functions.Units.Lra_Functions.CheckIfOnlyNumberString(sIgFlds) || Borland.Vcl.Units.SysUtils.AnsiPos(",,", Borland.Vcl.Units.SysUtils.Trim(m_CustAdvCustTab.edIgnoreFlds.Text)) != 0)
                 {
-                    Result = Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_IG_FLDS");
+                    Result = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_IG_FLDS");
                 }
             }
         }
@@ -378,7 +378,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
         string sFmtName;
         bool OKClick;
         sFmtName = "";
-        OKClick = Borland.Vcl.Units.Dialogs.InputQuery(Borland.Delphi.Units.System.__Literal<string>(typeof(LraConstants.Units.LraConstants), "LraConstants:ENTER_FMT_NAME"), "", ref sFmtName);
+        OKClick = Borland.Vcl.Units.Dialogs.InputQuery(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ENTER_FMT_NAME"), "", ref sFmtName);
         if (OKClick)
         {
             if (Borland.Delphi.Units.System.CompareStr(sFmtName, "") == 0)
@@ -512,7 +512,7 @@ public class TCustFormatDlg : LraBaseForm.TAForm
     }
     
     [Borland.Delphi.TIdentifier("CreateNew")]
-    public TCustFormatDlg(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(default(Borland.Vcl.TCustomForm.__Omitted_Dummy))] Borland.Vcl.TCustomForm.__Omitted_Dummy dummy0) : 
+    public TCustFormatDlg(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(default(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310))] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 dummy0) : 
             base(AOwner, Dummy, dummy0)
     {
     }

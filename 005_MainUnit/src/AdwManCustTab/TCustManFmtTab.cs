@@ -26,8 +26,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -63,7 +61,7 @@ namespace AdwManCustTab
          {
             FInstanceTypeHandle = typeof(TCustManFmtTab).TypeHandle;
             // Links to the base form's metaclass so class-level behaviour falls back to TAForm.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTCustManFmtTab()
          {
@@ -75,7 +73,7 @@ namespace AdwManCustTab
          /// <summary>
          /// Creates the form owned by AOwner, with no other construction arguments.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TCustManFmtTab(AOwner);
             return result;
@@ -83,7 +81,7 @@ namespace AdwManCustTab
          /// <summary>
          /// Creates the form with Dummy and e forwarded as received, defaulting to 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TCustManFmtTab(AOwner, Dummy, e);
             return result;

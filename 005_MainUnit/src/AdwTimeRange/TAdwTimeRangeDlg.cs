@@ -26,8 +26,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -64,7 +62,7 @@ namespace AdwTimeRange
          {
             FInstanceTypeHandle = typeof(TAdwTimeRangeDlg).TypeHandle;
             // Points at TAForm's metaclass for class-level behaviour not redefined here.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTAdwTimeRangeDlg()
          {
@@ -76,7 +74,7 @@ namespace AdwTimeRange
          /// <summary>
          /// Owner-only creation path returning a TAdwTimeRangeDlg owned by AOwner.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TAdwTimeRangeDlg(AOwner);
             return result;
@@ -84,7 +82,7 @@ namespace AdwTimeRange
          /// <summary>
          /// Creation path with Dummy and e forwarded as given. Omitted values are 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TAdwTimeRangeDlg(AOwner, Dummy, e);
             return result;

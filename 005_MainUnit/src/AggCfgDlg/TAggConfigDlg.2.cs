@@ -28,8 +28,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -67,7 +65,7 @@ namespace AggCfgDlg
             FInstanceTypeHandle = typeof(TAggConfigDlg).TypeHandle;
             // Chains to the base form's metaclass so anything not overridden here comes from
             // TAForm.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTAggConfigDlg()
          {
@@ -79,7 +77,7 @@ namespace AggCfgDlg
          /// <summary>
          /// Owner-only creation path. It returns a new TAggConfigDlg owned by AOwner.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TAggConfigDlg(AOwner);
             return result;
@@ -88,7 +86,7 @@ namespace AggCfgDlg
          /// Creation path with extra arguments. Dummy and e are forwarded as received, with
          /// defaults of 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TAggConfigDlg(AOwner, Dummy, e);
             return result;

@@ -132,7 +132,7 @@ namespace AggCfgDlg
         public TAggConfigDlg(global::System.ComponentModel.Component AOwner) : base(AOwner) {}
 
         [global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TAggConfigDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(TCustomForm.__n0be0df517a220723ab663310.poDesigned), global::System.Runtime.InteropServices.InAttribute()] TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) {}
+        public TAggConfigDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(TCustomForm.__n0be0df517a220723ab663310.wpDefault), global::System.Runtime.InteropServices.InAttribute()] TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) {}
 
 #pragma warning disable 108,114
         internal int m_MinGranWithNoVuser;

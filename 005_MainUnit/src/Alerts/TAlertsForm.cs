@@ -55,7 +55,7 @@ namespace Alerts
 		}
 		
 		[global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TAlertsForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.caNone)] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 createMode) : 
+		public TAlertsForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 createMode) : 
 				base(AOwner, Dummy, createMode)
 		{
 		}
@@ -151,7 +151,7 @@ namespace Alerts
 					// The new chart is always built from the result at index 0 of the result
 					// manager.
 					resultObjsList[0] = global::SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResult(0);
-					global::UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:CR_GRAPH") + global::Lra_Functions.Units.Lra_Functions.GetTitleForTemplate(reportToOpen), global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
+					global::UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:CR_GRAPH") + global::Lra_Functions.Units.Lra_Functions.GetTitleForTemplate(reportToOpen), global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
 					// The wait dialog and hourglass cursor are undone in finally, so a failure
 					// while creating the chart or tab doesn't leave them on screen.
 					try{
@@ -234,16 +234,16 @@ namespace Alerts
 		{
 			for(int I = 0; I <= (context.Count - 1); ++I){
 				System.String value = context.get_Values(context.get_Names(I));
-				if(global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "?All Transactions?") == 0){
-					value = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::AlertsConstants.Units.AlertsConstants), "AlertsConstants:ALL_TRANSACTIONS_PRESENTATION");
+				if(global::Borland.Delphi.Units.System.CompareStr(value, "?All Transactions?") == 0){
+					value = global::Borland.Delphi.Units.System.LoadResString(typeof(global::AlertsConstants.Units.AlertsConstants), "AlertsConstants:ALL_TRANSACTIONS_PRESENTATION");
 				}
 				else{
-					if(global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "?All Servers?") == 0){
-						value = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::AlertsConstants.Units.AlertsConstants), "AlertsConstants:ALL_SERVERS_PRESENTATION");
+					if(global::Borland.Delphi.Units.System.CompareStr(value, "?All Servers?") == 0){
+						value = global::Borland.Delphi.Units.System.LoadResString(typeof(global::AlertsConstants.Units.AlertsConstants), "AlertsConstants:ALL_SERVERS_PRESENTATION");
 					}
 				}
 				// The separator goes in only between values, never before the first one.
-				if(global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(contextString, "") != 0){
+				if(global::Borland.Delphi.Units.System.CompareStr(contextString, "") != 0){
 					contextString = contextString + " / " + value;
 				}
 				else{
@@ -277,7 +277,7 @@ namespace Alerts
 				TLra_DynamicData dynamicChartDataObject;
 				dynamicChartDataObject = this.m_Document.GetChartDataObject() as TLra_DynamicData;
 				System.String graphToOpen = (dynamicChartDataObject.AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection.get_Items(alertIndex) as TFullAlertDataRec).AlertReportInstance.graphToOpen;
-				if(global::Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(graphToOpen, ((dynamicChartDataObject.DataObjects[0] as TLra_SingleChartData)).GetTemplateFileName) != 0){
+				if(global::Borland.Delphi.Units.System.CompareStr(graphToOpen, ((dynamicChartDataObject.DataObjects[0] as TLra_SingleChartData)).GetTemplateFileName) != 0){
 					result = true;
 				}
 			}
@@ -287,7 +287,7 @@ namespace Alerts
 		internal void InitGrid()
 		{
 			// Sets the grid's "no data" text to empty, so a grid without alerts shows nothing.
-			global::cxClasses.Units.cxClasses.cxSetResourceStringNet(global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::cxGridStrs.Units.cxGridStrs), "cxGridStrs:scxGridNoDataInfoText"), "");
+			global::cxClasses.Units.cxClasses.cxSetResourceStringNet(global::Borland.Delphi.Units.System.LoadResString(typeof(global::cxGridStrs.Units.cxGridStrs), "cxGridStrs:scxGridNoDataInfoText"), "");
 			this.alertsDataController = this.alertsGridTableView1.DataController;
 		}
 	}

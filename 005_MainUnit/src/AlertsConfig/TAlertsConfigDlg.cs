@@ -216,7 +216,7 @@ namespace AlertsConfig {
             AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[index].txtEdit = txt;
             // The row height fits the taller of the edit box and the label. For example, an edit
             // 21 high gives 23+4=27 against a label 13 high giving 15, so the row is 27.
-            int nRowHeight = Borland.Vcl.Units.Math.Max(dataHeight + 4, lblCondition.Height + 2);
+            int nRowHeight = global::System.Math.Max(dataHeight + 4, lblCondition.Height + 2);
             // Each control is centred vertically within the row: for a 13-high label in a 27-high
             // row, the offset is (27-13)/2=7.
             lblCondition.Top = separatorAtTop + (nRowHeight - lblCondition.Height) / 2;

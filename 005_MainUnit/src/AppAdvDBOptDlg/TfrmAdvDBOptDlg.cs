@@ -11,7 +11,7 @@ namespace AppAdvDBOptDlg
 	/// Dialog for advanced database import options, copied into and out of a DBConfigRec.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("AppAdvDBOptDlg")]
-	public class TfrmAdvDBOptDlg : LraBaseForm.TAForm 
+	public partial class TfrmAdvDBOptDlg : LraBaseForm.TAForm 
 	{
 
 

@@ -26,8 +26,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -65,7 +63,7 @@ namespace AppOptionsDatabaseDlg
             FInstanceTypeHandle = typeof(TfrmAppOptionsDatabase).TypeHandle;
             // Links to TAForm's metaclass so inherited class-level members resolve through the
             // base form.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTfrmAppOptionsDatabase()
          {
@@ -77,7 +75,7 @@ namespace AppOptionsDatabaseDlg
          /// <summary>
          /// Creates the page owned by AOwner, with no further construction arguments.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TfrmAppOptionsDatabase(AOwner);
             return result;
@@ -86,7 +84,7 @@ namespace AppOptionsDatabaseDlg
          /// Creates the page with Dummy and e forwarded untouched. When omitted they are 0 and
          /// wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TfrmAppOptionsDatabase(AOwner, Dummy, e);
             return result;

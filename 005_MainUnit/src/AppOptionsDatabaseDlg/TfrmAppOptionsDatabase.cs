@@ -19,7 +19,7 @@ namespace AppOptionsDatabaseDlg
     using AdwGeneral = AdwGeneral.Units.AdwGeneral;
 
     [TUnitNameAttribute("AppOptionsDatabaseDlg")]
-    public class TfrmAppOptionsDatabase : LraBaseForm.TAForm
+    public partial class TfrmAppOptionsDatabase : LraBaseForm.TAForm
     {  
         public Borland.Vcl.TRadioButton rbAccess2000;
         public Borland.Vcl.TRadioButton rbSQLServer;

@@ -28,8 +28,6 @@ using Analysis.Globalization.Settings.Options;
 using Analysis.SLA.Extensions;
 using Analysis.SLA.Utilities;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -70,7 +68,7 @@ namespace AppOptionsDlg
             FInstanceTypeHandle = typeof(TAppOptionDlg).TypeHandle;
             // Links this metaclass to the base form's one, so inherited class-level behaviour
             // resolves through TAForm.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTAppOptionDlg()
          {
@@ -82,7 +80,7 @@ namespace AppOptionsDlg
          /// <summary>
          /// Creates the dialog with only an owner. The owner's lifetime then governs the form's.
          /// </summary>
-         public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component aOwner)
+         public virtual object Create(System.ComponentModel.Component aOwner)
          {
             object result = new TAppOptionDlg(aOwner);
             return result;
@@ -91,7 +89,7 @@ namespace AppOptionsDlg
          /// Creates the dialog with Dummy and e passed through unchanged. A caller that omits them
          /// gets 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TAppOptionDlg(AOwner, Dummy, e);
             return result;

@@ -3,23 +3,11 @@ namespace AppOptionsDlg
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Borland.Vcl;
-	using Borland.Vcl.Design.DesignIntf;
-	using Borland.Vcl.Design.DesignEditors;
-	using Borland.Vcl.Samples.Spin;
-	using Borland.Vcl.SysUtils;
-	using Borland.Vcl.Classes;
 	using HelpAbout100;
 	using Lra_Functions.Units;
-	using Borland.Vcl.Controls;
 	using LraBaseForm;
-	using Borland.Vcl.ComCtrls;
 	using MyLogFile.Units;
 	using DeskTop_Form.Units;
-	using Borland.Vcl.Forms;
-	using Borland.Vcl.W32.Messages;
-	using Borland.Vcl.W32;
-	using Borland.Vcl.Dialogs;
-	using Borland.Vcl.StdCtrls;
 	using DataObjects.Units;
 	using LraXML.Units;
 	using LraConstants.Units;
@@ -28,8 +16,6 @@ namespace AppOptionsDlg
 	using AppOptionsDatabaseDlg;
 	using AppOptionsWebPageBreakdownDlg;
 	using LraResult.Units;
-	using Borland.Vcl.Menus;
-	using Borland.Vcl.ExtCtrls;
 	using HelpSupport.Units;
 	using Utils_Unit.Units;
 	using FlowSettings;
@@ -37,7 +23,7 @@ namespace AppOptionsDlg
 	using CommonTypes.Units;
 	
 	[TUnitNameAttribute("AppOptionsDlg")]
-	public class TAppOptionDlg : LraBaseForm.TAForm
+	public partial class TAppOptionDlg : LraBaseForm.TAForm
 	{
 		public Borland.Vcl.TPageControl SubjectControl = null;
 		public Borland.Vcl.TButton btnOk = null;

@@ -27,8 +27,6 @@ using Analysis.Globalization.Settings.Options;
 using Analysis.SLA.Utilities;
 using Analysis.ScriptingEngine;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -65,7 +63,7 @@ namespace AppOptionsGeneralDlg
          {
             FInstanceTypeHandle = typeof(TfrmAppOptionsGeneral).TypeHandle;
             // Chains to the base form's metaclass so class-level lookups fall back to TAForm.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTfrmAppOptionsGeneral()
          {
@@ -77,7 +75,7 @@ namespace AppOptionsGeneralDlg
          /// <summary>
          /// Owner-only factory. The returned object is a TfrmAppOptionsGeneral owned by AOwner.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TfrmAppOptionsGeneral(AOwner);
             return result;
@@ -86,7 +84,7 @@ namespace AppOptionsGeneralDlg
          /// Full factory. Dummy and e reach the constructor as given, defaulting to 0 and
          /// wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TfrmAppOptionsGeneral(AOwner, Dummy, e);
             return result;

@@ -27,8 +27,6 @@ using Analysis.SLA.Utilities;
 using Analysis.ScriptingEngine;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -67,7 +65,7 @@ namespace AppOptionsResultCollectionDlg
             FInstanceTypeHandle = typeof(TfrmAppOptionsResultCollection).TypeHandle;
             // The parent link makes class-level behaviour not defined here resolve through
             // TAForm's metaclass.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTfrmAppOptionsResultCollection()
          {
@@ -79,7 +77,7 @@ namespace AppOptionsResultCollectionDlg
          /// <summary>
          /// Builds the page with an owner only. The owner then controls when the form is freed.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TfrmAppOptionsResultCollection(AOwner);
             return result;
@@ -88,7 +86,7 @@ namespace AppOptionsResultCollectionDlg
          /// Builds the page passing Dummy and e through unchanged. Callers that omit them get 0 and
          /// wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TfrmAppOptionsResultCollection(AOwner, Dummy, e);
             return result;

@@ -60,7 +60,7 @@ namespace AppOptionsResultCollectionDlg
         public TfrmAppOptionsResultCollection(global::System.ComponentModel.Component AOwner) : base(AOwner) {}
 
         [global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TfrmAppOptionsResultCollection(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(TCustomForm.__n0be0df517a220723ab663310.poDesigned), global::System.Runtime.InteropServices.InAttribute()] TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) {}
+        public TfrmAppOptionsResultCollection(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(TCustomForm.__n0be0df517a220723ab663310.wpDefault), global::System.Runtime.InteropServices.InAttribute()] TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) {}
 
         public void btnFilterOpClick(global::System.Object Sender)
         {
@@ -214,8 +214,8 @@ namespace AppOptionsResultCollectionDlg
 
         public void GetData(ref LRTypes.DataCollectionCfgRec DataCollCfg)
         {
-            PCLoggerFactory.TPCLoggerSingleton pcLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-            pcLogger.Log(RCW_PCLogger.LogLevel.LOG_STEP, "TfrmAppOptionsResultCollection.GetData was entered", "", -1);
+            PCLoggerFactory.TPCLoggerSingleton pcLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+            pcLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TfrmAppOptionsResultCollection.GetData was entered", "", -1);
             // Start from the stored record so settings changed only in the sub-dialog are kept.
             DataCollCfg = m_DataCollCfg;
             if (rbSummaryAndFull.Checked == true)
@@ -308,10 +308,10 @@ namespace AppOptionsResultCollectionDlg
             catch (System.Exception e)
             {
                 DataCollCfg.iErrCopyThereshold = 150;
-                pcLogger.Log(RCW_PCLogger.LogLevel.LOG_WARNING, "TfrmAppOptionsResultCollection.GetData error in copy Error mdb threshold. Value = " + edThreshold.Text, "", -1);
+                pcLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TfrmAppOptionsResultCollection.GetData error in copy Error mdb threshold. Value = " + edThreshold.Text, "", -1);
             }
 
-            pcLogger.Log(RCW_PCLogger.LogLevel.LOG_STEP, "TfrmAppOptionsResultCollection.GetData ended", "", -1);
+            pcLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TfrmAppOptionsResultCollection.GetData ended", "", -1);
         }
 
         public void SetDefault()

@@ -31,8 +31,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -70,7 +68,7 @@ namespace AppOptionsWebPageBreakdownDlg
             FInstanceTypeHandle = typeof(TfrmAppOptionsWebPageBreakdown).TypeHandle;
             // Links to TAForm's metaclass so class-level lookups not handled here reach the base
             // form.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTfrmAppOptionsWebPageBreakdown()
          {
@@ -82,7 +80,7 @@ namespace AppOptionsWebPageBreakdownDlg
          /// <summary>
          /// Creates the page owned by AOwner. The owner governs when it is released.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TfrmAppOptionsWebPageBreakdown(AOwner);
             return result;
@@ -91,7 +89,7 @@ namespace AppOptionsWebPageBreakdownDlg
          /// Creates the page forwarding Dummy and e untouched. Callers that omit them get 0 and
          /// wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TfrmAppOptionsWebPageBreakdown(AOwner, Dummy, e);
             return result;

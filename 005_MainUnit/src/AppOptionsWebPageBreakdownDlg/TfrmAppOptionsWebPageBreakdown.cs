@@ -18,7 +18,7 @@ namespace AppOptionsWebPageBreakdownDlg
 	/// Dialog that chooses whether web page addresses are shown by logical or by physical name.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("AppOptionsWebPageBreakdownDlg")]
-	public class TfrmAppOptionsWebPageBreakdown : LraBaseForm.TAForm 
+	public partial class TfrmAppOptionsWebPageBreakdown : LraBaseForm.TAForm 
 	{
 
 
@@ -43,7 +43,7 @@ namespace AppOptionsWebPageBreakdownDlg
 		/// </summary>
 		public void rbLogNameMouseMove(System.Object Sender, Borland.Vcl.TShiftState Shift, int X, int Y) 
 		{
-			lbHint.Caption=Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:H_LOG_URL_NAMES");
+			lbHint.Caption=Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:H_LOG_URL_NAMES");
 		}
 
 		public void FormMouseMove(System.Object Sender, Borland.Vcl.TShiftState Shift, int X, int Y) 
@@ -53,7 +53,7 @@ namespace AppOptionsWebPageBreakdownDlg
 		
 		public void rbPhyNameMouseMove(System.Object Sender, Borland.Vcl.TShiftState Shift, int X, int Y) 
 		{
-			lbHint.Caption=Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:H_PH_URL_NAMES");
+			lbHint.Caption=Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:H_PH_URL_NAMES");
 		}
 		#endregion Event Handlers	
 

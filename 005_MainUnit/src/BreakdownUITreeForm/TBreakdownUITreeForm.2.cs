@@ -22,7 +22,7 @@ namespace BreakdownUITreeForm
 			{
 				this.FInstanceTypeHandle = typeof(TBreakdownUITreeForm).TypeHandle;
 				// Links to the tab view's metaclass, so inherited lookups reach TLra_TabView.
-				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Type;
+				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Instance;
 			} //Create
 			
 			static MetaTBreakdownUITreeForm()
@@ -40,7 +40,7 @@ namespace BreakdownUITreeForm
 			/// Dummy defaults to 0 and p2 to the NULL member of its type. Both are passed to the
 			/// form's constructor unchanged.
 			/// </summary>
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				return new TBreakdownUITreeForm(AOwner, Dummy, p2);
 			} //CreateNew

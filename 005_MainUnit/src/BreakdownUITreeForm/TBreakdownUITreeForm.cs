@@ -60,7 +60,7 @@ namespace BreakdownUITreeForm
     /// Implementation of Pascal unit BreakdownUITreeForm in file BreakdownUITreeForm.pas.
     /// </summary>
     [TUnitName("BreakdownUITreeForm")]
-    public class TBreakdownUITreeForm : TLra_TabView
+    public partial class TBreakdownUITreeForm : TLra_TabView
     {
         public TTreeViewFix BreakdownUITree;
 

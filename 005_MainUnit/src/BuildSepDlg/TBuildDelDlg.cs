@@ -26,8 +26,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -62,7 +60,7 @@ namespace BuildSepDlg
          {
             FInstanceTypeHandle = typeof(TBuildDelDlg).TypeHandle;
             // Chains to TAForm's metaclass so inherited class-level members resolve there.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTBuildDelDlg()
          {
@@ -74,7 +72,7 @@ namespace BuildSepDlg
          /// <summary>
          /// Owner-only factory. It returns a new TBuildDelDlg owned by AOwner.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TBuildDelDlg(AOwner);
             return result;
@@ -83,7 +81,7 @@ namespace BuildSepDlg
          /// Full factory. Dummy and e are forwarded unchanged; when omitted they are 0 and
          /// wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TBuildDelDlg(AOwner, Dummy, e);
             return result;

@@ -18,7 +18,7 @@ namespace CompDbDlg
 	/// Dialog that shows the results database file size and asks whether to compact it.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("CompDbDlg")]
-	public class TLraCompDbDlg : LraBaseForm.TAForm 
+	public partial class TLraCompDbDlg : LraBaseForm.TAForm 
 	{
 
 

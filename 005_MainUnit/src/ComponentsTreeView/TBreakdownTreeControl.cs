@@ -248,7 +248,7 @@ using TreeViewFix;
 		/// </summary>
 		public void NodeSelected() {
 			if (m_BreakdownTreeView.Items.Count <= 0){
-				TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.Debug_Level_3, "Analysis").Log(LogLevel.Error, "Tried to perform breakdown on an empty tree: Exiting", "", -1);
+				TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis").Log(LogLevel.LogError, "Tried to perform breakdown on an empty tree: Exiting", "", -1);
 				return;
 			}
 			m_BreakdownTreeView.Repaint();

@@ -16,7 +16,7 @@ namespace DBOutputDlg
 	/// image per check and a button that reveals the stored error text.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("DBOutputDlg")]
-	public class TDBTestDlg : LraBaseForm.TAForm 
+	public partial class TDBTestDlg : LraBaseForm.TAForm 
 	{
 
 

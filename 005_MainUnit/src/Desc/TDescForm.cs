@@ -27,7 +27,7 @@ using LraReportViewFormObject;
 namespace Desc
 {
     [TUnitName("Desc")]
-    public class TDescForm : TLra_ChartView
+    public partial class TDescForm : TLra_ChartView
     {
 
         public TImpPropertiesPanel ImpPropertiesPanel;
@@ -53,7 +53,7 @@ namespace Desc
         }
 
         [TIdentifier("CreateNew")]
-        public TDescForm(Component AOwner, [DefaultParameterValue(0)] int Dummy,[In, DefaultParameterValue(TCustomForm.TCreateMode.cmNormal)] TCustomForm.TCreateMode e) : base (AOwner, Dummy, e)
+        public TDescForm(Component AOwner, [DefaultParameterValue(0)] int Dummy,[In, DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 e) : base (AOwner, Dummy, e)
         {
 
 

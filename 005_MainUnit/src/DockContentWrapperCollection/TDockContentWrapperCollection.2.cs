@@ -13,7 +13,7 @@ namespace DockContentWrapperCollection
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTDockContentWrapperCollection : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTDockContentWrapperCollection : Borland.Delphi.TClass
 		{
 			internal static MetaTDockContentWrapperCollection FFactory;
 			

@@ -97,7 +97,7 @@ namespace EjbPathDialog
                 List1.Items.Delete(itemIndex);
                 // Selects the item that moved into the removed slot, or the new last item; this
                 // gives -1 when the list is empty.
-                List1.ItemIndex = Borland.Vcl.Units.Math.Min(List1.Items.Count - 1, itemIndex);
+                List1.ItemIndex = global::System.Math.Min(List1.Items.Count - 1, itemIndex);
                 SetBtns();
             }
         }

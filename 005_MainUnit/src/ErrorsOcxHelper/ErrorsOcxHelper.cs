@@ -65,8 +65,8 @@ namespace ErrorsOcxHelper
     }
     public void SetTimeFilter(AxInterop.OutputUIProj1.AxOutputUI OutputUI)
     {
-      PCLoggerFactory.TPCLoggerSingleton pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__ClassID, "Analysis");
-      pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TErrorsOcxHelper.SetTimeFilter was entered.", "");
+      PCLoggerFactory.TPCLoggerSingleton pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+      pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsOcxHelper.SetTimeFilter was entered.", "");
       // When no trimming is set, the viewer's filter is removed instead of being set to the full
       // run.
       if (!SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.DataCollectionInfo.bFilterEdges)
@@ -74,13 +74,13 @@ namespace ErrorsOcxHelper
         try
         {
           OutputUI.RemoveTimeFilter();
-          pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TErrorsOcxHelper.SetTimeFilter ended. Filter was cleared.", "");
+          pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsOcxHelper.SetTimeFilter ended. Filter was cleared.", "");
         }
         catch (Exception exc)
         {
           System.Exception Exception;
           Exception = exc;
-          pLogger.Log(RCW_PCLogger.LogLevel.Error, SysUtils.Format("%s: Exception occurred while trying to clear time filter. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", Exception.Message }), "");
+          pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Exception occurred while trying to clear time filter. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", Exception.Message }), "");
           // The failure is logged with its message first, then wrapped with the original exception
           // kept as the inner one, so the caller sees a resource message and the cause.
           throw new TErrorsOcxHelperException(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_CLEAR_FILTER"), Exception);
@@ -102,7 +102,7 @@ namespace ErrorsOcxHelper
         // error rather than sent to the viewer.
         if ((startTime > 0) && (endTime >= startTime))
         {
-          pLogger.Log(RCW_PCLogger.LogLevel.Debug, SysUtils.Format("TErrorsOcxHelper.SetTimeFilter: setting time filter. (iStartTime, iEndTime) = (%n, %n); (StartTime, EndTime) = (%.7f, %.7f).", new object[] { stime, etime, (double)(startTime), (double)(endTime) }), "");
+          pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, SysUtils.Format("TErrorsOcxHelper.SetTimeFilter: setting time filter. (iStartTime, iEndTime) = (%n, %n); (StartTime, EndTime) = (%.7f, %.7f).", new object[] { stime, etime, (double)(startTime), (double)(endTime) }), "");
           try
           {
             OutputUI.SetTimeFilter((double)(startTime), (double)(endTime));
@@ -111,18 +111,18 @@ namespace ErrorsOcxHelper
           {
             System.Exception Exception;
             Exception = exc;
-            pLogger.Log(RCW_PCLogger.LogLevel.Error, SysUtils.Format("%s: Exception occurred while trying to set time filter. Start time : %.7f; End Time %.7f. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime), Exception.Message }), "");
+            pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Exception occurred while trying to set time filter. Start time : %.7f; End Time %.7f. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime), Exception.Message }), "");
             throw new TErrorsOcxHelperException(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_SET_FILTER"), Exception);
           }
         }
         else
         {
-          pLogger.Log(RCW_PCLogger.LogLevel.Error, SysUtils.Format("%s: Encountered problems with Start Time and End Time. Start time : %.7f; End Time %.7f.", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }), "");
+          pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Encountered problems with Start Time and End Time. Start time : %.7f; End Time %.7f.", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }), "");
           // The formatted resource message gets the method name, the start and the end, in that
           // order.
           throw new TErrorsOcxHelperException(SysUtils.Format(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_IN_TIME_RANGE"), new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }));
         }
-        pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TErrorsOcxHelper.SetTimeFilter ended.", "");
+        pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsOcxHelper.SetTimeFilter ended.", "");
       }
     }
     public void LoadDatabaseInBackground(AxInterop.OutputUIProj1.AxOutputUI OutputUI, string OutputMdbPath)
@@ -196,7 +196,7 @@ namespace ErrorsOcxHelper
   }
 
   [TUnitName("ErrorsOcxHelper")]
-  public class TErrorLoadingThread : TThread
+  public partial class TErrorLoadingThread : TThread
   {
     internal AxInterop.OutputUIProj1.AxOutputUI m_OutputUI;
     internal string m_OutputMdbPath;
@@ -217,16 +217,16 @@ namespace ErrorsOcxHelper
     {
       try
       {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "ErrorLoadingThread.LoadDatabaseInBackground was entered.", "");
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "ErrorLoadingThread.LoadDatabaseInBackground loading DB.", "");
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground was entered.", "");
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground loading DB.", "");
         LoadDatabaseInBackground();
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "ErrorLoadingThread.LoadDatabaseInBackground ended.", "");
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground ended.", "");
       }
       catch (Exception exc)
       {
         System.Exception Exception;
         Exception = exc;
-        m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "ErrorLoadingThread.LoadDatabaseInBackground exception caught. message = " + Exception.Message, "");
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "ErrorLoadingThread.LoadDatabaseInBackground exception caught. message = " + Exception.Message, "");
       }
     }
     public TErrorLoadingThread(bool CreateSuspended) : base(CreateSuspended)
@@ -237,8 +237,8 @@ namespace ErrorsOcxHelper
       this.FreeOnTerminate = true;
       m_StartTimeFilter = -1;
       m_EndTimeFilter = -1;
-      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__ClassID, "Analysis");
-      m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "ErrorLoadingThread was created.", "");
+      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread was created.", "");
     }
 
     [System.ComponentModel.Browsable(false)]

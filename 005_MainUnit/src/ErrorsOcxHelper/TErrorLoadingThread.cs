@@ -21,7 +21,7 @@ namespace ErrorsOcxHelper
 			{
 				this.FInstanceTypeHandle = typeof(TErrorLoadingThread).TypeHandle;
 				// Without this parent link, lookups from this class would not reach TThread.
-				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Type;
+				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Instance;
 			} //Create
 			
 			static MetaTErrorLoadingThread()

@@ -12,7 +12,7 @@ namespace ErrorsOcxHelper
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTErrorsOcxHelper : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTErrorsOcxHelper : Borland.Delphi.TClass
 		{
 			internal static MetaTErrorsOcxHelper FFactory;
 			

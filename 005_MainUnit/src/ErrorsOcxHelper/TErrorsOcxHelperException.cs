@@ -13,7 +13,7 @@ namespace ErrorsOcxHelper
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTErrorsOcxHelperException : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTErrorsOcxHelperException : Borland.Delphi.TClass
 		{
 			internal static MetaTErrorsOcxHelperException FFactory;
 			

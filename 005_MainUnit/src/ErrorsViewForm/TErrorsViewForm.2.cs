@@ -22,7 +22,7 @@ namespace ErrorsViewForm
 			{
 				this.FInstanceTypeHandle = typeof(TErrorsViewForm).TypeHandle;
 				// The parent link points at TAForm's metaclass, not at Form.
-				base.FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Type;
+				base.FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
 			} //Create
 			
 			static MetaTErrorsViewForm()
@@ -36,7 +36,7 @@ namespace ErrorsViewForm
 				return new TErrorsViewForm(AOwner);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// Builds the form through its CreateNew-style constructor, passing Dummy and p2
 				// straight through.

@@ -16,7 +16,7 @@ namespace ErrorsViewForm {
 	/// they cannot be shown.
 	/// </summary>
 	[global::Borland.Delphi.TUnitNameAttribute("ErrorsViewForm")]
-	public class TErrorsViewForm : TAForm {
+	public partial class TErrorsViewForm : TAForm {
 		
 		public global::Borland.Vcl.TNotebook Notebook1;
 		
@@ -39,34 +39,34 @@ namespace ErrorsViewForm {
 		/// only offers the link.
 		/// </summary>
 		public void lblRetrieveErrorsClick(object Sender) {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.lblRetrieveErrorsClick was entered.", "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.lblRetrieveErrorsClick was entered.", "", -1);
 			
 			try {
 				this.GetErrors();
-				pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.lblRetrieveErrorsClick ended.", "", -1);
+				pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.lblRetrieveErrorsClick ended.", "", -1);
 			}
 			catch (System.Exception e) {
 				// The exception is published in this global for the duration of the handler and
 				// cleared again before leaving it.
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				Borland.Delphi.Units.System.ExceptObject = e;
 				global::System.Exception eMessage = e;
-				pIRLogger.Log(RCW_PCLogger.LogLevel.eLogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
+				pIRLogger.Log(RCW_PCLogger.LogLevel.LogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
 							"TErrorsViewForm.lblRetrieveErrorsClick", 
 							eMessage.Message}), "", -1);
 				// Any failure leaves the form on the no-errors page with a generic message instead
 				// of propagating to the VCL event loop.
-				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			
 			// Runs after both the normal and the failing path, so the "ended" message is logged
 			// twice when GetErrors succeeds.
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.lblRetrieveErrorsClick ended.", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.lblRetrieveErrorsClick ended.", "", -1);
 		}
 		
 		public void FormCreate(object Sender) {
-			this.m_pLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+			this.m_pLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			// Decides which page is shown first; no database is opened at creation time.
 			this.AnalysisStateRefresh();
 		}
@@ -76,22 +76,22 @@ namespace ErrorsViewForm {
 		/// memo, so it may span several lines.
 		/// </summary>
 		public void SetPageNoErrorDBToShow(string ErrorMessage) {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, ("TErrorsViewForm.SetPageNoErrorDBToShow was entered with message = " + ErrorMessage), "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, ("TErrorsViewForm.SetPageNoErrorDBToShow was entered with message = " + ErrorMessage), "", -1);
 			this.Notebook1.ActivePage = "NoErrorsAvailable";
 			this.mmoReason.Text = ErrorMessage;
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.SetPageNoErrorDBToShow was ended.", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.SetPageNoErrorDBToShow was ended.", "", -1);
 		}
 		
 		/// <summary>
 		/// Switches to the page with the clickable label; the message becomes that label's caption.
 		/// </summary>
 		public void SetPageRetrieveErrors(string Mssg) {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, ("TErrorsViewForm.SetPageRetrieveErrors was entered with message = " + Mssg), "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, ("TErrorsViewForm.SetPageRetrieveErrors was entered with message = " + Mssg), "", -1);
 			this.Notebook1.ActivePage = "ErrorsAvailable";
 			this.lblRetrieveErrors.Caption = Mssg;
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.SetPageRetrieveErrors ended .", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.SetPageRetrieveErrors ended .", "", -1);
 		}
 		
 		/// <summary>
@@ -99,10 +99,10 @@ namespace ErrorsViewForm {
 		/// explanation page.
 		/// </summary>
 		internal void DoCrossResult() {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.DoCrossResult was entered.", "", -1);
-			this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsHelper.Units.ErrorsHelper), "ErrorsHelper:CROSS_RESULT_NOT_SUPPORTED"));
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.DoCrossResult ended.", "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.DoCrossResult was entered.", "", -1);
+			this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsHelper.Units.ErrorsHelper), "ErrorsHelper:CROSS_RESULT_NOT_SUPPORTED"));
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.DoCrossResult ended.", "", -1);
 		}
 		
 		/// <summary>
@@ -110,22 +110,22 @@ namespace ErrorsViewForm {
 		/// time filter and starts loading.
 		/// </summary>
 		internal void GetErrors() {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.GetErrors was entered.", "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.GetErrors was entered.", "", -1);
 			
 			try {
 				// A new helper is created on every call, replacing any earlier one.
 				this.m_Helper = new global::ErrorsOcxHelper.TErrorsOcxHelper();
 				string strMdbFilePath;
 				string strError = default(string);
-				strMdbFilePath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.__nb510a553a48b882cb97ec7fe.__nb235c1e93c71e7796b98d39c, ref strError);
+				strMdbFilePath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.__nb510a553a48b882cb97ec7fe.Instance, ref strError);
 				
 				// An empty path means the database was not found; strError then carries the reason
 				// shown to the user.
-				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(strMdbFilePath, "") == 0) {
+				if (Borland.Delphi.Units.System.CompareStr(strMdbFilePath, "") == 0) {
 					this.SetPageNoErrorDBToShow(strError);
-					pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, ("TErrorsViewForm.AnalysisStateRefresh ended - " + strError), "", -1);
-					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, ("TErrorsViewForm.AnalysisStateRefresh ended - " + strError), "", -1);
+					Borland.Delphi.Units.System.ExceptObject = null;
 					return;
 				}
 				
@@ -146,16 +146,16 @@ namespace ErrorsViewForm {
 				this.m_Helper.LoadDatabaseInBackground(this.ImpOutputUIWrapperControl1.OutputUIWrapperControl.GetOutputUI(), strMdbFilePath);
 			}
 			catch (System.Exception e) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				Borland.Delphi.Units.System.ExceptObject = e;
 				global::System.Exception eMessage = e;
-				pIRLogger.Log(RCW_PCLogger.LogLevel.eLogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
+				pIRLogger.Log(RCW_PCLogger.LogLevel.LogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
 							"TErrorsViewForm.GetErrors", 
 							eMessage.Message}), "", -1);
-				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.GetErrors was entered.", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.GetErrors was entered.", "", -1);
 		}
 		
 		/// <summary>
@@ -163,8 +163,8 @@ namespace ErrorsViewForm {
 		/// new session never shows stale output.
 		/// </summary>
 		public void AnalysisStateRefresh() {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.AnalysisStateRefresh was entered.", "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.AnalysisStateRefresh was entered.", "", -1);
 			
 			try {
 				if (this.ImpOutputUIWrapperControl1 != null) {
@@ -180,35 +180,35 @@ namespace ErrorsViewForm {
 				if (((SessionMgr.Units.SessionMgr.GSessionMgr == null) 
 							|| ((SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr == null) 
 							|| (SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResultCount() == 0)))) {
-					this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:NO_SESSION_IS_OPENED"));
-					pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.AnalysisStateRefresh ended - No Analysis session is currently open.", "", -1);
-					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:NO_SESSION_IS_OPENED"));
+					pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.AnalysisStateRefresh ended - No Analysis session is currently open.", "", -1);
+					Borland.Delphi.Units.System.ExceptObject = null;
 					return;
 				}
 				
 				// Reached only with at least one result, so this branch covers two or more.
 				if (SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResultCount() != 1) {
 					this.DoCrossResult();
-					pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.AnalysisStateRefresh ended - Cross result.", "", -1);
-					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+					pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.AnalysisStateRefresh ended - Cross result.", "", -1);
+					Borland.Delphi.Units.System.ExceptObject = null;
 					return;
 				}
 				
-				this.SetPageRetrieveErrors(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:CLICK_TO_GET_ERRORS"));
+				this.SetPageRetrieveErrors(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:CLICK_TO_GET_ERRORS"));
 				// Pumps pending messages so the page switch is painted before control returns.
 				global::Borland.Vcl.Units.Forms.Application.ProcessMessages();
 			}
 			catch (System.Exception e) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				Borland.Delphi.Units.System.ExceptObject = e;
 				global::System.Exception eMessage = e;
-				pIRLogger.Log(RCW_PCLogger.LogLevel.eLogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
+				pIRLogger.Log(RCW_PCLogger.LogLevel.LogError, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to get the Controller output messages view for this session. Inner message: %s", new object[] {
 							"TErrorsViewForm.AnalysisStateRefresh", 
 							eMessage.Message}), "", -1);
-				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.AnalysisStateRefresh ended.", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.AnalysisStateRefresh ended.", "", -1);
 		}
 		
 		/// <summary>
@@ -216,8 +216,8 @@ namespace ErrorsViewForm {
 		/// until GetErrors has built the viewer.
 		/// </summary>
 		public void RefreshFilter() {
-			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.RefreshFilter was entered.", "", -1);
+			global::PCLoggerFactory.TPCLoggerSingleton pIRLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.RefreshFilter was entered.", "", -1);
 			
 			try {
 				if ((this.ImpOutputUIWrapperControl1 != null) 
@@ -226,23 +226,23 @@ namespace ErrorsViewForm {
 					this.m_Helper.SetTimeFilter(this.m_axOutputUI1);
 				}
 				else {
-					pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.RefreshFilter : not all objects are assigned. Not updating filter.", "", -1);
+					pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.RefreshFilter : not all objects are assigned. Not updating filter.", "", -1);
 				}
 			}
 			
 			catch (System.Exception e) {
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = e;
+				Borland.Delphi.Units.System.ExceptObject = e;
 				global::System.Exception eMessage = e;
 				// A filter failure is logged only at debug level, yet it still replaces the viewer
 				// page with the error page.
-				pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to set time filter. Inner message: %s", new object[] {
+				pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, global::Borland.Vcl.Units.SysUtils.Format("%s: Exception occurred while trying to set time filter. Inner message: %s", new object[] {
 							"TErrorsOcxHelper.RefreshFilter", 
 							eMessage.Message}), "", -1);
-				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+				this.SetPageNoErrorDBToShow(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsViewForm.Units.ErrorsViewForm), "ErrorsViewForm:ERROR_WHILE_TRYING_TO_GET_ERRORS"));
+				Borland.Delphi.Units.System.ExceptObject = null;
 			}
 			
-			pIRLogger.Log(RCW_PCLogger.LogLevel.eLogDebug, "TErrorsViewForm.RefreshFilter ended.", "", -1);
+			pIRLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsViewForm.RefreshFilter ended.", "", -1);
 		}
 		
 		static TErrorsViewForm() {

@@ -35,7 +35,7 @@ public class TExecSummaryDlg : TAForm
 	{
 		if ((m_DataChanged))
 		{
-			if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:CLOSE_EXEC_DLG"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbYes) | (1 << (int)TMsgDlgBtn.mbNo)), -1) == (int)TModalResult.mrYes)
+			if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CLOSE_EXEC_DLG"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbYes) | (1 << (int)TMsgDlgBtn.mbNo)), -1) == (int)TModalResult.mrYes)
 			{
 				memConclusions.Lines.Clear();
 				memConclusions.Lines.AddStrings(m_OriginalConclusions);
@@ -94,7 +94,7 @@ public class TExecSummaryDlg : TAForm
 	{
 		if ((m_DataChanged))
 		{
-			if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:CLOSE_EXEC_DLG"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbYes) | (1 << (int)TMsgDlgBtn.mbNo)), -1) == (int)TModalResult.mrYes)
+			if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CLOSE_EXEC_DLG"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbYes) | (1 << (int)TMsgDlgBtn.mbNo)), -1) == (int)TModalResult.mrYes)
 			{
 				memConclusions.Lines.Clear();
 				memConclusions.Lines.AddStrings(m_OriginalConclusions);

@@ -132,7 +132,7 @@ public class TFrmFindScripts : TForm
 		string newPath = GetCorrectFilePath(MainUnitInf.Units.MainUnitInf.MainFormObj.UiManager.FileSystemPath);
 		if (string.IsNullOrEmpty(newPath))
 		{
-			m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, "TFrmFindScripts.cxScriptsGridTableView1Column3PropertiesButtonClick was requested to update to invalid path", "", -1);
+			m_plogger.Log(RCW_PCLogger.LogLevel.LogError, "TFrmFindScripts.cxScriptsGridTableView1Column3PropertiesButtonClick was requested to update to invalid path", "", -1);
 		}
 		else
 		{
@@ -145,8 +145,8 @@ public class TFrmFindScripts : TForm
 	public void FormActivate(object Sender)
 	{
 		// Clears the grid's "no data" text so an empty grid shows nothing.
-		cxClasses.Units.cxClasses.cxSetResourceStringNet(Borland.Delphi.Units.System.LoadResourceString(typeof(cxGridStrs.Units.cxGridStrs), "cxGridStrs:scxGridNoDataInfoText"), string.Empty);
-		m_plogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.TLoggerKind.lkDefault, "Analysis");
+		cxClasses.Units.cxClasses.cxSetResourceStringNet(Borland.Delphi.Units.System.LoadResString(typeof(cxGridStrs.Units.cxGridStrs), "cxGridStrs:scxGridNoDataInfoText"), string.Empty);
+		m_plogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		PopulateScriptsGrid();
 		((cxGridCustomTableView.TcxCustomGridTableView)cxScriptsGridTableView1).ApplyBestFit(null, false, false);
 	}
@@ -166,7 +166,7 @@ public class TFrmFindScripts : TForm
 		{
 			if (string.IsNullOrEmpty(newPath))
 			{
-				m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, "TFrmFindScripts.GetCorrectFilePath encountered an empty file path", "", -1);
+				m_plogger.Log(RCW_PCLogger.LogLevel.LogError, "TFrmFindScripts.GetCorrectFilePath encountered an empty file path", "", -1);
 				return correctPath;
 			}
 			// if get here then this is either a legal path or an illegal path
@@ -183,13 +183,13 @@ public class TFrmFindScripts : TForm
 			}
 			else
 			{
-				m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, "TFrmFindScripts.GetCorrectFilePath encountered an illigal file path", "", -1);
+				m_plogger.Log(RCW_PCLogger.LogLevel.LogError, "TFrmFindScripts.GetCorrectFilePath encountered an illigal file path", "", -1);
 				correctPath = fileToCheck.FullName;
 			}
 		}
 		catch (System.Exception e)
 		{
-			m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, System.String.Format("TFrmFindScripts.GetCorrectFilePath encountered an exception, the exceitpion is {0}", e.Message), "", -1);
+			m_plogger.Log(RCW_PCLogger.LogLevel.LogError, System.String.Format("TFrmFindScripts.GetCorrectFilePath encountered an exception, the exceitpion is {0}", e.Message), "", -1);
 			correctPath = string.Empty;
 		}
 		return correctPath;
@@ -200,7 +200,7 @@ public class TFrmFindScripts : TForm
 	/// </summary>
 	internal void PopulateScriptsGrid()
 	{
-		m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, "TFrmFindScripts.Populate grid entered", "", -1);
+		m_plogger.Log(RCW_PCLogger.LogLevel.LogError, "TFrmFindScripts.Populate grid entered", "", -1);
 		TBitmap temp = new TBitmap();
 		// Each alert bitmap is serialized into a string so it can be stored as a cell value in the
 		// image column; image 0 marks a valid script and image 1 an invalid one.
@@ -236,7 +236,7 @@ public class TFrmFindScripts : TForm
 					((cxCustomData.TcxCustomDataController)MainDataController).set_Values(idx, SCRIPT_NAME_COL, ((System.String)((TScriptDescriptor)(tst.get_Items(n))).ScriptName));
 					if (!((TScriptDescriptor)(tst.get_Items(n))).ValidThumbNailsScript)
 					{
-						m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, System.String.Format("TFrmFindScripts.Populate grid encountered an invalid script path of the script Name : {0} and id {1}", ((TScriptDescriptor)(tst.get_Items(n))).ScriptName, ((TScriptDescriptor)(tst.get_Items(n))).ScriptPath), "", -1);
+						m_plogger.Log(RCW_PCLogger.LogLevel.LogError, System.String.Format("TFrmFindScripts.Populate grid encountered an invalid script path of the script Name : {0} and id {1}", ((TScriptDescriptor)(tst.get_Items(n))).ScriptName, ((TScriptDescriptor)(tst.get_Items(n))).ScriptPath), "", -1);
 						((cxCustomData.TcxCustomDataController)MainDataController).set_Values(idx, IMAGE_COL, ((System.String)(specialAlertString)));
 					}
 					else
@@ -275,7 +275,7 @@ public class TFrmFindScripts : TForm
 	/// </summary>
 	internal void UpdateGrid(string newPath, int scriptId)
 	{
-		m_plogger.Log(RCW_PCLogger.LogLevel.LEVEL_ERROR, System.String.Format("TFrmFindScripts.UpdateGrid changing to a new path of script id :{0} and the new path is :{1}", scriptId.ToString(), ((string)newPath).ToString()), "", -1);
+		m_plogger.Log(RCW_PCLogger.LogLevel.LogError, System.String.Format("TFrmFindScripts.UpdateGrid changing to a new path of script id :{0} and the new path is :{1}", scriptId.ToString(), ((string)newPath).ToString()), "", -1);
 		GeneralClasses.TScriptDescriptor temp = new GeneralClasses.TScriptDescriptor(newPath, scriptId);
 		if (temp.ValidThumbNailsScript)
 		{

@@ -2,24 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.Design.DesignIntf;
-using Borland.Vcl.Design.DesignEditors;
-using Borland.Vcl.Design.ColnEdit;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Grids;
-using Borland.Vcl.ImgList;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.Tabs;
 using Analysis.CommonUI.Controls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.StdCtrls;
 using System.Resources;
 
 namespace GlobalFilterForm
@@ -36,33 +20,33 @@ namespace GlobalFilterForm
 		/// works with the class the call was made through. Args fills the format placeholders in
 		/// Msg.
 		/// </summary>
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Exception CreateFmt(ClassPointer Self, [In] string Msg, [In] params object[] Args)
 		{
-			return ExceptionHelper.CreateFmt((ClassHandle)Self, Msg, Args);
+			return ExceptionHelper.CreateFmt((TClass)Self, Msg, Args);
 		}
 		/// <summary>
 		/// AHelpContext attaches a help context number to the message.
 		/// </summary>
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Exception CreateHelp(ClassPointer Self, [In] string Msg, int AHelpContext)
 		{
-			return ExceptionHelper.CreateHelp((ClassHandle)Self, Msg, AHelpContext);
+			return ExceptionHelper.CreateHelp((TClass)Self, Msg, AHelpContext);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Exception CreateFmtHelp(ClassPointer Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 		{
-			return ExceptionHelper.CreateFmtHelp((ClassHandle)Self, Msg, Args, AHelpContext);
+			return ExceptionHelper.CreateFmtHelp((TClass)Self, Msg, Args, AHelpContext);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Exception CreateRes(ClassPointer Self, [In] string Msg)
 		{
-			return ExceptionHelper.CreateRes((ClassHandle)Self, Msg);
+			return ExceptionHelper.CreateRes((TClass)Self, Msg);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Exception CreateResFmt(ClassPointer Self, [In] string Msg, [In] params object[] Args)
 		{
-			return ExceptionHelper.CreateResFmt((ClassHandle)Self, Msg, Args);
+			return ExceptionHelper.CreateResFmt((TClass)Self, Msg, Args);
 		}
 		/// <summary>
 		/// The instance and class members below only forward to TObjectHelper, giving this error
@@ -72,46 +56,46 @@ namespace GlobalFilterForm
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasType(typeof(ClassHandle))]
-		public new ClassHandle ClassType()
+		[return: TAliasType(typeof(TClass))]
+		public new TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static string ClassName(ClassPointer Self)
 		{
-			return TObjectHelper.ClassName((ClassHandle)Self);
+			return TObjectHelper.ClassName((TClass)Self);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static bool ClassNameIs(ClassPointer Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((ClassHandle)Self, Name);
+			return TObjectHelper.ClassNameIs((TClass)Self, Name);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
-		[return: TAliasType(typeof(ClassHandle))]
-		public static new ClassHandle ClassParent(ClassPointer Self)
+		[Borland.Delphi.TMethod(4u)]
+		[return: TAliasType(typeof(TClass))]
+		public static new TClass ClassParent(ClassPointer Self)
 		{
-			return TObjectHelper.ClassParent((ClassHandle)Self);
+			return TObjectHelper.ClassParent((TClass)Self);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static new Type ClassInfo(ClassPointer Self)
 		{
-			return TObjectHelper.ClassInfo((ClassHandle)Self);
+			return TObjectHelper.ClassInfo((TClass)Self);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
-		public static bool InheritsFrom(ClassPointer Self, ClassHandle AClass)
+		[Borland.Delphi.TMethod(4u)]
+		public static bool InheritsFrom(ClassPointer Self, TClass AClass)
 		{
-			return TObjectHelper.InheritsFrom((ClassHandle)Self, AClass);
+			return TObjectHelper.InheritsFrom((TClass)Self, AClass);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static MemberInfo MethodAddress(ClassPointer Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((ClassHandle)Self, AName);
+			return TObjectHelper.MethodAddress((TClass)Self, AName);
 		}
-		[Borland.Delphi.TMethod(MemberMethodKind.StaticConstructor)]
+		[Borland.Delphi.TMethod(4u)]
 		public static string MethodName(ClassPointer Self, MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((ClassHandle)Self, ACode);
+			return TObjectHelper.MethodName((TClass)Self, ACode);
 		}
 		public object FieldAddress([In] string AName)
 		{

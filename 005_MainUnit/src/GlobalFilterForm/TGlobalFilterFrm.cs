@@ -208,7 +208,7 @@ namespace GlobalFilterForm
 				{
 					num--;
 				}
-				((TCustomEdit)edPercentile).SelStart = Borland.Vcl.Units.Math.Min(num7, num);
+				((TCustomEdit)edPercentile).SelStart = global::System.Math.Min(num7, num);
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace GraphDCW
 			{
 				this.FInstanceTypeHandle = typeof(TGraphDCW).TypeHandle;
 				// Links to the base dock wrapper's metaclass.
-				base.FClassParent = DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f.Type;
+				base.FClassParent = DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f.Instance;
 			} //Create
 			
 			static MetaTGraphDCW()

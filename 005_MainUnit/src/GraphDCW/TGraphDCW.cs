@@ -10,7 +10,7 @@ namespace GraphDCW
     using System.ComponentModel;
     using WeifenLuo.WinFormsUI;
 
-    public class TGraphDCW : TDockContentWrapper
+    public partial class TGraphDCW : TDockContentWrapper
     {
         /// <summary>
         /// Close confirmation. Refusing only cancels the close; the live counter is still
@@ -29,7 +29,7 @@ namespace GraphDCW
             }
 
             GraphDCW.Units.GraphDCW.TGraphDCW_Count--;
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "closing TGraphDCW, count = " + SysUtils.IntToStr(GraphDCW.Units.GraphDCW.TGraphDCW_Count));
+            TLog.Log(TLog.MetaTLog.Instance, "closing TGraphDCW, count = " + SysUtils.IntToStr(GraphDCW.Units.GraphDCW.TGraphDCW_Count));
 
             base.OnClosing(e);
         }
@@ -48,7 +48,7 @@ namespace GraphDCW
             // The wrapper can float, dock to any edge or sit as a document tab.
             DockableAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
             GraphDCW.Units.GraphDCW.TGraphDCW_Count++;
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "create TGraphDCW, count = " + SysUtils.IntToStr(GraphDCW.Units.GraphDCW.TGraphDCW_Count));
+            TLog.Log(TLog.MetaTLog.Instance, "create TGraphDCW, count = " + SysUtils.IntToStr(GraphDCW.Units.GraphDCW.TGraphDCW_Count));
         }
     }
 }

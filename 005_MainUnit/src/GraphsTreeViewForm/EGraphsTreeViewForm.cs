@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 
 namespace GraphsTreeViewForm
 {         
@@ -14,11 +13,11 @@ namespace GraphsTreeViewForm
     /// without throwing it, so the caller must raise the result. Self is forwarded unchanged to
     /// ExceptionHelper.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmt(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateHelp(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmtHelp(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateRes(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateResFmt(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmt(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateHelp(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmtHelp(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateRes(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateResFmt(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
     /// <summary>
     /// Delphi-style Free, forwarded to TObjectHelper; this method has no logic of its own.
     /// </summary>
@@ -27,12 +26,12 @@ namespace GraphsTreeViewForm
       Borland.Delphi.TObjectHelper.Free(this);
     }
 
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]    public ClassHandle ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]    public TClass ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
     /// <summary>
     /// Class-level helpers take the class reference as Self instead of an instance, so they answer
     /// for whatever class reference the caller passes, not only for this type.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string ClassName(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self)
     {
       string Result;
@@ -41,7 +40,7 @@ namespace GraphsTreeViewForm
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   bool ClassNameIs(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string Name)
     {
       bool Result;
@@ -50,36 +49,36 @@ namespace GraphsTreeViewForm
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]
-    public static   ClassHandle ClassParent(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]
+    public static   TClass ClassParent(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Type ClassInfo(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    public static   bool InheritsFrom(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, ClassHandle AClass)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static   bool InheritsFrom(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Reflection.MemberInfo MethodAddress(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, [In] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string MethodName(EGraphsTreeViewForm.GraphsTreeViewFormExceptionClass Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

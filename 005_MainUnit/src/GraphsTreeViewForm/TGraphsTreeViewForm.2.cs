@@ -22,7 +22,7 @@ namespace GraphsTreeViewForm
 			{
 				this.FInstanceTypeHandle = typeof(TGraphsTreeViewForm).TypeHandle;
 				// Links to the tab view's metaclass.
-				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Type;
+				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Instance;
 			} //Create
 			
 			static MetaTGraphsTreeViewForm()
@@ -36,7 +36,7 @@ namespace GraphsTreeViewForm
 				return new TGraphsTreeViewForm(AOwner);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// Dummy and p2 are passed to the form's constructor unchanged.
 				return new TGraphsTreeViewForm(AOwner, Dummy, p2);

@@ -9,7 +9,7 @@ namespace GraphsTreeViewForm
     using System.ComponentModel;
     using System.Runtime.InteropServices;
 
-    public class TGraphsTreeViewForm : TLra_TabView
+    public partial class TGraphsTreeViewForm : TLra_TabView
     {
         public TTreeViewFix GraphsTreeView;
         public TToolBar ToolBar1;

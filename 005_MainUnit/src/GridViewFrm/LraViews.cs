@@ -22,7 +22,7 @@ namespace GridViewFrm
 			{
 				this.FInstanceTypeHandle = typeof(TGridViewForm).TypeHandle;
 				// Links to the chart view's metaclass, so inherited lookups reach TLra_ChartView.
-				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Type;
+				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Instance;
 			} //Create
 			
 			static MetaTGridViewForm()
@@ -51,7 +51,7 @@ namespace GridViewFrm
 				return new TGridViewForm(AOwner, Document, aLoadDataAlways);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// The CreateNew path builds the grid form without a chart document.
 				return new TGridViewForm(AOwner, Dummy, p2);
@@ -80,7 +80,7 @@ namespace Desc
 			{
 				this.FInstanceTypeHandle = typeof(TDescForm).TypeHandle;
 				// The parent link points at the chart view's metaclass.
-				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Type;
+				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Instance;
 			} //Create
 			
 			static MetaTDescForm()
@@ -100,7 +100,7 @@ namespace Desc
 				return new TDescForm(AOwner, Document);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				return new TDescForm(AOwner, Dummy, p2);
 			} //CreateNew

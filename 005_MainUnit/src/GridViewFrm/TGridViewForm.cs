@@ -11,7 +11,7 @@ namespace GridViewFrm
     /// type.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("GridViewFrm")]
-    public class TGridViewForm : LRView.TLra_ChartView
+    public partial class TGridViewForm : LRView.TLra_ChartView
 	{
         public TPopupMenu GridPopupMenu;
         public TMenuItem mnuSaveAs;
@@ -60,7 +60,7 @@ namespace GridViewFrm
         /// </summary>
         public void mnuSaveAsClick(System.Object Sender)
         {
-            ValdeRio.TLra_GridToExcel Grid_ = null;
+            ValdeRio.TGalratra_GridToExcel Grid_ = null;
             TSaveDialog SaveDialog1 = new TSaveDialog(this);
             try
             {
@@ -75,7 +75,7 @@ namespace GridViewFrm
                 {
                     // The exporter is created only after the user confirms, and it is freed even
                     // if the export throws.
-                    Grid_ = new ValdeRio.TLra_GridToExcel(Grid, false, ValdeRio.TLra_GridToExcel.TBackUpMethod.bmNone);
+                    Grid_ = new ValdeRio.TGalratra_GridToExcel(Grid, false, ValdeRio.TGalratra_GridToExcel.TBackUpMethod.bmNone);
                     try
                     {
                         Grid_.ExportExcel(SaveDialog1.FileName, true);
@@ -955,7 +955,7 @@ namespace GridViewFrm
         }
 
         [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TGridViewForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateMode))] TCustomForm.TCreateMode CreateMode) : base(AOwner, Dummy, CreateMode)
+        public TGridViewForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode)
         {
         }
 

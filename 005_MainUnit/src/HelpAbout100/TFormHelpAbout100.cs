@@ -3,17 +3,6 @@ namespace HelpAbout100
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Borland.Vcl;
-	using Borland.Vcl.Design.DesignIntf;
-	using Borland.Vcl.Design.DesignEditors;
-	using Borland.Vcl.Samples.Spin;
-	using Borland.Vcl.SysUtils;
-	using Borland.Vcl.Classes;
-	using Borland.Vcl.Controls;
-	using Borland.Vcl.ComCtrls;
-	using Borland.Vcl.Forms;
-	using Borland.Vcl.Dialogs;
-	using Borland.Vcl.StdCtrls;
-	using Borland.Vcl.ExtCtrls;
 	
 	/// <summary>
 	/// About box made of one tab sheet per team, each holding an image, a label and a memo; the

@@ -40,16 +40,16 @@ namespace ImpDestDlg
                 // resize; when that group is already listed, the last row stays unassigned.
                 m_TemplateList = new TLra_ChartTemplate [((m_CategoryList.Count) + 1)][];
                 if (tmpm_TemplateList != null)
-                    Array.Copy(tmpm_TemplateList, m_TemplateList, Borland.Vcl.Units.Math.Min(tmpm_TemplateList.Length, (m_CategoryList.Count) + 1));
+                    Array.Copy(tmpm_TemplateList, m_TemplateList, global::System.Math.Min(tmpm_TemplateList.Length, (m_CategoryList.Count) + 1));
                 for (int i1 = 0; i1 <= m_CategoryList.Count - 1; i1 += 1)
                 {
                     monitorcount = MyIniFile.ReadInteger(m_CategoryList[i1], "NumGraphs", 0);
                     TLra_ChartTemplate[] tmpm_TemplateList1 = m_TemplateList[i1];
                     // Negative NumGraphs values are clamped to an empty row instead of throwing on
                     // array creation.
-                    m_TemplateList[i1] = new TLra_ChartTemplate [Borland.Vcl.Units.Math.Max(monitorcount, 0)];
+                    m_TemplateList[i1] = new TLra_ChartTemplate [global::System.Math.Max(monitorcount, 0)];
                     if (tmpm_TemplateList1 != null && monitorcount > 0)
-                        Array.Copy(tmpm_TemplateList1, m_TemplateList[i1], Borland.Vcl.Units.Math.Min(tmpm_TemplateList1.Length, monitorcount));
+                        Array.Copy(tmpm_TemplateList1, m_TemplateList[i1], global::System.Math.Min(tmpm_TemplateList1.Length, monitorcount));
                     for (int j1 = 0; j1 <= monitorcount - 1; j1 += 1)
                     {
                         // Keys are Graph0 .. Graph(n-1); a missing key yields an empty name, and
@@ -97,7 +97,7 @@ namespace ImpDestDlg
                 TLra_ChartTemplate[] tmpm_TemplateList = m_TemplateList[m_CategoryList.Count];
                 m_TemplateList[m_CategoryList.Count] = new TLra_ChartTemplate[1];
                 if (tmpm_TemplateList != null)
-                    Array.Copy(tmpm_TemplateList, m_TemplateList[m_CategoryList.Count], Borland.Vcl.Units.Math.Min(tmpm_TemplateList.Length, 1));
+                    Array.Copy(tmpm_TemplateList, m_TemplateList[m_CategoryList.Count], global::System.Math.Min(tmpm_TemplateList.Length, 1));
                 m_TemplateList[m_CategoryList.Count][0] = new LraChart.TLra_ChartTemplate();
                 m_TemplateList[m_CategoryList.Count][0].ChartTitle = LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT;
                 m_TemplateList[m_CategoryList.Count][0].EventType = "Cust1Mon";
@@ -111,7 +111,7 @@ namespace ImpDestDlg
                 // [1..3].
                 m_TemplateList[i] = new TLra_ChartTemplate [(m_TemplateList[i].Length + 1)];
                 if (tmpm_TemplateList != null)
-                    Array.Copy(tmpm_TemplateList, m_TemplateList[i], Borland.Vcl.Units.Math.Min(tmpm_TemplateList.Length, m_TemplateList[i].Length + 1));
+                    Array.Copy(tmpm_TemplateList, m_TemplateList[i], global::System.Math.Min(tmpm_TemplateList.Length, m_TemplateList[i].Length + 1));
                 for (j = m_TemplateList[i].Length - 1; j >= 1; j += -1)
                 {
                     m_TemplateList[i][j] = m_TemplateList[i][j - 1];

@@ -26,8 +26,6 @@ using Analysis.ScriptingEngine;
 using Analysis.SLA.Utilities;
 using ADODB;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -46,7 +44,6 @@ using LraUIUtilities;
 using Analysis.UI.Common.UserControls;
 using Analysis.Services.ScriptViewer.Script.Data;
 using Analysis.Services.ScriptViewer.Script.Data.Action;
-using Borland.Vcl.ComCtrls;
 using Analysis.Services.ScriptViewer.Script.Data.Common;
 using Analysis.Services.ScriptViewer.Script.Data.Event;
 using Analysis.Services.ScriptViewer.Script.Data.Function;
@@ -55,7 +52,6 @@ using Analysis.Services.ScriptViewer.Script.Data.LRThinkTime;
 using Analysis.Services.ScriptViewer.Script.Data.Segment;
 using Analysis.Services.ScriptViewer.Script.Data.Transaction;
 using Analysis.Services.ScriptViewer.Script.Data.XmlComment;
-using Borland.Vcl.Dialogs;
 using Analysis.CppParser;
 namespace ImpExtDataDlg
 {
@@ -78,7 +74,7 @@ namespace ImpExtDataDlg
             FInstanceTypeHandle = typeof(TMainImpDlg).TypeHandle;
             // Chains to TAForm's metaclass so class-level lookups that this stub does not handle
             // reach the base form.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTMainImpDlg()
          {
@@ -92,7 +88,7 @@ namespace ImpExtDataDlg
          /// Owner-only factory. It returns a new TMainImpDlg owned by AOwner, which governs the
          /// form's lifetime.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TMainImpDlg(AOwner);
             return result;
@@ -101,7 +97,7 @@ namespace ImpExtDataDlg
          /// Full factory. Dummy and e are forwarded exactly as received; callers that omit them get
          /// 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TMainImpDlg(AOwner, Dummy, e);
             return result;

@@ -19,7 +19,7 @@ namespace ImpExtDataDlg
 	/// becomes 2 once Finish is accepted, and RestoreAfterFaile moves it back to 1.
 	/// </summary>
 	[Borland.Delphi.TUnitName("ImpExtDataDlg")]
-	public class TMainImpDlg : LraBaseForm.TAForm
+	public partial class TMainImpDlg : LraBaseForm.TAForm
 	{
 		public Borland.Vcl.TButton btnBack;
 		public Borland.Vcl.TButton btnNext;

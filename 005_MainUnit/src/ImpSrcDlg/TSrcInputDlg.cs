@@ -1,7 +1,7 @@
 namespace ImpSrcDlg
 {
 	[global::Borland.Delphi.TUnitNameAttribute("ImpSrcDlg")]
-	public class TSrcInputDlg : LraBaseForm.TAForm
+	public partial class TSrcInputDlg : LraBaseForm.TAForm
 	{
 		private const uint LB_SETHORIZONTALEXTENT = 0x0194;
 		private const uint LB_SETCURSEL = 0x0186;
@@ -976,7 +976,7 @@ namespace ImpSrcDlg
 		}
 		
 		[global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TSrcInputDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(default(int))] int Dummy, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.DefaultParameterValue(default(global::Borland.Vcl.TCustomForm.TDynamicCreateConstructorType))] global::Borland.Vcl.TCustomForm.TDynamicCreateConstructorType CreateNew) : base(AOwner, Dummy, CreateNew)
+		public TSrcInputDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(default(int))] int Dummy, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.DefaultParameterValue(default(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310))] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 CreateNew) : base(AOwner, Dummy, CreateNew)
 		{
 		}
 		

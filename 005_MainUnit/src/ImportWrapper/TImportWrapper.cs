@@ -152,7 +152,7 @@ namespace ImportWrapper
             TObjectHelper.Free(this);
         }
 
-        public TType ClassType()
+        public TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -167,7 +167,7 @@ namespace ImportWrapper
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        public static TType ClassParent(TImportWrapper Self)
+        public static TClass ClassParent(TImportWrapper Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -177,7 +177,7 @@ namespace ImportWrapper
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TImportWrapper Self, TType AClass)
+        public static bool InheritsFrom(TImportWrapper Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -22,7 +22,7 @@ namespace IndeterminateProgressForm
 			{
 				this.FInstanceTypeHandle = typeof(TIndeterminateProgressForm).TypeHandle;
 				// The parent must be TAForm's metaclass for inherited lookups.
-				base.FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Type;
+				base.FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
 			} //Create
 			
 			static MetaTIndeterminateProgressForm()
@@ -37,7 +37,7 @@ namespace IndeterminateProgressForm
 				return new TIndeterminateProgressForm(AOwner);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// Dummy defaults to 0 and p2 to its NULL member. Both go to the constructor
 				// unchanged.

@@ -8,7 +8,6 @@ namespace IndeterminateProgressForm
 	using Borland.Vcl;
 	using AnalysisIconsForm.Units;
 	using Borland.Delphi;
-	using Borland.Vcl.Samples.Spin;
 	using RG_AnalysisInjector;
 	using RCW_PCLogger;
 	using RG_AnalysisInterfaces;
@@ -17,7 +16,7 @@ namespace IndeterminateProgressForm
 	using Lra_Functions.Units;
 	
 	[global::Borland.Delphi.TUnitNameAttribute("IndeterminateProgressForm")]
-	public class TIndeterminateProgressForm : global::LraBaseForm.TAForm
+	public partial class TIndeterminateProgressForm : global::LraBaseForm.TAForm
 	{
 		
 		public global::Borland.Vcl.TLabel BigText;
@@ -56,13 +55,13 @@ namespace IndeterminateProgressForm
 			WaitNotificationLabel.Alignment = ((global::Borland.Vcl.TAlignment) ( global::Borland.Vcl.TAlignment.taCenter) );
 			// Every other method logs through m_pLogger, so they all rely on FormCreate having run
 			// first.
-			m_pLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(global::PCLoggerFactory.TPCLoggerSingleton.TLogComponent.lcAnalysis, "Analysis");
+			m_pLogger = global::PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 		
 		public void FormShow(object Sender)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.FormShow has started.", "", ((int) ( -1) ));
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logPARAM, "TIndeterminateProgressForm.FormShow calling to the inherited user control.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.FormShow has started.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.FormShow calling to the inherited user control.", "", ((int) ( -1) ));
 			// The bar is set to 1 before any TaskUpdate arrives. After that, SetTaskProgress
 			// drives it.
 			m_ProgressBar.Position = 1;
@@ -73,7 +72,7 @@ namespace IndeterminateProgressForm
 				// 1.
 				m_AnalysisThumbnailsInjector.Resume();
 			}
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.FormShow has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.FormShow has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void FormDestroy(object Sender)
@@ -82,12 +81,12 @@ namespace IndeterminateProgressForm
 		
 		public void CancelBtnClick(object Sender)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.CancelBtnClick has started.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.CancelBtnClick has started.", "", ((int) ( -1) ));
 			// Only a Yes answer cancels. Answering No leaves the generation running with the form
 			// unchanged.
 			if (( (int) (global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(((string) ( global::Borland.Delphi.Units.System.LoadResString(typeof(global::RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgCancelMsg")) ), ((global::Borland.Vcl.TMsgDlgType) ( global::Borland.Vcl.TMsgDlgType.mtConfirmation) ), ((global::Borland.Vcl.TMsgDlgButtons) ( global::Borland.Vcl.TMsgDlgButtons.mbYes | global::Borland.Vcl.TMsgDlgButtons.mbNo) ), ((global::System.Int32) ( -1) ))) == (int) (global::Borland.Vcl.TModalResult.mrYes) )) 
 			{
-				m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.CancelBtnClick: User confirmed cancelation.", "", ((int) ( -1) ));
+				m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.CancelBtnClick: User confirmed cancelation.", "", ((int) ( -1) ));
 				// This only raises a flag for the injector to check. The dialog stays open until
 				// the TasksFinished handler sets ModalResult. The button is disabled so the
 				// confirmation cannot be asked a second time.
@@ -96,84 +95,84 @@ namespace IndeterminateProgressForm
 				WaitNotificationLabel.Alignment = ((global::Borland.Vcl.TAlignment) ( global::Borland.Vcl.TAlignment.taCenter) );
 				CancelBtn.Enabled = ((bool) ( false) );
 			}
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.CancelBtnClick has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.CancelBtnClick has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void SetCaption(global::System.String Cap)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetCaption has entered with Cap=" + ((string) ( Cap) ), "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetCaption has entered with Cap=" + ((string) ( Cap) ), "", ((int) ( -1) ));
 			Caption = ((string) ( Cap) );
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetCaption has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetCaption has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void SetBigText(global::System.String sText)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetBigText has entered with sText=" + ((string) ( sText) ), "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetBigText has entered with sText=" + ((string) ( sText) ), "", ((int) ( -1) ));
 			BigText.Visible = ((bool) ( true) );
 			BigText.Caption = ((string) ( sText) );
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetBigText has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetBigText has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void SetTaskProgress(global::RG_AnalysisInjector.TaskEventArgs taskEventArgs)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTaskProgress has entered.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTaskProgress has entered.", "", ((int) ( -1) ));
 			// Each update replaces the task text. Only the latest task is shown.
 			CurTaskLabel.Caption = ((string) ( taskEventArgs.Task) );
 			// Percent is assigned straight to Position, so the bar follows whatever scale the
 			// injector reports.
 			m_ProgressBar.Position = ((int) ( taskEventArgs.Percent) );
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTaskProgress has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTaskProgress has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void SetTasksFinished()
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTasksFinished has entered.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTasksFinished has entered.", "", ((int) ( -1) ));
 			// Only CancelBtnClick sets IsUserAborted, and only after the user confirms. So
 			// mrCancel here means a confirmed cancel, and every other finish returns mrOk.
 			if (m_AnalysisThumbnailsInjector.IsUserAborted)
 			{
-				m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTasksFinished: m_AnalysisThumbnailsInjector.IsUserAborted = True. Assigning (ModalResult := mrCancel)", "", ((int) ( -1) ));
+				m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTasksFinished: m_AnalysisThumbnailsInjector.IsUserAborted = True. Assigning (ModalResult := mrCancel)", "", ((int) ( -1) ));
 				ModalResult = ((global::Borland.Vcl.TModalResult) ( global::Borland.Vcl.TModalResult.mrCancel) );
 			}
 			else
 			{
-				m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTasksFinished: m_AnalysisThumbnailsInjector.IsUserAborted = False. Assigning (ModalResult := mrOK)", "", ((int) ( -1) ));
+				m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTasksFinished: m_AnalysisThumbnailsInjector.IsUserAborted = False. Assigning (ModalResult := mrOK)", "", ((int) ( -1) ));
 				ModalResult = ((global::Borland.Vcl.TModalResult) ( global::Borland.Vcl.TModalResult.mrOk) );
 			}
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetTasksFinished has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetTasksFinished has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void SetNotifyTaskFailure(global::System.String str)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetNotifyTaskFailure has started with str = " + ((string) ( str) ), "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetNotifyTaskFailure has started with str = " + ((string) ( str) ), "", ((int) ( -1) ));
 			// The message reads as the first failure text, a line break, str, a line break, then
 			// the second failure text. The modal error box blocks until OK is pressed.
 			global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(((string) ( global::Borland.Delphi.Units.System.LoadResString(typeof(global::RG_Constants.Units.RG_Constants), "RG_Constants:rgThumbnailsGenerationFailure1") + "\r\n" + str + "\r\n" + global::Borland.Delphi.Units.System.LoadResString(typeof(global::RG_Constants.Units.RG_Constants), "RG_Constants:rgThumbnailsGenerationFailure2") ) ), ((global::Borland.Vcl.TMsgDlgType) ( global::Borland.Vcl.TMsgDlgType.mtError) ), ((global::Borland.Vcl.TMsgDlgButtons) ( global::Borland.Vcl.TMsgDlgButtons.mbOK) ), ((global::System.Int32) ( -1) ));
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetNotifyTaskFailure has ended", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetNotifyTaskFailure has ended", "", ((int) ( -1) ));
 		}
 		
 		public void SetData(global::RG_AnalysisInjector.TRG_AnalysisInjector analysisInjectorObj)
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetData has entered.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetData has entered.", "", ((int) ( -1) ));
 			// SetData stores the reference and subscribes all three handlers. Calling it twice
 			// with the same injector subscribes them twice. The AnalysisThumbnailsInjector setter
 			// stores the reference without subscribing.
 			m_AnalysisThumbnailsInjector = ((global::RG_AnalysisInjector.TRG_AnalysisInjector) ( analysisInjectorObj) );
 			if (( (object) (m_AnalysisThumbnailsInjector) != (object) (null) ))
 			{
-				m_pLogger.Log(global::RCW_PCLogger.LogLevel.logPARAM, "TIndeterminateProgressForm.SetData: m_AnalysisThumbnailsInjector <> nil. Performing events registration.", "", ((int) ( -1) ));
+				m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetData: m_AnalysisThumbnailsInjector <> nil. Performing events registration.", "", ((int) ( -1) ));
 				m_AnalysisThumbnailsInjector.TaskUpdate += new global::RG_AnalysisInjector.TaskUpdateEventHandler(SetTaskProgress);
 				// Once TasksFinished sets ModalResult, the modal dialog closes. The abort flag
 				// then decides whether the caller gets mrCancel or mrOk.
 				m_AnalysisThumbnailsInjector.TasksFinished += new global::RG_AnalysisInjector.TasksFinishedEventHandler(SetTasksFinished);
 				m_AnalysisThumbnailsInjector.NotifyTaskFailure += new global::RG_AnalysisInjector.TaskNotifyFailureEventHandler(SetNotifyTaskFailure);
 			}
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.SetData has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.SetData has ended.", "", ((int) ( -1) ));
 		}
 		
 		public void UnregisterEventHandlers()
 		{
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.UnregisterEventHandlers has started.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.UnregisterEventHandlers has started.", "", ((int) ( -1) ));
 			if (( (object) (m_AnalysisThumbnailsInjector) != (object) (null) ))
 			{
 				// Each handler is removed only when the event currently holds a delegate. The new
@@ -193,7 +192,7 @@ namespace IndeterminateProgressForm
 					m_AnalysisThumbnailsInjector.NotifyTaskFailure -= new global::RG_AnalysisInjector.TaskNotifyFailureEventHandler(SetNotifyTaskFailure);
 				}
 			}
-			m_pLogger.Log(global::RCW_PCLogger.LogLevel.logDEBUG, "TIndeterminateProgressForm.UnregisterEventHandlers has ended.", "", ((int) ( -1) ));
+			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.UnregisterEventHandlers has ended.", "", ((int) ( -1) ));
 		}
 		[global::System.ComponentModel.Browsable(false)]
 		public global::RG_AnalysisInjector.TRG_AnalysisInjector AnalysisThumbnailsInjector
@@ -246,7 +245,7 @@ namespace IndeterminateProgressForm
 		{
 		}
 		[global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TIndeterminateProgressForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue((System.Int32)0)] System.Int32 Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(default(global::Borland.Vcl.TCustomForm.TFormTemplate))] global::Borland.Vcl.TCustomForm.TFormTemplate ATmpl) : base(AOwner, Dummy, ATmpl)
+		public TIndeterminateProgressForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue((System.Int32)0)] System.Int32 Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(default(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310))] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 ATmpl) : base(AOwner, Dummy, ATmpl)
 		{
 		}
 	}

@@ -34,10 +34,3 @@ namespace LRASimpleProgressForm {
         }
     }
 }
-namespace LRASimpleProgressForm.Units {
-    public static class LRASimpleProgressForm {
-        
-        static LRASimpleProgressForm() {
-        }
-    }
-}

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using LRTypes;
 using Borland.Delphi;
-using Borland.Delphi.System;
 
 namespace LRTreeForm
 {
@@ -52,8 +51,8 @@ namespace LRTreeForm
       Borland.Delphi.TObjectHelper.Free(this);
     }
 
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]    public ClassHandle ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
-    [Borland.Delphi.TMethodAttribute(4)]
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]    public TClass ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string ClassName(TTemplateFilterInfo.TemplateFilterInfoClass Self)
     {
       string Result;
@@ -62,7 +61,7 @@ namespace LRTreeForm
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   bool ClassNameIs(TTemplateFilterInfo.TemplateFilterInfoClass Self, [In] string Name)
     {
       bool Result;
@@ -71,36 +70,36 @@ namespace LRTreeForm
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]
-    public static   ClassHandle ClassParent(TTemplateFilterInfo.TemplateFilterInfoClass Self)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]
+    public static   TClass ClassParent(TTemplateFilterInfo.TemplateFilterInfoClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Type ClassInfo(TTemplateFilterInfo.TemplateFilterInfoClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    public static   bool InheritsFrom(TTemplateFilterInfo.TemplateFilterInfoClass Self, ClassHandle AClass)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static   bool InheritsFrom(TTemplateFilterInfo.TemplateFilterInfoClass Self, TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Reflection.MemberInfo MethodAddress(TTemplateFilterInfo.TemplateFilterInfoClass Self, [In] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string MethodName(TTemplateFilterInfo.TemplateFilterInfoClass Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -153,7 +153,7 @@ namespace LRTreeForm
                             CurInpResults[MaxResIndex - 1] = MainUnit.Units.MainUnit.MainForm.ResultManager.GetResult(0);
                             if (MaxResIndex == 0)
                                 Lra_Functions.Units.Lra_Functions.MyMessageBox(
-                                    global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants),"LraConstants:SELECT_RESULT"), 
+                                    global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants),"LraConstants:SELECT_RESULT"), 
                                     Borland.Vcl.Units.Forms.Application.Title, 48);
                             else
                             {
@@ -492,7 +492,7 @@ namespace LRTreeForm
         public void SetSAMode(bool bSA)
         {
             m_SAmode = bSA;
-            btnOpen.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::LraConstants.Units.LraConstants), "LraConstants:ADD_GRAPH");
+            btnOpen.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:ADD_GRAPH");
         }
 
         public void SetExtMode(bool aIsExtModeActive)

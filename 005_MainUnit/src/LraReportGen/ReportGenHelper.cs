@@ -12,7 +12,7 @@ namespace LraReportGen
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTLra_ReportGen : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTLra_ReportGen : Borland.Delphi.TClass
 		{
 			internal static MetaTLra_ReportGen FFactory;
 			
@@ -42,7 +42,7 @@ namespace LraReportGen
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTLra_ReportGenObj : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTLra_ReportGenObj : Borland.Delphi.TClass
 		{
 			internal static MetaTLra_ReportGenObj FFactory;
 			

@@ -127,7 +127,7 @@ namespace LraReportGen {
             // The graph prefixes are loaded once here. Objects added later share this loaded list.
             GetGraphsReportPrefix();
             bEnableExcel = true;
-            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.TModuleName.mtXML, "Analysis");
+            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
 
         public virtual void Dispose() {
@@ -225,7 +225,7 @@ namespace LraReportGen {
                 sHtmlPath = sHtmlPath + Borland.Delphi.Units.System.Copy(sSlash, 1, ((sSlash != null) ? sSlash.Length : 0) - ((sExt != null) ? sExt.Length : 0));
                 if (!Borland.Vcl.Units.FileCtrl.DirectoryExists(sHtmlPath)) {
                     if (!Lra_Functions.Units.Lra_Functions.CreatePath(sHtmlPath)) {
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.ERROR2, ("TLra_ReportGen.CreateReport: Can't create path: " + sHtmlPath), "", -1);
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, ("TLra_ReportGen.CreateReport: Can't create path: " + sHtmlPath), "", -1);
                         throw new System.Exception(Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.CANT_CR_HTML_DIR));
                     }
                 } else { Lra_Functions.Units.Lra_Functions.DeleteAllFilesInDir(sHtmlPath, false); }
@@ -433,7 +433,7 @@ namespace LraReportGen {
                 LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.llError, sLog);
                 Lra_Functions.Units.Lra_Functions.MyMessageBox(sLog, Borland.Vcl.Units.Forms.Application.Title, 0x10);
                 if (m_pLogger != null) {
-                    m_pLogger.Log(RCW_PCLogger.LogLevel.ERROR2, "TLra_ReportGen.CreateReport: Could not create report. See exception.", E);
+                    m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TLra_ReportGen.CreateReport: Could not create report. See exception.", E);
                 }
             }
             return Result;
@@ -544,7 +544,7 @@ namespace LraReportGen {
                     }
                 }
             } catch (System.Exception E) {
-                PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.TModuleName.mtXML, "Analysis").Log(RCW_PCLogger.LogLevel.ERROR2, "TLra_ReportGen.UpdateHtmlReportSummary: Could not create report. See exception.", E);
+                PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis").Log(RCW_PCLogger.LogLevel.LogError, "TLra_ReportGen.UpdateHtmlReportSummary: Could not create report. See exception.", E);
                 returnValue = -4;
             }
             return returnValue;

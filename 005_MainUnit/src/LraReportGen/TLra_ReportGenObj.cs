@@ -6,7 +6,7 @@ namespace LraReportGen {
     /// <summary>
     /// TLra_ReportGenObj
     /// </summary>
-    public class TLra_ReportGenObj {
+    public partial class TLra_ReportGenObj {
         
         internal PCLoggerFactory.TPCLoggerSingleton m_pLogger;
         protected internal LRView.TLra_TabView m_TabView;
@@ -20,7 +20,7 @@ namespace LraReportGen {
         /// </summary>
         public TLra_ReportGenObj(LRView.TLra_TabView TabView) {
             this.m_TabView = TabView;
-            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaTPCLoggerSingleton.Instance, "Analysis");
+            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
         
         /// <summary>
@@ -55,10 +55,10 @@ namespace LraReportGen {
                 // for the export.
                 _gridForm = new GridViewFrm.TGridViewForm(/* AOwner */ Borland.Vcl.Units.Forms.Application, /* AView */ m_TabView.GetChartDocument(), /* ABiStatsView */ true);
                 try {
-                    ValdeRio.TLra_GridToExcel _LraGridToExcel;
+                    ValdeRio.TGalratra_GridToExcel _LraGridToExcel;
                     // ShowFun false here and in ExportExcel keeps the export from showing its own
                     // interface during report generation.
-                    _LraGridToExcel = new ValdeRio.TLra_GridToExcel(/* GridToExel */ _gridForm.Grid, /* ShowFun */ false, /* TableStored */ 0);
+                    _LraGridToExcel = new ValdeRio.TGalratra_GridToExcel(/* GridToExel */ _gridForm.Grid, /* ShowFun */ false, /* TableStored */ 0);
                     try {
                         _LraGridToExcel.ExportExcel(/* fileName_ */ filename, /* ShowFun */ false);
                     }
@@ -152,7 +152,7 @@ namespace LraReportGen {
                 // The outer catch then reports false, and nothing has been written yet.
                 Borland.Delphi.Units.System.AssignFile(ref _Htmllog, fileName);
                 Borland.Delphi.Units.System.Rewrite(_Htmllog);
-                Borland.Delphi.Units.System.IOTest();
+                Borland.Delphi.Units.System.CheckIOResult();
                 try {
                     // _FileName becomes the extension without its dot. For "C:\out\graph.html",
                     // AnsiStrRScan yields ".html" and copying from position 2 leaves "html".
@@ -439,7 +439,7 @@ namespace LraReportGen {
                                 SpecialImg.ClearTempBMP();
                             }
                             catch (System.Exception E) {
-                                m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "TLra_ReportGenObj.CreateReportFormatPngCreateReport: Error while creating graph image.", /* ex */ E);
+                                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TLra_ReportGenObj.CreateReportFormatPngCreateReport: Error while creating graph image.", /* ex */ E);
                                 throw;
                             }
                             // As with the spreadsheet, the img src is the bare file name, so the
@@ -725,7 +725,7 @@ namespace LraReportGen {
                     // Closing runs even if writing throws, so the file handle is never left open.
                     // The IOTest after it turns a failed close into an exception.
                     Borland.Delphi.Units.System.CloseFile(_Htmllog);
-                    Borland.Delphi.Units.System.IOTest();
+                    Borland.Delphi.Units.System.CheckIOResult();
                 }
                 // True is reached only when every write and the close succeeded. Any exception is
                 // logged as a warning and gives false.
@@ -814,7 +814,7 @@ namespace LraReportGen {
                 // cast.
                 Persist = System.Activator.CreateInstance(SLAPersistencyHelperAssemblyName, SLAPersistencyHelperTypeName).Unwrap() as SLAEnginePersistencyInf.ISLAPersistencyHelper;
                 {
-                    Persist.PersistAndFormatSLAResultsDocument(Doc, NewFileName, SLAResultsHTMLFormatterInf.TSLAResultsFormatType.hft_Full);
+                    Persist.PersistAndFormatSLAResultsDocument(Doc, NewFileName, SLAResultsHTMLFormatterInf.TSLAResultsFormatType.TSLAResultsFormatType_XML);
                 }
                 Borland.Vcl.Units.Windows.DeleteFile(System.IO.Path.ChangeExtension(NewFileName, ".xml"));
                 Borland.Vcl.Units.Windows.DeleteFile(System.IO.Path.ChangeExtension(NewFileName, ".def"));

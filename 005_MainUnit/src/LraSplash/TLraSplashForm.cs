@@ -58,7 +58,7 @@ namespace LraSplash
 		}
 		
 		[global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TLraSplashForm(System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.caNone)] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 createMode) : 
+		public TLraSplashForm(System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue(global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 createMode) : 
 				base(AOwner, Dummy, createMode)
 		{
 		}

@@ -22,7 +22,7 @@ namespace LraSummary
 			{
 				this.FInstanceTypeHandle = typeof(TLrSummaryForm).TypeHandle;
 				// Links to the tab view's metaclass.
-				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Type;
+				base.FClassParent = LRView.TLra_TabView.__n26522600a820134e5e6bb0c6.Instance;
 			} //Create
 			
 			static MetaTLrSummaryForm()
@@ -36,7 +36,7 @@ namespace LraSummary
 				return new TLrSummaryForm(AOwner);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// Dummy and p2 keep their default values (0 and NULL) when callers omit them.
 				return new TLrSummaryForm(AOwner, Dummy, p2);

@@ -267,7 +267,7 @@ namespace LraSummary
 		)
 		{
 			Borland.Vcl.TSaveDialog SaveDialog;
-			ValdeRio.TLra_GridToExcel ToExcel;
+			ValdeRio.TGalratra_GridToExcel ToExcel;
 			Borland.Vcl.TStringGrid tmpgrid;
 			SaveDialog = new Borland.Vcl.TSaveDialog(this);
 			try
@@ -292,7 +292,7 @@ namespace LraSummary
 					else
 					{
 						tmpgrid = Lra_Functions.Units.Lra_Functions.TwoDimArrayToStringGrid(ArToExport);
-						ToExcel = new ValdeRio.TLra_GridToExcel(tmpgrid,false);
+						ToExcel = new ValdeRio.TGalratra_GridToExcel(tmpgrid,false);
 						try
 						{
 							ToExcel.GridFirstLineIsColumnHeaders = false;

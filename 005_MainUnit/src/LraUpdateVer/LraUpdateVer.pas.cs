@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using Borland.Delphi.System;
-using Borland.Vcl.SysUtils;
 
 namespace LraUpdateVer
 {
@@ -13,7 +11,7 @@ namespace LraUpdateVer
     }
 
     [Borland.Delphi.TUnitNameAttribute("LraUpdateVer")]
-    public class TConvertDimToIdsRec
+    public partial class TConvertDimToIdsRec
     {
         public string FromTableName;
         public string ToTableName;
@@ -23,7 +21,7 @@ namespace LraUpdateVer
     }
 
     [Borland.Delphi.TUnitNameAttribute("LraUpdateVer")]
-    public class TPathStringToMsrPathInfo : GeneralClasses.TMapStrToData
+    public partial class TPathStringToMsrPathInfo : GeneralClasses.TMapStrToData
     {
         /// <summary>
         /// Lookup only: passing false to GetData means the base map gets no new entry for
@@ -99,7 +97,7 @@ namespace LraUpdateVer
     }
 
     [Borland.Delphi.TUnitNameAttribute("LraUpdateVer")]
-    public class TMsrPathInfo
+    public partial class TMsrPathInfo
     {
         public int TreePathID;
         public string PathString;

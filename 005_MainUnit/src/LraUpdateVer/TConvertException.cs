@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;        
 
 namespace LraUpdateVer
 {         
@@ -14,11 +13,11 @@ namespace LraUpdateVer
     /// exception without throwing it, so the caller must raise the result. Self is forwarded
     /// unchanged to ExceptionHelper.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmt(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateHelp(TConvertException.ConvertExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmtHelp(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateRes(TConvertException.ConvertExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateResFmt(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmt(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateHelp(TConvertException.ConvertExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmtHelp(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateRes(TConvertException.ConvertExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateResFmt(TConvertException.ConvertExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
     /// <summary>
     /// Delphi-style Free, forwarded to TObjectHelper; this method has no logic of its own.
     /// </summary>
@@ -27,12 +26,12 @@ namespace LraUpdateVer
       Borland.Delphi.TObjectHelper.Free(this);
     }
 
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]    public ClassHandle ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]    public TClass ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
     /// <summary>
     /// Class-level helpers take the class reference as Self instead of an instance, so they answer
     /// for whatever class reference the caller passes.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string ClassName(TConvertException.ConvertExceptionClass Self)
     {
       string Result;
@@ -41,7 +40,7 @@ namespace LraUpdateVer
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   bool ClassNameIs(TConvertException.ConvertExceptionClass Self, [In] string Name)
     {
       bool Result;
@@ -50,36 +49,36 @@ namespace LraUpdateVer
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]
-    public static   ClassHandle ClassParent(TConvertException.ConvertExceptionClass Self)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]
+    public static   TClass ClassParent(TConvertException.ConvertExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Type ClassInfo(TConvertException.ConvertExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    public static   bool InheritsFrom(TConvertException.ConvertExceptionClass Self, ClassHandle AClass)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static   bool InheritsFrom(TConvertException.ConvertExceptionClass Self, TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Reflection.MemberInfo MethodAddress(TConvertException.ConvertExceptionClass Self, [In] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string MethodName(TConvertException.ConvertExceptionClass Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

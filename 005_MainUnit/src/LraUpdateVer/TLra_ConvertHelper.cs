@@ -10,9 +10,7 @@ using ErrPrcsr.Units;
 using LraGlobals.Units;
 using Workarounds.Units;
 using Borland.Vcl.Units;
-using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
-using IComponentVirtuals = Borland.Vcl.__n540d45434920155a96117943;
-using IPersistentVirtuals = Borland.Vcl.__n55dcf512b8b3d981086a5e3e;
+using TClass = Borland.Delphi.TClass;
 
 namespace LraUpdateVer {
 [Borland.Delphi.TUnitNameAttribute("LraUpdateVer")]
@@ -427,49 +425,49 @@ public partial class TLra_ConvertHelper : System.ComponentModel.Component, IComp
   /// <summary>
   /// Class methods take the class reference type ap as Self instead of an instance.
   /// </summary>
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string ClassName(TLra_ConvertHelper.ap Self) {
     string Result;
     Result = Borland.Delphi.TObjectHelper.ClassName(Self);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool ClassNameIs(TLra_ConvertHelper.ap Self, [System.Runtime.InteropServices.In] string Name) {
     bool Result;
     Result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static TClass ClassParent(TLra_ConvertHelper.ap Self) {
     TClass Result;
     Result = Borland.Delphi.TObjectHelper.ClassParent(Self);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Type ClassInfo(TLra_ConvertHelper.ap Self) {
     System.Type Result;
     Result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool InheritsFrom(TLra_ConvertHelper.ap Self, TClass AClass) {
     bool Result;
     Result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Reflection.MemberInfo MethodAddress(TLra_ConvertHelper.ap Self, [System.Runtime.InteropServices.In] string AName) {
     System.Reflection.MemberInfo Result;
     Result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     return Result;
   }
   
-  [Borland.Delphi.TMethodAttribute(4U)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string MethodName(TLra_ConvertHelper.ap Self, System.Reflection.MemberInfo ACode) {
     string Result;
     Result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -517,12 +515,12 @@ public partial class TLra_ConvertHelper : System.ComponentModel.Component, IComp
     /// Factory overloads so the framework can create instances with or without an owner from the
     /// class reference.
     /// </summary>
-    public virtual object __n44d8890f883820620ec58307( System.ComponentModel. Component AOwner) {
+    public virtual object Create( System.ComponentModel. Component AOwner) {
       object Result = new TLra_ConvertHelper(AOwner);
       return Result;
     }
     
-    public virtual object __n44d8890f883820620ec58307() {
+    public virtual object Create() {
       object Result = new TLra_ConvertHelper();
       return Result;
     }

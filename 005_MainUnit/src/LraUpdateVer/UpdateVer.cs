@@ -22,7 +22,7 @@ namespace LraUpdateVer
 			{
 				this.FInstanceTypeHandle = typeof(TLra_ConvertVersion).TypeHandle;
 				// Links to the TThread metaclass.
-				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Type;
+				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Instance;
 			} //Create
 			
 			static MetaTLra_ConvertVersion()
@@ -58,7 +58,7 @@ namespace LraUpdateVer
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTConvertDimToIdsRec : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTConvertDimToIdsRec : Borland.Delphi.TClass
 		{
 			internal static MetaTConvertDimToIdsRec FFactory;
 			
@@ -97,7 +97,7 @@ namespace LraUpdateVer
 			{
 				this.FInstanceTypeHandle = typeof(TPathStringToMsrPathInfo).TypeHandle;
 				// Without this parent link, lookups from this class would not reach TMapStrToData.
-				base.FClassParent = GeneralClasses.TMapStrToData.__nd057406996e76e82b27f1b6d.Type;
+				base.FClassParent = GeneralClasses.TMapStrToData.__nd057406996e76e82b27f1b6d.Instance;
 			} //Create
 			
 			static MetaTPathStringToMsrPathInfo()
@@ -121,7 +121,7 @@ namespace LraUpdateVer
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTMsrPathInfo : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTMsrPathInfo : Borland.Delphi.TClass
 		{
 			internal static MetaTMsrPathInfo FFactory;
 			

@@ -16,7 +16,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
 
     if (createWordReportRet)
     {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport has entered.");
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport has entered.");
 
         LRView.TRg_ItemRec[] visibleCharts = null;
         string appPath = String.Empty;
@@ -74,18 +74,18 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
 
                 AnaRepPreferences.SetRGLibPrefs(this.ReportPreferences);
                 LoadPrevRepSettings(AnaRepPreferences);
-                if (Borland.Delphi.Units.System.strcmp(ReportPreferences.OutputDir, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(ReportPreferences.OutputDir, "") == 0)
                 {
                     ReportPreferences.OutputDir = Borland.Vcl.Units.SysUtils.ExtractFilePath(ResultManager.WorkSpacePath);
                 }
                 // The images go into an "Images" subfolder of the output dir when no images dir is
                 // set or when it equals the output dir. This matters because the finally block
                 // deletes the images dir and all its files.
-                if (Borland.Delphi.Units.System.strcmp(ReportPreferences.ImagesDir, Borland.Vcl.Units.SysUtils.EmptyStr) == 0 || Borland.Delphi.Units.System.strcmp(ReportPreferences.ImagesDir, ReportPreferences.OutputDir) == 0)
+                if (Borland.Delphi.Units.System.CompareStr(ReportPreferences.ImagesDir, Borland.Vcl.Units.SysUtils.EmptyStr) == 0 || Borland.Delphi.Units.System.CompareStr(ReportPreferences.ImagesDir, ReportPreferences.OutputDir) == 0)
                 {
                     ReportPreferences.ImagesDir = ReportPreferences.OutputDir + "Images" + "\\";
                 }
-                if (Borland.Delphi.Units.System.strcmp(ReportPreferences.RepFileName, "") == 0)
+                if (Borland.Delphi.Units.System.CompareStr(ReportPreferences.RepFileName, "") == 0)
                 {
                     ReportPreferences.RepFileName = "Report.doc";
                 }
@@ -161,7 +161,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                 while (Lra_Functions.Units.Lra_Functions.IsFileInUse(ReportPreferences.OutputDir + ReportPreferences.RepFileName))
                 {
                     fileInUseMsg = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgFileInUse"), new object[] { ReportPreferences.RepFileName });
-                    if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(fileInUseMsg, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgButton.mbOK), (int)(Borland.Vcl.TMsgDlgButton.mbCancel)), -1) != Borland.Vcl.TModalResult.mrOk)
+                    if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(fileInUseMsg, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbOK), (int)(Borland.Vcl.TMsgDlgBtn.mbCancel)), -1) != Borland.Vcl.TModalResult.mrOk)
                     {
                         return createWordReportRet;
                     }
@@ -210,10 +210,10 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
 
                 bool needThumbnailsGeneration = false;
                 analysisInjector = new RG_AnalysisInjector.TRG_AnalysisInjector(true);
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: analysisInjector was created.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: analysisInjector was created.");
 
                 analysisInjector.SetData(LraGlobals.Units.LraGlobals.GLra_ResultManager.ScriptsHashTable, fullName, false);
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: analysisInjector.SetData was called.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: analysisInjector.SetData was called.");
                 // This check comes after GLra_ResultManager has already been dereferenced for
                 // ScriptsHashTable above, so a null there would already have thrown.
                 if (LraGlobals.Units.LraGlobals.GLra_ResultManager != null)
@@ -225,26 +225,26 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                 // straight to opening Word.
                 if (needThumbnailsGeneration && AnaRepPreferences.GetIncBPDesc())
                 {
-                    m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport: injection is needed and AnaRepPreferences.IncBPDesc is true");
+                    m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: injection is needed and AnaRepPreferences.IncBPDesc is true");
                     if (m_spTulipAppInfo == null)
                     {
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport: m_spTulipAppInfo is nil. Creating TulipAppInfo object");
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: m_spTulipAppInfo is nil. Creating TulipAppInfo object");
                         CreateTulipAppInfo();
                     }
 
                     // A forced collection runs before the thumbnail pass, which runs in its own
                     // modal progress form.
                     GC.Collect();
-                    m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: Performed Garbage collection.");
+                    m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: Performed Garbage collection.");
 
                     // The regular progress window is closed first so that it does not sit under
                     // the modal indeterminate form.
                     UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
                     indeterminateProgBar = new IndeterminateProgressForm.TIndeterminateProgressForm(this);
-                    m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: Created indeterminateProgBar.");
+                    m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: Created indeterminateProgBar.");
 
                     indeterminateProgBar.SetData(analysisInjector);
-                    m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: After performing indeterminateProgBar.SetData");
+                    m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: After performing indeterminateProgBar.SetData");
 
                     analysisInjector.NotifyGeneralFailure += new RG_AnalysisInjector.NotifyGeneralFailureHandler(OnThumbnailsProcessGeneralException);
                     // Each branch below decrements this counter itself, before throwing or
@@ -256,9 +256,9 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                     // handling modal dialog results from Thumbnails injection process
                     if (thumbnailsModalRes == (int)Borland.Vcl.TModalResult.mrCancel)
                     {
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport: thumbnailsModalRes is mrCancel.");
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: thumbnailsModalRes is mrCancel.");
                         Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.CreateWordReport: raising ERG_Cancel exception.");
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.CreateWordReport: raising ERG_Cancel exception.");
                         // ERG_Cancel goes to its catch below, which deletes the partly built
                         // document. The finally block runs first and clears the images and the
                         // injector.
@@ -266,15 +266,15 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                     }
                     else if (thumbnailsModalRes == (int)Borland.Vcl.TModalResult.mrAbort)
                     {
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport: thumbnailsModalRes is mrAbort.");
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: thumbnailsModalRes is mrAbort.");
                         Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
                         if (analysisInjector.CurrentGeneralException != null)
                         {
-                            m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.CreateWordReport: raising TThumbnailsException exception. Original exception message is: " + analysisInjector.CurrentGeneralException.Message + ".   Original exception stack trace: " + analysisInjector.CurrentGeneralException.StackTrace);
+                            m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.CreateWordReport: raising TThumbnailsException exception. Original exception message is: " + analysisInjector.CurrentGeneralException.Message + ".   Original exception stack trace: " + analysisInjector.CurrentGeneralException.StackTrace);
                         }
                         else
                         {
-                            m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.CreateWordReport: raising TThumbnailsException exception.");
+                            m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.CreateWordReport: raising TThumbnailsException exception.");
                         }
                         // The inner exception may be null when the injector recorded no failure.
                         // The TThumbnailsException handler below checks for that before using it.
@@ -283,7 +283,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                     else
                     {
                         Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
-                        m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport has ended.");
+                        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport has ended.");
                         LogUtils.TLog.Log(LogUtils.TLog.LogLevel.LOG_DEBUG, "*** CreateWordReport has ended");
                     }
                 }
@@ -347,17 +347,17 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                 progBarObj = indeterminateProgBar;
                 Borland.Vcl.Units.SysUtils.FreeAndNil(ref (progBarObj));
                 indeterminateProgBar = progBarObj as IndeterminateProgressForm.TIndeterminateProgressForm;
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: inside finally clause. freed the indeterminateProgBar.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: inside finally clause. freed the indeterminateProgBar.");
 
                 injectorObj = analysisInjector;
                 Borland.Vcl.Units.SysUtils.FreeAndNil(ref (injectorObj));
                 analysisInjector = injectorObj as RG_AnalysisInjector.TRG_AnalysisInjector;
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: inside finally clause. freed the analysisInjector.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: inside finally clause. freed the analysisInjector.");
 
                 appInfoObj = m_spTulipAppInfo;
                 Borland.Vcl.Units.SysUtils.FreeAndNil(ref (appInfoObj));
                 m_spTulipAppInfo = appInfoObj as RCW_TulipAppInfo.IInitInfo;
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_COOKIE, "TMainForm.CreateWordReport: inside finally clause. freed the m_spTulipAppInfo.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: inside finally clause. freed the m_spTulipAppInfo.");
             }
 
             // Word is launched only when the try completes. Every early return exits the method
@@ -391,11 +391,11 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
         }
         catch (LraExceptions.TThumbnailsException ethe)
         {
-            m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.CreateWordReport: TThumbnailsException was caught. Exception message: " + ethe.Message + "   Exception stack trace:" + ethe.StackTrace + ".");
+            m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.CreateWordReport: TThumbnailsException was caught. Exception message: " + ethe.Message + "   Exception stack trace:" + ethe.StackTrace + ".");
 
             if (ethe.InnerException != null)
             {
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.CreateWordReport: Inner exception of the TThumbnailsException has message: " + ethe.InnerException.Message + "   and stack trace:" + ethe.InnerException.StackTrace);
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.CreateWordReport: Inner exception of the TThumbnailsException has message: " + ethe.InnerException.Message + "   and stack trace:" + ethe.InnerException.StackTrace);
                 Lra_Functions.Units.Lra_Functions.MyMessageDlg(ethe.Message + "\r\n" + "(" + ethe.InnerException.Message + ")", Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
             }
             else
@@ -404,9 +404,9 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
             }
 
             // Here "No" on the remove-file prompt deletes the output document; "Yes" keeps it.
-            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgButton.mbNo), (int)(Borland.Vcl.TMsgDlgButton.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
+            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbNo), (int)(Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
             {
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_DEBUG, "TMainForm.CreateWordReport: deleting OutputFile.");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: deleting OutputFile.");
                 Borland.Vcl.Units.SysUtils.DeleteFile(fullName);
             }
         }
@@ -415,7 +415,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
             Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgLimitation") + "\r" + e.Message, Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
             // The same prompt is used as in the thumbnail handler: "No" deletes the partly written
             // report.
-            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgButton.mbNo), (int)(Borland.Vcl.TMsgDlgButton.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
+            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbNo), (int)(Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
             {
                 Borland.Vcl.Units.SysUtils.DeleteFile(fullName);
             }
@@ -487,7 +487,7 @@ public bool CreateBreakDownTransactionGraph(int PathID)
                 if (IsChartForm(aForm.Tag))
                 {
                     pageChartForm = aForm.Tag as LraChartForm.TLra_ChartForm;
-                    if (Borland.Delphi.Units.System.strcmp((((LraChart.TLra_ChartTemplate)pageChartForm.GetChartDocument()).GetTemplateName()), "Breakdown") == 0)
+                    if (Borland.Delphi.Units.System.CompareStr((((LraChart.TLra_ChartTemplate)pageChartForm.GetChartDocument()).GetTemplateName()), "Breakdown") == 0)
                     {
                         break;
                     }

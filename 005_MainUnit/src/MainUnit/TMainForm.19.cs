@@ -27,17 +27,6 @@ namespace MainUnit
 
     public partial class TMainForm : TAForm, IMainForm
     {
-        public TToolButton btnShowStartPage;
-        public TToolButton ToolButton1;
-        internal TDockContentWrapperCollection m_AllGraphs;
-        internal TTreeViewFix GraphsTreeView;
-        internal TDockContentImagesForm m_DockContentImages;
-        internal RCW_TulipAppInfo.IInitInfo m_spTulipAppInfo;
-        internal TIndeterminateProgressForm indeterminateProgBar;
-        internal PCLoggerFactory.TPCLoggerSingleton m_pLogger;
-        internal TSLAResultsForm m_SLAResultsFrm;
-        internal bool m_OpenWorkSpace_IsInProgress;
-        internal bool m_ForceChartFilterDialog;
 
         /// <summary>
         /// Runs after a closed tab is gone. If the start page is the active view it is only freed,
@@ -45,25 +34,25 @@ namespace MainUnit
         /// </summary>
         public void DoAfterDelete(TDockContentWrapper DeletedGraph)
         {
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "MainForm.DoAfterDelete - start");
+            TLog.Log(TLog.MetaTLog.Instance, "MainForm.DoAfterDelete - start");
             TLra_StartPageView aStartPage = GetStartPageIfActive();
 
             if (aStartPage != null)
             {
                 aStartPage.Free();
-                TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "MainForm.DoAfterDelete - exit");
+                TLog.Log(TLog.MetaTLog.Instance, "MainForm.DoAfterDelete - exit");
                 return;
             }
 
             // The tab's row must be removed before the breakdown window and help context are
             // refreshed, so they no longer see the deleted graph.
             DestroyTabAndRemoveFromDB(DeletedGraph);
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " 1");
+            TLog.Log(TLog.MetaTLog.Instance, " 1");
             HandleBreakdownWindow(true);
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, " 2");
+            TLog.Log(TLog.MetaTLog.Instance, " 2");
             SetHelpContextForGraphsTreeView();
 
-            TLog.Log(TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "MainForm.DoAfterDelete - end");
+            TLog.Log(TLog.MetaTLog.Instance, "MainForm.DoAfterDelete - end");
         }
 
         [Browsable(false)]
@@ -183,7 +172,7 @@ namespace MainUnit
             catch (Exception)
             {
                 ShowStartPageBtn(false);
-                m_pLogger.Log(RCW_PCLogger.LogLevel.LOGLEVEL_ERROR, "Unable to create the start page tab.", "", -1);
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Unable to create the start page tab.", "", -1);
                 return;
             }
             m_DockContentImages.dcwStartPage = InserTab(startView, true);
@@ -307,7 +296,7 @@ namespace MainUnit
         internal void DoConnectionOpen(TLra_ResultMgr Sender, DbConnection aConnection)
         {
             TLra_AdoNet_DatabaseDataModule DataModule = (TLra_AdoNet_DatabaseDataModule)Sender.DBHandle;
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.__nb235c1e93c71e7796b98d39c).Attach(Sender.WorkSpacePath, DataModule.DBType, Sender.SStartTime.RelativeTime, Sender.SEndTime.RelativeTime, DataModule.Connection);
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Attach(Sender.WorkSpacePath, DataModule.DBType, Sender.SStartTime.RelativeTime, Sender.SEndTime.RelativeTime, DataModule.Connection);
         }
 
         /// <summary>
@@ -316,7 +305,7 @@ namespace MainUnit
         /// </summary>
         internal void DoConnectionClose(TLra_ResultMgr Sender, DbConnection aConnection)
         {
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.__nb235c1e93c71e7796b98d39c).Detach();
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Detach();
         }
 
         /// <summary>
@@ -326,7 +315,7 @@ namespace MainUnit
         internal void ReattachAnalysisAPI()
         {
             TLra_AdoNet_DatabaseDataModule DataModule = (TLra_AdoNet_DatabaseDataModule)ResultManager.DBHandle;
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.__nb235c1e93c71e7796b98d39c).Attach(ResultManager.WorkSpacePath, DataModule.DBType, ResultManager.SStartTime.RelativeTime, ResultManager.SEndTime.RelativeTime, DataModule.Connection);
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Attach(ResultManager.WorkSpacePath, DataModule.DBType, ResultManager.SStartTime.RelativeTime, ResultManager.SEndTime.RelativeTime, DataModule.Connection);
         }
 
         internal TMenuItem[] RcFileArr = new TMenuItem[4];

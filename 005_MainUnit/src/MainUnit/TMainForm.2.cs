@@ -8,7 +8,6 @@ namespace MainUnit {
     using Analysis.GUI.Graph;
     using Analysis.SLA;
     using Borland.Delphi;
-    using Borland.Delphi.Expressions;
     using Borland.Vcl;
     using GenerateVugenReport;
     using LRView;
@@ -190,7 +189,7 @@ namespace MainUnit {
                         LraSplash.SplashScreen.Close();
                     }
                 }
-                m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.Default, "Analysis");
+                m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
                 // m_GenTabData is read here, so it must already have been filled in earlier,
                 // presumably by LoadPrevSettings.
                 ShowStartPageBtn(m_GenTabData.bShowStartPageOnStartUp);

@@ -54,14 +54,14 @@ namespace MainUnit
                     if (m_CollResultThread != null)
                         return;
                     string Caption =
-                        DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:COLLATE_FIRST");
+                        DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COLLATE_FIRST");
                     // For results identified by IsResultProTune, every occurrence of the
                     // controller wording in the message is replaced with the console wording,
                     // ignoring case.
                     if (TLra_Result.IsResultProTune(TLra_Result.MetaTLra_Result.Instance, ResultManager.GetResult(0).ResultName))
                         Caption = SysUtils.StringReplace(Caption,
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONTROLLER_STR"),
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONSOLE_STR"),
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONTROLLER_STR"),
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONSOLE_STR"),
                             (TReplaceFlags)((1 << (int)TReplaceFlag.rfReplaceAll) | (1 << (int)TReplaceFlag.rfIgnoreCase)));
                     Dialogs.MessageDlg(Caption, TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                 }
@@ -73,7 +73,7 @@ namespace MainUnit
                 // only when the file has gone.
                 if (SysUtils.FileExists(firstResultName))
                     return;
-                Dialogs.MessageDlg(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:RES_DIR_REMOVED"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                Dialogs.MessageDlg(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:RES_DIR_REMOVED"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
             }
         }
 
@@ -178,13 +178,13 @@ namespace MainUnit
                         // path. DownloadRunResultAndUnpack may change WSPath to the actual folder
                         // through the ref argument.
                         WSPath = otaSession.GetTempPath();
-                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
+                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
                         Repaint();
                         try
                         {
                             if (!otaSession.DownloadRunResultAndUnpack(otaUiManager.LastSelectedRunResult, ref WSPath))
                             {
-                                Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                                Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                                 return;
                             }
                         }
@@ -198,18 +198,18 @@ namespace MainUnit
                     }
                     else if (m_QcManager.QcSession.IsRunCompleted(m_LastTDTestId, m_LastTDRunId))
                     {
-                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
+                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
                         Repaint();
                         // Only the Data folder is fetched first. The full set, including top-level
                         // files and sum_data, is downloaded only when the default session location
                         // is missing. The error checked below comes from the first call only.
                         downloadError = DownLoadTestResult("-r Data\\*.*", "", 0, ref downloadDir);
-                        if (!FileCtrl.DirectoryExists(string.Concat(downloadDir, DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:TD_DEF_SESSION_LOC"))))
+                        if (!FileCtrl.DirectoryExists(string.Concat(downloadDir, DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TD_DEF_SESSION_LOC"))))
                             DownLoadTestResult("*.*,sum_data\\*.*,-r Data\\*.*", "", 0, ref downloadDir);
                         UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
                         if (!string.IsNullOrEmpty(downloadError))
                         {
-                            Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                            Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                             WSPath = "";
                         }
                         else
@@ -223,11 +223,11 @@ namespace MainUnit
                         // not treat the run as selected.
                         m_LastTDTestId = -1;
                         m_LastTDRunId = -1;
-                        Dialogs.MessageDlg(SysUtils.Format(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE_FMT"), new object[]
+                        Dialogs.MessageDlg(SysUtils.Format(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE_FMT"), new object[]
                         {
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE1"),
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE1"),
                             runName,
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE2")
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE2")
                         }), TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                         WSPath = "";
                     }
@@ -245,7 +245,7 @@ namespace MainUnit
             // remembers the chosen folder's parent and reopens the dialog there.
             if (IsConnectedToTDOldMode() && fromFileSystem)
             {
-                if (Dialogs.MessageDlg(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_F_SYSTEM_AND_TD_SES"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbOK) | (1 << (int)TMsgDlgBtn.mbCancel)), -1) != Controls.mrOk)
+                if (Dialogs.MessageDlg(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_F_SYSTEM_AND_TD_SES"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbOK) | (1 << (int)TMsgDlgBtn.mbCancel)), -1) != Controls.mrOk)
                 {
                     string sessionDir = WSPath;
                     string lastSegment = Workarounds.Units.Workarounds.AnsiStrRScan(sessionDir, '\\');
@@ -273,7 +273,7 @@ namespace MainUnit
             {
                 if (m_LastTDRunId == -1 && !string.IsNullOrEmpty(QcServerPath))
                 {
-                    Forms.Application.MessageBox(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MUST_SELECT_RUN"), Forms.Application.Title, Windows.MB_ICONINFORMATION);
+                    Forms.Application.MessageBox(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MUST_SELECT_RUN"), Forms.Application.Title, Windows.MB_ICONINFORMATION);
                     return;
                 }
                 HandleTDOpenSession(WSPath, false);
@@ -295,7 +295,7 @@ namespace MainUnit
                     // flags are cleared so no save prompt follows.
                     if (!Lra_Functions.Units.Lra_Functions.CheckWritePermissonInLocation(WSPath))
                     {
-                        Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_NO_WRITE_PREM_OPEN"), SysUtils.ExtractFilePath(WSPath)), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                        Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_NO_WRITE_PREM_OPEN"), SysUtils.ExtractFilePath(WSPath)), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                         m_bDataChanged = false;
                         m_bWSNotSaved = false;
                         return;
@@ -326,7 +326,7 @@ namespace MainUnit
                             }
                             else
                             {
-                                Lra_Functions.Units.Lra_Functions.MyShowMessage(string.Concat(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:CANT_OPEN_DIR"), WSPath));
+                                Lra_Functions.Units.Lra_Functions.MyShowMessage(string.Concat(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CANT_OPEN_DIR"), WSPath));
                                 return;
                             }
                         }
@@ -376,7 +376,7 @@ namespace MainUnit
             // built from it.
             if (string.IsNullOrEmpty(SysUtils.Trim(Lra_Functions.Units.Lra_Functions.GetTempDir())))
             {
-                Dialogs.MessageDlg(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:ERROR_EMPTY_TMP_DIR"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                Dialogs.MessageDlg(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ERROR_EMPTY_TMP_DIR"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                 return;
             }
             m_LastActionCode = 3;
@@ -426,7 +426,7 @@ namespace MainUnit
                     string runName = m_QcManager.QcSession.GetRunName(m_LastTDTestId, m_LastTDRunId);
                     if (m_QcManager.QcSession.IsRunCompleted(m_LastTDTestId, m_LastTDRunId))
                     {
-                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
+                        UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_DOWNLOAD"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:PWAIT"), "");
                         Repaint();
                         // The whole result (top-level files, sum_data and Data recursively) is
                         // downloaded in one call.
@@ -438,7 +438,7 @@ namespace MainUnit
                         }
                         else
                         {
-                            Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
+                            Dialogs.MessageDlg(string.Concat(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_FAILED_TD_PATH"), DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2"), downloadError, ")"), TMsgDlgType.mtError, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                             FilesystemPath = "";
                         }
                     }
@@ -446,11 +446,11 @@ namespace MainUnit
                     {
                         m_LastTDTestId = -1;
                         m_LastTDRunId = -1;
-                        Dialogs.MessageDlg(SysUtils.Format(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE_FMT"), new object[]
+                        Dialogs.MessageDlg(SysUtils.Format(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE_FMT"), new object[]
                         {
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE1"),
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE1"),
                             runName,
-                            DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE2")
+                            DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_TD_RUN_NOT_COMPLETE2")
                         }), TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                         FilesystemPath = "";
                     }
@@ -458,7 +458,7 @@ namespace MainUnit
                 else
                 {
                     // Choosing only a test, with no run, is refused for a new workspace.
-                    Forms.Application.MessageBox(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MUST_SELECT_RUN"), Forms.Application.Title, Windows.MB_ICONINFORMATION);
+                    Forms.Application.MessageBox(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MUST_SELECT_RUN"), Forms.Application.Title, Windows.MB_ICONINFORMATION);
                     FilesystemPath = "";
                 }
             }
@@ -493,7 +493,7 @@ namespace MainUnit
                 return;
             if (IsConnectedToTDOldMode() && fromFileSystem)
             {
-                if (Dialogs.MessageDlg(DelphiSystem.LoadResourceString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_F_SYSTEM_AND_TD_RES"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbOK) | (1 << (int)TMsgDlgBtn.mbCancel)), -1) != Controls.mrOk)
+                if (Dialogs.MessageDlg(DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_F_SYSTEM_AND_TD_RES"), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)((1 << (int)TMsgDlgBtn.mbOK) | (1 << (int)TMsgDlgBtn.mbCancel)), -1) != Controls.mrOk)
                 {
                     // On decline, the folder is kept as the start directory and the New dialog is
                     // shown again.

@@ -153,7 +153,7 @@ using LRCrx;
 using Analysis.HelpConstants;
 using Labrynth.WinControls;
 using Activator.Web;
-using Analysis.AssemblyInfoConstants;
+using AssemblyInfoConstants;
 using LraBaseForm;
 using NCoreDataObjects;
 using System.Runtime;
@@ -622,7 +622,7 @@ namespace MainUnit
 
         public void miBestPracticesClick(object Sender)
         {
-            ShellAPI.ShellExecute(IntPtr.Zero, IntPtr.Zero, Borland.Delphi.Units.System.LoadResourceString(typeof(global::MainUnit.Units.MainUnit), "MainUnit:TMainForm.miBestPracticesClick:URL_BEST_PRACTICES"), string.Empty, string.Empty, 3);
+            ShellAPI.ShellExecute(IntPtr.Zero, IntPtr.Zero, Borland.Delphi.Units.System.LoadResString(typeof(global::MainUnit.Units.MainUnit), "MainUnit:TMainForm.miBestPracticesClick:URL_BEST_PRACTICES"), string.Empty, string.Empty, 3);
         }
 
         public void Action_NewReportExecute(object Sender)
@@ -917,7 +917,7 @@ namespace MainUnit
                 }
                 else
                 {
-                    Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.LoadResourceString(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgWordNotInstalled), Forms.Application.Title, MB_ICONINFORMATION);
+                    Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.LoadResString(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgWordNotInstalled), Forms.Application.Title, MB_ICONINFORMATION);
                 }
             }
         }

@@ -6,21 +6,6 @@ namespace MainUnit
 		LraBaseForm.TAForm, MainUnitInf.IMainForm
 	{
 		#region Redeclared Public .Net fields.
-			internal TreeViewFix.TTreeViewFix GraphsTreeView;
-			internal LRView.TLra_TabView m_CurrentTab;
-			internal global::Borland.Vcl.TToolBar m_ChildToolBar;
-			internal string m_TempFDlocation; // Path for full data
-			internal global::Analysis.Caesium.UI.QcConnectivityUiManager m_QcManager;
-			internal int m_DataCollectionMode;
-			internal LRTypes.DBConfigRec m_DataBaseInfo;
-			internal LRTypes.DataCollectionCfgRec m_DataCollectionInfo;
-			internal LRTypes.TTBDCfgInfo m_TBDCfgInfo;
-			internal int m_LastActionCode;
-			internal string m_AppSettinsFileName;
-			internal LRTypes.TGenTabAppDataRec m_GenTabData;
-			internal LRTypes.TSrcImputSetRec m_ImportSettings;
-			internal SLASettings.TSLASettings m_SLASettings;
-			public RCW_ReportGeneratorLib.IRG_Preferences ReportPreferences;
 
 
 			/// <summary>

@@ -153,7 +153,7 @@ namespace MainUnit {
                             frmErrorsView.RefreshFilter();
                         }
                         catch (Exception ex) {
-                            m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_ERROR, "TMainForm.FullDataReadyFunction caught an exception when refreshing errors filter. Message: " +  ex.Message, "", -1);
+                            m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TMainForm.FullDataReadyFunction caught an exception when refreshing errors filter. Message: " +  ex.Message, "", -1);
                         }
                     }
                     finally {

@@ -8,8 +8,6 @@ namespace MainUnit
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Borland.Vcl.Units;
-	using Borland.Vcl.Design.Samples.DesignIntf;
-	using Borland.Vcl.Design.VCLDesignIntf;
 	using Borland.Wrapper.DockPanelWrapperLib;
 	using Analysis.Caesium;
 	using Analysis.Caesium.UI;

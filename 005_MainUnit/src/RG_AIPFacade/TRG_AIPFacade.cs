@@ -78,8 +78,8 @@ namespace RG_AIPFacade
       TObjectHelper.Free(this);
     }
 
-    [return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -97,8 +97,8 @@ namespace RG_AIPFacade
     }
 
     [TMethod(4u)]
-    [return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRG_AIPFacade.MetaClass Self)
+    [return: TAliasType(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TRG_AIPFacade.MetaClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -110,7 +110,7 @@ namespace RG_AIPFacade
     }
 
     [TMethod(4u)]
-    public static bool InheritsFrom(TRG_AIPFacade.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TRG_AIPFacade.MetaClass Self, Borland.Delphi.TClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }

@@ -14,7 +14,7 @@ namespace RG_AIPFacade
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTRG_AIPFacade : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTRG_AIPFacade : Borland.Delphi.TClass
 		{
 			internal static MetaTRG_AIPFacade FFactory;
 			

@@ -22,7 +22,7 @@ namespace RG_AnalysisInjector
 			{
 				this.FInstanceTypeHandle = typeof(TRG_AnalysisInjector).TypeHandle;
 				// Links to the TThread metaclass so class lookups reach the thread base.
-				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Type;
+				base.FClassParent = Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a.Instance;
 			} //Create
 			
 			static MetaTRG_AnalysisInjector()

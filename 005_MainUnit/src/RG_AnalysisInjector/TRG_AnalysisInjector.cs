@@ -6,13 +6,12 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.Vcl.Classes;
 using Mercury.GenerateVugenReport;
 using PCLoggerFactory;
 namespace RG_AnalysisInjector
 {
 	[Borland.Delphi.TUnitNameAttribute("RG_AnalysisInjector")]
-	public class TRG_AnalysisInjector : Borland.Vcl.TThread
+	public partial class TRG_AnalysisInjector : Borland.Vcl.TThread
 	{
 		internal System.Collections.Hashtable m_ScriptsHashTable;
 		internal string m_OutputFileName;
@@ -63,7 +62,7 @@ namespace RG_AnalysisInjector
 		// and their corresponding events, thats are queried to launch these methods are public.
 		protected internal virtual void OnTaskUpdate(TaskEventArgs taskArgs)
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnTaskUpdate has started.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnTaskUpdate has started.");
 			// The arguments are parked in a field because the method passed to Synchronize takes
 			// no parameters. Synchronize blocks until the UI thread has run it, so the field is
 			// not overwritten while it is still in use.
@@ -74,28 +73,28 @@ namespace RG_AnalysisInjector
 				// touch the UI.
 				Synchronize(new Borland.Vcl.TThreadMethod(this.InvokeTaskUpdate));
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnTaskUpdate has ended.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnTaskUpdate has ended.");
 		} 
 		
 		protected internal void OnTasksFinished()
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnTasksFinished has entered.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnTasksFinished has entered.");
 			if(get_TasksFinished() != null)
 			{
 				Synchronize(new Borland.Vcl.TThreadMethod(this.InvokeTasksFinished));
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnTasksFinished has ended.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnTasksFinished has ended.");
 		}
 		
 		protected internal void OnNotifyTaskFailure(string str)
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnNotifyTaskFailure has entered with str=" + str);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnNotifyTaskFailure has entered with str=" + str);
 			m_CurrentFailureScript = str;
 			if(get_NotifyTaskFailure() != null)
 			{
 				Synchronize(new Borland.Vcl.TThreadMethod(this.InvokeNotifyTaskFailure));
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnNotifyTaskFailure has ended");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnNotifyTaskFailure has ended");
 		}
 		/// <summary>
 		/// A General event for which we cannot provide any specific information except an exception
@@ -106,13 +105,13 @@ namespace RG_AnalysisInjector
 		/// </param>
 		protected internal void OnNotifyGeneralFailure(System.Exception exp)
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnNotifyGeneralFailure has entered with exception parameter with message: " + exp.Message);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnNotifyGeneralFailure has entered with exception parameter with message: " + exp.Message);
 			m_CurrentGeneralException = exp;
 			if(get_NotifyGeneralFailure() != null)
 			{
 				Synchronize(new Borland.Vcl.TThreadMethod(this.InvokeNotifyGeneralFailure));
 			}
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.OnNotifyGeneralFailure has ended");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.OnNotifyGeneralFailure has ended");
 		}
 		
 		
@@ -120,19 +119,19 @@ namespace RG_AnalysisInjector
 		{
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.Execute has started.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.Execute has started.");
 				// When HandleExternalReportsInjection returns early (no valid scripts, or the user
 				// aborted), OnTasksFinished is still raised. Only an exception skips it and
 				// reports a general failure instead.
 				HandleExternalReportsInjection();
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "TRG_AnalysisInjector.Execute: Finished execution of HandleExternalReportsInjection. Calling OnTasksFinished.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.Execute: Finished execution of HandleExternalReportsInjection. Calling OnTasksFinished.");
 				OnTasksFinished();
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.Execute has ended.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.Execute has ended.");
 			}
 			catch(System.Exception e)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Error, "TRG_AnalysisInjector.Execute: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.Execute: Calling OnNotifyGeneralFailure.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TRG_AnalysisInjector.Execute: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.Execute: Calling OnNotifyGeneralFailure.");
 				OnNotifyGeneralFailure(e);
 			}
 		}
@@ -186,7 +185,7 @@ namespace RG_AnalysisInjector
 			IsUserAborted = isAborted;
 			m_CurrentGeneralException = null;
 			// Create a Logger singletone instance (or gets the existing one...)
-			m_pLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.LogConstants.PCLOGFILE, "Analysis");
+			m_pLogger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 		/// <summary>
 		/// HandleExternalReportsInjection is the main function that injects thumbnails into MSWord
@@ -197,17 +196,17 @@ namespace RG_AnalysisInjector
 			ReportGenIfs vugenReportGeneratorIfs = null;
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.HandleExternalReportsInjection has entered.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection has entered.");
 				int numberOfScripts = 0;
 				// numberOfScripts is filled in here but not used afterwards. Progress is based on
 				// m_ValidScriptsNumber.
 				if (!CheckIfThumbnailsInjectionIsNeeded(ref numberOfScripts))
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.HandleExternalReportsInjection: CheckIfThumbnailsInjectionIsNeeded has returned false. exiting the procedure.");
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: CheckIfThumbnailsInjectionIsNeeded has returned false. exiting the procedure.");
 					return;
 				}
 				vugenReportGeneratorIfs = new ReportGenIfs();
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "TRG_AnalysisInjector.HandleExternalReportsInjection: vugenReportGeneratorIfs has been created.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: vugenReportGeneratorIfs has been created.");
 				// Each progress report from the generator is routed through OnScriptsUpdate, which
 				// turns a per-script percentage into overall progress.
 				vugenReportGeneratorIfs.OnUpdateProgress += new Mercury.GenerateVugenReport.DlgUpdateProgressBar(OnScriptsUpdate);
@@ -220,11 +219,11 @@ namespace RG_AnalysisInjector
 					// Results are matched to hash table entries by file name alone, without the
 					// directory. Two results with the same file name share one script list.
 					resultName = Borland.Vcl.Units.SysUtils.ExtractFileName(LraGlobals.Units.LraGlobals.GLra_ResultManager.GetResult(resultCnt).ResultName);
-					m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "TRG_AnalysisInjector.HandleExternalReportsInjection: analyzing result: " + resultName + ".");
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: analyzing result: " + resultName + ".");
 					list = ScriptsHashTable[resultName] as Borland.Vcl.TList;
 					if (list == null)
 					{
-						m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.HandleExternalReportsInjection: script list is nil. continue to the next result.");
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: script list is nil. continue to the next result.");
 						continue;
 					}
 					int i;
@@ -243,7 +242,7 @@ namespace RG_AnalysisInjector
 						if (!script.ValidThumbNailsScript)
 							continue;
 						
-						m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "TRG_AnalysisInjector.HandleExternalReportsInjection: analyzing script: " + script.ScriptName + ".");
+						m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: analyzing script: " + script.ScriptName + ".");
 						string suffixId;
 						// The script id is added to the name as a suffix so that sections for
 						// different scripts written to the same document get different names.
@@ -251,14 +250,14 @@ namespace RG_AnalysisInjector
 						bool isSuccessfulInjection = false;
 						try
 						{
-							m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "TRG_AnalysisInjector.HandleExternalReportsInjection: Calling vugenReportGeneratorIfs.GenerateWordReport with the following arguments --> script: " + script.ScriptPath + ", DocFile: " + OutputFileName + ", SilentMode is true, suffixId: " + suffixId);
+							m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection: Calling vugenReportGeneratorIfs.GenerateWordReport with the following arguments --> script: " + script.ScriptPath + ", DocFile: " + OutputFileName + ", SilentMode is true, suffixId: " + suffixId);
 							// Every script writes into the same output document, in silent mode.
 							isSuccessfulInjection = vugenReportGeneratorIfs.GenerateWordReport(script.ScriptPath,OutputFileName,true,suffixId);
 						}
 						catch(System.Exception e)
 						{
-							m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Error, "TRG_AnalysisInjector.HandleExternalReportsInjection: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
-							m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug2, "Calling OnNotifyTaskFailure and continue with the next script.");
+							m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TRG_AnalysisInjector.HandleExternalReportsInjection: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
+							m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "Calling OnNotifyTaskFailure and continue with the next script.");
 							 // A single failing script is reported to the UI and skipped, and the
 							 // loop goes on with the next script. Only failures outside this inner
 							 // try stop the run.
@@ -269,12 +268,12 @@ namespace RG_AnalysisInjector
 						// exception, but without a log entry at error level.
 						if (!isSuccessfulInjection)
 						{
-							m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "isSuccessfulInjection is flase. Calling OnNotifyTaskFailure.");
+							m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "isSuccessfulInjection is flase. Calling OnNotifyTaskFailure.");
 							OnNotifyTaskFailure(script.ScriptPath);
 						}			
 					}
 				}
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.HandleExternalReportsInjection has ended.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.HandleExternalReportsInjection has ended.");
 				
 			}
 			finally
@@ -300,13 +299,13 @@ namespace RG_AnalysisInjector
 			
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded has entered.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded has entered.");
 			
 				numberOfScripts = 0;
 			
 				if (ScriptsHashTable == null)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded is exiting since ScriptsHashTable is nil. returning false.");
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded is exiting since ScriptsHashTable is nil. returning false.");
 					return false;
 				}
 				
@@ -333,21 +332,21 @@ namespace RG_AnalysisInjector
 				}
 				if (numberOfScripts > 0)
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: numberOfScripts > 0. returning true.");
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: numberOfScripts > 0. returning true.");
 					retval = true;
 				}
 				else
 				{
-					m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: numberOfScripts <= 0. returning false.");
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: numberOfScripts <= 0. returning false.");
 					retval = false;
 				}
 			
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded has ended.");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded has ended.");
 			}
 			catch(System.Exception e)
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Error, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: Returning false");
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: An exception was caught. Message: " + e.Message + "   Stack trace: " + e.StackTrace);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.CheckIfThumbnailsInjectionIsNeeded: Returning false");
 				retval = false;
 			}
 			
@@ -529,30 +528,30 @@ namespace RG_AnalysisInjector
 		}
 		public void InvokeTaskUpdate()
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeTaskUpdate has entered.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeTaskUpdate has entered.");
 			// This is called only through Synchronize after a null check, but the field is read
 			// again without the lock. A handler removed in between causes a NullReferenceException
 			// on the UI thread.
 			m_TaskUpdate(m_CurrentTaskEventArgs);
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeTaskUpdate has ended.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeTaskUpdate has ended.");
 		}
 		public void InvokeTasksFinished()
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeTasksFinished has entered.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeTasksFinished has entered.");
 			m_TasksFinished();
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeTasksFinished has ended.");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeTasksFinished has ended.");
 		}
 		public void InvokeNotifyTaskFailure()
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeNotifyTaskFailure has entered");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeNotifyTaskFailure has entered");
 			m_NotifyTaskFailure(m_CurrentFailureScript);
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeNotifyTaskFailure has ended");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeNotifyTaskFailure has ended");
 		}
 		public void InvokeNotifyGeneralFailure()
 		{
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeNotifyGeneralFailure has entered");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeNotifyGeneralFailure has entered");
 			m_NotifyGeneralFailure(m_CurrentGeneralException);
-			m_pLogger.Log(RCW_PCLogger.LogLevel.PCLogLevel_Debug1, "TRG_AnalysisInjector.InvokeNotifyGeneralFailure has ended");
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_AnalysisInjector.InvokeNotifyGeneralFailure has ended");
 		}
 		[Browsable(false)]
 		public bool IsUserAborted {

@@ -13,7 +13,7 @@ namespace RG_AnalysisInjector
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTaskEventArgs : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTaskEventArgs : Borland.Delphi.TClass
 		{
 			internal static MetaTaskEventArgs FFactory;
 			

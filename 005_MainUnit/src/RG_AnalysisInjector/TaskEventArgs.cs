@@ -8,7 +8,7 @@ namespace RG_AnalysisInjector {
 	/// Event data reporting a task name and its progress percent.
 	/// </summary>
 	[global::Borland.Delphi.TUnitNameAttribute("RG_AnalysisInjector")]
-	public class TaskEventArgs : global::System.EventArgs {
+	public partial class TaskEventArgs : global::System.EventArgs {
 		
 		internal string m_Task;
 		

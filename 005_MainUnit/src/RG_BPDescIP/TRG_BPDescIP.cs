@@ -27,7 +27,7 @@ namespace RG_BPDescIP
         /// </summary>
         protected internal override void InsertInst(object Parent, IRG_InstData Data)
         {
-            PCLoggerFactory.TPCLoggerSingleton vLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+            PCLoggerFactory.TPCLoggerSingleton vLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             vLogger.Log(((RCW_PCLogger.LogLevel)(1)), "TRG_BPDescIP.InsertInst has entered.", "", -1);
 
             this.InstId = "BusinessProcessDescription";
@@ -49,7 +49,7 @@ namespace RG_BPDescIP
 
             int iLoop;
 
-            PCLoggerFactory.TPCLoggerSingleton vLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+            PCLoggerFactory.TPCLoggerSingleton vLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             vLogger.Log(((RCW_PCLogger.LogLevel)(1)), "TRG_BPDescIP.ProcessInst has entered.", "", -1);
 
             IXMLSectionType ResultSection;
@@ -157,7 +157,7 @@ namespace RG_BPDescIP
             /// <summary>
             /// Factory used through the class reference to create a processor instance.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object vResult = new TRG_BPDescIP();
                 return vResult;

@@ -56,7 +56,7 @@ public partial class TRG_ChartDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGene
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartDescIP).TypeHandle);
     }
     
-    public virtual object __n44d8890f883820620ec58307() {
+    public virtual object Create() {
       object Result = new TRG_ChartDescIP();
       return Result;
     }

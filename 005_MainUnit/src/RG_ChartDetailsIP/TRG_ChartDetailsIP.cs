@@ -40,7 +40,7 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
         // With no details no table is produced; the finally block still releases the node and
         // frees the list.
         if (DetailsList.Count == 0) {
-          Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+          Borland.Delphi.Units.System.ExceptObject = null;
           return;
         }
         InformalTable = this.ParentSection.Informaltable;
@@ -50,16 +50,16 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
         StrData.Tgroup.Cols = Borland.Vcl.Units.SysUtils.IntToStr(2);
         for (i = 0; i <= DetailsList.Count - 1; i++) {
           // Blank lines are skipped so they create no empty rows.
-          if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(DetailsList.get_Strings(i), "") != 0) {
+          if (Borland.Delphi.Units.System.CompareStr(DetailsList.get_Strings(i), "") != 0) {
             string trow = Lra_Functions.Units.Lra_Functions.RemoveChar(DetailsList.get_Strings(i), '\t');
             // Name is the text before the first colon with the colon added back, e.g. "Duration:
             // 10 min" gives "Duration:".
             string pName = 
-            Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(trow, 1, (trow?.Length ?? 0) - (Workarounds.Units.Workarounds.AnsiStrPos(trow, ":")?.Length ?? 0)) + ":";
+            Borland.Delphi.Units.System.Copy(trow, 1, (trow?.Length ?? 0) - (Workarounds.Units.Workarounds.AnsiStrPos(trow, ":")?.Length ?? 0)) + ":";
             // Value starts two characters into the colon match, skipping the colon and one
             // following character.
             string pValue = 
-            Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Workarounds.Units.Workarounds.AnsiStrPos(trow, ":"), 2, int.MaxValue);
+            Borland.Delphi.Units.System.Copy(Workarounds.Units.Workarounds.AnsiStrPos(trow, ":"), 2, int.MaxValue);
             StrData.Row = StrData.Tgroup.Tbody.Add();
             StrData.Entry = StrData.Row.Add();
             StrData.Entry.SetText(pName);
@@ -111,7 +111,7 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartDetailsIP).TypeHandle);
     }
     
-    public virtual object __n44d8890f883820620ec58307() {
+    public virtual object Create() {
       object Result = new TRG_ChartDetailsIP();
       return Result;
     }

@@ -78,7 +78,7 @@ namespace RG_ChartDetailsIP
 							AddEntry(ref Vector, HeaderText, TextLine);
 							// When the header is the current-result label, the following lines are
 							// taken as extra result names, one per further result.
-							string t1 = Workarounds.Units.Workarounds.AnsiStrPos(HeaderText, SysUtils.Trim(System.Convert.ToString(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:D_CUR_RES") + ":")));
+							string t1 = Workarounds.Units.Workarounds.AnsiStrPos(HeaderText, SysUtils.Trim(System.Convert.ToString(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:D_CUR_RES") + ":")));
 							if (!string.IsNullOrEmpty(t1))
 						
 								for (iRow = 1; iRow <= LraGlobals.Units.LraGlobals.GLra_ResultManager.GetResultCount() - 1; iRow++)
@@ -168,7 +168,7 @@ namespace RG_ChartDetailsIP
                 this.FClassParent = TRG_IPChartBase.ay.kc;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object vResult = new TRG_ChartDetailsXResIP();
                 return vResult;

@@ -51,7 +51,7 @@ public partial class TRG_ChartImageIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
         string trow = 
         LraGlobals.Units.LraGlobals.GLra_ReportGenerator.Preferences.ImagesDir + 
         this.TabView.GetTabTemplateName() + 
-        Borland.Vcl.Units.SysUtils.IntToStr(RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.__naa0054a2a7d66eb8b70051aa.__nb235c1e93c71e7796b98d39c).RefToId(this.TabView)) + ".jpg";
+        Borland.Vcl.Units.SysUtils.IntToStr(RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.__naa0054a2a7d66eb8b70051aa.Instance).RefToId(this.TabView)) + ".jpg";
         jpeg = this.TabView.GetImgAsJPEG(Width, Height);
         // The image object is freed even if saving fails; the file reference is set only after a
         // successful save.
@@ -86,7 +86,7 @@ public partial class TRG_ChartImageIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartImageIP).TypeHandle);
     }
     
-    public virtual object __n44d8890f883820620ec58307() {
+    public virtual object Create() {
       object Result = new TRG_ChartImageIP();
       return Result;
     }

@@ -120,7 +120,7 @@ public class TRG_ChartLegendIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGeneratorL
                                 // The first column holds a colour value as a decimal string; it is
                                 // drawn as a 15x10 image in the images directory and the cell
                                 // holds the image path. A non-numeric value makes StrToInt throw.
-                                String gifName = Lra_Colors.TColorTable.CreateGraphic(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.__nb235c1e93c71e7796b98d39c, colorGen, imagesDir,
+                                String gifName = Lra_Colors.TColorTable.CreateGraphic(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.Instance, colorGen, imagesDir,
                                     (Borland.Vcl.TColor)SysUtils.StrToInt(legend[(yIndex)][(xMaxIndex)]),
                                     15, 10);
 
@@ -174,7 +174,7 @@ public class TRG_ChartLegendIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGeneratorL
             RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartLegendIP).TypeHandle);
         }
 
-        public virtual Object __n44d8890f883820620ec58307()
+        public virtual Object Create()
         {
             Object _;
             _ = new TRG_ChartLegendIP();

@@ -60,7 +60,7 @@ public partial class TRG_ChartNotesIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartNotesIP).TypeHandle);
     }
     
-    public virtual object __n44d8890f883820620ec58307() {
+    public virtual object Create() {
       object Result = new TRG_ChartNotesIP();
       return Result;
     }

@@ -39,7 +39,7 @@ namespace RG_FlowReportIP
                     // The file name is the images directory plus the numeric id of this view, so
                     // each view gets its own file and re-running overwrites it.
                     currentFileName = ((RCW_ReportGeneratorLib.IRG_Preferences)LraGlobals.Units.LraGlobals.GLra_ReportGenerator.Preferences).ImagesDir + SysUtils.IntToStr(
-                            RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.__naa0054a2a7d66eb8b70051aa.__nb235c1e93c71e7796b98d39c).RefToId(this.TabView)
+                            RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.__naa0054a2a7d66eb8b70051aa.Instance).RefToId(this.TabView)
                     );
 
                     persistencyHelper = new FlowPersistency.TFlowPersistencyHelper();
@@ -77,7 +77,7 @@ namespace RG_FlowReportIP
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_FlowReportIP).TypeHandle);
             }
 
-            public virtual Object __n44d8890f883820620ec58307()
+            public virtual Object Create()
             {
                 Object _;
                 _ = new TRG_FlowReportIP();

@@ -48,7 +48,7 @@ namespace RG_IPBase
       if (tmpPData != 0)
         this.FTabView = RefConverter.TRefConverter.GetInstance(
           RefConverter.TRefConverter
-            .__naa0054a2a7d66eb8b70051aa.__nb235c1e93c71e7796b98d39c)
+            .__naa0054a2a7d66eb8b70051aa.Instance)
           .IdToRef(tmpPData) as LRView.TLra_TabView;
       else
       {
@@ -72,10 +72,10 @@ namespace RG_IPBase
           object tmpExceptionObj_1 = tmpExceptionObj is System.Runtime.CompilerServices.RuntimeWrappedException
             ? ((System.Runtime.CompilerServices.RuntimeWrappedException)tmpExceptionObj).WrappedException
             : tmpExceptionObj;
-          Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =
+          Borland.Delphi.Units.System.ExceptObject =
             tmpExceptionObj_1;
           this.FTabView = null;
-          Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+          Borland.Delphi.Units.System.ExceptObject = null;
         }
 
         if (FTabView == null)
@@ -126,7 +126,7 @@ namespace RG_IPBase
       }
       catch (Exception tmpExceptionObj_1)
       {
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj_1;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj_1;
         tmpExceptionObj = tmpExceptionObj_1;
         throw new COMException(tmpExceptionObj.Message, -2147418113);
       }
@@ -138,7 +138,7 @@ namespace RG_IPBase
       catch (Exception tmpExceptionObj_2)
       {
         Exception e = tmpExceptionObj_2;
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj_2;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj_2;
         tmpExceptionObj = e;
         throw new COMException(tmpExceptionObj.Message, -2147418113);
       }
@@ -253,7 +253,7 @@ namespace RG_IPBase
       catch (Exception tmpExceptionObj_1)
       {
         Exception e = tmpExceptionObj_1;
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj_1;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj_1;
         tmpExceptionObj = e;
         throw new COMException(tmpExceptionObj.Message, -2147418113);
       }
@@ -282,7 +282,7 @@ namespace RG_IPBase
       catch (Exception tmpExceptionObj_2)
       {
         Exception e = tmpExceptionObj_2;
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj_2;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj_2;
         tmpExceptionObj = e;
         throw new COMException(tmpExceptionObj.Message, -2147418113);
       }
@@ -294,7 +294,7 @@ namespace RG_IPBase
       }
       catch (Exception tmpExceptionObj_3)
       {
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj_3;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj_3;
         tmpExceptionObj_1 = tmpExceptionObj_3;
         throw new COMException(tmpExceptionObj_1.Message, -2147418113);
       }
@@ -318,10 +318,10 @@ namespace RG_IPBase
       }
       catch (COMException tmpExceptionObj)
       {
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = tmpExceptionObj;
+        Borland.Delphi.Units.System.ExceptObject = tmpExceptionObj;
         COMException e = tmpExceptionObj;
         result = e.ErrorCode;
-        Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+        Borland.Delphi.Units.System.ExceptObject = null;
       }
 
       return result;
@@ -339,8 +339,8 @@ namespace RG_IPBase
       TObjectHelper.Free(this);
     }
 
-    [return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof(Borland.Delphi.TClass))]
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -358,8 +358,8 @@ namespace RG_IPBase
     }
 
     [TMethod(4u)]
-    [return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TRG_IPBase.MetaClass Self)
+    [return: TAliasType(typeof(Borland.Delphi.TClass))]
+    public static Borland.Delphi.TClass ClassParent(TRG_IPBase.MetaClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -371,7 +371,7 @@ namespace RG_IPBase
     }
 
     [TMethod(4u)]
-    public static bool InheritsFrom(TRG_IPBase.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TRG_IPBase.MetaClass Self, Borland.Delphi.TClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }

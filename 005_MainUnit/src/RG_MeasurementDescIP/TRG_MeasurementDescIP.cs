@@ -123,7 +123,7 @@ public class TRG_MeasurementDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGenera
                                 if (seriesInfo[i].SQLIdDimensionIndex >= 0)
                                 {
                                     dimName = seriesInfo[i].GetDimension(seriesInfo[i].SQLIdDimensionIndex);
-                                    dim = ((graphmetadatainfo.TLra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetDimensionObj(dimName);
+                                    dim = ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata).GetDimensionObj(dimName);
                                     if (dim != null && dim is dimension.TLra_IdsDimension)
                                     {
                                         smDim = dim as dimension.TLra_IdsDimension;
@@ -233,7 +233,7 @@ public class TRG_MeasurementDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGenera
             RuntimeHelpers.RunClassConstructor(typeof(TRG_MeasurementDescIP).TypeHandle);
         }
 
-        public virtual Object __n44d8890f883820620ec58307()
+        public virtual Object Create()
         {
             Object _;
             _ = new TRG_MeasurementDescIP();

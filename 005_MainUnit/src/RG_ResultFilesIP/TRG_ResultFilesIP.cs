@@ -191,7 +191,7 @@ public class TRG_ResultFilesIP : RG_IPBase.TRG_IPBase, RCW_ReportGeneratorLib.IR
       RuntimeHelpers.RunClassConstructor(typeof(TRG_ResultFilesIP).TypeHandle);
     }
 
-    public virtual Object __n44d8890f883820620ec58307()
+    public virtual Object Create()
     {
       Object _;
       _ = new TRG_ResultFilesIP();

@@ -245,7 +245,7 @@ namespace RG_RunTimeSettingsIP
                 this.FClassParent = TRG_IPBase.az.kd;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object vResult = new TRG_RunTimeSettingsXResIP();
                 return vResult;

@@ -71,7 +71,7 @@ namespace RG_SLAResultsIP
 	            	// loaded type does not implement ISLAPersistencyHelper.
 	            	LPersistencyHelper = System.Activator.CreateInstance(LSLAEnginePersistencyHelperAssemblyName, LSLAEnginePersistencyHelperTypeName).Unwrap() as ISLAPersistencyHelper ;
 	            	
-	            	LPersistencyHelper.PersistAndFormatSLAResultsDocument(LSLAResultsDocument as object, LImagesCommonDir, TSLAResultsFormatType.fmtReportGenerator);
+	            	LPersistencyHelper.PersistAndFormatSLAResultsDocument(LSLAResultsDocument as object, LImagesCommonDir, TSLAResultsFormatType.TSLAResultsFormatType_Word);
 	            	
 	            	IXMLParaType LPara = this.ParentSection.Para;
 	            	LPara.Role = "SLAResults";
@@ -105,7 +105,7 @@ namespace RG_SLAResultsIP
                 this.FClassParent = TRG_IPBase.az.kd;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object vResult = new TRG_SLAResultsIP();
                 return vResult;

@@ -83,13 +83,13 @@ namespace RG_SchedulerInfoIP
 					// a blank cell.
 					if (string.IsNullOrEmpty(duration))
 					{
-						duration = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgNA");
+						duration = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgNA");
 					}
 					
 					loadBehavior = ScenarioSummaryInfo.LoadBehavior;
 					if (string.IsNullOrEmpty(loadBehavior))
 					{
-						loadBehavior = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgNA");
+						loadBehavior = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgNA");
 					}
 					                
                     Section = this.ParentSection.Section.Add();
@@ -151,7 +151,7 @@ namespace RG_SchedulerInfoIP
                 this.FClassParent = TRG_IPBase.az.kd;
             }
 
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object vResult = new TRG_SchedulerInfoXResIP();
                 return vResult;

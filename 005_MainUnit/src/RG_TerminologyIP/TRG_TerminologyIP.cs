@@ -103,7 +103,7 @@ namespace RG_TerminologyIP
                   do
                   {
                     // The Title key is the heading, so it gets no row.
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(
+                    if (Borland.Delphi.Units.System.CompareStr(
                         tmpCols[tmp_1]
                         , "Title")
                       != 0)

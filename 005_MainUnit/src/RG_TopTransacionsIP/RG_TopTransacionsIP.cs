@@ -88,8 +88,8 @@ public partial class TRG_TopTransactionsHelper
 		TObjectHelper.Free(this);
 	}
 
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public __na21253d601aa31a4612b438b ClassType()
+	[return: TAliasType(typeof(TClass))]
+	public TClass ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
@@ -107,8 +107,8 @@ public partial class TRG_TopTransactionsHelper
 	}
 
 	[TMethod(4u)]
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+	[return: TAliasType(typeof(TClass))]
+	public static TClass ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
@@ -120,7 +120,7 @@ public partial class TRG_TopTransactionsHelper
 	}
 
 	[TMethod(4u)]
-	public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+	public static bool InheritsFrom(MetaClass Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
@@ -241,8 +241,8 @@ public partial class TRG_TTData : IRG_TTData, IDisposable
 		TObjectHelper.Free(this);
 	}
 
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public __na21253d601aa31a4612b438b ClassType()
+	[return: TAliasType(typeof(TClass))]
+	public TClass ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
@@ -260,8 +260,8 @@ public partial class TRG_TTData : IRG_TTData, IDisposable
 	}
 
 	[TMethod(4u)]
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+	[return: TAliasType(typeof(TClass))]
+	public static TClass ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
@@ -273,7 +273,7 @@ public partial class TRG_TTData : IRG_TTData, IDisposable
 	}
 
 	[TMethod(4u)]
-	public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+	public static bool InheritsFrom(MetaClass Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}

@@ -113,7 +113,7 @@ namespace RG_Wizard
             // unchanged.
             if (this.RepCfgDlg != null)
             {
-                RepCfgDlg.cbScenConfig.Caption = global::Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::RG_Wizard.Units.RG_Wizard), "RG_Wizard:TRG_PTWizard.CustomizeUI:rgStepConfigTitle");
+                RepCfgDlg.cbScenConfig.Caption = global::Borland.Delphi.Units.System.LoadResString(typeof(global::RG_Wizard.Units.RG_Wizard), "RG_Wizard:TRG_PTWizard.CustomizeUI:rgStepConfigTitle");
             }
         }
     }

@@ -86,7 +86,7 @@ namespace RG_Wizard
 
     internal void BuildTree()
     {      
-      m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.BuildTree has entered.", "", -1); 
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.BuildTree has entered.", "", -1); 
 
       // A fresh document root replaces any loaded tree, so every section below is rebuilt from the
       // dialog state and nothing is merged.
@@ -113,11 +113,11 @@ namespace RG_Wizard
       AddTerminology();
 
       if(Preferences.GetIncBPDesc()){
-          m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData: Preferences.IncBPDesc is true. calling AddThumbnails.", "", -1);
+          m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData: Preferences.IncBPDesc is true. calling AddThumbnails.", "", -1);
           AddThumbnails();
       }
 
-      m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.BuildTree has ended.", "", -1);
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.BuildTree has ended.", "", -1);
     }
 
     /// <summary>
@@ -305,7 +305,7 @@ namespace RG_Wizard
             if((TabView is SLAResultsForm.TSLAResultsForm) == false)
             {
               IRG_ChartInstData pChartInst = new TRG_ChartInstData(((RepCfgDlg.clbGraphs.Items.get_Objects(I) as LRView.TRg_ItemRec)).Template,  
-                RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.Cc.Instance).RefToId(TabView));
+                RefConverter.TRefConverter.GetInstance(RefConverter.TRefConverter.__naa0054a2a7d66eb8b70051aa.Instance).RefToId(TabView));
               RG_XMLTree.IXMLSectionType ChartNode = ReportBody.Section.Add();
               // Flow reports take a different layout: no details, image or legend subsections, and
               // content dispatched straight into the chart node.
@@ -405,7 +405,7 @@ namespace RG_Wizard
 
     internal void AddThumbnails()
     {
-      m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.AddThumbnails has entered.", "", -1);
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.AddThumbnails has entered.", "", -1);
       // The checkbox is tested again here, so the section is added only when the dialog option is
       // also checked.
       if(RepCfgDlg.cbBPDesc.Checked){
@@ -413,15 +413,15 @@ namespace RG_Wizard
         ThumbnailsNode.Title.SetText(Lra_UINamesMap.Units.Lra_UINamesMap.GLra_UINamesMap.GetName("ReportGenerator", 
           "rgBPDescriptionTitle"));
         ThumbnailsNode.Role = "BusinessProcessDescription";
-        ThumbnailsNode.Para.SetText(Borland.Delphi.Units.System.LoadStr(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgThumbnailsNote"));
+        ThumbnailsNode.Para.SetText(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgThumbnailsNote"));
         // Id 19 marks the business-process appendix, and the section takes its content from the
         // "BusinessProcessDescription" dispatch.
         ThumbnailsNode.Id = Borland.Vcl.Units.SysUtils.IntToStr(19);
         PIIntf.InsertInstDispatch("BusinessProcessDescription", ThumbnailsNode, null);
-        m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.AddThumbnails has ended.", "", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.AddThumbnails has ended.", "", -1);
       }
       else
-        m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG,"TRG_Wizard.AddThumbnails: RepCfgDlg.cbBPDesc.Checked is false. Exiting the procedure.", "", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug,"TRG_Wizard.AddThumbnails: RepCfgDlg.cbBPDesc.Checked is false. Exiting the procedure.", "", -1);
     }
 
     protected internal virtual void AddScenarioConfig()
@@ -717,7 +717,7 @@ namespace RG_Wizard
 
     public void SetDlgData()
     {
-      m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData has entered.", "", -1); 
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData has entered.", "", -1); 
 
       ReportsDlg.TReportDlg DlgParam = RepCfgDlg;
       // Title and author fields come from the existing tree, not from Preferences, so they carry
@@ -768,7 +768,7 @@ namespace RG_Wizard
         if(SelectedNodes.length == 0)
         {
           // When no objectives section exists yet, the default prompt text is shown instead.
-          txtStr = Borland.Delphi.Units.System.LoadStr(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
+          txtStr = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
         }
         else
         if(SelectedNodes.get_item(0).hasChildNodes())
@@ -782,7 +782,7 @@ namespace RG_Wizard
         SelectedNodes = ReportTree.selectNodes(".//*[@role=\"Conclusions\"]/para", null);
         if(SelectedNodes.length == 0)
         {
-          txtStr = Borland.Delphi.Units.System.LoadStr(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
+          txtStr = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
         }
         else
         if(SelectedNodes.get_item(0).hasChildNodes())
@@ -838,7 +838,7 @@ namespace RG_Wizard
       // saved preference says.
       if (LraGlobals.Units.LraGlobals.GLra_ResultManager.AreNoThumbNailsScriptsAvailable())
       {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned true. meaning that there arent any valid scripts.", "", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned true. meaning that there arent any valid scripts.", "", -1);
         DlgParam.cbBPDesc.Checked = false;
         DlgParam.cbBPDesc.Enabled = false;
         DlgParam.imgInvalidScriptsLocated.Visible = true;
@@ -848,19 +848,19 @@ namespace RG_Wizard
         Borland.Vcl.TList invalidScripts = LraGlobals.Units.LraGlobals.GLra_ResultManager.GetInvalidThumbNailsScripts();
         if (invalidScripts.Count > 0)
         {
-          m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData: GLra_ResultManager.invalidScripts count is more than zero meaning that there are some invalid scripts.", "", -1);
+          m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData: GLra_ResultManager.invalidScripts count is more than zero meaning that there are some invalid scripts.", "", -1);
           DlgParam.imgInvalidScriptsLocated.Visible = true;
         }
         else
         {
           DlgParam.imgInvalidScriptsLocated.Visible = false;
         }
-        m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned false. meaning that there are some valid scripts.", "", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned false. meaning that there are some valid scripts.", "", -1);
         // The saved preference is applied only when at least one valid script exists.
         DlgParam.cbBPDesc.Checked = FPreferences.GetIncBPDesc();
         DlgParam.cbBPDesc.Enabled = true;
       }
-      m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.SetDlgData has ended.", "", -1);
+      m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.SetDlgData has ended.", "", -1);
     }
 
     public void UpdateScriptsDlgData()
@@ -869,7 +869,7 @@ namespace RG_Wizard
       {
         if (LraGlobals.Units.LraGlobals.GLra_ResultManager.AreNoThumbNailsScriptsAvailable())
         {
-          m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.UpdateScriptsDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned true. meaning that there arent any valid scripts.", "", -1);
+          m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.UpdateScriptsDlgData: GLra_ResultManager.AreNoThumbNailsScriptsAvailable returned true. meaning that there arent any valid scripts.", "", -1);
           RepCfgDlg.cbBPDesc.Checked = false;
           RepCfgDlg.cbBPDesc.Enabled = false;
           RepCfgDlg.imgInvalidScriptsLocated.Visible = true;
@@ -879,7 +879,7 @@ namespace RG_Wizard
           Borland.Vcl.TList invalidScripts = LraGlobals.Units.LraGlobals.GLra_ResultManager.GetInvalidThumbNailsScripts();
           if (invalidScripts.Count > 0)
           {
-            m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.UpdateScriptsDlgData: GLra_ResultManager.invalidScripts count is more than zero meaning that there are some invalid scripts.", "", -1);
+            m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.UpdateScriptsDlgData: GLra_ResultManager.invalidScripts count is more than zero meaning that there are some invalid scripts.", "", -1);
             RepCfgDlg.imgInvalidScriptsLocated.Visible = true;
             // When some scripts are invalid, the option is unchecked but left enabled, so the user
             // can still choose it.
@@ -888,7 +888,7 @@ namespace RG_Wizard
           }
           else
           {
-            m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_DEBUG, "TRG_Wizard.UpdateScriptsDlgData: all scripts were available.", "", -1);
+            m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TRG_Wizard.UpdateScriptsDlgData: all scripts were available.", "", -1);
             RepCfgDlg.imgInvalidScriptsLocated.Visible = false;
             RepCfgDlg.cbBPDesc.Checked = true;
             RepCfgDlg.cbBPDesc.Enabled = true;
@@ -897,7 +897,7 @@ namespace RG_Wizard
       }
       catch (System.Exception e)
       {
-        m_pLogger.Log(RCW_PCLogger.LogLevel.PC_LOG_ERROR, "TRG_Wizard.UpdateScriptsDlgData: failed to update the scripts data" + e.Message, "", -1);
+        m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TRG_Wizard.UpdateScriptsDlgData: failed to update the scripts data" + e.Message, "", -1);
         RepCfgDlg.imgInvalidScriptsLocated.Visible = false;
         RepCfgDlg.cbBPDesc.Checked = false;
         RepCfgDlg.cbBPDesc.Enabled = false;
@@ -909,10 +909,10 @@ namespace RG_Wizard
       FRgItemsArray = RgItemsArray;
       // Both texts start as the prompt message. GetDlgData overwrites them from the memos before
       // any tree is built.
-      FObjectives = Borland.Delphi.Units.System.LoadStr(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
-      FConclusions = Borland.Delphi.Units.System.LoadStr(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
+      FObjectives = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
+      FConclusions = Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgAddTextMsg");
       FResultManager = ResultManager;
-      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.Cc.Instance, "Analysis");
+      m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     }
 
     public virtual void Dispose()

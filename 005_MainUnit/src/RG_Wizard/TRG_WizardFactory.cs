@@ -35,8 +35,8 @@ public partial class TRG_WizardFactory
 		TObjectHelper.Free(this);
 	}
 
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public __na21253d601aa31a4612b438b ClassType()
+	[return: TAliasType(typeof(TClass))]
+	public TClass ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
@@ -54,8 +54,8 @@ public partial class TRG_WizardFactory
 	}
 
 	[TMethod(4u)]
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+	[return: TAliasType(typeof(TClass))]
+	public static TClass ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
@@ -67,7 +67,7 @@ public partial class TRG_WizardFactory
 	}
 
 	[TMethod(4u)]
-	public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+	public static bool InheritsFrom(MetaClass Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}

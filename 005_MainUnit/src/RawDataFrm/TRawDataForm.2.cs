@@ -22,7 +22,7 @@ namespace RawDataFrm
 			{
 				this.FInstanceTypeHandle = typeof(TRawDataForm).TypeHandle;
 				// The parent link points at the chart view's metaclass.
-				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Type;
+				base.FClassParent = LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d.Instance;
 			} //Create
 			
 			static MetaTRawDataForm()
@@ -42,7 +42,7 @@ namespace RawDataFrm
 				return new TRawDataForm(AOwner, Document);
 			} //Create
 			
-			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.NULL)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
+			public override object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 p2)
 			{
 				// Dummy defaults to 0 and p2 to NULL when callers omit them.
 				return new TRawDataForm(AOwner, Dummy, p2);

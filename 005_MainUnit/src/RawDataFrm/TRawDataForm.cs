@@ -21,7 +21,7 @@ namespace RawDataFrm
     /// (no single-chart document), "RawDataAvailable" (not loaded yet, retrievable on demand),
     /// "RawDataRetrieved" (rows shown).
     /// </summary>
-    public class TRawDataForm : TLra_ChartView
+    public partial class TRawDataForm : TLra_ChartView
     {
         public TPopupMenu PopupMenu;
         public TMenuItem mnuSaveAs;
@@ -66,7 +66,7 @@ namespace RawDataFrm
 
                 if (SaveDialog.Execute())
                 {
-                    TLra_GridToExcel GridToExcel = new TLra_GridToExcel(Grid, true, 0);
+                    TGalratra_GridToExcel GridToExcel = new TGalratra_GridToExcel(Grid, true, 0);
                     try
                     {
                         GridToExcel.ShowProgress = true;
@@ -107,7 +107,7 @@ namespace RawDataFrm
         {
             // Binds an in-memory string source to GridView and starts it with no matrix, so the
             // grid is empty until GetData runs.
-            m_DS = (TQGMemDataSourceStr)TQGMemDataSourceStr.__n5b3e2419adae53f3024c1aa6.__nb235c1e93c71e7796b98d39c.CreateForView(GridView, true);
+            m_DS = (TQGMemDataSourceStr)TQGMemDataSourceStr.__n5b3e2419adae53f3024c1aa6.Instance.CreateForView(GridView, true);
             m_DS.SetStrMatrix(null);
 
             Notebook.ActivePage = "NoRawDataAvailable";

@@ -90,7 +90,7 @@ namespace ReportsDlg {
 			dlg.InitResult(newScriptsPath);
 			// Script paths change only when the finder closes with OK.
 			if(dlg.ShowModal() == (int)System.Windows.Forms.DialogResult.OK) {
-				m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TFrmFindScripts.btnSelectScriptsClick is changing the scripts list", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TFrmFindScripts.btnSelectScriptsClick is changing the scripts list", "", -1);
 				this.UpdateScriptList(newScriptsPath);
 			}
 		}
@@ -278,7 +278,7 @@ namespace ReportsDlg {
 		}
 		
 		public void ButtonOKClick(object Sender) {
-			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick has entered.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick has entered.", "", -1);
 			
 			// The .doc extension is forced before any file checks, so the existence and Touch
 			// tests see the final name.
@@ -292,11 +292,11 @@ namespace ReportsDlg {
 			// The invalid-script warning and all output-file checks run only when cbBPDesc is
 			// checked.
 			if (cbBPDesc.Checked) {
-				m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick: cbBPDesc.Checked is true.", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: cbBPDesc.Checked is true.", "", -1);
 				Borland.Vcl.TList invalidScriptList = LraGlobals.Units.LraGlobals.GLra_ResultManager.GetInvalidScripts();
 				if(invalidScriptList.Count > 0	) {
 					
-					m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick: there are some invalid scripts.", "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: there are some invalid scripts.", "", -1);
 					
 					int i;
 					string invalidScriptsStr = RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgInvalidScripts + "\r\n";
@@ -317,7 +317,7 @@ namespace ReportsDlg {
 						ModalResult = Borland.Vcl.TModalResult.MrNone;
 						return;
 					}
-					m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick: invalidScriptsStr is --> " + invalidScriptsStr, "", -1);
+					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: invalidScriptsStr is --> " + invalidScriptsStr, "", -1);
 					
 				}
 				if (Borland.Vcl.Units.SysUtils.FileExists(edLocation.Text)) {
@@ -345,10 +345,10 @@ namespace ReportsDlg {
 					}
 				}
 			
-				m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick: There are no invalid scripts.", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: There are no invalid scripts.", "", -1);
 			}
 			
-			m_pLogger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_DEBUG, "TReportDlg.ButtonOKClick has ended.", "", -1);
+			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick has ended.", "", -1);
 		}
 		
 		public void ButtonLogoBrowseClick(object Sender) {
@@ -425,7 +425,7 @@ namespace ReportsDlg {
 			imgInvalidScriptsLocated.Hint = RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgInvalidScriptsToolTip;
 			
 			// Every handler that logs depends on the logger being created here.
-			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.TConstants.LogConfigFile, "Analysis");
+			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 		
 		public void cbExecSummaryClick(object Sender) {

@@ -13,7 +13,7 @@ namespace SQSPropDlg
 	/// using the same four label and value pairs.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("SQSPropDlg")]
-	public class TSQPropDlg : LraBaseForm.TAForm 
+	public partial class TSQPropDlg : LraBaseForm.TAForm 
 	{
 
 
@@ -43,14 +43,14 @@ namespace SQSPropDlg
 		{
 			if(iMode == 0) 
 			{
-				Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SVR_SETTINGS");
-                lbName1.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SVR_NAME");
-                lbName2.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:LOG_NAME");
+				Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SVR_SETTINGS");
+                lbName1.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SVR_NAME");
+                lbName2.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:LOG_NAME");
                 // The fourth and third label names are set crosswise: the fourth shows the shared
                 // location and the third the server location, while the third and fourth values
                 // hold the physical and logical locations.
-                lbName4.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:DB_SHR_LOC");
-                lbName3.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:DB_SVR_LOC");
+                lbName4.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DB_SHR_LOC");
+                lbName3.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DB_SVR_LOC");
 
                 lbValue1.Caption = DataSource.DataBaseConfigInfo.sServerName;
                 lbValue2.Caption = DataSource.DataBaseConfigInfo.sUserName;
@@ -59,33 +59,33 @@ namespace SQSPropDlg
             }
 			else 
 			{
-				Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_SETTINGS");
-                lbName1.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_EVENTS"); 
-                lbName2.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_CRIT");
-                lbName3.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_TIME_GRAN");
+				Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_SETTINGS");
+                lbName1.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_EVENTS"); 
+                lbName2.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_CRIT");
+                lbName3.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:AGG_TIME_GRAN");
 
                 // Each enabled aggregation kind adds its name followed by the separator; the
                 // monitor entry adds none. The trailing separator is removed below.
                 lbValue1.Caption = "";
                 if(DataSource.DataCollectionInfo.bAggOnTrnas) 
 				{
-                	lbValue1.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:TRX_CONST") + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+                	lbValue1.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TRX_CONST") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
                 }
                 if(DataSource.DataCollectionInfo.bAggOnDataPoints)
 				{
-                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:DP_CONST") + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DP_CONST") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
                 }
                 if(DataSource.DataCollectionInfo.bAggOnWeb) 
 				{
-                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:WEB_CONST") + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:WEB_CONST") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
                 }
                 if(DataSource.DataCollectionInfo.bAggOnErrors) 
 				{
-                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ERR_CONST") + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ERR_CONST") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
                 }
                 if(DataSource.DataCollectionInfo.bAggOnMon) 
 				{
-                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MON_CONST");
+                	lbValue1.Caption = lbValue1.Caption + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MON_CONST");
                 }
                 string tString = lbValue1.Caption;
                 if (!string.IsNullOrEmpty(tString))
@@ -93,7 +93,7 @@ namespace SQSPropDlg
                     // Compares only the last character, so this works only while the separator
                     // constant is a single character; with a longer separator the ending would be
                     // left as it is.
-                    if (tString[tString.Length - 1].ToString() == Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST")) 
+                    if (tString[tString.Length - 1].ToString() == Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST")) 
 					{
                 		tString = tString.Substring(0, tString.Length - 1);
                 		lbValue1.Caption = tString;

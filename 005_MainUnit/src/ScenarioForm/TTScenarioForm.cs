@@ -1,11 +1,10 @@
 using System;
 using Borland.Delphi;
-using Borland.Base;
 using Borland.Vcl;
 namespace ScenarioForm
 {
 	[Borland.Delphi.TUnitName("ScenarioForm")]
-	public class TTScenarioForm : LraBaseForm.TAForm
+	public partial class TTScenarioForm : LraBaseForm.TAForm
 	{
 		public Borland.Vcl.TLabel Label1;
 		public TreeViewFix.TTreeViewFix treeScripts;

@@ -24,8 +24,6 @@ using Analysis.Services;
 using Analysis.Scheduling;
 using Analysis.ScriptingEngine;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.StandardsTool;
 using LraBaseForm;
 using LRAWrapperLib;
 using LraGlobals;
@@ -62,7 +60,7 @@ namespace ScenarioSchDlg
          {
             FInstanceTypeHandle = typeof(TScenSchDlg).TypeHandle;
             // Points at TAForm's metaclass for class-level behaviour not redefined here.
-            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.__nb235c1e93c71e7796b98d39c;
+            FClassParent = LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb.Instance;
          }
          static MetaTScenSchDlg()
          {
@@ -74,7 +72,7 @@ namespace ScenarioSchDlg
          /// <summary>
          /// Builds the dialog owned by AOwner, with no further arguments.
          /// </summary>
-         public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+         public override object Create(System.ComponentModel.Component AOwner)
          {
             object result = new TScenSchDlg(AOwner);
             return result;
@@ -82,7 +80,7 @@ namespace ScenarioSchDlg
          /// <summary>
          /// Builds the dialog with Dummy and e forwarded untouched, defaulting to 0 and wpDefault.
          /// </summary>
-         public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
+         public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)]int Dummy, [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault), In]Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e)
          {
             object result = new TScenSchDlg(AOwner, Dummy, e);
             return result;

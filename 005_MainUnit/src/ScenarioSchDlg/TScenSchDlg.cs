@@ -1,11 +1,10 @@
 using System;
 using Borland.Delphi;
-using Borland.Base;
 using Borland.Vcl;
 namespace ScenarioSchDlg
 {
 	[Borland.Delphi.TUnitName("ScenarioSchDlg")]
-	public class TScenSchDlg : LraBaseForm.TAForm
+	public partial class TScenSchDlg : LraBaseForm.TAForm
 	{
 		public Borland.Vcl.TGroupBox groupManual;
 		public Borland.Vcl.TLabel lblScheduleNameCap;

@@ -12,7 +12,7 @@ namespace SessInfoDlg
 	/// and data collection settings.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("SessInfoDlg")]
-	public class TSessionInfoDlg : LraBaseForm.TAForm 
+	public partial class TSessionInfoDlg : LraBaseForm.TAForm 
 	{
 
 
@@ -126,18 +126,18 @@ namespace SessInfoDlg
 			//-------------- Server --------------------//
 			if(DataSource.DataBaseConfigInfo.DBType == 2) 
 			{
-				lbDBtypeN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSSQLNAME");
+				lbDBtypeN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSSQLNAME");
 				edDBNameN.Text = DataSource.DataBaseConfigInfo.sDBName;
             }
 			else
 			{
 				if(DataSource.DataBaseConfigInfo.DBType == 1)
 				{
-					lbDBtypeN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSACCCESS2000");
+					lbDBtypeN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSACCCESS2000");
 				}
 				else 
 				{
-					lbDBtypeN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:MSACCCESS97");
+					lbDBtypeN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSACCCESS97");
 				}
                 btnServerProp.Enabled = false;
 				edDBNameN.Text = DataSource.DataBaseConfigInfo.sDataBaseLocation;
@@ -148,7 +148,7 @@ namespace SessInfoDlg
             // b, c with none at the end.
             for(i = 1; i <= DataSource.GetResultCount() - 1; i++) 
 			{
-				SesNames += Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST") + SysUtils.ExtractFileName(DataSource.AllResultNames.get_Strings(i));
+				SesNames += Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST") + SysUtils.ExtractFileName(DataSource.AllResultNames.get_Strings(i));
             }
            lbResNumN.Caption = SesNames;
             //---------- Data collection property ------//
@@ -170,7 +170,7 @@ namespace SessInfoDlg
                // Mode 3 means aggregated data, where web granularity is not shown.
                if(DataSource.DataCollectionInfo.DataCreationMode == 3) 
 			   {
-                  lbAggUseN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:YES_CONST");
+                  lbAggUseN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:YES_CONST");
                   lbWebGranN.Visible = false;
                   lbWebGranT.Visible = false;
                }
@@ -183,12 +183,12 @@ namespace SessInfoDlg
                       lbWebGranT.Visible = false;
                       lbWebGranN.Visible = false;
                   }
-                  lbAggUseN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_CONST");
+                  lbAggUseN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_CONST");
                   btnAggProp.Enabled = false;
                   if(!DataSource.DataCollectionInfo.bUseAutoWebGranu) 
 				  {
                 	// The displayed granularity is never below 5; a stored 3 is shown as 5.
-                	lbWebGranN.Caption = SysUtils.IntToStr(Borland.Vcl.Units.Math.Max(DataSource.DataCollectionInfo.iWebGranu, 5));
+                	lbWebGranN.Caption = SysUtils.IntToStr(global::System.Math.Max(DataSource.DataCollectionInfo.iWebGranu, 5));
                   }
 				  else 
 				  {
@@ -208,7 +208,7 @@ namespace SessInfoDlg
                           }
 						  else 
 						  {
-                              lbWebGranN.Caption = SysUtils.IntToStr(Borland.Vcl.Units.Math.Max(DataSource.GetResult(0).WebGranularity, 5));
+                              lbWebGranN.Caption = SysUtils.IntToStr(global::System.Math.Max(DataSource.GetResult(0).WebGranularity, 5));
                           }
                       }
                   }
@@ -216,22 +216,22 @@ namespace SessInfoDlg
                // Summary data hides web granularity regardless of the branches above.
                if(DataSource.SummaryDataMode) 
 			   {
-                 lbDataColN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:SUMMARY_DATA_CONST");
+                 lbDataColN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SUMMARY_DATA_CONST");
                  lbWebGranT.Visible = false;
                  lbWebGranN.Visible = false;
                }
 			   else 
 			   {
-                 lbDataColN.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPLETE_DATA_CONST");
+                 lbDataColN.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMPLETE_DATA_CONST");
                }
                if(DataSource.DataCollectionInfo.bFilterEdges) 
 			   {
-                  lbTimFN1.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER1") + Lra_Functions.Units.Lra_Functions.GetHHHTimeString(DataSource.DataCollectionInfo.iEdgeStartTime) + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER2");
-                  lbTimFN2.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER3") + Lra_Functions.Units.Lra_Functions.GetHHHTimeString(DataSource.DataCollectionInfo.iEdgeEndTime) + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER2");
+                  lbTimFN1.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER1") + Lra_Functions.Units.Lra_Functions.GetHHHTimeString(DataSource.DataCollectionInfo.iEdgeStartTime) + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER2");
+                  lbTimFN2.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER3") + Lra_Functions.Units.Lra_Functions.GetHHHTimeString(DataSource.DataCollectionInfo.iEdgeEndTime) + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:BASE_TIME_FILTER2");
                }
 			   else 
 			   {
-                  lbTimFN1.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NONE_CONST");
+                  lbTimFN1.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NONE_CONST");
                   lbTimFN2.Visible = false;
                }
             }
@@ -273,7 +273,7 @@ namespace SessInfoDlg
             }
 			else 
 			{
-                lbName.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:DEF_SES_NAME");
+                lbName.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DEF_SES_NAME");
             }
         }
 

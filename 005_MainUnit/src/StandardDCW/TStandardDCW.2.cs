@@ -24,7 +24,7 @@ namespace StandardDCW
 				this.FInstanceTypeHandle = typeof(TStandardDCW).TypeHandle;
 				// The parent link must name the base wrapper's metaclass so class lookups can walk
 				// up the hierarchy.
-				base.FClassParent = DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f.Type;
+				base.FClassParent = DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f.Instance;
 			} //Create
 			
 			static MetaTStandardDCW()

@@ -16,7 +16,7 @@ namespace StandardDCW
     /// Implementation of Pascal unit StandardDCW in file StandardDCW.pas.
     /// </summary>
     [TUnitName("StandardDCW")]
-    public class TStandardDCW : TDockContentWrapper
+    public partial class TStandardDCW : TDockContentWrapper
     {
         public TStandardDCW(TForm WrappedControl) : base(WrappedControl)
         {

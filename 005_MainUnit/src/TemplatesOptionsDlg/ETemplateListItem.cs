@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 
 namespace TemplatesOptionsDlg
 {         
@@ -14,11 +13,11 @@ namespace TemplatesOptionsDlg
     /// exception without throwing it, so the caller must raise the result. Self is forwarded
     /// unchanged to ExceptionHelper.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmt(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateHelp(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateFmtHelp(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateRes(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
-    [Borland.Delphi.TMethodAttribute(4)]  public static System.Exception CreateResFmt(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmt(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateHelp(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateFmtHelp(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] object [] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateRes(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg); }
+    [Borland.Delphi.TMethodAttribute(4u)]  public static System.Exception CreateResFmt(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Msg, [In] params object [] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args); }
     /// <summary>
     /// Delphi-style Free, forwarded to TObjectHelper; this method has no logic of its own.
     /// </summary>
@@ -27,14 +26,14 @@ namespace TemplatesOptionsDlg
       Borland.Delphi.TObjectHelper.Free(this);
     }
 
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]
-    public ClassHandle ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]
+    public TClass ClassType()    {      return Borland.Delphi.TObjectHelper.ClassType(this);    }
 
     /// <summary>
     /// Class-level helpers take the class reference as Self instead of an instance, so they answer
     /// for whatever class reference the caller passes.
     /// </summary>
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string ClassName(ETemplateListItem.TemplateListItemExceptionClass Self)
     {
       string Result;
@@ -43,7 +42,7 @@ namespace TemplatesOptionsDlg
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   bool ClassNameIs(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string Name)
     {
       bool Result;
@@ -52,36 +51,36 @@ namespace TemplatesOptionsDlg
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    [return:  Borland.Delphi.TAliasType(typeof(ClassHandle))]
-    public static   ClassHandle ClassParent(ETemplateListItem.TemplateListItemExceptionClass Self)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    [return:  Borland.Delphi.TAliasType(typeof(TClass))]
+    public static   TClass ClassParent(ETemplateListItem.TemplateListItemExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassParent(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Type ClassInfo(ETemplateListItem.TemplateListItemExceptionClass Self)
     {
       return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
-    public static   bool InheritsFrom(ETemplateListItem.TemplateListItemExceptionClass Self, ClassHandle AClass)
+    [Borland.Delphi.TMethodAttribute(4u)]
+    public static   bool InheritsFrom(ETemplateListItem.TemplateListItemExceptionClass Self, TClass AClass)
     {
       return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   System.Reflection.MemberInfo MethodAddress(ETemplateListItem.TemplateListItemExceptionClass Self, [In] string AName)
     {
       return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 
     }
 
-    [Borland.Delphi.TMethodAttribute(4)]
+    [Borland.Delphi.TMethodAttribute(4u)]
     public static   string MethodName(ETemplateListItem.TemplateListItemExceptionClass Self, System.Reflection.MemberInfo ACode)
     {
       return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -554,7 +554,7 @@ namespace TemplatesOptionsDlg {
                     // Keeps the selection at the same position, or at the new last row when the
                     // last row was deleted. Example: deleting row 4 of 5 selects row 3. If the
                     // list is now empty, Min gives -1 and SelectItem throws.
-                    SelectItem(Borland.Vcl.Units.Math.Min(lIndSel, lwTemplatesList.Items.Count - 1));
+                    SelectItem(global::System.Math.Min(lIndSel, lwTemplatesList.Items.Count - 1));
                     // A default placed after the removed slot moves up one. Example: default 3
                     // with slot 1 removed becomes 2. The key is spelled "DeafaultTemplate" to
                     // match FillTemplatesList and SaveDefaultTemplate, which read and write the

@@ -14,7 +14,7 @@ namespace TemplatesOptionsDlg
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTTemplateListItem : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTTemplateListItem : Borland.Delphi.TClass
 		{
 			internal static MetaTTemplateListItem FFactory;
 			
@@ -46,7 +46,7 @@ namespace TemplatesOptionsDlg
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class MetaTReportAndTemplatePairList : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTReportAndTemplatePairList : Borland.Delphi.TClass
 		{
 			internal static MetaTReportAndTemplatePairList FFactory;
 			
@@ -91,7 +91,7 @@ namespace TemplatesOptionsDlg
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public new class MetaTReportAndTemplatePair : Borland.Delphi.__na21253d601aa31a4612b438b
+		public new class MetaTReportAndTemplatePair : Borland.Delphi.TClass
 		{
 			internal static MetaTReportAndTemplatePair FFactory;
 			

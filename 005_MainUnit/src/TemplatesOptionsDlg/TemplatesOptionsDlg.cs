@@ -8,13 +8,13 @@ using System.Collections.Generic;
 using Borland.Delphi;
 using System.Drawing.Printing;
 using Borland.Vcl;
-using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
+using TClass = Borland.Delphi.TClass;
 
 using System.Linq;
 using Stimulsoft.Report;
 namespace TemplatesOptionsDlg
 {
-    public class TTemplateListItem : IDisposable
+    public partial class TTemplateListItem : IDisposable
     {
         internal string FUiName;
         internal string FTemplateName;
@@ -502,7 +502,7 @@ namespace TemplatesOptionsDlg
                             lTemplateListItem.LoadFromIni(lIniFile);
                             if (lTemplateListItem.AutoGenerateRichReports)
                             {
-                                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "  -- automatic rich report generation...");
+                                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "  -- automatic rich report generation...");
                                 lTemplateList =             new Analysis.Reporting.ReportTemplateList(lTemplatePath);
                                 try
                                 {
@@ -519,13 +519,13 @@ namespace TemplatesOptionsDlg
                                         {
                                             if (lAnalysisTemplateGridItem.Selected)
                                             {
-                                                LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "  --  item " + lAnalysisTemplateGridItem.TemplateName);
+                                                LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "  --  item " + lAnalysisTemplateGridItem.TemplateName);
                                                 // A selected item whose template name is absent from
                                                 // dat\Reporting is skipped without a log entry,
                                                 // apart from the item line already written above.
                                                 if (lTemplateList.TryGetValue(lAnalysisTemplateGridItem.TemplateName, ref lTemplate))
                                                 {
-                                                    StiReport lReport = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.__n99b6f4ffd0a14e35218ea874.__nb235c1e93c71e7796b98d39c, lTemplate, aSessionGraphs, aResultMgr, aShowReportProgress);
+                                                    StiReport lReport = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.__n99b6f4ffd0a14e35218ea874.Instance, lTemplate, aSessionGraphs, aResultMgr, aShowReportProgress);
                                                     // The report is added to aReports before it is
                                                     // exported, so if the export throws, the report is
                                                     // still recorded for the caller.
@@ -540,7 +540,7 @@ namespace TemplatesOptionsDlg
                                 {
                                     // The end line is logged inside finally, so it is written even
                                     // when loading the templates or building a report throws.
-                                    LogUtils.TLog.Log(LogUtils.TLog.__n49fa9253674f4b3e7ddc67f2.__nb235c1e93c71e7796b98d39c, "  -- automatic rich report generation - end");
+                                    LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, "  -- automatic rich report generation - end");
                                 }
                             }
                         }
@@ -636,7 +636,7 @@ namespace TemplatesOptionsDlg
     /// This is a plain typed list; adding or removing entries does not free the reports or
     /// templates it holds.
     /// </summary>
-    public class TReportAndTemplatePairList : List<TReportAndTemplatePair>
+    public partial class TReportAndTemplatePairList : List<TReportAndTemplatePair>
     {
         public TReportAndTemplatePairList()
         {
@@ -655,7 +655,7 @@ namespace TemplatesOptionsDlg
     /// which template each report came from after generation. Both values are set only by the
     /// internal constructor, so code outside the assembly can read them but never change them.
     /// </summary>
-    public class TReportAndTemplatePair
+    public partial class TReportAndTemplatePair
     {
         internal Analysis.Reporting.ReportTemplate FTemplate;
         internal StiReport FReport;

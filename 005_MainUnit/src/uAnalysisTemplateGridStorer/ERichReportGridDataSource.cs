@@ -8,58 +8,58 @@ namespace uAnalysisTemplateGridStorer
     public partial class ERichReportGridDataSource : System.Exception
     {
         /// <summary>
-        /// Class-level factory. Self is a class handle, cast to ClassHandle and passed to
+        /// Class-level factory. Self is a class handle, cast to TClass and passed to
         /// ExceptionHelper. The new exception is returned, and this method contains no throw.
         /// </summary>
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Exception CreateFmt(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params System.Object[] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt((Borland.Delphi.ClassHandle)Self, Msg, Args); }
+        public static System.Exception CreateFmt(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params System.Object[] Args) { return Borland.Vcl.ExceptionHelper.CreateFmt((Borland.Delphi.TClass)Self, Msg, Args); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Exception CreateHelp(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp((Borland.Delphi.ClassHandle)Self, Msg, AHelpContext); }
+        public static System.Exception CreateHelp(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateHelp((Borland.Delphi.TClass)Self, Msg, AHelpContext); }
 
         /// <summary>
         /// Args is a plain array here rather than params because C# only allows params on the last
         /// parameter, and AHelpContext comes after it.
         /// </summary>
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Exception CreateFmtHelp(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] System.Object[] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp((Borland.Delphi.ClassHandle)Self, Msg, Args, AHelpContext); }
+        public static System.Exception CreateFmtHelp(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] System.Object[] Args, int AHelpContext) { return Borland.Vcl.ExceptionHelper.CreateFmtHelp((Borland.Delphi.TClass)Self, Msg, Args, AHelpContext); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Exception CreateRes(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes((Borland.Delphi.ClassHandle)Self, Msg); }
+        public static System.Exception CreateRes(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg) { return Borland.Vcl.ExceptionHelper.CreateRes((Borland.Delphi.TClass)Self, Msg); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Exception CreateResFmt(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params System.Object[] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt((Borland.Delphi.ClassHandle)Self, Msg, Args); }
+        public static System.Exception CreateResFmt(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params System.Object[] Args) { return Borland.Vcl.ExceptionHelper.CreateResFmt((Borland.Delphi.TClass)Self, Msg, Args); }
 
         public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
 
-        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.ClassHandle))]
-        public Borland.Delphi.ClassHandle ClassType() { return Borland.Delphi.TObjectHelper.ClassType(this); }
+        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        public Borland.Delphi.TClass ClassType() { return Borland.Delphi.TObjectHelper.ClassType(this); }
 
         /// <summary>
         /// These class-information helpers take Self as a handle rather than using this, so they
         /// work without an instance.
         /// </summary>
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static string ClassName(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.ClassHandle)Self); }
+        public static string ClassName(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassName((Borland.Delphi.TClass)Self); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static bool ClassNameIs(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Name) { return Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.ClassHandle)Self, Name); }
+        public static bool ClassNameIs(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string Name) { return Borland.Delphi.TObjectHelper.ClassNameIs((Borland.Delphi.TClass)Self, Name); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.ClassHandle))]
-        public static Borland.Delphi.ClassHandle ClassParent(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.ClassHandle)Self); }
+        [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+        public static Borland.Delphi.TClass ClassParent(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.TClass)Self); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Type ClassInfo(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.ClassHandle)Self); }
+        public static System.Type ClassInfo(ERichReportGridDataSource.ObjectHandle Self) { return Borland.Delphi.TObjectHelper.ClassInfo((Borland.Delphi.TClass)Self); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(ERichReportGridDataSource.ObjectHandle Self, Borland.Delphi.ClassHandle AClass) { return Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.ClassHandle)Self, AClass); }
+        public static bool InheritsFrom(ERichReportGridDataSource.ObjectHandle Self, Borland.Delphi.TClass AClass) { return Borland.Delphi.TObjectHelper.InheritsFrom((Borland.Delphi.TClass)Self, AClass); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string AName) { return Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.ClassHandle)Self, AName); }
+        public static System.Reflection.MemberInfo MethodAddress(ERichReportGridDataSource.ObjectHandle Self, [System.Runtime.InteropServices.In] string AName) { return Borland.Delphi.TObjectHelper.MethodAddress((Borland.Delphi.TClass)Self, AName); }
 
         [Borland.Delphi.TMethodAttribute(4u)]
-        public static string MethodName(ERichReportGridDataSource.ObjectHandle Self, System.Reflection.MemberInfo ACode) { return Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.ClassHandle)Self, ACode); }
+        public static string MethodName(ERichReportGridDataSource.ObjectHandle Self, System.Reflection.MemberInfo ACode) { return Borland.Delphi.TObjectHelper.MethodName((Borland.Delphi.TClass)Self, ACode); }
 
         /// <summary>
         /// Field and method lookups use a name string and go to TObjectHelper.

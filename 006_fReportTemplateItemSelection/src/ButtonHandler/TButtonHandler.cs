@@ -7,6 +7,15 @@ namespace ButtonHandler
 {
     public partial class TButtonHandler
     {
+        /// <summary>Class reference of TButtonHandler, passed as Self to its class methods.</summary>
+        public class TMeta : Borland.Delphi.TClass
+        {
+            public static readonly TMeta Instance = new TMeta();
+            public TMeta()
+            {
+                this.FInstanceTypeHandle = typeof(TButtonHandler).TypeHandle;
+            }
+        }
 
         /// <summary>
         /// Adds one button to the editor properties and returns it, or returns null when

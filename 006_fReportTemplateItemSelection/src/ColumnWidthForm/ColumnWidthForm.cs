@@ -12,7 +12,7 @@ namespace ColumnWidthForm
 	/// Grid data source local to the column-width form.
 	/// </summary>
 	[TUnitName("ColumnWidthForm")]
-	public class TLocalGridList : TQGMemDataSourceLegend
+	public partial class TLocalGridList : TQGMemDataSourceLegend
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
@@ -27,7 +27,7 @@ namespace ColumnWidthForm
 			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TLocalGridList).TypeHandle;
-				this.FClassParent = TQGMemDataSourceLegend.__na80209191f8f2757dda41c1d.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TQGMemDataSourceLegend.__na80209191f8f2757dda41c1d.Instance;
 			}
 
 			static MetaClass()
@@ -36,7 +36,7 @@ namespace ColumnWidthForm
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLocalGridList).TypeHandle);
 			}
 
-			public override Object __n44d8890f883820620ec58307()
+			public override Object Create()
 			{
 				Object result = new TLocalGridList();
 				return result;
@@ -53,7 +53,7 @@ namespace ColumnWidthForm
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : __na21253d601aa31a4612b438b
+		public class MetaClass : TClass
 		{
 			public static MetaClass Instance;
 
@@ -68,19 +68,19 @@ namespace ColumnWidthForm
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ESelectableItemsColumnWithFrm).TypeHandle);
 			}
 
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object Create()
 			{
 				Object result = new ESelectableItemsColumnWithFrm();
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message)
+			public virtual Object Create(string message)
 			{
 				Object result = new ESelectableItemsColumnWithFrm(message);
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public virtual Object Create(string message, Exception innerException)
 			{
 				Object result = new ESelectableItemsColumnWithFrm(message, innerException);
 				return result;
@@ -103,7 +103,7 @@ namespace ColumnWidthForm
 			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TSelectableItemsColumnWithFrm).TypeHandle;
-				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance;
 			}
 
 			static MetaClass()
@@ -115,7 +115,7 @@ namespace ColumnWidthForm
 			/// <summary>
 			/// Owner-based creation; the owner frees the form when the owner itself is freed.
 			/// </summary>
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				Object result = new TSelectableItemsColumnWithFrm(AOwner);
 				return result;
@@ -125,7 +125,7 @@ namespace ColumnWidthForm
 			/// The three-argument overload passes Dummy and AFormState to the matching form
 			/// constructor.
 			/// </summary>
-			public override Object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
+			public override Object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
 			{
 				Object result = new TSelectableItemsColumnWithFrm(AOwner, Dummy, AFormState);
 				return result;

@@ -29,7 +29,7 @@ namespace ColumnWidthForm
     /// LoadFromObject must run before the grid is resized or SaveToObject is called.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("ColumnWidthForm")]
-    public class TSelectableItemsColumnWithFrm : TForm
+    public partial class TSelectableItemsColumnWithFrm : TForm
     {
 
         public TcxGrid Grid;
@@ -93,7 +93,7 @@ namespace ColumnWidthForm
         }
         
         [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TSelectableItemsColumnWithFrm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [InAttribute()] [DefaultParameterValue(0)] TCustomForm.UnnamedEnumeratedType0be0df517a220723ab663310 b) : 
+        public TSelectableItemsColumnWithFrm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [InAttribute()] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 b) : 
                 base(AOwner, Dummy, b)
         {
         }

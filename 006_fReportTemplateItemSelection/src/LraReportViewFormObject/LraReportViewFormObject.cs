@@ -36,6 +36,15 @@ namespace LraReportViewFormObject
 	[Borland.Delphi.TUnitName("LraReportViewFormObject")]
 	public class TLra_ReportView : LRView.TLra_TabView
 	{
+		/// <summary>Class reference of TLra_ReportView, passed as Self to its class methods.</summary>
+		public class MetaTLra_ReportView : Borland.Delphi.TClass
+		{
+			public static readonly MetaTLra_ReportView Instance = new MetaTLra_ReportView();
+			public MetaTLra_ReportView()
+			{
+				this.FInstanceTypeHandle = typeof(TLra_ReportView).TypeHandle;
+			}
+		}
 		internal Analysis.Reporting.ReportTemplate FTemplateInstance = null;
 		internal string FTabCaption = null;
 		internal Borland.Wrapper.Stimulsoft.Report.Viewer.TImpStiViewerControl StiViewer = null;
@@ -282,7 +291,7 @@ namespace LraReportViewFormObject
 		/// Returns null and logs when loading fails after the view is built; a wrong extension or a
 		/// missing document throws instead.
 		/// </summary>
-		public static TLra_ReportView LoadFromFile(TLra_ReportView Self, [In()] string aFilePath, Component aOwner)
+		public static TLra_ReportView LoadFromFile(TLra_ReportView.MetaTLra_ReportView Self, [In()] string aFilePath, Component aOwner)
 		{
 			Analysis.Reporting.ReportTemplate aLoadedReportTemplate = default;
 			bool BinaryIsSaved = default;
@@ -385,7 +394,7 @@ namespace LraReportViewFormObject
 		{
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TLra_ReportView(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In(), DefaultParameterValue(TFormKind.fkModeless)] TFormKind fmKind) : base(AOwner, Dummy, fmKind)
+		public TLra_ReportView(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In(), DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 fmKind) : base(AOwner, Dummy, fmKind)
 		{
 		}
 	}
@@ -572,7 +581,7 @@ namespace eNewReportForm
 		{
 		}
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TfrmNewReport(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In(), DefaultParameterValue(TFormKind.fkModeless)] TFormKind fmKind) : base(AOwner, Dummy, fmKind)
+		public TfrmNewReport(Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [In(), DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 fmKind) : base(AOwner, Dummy, fmKind)
 		{
 		}
 	}

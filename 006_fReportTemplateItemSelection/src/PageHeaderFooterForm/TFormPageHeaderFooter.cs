@@ -200,7 +200,7 @@ namespace PageHeaderFooterForm
         }
 
         [TIdentifierAttribute("CreateNew")]
-        public TFormPageHeaderFooter(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.fmNormal)] TCustomForm.__n0be0df517a220723ab663310 AFormMode) : base(AOwner, Dummy, AFormMode)
+        public TFormPageHeaderFooter(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 AFormMode) : base(AOwner, Dummy, AFormMode)
         {
 
         }

@@ -3,13 +3,11 @@ namespace RIBusinessProcessForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxCheckBox;
   using cxControls;
   using cxGroupBox;
 
-  using Analysis.EE.DataMining;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
   using eReportSelectedItemsForm;
@@ -20,7 +18,7 @@ namespace RIBusinessProcessForm
   /// description column option depends on the list option.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIBusinessProcessForm")]
-  public class TFormRIBusinessProcess : RIForm.TRIEditForm
+  public partial class TFormRIBusinessProcess : RIForm.TRIEditForm
   {
     public Borland.Vcl.TPanel panCenter;
     public cxGroupBox.TcxGroupBox grOptions;
@@ -41,7 +39,7 @@ namespace RIBusinessProcessForm
     #region Methods
     public void FormCreate(object Sender)
     {
-      FSelectedItemsForm = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.TReportSelectedItemsOption.cy, panCenter);
+      FSelectedItemsForm = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.MetaClass.Instance, panCenter);
     }
 
     /// <summary>

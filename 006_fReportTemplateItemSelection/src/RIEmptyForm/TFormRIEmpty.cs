@@ -1,7 +1,6 @@
 namespace RIEmptyForm
 {
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxButtons;
   using cxControls;
@@ -16,7 +15,7 @@ namespace RIEmptyForm
   /// title is shown.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIEmptyForm")]
-  public class TFormRIEmpty : TRIEditForm
+  public partial class TFormRIEmpty : TRIEditForm
   {
 
     public Borland.Vcl.TLabel labText;

@@ -12,13 +12,13 @@ namespace RIForm
         /// ERIEditForm. The return type is System.Exception, so a cast is needed to use this
         /// class's members.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateFmt(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateHelp(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, int AHelpContext)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
@@ -28,19 +28,19 @@ namespace RIForm
         /// Only CreateFmt and CreateResFmt take params. Here the arguments must be given as an
         /// array because the help context follows them.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateFmtHelp(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] object[] Args, int AHelpContext)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateRes(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateResFmt(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -61,44 +61,44 @@ namespace RIForm
         /// Every class-level query receives the metaclass as Self and reports on that class, which
         /// need not be ERIEditForm itself.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static string ClassName(ERIEditForm.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string Name)
         {
             return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
         public static global::Borland.Delphi.TClass ClassParent(ERIEditForm.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Type ClassInfo(ERIEditForm.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool InheritsFrom(ERIEditForm.MetaClass Self, Borland.Delphi.TClass AClass)
         {
             return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Reflection.MemberInfo MethodAddress(ERIEditForm.MetaClass Self, [global::System.Runtime.InteropServices.In] string AName)
         {
             return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static string MethodName(ERIEditForm.MetaClass Self, global::System.Reflection.MemberInfo ACode)
         {
             return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -16,7 +16,7 @@ namespace RIForm
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : __na21253d601aa31a4612b438b
+		public class MetaClass : TClass
 		{
 			public static MetaClass Instance;
 
@@ -35,19 +35,19 @@ namespace RIForm
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ERIEditForm).TypeHandle);
 			}
 
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object Create()
 			{
 				Object result = new ERIEditForm();
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message)
+			public virtual Object Create(string message)
 			{
 				Object result = new ERIEditForm(message);
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public virtual Object Create(string message, Exception innerException)
 			{
 				Object result = new ERIEditForm(message, innerException);
 				return result;
@@ -59,23 +59,23 @@ namespace RIForm
 	/// Abstract base for report-item edit forms.
 	/// </summary>
 	[TUnitName("RIForm")]
-	public abstract class TRIEditForm : TForm
+	public abstract partial class TRIEditForm : TForm
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : TForm.__n5b1e0a34e8ae09a62a0eb5a3
+		public class TMeta : TForm.__n5b1e0a34e8ae09a62a0eb5a3
 		{
-			public static MetaClass Instance;
+			public static TMeta Instance;
 
-			public MetaClass()
+			public TMeta()
 			{
 				this.FInstanceTypeHandle = typeof(TRIEditForm).TypeHandle;
-				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance;
 			}
 
-			static MetaClass()
+			static TMeta()
 			{
-				Instance = new MetaClass();
+				Instance = new TMeta();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRIEditForm).TypeHandle);
 			}
 
@@ -83,13 +83,13 @@ namespace RIForm
 			/// Returns null because an abstract form cannot be created; callers must use a concrete
 			/// subclass's class reference.
 			/// </summary>
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				Object result = null;
 				return result;
 			}
 			
-			public override Object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
+			public override Object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
 			{
 				Object result = null;
 				return result;

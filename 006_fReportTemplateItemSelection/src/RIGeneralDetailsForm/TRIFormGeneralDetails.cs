@@ -3,7 +3,7 @@ using RIForm;
 namespace RIGeneralDetailsForm
 {
     [Borland.Delphi.TUnitNameAttribute("RIGeneralDetailsForm")]    
-    public class TRIFormGeneralDetails : RIForm.TRIEditForm
+    public partial class TRIFormGeneralDetails : RIForm.TRIEditForm
     {
         public cxGroupBox.TcxGroupBox grCenter;
         public Borland.Vcl.TPanel panTop;
@@ -15,7 +15,7 @@ namespace RIGeneralDetailsForm
         /// </summary>
         public void FormCreate(object Sender)
         {
-            FReportSelectedItemsForm = eReportSelectedItemsForm.TfmReportSelectedItemsForm.CreateInParent(eReportSelectedItemsForm.TfmReportSelectedItemsForm.Meta.Instance, panTop);
+            FReportSelectedItemsForm = eReportSelectedItemsForm.TfmReportSelectedItemsForm.CreateInParent(eReportSelectedItemsForm.TfmReportSelectedItemsForm.MetaClass.Instance, panTop);
         }
         
         /// <summary>

@@ -3,12 +3,9 @@ namespace RIHTTPResponsesSummaryForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxPC;
 
-  using Analysis.AnalyzeUtils;
-  using Analysis.EE.DataMining;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
   using ReportItemFilterForm;
@@ -19,7 +16,7 @@ namespace RIHTTPResponsesSummaryForm
   /// editor.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIHTTPResponsesSummaryForm")]
-  public class TRIFormHTTPResponsesSummary : RIForm.TRIEditForm
+  public partial class TRIFormHTTPResponsesSummary : RIForm.TRIEditForm
   {
     public cxPC.TcxPageControl Pages;
     public cxPC.TcxTabSheet tshFilter;
@@ -41,7 +38,7 @@ namespace RIHTTPResponsesSummaryForm
     /// </summary>
     public void FormCreate(object Sender)
     {
-      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.TReportItemFilterOption.dd, tshFilter);
+      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.MetaClass.Instance, tshFilter);
     }
 
     /// <summary>

@@ -3,16 +3,12 @@ namespace RIJ2eeDiagnosticsForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxControls;
   using cxLabel;
   using cxPC;
   using cxSpinEdit;
 
-  using Analysis.AnalyzeUtils;
-  using Analysis.EE.DataMining;
-  using Analysis.Loader;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
   using ReportItemFilterForm;
@@ -23,7 +19,7 @@ namespace RIJ2eeDiagnosticsForm
   /// RiJ2eeAbstractDiagnostics subtype.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIJ2eeDiagnosticsForm")]
-  public class TRIFormJ2eeDiagnostics : RIForm.TRIEditForm
+  public partial class TRIFormJ2eeDiagnostics : RIForm.TRIEditForm
   {
     public cxPC.TcxPageControl Pages;
     public cxPC.TcxTabSheet tsParameters;
@@ -44,7 +40,7 @@ namespace RIJ2eeDiagnosticsForm
     #region Methods
     public void FormCreate(object Sender)
     {
-      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.TReportItemFilterOption.dd, tsFilter);
+      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.MetaClass.Instance, tsFilter);
       // Opens on the parameters tab so the count is visible first.
       Pages.ActivePage = tsParameters;
     }

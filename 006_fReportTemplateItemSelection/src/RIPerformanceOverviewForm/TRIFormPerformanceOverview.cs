@@ -3,7 +3,6 @@ namespace RIPerformanceOverviewForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxButtonEdit;
   using cxControls;
@@ -12,9 +11,6 @@ namespace RIPerformanceOverviewForm
   using cxPC;
   using cxTextEdit;
 
-  using Analysis.AnalyzeUtils;
-  using Analysis.EE.DataMining;
-  using Analysis.Loader;
   using eReportSelectedItemsForm;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
@@ -26,7 +22,7 @@ namespace RIPerformanceOverviewForm
   /// pass the section to the columns and filter editors.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIPerformanceOverviewForm")]
-  public class TRIFormPerformanceOverview : RIForm.TRIEditForm
+  public partial class TRIFormPerformanceOverview : RIForm.TRIEditForm
   {
     public cxPC.TcxPageControl Pages;
     public cxPC.TcxTabSheet tshColumns;
@@ -50,8 +46,8 @@ namespace RIPerformanceOverviewForm
     /// </summary>
     public void FormCreate(object Sender)
     {
-      FElementsEditor = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.TReportSelectedItemsOption.cy, panTop);
-      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.TReportItemFilterOption.dd, tshFilter);
+      FElementsEditor = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.MetaClass.Instance, panTop);
+      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.MetaClass.Instance, tshFilter);
       // Opens on the columns tab regardless of the tab left active in the designer.
       Pages.ActivePage = tshColumns;
     }

@@ -3,7 +3,6 @@ namespace RITransactionsForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxControls;
   using cxEdit;
@@ -13,10 +12,6 @@ namespace RITransactionsForm
   using cxSpinEdit;
   using cxTextEdit;
 
-  using Analysis.AnalyzeUtils;
-  using Analysis.EE.Core;
-  using Analysis.EE.DataMining;
-  using Analysis.Loader;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
   using eReportSelectedItemsForm;
@@ -28,7 +23,7 @@ namespace RITransactionsForm
   /// own tab, plus granularity, three percentiles and the section title.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RITransactionsForm")]
-  public class TRIFormTransactions : RIForm.TRIEditForm
+  public partial class TRIFormTransactions : RIForm.TRIEditForm
   {
     public cxPC.TcxPageControl Pages;
     public cxPC.TcxTabSheet tsParameters;
@@ -65,8 +60,8 @@ namespace RITransactionsForm
     /// </summary>
     public void FormCreate(object Sender)
     {
-      FElementsEditor = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.TReportSelectedItemsOption.cy, panTop);
-      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.TReportItemFilterOption.dd, tsFilter);
+      FElementsEditor = TfmReportSelectedItemsForm.CreateInParent(TfmReportSelectedItemsForm.MetaClass.Instance, panTop);
+      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.MetaClass.Instance, tsFilter);
       Pages.ActivePage = tsParameters;
     }
 

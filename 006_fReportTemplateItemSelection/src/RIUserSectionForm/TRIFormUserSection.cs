@@ -3,7 +3,7 @@ using RIForm;
 namespace RIUserSectionForm
 {
     [Borland.Delphi.TUnitNameAttribute("RIUserSectionForm")]    
-    public class TRIFormUserSection : RIForm.TRIEditForm
+    public partial class TRIFormUserSection : RIForm.TRIEditForm
     {
         public cxGroupBox.TcxGroupBox gbRTF;
         public cxTextEdit.TcxTextEdit edTitle;

@@ -3,7 +3,7 @@ using RIForm;
 namespace RIWorkloadCharacteristicsForm
 {
     [Borland.Delphi.TUnitNameAttribute("RIWorkloadCharacteristicsForm")]    
-    public class TRIFormWorkloadCharacteristics : RIForm.TRIEditForm
+    public partial class TRIFormWorkloadCharacteristics : RIForm.TRIEditForm
     {
         public Borland.Vcl.TPanel panTop;
         public cxCheckBox.TcxCheckBox boxIncludeWorkloadScheme;
@@ -21,8 +21,8 @@ namespace RIWorkloadCharacteristicsForm
         /// </summary>
         public void FormCreate(object Sender)
         {
-            FSelectedItemsForm = eReportSelectedItemsForm.TfmReportSelectedItemsForm.CreateInParent(eReportSelectedItemsForm.TfmReportSelectedItemsForm.Meta.Instance, panMain);
-            FFilterEditor = ReportItemFilterForm.TRIFilterForm.CreateInParent(ReportItemFilterForm.TRIFilterForm.Meta.Instance, tsFilter);
+            FSelectedItemsForm = eReportSelectedItemsForm.TfmReportSelectedItemsForm.CreateInParent(eReportSelectedItemsForm.TfmReportSelectedItemsForm.MetaClass.Instance, panMain);
+            FFilterEditor = ReportItemFilterForm.TRIFilterForm.CreateInParent(ReportItemFilterForm.TRIFilterForm.MetaClass.Instance, tsFilter);
             Pages.ActivePageIndex = 0;
         }
         

@@ -3,16 +3,12 @@ namespace RIWorstPagesBreakdownForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxControls;
   using cxLabel;
   using cxPC;
   using cxSpinEdit;
 
-  using Analysis.AnalyzeUtils;
-  using Analysis.EE.DataMining;
-  using Analysis.Loader;
   using Analysis.Reporting;
   using Analysis.Reporting.ReportItems;
   using ReportItemFilterForm;
@@ -22,7 +18,7 @@ namespace RIWorstPagesBreakdownForm
   /// Editor for a worst pages breakdown section: the number of worst elements and a filter.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIWorstPagesBreakdownForm")]
-  public class TRIFormWorstPagesBreakdown : RIForm.TRIEditForm
+  public partial class TRIFormWorstPagesBreakdown : RIForm.TRIEditForm
   {
     public cxLabel.TcxLabel lbNumberOfWorstElements;
     public cxSpinEdit.TcxSpinEdit edWorstCount;
@@ -43,7 +39,7 @@ namespace RIWorstPagesBreakdownForm
     #region Methods
     public void FormCreate(object Sender)
     {
-      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.TReportItemFilterOption.dd, tsFilter);
+      FFilterEditor = TRIFilterForm.CreateInParent(TRIFilterForm.MetaClass.Instance, tsFilter);
       // Opens on the first tab by index, so reordering tabs in the designer changes which tab
       // opens.
       Pages.ActivePageIndex = 0;

@@ -3,7 +3,6 @@ namespace RIWorstTransactionsForm
   using System;
 
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
   using cxCheckBox;
   using cxGroupBox;
@@ -18,7 +17,7 @@ namespace RIWorstTransactionsForm
   /// save can run without one.
   /// </summary>
   [Borland.Delphi.TUnitNameAttribute("RIWorstTransactionsForm")]
-  public class TFormRIWorstTransactions : RIForm.TRIEditForm
+  public partial class TFormRIWorstTransactions : RIForm.TRIEditForm
   {
     public cxGroupBox.TcxGroupBox cxGroupBox1;
     public Borland.Vcl.TLabel labCount;

@@ -19,10 +19,8 @@ using LraChart;
 using Borland.Vcl.Units;
 using Chart;
 using TeeProcs;
-using Analysis.ResultManager;
 using cxDBData;
 using cxFilterControlUtils;
-using DataProcessing;
 using cxPivotGridStorageHelpers;
 using Analysis.Reporting.FilterItems;
 

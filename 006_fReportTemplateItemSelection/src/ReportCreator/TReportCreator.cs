@@ -15,12 +15,18 @@ using ReportGraphDataSourceP = global::ReportGraphDataSource.TReportGraphDataSou
 namespace ReportCreator {
 
 public partial class TReportCreator {
+  /// <summary>Class reference of TReportCreator, passed as Self to its class methods.</summary>
+  public class MetaTReportCreator : Borland.Delphi.TClass {
+    public static readonly MetaTReportCreator Instance = new MetaTReportCreator();
+    public MetaTReportCreator() { this.FInstanceTypeHandle = typeof(TReportCreator).TypeHandle; }
+  }
+
 
   /// <summary>
   /// Maps codes 0, 1 and 2 to the three analysis formats. Any other code falls back to the plain
   /// DateTime format.
   /// </summary>
-  internal static void SetAnalysisDateTimeFormatToTemplate (TClass Self, ReportTemplate aReportTemplate, int aTimeFormatCode) {
+  internal static void SetAnalysisDateTimeFormatToTemplate (MetaTReportCreator Self, ReportTemplate aReportTemplate, int aTimeFormatCode) {
     switch (aTimeFormatCode) {
       case 0:
         aReportTemplate.CurrentDateTimeFormat.Current = DateTimeFormat.DateTimeFormatKinds.AnalysisSecond;
@@ -40,7 +46,7 @@ public partial class TReportCreator {
   /// <summary>
   /// The report data source always reads SLA and error data from the first run in aResultMgr.
   /// </summary>
-  public static TemplateDataSource CreateTemplateDataSource (TClass Self, List<TLra_TabView> aSessionGraphs, TLra_ResultMgr aResultMgr) {
+  public static TemplateDataSource CreateTemplateDataSource (MetaTReportCreator Self, List<TLra_TabView> aSessionGraphs, TLra_ResultMgr aResultMgr) {
     TemplateDataSource Result = default;
     Result = new TemplateDataSource(TCommonAnalysisAPI.Global(TCommonAnalysisAPI.TClass.Instance).Api,aResultMgr.FirstRunSLASupervisor,aResultMgr.FirstRunErrorsDataSupervisor,new ReportGraphDataSourceP(aSessionGraphs));
     return Result;
@@ -51,7 +57,7 @@ public partial class TReportCreator {
   /// generated report uses it. The data source is freed after Render, so the rendered report must
   /// not need it afterwards.
   /// </summary>
-  public static StiReport? CreateNewStimulReport (TClass Self, ReportTemplate aReportTemplate, List<TLra_TabView>? aSessionGraphs, TLra_ResultMgr aResultMgr, bool aShowReportProgress) {
+  public static StiReport? CreateNewStimulReport (MetaTReportCreator Self, ReportTemplate aReportTemplate, List<TLra_TabView>? aSessionGraphs, TLra_ResultMgr aResultMgr, bool aShowReportProgress) {
     StiReport? Result = default;
     TemplateDataSource? MyTemplateDataSource = default;
     Result = null;
@@ -71,7 +77,7 @@ public partial class TReportCreator {
   /// <summary>
   /// Same as the overload above, without session charts.
   /// </summary>
-  public static StiReport? CreateNewStimulReport (TClass Self, ReportTemplate aReportTemplate, TLra_ResultMgr aResultMgr, bool aShowReportProgress) {
+  public static StiReport? CreateNewStimulReport (MetaTReportCreator Self, ReportTemplate aReportTemplate, TLra_ResultMgr aResultMgr, bool aShowReportProgress) {
     StiReport? Result = default;
     Result = CreateNewStimulReport(Self, aReportTemplate, null, aResultMgr, aShowReportProgress);
     return Result;

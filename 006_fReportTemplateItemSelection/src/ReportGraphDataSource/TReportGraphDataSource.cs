@@ -330,7 +330,7 @@ public class TReportGraphDataSource : IReportGraphDataSource {
           }
           TempChartTab.Refresh();
           Result = new RIFakeGraph(aReportTemplate);
-          TUIGraphToFakeGraph.ToFakeGraph(TUIGraphToFakeGraph.TClass.Instance, TempChartTab, Result);
+          TUIGraphToFakeGraph.ToFakeGraph(TempChartTab, Result);
         } finally {
           LocalResults = default;
           TempChartTab.Free();
@@ -347,7 +347,7 @@ public class TReportGraphDataSource : IReportGraphDataSource {
   public RtsInfoList? GetRtsInfo () {
     RtsInfoList? Result = default;
     if (MainFormObj != null) {
-      Result = TRtsInfo.GetRTSInfo(TRtsInfo.TClass.Instance, MainFormObj.ResultManager);
+      Result = TRtsInfo.GetRTSInfo(MainFormObj.ResultManager);
     }
     else {
       Result = null;
@@ -360,7 +360,7 @@ public class TReportGraphDataSource : IReportGraphDataSource {
   /// when a report is created without session charts.
   /// </summary>
   public void GetSessionGraphs (FakeGraphList aGraphs) {
-    TSessionStateReportGenerator.Generate(TSessionStateReportGenerator.TClass.Instance, FSessionGraphs, aGraphs);
+    TSessionStateReportGenerator.Generate(FSessionGraphs, aGraphs);
   }
 
   public TReportGraphDataSource (List<TLra_TabView> aSessionGraphs) {

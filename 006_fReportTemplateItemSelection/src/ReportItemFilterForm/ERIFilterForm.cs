@@ -5,10 +5,9 @@ namespace ReportItemFilterForm
     using System.Runtime.InteropServices;
 
     using Borland.Vcl;
-    using Borland.Delphi.System;
     using Borland.Delphi;
 
-    using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
+    using TClass = Borland.Delphi.TClass;
 
     [TUnitNameAttribute("ReportItemFilterForm")]
 	public partial class ERIFilterForm : Exception
@@ -17,14 +16,14 @@ namespace ReportItemFilterForm
 		 /// These factories take Self as their first argument instead of acting on an instance, and
 		 /// leave building the exception to ExceptionHelper.
 		 /// </summary>
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Exception CreateFmt (p Self, string Msg, params object[] Args)
+		 [TMethodAttribute(4u)]
+         public static Exception CreateFmt (MetaClass Self, string Msg, params object[] Args)
 		{
 			return ExceptionHelper.CreateFmt (Self, Msg, Args);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Exception CreateHelp (p Self, string Msg, int AHelpContext)
+		 [TMethodAttribute(4u)]
+         public static Exception CreateHelp (MetaClass Self, string Msg, int AHelpContext)
 		{
 			return ExceptionHelper.CreateHelp (Self, Msg, AHelpContext);
 		}
@@ -33,19 +32,19 @@ namespace ReportItemFilterForm
 		 /// Unlike CreateFmt, Args here is not params, so callers must pass the format arguments as
 		 /// an explicit array.
 		 /// </summary>
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Exception CreateFmtHelp (p Self, string Msg, [In] object[] Args, int AHelpContext)
+		 [TMethodAttribute(4u)]
+         public static Exception CreateFmtHelp (MetaClass Self, string Msg, [In] object[] Args, int AHelpContext)
 		{
 			return ExceptionHelper.CreateFmtHelp (Self, Msg, Args, AHelpContext);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Exception CreateRes (p Self, string Msg)
+		 [TMethodAttribute(4u)]
+         public static Exception CreateRes (MetaClass Self, string Msg)
 		{
 			return ExceptionHelper.CreateRes (Self, Msg);
 		}
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Exception CreateResFmt (p Self, string Msg, params object[] Args)
+		 [TMethodAttribute(4u)]
+         public static Exception CreateResFmt (MetaClass Self, string Msg, params object[] Args)
 		{
 			return ExceptionHelper.CreateResFmt (Self, Msg, Args);
 		}
@@ -65,44 +64,44 @@ namespace ReportItemFilterForm
 		 /// The class queries likewise take Self and defer to TObjectHelper; instance members such
 		 /// as ClassType and FieldAddress pass this instead.
 		 /// </summary>
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static string ClassName (p Self)
+		 [TMethodAttribute(4u)]
+         public static string ClassName (MetaClass Self)
 		{
 			return TObjectHelper.ClassName (Self);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static bool ClassNameIs (p Self, string Name)
+		 [TMethodAttribute(4u)]
+         public static bool ClassNameIs (MetaClass Self, string Name)
 		{
 			return TObjectHelper.ClassNameIs (Self, Name);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static TClass ClassParent (p Self)
+		 [TMethodAttribute(4u)]
+         public static TClass ClassParent (MetaClass Self)
 		{
 			return TObjectHelper.ClassParent (Self);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static Type ClassInfo (p Self)
+		 [TMethodAttribute(4u)]
+         public static Type ClassInfo (MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo (Self);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static bool InheritsFrom (p Self, TClass AClass)
+		 [TMethodAttribute(4u)]
+         public static bool InheritsFrom (MetaClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom (Self, AClass);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static MemberInfo MethodAddress (p Self, string AName)
+		 [TMethodAttribute(4u)]
+         public static MemberInfo MethodAddress (MetaClass Self, string AName)
 		{
 			return TObjectHelper.MethodAddress (Self, AName);
 		}
 
-		 [TMethodAttribute(TMethodKind.mkClassProcedure)]
-         public static string MethodName (p Self, MemberInfo ACode)
+		 [TMethodAttribute(4u)]
+         public static string MethodName (MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName (Self, ACode);
 		}

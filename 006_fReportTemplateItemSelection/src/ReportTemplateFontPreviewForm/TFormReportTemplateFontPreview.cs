@@ -171,7 +171,7 @@ namespace ReportTemplateFontPreviewForm
         }
 
         [TIdentifierAttribute("CreateNew")]
-        public TFormReportTemplateFontPreview(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.fmNormal)] TCustomForm.__n0be0df517a220723ab663310 AFormMode) : base(AOwner, Dummy, AFormMode)
+        public TFormReportTemplateFontPreview(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 AFormMode) : base(AOwner, Dummy, AFormMode)
         {
 
         }

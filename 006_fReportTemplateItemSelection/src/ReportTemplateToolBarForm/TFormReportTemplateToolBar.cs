@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Analysis.ReportGenerator;
 
 using Borland.Vcl;
 using Borland.Delphi;

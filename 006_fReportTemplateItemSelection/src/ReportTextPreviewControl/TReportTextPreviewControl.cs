@@ -313,9 +313,9 @@ namespace ReportTextPreviewControl
 			BorderLeft = false;
 			BorderRight = false;
 			BorderDashStyle = DashStyle.Solid;
-			FPrevParagraphText = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:PREV_PARA");
-			FCurrentParagraphText = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:CUR_PARA");
-			FNextParagraphText = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:NEXT_PARA");
+			FPrevParagraphText = Borland.Delphi.Units.System.LoadResString(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:PREV_PARA");
+			FCurrentParagraphText = Borland.Delphi.Units.System.LoadResString(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:CUR_PARA");
+			FNextParagraphText = Borland.Delphi.Units.System.LoadResString(typeof(Units.ReportTextPreviewControl), "ReportTextPreviewControl:TReportTextPreviewControl.Create:NEXT_PARA");
 		}
 
 		public override void Destroy()

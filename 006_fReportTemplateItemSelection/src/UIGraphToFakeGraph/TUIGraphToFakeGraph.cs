@@ -19,10 +19,8 @@ using Borland.Vcl.Units;
 using Chart;
 using TeeProcs;
 using TeEngine;
-using Analysis.ResultManager;
 using cxDBData;
 using cxFilterControlUtils;
-using DataProcessing;
 using cxPivotGridStorageHelpers;
 using Analysis.Reporting.FilterItems;
 

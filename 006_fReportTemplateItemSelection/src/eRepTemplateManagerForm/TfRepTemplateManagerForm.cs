@@ -47,7 +47,7 @@ namespace eRepTemplateManagerForm
 		}
 
 		[TIdentifierAttribute("CreateNew")]
-		public TfRepTemplateManagerForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(default(TCustomForm.Fast))] TCustomForm.Fast CreateMode)
+		public TfRepTemplateManagerForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 CreateMode)
 			: base(AOwner, Dummy, CreateMode)
 		{
 		}

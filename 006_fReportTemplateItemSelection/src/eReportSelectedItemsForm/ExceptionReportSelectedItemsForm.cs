@@ -14,7 +14,7 @@ namespace eReportSelectedItemsForm
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : __na21253d601aa31a4612b438b
+		public class MetaClass : TClass
 		{
 			public static MetaClass Instance;
 
@@ -33,19 +33,19 @@ namespace eReportSelectedItemsForm
 			/// These three creators match the standard Exception constructors, so a new exception
 			/// can be built from the class reference.
 			/// </summary>
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object Create()
 			{
 				Object result = new ExceptionReportSelectedItemsForm();
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message)
+			public virtual Object Create(string message)
 			{
 				Object result = new ExceptionReportSelectedItemsForm(message);
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public virtual Object Create(string message, Exception innerException)
 			{
 				Object result = new ExceptionReportSelectedItemsForm(message, innerException);
 				return result;

@@ -522,13 +522,22 @@ namespace eReportSelectedItemsForm
             return Result;
         }
         
+        /// <summary>Class reference of TfmReportSelectedItemsForm, passed as Self to CreateInParent.</summary>
+        public class MetaClass : Borland.Delphi.TClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            public MetaClass()
+            {
+                this.FInstanceTypeHandle = typeof(TfmReportSelectedItemsForm).TypeHandle;
+            }
+        }
         public TfmReportSelectedItemsForm(Component AOwner) : 
                 base(AOwner)
         {
         }
         
         [Borland.Delphi.TIdentifierAttribute("CreateNew")]
-        public TfmReportSelectedItemsForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [InAttribute()] [DefaultParameterValue(0)] TCustomForm.UnnamedEnumeratedType0be0df517a220723ab663310 b) : 
+        public TfmReportSelectedItemsForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [InAttribute()] [DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 b) : 
                 base(AOwner, Dummy, b)
         {
         }

@@ -835,12 +835,12 @@ namespace eReportTemplateBusinessObject
 			aEndTime = 0;
 			bool vRes = false;
 
-			if (uCommonAnalysisAPI.TCommonAnalysisAPI.Global.Api.Session.IsOpenedOrCreated)
+			if (uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Api.Session.IsOpenedOrCreated)
 			{
 				System.TimeSpan vMax = new TimeSpan(0);
 				System.TimeSpan vRunDuration;
 				bool vFirstRun = true;
-				foreach (Analysis.Api.Run vRun in uCommonAnalysisAPI.TCommonAnalysisAPI.Global.Api.Session.Runs)
+				foreach (Analysis.Api.Run vRun in uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Api.Session.Runs)
 				{
 					// The longest run becomes the default range, starting at 0 and ending at that
 					// duration in seconds. For example, runs of 3600 s and 5400 s give 0..5400.
@@ -985,6 +985,45 @@ namespace eReportTemplateBusinessObject
 			SelectFirstReportItem();
 		}
 
+		/// <summary>
+		/// Writes the editor's state back into the template: details, global settings, format and
+		/// the settings of the report item shown. The logo is copied only when a new one was chosen.
+		/// </summary>
+		public void SetData()
+		{
+			if (FReportTemplate == null)
+			{
+				return;
+			}
+			FReportTemplate.Title = this.edTitle.Text;
+			FReportTemplate.Description = this.memEditDescription.Lines.Text;
+			SetGlobalSettings();
+			fPageHeader.SaveToObj(FReportTemplate.Format.PageHeader);
+			fPageFooter.SaveToObj(FReportTemplate.Format.PageFooter);
+			fFontNormal.GetStyleText(FReportTemplate.Format.NormalFont);
+			fFontHeading1.GetStyleText(FReportTemplate.Format.Heading1);
+			fFontHeading2.GetStyleText(FReportTemplate.Format.Heading2);
+			if (FLastEditedTableRow != null)
+			{
+				fTableProperties.GetStyleTableRow(FLastEditedTableRow);
+			}
+			FReportTemplate.Format.Author.FirstName = this.boxFormatAuthorFirstName.Text;
+			FReportTemplate.Format.Author.LastName = this.boxFormatAuthorSurname.Text;
+			FReportTemplate.Format.Author.JobTitle = this.boxFormatAuthorJobTitle.Text;
+			FReportTemplate.Format.Author.Organization = this.boxFormatAuthorOrg.Text;
+			FReportTemplate.Format.TableOfContent = this.boxFormatTableOfContents.Checked;
+			FReportTemplate.Format.Logo.IsActive = this.boxFormatLogo.Checked;
+			if (Convert.ToInt32(this.boxFormatLogoImage.Tag) == 1)
+			{
+				ImageToReportData(this.boxFormatLogoImage, FReportTemplate.Format.Logo.Image);
+			}
+			FReportTemplate.Format.IncludeCoverPage = this.boxFormatCoverPage.Checked;
+			FReportTemplate.Format.InsertPageBreaks = this.boxInsertPagebreaksBetweenContentItems.Checked;
+			if (fLastVisibleRIForm != null && this.lwReportItems.ItemFocused != null && this.lwReportItems.ItemFocused.Data != null)
+			{
+				fLastVisibleRIForm.SaveToObj(this.lwReportItems.ItemFocused.Data as Analysis.Reporting.ReportItems.ReportItem);
+			}
+		}
 		public void StopTitleChangeHandling()
 		{
 			// Detaching both handlers stops any further title validation or change notifications,

@@ -12,13 +12,13 @@ namespace fReportTemplateItemSelection
         /// descendant. The result is typed as System.Exception, so cast it to reach members of this
         /// class.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateFmt(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateHelp(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, int AHelpContext)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
@@ -28,19 +28,19 @@ namespace fReportTemplateItemSelection
         /// Args is not a params array here, so callers pass an explicit object[] followed by the
         /// help context.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateFmtHelp(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] object[] Args, int AHelpContext)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateRes(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Exception CreateResFmt(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
             return global::Borland.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args);
@@ -61,44 +61,44 @@ namespace fReportTemplateItemSelection
         /// The class-information helpers take the metaclass as Self, so they answer for whatever
         /// class is passed, not always for this one.
         /// </summary>
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static string ClassName(EReportItemsGridList.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool ClassNameIs(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string Name)
         {
             return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         [return: Borland.Delphi.TAliasType(typeof(Borland.Delphi.TClass))]
         public static global::Borland.Delphi.TClass ClassParent(EReportItemsGridList.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Type ClassInfo(EReportItemsGridList.MetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static bool InheritsFrom(EReportItemsGridList.MetaClass Self, Borland.Delphi.TClass AClass)
         {
             return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static global::System.Reflection.MemberInfo MethodAddress(EReportItemsGridList.MetaClass Self, [global::System.Runtime.InteropServices.In] string AName)
         {
             return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [Borland.Delphi.TMethod(Borland.Delphi.MethodKindID.mkFunction)]
+        [Borland.Delphi.TMethod(4u)]
         public static string MethodName(EReportItemsGridList.MetaClass Self, global::System.Reflection.MemberInfo ACode)
         {
             return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

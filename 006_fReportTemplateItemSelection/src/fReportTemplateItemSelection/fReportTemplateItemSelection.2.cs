@@ -28,7 +28,7 @@ namespace fReportTemplateItemSelection
 			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TfmReportTemplateItemSelection).TypeHandle;
-				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance;
 			}
 
 			static MetaClass()
@@ -40,7 +40,7 @@ namespace fReportTemplateItemSelection
 			/// <summary>
 			/// Creates the form owned by AOwner, which then controls its lifetime.
 			/// </summary>
-			public override Object __n44d8890f883820620ec58307(Component AOwner)
+			public override Object Create(Component AOwner)
 			{
 				Object result = new TfmReportTemplateItemSelection(AOwner);
 				return result;
@@ -50,7 +50,7 @@ namespace fReportTemplateItemSelection
 			/// Dummy only keeps this overload's signature distinct from the one-argument one; it is
 			/// passed through unchanged.
 			/// </summary>
-			public override Object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
+			public override Object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AFormState)
 			{
 				Object result = new TfmReportTemplateItemSelection(AOwner, Dummy, AFormState);
 				return result;
@@ -62,7 +62,7 @@ namespace fReportTemplateItemSelection
 	/// Grid data source that lists the report items.
 	/// </summary>
 	[TUnitName("fReportTemplateItemSelection")]
-	public class TReportItemsGridList : TQGMemDataSourceLegend
+	public partial class TReportItemsGridList : TQGMemDataSourceLegend
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
@@ -76,7 +76,7 @@ namespace fReportTemplateItemSelection
 			public MetaClass()
 			{
 				this.FInstanceTypeHandle = typeof(TReportItemsGridList).TypeHandle;
-				this.FClassParent = TQGMemDataSourceLegend.__na80209191f8f2757dda41c1d.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = TQGMemDataSourceLegend.__na80209191f8f2757dda41c1d.Instance;
 			}
 
 			static MetaClass()
@@ -88,7 +88,7 @@ namespace fReportTemplateItemSelection
 			/// <summary>
 			/// The grid list takes no owner, so this creator has no parameters.
 			/// </summary>
-			public override Object __n44d8890f883820620ec58307()
+			public override Object Create()
 			{
 				Object result = new TReportItemsGridList();
 				return result;
@@ -105,7 +105,7 @@ namespace fReportTemplateItemSelection
 		/// </summary>
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : __na21253d601aa31a4612b438b
+		public class MetaClass : TClass
 		{
 			public static MetaClass Instance;
 
@@ -120,19 +120,19 @@ namespace fReportTemplateItemSelection
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EReportItemsGridList).TypeHandle);
 			}
 
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object Create()
 			{
 				Object result = new EReportItemsGridList();
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message)
+			public virtual Object Create(string message)
 			{
 				Object result = new EReportItemsGridList(message);
 				return result;
 			}
 			
-			public virtual Object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public virtual Object Create(string message, Exception innerException)
 			{
 				Object result = new EReportItemsGridList(message, innerException);
 				return result;

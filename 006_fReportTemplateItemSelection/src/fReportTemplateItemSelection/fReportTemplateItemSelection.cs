@@ -9,7 +9,7 @@ using Analysis.Reporting.SelectableItems;
 namespace fReportTemplateItemSelection
 {
 	[TUnitName("fReportTemplateItemSelection")]
-	public class TReportItemsGridList : QGridMemoryDataSource.TQGMemDataSourceLegend
+	public partial class TReportItemsGridList : QGridMemoryDataSource.TQGMemDataSourceLegend
 	{
 		internal LegendMatrix.TLegendMatrix FMatrix;
 

@@ -3,18 +3,8 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using Borland.Vcl.Controls;
 using Borland.Vcl.Units;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Types;
-using Borland.Vcl.UxTheme;
-using Borland.Vcl.ImgList;
-using Borland.Vcl.Messages;
-using Borland.Vcl.Forms;
 using System.Data.Common;
 
 namespace uCommonAnalysisAPI
@@ -37,8 +27,17 @@ namespace uCommonAnalysisAPI
 		/// Shared instance handed out by Global; it is created on first request and never reset
 		/// here.
 		/// </summary>
+		/// <summary>Class reference of TCommonAnalysisAPI, passed as Self to its class methods.</summary>
+		public class TClass : Borland.Delphi.TClass
+		{
+			public static readonly TClass Instance = new TClass();
+			public TClass()
+			{
+				this.FInstanceTypeHandle = typeof(TCommonAnalysisAPI).TypeHandle;
+			}
+		}
 		internal static TCommonAnalysisAPI _global;
-		internal static object _lock;
+		internal static object _lock = new object();
 		internal TDelphiAnalysisAPI GetApi( )
 		{
 			TDelphiAnalysisAPI result;
@@ -125,7 +124,7 @@ namespace uCommonAnalysisAPI
 			FApi.Session.Close();
 		} // procedure Detach
 
-		public static TCommonAnalysisAPI Global(TCommonAnalysisAPI.n Self)
+		public static TCommonAnalysisAPI Global(TCommonAnalysisAPI.TClass Self)
 		{
 			// Serialises first use so concurrent callers cannot each create their own shared
 			// instance.
@@ -148,53 +147,53 @@ namespace uCommonAnalysisAPI
 			TObjectHelper.Free(this);
 		} // procedure Free
 
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType( )
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType( )
 		{
-			Borland.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			Borland.Delphi.TClass result = TObjectHelper.ClassType(this);
 			return result;
 		} // function ClassType
 
-		public static string ClassName(TCommonAnalysisAPI.n Self)
+		public static string ClassName(TCommonAnalysisAPI.TClass Self)
 		{
-			string result = TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			string result = TObjectHelper.ClassName((Borland.Delphi.TClass)Self);
 			return result;
 		} // function ClassName
 
-		public static bool ClassNameIs(TCommonAnalysisAPI.n Self, [In] string Name)
+		public static bool ClassNameIs(TCommonAnalysisAPI.TClass Self, [In] string Name)
 		{
-			bool result = TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+			bool result = TObjectHelper.ClassNameIs((Borland.Delphi.TClass)Self, Name);
 			return result;
 		} // function ClassNameIs
 
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TCommonAnalysisAPI.n Self)
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(TCommonAnalysisAPI.TClass Self)
 		{
-			Borland.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			Borland.Delphi.TClass result = TObjectHelper.ClassParent((Borland.Delphi.TClass)Self);
 			return result;
 		} // function ClassParent
 
-		public static System.Type ClassInfo(TCommonAnalysisAPI.n Self)
+		public static System.Type ClassInfo(TCommonAnalysisAPI.TClass Self)
 		{
-			System.Type result = TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b)Self);
+			System.Type result = TObjectHelper.ClassInfo((Borland.Delphi.TClass)Self);
 			return result;
 		} // function ClassInfo
 
-		public static bool InheritsFrom(TCommonAnalysisAPI.n Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TCommonAnalysisAPI.TClass Self, Borland.Delphi.TClass AClass)
 		{
-			bool result = TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+			bool result = TObjectHelper.InheritsFrom((Borland.Delphi.TClass)Self, AClass);
 			return result;
 		} // function InheritsFrom
 
-		public static System.Reflection.MemberInfo MethodAddress(TCommonAnalysisAPI.n Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TCommonAnalysisAPI.TClass Self, [In] string AName)
 		{
-			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((Borland.Delphi.TClass)Self, AName);
 			return result;
 		} // function MethodAddress
 
-		public static string MethodName(TCommonAnalysisAPI.n Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TCommonAnalysisAPI.TClass Self, System.Reflection.MemberInfo ACode)
 		{
-			string result = TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+			string result = TObjectHelper.MethodName((Borland.Delphi.TClass)Self, ACode);
 			return result;
 		} // function MethodName
 
@@ -242,10 +241,4 @@ namespace uCommonAnalysisAPI
 		}
 	} // TDelphiAnalysisAPI
 
-	namespace Units
-	{
-		public static class uCommonAnalysisAPI
-		{
-		} // class uCommonAnalysisAPI
-	} // uCommonAnalysisAPI.Units
 } // namespace uCommonAnalysisAPI

@@ -11,6 +11,15 @@ namespace uRIFormCache
 {
     public partial class TRIFormCache : IDisposable
     {
+        /// <summary>Class reference of TRIFormCache, passed as Self to its class methods.</summary>
+        public class TMeta : Borland.Delphi.TClass
+        {
+            public static readonly TMeta Instance = new TMeta();
+            public TMeta()
+            {
+                this.FInstanceTypeHandle = typeof(TRIFormCache).TypeHandle;
+            }
+        }
         /// <summary>
         /// Holds one panel per report item type name, so items of the same type reuse one panel.
         /// </summary>

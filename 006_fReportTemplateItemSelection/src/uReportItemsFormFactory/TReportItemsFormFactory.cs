@@ -10,6 +10,17 @@ namespace uReportItemsFormFactory
 {
     public partial class TReportItemsFormFactory : IDisposable
     {
+        /// <summary>Class reference of TReportItemsFormFactory, passed as Self to its class methods.</summary>
+        public class TMeta : Borland.Delphi.TClass
+        {
+            public static readonly TMeta Instance = new TMeta();
+            public TMeta()
+            {
+                this.FInstanceTypeHandle = typeof(TReportItemsFormFactory).TypeHandle;
+            }
+        }
+        /// <summary>The editor form class of each report item class, by the item class's full name.</summary>
+        internal Dictionary<string, TRIEditForm.TMeta> FList;
         // ReSharper disable once InconsistentNaming
         protected internal bool Disposed_;
 

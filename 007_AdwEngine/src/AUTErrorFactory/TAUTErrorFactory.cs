@@ -30,6 +30,8 @@ namespace AUTErrorFactory
 
         internal System.Collections.Hashtable m_ErrorCodeToSummary;
 
+        internal graphmetadatainfo.TGalratra_NamesMap m_NamesMap;
+
         internal Borland.Delphi.TDateTime m_AbsStartTime;
 
         internal FlowSettings.TFlowSettings m_FlowSettings;
@@ -181,7 +183,7 @@ namespace AUTErrorFactory
         /// in m_HeaderNames.
         /// </summary>
         public AUTSummaryErrors.TAUTSummaryErrors CreateAUTErrorsFromRawData(
-            string[][] ErrorsTwoDimArray, graphmetadatainfo.TLra_NamesMap aNamesMap)
+            string[][] ErrorsTwoDimArray, graphmetadatainfo.TGalratra_NamesMap aNamesMap)
         {
             TAUTSummaryErrors Result;
             m_AUTSummaryErrors = new AUTSummaryErrors.TAUTSummaryErrors();
@@ -234,60 +236,60 @@ namespace AUTErrorFactory
 		TObjectHelper.Free(this);
 	}
 
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public __na21253d601aa31a4612b438b ClassType()
+	[return: TAliasType(typeof(TClass))]
+	public TClass ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
 
 	[TMethod(4u)]
 	public static string ClassName(
-		__na21253d601aa31a4612b438b Self)
+		TClass Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 
 	[TMethod(4u)]
 	public static bool ClassNameIs(
-		__na21253d601aa31a4612b438b Self,
+		TClass Self,
 		[In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[TMethod(4u)]
-	[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	public static __na21253d601aa31a4612b438b ClassParent(
-		__na21253d601aa31a4612b438b Self)
+	[return: TAliasType(typeof(TClass))]
+	public static TClass ClassParent(
+		TClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 
 	[TMethod(4u)]
 	public static Type ClassInfo(
-		__na21253d601aa31a4612b438b Self)
+		TClass Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 
 	[TMethod(4u)]
 	public static bool InheritsFrom(
-		__na21253d601aa31a4612b438b Self,
-		__na21253d601aa31a4612b438b AClass)
+		TClass Self,
+		TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
 	[TMethod(4u)]
 	public static System.Reflection.MemberInfo MethodAddress(
-		__na21253d601aa31a4612b438b Self, [In] string AName)
+		TClass Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
 	[TMethod(4u)]
 	public static string MethodName(
-		__na21253d601aa31a4612b438b Self,
+		TClass Self,
 		System.Reflection.MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);

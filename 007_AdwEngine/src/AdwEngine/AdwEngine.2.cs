@@ -3,8 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security;
 using AdwGeneral.Units;
-using ADWADODBLayer.Units;
-using Analysis.Utils;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
@@ -12,13 +10,12 @@ using Borland.Vcl.Units;
 using GeneralClasses;
 using Lra_Functions.Units;
 using LraConstants.Units;
-using MonitorObjects.Units;
 using Enumerable = System.Linq.Enumerable;
 
 namespace AdwEngine
 {
 	[TUnitName("AdwEngine")]
-	public class TMultipalCSVFile : TExternalTextFile
+	public partial class TMultipalCSVFile : TExternalTextFile
 	{
 		protected internal TStrHashTable m_MIndexMap;
 		
@@ -59,8 +56,8 @@ namespace AdwEngine
             NowFileTime = 0;
 
             // open the file for reading
-            ControlFile.AssignFile(ref aFile, FileToLoad);
-            ControlFile.Reset(aFile);
+            Borland.Delphi.Units.System.AssignFile(ref aFile, FileToLoad);
+            Borland.Delphi.Units.System.Reset(aFile);
 
             aStringList = new TStringList();
             aLocationsList = new TStringList();
@@ -75,7 +72,7 @@ namespace AdwEngine
             {
                 m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
                 CloseOutputFile();
-                ControlFile.CloseFile(ref aFile);
+                Borland.Delphi.Units.System.CloseFile(aFile);
                 aStringList.Free();
                 aLocationsList.Free();
                 m_MIndexMap.Free();
@@ -90,7 +87,7 @@ namespace AdwEngine
             {
                 m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
                 CloseOutputFile();
-                ControlFile.CloseFile(ref aFile);
+                Borland.Delphi.Units.System.CloseFile(aFile);
                 aStringList.Free();
                 aLocationsList.Free();
                 Result=false;
@@ -127,7 +124,7 @@ namespace AdwEngine
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
                         CloseOutputFile();
-                        ControlFile.CloseFile(ref aFile);
+                        Borland.Delphi.Units.System.CloseFile(aFile);
                         aStringList.Free();
                         aLocationsList.Free();
                         m_MIndexMap.Free();
@@ -146,7 +143,7 @@ namespace AdwEngine
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_TIME_FMT);
                         CloseOutputFile();
-                        ControlFile.CloseFile(ref aFile);
+                        Borland.Delphi.Units.System.CloseFile(aFile);
                         aStringList.Free();
                         aLocationsList.Free();
                         m_MIndexMap.Free();
@@ -213,7 +210,7 @@ namespace AdwEngine
                 ;
             }
             
-            ControlFile.CloseFile(ref aFile);
+            Borland.Delphi.Units.System.CloseFile(aFile);
             CloseOutputFile();
             aStringList.Free();
             aLocationsList.Free();
@@ -252,8 +249,8 @@ namespace AdwEngine
             NowFileTime = 0;
 
             // open the file for reading
-            ControlFile.AssignFile(ref aFile, FileToLoad);
-            ControlFile.Reset(aFile);
+            Borland.Delphi.Units.System.AssignFile(ref aFile, FileToLoad);
+            Borland.Delphi.Units.System.Reset(aFile);
 
             aStringList = new TStringList();
             aHeaderStringList = new TStringList();
@@ -266,7 +263,7 @@ namespace AdwEngine
             if (aHeaderStringList.Count < 4)
             {
                 m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
-                ControlFile.CloseFile(ref aFile);
+                Borland.Delphi.Units.System.CloseFile(aFile);
                 aStringList.Free();
                 aHeaderStringList.Free();
                 m_MIndexMap.Free();
@@ -280,7 +277,7 @@ namespace AdwEngine
             if (SysUtils.UpperCase(aHeaderStringList[0].Trim()) != "DATE" || SysUtils.UpperCase(aHeaderStringList[1].Trim()) != "TIME")
             {
                 m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
-                ControlFile.CloseFile(ref aFile);
+                Borland.Delphi.Units.System.CloseFile(aFile);
                 aStringList.Free();
                 aHeaderStringList.Free();
                 Result=false;
@@ -321,7 +318,7 @@ namespace AdwEngine
                        || !AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i + 1]))
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
-                        ControlFile.CloseFile(ref aFile);
+                        Borland.Delphi.Units.System.CloseFile(aFile);
                         aStringList.Free();
                         aHeaderStringList.Free();
                         m_MIndexMap.Free();
@@ -336,7 +333,7 @@ namespace AdwEngine
                     catch(Exception)
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_TIME_FMT);
-                        ControlFile.CloseFile(ref aFile);
+                        Borland.Delphi.Units.System.CloseFile(aFile);
                         aStringList.Free();
                         aHeaderStringList.Free();
                         m_MIndexMap.Free();
@@ -388,7 +385,7 @@ namespace AdwEngine
                 }
             }
 
-            ControlFile.CloseFile(ref aFile);
+            Borland.Delphi.Units.System.CloseFile(aFile);
 
             aStringList.Free();
             aHeaderStringList.Free();
@@ -405,7 +402,7 @@ namespace AdwEngine
 	
 	
 	[TUnitName("AdwEngine")]
-	public class TConvExcelFile : TConvCSVFile
+	public partial class TConvExcelFile : TConvCSVFile
 	{
 		public override bool Load(string FileToLoad, int TimeFormat, int GDPCount)
 		{
@@ -473,7 +470,7 @@ namespace AdwEngine
 	
 	
 	[TUnitName("AdwEngine")]
-	public class TMultipalExcelFile : TMultipalCSVFile
+	public partial class TMultipalExcelFile : TMultipalCSVFile
 	{
 		public override bool Load(string FileToLoad, int TimeFormat, int GDPCount)
 		{

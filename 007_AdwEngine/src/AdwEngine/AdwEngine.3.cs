@@ -10,14 +10,15 @@ namespace AdwEngine
   [System.CLSCompliant(false)]
   public partial class TAdw_Loader75Class : loader_6.TLra_DbLoader6.__nb132cccbeb3e1e84d41e7942
   {
+   public static TAdw_Loader75Class Instance;
    public TAdw_Loader75Class()
    {
     FInstanceTypeHandle = typeof(TAdw_Loader75).TypeHandle;
-    FClassParent = loader_6.TLra_DbLoader6.__nb132cccbeb3e1e84d41e7942.__nb235c1e93c71e7796b98d39c;
+    FClassParent = loader_6.TLra_DbLoader6.__nb132cccbeb3e1e84d41e7942.Instance;
    }
    static TAdw_Loader75Class()
    {
-    ax = new TAdw_Loader75.TAdw_Loader75Class();
+    Instance = new TAdw_Loader75.TAdw_Loader75Class();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAdw_Loader75).TypeHandle);
    }
    /// <summary>
@@ -40,15 +41,16 @@ namespace AdwEngine
  {
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class TExternalDataFileClass : Borland.Delphi.__na21253d601aa31a4612b438b
+  public partial class TExternalDataFileClass : Borland.Delphi.TClass
   {
+   public static TExternalDataFileClass Instance;
    public TExternalDataFileClass()
    {
     FInstanceTypeHandle = typeof(TExternalDataFile).TypeHandle;
    }
    static TExternalDataFileClass()
    {
-    ay = new TExternalDataFile.TExternalDataFileClass();
+    Instance = new TExternalDataFile.TExternalDataFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TExternalDataFile).TypeHandle);
    }
    /// <summary>
@@ -73,16 +75,17 @@ namespace AdwEngine
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class TExternalTextFileClass : TExternalDataFile.TExternalDataFileClass
   {
+   public static TExternalTextFileClass Instance;
    public TExternalTextFileClass()
    {
     FInstanceTypeHandle = typeof(TExternalTextFile).TypeHandle;
     // Each class reference links to its parent's singleton reference, mirroring the class
     // inheritance chain.
-    FClassParent = TExternalDataFile.TExternalDataFileClass.ay;
+    FClassParent = TExternalDataFile.TExternalDataFileClass.Instance;
    }
    static TExternalTextFileClass()
    {
-    az = new TExternalTextFile.TExternalTextFileClass();
+    Instance = new TExternalTextFile.TExternalTextFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TExternalTextFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -103,14 +106,15 @@ namespace AdwEngine
   [System.CLSCompliant(false)]
   public partial class TNTPrefMonitorFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TNTPrefMonitorFileClass Instance;
    public TNTPrefMonitorFileClass()
    {
     FInstanceTypeHandle = typeof(TNTPrefMonitorFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TNTPrefMonitorFileClass()
    {
-    ba = new TNTPrefMonitorFile.TNTPrefMonitorFileClass();
+    Instance = new TNTPrefMonitorFile.TNTPrefMonitorFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNTPrefMonitorFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -124,21 +128,21 @@ namespace AdwEngine
  /// <summary>
  /// TW2KPrefMonitorFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TW2KPrefMonitorFile : TExternalTextFile
  {
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class TW2KPrefMonitorFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TW2KPrefMonitorFileClass Instance;
    public TW2KPrefMonitorFileClass()
    {
     FInstanceTypeHandle = typeof(TW2KPrefMonitorFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TW2KPrefMonitorFileClass()
    {
-    bb = new TW2KPrefMonitorFile.TW2KPrefMonitorFileClass();
+    Instance = new TW2KPrefMonitorFile.TW2KPrefMonitorFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TW2KPrefMonitorFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -159,14 +163,15 @@ namespace AdwEngine
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class TConvCSVFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TConvCSVFileClass Instance;
    public TConvCSVFileClass()
    {
     FInstanceTypeHandle = typeof(TConvCSVFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TConvCSVFileClass()
    {
-    bc = new TConvCSVFile.TConvCSVFileClass();
+    Instance = new TConvCSVFile.TConvCSVFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConvCSVFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -180,21 +185,21 @@ namespace AdwEngine
  /// <summary>
  /// TMultipalCSVFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TMultipalCSVFile : TExternalTextFile
  {
   [System.Runtime.InteropServices.ComVisible(false)]
   [System.CLSCompliant(false)]
   public partial class TMultipalCSVFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TMultipalCSVFileClass Instance;
    public TMultipalCSVFileClass()
    {
     FInstanceTypeHandle = typeof(TMultipalCSVFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TMultipalCSVFileClass()
    {
-    bd = new TMultipalCSVFile.TMultipalCSVFileClass();
+    Instance = new TMultipalCSVFile.TMultipalCSVFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMultipalCSVFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -208,21 +213,21 @@ namespace AdwEngine
  /// <summary>
  /// TConvExcelFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TConvExcelFile : TConvCSVFile
  {
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class TConvExcelFileClass : TConvCSVFile.TConvCSVFileClass
   {
+   public static TConvExcelFileClass Instance;
    public TConvExcelFileClass()
    {
     FInstanceTypeHandle = typeof(TConvExcelFile).TypeHandle;
-    FClassParent = TConvCSVFile.TConvCSVFileClass.bc;
+    FClassParent = TConvCSVFile.TConvCSVFileClass.Instance;
    }
    static TConvExcelFileClass()
    {
-    be = new TConvExcelFile.TConvExcelFileClass();
+    Instance = new TConvExcelFile.TConvExcelFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConvExcelFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -236,21 +241,21 @@ namespace AdwEngine
  /// <summary>
  /// TMultipalExcelFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TMultipalExcelFile : TMultipalCSVFile
  {
   [System.Runtime.InteropServices.ComVisible(false)]
   [System.CLSCompliant(false)]
   public partial class TMultipalExcelFileClass : TMultipalCSVFile.TMultipalCSVFileClass
   {
+   public static TMultipalExcelFileClass Instance;
    public TMultipalExcelFileClass()
    {
     FInstanceTypeHandle = typeof(TMultipalExcelFile).TypeHandle;
-    FClassParent = TMultipalCSVFile.TMultipalCSVFileClass.bd;
+    FClassParent = TMultipalCSVFile.TMultipalCSVFileClass.Instance;
    }
    static TMultipalExcelFileClass()
    {
-    bf = new TMultipalExcelFile.TMultipalExcelFileClass();
+    Instance = new TMultipalExcelFile.TMultipalExcelFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMultipalExcelFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -264,21 +269,21 @@ namespace AdwEngine
  /// <summary>
  /// TCustomeExtFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TCustomeExtFile : TExternalTextFile
  {
   [System.Runtime.InteropServices.ComVisible(false)]
   [System.CLSCompliant(false)]
   public partial class TCustomeExtFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TCustomeExtFileClass Instance;
    public TCustomeExtFileClass()
    {
     FInstanceTypeHandle = typeof(TCustomeExtFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TCustomeExtFileClass()
    {
-    bg = new TCustomeExtFile.TCustomeExtFileClass();
+    Instance = new TCustomeExtFile.TCustomeExtFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomeExtFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -299,14 +304,15 @@ namespace AdwEngine
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class TSiteScopeLogFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static TSiteScopeLogFileClass Instance;
    public TSiteScopeLogFileClass()
    {
     FInstanceTypeHandle = typeof(TSiteScopeLogFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static TSiteScopeLogFileClass()
    {
-    bh = new TSiteScopeLogFile.TSiteScopeLogFileClass();
+    Instance = new TSiteScopeLogFile.TSiteScopeLogFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSiteScopeLogFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -320,21 +326,21 @@ namespace AdwEngine
  /// <summary>
  /// THPOpenViewFile
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class THPOpenViewFile : TExternalTextFile
  {
   [System.Runtime.InteropServices.ComVisible(false)]
   [System.CLSCompliant(false)]
   public partial class THPOpenViewFileClass : TExternalTextFile.TExternalTextFileClass
   {
+   public static THPOpenViewFileClass Instance;
    public THPOpenViewFileClass()
    {
     FInstanceTypeHandle = typeof(THPOpenViewFile).TypeHandle;
-    FClassParent = TExternalTextFile.TExternalTextFileClass.az;
+    FClassParent = TExternalTextFile.TExternalTextFileClass.Instance;
    }
    static THPOpenViewFileClass()
    {
-    bi = new THPOpenViewFile.THPOpenViewFileClass();
+    Instance = new THPOpenViewFile.THPOpenViewFileClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(THPOpenViewFile).TypeHandle);
    }
    public override object CreateInstance(string OutPutLocation)
@@ -348,20 +354,20 @@ namespace AdwEngine
  /// <summary>
  /// TMainDataImport
  /// </summary>
- [Borland.Delphi.TUnitName("AdwEngine")]
  public partial class TMainDataImport : System.IDisposable
  {
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class TMainDataImportClass : Borland.Delphi.__na21253d601aa31a4612b438b
+  public partial class TMainDataImportClass : Borland.Delphi.TClass
   {
+   public static TMainDataImportClass Instance;
    public TMainDataImportClass()
    {
     FInstanceTypeHandle = typeof(TMainDataImport).TypeHandle;
    }
    static TMainDataImportClass()
    {
-    bj = new TMainDataImport.TMainDataImportClass();
+    Instance = new TMainDataImport.TMainDataImportClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMainDataImport).TypeHandle);
    }
    public virtual object CreateInstance(string sCustMonDeFile)

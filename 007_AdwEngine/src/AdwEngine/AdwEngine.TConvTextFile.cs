@@ -2,7 +2,6 @@ using System;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Types;
 using Borland.Vcl.Units;
 using Lra_Functions.Units;
 namespace AdwEngine
@@ -12,7 +11,7 @@ namespace AdwEngine
 		/// to output files through Load or to a session through LoadToSession. Errors are added to
 		/// m_Errors rather than thrown.
 		/// </summary>
-		public class TConvCSVFile : TExternalTextFile
+		public partial class TConvCSVFile : TExternalTextFile
 		{   
 			public TConvCSVFile(string OutPutLocation)
 				: base(OutPutLocation)
@@ -32,7 +31,7 @@ namespace AdwEngine
 				// SeekEof skips trailing whitespace, so blank lines at the end of the file are not
 				// read as data rows.
 				AtEnd = tf.SeekEof();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.CheckIOResult();
 				return AtEnd;
 			}
 
@@ -59,36 +58,36 @@ namespace AdwEngine
 					CloseOutputFile();
 					return Load;
 				}
-				Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref tf, FileToLoad);
-				Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(tf);
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.AssignFile(ref tf, FileToLoad);
+				Borland.Delphi.Units.System.Reset(tf);
+				Borland.Delphi.Units.System.CheckIOResult();
 				Strings =new TStringList();
 				wstr = tf.ReadWideString();
 				tf.ReadLn();
-				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Borland.Delphi.Units.System.CheckIOResult();
 				Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(wstr, Strings, false);
 				// An empty machine name is replaced by the not-available text so every measurement
 				// carries a machine.
-				if(Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_MachineName, "") == 0)
+				if(Borland.Delphi.Units.System.CompareStr(m_MachineName, "") == 0)
 				{
-					m_MachineName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
+					m_MachineName = Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
 				}
 				// A valid header needs Date, Time and at least one measurement column.
 				if(Strings.Count < 3)
 				{
-					m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+					m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
 					CloseOutputFile();
-					Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.CloseFile(tf);
+					Borland.Delphi.Units.System.CheckIOResult();
 					Strings.Free();
 					Load = false;
 				}
-				else if(Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(0))), "DATE") != 0 || Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(1))), "TIME") != 0)
+				else if(Borland.Delphi.Units.System.CompareStr(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(0))), "DATE") != 0 || Borland.Delphi.Units.System.CompareStr(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(1))), "TIME") != 0)
 				{
-					m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+					m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
 					CloseOutputFile();
-					Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.CloseFile(tf);
+					Borland.Delphi.Units.System.CheckIOResult();
 					Strings.Free();
 					Load = false;
 				}
@@ -113,7 +112,7 @@ namespace AdwEngine
 					{
 						wstr = tf.ReadWideString();
 						tf.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						Strings.Clear();
 						Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(wstr, Strings, false);
 						if(FirstTime)
@@ -121,17 +120,17 @@ namespace AdwEngine
 							// Step past empty measurement cells to the first filled one, stopping
 							// at the last column so t stays a valid index. If every cell is empty,
 							// the last column is the one tested.
-							for(t = 2; Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
+							for(t = 2; Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
 							{
 							}
 							// Only the first data row is checked like this. A non-numeric first
 							// value rejects the whole file before any record is written.
 							if(!AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
 							{
-								m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+								m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
 								CloseOutputFile();
-								Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CloseFile(tf);
+								Borland.Delphi.Units.System.CheckIOResult();
 								Strings.Free();
 								Load = false;
 								return Load;
@@ -146,14 +145,14 @@ namespace AdwEngine
 							catch(Exception ex)
 							{
 								 object E =ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) ex).WrappedException : ex;
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-								m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_TIME_FMT"));
+								Borland.Delphi.Units.System.ExceptObject =  E;
+								m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_TIME_FMT"));
 								CloseOutputFile();
-								Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CloseFile(tf);
+								Borland.Delphi.Units.System.CheckIOResult();
 								Strings.Free();
 								Load = false;
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+								Borland.Delphi.Units.System.ExceptObject = null;
 								return Load;
 							}
 							FirstTime = false;
@@ -168,9 +167,9 @@ namespace AdwEngine
 						catch(Exception ex)
 						{
 							 object E =ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) ex).WrappedException : ex;
-							Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-							m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME") + wstr + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN"));
-							Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+							Borland.Delphi.Units.System.ExceptObject =  E;
+							m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME") + wstr + Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN"));
+							Borland.Delphi.Units.System.ExceptObject = null;
 							continue;
 						}
 						try
@@ -185,13 +184,13 @@ namespace AdwEngine
 						}
 						catch(Exception E)
 						{
-							Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-							m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP") + wstr + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2") + E.Message + ")");
-							Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+							Borland.Delphi.Units.System.ExceptObject =  E;
+							m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP") + wstr + Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2") + E.Message + ")");
+							Borland.Delphi.Units.System.ExceptObject = null;
 						}
 					}
-					Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.CloseFile(tf);
+					Borland.Delphi.Units.System.CheckIOResult();
 					CloseOutputFile();
 					Strings.Free();
 					// Datapoint files are written only after all rows are imported and the output
@@ -221,31 +220,31 @@ namespace AdwEngine
 				Load = base.LoadToSession(FileToLoad, TimeFormat);
 				if(Load)
 				{
-					Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref tf, FileToLoad);
-					Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(tf);
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.AssignFile(ref tf, FileToLoad);
+					Borland.Delphi.Units.System.Reset(tf);
+					Borland.Delphi.Units.System.CheckIOResult();
 					Strings =new TStringList();
 					wstr = tf.ReadWideString();
 					tf.ReadLn();
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.CheckIOResult();
 					Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(wstr, Strings, false);
-					if(Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_MachineName, "") == 0)
+					if(Borland.Delphi.Units.System.CompareStr(m_MachineName, "") == 0)
 					{
-						m_MachineName = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
+						m_MachineName = Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
 					}
 					if(Strings.Count < 3)
 					{
-						m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
-						Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+						Borland.Delphi.Units.System.CloseFile(tf);
+						Borland.Delphi.Units.System.CheckIOResult();
 						Strings.Free();
 						Load = false;
 					}
-					else if(Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(0))), "DATE") != 0 || Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(1))), "TIME") != 0)
+					else if(Borland.Delphi.Units.System.CompareStr(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(0))), "DATE") != 0 || Borland.Delphi.Units.System.CompareStr(SysUtils.UpperCase(SysUtils.Trim(Strings.get_Strings(1))), "TIME") != 0)
 					{
-						m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
-						Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+						Borland.Delphi.Units.System.CloseFile(tf);
+						Borland.Delphi.Units.System.CheckIOResult();
 						Strings.Free();
 						Load = false;
 					}
@@ -275,19 +274,19 @@ namespace AdwEngine
 							}
 							wstr = tf.ReadWideString();
 							tf.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							Strings.Clear();
 							ParseCommaStringToStringList(wstr, ref Strings);
 							if(FirstTime)
 							{
-								for(t = 2; Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
+								for(t = 2; Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
 								{
 								}
 								if(!AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
 								{
-									m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
-									Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-									Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+									m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+									Borland.Delphi.Units.System.CloseFile(tf);
+									Borland.Delphi.Units.System.CheckIOResult();
 									Strings.Free();
 									Load = false;
 									return Load;
@@ -299,13 +298,13 @@ namespace AdwEngine
 								catch(Exception ex)
 								{
 									 object E =ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) ex).WrappedException : ex;
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-									m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_TIME_FMT"));
-									Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-									Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+									Borland.Delphi.Units.System.ExceptObject =  E;
+									m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_TIME_FMT"));
+									Borland.Delphi.Units.System.CloseFile(tf);
+									Borland.Delphi.Units.System.CheckIOResult();
 									Strings.Free();
 									Load = false;
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+									Borland.Delphi.Units.System.ExceptObject = null;
 									return Load;
 								}
 								FirstTime = false;
@@ -317,9 +316,9 @@ namespace AdwEngine
 							catch(Exception ex)
 							{
 								 object E =ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) ex).WrappedException : ex;
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-								m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME") + wstr + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN"));
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+								Borland.Delphi.Units.System.ExceptObject =  E;
+								m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME") + wstr + Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN"));
+								Borland.Delphi.Units.System.ExceptObject = null;
 								continue;
 							}
 							try
@@ -331,13 +330,13 @@ namespace AdwEngine
 							}
 							catch(Exception E)
 							{
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 =  E;
-								m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP") + wstr + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d( typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2") + E.Message + ")");
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+								Borland.Delphi.Units.System.ExceptObject =  E;
+								m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP") + wstr + Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL2") + E.Message + ")");
+								Borland.Delphi.Units.System.ExceptObject = null;
 							}
 						}
-						Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(tf);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CloseFile(tf);
+						Borland.Delphi.Units.System.CheckIOResult();
 						Strings.Free();
 					}
 				}

@@ -1,51 +1,22 @@
 using LraConstants.Units;
 using System;
 using System.Security;
-using adwCudIniFile;
 using AdwGeneral;
-using adwIni;
-using adwOfflIniFile;
-using adwPlugProIniFile;
-using adwPluginsUnit;
-using adwSrIniFile;
-using Analysis.Loader;
-using Analysis.Utils;
 using Borland.Delphi;
-using Borland.Delphi.Forms;
-using Borland.Delphi.Library;
-using Borland.Delphi.System;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Compatibility;
 using Borland.Vcl.Units;
-using Borland.VclRtl;
-using Borland.VclRtl.Units;
-using DataMachVerSmall;
 using DirsCollection;
 using GeneralClasses;
-using GraphDefinition;
-using indPluginConstUnit;
-using IPPClasses;
-using IPPWatch;
 using loader_6;
-using LraCalc;
 using LRTypes;
 using MyIniFiles;
-using Analysis.Loader.Backup;
-using Analysis.Loader.Wizards;
-using Analysis.Loader.Wizards.Unicode;
-using Analysis.Loader.Wizards.LoaderSearchPath;
-using MultilanguageConsts;
-using Analysis.Pipes.ExternalDataServer;
-using dbtable;
 using database;
-using calcmachine;
+using dbtable;
 using Lra_Functions.Units;
-using CrystalCsAdapter.Units;
-using indPluginMainUnit;
 
 namespace AdwEngine {
-	public class TAdw_Loader75 : TLra_DbLoader6 {
+	public partial class TAdw_Loader75 : TLra_DbLoader6 {
 		public TAdw_Loader75(TLra_DatabaseDataModule DatabaseDataModule, TLra_DirsCollection DirsCollection) : base(DatabaseDataModule, DirsCollection) {
 		}
 
@@ -104,7 +75,7 @@ namespace AdwEngine {
 			if( DataPointData.dValue >= 0.0 ) {
 				// Truncates the offset from scenario start to three decimals; e.g. iTime 1000 with
 				// start 940 gives 60.0 seconds relative time.
-				double iRelativeTime = (Int64)Trunc( (DataPointData.iTime - this.m_ScenarioStartTime.AbsoluteTime) * 1000 ) / 1000.0;
+				double iRelativeTime = (Int64)Borland.Delphi.Units.System.Trunc( (DataPointData.iTime - this.m_ScenarioStartTime.AbsoluteTime) * 1000 ) / 1000.0;
 				// Points before scenario start or after its relative end are silently dropped, yet
 				// the method still returns true.
 				if( (( iRelativeTime > this.m_ScenarioEndTime.RelativeTime ) || ( iRelativeTime < 0.0 )) )
@@ -167,10 +138,10 @@ namespace AdwEngine {
 			bool result;
 			result = true;
 			if( DataPointData.dValue >= 0.0 ) {
-				double iRelativeTime = (Int64)Trunc( (DataPointData.iTime - this.m_ScenarioStartTime.AbsoluteTime) * 1000 ) / 1000.0;
+				double iRelativeTime = (Int64)Borland.Delphi.Units.System.Trunc( (DataPointData.iTime - this.m_ScenarioStartTime.AbsoluteTime) * 1000 ) / 1000.0;
 				// The parenthesis closes after the division, so the multiply and divide by 1000
 				// cancel and the result is whole seconds from DataPointData.iStartTime.
-				double iRelTimeEnd = (Int64)Trunc( (DataPointData.iTime - DataPointData.iStartTime) * 1000 / 1000.0 );
+				double iRelTimeEnd = (Int64)Borland.Delphi.Units.System.Trunc( (DataPointData.iTime - DataPointData.iStartTime) * 1000 / 1000.0 );
 					// Only a lower bound is checked here; unlike AddExternalDataPoint72 there is
 					// no upper bound against the scenario end.
 					if( (( iRelativeTime < 0.0 )) == false ) {
@@ -267,7 +238,7 @@ namespace AdwEngine {
 				// Posted after remote sending (if any) so the cached file is complete; the table
 				// is closed only after this.
 				EventMeterTable.PostCashedUpdates(tempDir);
-				SysUtils.Sleep((uint)( 200 ));
+				SysUtils.Sleep(200);
 				//inserting results finished, so close the table to insure no more handles
 				EventMeterTable.Close(true);
 			}
@@ -283,7 +254,7 @@ namespace AdwEngine {
 } // AdwEngine
 
 namespace AdwEngine {
-	public class TExternalDataFile {
+	public partial class TExternalDataFile {
 		public TExternalDataFile(string OutPutLocation) {
 			this.m_OutPutLocation = OutPutLocation;
 			this.m_Errors = new TStringList();
@@ -296,6 +267,10 @@ namespace AdwEngine {
 
 		public void Init(string OutPutLocation) {
 			this.m_OutPutLocation = OutPutLocation;
+		}
+
+		public void Free() {
+			TObjectHelper.Free(this);
 		}
 
 		public void SetLoaderObj(TAdw_Loader75 LoaderObj) {
@@ -354,15 +329,15 @@ namespace AdwEngine {
 		/// Empty arguments fall back to ".CSV" and the current file location.
 		/// </summary>
 		protected internal virtual bool CheckFileExtention(string FileName = "", string FileExt = "") {
-			if( Length(FileExt) == 0 ) {
+			if( Borland.Delphi.Units.System.Length(FileExt) == 0 ) {
 				FileExt = ".CSV";
 			}
-			if( Length(FileName) == 0 ) {
+			if( Borland.Delphi.Units.System.Length(FileName) == 0 ) {
 				FileName = this.m_FileLocation;
 			}
 			string FileSuffix = SysUtils.UpperCase(SysUtils.ExtractFileExt(FileName));
 			bool result;
-			if( Compare(FileSuffix, FileExt) == 0 ) {
+			if( Borland.Delphi.Units.System.CompareStr(FileSuffix, FileExt) == 0 ) {
 				result = true;
 			}
 			else {
@@ -432,7 +407,7 @@ namespace AdwEngine {
 
 		protected internal void InsertOneRecordToFile(string sValue, int iTime, int iDPIndex) {
 			// Empty values are skipped and never set the file start time.
-			if( Compare(sValue, "") != 0 ) {
+			if( Borland.Delphi.Units.System.CompareStr(sValue, "") != 0 ) {
 				// Rebasing keeps the gaps between points: the first written time becomes the
 				// scenario start, e.g. first 5000, start 100, point 5030 becomes 130.
 				if( this.m_ScenarioStartTime != -1 ) {
@@ -446,12 +421,12 @@ namespace AdwEngine {
 				}
 				string sDataPoint = string.Concat(this.m_DPMeasurements[iDPIndex].DPName, " ", SysUtils.IntToStr(iTime), " ", sValue);
 				m_OutPutTextFile.WriteWideString(sDataPoint, 0).WriteLn();
-				WriteBuff();
+				Borland.Delphi.Units.System.CheckIOResult();
 			}
 		}
 
 		protected internal void InsertOneRecordToDataBase(string sValue, int iTime, int iDPIndex) {
-			if( Compare(sValue, "") != 0 ) {
+			if( Borland.Delphi.Units.System.CompareStr(sValue, "") != 0 ) {
 				if( this.m_ScenarioStartTime != -1 ) {
 					// if scenario start time is not provided
 					// then use the first data point time as start time
@@ -548,14 +523,14 @@ namespace AdwEngine {
 				try {
 					// The output file is appended to if present, so several loads accumulate into
 					// one offline1.dat.
-					AssignFile(ref m_OutPutTextFile, m_OutPutLocation + "offline1.dat");
+					Borland.Delphi.Units.System.AssignFile(ref m_OutPutTextFile, m_OutPutLocation + "offline1.dat");
 					if( SysUtils.FileExists(m_OutPutLocation + "offline1.dat") ) {
-						ReopenFile(m_OutPutTextFile);
-						WriteBuff();
+						Borland.Delphi.Units.System.Append(m_OutPutTextFile);
+						Borland.Delphi.Units.System.CheckIOResult();
 					}
 					else {
-						Rewrite(m_OutPutTextFile);
-						WriteBuff();
+						Borland.Delphi.Units.System.Rewrite(m_OutPutTextFile);
+						Borland.Delphi.Units.System.CheckIOResult();
 					}
 				}
 				catch(Exception) {
@@ -596,8 +571,8 @@ namespace AdwEngine {
 			bool result = false;
 			#region Try
 			try {
-				CloseFile(m_OutPutTextFile);
-				WriteBuff();
+				Borland.Delphi.Units.System.CloseFile(m_OutPutTextFile);
+				Borland.Delphi.Units.System.CheckIOResult();
 				result = true;
 			}
 			catch(Exception) {

@@ -3,7 +3,7 @@ using System;
 namespace AdwEngine
 {
 	[Borland.Delphi.TUnitNameAttribute("AdwEngine")]
-	public class TCustomeExtFile : TExternalTextFile
+	public partial class TCustomeExtFile : TExternalTextFile
 	{
 		protected internal int m_DateCol;
 		protected internal int m_TimeCol;
@@ -46,26 +46,26 @@ namespace AdwEngine
 
 		private static string LoadResourceText(string Key)
 		{
-			return Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), Key);
+			return Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), Key);
 		}
 
 		private static void CheckIOResult()
 		{
-			Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+			Borland.Delphi.Units.System.CheckIOResult();
 		}
 
 		private static Borland.Delphi.Text OpenTextFile(string FileName)
 		{
 			Borland.Delphi.Text textFile = default;
-			Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref textFile, FileName);
-			Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(textFile);
+			Borland.Delphi.Units.System.AssignFile(ref textFile, FileName);
+			Borland.Delphi.Units.System.Reset(textFile);
 			CheckIOResult();
 			return textFile;
 		}
 
 		private static void CloseTextFile(Borland.Delphi.Text TextFile)
 		{
-			Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(TextFile);
+			Borland.Delphi.Units.System.CloseFile(TextFile);
 			CheckIOResult();
 		}
 

@@ -6,7 +6,7 @@ using Borland.Vcl.Units;
 namespace AdwEngine
 {
 	// Class: TExternalTextFile
-	public class TExternalTextFile : TExternalDataFile, IDisposable
+	public partial class TExternalTextFile : TExternalDataFile, IDisposable
 	{
 			/// <summary>
 			/// Splits one CSV line into StringList; quoted fields are unwrapped and commas inside

@@ -10,7 +10,7 @@ using AdwEngine.Units;
 
 namespace AdwEngine {
 	[TUnitName("AdwEngine")]
-	public class THPOpenViewFile : TExternalTextFile {
+	public partial class THPOpenViewFile : TExternalTextFile {
 		static THPOpenViewFile() {
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AdwEngine.Units.AdwEngine).TypeHandle);
 		}

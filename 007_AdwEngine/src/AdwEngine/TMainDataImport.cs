@@ -6,7 +6,7 @@ using Borland.Vcl;
 namespace AdwEngine
 {
     [Borland.Delphi.TUnitName("AdwEngine")] 
-    public class TMainDataImport : IDisposable
+    public partial class TMainDataImport : IDisposable
     {
         internal TNTPrefMonitorFile m_NTPrefMonFile;
         internal TW2KPrefMonitorFile m_W2KPrefMonFile;
@@ -261,6 +261,7 @@ namespace AdwEngine
                             else
                             {
                                 FileObj = null;
+                                Inp = false;
                             }
                         }
 
@@ -284,8 +285,7 @@ namespace AdwEngine
                     m_MaxDPIndexInResult += FileObj.DPCount;
                 }
 
-                // If no handler was found, Inp keeps the previous file's value. The status shown
-                // for this file then reflects the earlier file.
+                // If no handler was found, Inp is false, so the file is shown as failed.
                 if (this.m_ShowProgress)
                 {
                     if (FileObj != null)
@@ -495,6 +495,7 @@ namespace AdwEngine
                             else
                             {
                                 FileObj = null;
+                                Inp = false;
                             }
                         }
 
@@ -736,6 +737,22 @@ namespace AdwEngine
 
                         FileObj = m_W2KPrefMonFile;
                         break;
+                    case 6:
+                        if (this.m_SiteScopeLogFile == null)
+                        {
+                            m_SiteScopeLogFile = new TSiteScopeLogFile(this.m_OutPutDir);
+                        }
+
+                        FileObj = m_SiteScopeLogFile;
+                        break;
+                    case 7:
+                        if (this.m_HPOpenViewFile == null)
+                        {
+                            m_HPOpenViewFile = new THPOpenViewFile(this.m_OutPutDir);
+                        }
+
+                        FileObj = m_HPOpenViewFile;
+                        break;
                     default:
                         {
                             int custFmtIdx = GetCustomeFormatIndex(FileDataArray[i].CustFormatName);
@@ -746,6 +763,7 @@ namespace AdwEngine
                             else
                             {
                                 FileObj = null;
+                                Inp = false;
                             }
                         }
 

@@ -15,7 +15,7 @@ namespace AdwEngine
     /// per monitor; title rows in m_sTitleArr are indexed by monitor code, columns by field
     /// position in the split line.
     /// </summary>
-    public class TSiteScopeLogFile
+    public partial class TSiteScopeLogFile
         : TExternalTextFile
     {
         /// <summary>
@@ -149,7 +149,7 @@ namespace AdwEngine
                     {
                         sTmp = SL[0];
                         Period.Clear();
-                        // The first column is split on spaces as "<date> <time>"; a column without
+                        // The first column is split on spaces as "<time> <date>"; a column without
                         // a space makes Period[1] throw, and the line is logged and skipped.
                         Lra_Functions.Units.Lra_Functions.CombDelimitedStringtoStringList(sTmp, Period, " ", false);
                         TimeBase = m_TimeDiffFromFileTime + AdwGeneral.Units.AdwGeneral.DateAndTimeStrToSystemTime(Period[1], Period[0], TimeFormat);
@@ -510,7 +510,7 @@ namespace AdwEngine
             m_MonDataMap = InitArr;
 
             // The INI is optional; without it only built-in and header-derived titles are used.
-            FName = Lra_Functions.Units.Lra_Functions.GetApplicationPath() + "SiteScopeInfo.ini";
+            FName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "SiteScopeInfo.ini";
             if (SysUtils.FileExists(FName))
             {
                 SiteScopeIni = new TMyMemIniFile(FName, false);

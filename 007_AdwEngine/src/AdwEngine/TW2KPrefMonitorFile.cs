@@ -5,7 +5,7 @@ using DelphiSystem = Borland.Delphi.Units.System;
 namespace AdwEngine
 {
     [Borland.Delphi.TUnitNameAttribute("AdwEngine")]
-    public class TW2KPrefMonitorFile : TExternalTextFile
+    public partial class TW2KPrefMonitorFile : TExternalTextFile
     {
         public override bool Load(string FileToLoad, int TimeFormat, int GDPCount)
         {
@@ -63,13 +63,13 @@ namespace AdwEngine
                 // instance. For example, \\host\cpu\total becomes host, cpu and total.
                 TestStr = TestStr.Length > 2 ? TestStr.Substring(2) : string.Empty;
                 Lra_Functions.Units.Lra_Functions.CombDelimitedStringtoStringList(TestStr, MsrNameVector, @"\", false);
-                // Load keeps only paths with at least three parts, and always names them "counter
-                // (instance)". Columns with only two parts get no measurement, so later value
-                // columns no longer line up with the measurements by position.
-                if (MsrNameVector.Count > 2)
+                // Paths with three or more parts are named "counter (instance)", two-part paths
+                // (machine and counter) just "counter", so every value column keeps its
+                // measurement by position.
+                if (MsrNameVector.Count >= 2)
                 {
                     m_DPMeasurements[m_DPCount].Machine = SysUtils.LowerCase(MsrNameVector[0]);
-                    m_DPMeasurements[m_DPCount].MeName = MsrNameVector[1] +" (" + MsrNameVector[2] + ")";
+                    m_DPMeasurements[m_DPCount].MeName = MsrNameVector.Count > 2 ? MsrNameVector[1] +" (" + MsrNameVector[2] + ")" : MsrNameVector[1];
                     m_DPMeasurements[m_DPCount].DPType = m_MonitorType;
                     // The name is offset by GDPCount so that data points from this file continue
                     // the numbering already used elsewhere. For example, with GDPCount = 10 the
@@ -171,8 +171,8 @@ namespace AdwEngine
                     for (i = 1; i <= VectorList.Count - 1; i = i + 1)
                     {
                         // The value in column i goes to measurement i - 1 because column 0 is the
-                        // timestamp. This works only when every header column after the timestamp
-                        // produced a measurement.
+                        // timestamp; every header column after the timestamp with at least two
+                        // path parts produced a measurement.
                         this.InsertOneRecordToFile(VectorList[i], TheTimeDiff, i - 1);
                     }
                 }
@@ -245,8 +245,8 @@ namespace AdwEngine
                         TestStr = VectorList[i];
                         TestStr = TestStr.Length > 2 ? TestStr.Substring(2) : string.Empty;
                         Lra_Functions.Units.Lra_Functions.CombDelimitedStringtoStringList(TestStr, MsrNameVector, @"\", false);
-                        // Here two-part paths are accepted too, unlike in Load. Paths with more
-                        // than three parts keep their extra segments joined by backslashes.
+                        // Two-part paths are accepted here as in Load. Paths with more than three
+                        // parts keep their extra segments joined by backslashes.
                         if (MsrNameVector.Count >= 2)
                         {
                             switch (MsrNameVector.Count)

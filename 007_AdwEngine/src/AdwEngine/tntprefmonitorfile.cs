@@ -8,7 +8,7 @@ using Borland.Vcl.Units;
 namespace AdwEngine
 {
 	// Class: TNTPrefMonitorFile
-	public class TNTPrefMonitorFile : TExternalTextFile
+	public partial class TNTPrefMonitorFile : TExternalTextFile
 	{
 			public override bool Load(string FileToLoad, int TimeFormat, int GDPCount)
 			{
@@ -23,17 +23,17 @@ namespace AdwEngine
 				else 
 				{
 					Lra_Functions.Units.Lra_Functions.Unix2Dos(FileToLoad);
-					Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref FileIn, FileToLoad);
-					Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(FileIn);
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.AssignFile(ref FileIn, FileToLoad);
+					Borland.Delphi.Units.System.Reset(FileIn);
+					Borland.Delphi.Units.System.CheckIOResult();
 					string Str = FileIn.ReadWideString();
 					FileIn.ReadLn();
-					Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+					Borland.Delphi.Units.System.CheckIOResult();
 					if (SysUtils.AnsiPos("Reported", Str) == 0)
 					{
-						m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
-						Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(FileIn);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						m_Errors.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+						Borland.Delphi.Units.System.CloseFile(FileIn);
+						Borland.Delphi.Units.System.CheckIOResult();
 						CloseOutputFile();
 						Result = false;
 					}
@@ -42,7 +42,7 @@ namespace AdwEngine
 						TStringList Strs = new TStringList();
 						TStringList RowNames = new TStringList();
 						// Find Machine Name
-						string MachineStr = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Str, 15, (Str == null ? 0 : Str.Length) - 14);
+						string MachineStr = Borland.Delphi.Units.System.Copy(Str, 15, (Str == null ? 0 : Str.Length) - 14);
 						m_MachineName = SysUtils.LowerCase(MachineStr);
 						// Extract to string list
 						int Loop;
@@ -51,7 +51,7 @@ namespace AdwEngine
 						for(Loop = 1;Loop <= 6; Loop++){
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 						}
 						if (Str == null) { Str = string.Empty; }
 						// Drops the last character of every line (a trailing delimiter); an empty
@@ -62,13 +62,13 @@ namespace AdwEngine
 						// per-column names appended in parentheses.
 						Str = FileIn.ReadWideString();
 						FileIn.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						Str = FileIn.ReadWideString();
 						FileIn.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						Str = FileIn.ReadWideString();
 						FileIn.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						if (Str == null) { Str = string.Empty; }
 						Str = Str.Substring(0, Str.Length - 1);
 						Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(Str, RowNames, false);
@@ -90,21 +90,21 @@ namespace AdwEngine
 						// Skips the line between the header block and the first data row.
 						Str = FileIn.ReadWideString();
 						FileIn.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						int TimeDiff = 0;
 						while (true)
 						{
 							// SeekEof also treats trailing blank lines as the end, so a blank line
 							// at the end does not become a data row.
 							bool AtEnd = FileIn.SeekEof();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							if (AtEnd)
 							{
 								break;
 							}
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							Strs.Clear();
 							if (Str == null) { Str = string.Empty; }
 							Str = Str.Substring(0, Str.Length - 1);
@@ -118,9 +118,9 @@ namespace AdwEngine
 							catch (Exception E)
 							{
 								object ExceptObject = (E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E);
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
-								m_Errors.Add(string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME"), Str, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN")));
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+								Borland.Delphi.Units.System.ExceptObject = ExceptObject;
+								m_Errors.Add(string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME"), Str, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN")));
+								Borland.Delphi.Units.System.ExceptObject = null;
 								continue;
 							}
 							try
@@ -132,17 +132,17 @@ namespace AdwEngine
 							catch (Exception E)
 							{
 								object ExceptObject = (E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E);
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
+								Borland.Delphi.Units.System.ExceptObject = ExceptObject;
 								// An insert failure logs the whole line and moves to the next row;
 								// values already written from that row stay.
-								m_Errors.Add(string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP"), Str, "."));
-								Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+								m_Errors.Add(string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP"), Str, "."));
+								Borland.Delphi.Units.System.ExceptObject = null;
 							}
 						}
 						// The input is closed and the output flushed before the data point files
 						// are written.
-						Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(FileIn);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CloseFile(FileIn);
+						Borland.Delphi.Units.System.CheckIOResult();
 						CloseOutputFile();
 						Strs.Free();
 						RowNames.Free();
@@ -163,14 +163,14 @@ namespace AdwEngine
 				{
 					if (! Lra_Functions.Units.Lra_Functions.Unix2Dos(FileToLoad))
 					{
-						m_Errors.Add(string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_F_CONV_UNIX_TO_DOS"), Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL"), SysUtils.SysErrorMessage((int)Windows.GetLastError()), ")"));
+						m_Errors.Add(string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_F_CONV_UNIX_TO_DOS"), Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GEM_INTERNAL"), SysUtils.SysErrorMessage((int)Windows.GetLastError()), ")"));
 						Result = false;
 					}
 					else 
 					{
-						Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref FileIn, FileToLoad);
-						Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(FileIn);
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.AssignFile(ref FileIn, FileToLoad);
+						Borland.Delphi.Units.System.Reset(FileIn);
+						Borland.Delphi.Units.System.CheckIOResult();
 						int I;
 						TStringList Strs = new TStringList();
 						TStringList RowNames = new TStringList();
@@ -178,15 +178,15 @@ namespace AdwEngine
 						// Find Machine Name
 						string Str = FileIn.ReadWideString();
 						FileIn.ReadLn();
-						Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+						Borland.Delphi.Units.System.CheckIOResult();
 						// The machine name follows a backslash in the first line; a line without
 						// one is rejected as the wrong format.
 						I = SysUtils.AnsiPos("\\", Str);
 						if (I == 0)
 						{
-							m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
-							Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(FileIn);
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							m_Errors.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
+							Borland.Delphi.Units.System.CloseFile(FileIn);
+							Borland.Delphi.Units.System.CheckIOResult();
 							Result = false;
 						}
 						else 
@@ -194,39 +194,39 @@ namespace AdwEngine
 							// Skips past the backslash and the character after it. Example: a
 							// backslash at position 5 starts the name at 7.
 							I = (I + 2);
-							string MachineStr = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Str, I, (Str == null ? 0 : Str.Length) - I + 1);
+							string MachineStr = Borland.Delphi.Units.System.Copy(Str, I, (Str == null ? 0 : Str.Length) - I + 1);
 							m_MachineName = SysUtils.LowerCase(MachineStr);
 							// Extract to string list
-							while (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Str), "") != 0 && ! FileIn.Eof())
+							while (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Str), "") != 0 && ! FileIn.Eof())
 							{
 								Str = FileIn.ReadWideString();
 								FileIn.ReadLn();
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CheckIOResult();
 							}
-							while (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.Trim(Str), "") == 0 && ! FileIn.Eof())
+							while (Borland.Delphi.Units.System.CompareStr(SysUtils.Trim(Str), "") == 0 && ! FileIn.Eof())
 							{
 								Str = FileIn.ReadWideString();
 								FileIn.ReadLn();
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CheckIOResult();
 							}
 							if (Str == null) { Str = string.Empty; }
 							Str = Str.Substring(0, Str.Length - 1);
 							Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(Str, Strs, false);
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							if (Str == null) { Str = string.Empty; }
 							Str = Str.Substring(0, Str.Length - 1);
 							Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(Str, RowNames, false);
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							if (Str == null) { Str = string.Empty; }
 							Str = Str.Substring(0, Str.Length - 1);
 							Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(Str, HeadStrs, false);
@@ -239,7 +239,7 @@ namespace AdwEngine
 									string HeadStr = HeadStrs.get_Strings(I);
 									// Takes the header field from its third character to the end
 									// as that column's machine.
-									m_DPMeasurements[m_DPCount].Machine = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(HeadStr, 3, (HeadStr == null ? 0 : HeadStr.Length) - 2);
+									m_DPMeasurements[m_DPCount].Machine = Borland.Delphi.Units.System.Copy(HeadStr, 3, (HeadStr == null ? 0 : HeadStr.Length) - 2);
 								}
 								else 
 								{
@@ -263,7 +263,7 @@ namespace AdwEngine
 							HeadStrs.Free();
 							Str = FileIn.ReadWideString();
 							FileIn.ReadLn();
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CheckIOResult();
 							// Extract the rest of the file to database
 							int TimeDiff = 0;
 							int J = 0;
@@ -271,14 +271,14 @@ namespace AdwEngine
 							while (true)
 							{
 								bool AtEnd = FileIn.SeekEof();
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CheckIOResult();
 								if (AtEnd)
 								{
 									break;
 								}
 								Str = FileIn.ReadWideString();
 								FileIn.ReadLn();
-								Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+								Borland.Delphi.Units.System.CheckIOResult();
 								Strs.Clear();
 								if (Str == null) { Str = string.Empty; }
 								Str = Str.Substring(0, Str.Length - 1);
@@ -298,9 +298,9 @@ namespace AdwEngine
 								catch (Exception E)
 								{
 									object ExceptObject = (E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E);
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
-									m_Errors.Add(string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME"), Str, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN")));
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+									Borland.Delphi.Units.System.ExceptObject = ExceptObject;
+									m_Errors.Add(string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_READ_TIME"), Str, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_LINE_IGN")));
+									Borland.Delphi.Units.System.ExceptObject = null;
 									continue;
 								}
 								try
@@ -315,7 +315,7 @@ namespace AdwEngine
 										}
 										else if (! HaveWarned)
 										{
-											m_Errors.Add(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_COMMA_IN_CSV"));
+											m_Errors.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_COMMA_IN_CSV"));
 											HaveWarned = true;
 										}
 										else 
@@ -329,13 +329,13 @@ namespace AdwEngine
 								catch (Exception E)
 								{
 									object ExceptObject = (E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E);
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
-									m_Errors.Add(string.Concat(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP"), Str, "."));
-									Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+									Borland.Delphi.Units.System.ExceptObject = ExceptObject;
+									m_Errors.Add(string.Concat(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_FAIL_IMP"), Str, "."));
+									Borland.Delphi.Units.System.ExceptObject = null;
 								}
 							}
-							Borland.Delphi.Units.System.__nd73bff9837e11f3bfecdee3e(FileIn);
-							Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+							Borland.Delphi.Units.System.CloseFile(FileIn);
+							Borland.Delphi.Units.System.CheckIOResult();
 							RowNames.Free();
 							Strs.Free();
 						}

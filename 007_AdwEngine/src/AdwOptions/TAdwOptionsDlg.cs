@@ -211,7 +211,7 @@ namespace AdwOptions
 		}
 
 		[TIdentifier("CreateNew")]
-		public TAdwOptionsDlg(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCustomForm.Border)0)] TCustomForm.Border i) : base(AOwner, Dummy, i)
+		public TAdwOptionsDlg(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 i) : base(AOwner, Dummy, i)
 		{
 			TSSMonDataRec[] InitArr_m_Mesurments = new TSSMonDataRec[60];
 

@@ -175,6 +175,11 @@ namespace LraCrystalReport
             return Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), key);
         }
 
+        public void Free()
+        {
+            Borland.Delphi.TObjectHelper.Free(this);
+        }
+
         public virtual void Dispose()
         {
             if (!Disposed_)

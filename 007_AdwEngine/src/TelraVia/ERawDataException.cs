@@ -10,6 +10,16 @@ namespace TelraVia {
     [Serializable()]
     [TUnitName("TelraVia")]
     public partial class ERawDataException : Exception {
+        [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
+        public partial class MetaClass : TClass
+        {
+            public static MetaClass Instance = new MetaClass();
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(ERawDataException).TypeHandle;
+            }
+        }
+
         /// <summary>
         /// Static members have no instance, so the class to build is passed in as Self. The result
         /// is typed Exception, so callers must cast it to reach members of this type.
@@ -41,7 +51,7 @@ namespace TelraVia {
         /// <summary>
         /// Instance queries pass this, while the class-level ones below take Self instead.
         /// </summary>
-        public __na21253d601aa31a4612b438b ClassType() {
+        public TClass ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
@@ -53,7 +63,7 @@ namespace TelraVia {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) {
+        public static TClass ClassParent(MetaClass Self) {
             return TObjectHelper.ClassParent(Self);
         }
         
@@ -61,7 +71,7 @@ namespace TelraVia {
             return TObjectHelper.ClassInfo(Self);
         }
         
-        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(MetaClass Self, TClass AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         

@@ -4,8 +4,17 @@ namespace TelraVia
  /// TLra_RawData
  /// </summary>
  [Borland.Delphi.TUnitName("TelraVia")]
- public partial class TLra_RawData : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+ public partial class TLra_RawData : System.MarshalByRefObject, System.IDisposable, Borland.Vcl.IPersistentVirtuals
  {
+  internal string[][] m_RawData;
+  internal data.TLra_Data m_Lra_Data;
+  internal int m_MaxRecordCount;
+  internal string m_TableName;
+  internal double m_FromVal;
+  internal double m_ToVal;
+  internal bool m_HideRawData;
+  protected internal bool Disposed_;
+
   /// <summary>
   /// Fills m_RawData as a column-major grid: m_RawData[col][0] holds the column header and
   /// m_RawData[col][row + 1] holds the display text for table row row. The graph table is always
@@ -37,7 +46,7 @@ namespace TelraVia
     // An empty result is reported as an error rather than producing a header-only grid.
     if (rowCount == 0)
     {
-     throw new ERawDataException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"));
+     throw new ERawDataException(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"));
     };
     eventCol = -1;
     treePathCol = -1;
@@ -52,7 +61,7 @@ namespace TelraVia
     // fills rows 1 to 100000 only.
     if (rowCount > m_MaxRecordCount)
     {
-     string msg = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(TelraVia.Units.TelraVia), "TelraVia:TLra_RawData.GetRawDataFromDataSet:MSG_RAW_DATA_LOAD_FIRST");
+     string msg = Borland.Delphi.Units.System.LoadResString(typeof(TelraVia.Units.TelraVia), "TelraVia:TLra_RawData.GetRawDataFromDataSet:MSG_RAW_DATA_LOAD_FIRST");
      fmtArgs = new object[3];
      fmtArgs[0] = rowCount;
      fmtArgs[1] = m_MaxRecordCount;
@@ -63,7 +72,7 @@ namespace TelraVia
      }
      else
      {
-      throw new ERawDataException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:RAW_DATA_TO_LARGE_1") + Borland.Vcl.Units.SysUtils.IntToStr(m_MaxRecordCount) + Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:RAW_DATA_TO_LARGE_2"));
+      throw new ERawDataException(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:RAW_DATA_TO_LARGE_1") + Borland.Vcl.Units.SysUtils.IntToStr(m_MaxRecordCount) + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:RAW_DATA_TO_LARGE_2"));
      };
     };
     // One array per table column, each with rowCount + 1 slots because slot 0 is the header row.
@@ -77,7 +86,7 @@ namespace TelraVia
     {
      if (m_RawData.Length != m_Lra_Data.GraphMetaDataInfoObj.RawDataDimes.Count)
      {
-      Borland.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientDoc\\src\\TelraVia.pas", 403);
+      Borland.Delphi.Units.System._Assert("Assertion failure", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientDoc\\src\\TelraVia.pas", 403);
      };
     };
     metaDataInfo = m_Lra_Data.GraphMetaDataInfoObj;
@@ -162,7 +171,7 @@ namespace TelraVia
        }
        else
        {
-        m_RawData[col][i + 1] = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NONE_VALUE_1");
+        m_RawData[col][i + 1] = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NONE_VALUE_1");
        };
       }
       else
@@ -177,7 +186,7 @@ namespace TelraVia
          treeItem = MsrsTree.Units.MsrsTree.GMsrsTree.PathIDToMsrTreeItem.get_MsrTreeItem(pathId);
          if (treeItem == null)
          {
-          pathStr = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
+          pathStr = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NOT_AVAILABLE");
          }
          else
          {
@@ -327,7 +336,7 @@ namespace TelraVia
   {
    if (m_Lra_Data.RawDataDimension == null)
    {
-    throw new ERawDataException(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"));
+    throw new ERawDataException(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"));
    };
    string oldTable = m_Lra_Data.CurrentTable;
    m_Lra_Data.SetTableName(m_TableName, false);
@@ -389,7 +398,7 @@ namespace TelraVia
    Borland.Vcl.TPersistentHelper.AssignTo(this, Dest);
   }
   
-  void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+  void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
   {
    this.AssignTo(Dest);
   }
@@ -399,7 +408,7 @@ namespace TelraVia
    Borland.Vcl.TPersistentHelper.DefineProperties(this, Filer);
   }
   
-  void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
+  void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
   {
    this.DefineProperties(Filer);
   }
@@ -410,7 +419,7 @@ namespace TelraVia
    return result;
   }
   
-  System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+  System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
   {
    return this.GetOwner();
   }
@@ -429,15 +438,16 @@ namespace TelraVia
   
   [System.Runtime.InteropServices.ComVisible(false)]
   [System.CLSCompliant(false)]
-  public partial class TLra_RawDataClass : Borland.Delphi.__na21253d601aa31a4612b438b
+  public partial class TLra_RawDataClass : Borland.Delphi.TClass
   {
+   public static TLra_RawDataClass Instance;
    public TLra_RawDataClass()
    {
     FInstanceTypeHandle = typeof(TLra_RawData).TypeHandle;
    }
    static TLra_RawDataClass()
    {
-    bw = new TLra_RawData.TLra_RawDataClass();
+    Instance = new TLra_RawData.TLra_RawDataClass();
     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_RawData).TypeHandle);
    }
    public virtual object CreateInstance(data.TLra_Data LraData)

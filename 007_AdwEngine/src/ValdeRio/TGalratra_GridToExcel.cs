@@ -24,7 +24,7 @@ namespace ValdeRio
         internal PCLoggerFactory.TPCLoggerSingleton m_pLogger;
         protected internal bool ExcelIsInstalled()
         {
-            bool result = Galratra_Functions.Units.Galratra_Functions.CheckIFAppIsInstalled("excel.exe");
+            bool result = Lra_Functions.Units.Lra_Functions.CheckIFAppIsInstalled("excel.exe");
             return result;
         }
         protected internal void dxMemDataFieldGetText(TField Sender, ref string Text, bool DisplayText)
@@ -192,27 +192,27 @@ namespace ValdeRio
             m_ShowProgress = false;
             m_bIsRawData = bIsRawData;
             m_GridFirstLineIsColumnHeaders = true;
-            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.GUID__Interface, "Analysis");
+            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
         [TIdentifier("CreateEx")]
-        public TGalratra_GridToExcel(cxGrid.TcxGrid Grid, [Optional, DefaultParameterValue(false)] bool bIsRawData, [Optional, DefaultParameterValue(TGalratra_GridToExcel.ae.cb)] [In] TGalratra_GridToExcel.ae i)
+        public TGalratra_GridToExcel(cxGrid.TcxGrid Grid, [Optional, DefaultParameterValue(false)] bool bIsRawData, [Optional, DefaultParameterValue(TGalratra_GridToExcel.TBackUpMethod.bmNone)] [In] TGalratra_GridToExcel.TBackUpMethod i)
         {
             m_cxGrid = Grid;
             m_Grid = null;
             m_ShowProgress = false;
             m_bIsRawData = bIsRawData;
             m_GridFirstLineIsColumnHeaders = true;
-            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.GUID__Interface, "Analysis");
+            m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
-        public enum ae : byte
+        public enum TBackUpMethod : byte
         {
-            cb = 0
+            bmNone = 0
         };
         public void ExportExcel([In] string FileName, [Optional, DefaultParameterValue(true)] bool DisplayApp)
         {
             // Automation is tried only outside COM server mode and when excel.exe is found. Any
             // failure there falls back to the driver-based export.
-            if (!Galratra_Functions.Units.Galratra_Functions.COMServerMode && ExcelIsInstalled())
+            if (!Lra_Functions.Units.Lra_Functions.COMServerMode && ExcelIsInstalled())
             {
                 try
                 {
@@ -232,12 +232,12 @@ namespace ValdeRio
         {
             // This path writes at most 255 columns. The user is prompted only when columns would
             // be dropped and DisplayApp is true. Export continues only if the prompt returns 1.
-            int Count = Borland.Vcl.Units.Math.Min(GridColCount(), 255);
-            if (Count >= GridColCount() || !DisplayApp || Galratra_Functions.Units.Galratra_Functions.MyMessageBox(GalratraConstants.Units.GalratraConstants.EXCEL_256_LIMIT, Borland.Vcl.Units.Forms.Application.Title, 65) == 1)
+            int Count = global::System.Math.Min(GridColCount(), 255);
+            if (Count >= GridColCount() || !DisplayApp || Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.EXCEL_256_LIMIT, Borland.Vcl.Units.Forms.Application.Title, 65) == 1)
             {
                 // Any existing target file is removed first, since the driver creates the sheet
                 // inside FileName.
-                Galratra_Functions.Units.Galratra_Functions.GALRATRASafeDeleteFile(FileName);
+                Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(FileName);
                 TClientDataSet DataSet = new TClientDataSet(null);
                 try
                 {
@@ -331,29 +331,29 @@ namespace ValdeRio
         public void UseExcelOleAutomation([In] string FileName, [Optional, DefaultParameterValue(true)] bool DisplayApp)
         {
             // If the target is locked, the user is warned and nothing is written.
-            if (Galratra_Functions.Units.Galratra_Functions.IsFileInUse(FileName))
+            if (Lra_Functions.Units.Lra_Functions.IsFileInUse(FileName))
             {
-                Galratra_Functions.Units.Galratra_Functions.MyMessageBox(GalratraConstants.Units.GalratraConstants.MSG_FILE_IN_USE, Borland.Vcl.Units.Forms.Application.Title, 48);
+                Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.MSG_FILE_IN_USE, Borland.Vcl.Units.Forms.Application.Title, 48);
             }
             else
             {
                 // This path allows up to 256 columns. The prompt appears only when columns would
                 // be cut and DisplayApp is true.
-                int Count = Borland.Vcl.Units.Math.Min(GridColCount(), 256);
-                if (!(Count < GridColCount() & DisplayApp) || Galratra_Functions.Units.Galratra_Functions.MyMessageBox(GalratraConstants.Units.GalratraConstants.EXCEL_256_LIMIT, Borland.Vcl.Units.Forms.Application.Title, 65) == 1)
+                int Count = global::System.Math.Min(GridColCount(), 256);
+                if (!(Count < GridColCount() & DisplayApp) || Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.EXCEL_256_LIMIT, Borland.Vcl.Units.Forms.Application.Title, 65) == 1)
                 {
-                    Galratra_Functions.Units.Galratra_Functions.GALRATRASafeDeleteFile(FileName);
+                    Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(FileName);
                     OfficeWorkarounds.TExcelAppWrapper TExcelAppWrapperVar = null;
                     RCW_Excel9.ApplicationClass ExcelApp = null;
                     RCW_Excel9.Workbook Book = null;
                     RCW_Excel9.Worksheet Sheet = null;
                     int RangeSizeRows = 0;
-                    string Tmp = Galratra_Functions.Units.Galratra_Functions.GetTempDir();
-                    string TmpFile = Galratra_Functions.Units.Galratra_Functions.GetTempFileName(Tmp, "tmp");
+                    string Tmp = Lra_Functions.Units.Lra_Functions.GetTempDir();
+                    string TmpFile = Lra_Functions.Units.Lra_Functions.GetTempFileName(Tmp, "tmp");
                     // The .csv suffix lets Excel's text import treat the temp file as delimited
                     // text.
                     TmpFile = TmpFile + ".csv";
-                    if (Galratra_Functions.Units.Galratra_Functions.CheckWritePermissonInLocation(TmpFile))
+                    if (Lra_Functions.Units.Lra_Functions.CheckWritePermissonInLocation(TmpFile))
                     {
                         TExcelAppWrapperVar = null;
                         ExcelApp = null;
@@ -379,14 +379,14 @@ namespace ValdeRio
                             {
                                 if (m_ShowProgress)
                                 {
-                                    UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(GalratraConstants.Units.GalratraConstants.WD_EXP_EXCEL, "", "");
+                                    UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(LraConstants.Units.LraConstants.WD_EXP_EXCEL, "", "");
                                 }
                                 // Lets the wait dialog paint before the row loop starts.
                                 Borland.Vcl.Units.Forms.Application.ProcessMessages();
                                 if (m_ShowProgress)
                                 {
                                     UIGeneralClasses.Units.UIGeneralClasses.SetProgressObjectType(1);
-                                    UIGeneralClasses.Units.UIGeneralClasses.StsBarPrefix = GalratraConstants.Units.GalratraConstants.EXPORT_TO_EXCEL;
+                                    UIGeneralClasses.Units.UIGeneralClasses.StsBarPrefix = LraConstants.Units.LraConstants.EXPORT_TO_EXCEL;
                                 }
                                 RangeSizeRows = 0;
                                 for (int I = 0, LastRow = GridRowCount() - 1; I <= LastRow; I++)
@@ -438,7 +438,7 @@ namespace ValdeRio
                             try
                             {
                                 // The temp CSV is deleted whether or not the save succeeded.
-                                Galratra_Functions.Units.Galratra_Functions.GALRATRASafeDeleteFile(TmpFile);
+                                Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(TmpFile);
                                 if (m_ShowProgress)
                                 {
                                     UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
@@ -455,7 +455,7 @@ namespace ValdeRio
                                             if (m_ShowProgress)
                                             {
                                                 UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
-                                                UIGeneralClasses.Units.UIGeneralClasses.StsBarPrefix = GalratraConstants.Units.GalratraConstants.FD_IMPORT;
+                                                UIGeneralClasses.Units.UIGeneralClasses.StsBarPrefix = LraConstants.Units.LraConstants.FD_IMPORT;
                                                 UIGeneralClasses.Units.UIGeneralClasses.SetProgressObjectType(0);
                                                 UIGeneralClasses.Units.UIGeneralClasses.ClearStsBar();
                                             }
@@ -496,6 +496,10 @@ namespace ValdeRio
                     }
                 }
             }
+        }
+        public void Free()
+        {
+            TObjectHelper.Free(this);
         }
         [Browsable(false)]
         public bool ShowProgress

@@ -16,7 +16,7 @@ namespace data {
 /// </summary>
 [TUnitNameAttribute("data")]
 public partial class TLra_Data 
-   : System.MarshalByRefObject , System.IDisposable , __n55dcf512b8b3d981086a5e3e
+   : System.MarshalByRefObject , System.IDisposable , IPersistentVirtuals
 {
     internal void FillDriverDataModuleFromHighLevelAPIObjects()
     {
@@ -295,11 +295,11 @@ public partial class TLra_Data
     
     
 [System.ComponentModel.Browsable(false)]
-    public graphmetadatainfo.TLra_NamesMap NamesMapObj
+    public graphmetadatainfo.TGalratra_NamesMap NamesMapObj
     {
         get
         {
-            graphmetadatainfo.TLra_NamesMap result;
+            graphmetadatainfo.TGalratra_NamesMap result;
             result = m_NamesMapObj;
             return result;
         }
@@ -415,7 +415,7 @@ public partial class TLra_Data
         m_DimensionRangesList = new analysis_server_driver.TDimensionRangesList();
         m_GranularityObj = new groupbydata.TLra_Granularity();
         m_SelectStringObj = new selectstring.TLra_SelectString();
-        m_NamesMapObj = new graphmetadatainfo.TLra_NamesMap();
+        m_NamesMapObj = new graphmetadatainfo.TGalratra_NamesMap();
         m_GraphMetaDataInfoObj = new graphmetadatainfo.TLra_GraphMetaDataInfo();
         m_bFirstTime = true;
         m_DriverDataModule = new analysis_server_driver.TLra_AdoNet_DriverDataModule();
@@ -559,7 +559,7 @@ public partial class TLra_Data
         return result;
     }
     
-    public void InitGraphMetaDataInfoObj(metadata_info.TLra_MetadataInfo MetadataInfo, metadata_info.TLra_MainFactTableInfo MainFactTableInfo, string ChartGroup)
+    public void InitGraphMetaDataInfoObj(metadata_info.TGalratra_MetadataInfo MetadataInfo, metadata_info.TLra_MainFactTableInfo MainFactTableInfo, string ChartGroup)
     {
         dimension.TLra_Dimension EventNameDimension = m_FilterObj.BasicFilter.GetDimensionObj("Event Name");
         string CurrentEvent = default(string);
@@ -1119,7 +1119,7 @@ public partial class TLra_Data
     }
     
     
-    void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+    void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
     {
            this.AssignTo(Dest);
     }
@@ -1130,7 +1130,7 @@ public partial class TLra_Data
     }
     
     
-    void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer)
+    void Borland.Vcl.IPersistentVirtuals.DefineProperties(TFiler Filer)
     {
            this.DefineProperties(Filer);
     }
@@ -1141,7 +1141,7 @@ public partial class TLra_Data
     }
     
     
-    System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+    System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
     {
  		return this.GetOwner();
     }
@@ -1167,20 +1167,20 @@ public partial class TLra_Data
     /// <summary>
     /// Determines the actual type of an instance of an object.
     /// </summary>
-    [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType() 
+    [return: TAliasTypeAttribute(typeof(TClass))]
+    public TClass ClassType() 
     {
         return TObjectHelper.ClassType(this);
     }
     
-    [ComVisible(false),CLSCompliant(false)] public class Meta : __na21253d601aa31a4612b438b {
+    [ComVisible(false),CLSCompliant(false)] public class Meta : TClass {
+        public static readonly Meta Instance = new Meta();
         public Meta()
             : base() {
             FInstanceTypeHandle = typeof(TLra_Data).TypeHandle;
         }
         
         static Meta() {
-            bu = new TLra_Data.Meta() ;
             {
                 RuntimeHelpers.RunClassConstructor(typeof(TLra_Data).TypeHandle);
             }
@@ -1224,7 +1224,7 @@ public partial class TLra_Data
     /// Obtains the parent class of a specified class or object.
     /// </summary>
     [TMethodAttribute(4u)]
-    [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]public static __na21253d601aa31a4612b438b ClassParent(Meta Self) 
+    [return: TAliasTypeAttribute(typeof(TClass))]public static TClass ClassParent(Meta Self) 
     {
         return TObjectHelper.ClassParent(Self);
     }
@@ -1240,7 +1240,7 @@ public partial class TLra_Data
     /// <summary>
     /// Determines whether a given class is related to another.
     /// </summary>
-    [TMethodAttribute(4u)]public static bool InheritsFrom(Meta Self, __na21253d601aa31a4612b438b AClass) 
+    [TMethodAttribute(4u)]public static bool InheritsFrom(Meta Self, TClass AClass) 
     {
         return TObjectHelper.InheritsFrom(Self, AClass);
     }

@@ -79,6 +79,11 @@ public class TGroupsOfIndexes
     [Browsable(false)]
     public int this[int GroupNum, int IndexNum] => GetIndex(GroupNum, IndexNum);
 
+    public void Free()
+    {
+        TObjectHelper.Free(this);
+    }
+
     }
 #endregion
 

@@ -5,8 +5,15 @@ using Borland.Delphi;
 namespace graphmetadatainfo
 {
 [global::Borland.Delphi.TUnitNameAttribute("graphmetadatainfo")]
-	public partial class TLra_GlobalMetaDataInfo : TLra_DimensionMetaDataInfo
+	public partial class TLra_GlobalMetaDataInfo : TGalratra_DimensionMetaDataInfo
 	{
+		internal TStringList m_GroupsList;
+		internal TGalratra_NamesMap[] m_NamesMapArray;
+		internal TGroupsOfIndexes m_GroupsDimentions;
+		internal TGroupsOfIndexes m_DimeFuncGroups;
+		internal TObjectList m_GroupsRawDataDimes;
+		internal double m_HighestEndTime;
+
 		protected internal void AddDimensions(TLra_GraphMetaDataInfo GraphMDInfo, int GroupIndex)
 		{
 			int i;
@@ -79,7 +86,7 @@ namespace graphmetadatainfo
 		/// no data contributes no dimensions or functions. It still gets an empty slot, so group
 		/// indexes stay aligned with m_GroupsList.
 		/// </summary>
-		protected internal void InitGlobalDimensions(metadata_info.TLra_MetadataInfo MetadataInfo, MyIniFiles.TMyMemIniFile GroupsFile, int DataCollMode)
+		protected internal void InitGlobalDimensions(metadata_info.TGalratra_MetadataInfo MetadataInfo, MyIniFiles.TMyMemIniFile GroupsFile, int DataCollMode)
 		{
 			int i;
 			dimension.TLra_Dimension tmpDimObj;
@@ -174,7 +181,7 @@ namespace graphmetadatainfo
 		/// Loads group names, hidden dimensions and name maps from the groups file. It then builds
 		/// the shared catalogue and computes the highest end time.
 		/// </summary>
-		public TLra_GlobalMetaDataInfo(metadata_info.TLra_MetadataInfo MetadataInfo, LRTypes.DataCollectionCfgRec DataCollInfo)
+		public TLra_GlobalMetaDataInfo(metadata_info.TGalratra_MetadataInfo MetadataInfo, LRTypes.DataCollectionCfgRec DataCollInfo)
 		{
 			m_GroupsList = new TStringList(); 
 			int i;
@@ -200,14 +207,14 @@ namespace graphmetadatainfo
 				
                 // Resizes the names-map array to one entry per group name. Each entry is then
                 // replaced by a new map in the loop below.
-                TLra_NamesMap[] tmpNamesMap = new TLra_NamesMap[m_GroupsList.Count];
+                TGalratra_NamesMap[] tmpNamesMap = new TGalratra_NamesMap[m_GroupsList.Count];
                 if (m_NamesMapArray != null)
-                    Array.Copy(m_NamesMapArray, tmpNamesMap, Math.Min(m_NamesMapArray.Length, tmpNamesMap.Length));
+                    Array.Copy(m_NamesMapArray, tmpNamesMap, global::System.Math.Min(m_NamesMapArray.Length, tmpNamesMap.Length));
                 m_NamesMapArray = tmpNamesMap;
 
 				for (i = 0; i <= m_NamesMapArray.Length - 1; i++)
 				{
-					m_NamesMapArray[i] = new TLra_NamesMap();
+					m_NamesMapArray[i] = new TGalratra_NamesMap();
 					HiddenDims = Lra_Functions.Units.Lra_Functions.GChartGroupsFile.ReadString(m_GroupsList[i],"HiddenDimensions","");
 					// In mode 2 the SDataHiddenDimensions list is never merged. In mode 1 it is
 					// added to HiddenDimensions with duplicates skipped.
@@ -288,7 +295,7 @@ namespace graphmetadatainfo
 		{
 		}
 		
-		public TLra_GlobalMetaDataInfo(TLra_DimensionMetaDataInfo Source) : base(Source)
+		public TLra_GlobalMetaDataInfo(TGalratra_DimensionMetaDataInfo Source) : base(Source)
 		{
 		}
 		
@@ -322,9 +329,9 @@ namespace graphmetadatainfo
 		/// Matching is case-insensitive here. Other methods look groups up with
 		/// m_GroupsList.IndexOf. Throws if the group is unknown.
 		/// </summary>
-		public TLra_NamesMap GetNamesMap(string GroupName)
+		public TGalratra_NamesMap GetNamesMap(string GroupName)
 		{
-			TLra_NamesMap result = default(TLra_NamesMap);
+			TGalratra_NamesMap result = default(TGalratra_NamesMap);
 			int i;
 			bool found;
 			found = false;
@@ -346,10 +353,10 @@ namespace graphmetadatainfo
 
 		[System.Runtime.CompilerServices.IndexerName("NamesMap")]
         [System.ComponentModel.Browsable(false)]
-		public TLra_NamesMap this[string GroupName]
+		public TGalratra_NamesMap this[string GroupName]
 		{
 			get  {
-				TLra_NamesMap result = default(TLra_NamesMap);
+				TGalratra_NamesMap result = default(TGalratra_NamesMap);
 				result = GetNamesMap(GroupName);
 				
 				return result;
@@ -360,7 +367,7 @@ namespace graphmetadatainfo
 		/// Rebuilds GraphMetaData from the catalogue for one group. Dimensions hidden by the given
 		/// names map are skipped; functions and raw-data names are copied as they are.
 		/// </summary>
-		public void InitGraphMDFromGlobal(ref TLra_GraphMetaDataInfo GraphMetaData, string GroupName, TLra_NamesMap NamesMap, bool bIsAMonitor)
+		public void InitGraphMDFromGlobal(ref TLra_GraphMetaDataInfo GraphMetaData, string GroupName, TGalratra_NamesMap NamesMap, bool bIsAMonitor)
 		{
 			int i;
 			dimension.TLra_Dimension tmpDimObj;
@@ -430,7 +437,7 @@ namespace graphmetadatainfo
 			int fdInd;
 			int gInd;
 			dimension.TLra_Dimension tmpDimObj;
-			TLra_NamesMap tmpNamesMap;
+			TGalratra_NamesMap tmpNamesMap;
 			string fdDimName;
 			
 			tmpNamesMap = this[GroupName];
@@ -458,7 +465,7 @@ namespace graphmetadatainfo
 		/// fact table's "End Time" maximum. Returns false and leaves the value at 0 when there is
 		/// no time dimension.
 		/// </summary>
-		public bool GetHighestEndTime(metadata_info.TLra_MetadataInfo MetadataInfo)
+		public bool GetHighestEndTime(metadata_info.TGalratra_MetadataInfo MetadataInfo)
 		{
 			bool result = default(bool);
 			int i;
@@ -509,7 +516,7 @@ namespace graphmetadatainfo
 		public void GetMTDGroupDimNamesList(ref TStringList slDims, TStringList slGroups, int iDataCreationMode)
 		{
 			int i;
-			TLra_NamesMap mLraNamesMap;
+			TGalratra_NamesMap mLraNamesMap;
 			dimension.TLra_Dimension mLraDimension;
 			int ii;
 			int j;
@@ -568,7 +575,7 @@ namespace graphmetadatainfo
 			int groupInd;
 			TStringList tmpRawDataSL;
 			LRTypes.TRangePair DimValues = default(LRTypes.TRangePair);
-			TLra_NamesMap tmpNamesMap;
+			TGalratra_NamesMap tmpNamesMap;
 
 			tmpNamesMap = this.GetNamesMap(GroupName);
 			GraphMetaData.ClearDimensions();

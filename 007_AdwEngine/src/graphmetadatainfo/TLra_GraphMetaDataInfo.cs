@@ -2,69 +2,49 @@ namespace graphmetadatainfo
 {
 	using LRTypes;
 	
-	using analysis_types;
 
-	using ComObj;
 
-	using comserv;
 
-	using CommonUI;
 
-	using Contnrs;
 
 	using dimension;
-	using dimension.Utils;
 	using Borland.Vcl;
 
 	using database;
-	using Database.ADODB;
-	using Database.DBTypes;
-	using Database.Utils;
 
-	using datamanager;
 
-	using ExpressShowingTimes;
 
-	using filterdecode;
 
 	using filterdata;
 
-	using Filtering;
 
 	using GeneralUI;
 
-	using LaheyToDelphi;
 
 	using Lra_Functions;
-	using Lra_Functions.Units;
 
-	using stats_functions;
-	using StatsUtilities;
 
-	using LGPLWorkbookClass;
 
-	using LOGSupport;
 	
-	using Loggingsupport;
 
-	using LRReadExcel;
 
 	using MyIniFiles;
 	using System.Runtime.CompilerServices;
-	using Borland.Delphi.Compiler;
 	using System;
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Borland.Vcl.Units;
 	using System.ComponentModel;
 	using System.Runtime.Remoting;
-	public class TLra_GraphMetaDataInfo : TLra_DimensionMetaDataInfo
+	public class TLra_GraphMetaDataInfo : TGalratra_DimensionMetaDataInfo
 	{
+		protected internal string m_MainFactTableName;
+
 		public TLra_GraphMetaDataInfo()
 		{
 		}
 
-		public TLra_GraphMetaDataInfo(TLra_DimensionMetaDataInfo Source)
+		public TLra_GraphMetaDataInfo(TGalratra_DimensionMetaDataInfo Source)
 			: base(Source)
 		{
 		}
@@ -78,7 +58,7 @@ namespace graphmetadatainfo
 		/// Read the raw data dimensions for the selected chart group from the chart group file
 		/// </summary>
 		internal void GetChartGroupRawDataDimes(TMyMemIniFile GroupFile, string ChartGroup,
-			TLra_NamesMap NamesMap)
+			TGalratra_NamesMap NamesMap)
 		{
 			string rawDataDimes = GroupFile.ReadString(ChartGroup, "RawDataDimes", "");
 			// An empty or missing RawDataDimes entry leaves the list as it was.
@@ -102,7 +82,7 @@ namespace graphmetadatainfo
 			}
 		}
 
-		public override void Assign(System.MarshalByRefObject Source)
+		public override void Assign(MarshalByRefObject Source)
 		{
 			TLra_GraphMetaDataInfo SourceGraphMetaData = null;
 
@@ -116,7 +96,7 @@ namespace graphmetadatainfo
 			}
 		}
 
-		public void InitGraphMetaDataInfo(metadata_info.TLra_MainFactTableInfo MainFactTableInfo, filterdata.TLra_FilterData FilterData, TLra_NamesMap NamesMap,
+		public void InitGraphMetaDataInfo(metadata_info.TLra_MainFactTableInfo MainFactTableInfo, filterdata.TLra_FilterData FilterData, TGalratra_NamesMap NamesMap,
 			string ChartGroup, string HiddenFunctions)
 		{
 			string TranslatedDimName = default(string), FilterStatement = default(string), SingleValue = default(string), 
@@ -165,7 +145,7 @@ namespace graphmetadatainfo
 					TableName = "";
 					for (j = 0; j <= m_DimensionsCount - 1; j++)
 					{
-						if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_Dimensions[DimensionIndex].BaseDimensionName, m_Dimensions[j].DimensionName) == 0))
+						if ((Borland.Delphi.Units.System.CompareStr(m_Dimensions[DimensionIndex].BaseDimensionName, m_Dimensions[j].DimensionName) == 0))
 						{
 							TableName = m_Dimensions[j].DimensionTableName;
 							break;
@@ -188,7 +168,7 @@ namespace graphmetadatainfo
 				for (j = 0; j <= FilterData.GetDimensionObjCount() - 1; j++)
 				{
 					oldDimension = FilterData.GetDimensionObj(j);
-					if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(oldDimension.DimensionName, m_Dimensions[DimensionIndex].DimensionName) != 0) && (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(oldDimension.DimensionTableName, MainFactTableInfo.MainFactTableName) != 0) && (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Vcl.Units.SysUtils.UpperCase(oldDimension.DimensionTableName), Borland.Vcl.Units.SysUtils.UpperCase(TableName)) == 0))
+					if ((Borland.Delphi.Units.System.CompareStr(oldDimension.DimensionName, m_Dimensions[DimensionIndex].DimensionName) != 0) && (Borland.Delphi.Units.System.CompareStr(oldDimension.DimensionTableName, MainFactTableInfo.MainFactTableName) != 0) && (Borland.Delphi.Units.System.CompareStr(Borland.Vcl.Units.SysUtils.UpperCase(oldDimension.DimensionTableName), Borland.Vcl.Units.SysUtils.UpperCase(TableName)) == 0))
 					{
 						FilterStructure = oldDimension.GetFilterStatement(false, true);
 						if (!(string.IsNullOrEmpty(FilterStructure.Statement)))
@@ -233,7 +213,7 @@ namespace graphmetadatainfo
 						DimensionObj.Free();
 
 					}
-					else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(m_Dimensions[DimensionIndex].DimensionName, "End Time") != 0)
+					else if (Borland.Delphi.Units.System.CompareStr(m_Dimensions[DimensionIndex].DimensionName, "End Time") != 0)
 					{
 						m_Dimensions[DimensionIndex].FillDataFromDatabase(MainFactTableInfo.MainFactTableName, FilterStatement, true);
 					}
@@ -279,7 +259,7 @@ namespace graphmetadatainfo
 			for (j = 0; j <= FilterData.GetDimensionObjCount() - 1; j++)
 			{
 				FunctionDimension = FilterData.GetDimensionObj(j);
-				if ((((FunctionDimension) is TLra_DiscreteDimension) && (FunctionDimension.EqualFlag == TEqualType.equAssignEqual0)))
+				if ((((FunctionDimension) is TLra_DiscreteDimension) && (FunctionDimension.EqualFlag == TEqualType.etNotEqual)))
 				{
 					ActiveValues.Clear();
 					AllValues.Clear();

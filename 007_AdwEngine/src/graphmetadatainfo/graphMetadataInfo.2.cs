@@ -11,15 +11,23 @@ namespace graphmetadatainfo {
     using System.Runtime.InteropServices;
 
     [TUnitName("graphmetadatainfo")]
-    public partial class TGalratra_NamesMap : MarshalByRefObject, IDisposable, __n55dcf512b8b3d981086a5e3e {
+    public partial class TGalratra_NamesMap : MarshalByRefObject, IDisposable, IPersistentVirtuals {
+        internal string[] m_DBStrings;
+        internal string[] m_UIStrings;
+        internal TStringList m_UIStringMapToIndex;
+        internal TStringList m_DBStringMapToIndex;
+        internal TStringList m_HiddenDimensions;
+        protected internal bool Disposed_;
+
         static TGalratra_NamesMap() {
             RuntimeHelpers.RunClassConstructor(typeof(graphmetadatainfo.Units.graphmetadatainfo).TypeHandle);
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class t : __na21253d601aa31a4612b438b {
+        public partial class t : TClass {
+            public static t Instance;
             static t() {
-                bp = new t();
+                Instance = new t();
                 RuntimeHelpers.RunClassConstructor(typeof(TGalratra_NamesMap).TypeHandle);
             }
 
@@ -27,11 +35,11 @@ namespace graphmetadatainfo {
                 this.FInstanceTypeHandle = typeof(TGalratra_NamesMap).TypeHandle;
             }
 
-            public virtual object __n44d8890f883820620ec58307() {
+            public virtual object Create() {
                 return new TGalratra_NamesMap();
             }
 
-            public virtual object __n44d8890f883820620ec58307(TGalratra_NamesMap Source) {
+            public virtual object Create(TGalratra_NamesMap Source) {
                 return new TGalratra_NamesMap(Source);
             }
         }
@@ -75,43 +83,43 @@ namespace graphmetadatainfo {
             }
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static string ClassName(t Self) {
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static bool ClassNameIs(t Self, [In] string Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        [TMethod(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(t Self) {
+        [return: TAliasType(typeof(TClass))]
+        [TMethod(4u)]
+        public static TClass ClassParent(t Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static Type ClassInfo(t Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethod(4)]
-        public static bool InheritsFrom(t Self, __na21253d601aa31a4612b438b AClass) {
+        [TMethod(4u)]
+        public static bool InheritsFrom(t Self, TClass AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(t Self, [In] string AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static string MethodName(t Self, MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -163,10 +171,10 @@ namespace graphmetadatainfo {
                                 if (!isEmpty) {
                                     // A name that is exactly "!" is the escape for a single '@' in
                                     // the output.
-                                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "!") == 0) {
+                                    if (Borland.Delphi.Units.System.CompareStr(name, "!") == 0) {
                                         replaced = replaced + "@";
                                     } else if ((name[0] == '!') && (name[(name != null) ? (name.Length - 1) : 0] == '!')) {
-                                        name = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(name, 2, 0x7fffffff);
+                                        name = Borland.Delphi.Units.System.Copy(name, 2, 0x7fffffff);
                                         // After the first character is removed, the width is one
                                         // less than the remaining length, so Substring drops the
                                         // trailing '!'. For "!ab!", name becomes "ab!" with width
@@ -261,7 +269,7 @@ namespace graphmetadatainfo {
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest) {
+        void IPersistentVirtuals.AssignTo(MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 
@@ -269,7 +277,7 @@ namespace graphmetadatainfo {
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer) {
+        void IPersistentVirtuals.DefineProperties(TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -277,7 +285,7 @@ namespace graphmetadatainfo {
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner() {
+        MarshalByRefObject IPersistentVirtuals.GetOwner() {
             return this.GetOwner();
         }
 
@@ -295,15 +303,24 @@ namespace graphmetadatainfo {
     }
 
     [TUnitName("graphmetadatainfo")]
-    public partial class TGalratra_DimensionMetaDataInfo : MarshalByRefObject, IDisposable, __n55dcf512b8b3d981086a5e3e {
+    public partial class TGalratra_DimensionMetaDataInfo : MarshalByRefObject, IDisposable, IPersistentVirtuals {
+        protected internal TLra_Dimension[] m_Dimensions;
+        protected internal int m_DimensionsCount;
+        protected internal TLra_DimeFuncList m_DimeFunc;
+        protected internal TStringList m_RawDataDimes;
+        protected internal TObjectList m_EmptyDims;
+        protected internal TStringList m_DimsDontShowOneValue;
+        protected internal bool Disposed_;
+
         static TGalratra_DimensionMetaDataInfo() {
             RuntimeHelpers.RunClassConstructor(typeof(graphmetadatainfo.Units.graphmetadatainfo).TypeHandle);
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class u : __na21253d601aa31a4612b438b {
+        public partial class u : TClass {
+            public static u Instance;
             static u() {
-                bq = new u();
+                Instance = new u();
                 RuntimeHelpers.RunClassConstructor(typeof(TGalratra_DimensionMetaDataInfo).TypeHandle);
             }
 
@@ -311,11 +328,11 @@ namespace graphmetadatainfo {
                 this.FInstanceTypeHandle = typeof(TGalratra_DimensionMetaDataInfo).TypeHandle;
             }
 
-            public virtual object __n44d8890f883820620ec58307() {
+            public virtual object Create() {
                 return new TGalratra_DimensionMetaDataInfo();
             }
 
-            public virtual object __n44d8890f883820620ec58307(TGalratra_DimensionMetaDataInfo Source) {
+            public virtual object Create(TGalratra_DimensionMetaDataInfo Source) {
                 return new TGalratra_DimensionMetaDataInfo(Source);
             }
         }
@@ -338,8 +355,8 @@ namespace graphmetadatainfo {
             }
         }
 
-        internal TGalratra_Dimension GetEmptyDim(int Index) {
-            return (this.m_EmptyDims.get_Items(Index) as TGalratra_Dimension);
+        internal TLra_Dimension GetEmptyDim(int Index) {
+            return (this.m_EmptyDims.get_Items(Index) as TLra_Dimension);
         }
 
         internal int GetEmptyDimsCount() {
@@ -349,17 +366,17 @@ namespace graphmetadatainfo {
         public TGalratra_DimensionMetaDataInfo() {
             // Fixed capacity of 101 dimension slots. Only the first m_DimensionsCount slots are
             // valid.
-            this.m_Dimensions = new TGalratra_Dimension[0x65 - 0];
+            this.m_Dimensions = new TLra_Dimension[0x65 - 0];
             TPersistentHelper.Create(this);
             this.m_DimensionsCount = 0;
-            this.m_DimeFunc = new TGalratra_DimeFuncList();
+            this.m_DimeFunc = new TLra_DimeFuncList();
             this.m_RawDataDimes = new TStringList();
             this.m_EmptyDims = new TObjectList();
             this.m_DimsDontShowOneValue = new TStringList();
         }
 
         public TGalratra_DimensionMetaDataInfo(TGalratra_DimensionMetaDataInfo Source) : this() {
-            this.m_Dimensions = new TGalratra_Dimension[0x65 - 0];
+            this.m_Dimensions = new TLra_Dimension[0x65 - 0];
             this.Assign(Source);
         }
 
@@ -382,8 +399,7 @@ namespace graphmetadatainfo {
                 int firstSource = 0;
                 int lastSource = info.m_DimensionsCount - 1;
                 for (int j = firstSource; j <= lastSource; j++) {
-                    TGalratra_Dimension.__n9c320229d7fcea4bcd9d7e32 dimensionClass = info.m_Dimensions[j].ClassType() as TGalratra_Dimension.__n9c320229d7fcea4bcd9d7e32;
-                    this.m_Dimensions[j] = dimensionClass.__n44d8890f883820620ec58307(info.m_Dimensions[j], true) as TGalratra_Dimension;
+                    this.m_Dimensions[j] = Activator.CreateInstance(info.m_Dimensions[j].GetType(), info.m_Dimensions[j], true) as TLra_Dimension;
                 }
                 this.m_DimeFunc.Assign(info.m_DimeFunc);
                 this.m_RawDataDimes.Assign(info.m_RawDataDimes);
@@ -393,50 +409,49 @@ namespace graphmetadatainfo {
                 int firstEmpty = 0;
                 int lastEmpty = info.m_EmptyDims.Count - 1;
                 for (int k = firstEmpty; k <= lastEmpty; k++) {
-                    TGalratra_Dimension.__n9c320229d7fcea4bcd9d7e32 emptyDimensionClass = (info.m_EmptyDims.get_Items(k) as TGalratra_Dimension).ClassType() as TGalratra_Dimension.__n9c320229d7fcea4bcd9d7e32;
-                    this.m_EmptyDims.Add(emptyDimensionClass.__n44d8890f883820620ec58307(info.m_EmptyDims.get_Items(k) as TGalratra_Dimension, true) as TGalratra_Dimension);
+                    this.m_EmptyDims.Add(Activator.CreateInstance(info.m_EmptyDims.get_Items(k).GetType(), info.m_EmptyDims.get_Items(k), true) as TLra_Dimension);
                 }
                 this.m_DimsDontShowOneValue.Assign(info.m_DimsDontShowOneValue);
             }
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasType(typeof(TClass))]
+        public TClass ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static string ClassName(u Self) {
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static bool ClassNameIs(u Self, [In] string Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        [TMethod(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(u Self) {
+        [return: TAliasType(typeof(TClass))]
+        [TMethod(4u)]
+        public static TClass ClassParent(u Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static Type ClassInfo(u Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethod(4)]
-        public static bool InheritsFrom(u Self, __na21253d601aa31a4612b438b AClass) {
+        [TMethod(4u)]
+        public static bool InheritsFrom(u Self, TClass AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(u Self, [In] string AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethod(4)]
+        [TMethod(4u)]
         public static string MethodName(u Self, MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -474,7 +489,7 @@ namespace graphmetadatainfo {
         }
 
         [Browsable(false)]
-        public TGalratra_DimeFuncList DimeFunc {
+        public TLra_DimeFuncList DimeFunc {
             get {
                 return this.m_DimeFunc;
             }
@@ -487,11 +502,11 @@ namespace graphmetadatainfo {
             }
         }
 
-        public TGalratra_Dimension GetDimensionObj(string DimensionName) {
+        public TLra_Dimension GetDimensionObj(string DimensionName) {
             int first = 0;
             int last = this.m_DimensionsCount - 1;
             for (int i = first; i <= last; i++) {
-                TGalratra_Dimension dimension = this.m_Dimensions[i];
+                TLra_Dimension dimension = this.m_Dimensions[i];
                 // Name matching here goes through IsStringsEqu. GetDimensionIndex instead
                 // uppercases both sides and compares them, so the two lookups may differ on some
                 // names.
@@ -505,7 +520,7 @@ namespace graphmetadatainfo {
         /// <summary>
         /// The index is not checked against DimensionsCount, so slots past the count return null.
         /// </summary>
-        public TGalratra_Dimension GetDimensionObj(int index) {
+        public TLra_Dimension GetDimensionObj(int index) {
             return this.m_Dimensions[index];
         }
 
@@ -514,7 +529,7 @@ namespace graphmetadatainfo {
             int first = 0;
             int last = this.m_DimensionsCount - 1;
             for (int i = first; i <= last; i++) {
-                if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(SysUtils.UpperCase(this.m_Dimensions[i].DimensionName), SysUtils.UpperCase(DimensionName)) == 0) {
+                if (Borland.Delphi.Units.System.CompareStr(SysUtils.UpperCase(this.m_Dimensions[i].DimensionName), SysUtils.UpperCase(DimensionName)) == 0) {
                     result = i;
                     break;
                 }
@@ -527,17 +542,17 @@ namespace graphmetadatainfo {
         /// matches ForDimension's name, with case counting. Returns null if none matches. To find
         /// the next match, pass the previous hit's index plus one.
         /// </summary>
-        public TGalratra_Dimension GetRelatedDimension(TGalratra_Dimension ForDimension, int FromIndex) {
-            TGalratra_Dimension dimension = null;
-            TGalratra_RelatedContinuousDimension relatedDimension = null;
+        public TLra_Dimension GetRelatedDimension(TLra_Dimension ForDimension, int FromIndex) {
+            TLra_Dimension dimension = null;
+            TLra_RelatedContinuousDimension relatedDimension = null;
             string forName = ForDimension.DimensionName;
             int index = FromIndex;
             bool found = false;
             while ((index < this.m_DimensionsCount) && !found) {
-                TGalratra_Dimension current = this.m_Dimensions[index];
-                if (current is TGalratra_RelatedContinuousDimension) {
-                    relatedDimension = current as TGalratra_RelatedContinuousDimension;
-                    if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(relatedDimension.BaseDimensionName, forName) == 0) {
+                TLra_Dimension current = this.m_Dimensions[index];
+                if (current is TLra_RelatedContinuousDimension) {
+                    relatedDimension = current as TLra_RelatedContinuousDimension;
+                    if (Borland.Delphi.Units.System.CompareStr(relatedDimension.BaseDimensionName, forName) == 0) {
                         found = true;
                     }
                 }
@@ -557,17 +572,17 @@ namespace graphmetadatainfo {
         /// from an earlier one is copied as that earlier type. An unmatched type leaves the slot as
         /// it was, yet the count still advances. There is no check against the 101-slot capacity.
         /// </summary>
-        public TGalratra_Dimension AddDimensionObj(TGalratra_Dimension Dimension) {
-            if (Dimension is TGalratra_DiscreteDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TGalratra_DiscreteDimension(Dimension, true);
-            } else if (Dimension is TGalratra_IdsDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TGalratra_IdsDimension(Dimension, true);
-            } else if (Dimension is TGalratra_ContinuousDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TGalratra_ContinuousDimension(Dimension, true);
-            } else if (Dimension is TGalratra_RelatedContinuousDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TGalratra_RelatedContinuousDimension(Dimension, true);
+        public TLra_Dimension AddDimensionObj(TLra_Dimension Dimension) {
+            if (Dimension is TLra_DiscreteDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_DiscreteDimension(Dimension, true);
+            } else if (Dimension is TLra_IdsDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_IdsDimension(Dimension, true);
+            } else if (Dimension is TLra_ContinuousDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_ContinuousDimension(Dimension, true);
+            } else if (Dimension is TLra_RelatedContinuousDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_RelatedContinuousDimension(Dimension, true);
             }
-            TGalratra_Dimension dimension = this.m_Dimensions[this.m_DimensionsCount];
+            TLra_Dimension dimension = this.m_Dimensions[this.m_DimensionsCount];
             this.m_DimensionsCount++;
             return dimension;
         }
@@ -576,7 +591,7 @@ namespace graphmetadatainfo {
         /// Stores the object itself, not a copy, and this object then frees it on clear or dispose.
         /// There is no capacity check.
         /// </summary>
-        public void AppendDimension(TGalratra_Dimension Dimension) {
+        public void AppendDimension(TLra_Dimension Dimension) {
             this.m_Dimensions[this.m_DimensionsCount] = Dimension;
             this.m_DimensionsCount++;
         }
@@ -608,7 +623,7 @@ namespace graphmetadatainfo {
             int firstEmpty = 0;
             int lastEmpty = this.m_EmptyDims.Count - 1;
             for (int j = firstEmpty; j <= lastEmpty; j++) {
-                DimList.Add(this.m_EmptyDims.get_Items(j) as TGalratra_Dimension);
+                DimList.Add(this.m_EmptyDims.get_Items(j) as TLra_Dimension);
             }
         }
 
@@ -620,17 +635,17 @@ namespace graphmetadatainfo {
         }
 
         [Browsable(false), IndexerName("EmptyDims")]
-        public TGalratra_Dimension this[int Index] {
+        public TLra_Dimension this[int Index] {
             get {
                 return this.GetEmptyDim(Index);
             }
         }
 
-        public TGalratra_Dimension GetEmptyDimByName(string DimName) {
+        public TLra_Dimension GetEmptyDimByName(string DimName) {
             int first = 0;
             int last = this.EmptyDimsCount - 1;
             for (int i = first; i <= last; i++) {
-                TGalratra_Dimension dimension = this[i];
+                TLra_Dimension dimension = this[i];
                 if (VCLHack.Units.VCLHack.IsStringsEqu(dimension.DimensionName, DimName)) {
                     return dimension;
                 }
@@ -641,8 +656,8 @@ namespace graphmetadatainfo {
         /// <summary>
         /// Regular dimensions take precedence, so a name found in both returns the regular one.
         /// </summary>
-        public TGalratra_Dimension GetAnyDimByName(string DimName) {
-            TGalratra_Dimension dimensionObj = this.GetDimensionObj(DimName);
+        public TLra_Dimension GetAnyDimByName(string DimName) {
+            TLra_Dimension dimensionObj = this.GetDimensionObj(DimName);
             if (dimensionObj == null) {
                 dimensionObj = this.GetEmptyDimByName(DimName);
             }
@@ -653,7 +668,7 @@ namespace graphmetadatainfo {
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.AssignTo(MarshalByRefObject Dest) {
+        void IPersistentVirtuals.AssignTo(MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 
@@ -661,7 +676,7 @@ namespace graphmetadatainfo {
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void __n55dcf512b8b3d981086a5e3e.DefineProperties(TFiler Filer) {
+        void IPersistentVirtuals.DefineProperties(TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -669,7 +684,7 @@ namespace graphmetadatainfo {
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n55dcf512b8b3d981086a5e3e.GetOwner() {
+        MarshalByRefObject IPersistentVirtuals.GetOwner() {
             return this.GetOwner();
         }
 

@@ -10,10 +10,9 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using LogUtils;
 using MyIniFiles;
-using Galratra_Functions.Units;
+using Lra_Functions.Units;
 using database;
 using metadata;
-using database_info;
 using dimension;
 using LRTypes;
 namespace metadata_info
@@ -23,15 +22,25 @@ namespace metadata_info
     :
         IDisposable
     {
+        [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
+        public partial class p : TClass
+        {
+            public static p Instance = new p();
+            public p()
+            {
+                FInstanceTypeHandle = typeof(TGalratra_MetadataInfo).TypeHandle;
+            }
+        }
+
         /// <summary>
         /// Fixed capacity of 31 slots. Every loader below fills it from index 0 upward, and
         /// m_MainFactTableInfoCount says how many leading slots are in use.
         /// </summary>
-        internal TGalratra_MainFactTableInfo[] m_MainFactTableInfo = new TGalratra_MainFactTableInfo[31];
+        internal TLra_MainFactTableInfo[] m_MainFactTableInfo = new TLra_MainFactTableInfo[31];
         
-        internal database.TGalratra_DatabaseDataModule m_DatabaseDataModule;
+        internal database.TLra_DatabaseDataModule m_DatabaseDataModule;
         
-        internal metadata.TGalratra_MetadataDataModule m_MetadataModule;
+        internal metadata.TLra_MetadataDataModule m_MetadataModule;
         
         internal int m_MainFactTableInfoCount;
         
@@ -49,11 +58,11 @@ namespace metadata_info
         /// CheckIfTableExist succeeds get an entry, and those entries are packed at the front of
         /// m_MainFactTableInfo with no gaps.
         /// </summary>
-        internal void CreatePrivate(database.TGalratra_DatabaseDataModule DatabaseDataModule)
+        internal void CreatePrivate(database.TLra_DatabaseDataModule DatabaseDataModule)
         {
             int Index;
             int InnerRealTableCount;
-            TGalratra_MainFactTableInfo CurInnerRealTableInfo;
+            TLra_MainFactTableInfo CurInnerRealTableInfo;
             
             // Same capacity as m_MainFactTableInfo, so the name list and the info array can be
             // indexed the same way.
@@ -61,8 +70,8 @@ namespace metadata_info
             
             
             m_DatabaseDataModule = DatabaseDataModule;
-            m_MetadataModule = new metadata.TGalratra_MetadataDataModule();
-            ((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).SetDatabase( (database.TGalratra_AdoNet_DatabaseDataModule) (DatabaseDataModule));
+            m_MetadataModule = new metadata.TLra_MetadataDataModule();
+            ((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).SetDatabase( (database.TLra_AdoNet_DatabaseDataModule) (DatabaseDataModule));
             
             m_DefFactTableName = "Event_Meter";
             // Lets the VCL message loop run before the metadata queries, which can take a while,
@@ -71,7 +80,7 @@ namespace metadata_info
             {
                 Borland.Vcl.TStringList MainFactTableNames = new Borland.Vcl.TStringList();try
                 {
-                    ((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).GetAllMainFactTablesNames((Borland.Vcl.TStrings) (MainFactTableNames));
+                    ((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).GetAllMainFactTablesNames((Borland.Vcl.TStrings) (MainFactTableNames));
                     // This is only the number of names listed for now. It is replaced further down
                     // by the number of tables that really exist.
                     m_MainFactTableInfoCount = MainFactTableNames.Count;
@@ -92,9 +101,9 @@ namespace metadata_info
             for (int loopVar1 = 0; loopVar1 < (int) (m_MainFactTableInfoCount); loopVar1++)
             {
                 Index = loopVar1;
-                if (((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).CheckIfTableExist(strArr1[Index]))
+                if (((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).CheckIfTableExist(strArr1[Index]))
                 {
-                    CurInnerRealTableInfo = new TGalratra_MainFactTableInfo(m_MetadataModule, strArr1[Index], false);
+                    CurInnerRealTableInfo = new TLra_MainFactTableInfo(m_MetadataModule, strArr1[Index], false);
                     m_MainFactTableInfo[InnerRealTableCount] = CurInnerRealTableInfo;
                     InnerRealTableCount++;
                 }
@@ -122,11 +131,11 @@ namespace metadata_info
         }
         
         [Browsable(false)]
-        public metadata.TGalratra_MetadataDataModule MetadataModule
+        public metadata.TLra_MetadataDataModule MetadataModule
         {
             get
             {
-                metadata.TGalratra_MetadataDataModule Result;
+                metadata.TLra_MetadataDataModule Result;
                 
                 Result = m_MetadataModule;
                 
@@ -191,7 +200,7 @@ namespace metadata_info
         }
         
         
-        public TGalratra_MetadataInfo(database.TGalratra_DatabaseDataModule DatabaseDataModule)
+        public TGalratra_MetadataInfo(database.TLra_DatabaseDataModule DatabaseDataModule)
         {
             CreatePrivate(DatabaseDataModule);
         }
@@ -201,9 +210,9 @@ namespace metadata_info
         /// there is no cache file, or reading it throws, the descriptions are built from the
         /// database instead.
         /// </summary>
-        public TGalratra_MetadataInfo(string WSName, database.TGalratra_DatabaseDataModule DatabaseDataModule)
+        public TGalratra_MetadataInfo(string WSName, database.TLra_DatabaseDataModule DatabaseDataModule)
         {
-            m_MainFactTableInfo = new TGalratra_MainFactTableInfo[31];
+            m_MainFactTableInfo = new TLra_MainFactTableInfo[31];
             int Index;
             TMyMemIniFile MetadataIni;
             Int64 FileSizeHelper;
@@ -221,8 +230,8 @@ namespace metadata_info
                 {
                     TLog.Log(TLog.TLogLevel.Debug, "  reading metadata file - end");
                     m_DatabaseDataModule = DatabaseDataModule;
-                    m_MetadataModule = new metadata.TGalratra_MetadataDataModule();
-                    ((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).SetDatabase( (database.TGalratra_AdoNet_DatabaseDataModule) (DatabaseDataModule));
+                    m_MetadataModule = new metadata.TLra_MetadataDataModule();
+                    ((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).SetDatabase( (database.TLra_AdoNet_DatabaseDataModule) (DatabaseDataModule));
                     // The file stores one "Table_<n>" section per table, numbered from 0. If
                     // "TableCount" is missing, 2 tables are assumed.
                     m_MainFactTableInfoCount = MetadataIni.ReadInteger("General", "TableCount", 2);
@@ -234,7 +243,7 @@ namespace metadata_info
                             // Recorded before the constructor runs, so when a section throws, the
                             // cleanup loop also covers the slot for that section.
                             Index_=Index;
-                            m_MainFactTableInfo[Index] = new TGalratra_MainFactTableInfo(MetadataIni, "Table_" + SysUtils.IntToStr(Index), m_MetadataModule);
+                            m_MainFactTableInfo[Index] = new TLra_MainFactTableInfo(MetadataIni, "Table_" + SysUtils.IntToStr(Index), m_MetadataModule);
                         }
                     }
                     catch (Exception)
@@ -294,7 +303,7 @@ namespace metadata_info
                     Index = loopVar4;
                     m_MainFactTableInfo[Index].Free();
                 }
-                ((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).Free();
+                ((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).Free();
                 Disposed_=true;
             }
         }
@@ -304,9 +313,9 @@ namespace metadata_info
         /// Looks the table up by name, ignoring case. If the name is not found, the lookup falls
         /// back to m_DefFactTableName. It returns null when the default table is missing as well.
         /// </summary>
-        public TGalratra_MainFactTableInfo GetMainFactTableInfoObj(string MainFactTableName)
+        public TLra_MainFactTableInfo GetMainFactTableInfoObj(string MainFactTableName)
         {
-            TGalratra_MainFactTableInfo Result;
+            TLra_MainFactTableInfo Result;
             int Index;
             
             Result = null;
@@ -333,9 +342,9 @@ namespace metadata_info
         /// Does not check the index against m_MainFactTableInfoCount. Slots past the count can be
         /// null.
         /// </summary>
-        public TGalratra_MainFactTableInfo GetMainFactTableInfoObj(int index)
+        public TLra_MainFactTableInfo GetMainFactTableInfoObj(int index)
         {
-            TGalratra_MainFactTableInfo Result;
+            TLra_MainFactTableInfo Result;
             
             Result = m_MainFactTableInfo[index];
             
@@ -351,8 +360,8 @@ namespace metadata_info
         {
             int ValuesChanged;
             int Index;
-            TGalratra_MainFactTableInfo MyMainFactTableInfoObj;
-            TGalratra_ContinuousDimension ElapsedTimeDimension;
+            TLra_MainFactTableInfo MyMainFactTableInfoObj;
+            TLra_ContinuousDimension ElapsedTimeDimension;
             string ElapsedTimeDimName = null;
             string MainFactTableName = null;
             LRTypes.TRangePair ElapsedTimePair = default(LRTypes.TRangePair);
@@ -380,9 +389,9 @@ namespace metadata_info
             // (min/max pair) of the elapsed-time dimension that the metadata module names.
             if (ValuesChanged==0)
             {
-                ((metadata.TGalratra_AdoNet_MetadataDataModule) (m_MetadataModule)).GetElapsedTimeDimension( ref MainFactTableName,  ref ElapsedTimeDimName);
+                ((metadata.TLra_AdoNet_MetadataDataModule) (m_MetadataModule)).GetElapsedTimeDimension( ref MainFactTableName,  ref ElapsedTimeDimName);
                 MyMainFactTableInfoObj = this.GetMainFactTableInfoObj(MainFactTableName);
-                ElapsedTimeDimension = ((TGalratra_ContinuousDimension) (MyMainFactTableInfoObj.GetDimensionObj(ElapsedTimeDimName)));
+                ElapsedTimeDimension = ((TLra_ContinuousDimension) (MyMainFactTableInfoObj.GetDimensionObj(ElapsedTimeDimName)));
                 ElapsedTimeDimension.GetDimensionValue(0,  ref ElapsedTimePair);
                 m_StartTime = (int) (ElapsedTimePair.min);
                 m_EndTime = (int) (ElapsedTimePair.max);
@@ -394,11 +403,11 @@ namespace metadata_info
         /// fills the "Father ID" dimension of the event table: from EventData when given, otherwise
         /// from the database.
         /// </summary>
-        public void SetEventParamValues(dimension.TGalratra_RCDimensionData EventData)
+        public void SetEventParamValues(dimension.TLra_RCDimensionData EventData)
         {
             int Index;
-            TGalratra_MainFactTableInfo MyMainFactTableInfoObj;
-            TGalratra_Dimension myDimension;
+            TLra_MainFactTableInfo MyMainFactTableInfoObj;
+            TLra_Dimension myDimension;
             
             for (int loopVar9 = 0; loopVar9 < (int) (m_MainFactTableInfoCount); loopVar9++)
             {
@@ -429,11 +438,11 @@ namespace metadata_info
         /// Tables that cannot append the new event data are rebuilt from the database. Each rebuilt
         /// table gets the time range and parameter values again.
         /// </summary>
-        public void AppendEventsParamValues(dimension.TGalratra_RCDimensionData EventData, int StartTime, int EndTime)
+        public void AppendEventsParamValues(dimension.TLra_RCDimensionData EventData, int StartTime, int EndTime)
         {
             int Index;
             bool myDimensionAdded;
-            TGalratra_Dimension myDimension;
+            TLra_Dimension myDimension;
             
             for (int loopVar10 = 0; loopVar10 < (int) (m_MainFactTableInfoCount); loopVar10++)
             {
@@ -443,7 +452,7 @@ namespace metadata_info
                     string FactTableName = m_MainFactTableInfo[Index].MainFactTableName;
                     // MONITOR_METER is rebuilt with the extra-dimension flag set to true, and it
                     // skips the time range step below.
-                    if ((Galratra_Functions.Units.Galratra_Functions.StrEqualUC(FactTableName, "MONITOR_METER")==true))
+                    if ((Lra_Functions.Units.Lra_Functions.StrEqualUC(FactTableName, "MONITOR_METER")==true))
                     {
                         myDimensionAdded=true;
                     }
@@ -454,7 +463,7 @@ namespace metadata_info
                     // Frees the old entry before reusing its slot, so the count and the packing of
                     // the array do not change.
                     m_MainFactTableInfo[Index].Free();
-                    m_MainFactTableInfo[Index] = new TGalratra_MainFactTableInfo(m_MetadataModule, FactTableName, myDimensionAdded);
+                    m_MainFactTableInfo[Index] = new TLra_MainFactTableInfo(m_MetadataModule, FactTableName, myDimensionAdded);
                     if (((((!myDimensionAdded)) ? 1 : 0)) != 0)
                     {
                         m_MainFactTableInfo[Index].SetStartEndTime(StartTime, EndTime);
@@ -510,7 +519,7 @@ namespace metadata_info
             string CurEventType=string.Empty;
             int Index;
             int Index_;
-            TGalratra_DiscreteDimension myDimension;
+            TLra_DiscreteDimension myDimension;
             
             
             // Stored before the loop because EventTypeDim is overwritten on each pass.
@@ -525,7 +534,7 @@ namespace metadata_info
                 }
                 // The cast assumes that any dimension found under this name is a discrete
                 // dimension.
-                myDimension = (TGalratra_DiscreteDimension) (m_MainFactTableInfo[Index].GetDimensionObj(EventTypeDim));
+                myDimension = (TLra_DiscreteDimension) (m_MainFactTableInfo[Index].GetDimensionObj(EventTypeDim));
                 if ((myDimension != null))
                 {
                     for (int loopVar13 = 0; loopVar13 < (int) (myDimension.DimensionValuesCount); loopVar13++)
@@ -557,7 +566,7 @@ namespace metadata_info
             
             EventNameList = new Borland.Vcl.TStringList();
             TempResult = false;
-            Galratra_Functions.Units.Galratra_Functions.CommaDelimitedStringtoStringList(EventName, EventNameList, false);
+            Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(EventName, EventNameList, false);
             for (int loopVar14 = 0; loopVar14 < (int) (EventNameList.Count); loopVar14++)
             {
                 i = loopVar14;
@@ -583,9 +592,9 @@ namespace metadata_info
             
             string CurEventName=string.Empty;
             LRTypes.TRangePair Pair = default(LRTypes.TRangePair);
-            TGalratra_Dimension BreakDownDim;
-            TGalratra_MainFactTableInfo MainFactTableInfo;
-            TGalratra_Dimension myDimension;
+            TLra_Dimension BreakDownDim;
+            TLra_MainFactTableInfo MainFactTableInfo;
+            TLra_Dimension myDimension;
             
             Result = false;
             // Counts three signs of breakdown data: event names are present, the max of "First
@@ -663,7 +672,7 @@ namespace metadata_info
                                 return Result;
                             }
                             myDimension = MainFactTableInfo.GetDimensionObj(DimName);
-                            if (((myDimension == null)) || !((myDimension is TGalratra_ContinuousDimension)))
+                            if (((myDimension == null)) || !((myDimension is TLra_ContinuousDimension)))
                             {
                                 return Result;
                             }
@@ -676,7 +685,7 @@ namespace metadata_info
                             // always count.
                             if ((myDimension.DimensionValuesCount == 1))
                             {
-                                (myDimension as TGalratra_ContinuousDimension).GetDimensionValue(0,  ref Pair);
+                                (myDimension as TLra_ContinuousDimension).GetDimensionValue(0,  ref Pair);
                                 Result = Pair.max>=0;
                             }
                             else
@@ -705,7 +714,7 @@ namespace metadata_info
                                     int Index_ = loopVar15;
                                     myDimension.GetDimensionValue(Index_,  ref CurEventName);
                                     
-                                    if ((Galratra_Functions.Units.Galratra_Functions.StrHead(CurEventName, EventName)==true))
+                                    if ((Lra_Functions.Units.Lra_Functions.StrHead(CurEventName, EventName)==true))
                                     {
                                         Result=true;
                                         break;
@@ -751,8 +760,8 @@ namespace metadata_info
         {
             bool Result;
             
-            TGalratra_MainFactTableInfo MainFactTableInfo;
-            TGalratra_Dimension myDimension;
+            TLra_MainFactTableInfo MainFactTableInfo;
+            TLra_Dimension myDimension;
             
             Result = false;
             MainFactTableInfo = this.GetMainFactTableInfoObj(m_DefFactTableName);
@@ -761,7 +770,7 @@ namespace metadata_info
                 myDimension = MainFactTableInfo.GetDimensionObj("Result Name");
                 if ((myDimension != null))
                 {
-                    TGalratra_DiscreteDimension myDim = new TGalratra_DiscreteDimension(myDimension, false);
+                    TLra_DiscreteDimension myDim = new TLra_DiscreteDimension(myDimension, false);
                     myDim.FillDataFromDatabase(m_DefFactTableName, "", false);
                     Result = myDim.DimensionValuesCount>1;
                     myDim.Free();
@@ -771,7 +780,7 @@ namespace metadata_info
             return Result;
         }
         
-        public string GetDefaultEventTypeDimName(TGalratra_MainFactTableInfo MainFactTableInfo)
+        public string GetDefaultEventTypeDimName(TLra_MainFactTableInfo MainFactTableInfo)
         {
             string Result;
             
@@ -801,44 +810,44 @@ namespace metadata_info
             return TObjectHelper.ClassType(this);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static string ClassName(TGalratra_MetadataInfo.p Self)
         {
             return TObjectHelper.ClassName((TClass) Self);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static bool ClassNameIs(TGalratra_MetadataInfo.p Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs((TClass) Self, Name);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         [return:TAliasType(typeof(TClass))]
         public static TClass ClassParent(TGalratra_MetadataInfo.p Self)
         {
             return TObjectHelper.ClassParent((TClass) Self);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static Type ClassInfo(TGalratra_MetadataInfo.p Self)
         {
             return TObjectHelper.ClassInfo((TClass) Self);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static bool InheritsFrom(TGalratra_MetadataInfo.p Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom((TClass) Self, AClass);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static MemberInfo MethodAddress(TGalratra_MetadataInfo.p Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress((TClass) Self, AName);
         }
         
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(4u)]
         public static string MethodName(TGalratra_MetadataInfo.p Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName((TClass) Self, ACode);

@@ -16,6 +16,16 @@ namespace metadata_info
     [TUnitName("metadata_info")]
     public partial class TLra_MainFactTableInfo : System.IDisposable
     {
+        [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
+        public partial class o : TClass
+        {
+            public static o Instance = new o();
+            public o()
+            {
+                FInstanceTypeHandle = typeof(TLra_MainFactTableInfo).TypeHandle;
+            }
+        }
+
         internal String m_MainFactTableName;
         internal TLra_MetadataDataModule m_MetadataModule;
         internal int m_DimensionsCount;
@@ -423,7 +433,7 @@ namespace metadata_info
                 for (i = RelatedDim.DimensionValuesCount - 1; i >= 0; i--)
                 {
                     RelatedDim.GetDimensionValue(i, ref Value);
-                    if (sl.Find(Value.BaseDimensionValue, ref k))
+                    if (sl.Find(Value.BaseDimensionValue, out k))
                     {
                         if ((int)sl.get_Objects(k) < 0)
                         {
@@ -501,7 +511,7 @@ namespace metadata_info
             ResultNameDim = GetDimensionObj("Result Name");
             if (ResultNameDim == null)
             {
-                Borland.Delphi.Units.System.Assert("Result Dimension missing.", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\driver\\src\\metadata_info.pas", 628);
+                Borland.Delphi.Units.System._Assert("Result Dimension missing.", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\driver\\src\\metadata_info.pas", 628);
             }
 
             // With more than one result name, event data cannot be tied to one result, so Value is
@@ -675,7 +685,7 @@ namespace metadata_info
         #region Generated Stubs
         public void Free() { TObjectHelper.Free(this); }
 
-        public TMetaClass ClassType() { return TObjectHelper.ClassType(this); }
+        public TClass ClassType() { return TObjectHelper.ClassType(this); }
 
         [TMethodAttribute(4u)]
         public static String ClassName(o Self) { return TObjectHelper.ClassName(Self); }
@@ -684,13 +694,13 @@ namespace metadata_info
         public static bool ClassNameIs(o Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 
         [TMethodAttribute(4u)]
-        public static TMetaClass ClassParent(o Self) { return TObjectHelper.ClassParent(Self); }
+        public static TClass ClassParent(o Self) { return TObjectHelper.ClassParent(Self); }
 
         [TMethodAttribute(4u)]
         public static System.Type ClassInfo(o Self) { return TObjectHelper.ClassInfo(Self); }
 
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(o Self, TMetaClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        public static bool InheritsFrom(o Self, TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 
         [TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(o Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }

@@ -14,7 +14,7 @@ namespace SLAAggregationEngine
     /// Represents the Delphi class TSLAAggregationEngine
     /// </summary>
     [Borland.Delphi.TUnitName("SLAAggregationEngine")]
-    public class TSLAAggregationEngine : SLAAggregationEngineInf.ISLAAggregationEngine
+    public partial class TSLAAggregationEngine : SLAAggregationEngineInf.ISLAAggregationEngine
     {
         
         /// <summary>
@@ -30,7 +30,7 @@ namespace SLAAggregationEngine
         {
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.AggregateRuleResult has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.AggregateRuleResult has started", "", -1);
                 // Only load-rule results carry a time-range collection. Any other result type, or
                 // null, is left untouched and is not an error.
                 if ((ruleResult as SLARules.SLALoadRuleResult) == null)
@@ -41,7 +41,7 @@ namespace SLAAggregationEngine
                 // A null or empty collection is left as it is, with no formatting done.
                 if (originalBucketsData == null || originalBucketsData.Count <= 0)
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.AggregateRuleResult: The data collection is empty. Exiting..", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.AggregateRuleResult: The data collection is empty. Exiting..", "", -1);
                     return;
                 }
                 // The limit of 18 must match the 18 iterations of the loop below. The early return
@@ -50,7 +50,7 @@ namespace SLAAggregationEngine
                 // as they are and only get a formatted display value.
                 if (originalBucketsData.Count <= 18)
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.AggregateRuleResult: The number of original buckets is lower than the defined limit. aggregation is not needed. only formatting the values.", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.AggregateRuleResult: The number of original buckets is lower than the defined limit. aggregation is not needed. only formatting the values.", "", -1);
                     this.FormatDataCollection(originalBucketsData);
                     return;
                 }
@@ -93,22 +93,22 @@ namespace SLAAggregationEngine
                 // per-period records are replaced rather than modified.
                 this.FormatDataCollection(constructedBucketsCollection);
                 (ruleResult as SLARules.SLALoadRuleResult).TimeRangeCollection = constructedBucketsCollection;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.AggregateRuleResult has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.AggregateRuleResult has ended", "", -1);
             }
             catch (Exception x)
             {
                 // Every failure is rethrown as TSLAException with the original exception kept as
                 // the inner exception. The same pattern in the callers wraps a failure again at
                 // each level.
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.AggregateRuleResult(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.AggregateRuleResult(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.AggregateRuleResult terminated abnormally.", x);
             }
         }
         
         /// <summary>
         /// Failure takes precedence: one failing period makes the whole span fail. Otherwise the
-        /// span passes if at least one period passed. A span of only NotApplicable or other
-        /// statuses, or an empty span (start index greater than end index), yields NotApplicable.
+        /// span passes if at least one period passed. A span of only rsNoData
+        /// periods, or an empty span (start index greater than end index), yields rsNoData.
         /// </summary>
         internal SLARulesInf.TRulesStatusEnum GetAccumulatedStatus(ArrayList originalBucketCollection, int startBucketIndex, int endBucketIndex)
         {
@@ -116,39 +116,39 @@ namespace SLAAggregationEngine
             bool gotFailure;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAccumulatedStatus has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedStatus has started", "", -1);
                 gotFailure = false;
                 for (int k = startBucketIndex; k <= endBucketIndex; k++)
                 {
                     SLARulesInf.TRulesStatusEnum currentBucketStatus = (originalBucketCollection[k] as SLARules.TimeRangeRecord).Status;
                     // The method returns on the first failure, so the periods after it in the span
                     // are never read.
-                    if ((currentBucketStatus == SLARulesInf.TRulesStatusEnum.Failure))
+                    if ((currentBucketStatus == SLARulesInf.TRulesStatusEnum.rsFail))
                     {
-                        Result = SLARulesInf.TRulesStatusEnum.Failure;
-                        this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAccumulatedStatus: recognized at least one bucket with failure status. Setting the result status to Fail and exiting.", "", -1);
+                        Result = SLARulesInf.TRulesStatusEnum.rsFail;
+                        this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedStatus: recognized at least one bucket with failure status. Setting the result status to Fail and exiting.", "", -1);
                         return Result;
                     }
-                    if ((currentBucketStatus == SLARulesInf.TRulesStatusEnum.Pass))
+                    if ((currentBucketStatus == SLARulesInf.TRulesStatusEnum.rsPass))
                     {
                         // This flag records that a passing period was seen. It decides Pass versus
-                        // NotApplicable below.
+                        // rsNoData below.
                         gotFailure = true;
                     }
                 }
                 if (gotFailure)
                 {
-                    Result = SLARulesInf.TRulesStatusEnum.Pass;
+                    Result = SLARulesInf.TRulesStatusEnum.rsPass;
                 }
                 else
                 {
-                    Result = SLARulesInf.TRulesStatusEnum.NotApplicable;
+                    Result = SLARulesInf.TRulesStatusEnum.rsNoData;
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAccumulatedStatus has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedStatus has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetAccumulatedStatus(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetAccumulatedStatus(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetAccumulatedStatus terminated abnormally.", x);
             }
             return Result;
@@ -165,7 +165,7 @@ namespace SLAAggregationEngine
             double Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAccumulatedActualValue has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedActualValue has started", "", -1);
                 sum = 0.0;
                 for (int k = startBucketIndex; k <= endBucketIndex; k++)
                 {
@@ -183,11 +183,11 @@ namespace SLAAggregationEngine
                 {
                     Result = 0.0;
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAccumulatedActualValue has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedActualValue has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetAccumulatedActualValue(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetAccumulatedActualValue(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetAccumulatedActualValue terminated abnormally.", x);
             }
             return Result;
@@ -202,17 +202,17 @@ namespace SLAAggregationEngine
         {
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.ValidateConstructedBucketData has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.ValidateConstructedBucketData has started", "", -1);
                 if ((currentBucketStartingIndex < 0 || currentBucketEndingIndex >= originalRangesCollection.Count || currentBucketStartingIndex > currentBucketEndingIndex))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "TSLAAggregationEngine.ValidateConstructedBucketData: The supplied argument indicate that the constructed bucket is not valid. throwing SLA exception with message: Problem encountered while trying to aggregate time ranges collection. The Supplied starting index and/or ending index are out of the time ranges collection scope. Please check the supplied collection and indexes", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "TSLAAggregationEngine.ValidateConstructedBucketData: The supplied argument indicate that the constructed bucket is not valid. throwing SLA exception with message: Problem encountered while trying to aggregate time ranges collection. The Supplied starting index and/or ending index are out of the time ranges collection scope. Please check the supplied collection and indexes", "", -1);
                     throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_INVALID_TIME_RANGE_AGGREGATION_REQUEST);
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.ValidateConstructedBucketData has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.ValidateConstructedBucketData has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.ValidateConstructedBucketData(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.ValidateConstructedBucketData(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.ValidateConstructedBucketData terminated abnormally.", x);
             }
         }
@@ -225,18 +225,18 @@ namespace SLAAggregationEngine
         {
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.FormatDataCollection has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.FormatDataCollection has started", "", -1);
                 for (int k = 0; k <= dataCollection.Count - 1; k++)
                 {
                     SLARulesInf.ITimeRangeRecord curBucket = (dataCollection[k] as SLARulesInf.ITimeRangeRecord);
                     string val = FormatValue(curBucket.GetActualValue());
                     curBucket.SetFormattedActualValue(val);
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.FormatDataCollection has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.FormatDataCollection has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.FormatDataCollection(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.FormatDataCollection(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.FormatDataCollection terminated abnormally.", x);
             }
         }
@@ -293,7 +293,7 @@ namespace SLAAggregationEngine
             this.m_RulesInfoCollection = rulesInfoCollection;
             // The logger is a shared singleton obtained for the diagnostics controller under the
             // "Analysis" name.
-            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.TPCLoggerController.lcfDiagnostics, "Analysis");
+            this.m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
         
         /// <summary>
@@ -306,10 +306,10 @@ namespace SLAAggregationEngine
             ArrayList Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAvailableAggregatedRules has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAvailableAggregatedRules has started", "", -1);
                 if ((this.m_RulesInfoCollection == null || this.m_RulesInfoCollection.Count <= 0))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAvailableAggregatedRules: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAvailableAggregatedRules: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
                     Result = new ArrayList();
                     return Result;
                 }
@@ -350,11 +350,11 @@ namespace SLAAggregationEngine
                     result.Add(resultRule);
                 }
                 Result = result;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetAvailableAggregatedRules has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAvailableAggregatedRules has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetAvailableAggregatedRules(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetAvailableAggregatedRules(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetAvailableAggregatedRules terminated abnormally.", x);
             }
             return Result;
@@ -370,10 +370,10 @@ namespace SLAAggregationEngine
             ArrayList Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules has started", "", -1);
                 if ((this.m_RulesInfoCollection == null || this.m_RulesInfoCollection.Count <= 0))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
                     Result = new ArrayList();
                     return Result;
                 }
@@ -408,11 +408,11 @@ namespace SLAAggregationEngine
                     }
                 }
                 Result = result;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetTxAvailableAggregatedRules(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetTxAvailableAggregatedRules(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetTxAvailableAggregatedRules terminated abnormally.", x);
             }
             return Result;
@@ -426,7 +426,7 @@ namespace SLAAggregationEngine
             ArrayList Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetValidTxAvailableAggregatedRules has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetValidTxAvailableAggregatedRules has started", "", -1);
                 // Each call rebuilds and re-aggregates every transaction rule, then keeps only
                 // those marked valid.
                 result = this.GetTxAvailableAggregatedRules();
@@ -440,11 +440,11 @@ namespace SLAAggregationEngine
                     }
                 }
                 Result = resultSet;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetValidTxAvailableAggregatedRules has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetValidTxAvailableAggregatedRules has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetValidTxAvailableAggregatedRules(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetValidTxAvailableAggregatedRules(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetValidTxAvailableAggregatedRules terminated abnormally.", x);
             }
             return Result;
@@ -458,7 +458,7 @@ namespace SLAAggregationEngine
             ArrayList Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules has started", "", -1);
                 // Together with GetValidTxAvailableAggregatedRules, this splits the transaction
                 // rules into two disjoint lists by IsValid. Each call clones and aggregates all of
                 // them again.
@@ -473,11 +473,11 @@ namespace SLAAggregationEngine
                     }
                 }
                 Result = tmpResultSet;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetInvalidTxAvailableAggregatedRules terminated abnormally.", x);
             }
             return Result;
@@ -499,11 +499,11 @@ namespace SLAAggregationEngine
             SLARulesInf.ISLARuleInfo Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetErrorsAggregatedRule has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetErrorsAggregatedRule has started", "", -1);
                 Result = null;
                 if ((this.m_RulesInfoCollection == null || this.m_RulesInfoCollection.Count <= 0))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules: The RulesInfoCollection is empty. Exiting(returning nil object).", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetTxAvailableAggregatedRules: The RulesInfoCollection is empty. Exiting(returning nil object).", "", -1);
                     return Result;
                 }
                 for (int k = 0; k <= this.m_RulesInfoCollection.Count - 1; k++)
@@ -547,11 +547,11 @@ namespace SLAAggregationEngine
                         return Result;
                     }
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetErrorsAggregatedRule has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetErrorsAggregatedRule has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetErrorsAggregatedRule(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetErrorsAggregatedRule(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetErrorsAggregatedRule terminated abnormally.", x);
             }
             return Result;
@@ -567,11 +567,11 @@ namespace SLAAggregationEngine
             int Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules has started", "", -1);
                 Result = 0;
                 if ((this.m_RulesInfoCollection == null || this.m_RulesInfoCollection.Count <= 0))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules: The RulesInfoCollection is empty. Returning 0.", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules: The RulesInfoCollection is empty. Returning 0.", "", -1);
                     Result = 0;
                     return Result;
                 }
@@ -586,11 +586,11 @@ namespace SLAAggregationEngine
                         }
                     }
                 }
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetNumberOfValidTransactionsRules has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetNumberOfValidTransactionsRules(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetNumberOfValidTransactionsRules(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetNumberOfValidTransactionsRules terminated abnormally.", x);
             }
             return Result;
@@ -610,11 +610,11 @@ namespace SLAAggregationEngine
             ArrayList Result;
             try
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetValidTransactionsNames has started", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetValidTransactionsNames has started", "", -1);
                 validTransactionsList = new ArrayList();
                 if ((this.m_RulesInfoCollection == null || this.m_RulesInfoCollection.Count <= 0))
                 {
-                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetValidTransactionsNames: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
+                    this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetValidTransactionsNames: The RulesInfoCollection is empty. Creating and returning an empty array list.", "", -1);
                     Result = validTransactionsList;
                     return Result;
                 }
@@ -635,11 +635,11 @@ namespace SLAAggregationEngine
                     }
                 }
                 Result = validTransactionsList;
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Debug, "TSLAAggregationEngine.GetValidTransactionsNames has ended", "", -1);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetValidTransactionsNames has ended", "", -1);
             }
             catch (Exception x)
             {
-                this.m_pLogger.Log(RCW_PCLogger.LogLevel.Error, "Exception encountered within TSLAAggregationEngine.GetValidTransactionsNames(). Throwing TSLAException.", x);
+                this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAAggregationEngine.GetValidTransactionsNames(). Throwing TSLAException.", x);
                 throw new SLAExceptions.TSLAException("TSLAAggregationEngine.GetValidTransactionsNames terminated abnormally.", x);
             }
             return Result;
@@ -686,7 +686,7 @@ namespace SLAAggregationEngine
                                 for (int k = 0; k <= timeBuckets.Count - 1; k++)
                                 {
                                     rangeRecord = (timeBuckets[k] as SLARulesInf.ITimeRangeRecord);
-                                    if ((rangeRecord.GetStatus() == SLARulesInf.TRulesStatusEnum.Failure))
+                                    if ((rangeRecord.GetStatus() == SLARulesInf.TRulesStatusEnum.rsFail))
                                     {
                                         // Name and start are set only on the first failure of a
                                         // run. Later failures in the run only move the end

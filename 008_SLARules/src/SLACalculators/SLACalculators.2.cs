@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using LraChartData;
-using SLATypes;
 using SLARulesInf;
 using LraSeries;
 using ValuesData;
@@ -21,7 +20,7 @@ namespace SLACalculators
     /// And generates time range collection from those measurements and their thresholds.
     /// 
     /// </summary>	
-	public class SLALoadRuleCalculator : SLARuleCalculator
+	public partial class SLALoadRuleCalculator : SLARuleCalculator
 	{
 		/// <summary>
 		/// Requirements:
@@ -35,7 +34,7 @@ namespace SLACalculators
 		{
 			try
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData has entered");
+				m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData has entered");
 				SLARules.SLALoadRuleDef LoadRuleDef = (SLARules.SLALoadRuleDef)m_RuleDef;
 				SLAThresholdsInf.ISLAThresholdsContainer thresholdsContainer = LoadRuleDef.ThresholdsContainer;
 				m_LoadChartData = ((SLARules.LoadRuleData)m_RuleData).CriteriaChartData;
@@ -61,13 +60,13 @@ namespace SLACalculators
 					m_LoadChartData = new TLra_SingleChartData(((SLARules.LoadRuleData)m_RuleData).CriteriaChartData);
 					TLra_SingleChartData expectedChartData = new TLra_SingleChartData(((SLARules.LoadRuleData)m_RuleData).MsrPreExpectedChartData);
 					UpdateExpectedChartData(expectedChartData, m_LoadChartData, thresholdsContainer);
-					m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData has ended");
+					m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData has ended");
 					return expectedChartData;
 				}
 			}
 			catch (Exception e)
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+				m_pLogger.Log(LogLevel.LogError,
 				"Exception encountered within SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLASimpleLoadRuleCalculator.GenerateMsrBasedOnLoadData terminated abnormally.", e);
 			}
@@ -85,7 +84,7 @@ namespace SLACalculators
 		{
 			try
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad has started");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad has started");
 				LraSeries.TLra_Series expectedSeries = GetExpectedSeries(expectedChartData);
 				// Walks from First over Count points. Only the shown range of the series is
 				// replaced.
@@ -98,11 +97,11 @@ namespace SLACalculators
 					thresholdValue = thresholdContainer.GetThresholdValueByLoadValue(expectedSeries.XValues[i]);
 					expectedSeries.YValues[i] = thresholdValue;
 				}
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad has ended");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad has ended");
 			}
 			catch (Exception e)
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+				m_pLogger.Log(LogLevel.LogError,
 				"Exception encountered within SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleCalculator.UpdateExpectedChartDataWithoutLoad terminated abnormally.", e);
 			}
@@ -118,7 +117,7 @@ namespace SLACalculators
 		{
 			try
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.UpdateExpectedChartData has started");
+				m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.UpdateExpectedChartData has started");
 				LraSeries.TLra_Series LoadSeries = GetLoadSeries(loadChartData);
 				LraSeries.TLra_Series ExpectedSeries = GetExpectedSeries(expectedChartData);
 			
@@ -177,12 +176,12 @@ namespace SLACalculators
 				}
 
 
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.UpdateExpectedChartData has ended");
+				m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.UpdateExpectedChartData has ended");
 
 			}
 			catch (Exception e)
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+				m_pLogger.Log(LogLevel.LogError,
 					"Exception encountered within SLASimpleLoadRuleCalculator.UpdateExpectedChartData(). Throwing TSLAException.",e);
                 throw new SLAExceptions.TSLAException("SLASimpleLoadRuleCalculator.UpdateExpectedChartData terminated abnormally.", e);
 			}
@@ -204,7 +203,7 @@ namespace SLACalculators
 		{
 			try
 			{
-                m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.BuildTimeRangeCollection() has started");
+                m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.BuildTimeRangeCollection() has started");
 				SLARules.TimeRangeRecord TimeRangeRec;
 				double StartTimeSec = ((SLARules.LoadRuleData)m_RuleData).StartTimeInSec;
 				double EndTimeInSec = ((SLARules.LoadRuleData)m_RuleData).EndTimeInSec;
@@ -237,13 +236,13 @@ namespace SLACalculators
 				    timeRanges.Add(TimeRangeRec);
 				}
 
-                m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.BuildTimeRangeCollection() has ended");
+                m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.BuildTimeRangeCollection() has ended");
 
                 return timeRanges;
             }
             catch (Exception e)
             {
-                m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+                m_pLogger.Log(LogLevel.LogError,
                     "Exception encountered within SLALoadRuleCalculator.BuildTimeRangeCollection(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleCalculator.BuildTimeRangeCollection terminated abnormally.", e);
             }
@@ -259,12 +258,12 @@ namespace SLACalculators
 		{
 			try
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateValuesAndStatus() has started");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateValuesAndStatus() has started");
 				if (noData)
 				{
 					// When there is no data, every period counts as compliant with actual value 0.
 					// Expected and load values are left unset.
-					currentTimeRangeRecord.Status = TRulesStatusEnum.St_Compliant;
+					currentTimeRangeRecord.Status = TRulesStatusEnum.rsPass;
 					currentTimeRangeRecord.ActualValue = 0;
 					return;
 				}
@@ -278,7 +277,7 @@ namespace SLACalculators
                 int actualIndex = actualSeries.LocateXVal(periodStartInDays, 1e-10);
 				if (actualIndex == -1)
 				{
-					currentTimeRangeRecord.Status = TRulesStatusEnum.St_DataGap;
+					currentTimeRangeRecord.Status = TRulesStatusEnum.rsNoData;
 					return;
 				}
 				LraSeries.TLra_Series expectedSeries = GetExpectedSeries(((SLARules.SLALoadRuleResult)m_RuleResult).ExpectedChartData);
@@ -307,17 +306,17 @@ namespace SLACalculators
 				isCompliant = CheckSinglePointStatus(currentTimeRangeRecord.ExpectedValue,currentTimeRangeRecord.ActualValue,calcDirection);
 				if (isCompliant)
 				{
-					currentTimeRangeRecord.Status = TRulesStatusEnum.St_Compliant;
+					currentTimeRangeRecord.Status = TRulesStatusEnum.rsPass;
 				}
 				else
 				{
-					currentTimeRangeRecord.Status = TRulesStatusEnum.St_Uncompliant;
+					currentTimeRangeRecord.Status = TRulesStatusEnum.rsFail;
 				}
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateValuesAndStatus() has ended");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateValuesAndStatus() has ended");
 			}
 			catch (Exception e)
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+				m_pLogger.Log(LogLevel.LogError,
 					"Exception encountered within SLALoadRuleCalculator.UpdateValuesAndStatus(). Throwing TSLAException.",e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleCalculator.UpdateValuesAndStatus terminated abnormally.", e);
 			}
@@ -335,7 +334,7 @@ namespace SLACalculators
 			// series throws a TSLAException with a specific code.
 			if ((loadChartData == null) || (loadChartData.get_SeriesInfo(0) == null) || (loadChartData.get_SeriesInfo(0).GetSeries(0) == null))
 			{
-                m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
+                m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the LOAD measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_LOAD_MSR_SERIES_WAS_NOT_FOUND);
 			}
@@ -353,7 +352,7 @@ namespace SLACalculators
 		{
 			if ((expectedChartData == null) || (expectedChartData.get_SeriesInfo(0) == null) || (expectedChartData.get_SeriesInfo(0).GetSeries(0) == null))
 			{
-                m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
+                m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the expected measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_EXPECTED_MSR_SERIES_WAS_NOT_FOUND);
 			}
@@ -371,7 +370,7 @@ namespace SLACalculators
 		{
 			if ((actualMsrChartData == null) || (actualMsrChartData.get_SeriesInfo(0) == null) || (actualMsrChartData.get_SeriesInfo(0).GetSeries(0) == null))
 			{
-                m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
+                m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the actual measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_ACTUAL_MSR_SERIES_WAS_NOT_FOUND);
 			}
@@ -557,12 +556,12 @@ namespace SLACalculators
 		{
 			try
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateSeriesVals has started");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateSeriesVals has started");
 				// A null array counts as length 0, so a null pair adds nothing and raises no
 				// error.
 				if ((xVals != null ? xVals.Length : 0) != (yVals != null ? yVals.Length : 0))
 				{
-                    m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR, "Raising Exception of type TSLAException from within SLALoadRuleCalculator.UpdateSeriesVals routine, with the following message: "+
+                    m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLALoadRuleCalculator.UpdateSeriesVals routine, with the following message: "+
 						"Problem encountered while trying to assign points values. X-values collection length does not match the Y-values collection length.");
                     throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_ARRAY_LENGTH_MISMATCH);
 				}
@@ -570,18 +569,18 @@ namespace SLACalculators
 				{
 					((ValuesData.TLra_ValuesData)series).AddXY(xVals[i], yVals[i]);
 				}
-				m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLALoadRuleCalculator.UpdateSeriesVals has ended");
+				m_pLogger.Log(LogLevel.LogDebug, "SLALoadRuleCalculator.UpdateSeriesVals has ended");
 			}
 			catch (Exception e)
 			{
-				m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+				m_pLogger.Log(LogLevel.LogError,
 					"Exception encountered within SLALoadRuleCalculator.UpdateSeriesVals(). Throwing TSLAException.",e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleCalculator.UpdateSeriesVals terminated abnormally.", e);
 			}
 		}
 	}
 
-	public class SLASimpleLoadRuleCalculator : SLALoadRuleCalculator, ISLARuleCalculator
+	public partial class SLASimpleLoadRuleCalculator : SLALoadRuleCalculator, ISLARuleCalculator
     {
         public void SetRuleDef(SLARulesInf.ISLARuleDef ruleDef)
         {
@@ -597,14 +596,14 @@ namespace SLACalculators
         {
             try
             {
-                m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.CalculateRule has entered");
+                m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.CalculateRule has entered");
                 m_RuleResult = new SLALoadRuleResult();
                 
 				// NoDataFlag skips chart generation. The result then has only the time ranges,
 				// with no actual or expected chart.
 				if (((SimpleLoadRuleData) m_RuleData).NoDataFlag)
 				{
-				    m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.CalculateRule: NoDataFlag is true. producing empty Time range collection and exiting the function.");
+				    m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.CalculateRule: NoDataFlag is true. producing empty Time range collection and exiting the function.");
 				    ((SLALoadRuleResult)m_RuleResult).TimeRangeCollection = BuildTimeRangeCollection(true);
 				    return;
 				}
@@ -613,11 +612,11 @@ namespace SLACalculators
                 ((SLALoadRuleResult)m_RuleResult).ActualChartData = ActualChartData;
                 ((SLALoadRuleResult)m_RuleResult).ExpectedChartData = ExpectedChartData;
                 ((SLALoadRuleResult)m_RuleResult).TimeRangeCollection = BuildTimeRangeCollection(false);
-                m_pLogger.Log(LogLevel.LOG_LEVEL_DEBUG, "SLASimpleLoadRuleCalculator.CalculateRule has ended");
+                m_pLogger.Log(LogLevel.LogDebug, "SLASimpleLoadRuleCalculator.CalculateRule has ended");
             }
             catch (Exception e)
             {
-                m_pLogger.Log(LogLevel.LOG_LEVEL_ERROR,
+                m_pLogger.Log(LogLevel.LogError,
                     "Exception encountered within SLASimpleLoadRuleCalculator.CalculateRule(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLASimpleLoadRuleCalculator.CalculateRule terminated abnormally.", e);
             }
@@ -642,7 +641,7 @@ namespace SLACalculators
 
 
 
-    public class SLAComplexLoadRuleCalculator : SLALoadRuleCalculator, ISLARuleCalculator
+    public partial class SLAComplexLoadRuleCalculator : SLALoadRuleCalculator, ISLARuleCalculator
     {
         public void SetRuleDef(SLARulesInf.ISLARuleDef ruleDef)
         {

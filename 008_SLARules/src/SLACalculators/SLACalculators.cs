@@ -40,7 +40,7 @@ namespace SLACalculators
 			try
 			{
 				Result = true;
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleCalculator.CheckSinglePointStatus() has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleCalculator.CheckSinglePointStatus() has started", "", -1);
 				switch (calcDirection)
 				{
 				case SLARulesInf.CalcDirectionEnum.SLA_CALC_DIRECTION_HIGHERISBETTER:
@@ -51,12 +51,12 @@ namespace SLACalculators
 					break;
 				}
 
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleCalculator.CheckSinglePointStatus() has ended", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleCalculator.CheckSinglePointStatus() has ended", "", -1);
 			}
 			catch (Exception __exception_e)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __exception_e; X = __exception_e;
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Exception encountered within SLARuleCalculator.CheckSinglePointStatus()." + " Throwing TSLAException.", X);
+				Borland.Delphi.Units.System.ExceptObject = __exception_e; X = __exception_e;
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleCalculator.CheckSinglePointStatus()." + " Throwing TSLAException.", X);
 				throw new SLAExceptions.TSLAException("SLARuleCalculator.CheckSinglePointStatus terminated abnormally.", X);
 			}
 
@@ -66,7 +66,7 @@ namespace SLACalculators
 		/// <summary>
 		/// Every calculator takes the shared "Analysis" logger once, when it is built.
 		/// </summary>
-		public SLARuleCalculator() { m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis"); }
+		public SLARuleCalculator() { m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis"); }
 
 		[Browsable(false)]
 		public SLARulesInf.ISLARuleDef RuleDef
@@ -88,6 +88,12 @@ namespace SLACalculators
 			get { SLARulesInf.ISLARuleResult __result = default(SLARulesInf.ISLARuleResult); __result = m_RuleResult; return __result; }
 			set { m_RuleResult = value; }
 		}
+		/// <summary>Class reference of SLARuleCalculator (its metaclass).</summary>
+		public class MetaClass : Borland.Delphi.TClass
+		{
+			public static readonly MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(SLARuleCalculator).TypeHandle; }
+		}
 		#region Delphi Constructors and Destructors
 		public void Free()
 		{
@@ -95,43 +101,43 @@ namespace SLACalculators
 		}
 		#endregion Delphi Constructors and Destructors
 		#region Delphi Class Methods
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string ClassName(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[TMethod(4u)]
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Type ClassInfo(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[TMethod(4u)]
+		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -150,7 +156,7 @@ namespace SLACalculators
 namespace SLACalculators
 {
 	[TUnitNameAttribute("SLACalculators")]
-	public class SLASimpleRuleCalculator : SLARuleCalculator, SLACalculatorsInf.ISLARuleCalculator
+	public partial class SLASimpleRuleCalculator : SLARuleCalculator, SLACalculatorsInf.ISLARuleCalculator
 	{
 		public void SetRuleDef(SLARulesInf.ISLARuleDef ruleDef)
 		{
@@ -176,7 +182,7 @@ namespace SLACalculators
 			try
 			{
 				bool bRes = false;
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLASimpleRuleCalculator.CalculateRule() has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleCalculator.CalculateRule() has started", "", -1);
 				m_RuleResult = new SLARules.SLASimpleRuleResult();
 
 				simpleRuleDef = m_RuleDef as SLARules.SLASimpleRuleDef;
@@ -192,19 +198,19 @@ namespace SLACalculators
 				bRes = CheckSinglePointStatus(retVal, dRealValue, calcDirection);
 				if (bRes)
 				{
-					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.RULESTATUS_PASS;
+					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.rsPass;
 				}
 				else
 				{
-					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.RULESTATUS_FAIL;
+					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.rsFail;
 				}
 
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLASimpleRuleCalculator.CalculateRule() has ended", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleCalculator.CalculateRule() has ended", "", -1);
 			}
 			catch (Exception __exception_e)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __exception_e; X = __exception_e;
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Exception encountered within SLASimpleRuleCalculator.CalculateRule()." + " Throwing TSLAException.", X);
+				Borland.Delphi.Units.System.ExceptObject = __exception_e; X = __exception_e;
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleCalculator.CalculateRule()." + " Throwing TSLAException.", X);
 				throw new SLAExceptions.TSLAException("SLASimpleRuleCalculator.CalculateRule terminated abnormally.", X);
 			}
 		}
@@ -232,7 +238,7 @@ namespace SLACalculators
 namespace SLACalculators
 {
 	[TUnitNameAttribute("SLACalculators")]
-	public class SLAPercentileRuleCalculator : SLARuleCalculator, SLACalculatorsInf.ISLARuleCalculator
+	public partial class SLAPercentileRuleCalculator : SLARuleCalculator, SLACalculatorsInf.ISLARuleCalculator
 	{
 		public void SetRuleDef(SLARulesInf.ISLARuleDef ruleDef)
 		{
@@ -255,7 +261,7 @@ namespace SLACalculators
 
 			try
 			{
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLAPercentileRuleCalculator.CalculateRule() has started", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleCalculator.CalculateRule() has started", "", -1);
 				simpleRuleResult = new SLARules.SLASimpleRuleResult();
 				m_RuleResult = simpleRuleResult;
 
@@ -273,19 +279,19 @@ namespace SLACalculators
 				bRes = CheckSinglePointStatus(simpleRuleResult.GoalValue, simpleRuleResult.RealValue, SLARulesInf.CalcDirectionEnum.SLA_CALC_DIRECTION_LOWERISBETTER);
 				if (bRes)
 				{
-					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.RULESTATUS_PASS;
+					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.rsPass;
 				}
 				else
 				{
-					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.RULESTATUS_FAIL;
+					(m_RuleResult as SLARules.SLASimpleRuleResult).Status = SLARulesInf.TRulesStatusEnum.rsFail;
 				}
 
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLAPercentileRuleCalculator.CalculateRule() has ended", "", -1);
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleCalculator.CalculateRule() has ended", "", -1);
 			}
 			catch (Exception __exception_e)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __exception_e; X = __exception_e;
-				m_pLogger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Exception encountered within SLAPercentileRuleCalculator.CalculateRule()." + " Throwing TSLAException.", X);
+				Borland.Delphi.Units.System.ExceptObject = __exception_e; X = __exception_e;
+				m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAPercentileRuleCalculator.CalculateRule()." + " Throwing TSLAException.", X);
 				throw new SLAExceptions.TSLAException("SLAPercentileRuleCalculator.CalculateRule terminated abnormally.", X);
 			}
 		}

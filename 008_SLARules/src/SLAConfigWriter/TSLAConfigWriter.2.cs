@@ -1,7 +1,5 @@
 using System.Xml.XPath;
-using SLADataLayer;
 using SLAConfigWriterInf;
-using SLAConsts;
 
 using System.Xml.Serialization;
 
@@ -10,7 +8,7 @@ namespace SLAConfigWriter
     /// <summary>
     /// Implements ISLAConfigWriter; unlike the rule types, it is not [Serializable].
     /// </summary>
-    public class TSLAConfigWriter : ISLAConfigWriter
+    public partial class TSLAConfigWriter : ISLAConfigWriter
     {
         
     }

@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
@@ -11,7 +12,7 @@ using SLAConstants;
 namespace SLAConfigWriter
 {
     [TUnitName("SLAConfigWriter")]
-    public class TSLAConfigWriter : ISLAConfigWriter
+    public partial class TSLAConfigWriter : ISLAConfigWriter
     {
         internal ISLADataProvider m_DataProvider = null;
         internal TPCLoggerSingleton m_pLogger;
@@ -24,7 +25,7 @@ namespace SLAConfigWriter
 
         public TSLAConfigWriter() : base() 
         {
-            m_pLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.C_LOGGER_SLA_SERV_CLSID, "Analysis");
+            m_pLogger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
 
         public void SetDataProvider(ISLADataProvider dataProvider)
@@ -37,14 +38,14 @@ namespace SLAConfigWriter
         {
             try
             {
-                m_pLogger.Log(LogLevel.logINFO, "TSLAConfigWriter.InjectSessionTransactions has started");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAConfigWriter.InjectSessionTransactions has started");
                 // The provider supplies the transaction names, so the file is left untouched when
                 // it is missing; the error is caught below and rethrown wrapped in a second
                 // TSLAException.
                 if (m_DataProvider == null)
                 {
-	                m_pLogger.Log(LogLevel.logERROR, "Throwing TSLAException with the following messege: Cannot perform SLA writer operation. The data provider has not been set. Please provide a suitable data provider Internal cause: <m_DataProvider = nil>.");
-                    throw new TSLAException(SLAConstants.SLAConstants.SLA_WRITER_DATA_PROVIDER_IS_NOT_AVAILABLE);
+	                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException with the following messege: Cannot perform SLA writer operation. The data provider has not been set. Please provide a suitable data provider Internal cause: <m_DataProvider = nil>.");
+                    throw new TSLAException(SLAConstants.Units.SLAConstants.SLA_WRITER_DATA_PROVIDER_IS_NOT_AVAILABLE);
                 }
 
 	            XmlElement element;
@@ -78,12 +79,12 @@ namespace SLAConfigWriter
                 // failed first.
                 xmlDocument.Save(fileName);
                 
-                m_pLogger.Log(LogLevel.logINFO, "TSLAConfigWriter.InjectSessionTransactions has started");
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAConfigWriter.InjectSessionTransactions has started");
                 
             }
             catch (Exception e)
             {
-                m_pLogger.Log(LogLevel.logERROR, "Exception encountered within TSLAConfigWriter.InjectSessionTransactions(). Throwing TSLAException.",e);
+                m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAConfigWriter.InjectSessionTransactions(). Throwing TSLAException.",e);
                 throw new TSLAException("TSLAConfigWriter.InjectSessionTransactions terminated abnormally.", e);
             }
         }

@@ -1,14 +1,10 @@
 using System;
 using SLADataProviderInf;
-using SLADataLayer;
-using SLAConsts;
-using SLAAggregationContainerInf;
 namespace SLADataProvider {
     /// <summary>
     /// Fields of non-serializable types would make serializing this fail.
     /// </summary>
-    [Serializable]
-    public class TSLADataProvider : ISLADataProvider {
+    public partial class TSLADataProvider : ISLADataProvider {
         
     } // of class TSLADataProvider
 }

@@ -29,7 +29,7 @@ namespace SLADataProvider {
 
     [Serializable()]
     [TUnitName("SLADataProvider")]
-    public class TSLADataProvider : ISLADataProvider {
+    public partial class TSLADataProvider : ISLADataProvider {
 
         [NonSerialized()]
         internal TLra_Result m_ResultObj;
@@ -41,7 +41,7 @@ namespace SLADataProvider {
         internal string ConvertMsrToTemplateName(string msrName) {
             string ConvertMsrToTemplateName = default(string);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.ConvertMsrToTemplateName has started with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.ConvertMsrToTemplateName has started with measurement" + msrName), "", -1);
                 string templateName;
                 string FileName = Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLA_Identifiers.ini");
                 TMyMemIniFile vIniFile = new TMyMemIniFile(FileName, false);
@@ -49,10 +49,10 @@ namespace SLADataProvider {
                 // result is just the graph extension and loading the template will then fail.
                 templateName = (vIniFile.ReadString(msrName, "Template_Name", "") + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
                 ConvertMsrToTemplateName = templateName;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.ConvertMsrToTemplateName has ended with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.ConvertMsrToTemplateName has ended with measurement" + msrName), "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.ConvertMsrToTemplateName(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.ConvertMsrToTemplateName(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.ConvertMsrToTemplateName terminated abnormally.", LException);
             }
             return ConvertMsrToTemplateName;
@@ -65,7 +65,7 @@ namespace SLADataProvider {
         internal string GetDimensionNameByMsr(string msrName) {
             string GetDimensionNameByMsr = default(string);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.GetDimensionNameByMsr has started with measurement " + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.GetDimensionNameByMsr has started with measurement " + msrName), "", -1);
                 string FileName = Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLA_Identifiers.ini");
                 TMyMemIniFile vIniFile = new TMyMemIniFile(FileName, false);
                 string dimensionName = vIniFile.ReadString(msrName, "Dim_For_SubMsr", "");
@@ -74,10 +74,10 @@ namespace SLADataProvider {
                                     msrName}));
                 }
                 GetDimensionNameByMsr = dimensionName;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.ConvertMsrToTemplateName has ended with measurement " + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.ConvertMsrToTemplateName has ended with measurement " + msrName), "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetDimensionNameByMsr(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetDimensionNameByMsr(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetDimensionNameByMsr terminated abnormally.", LException);
             }
             return GetDimensionNameByMsr;
@@ -102,7 +102,7 @@ namespace SLADataProvider {
         internal TLra_ChartData GenerateBasicChartData(string msrName, object filter, [DefaultParameterValue(-1)] int trackingPeriodInSec) {
             TLra_ChartData GenerateBasicChartData = default(TLra_ChartData);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GenerateChartData has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GenerateChartData has started", "", -1);
                 string templateName = this.ConvertMsrToTemplateName(msrName);
                 string path = (Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + templateName);
                 TLra_ChartTemplate template = new TLra_ChartTemplate(path);
@@ -128,10 +128,10 @@ namespace SLADataProvider {
                 if ((templateName.CompareTo(("VuserStateGraph" + LraConstants.Units.LraConstants.GRAPH_EXTENSION)) != 0)) {
                     this.FillInPoints(GenerateBasicChartData);
                 }
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GenerateChartData has ended", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GenerateChartData has ended", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GenerateChartData(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GenerateChartData(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GenerateChartData terminated abnormally.", LException);
             }
             return GenerateBasicChartData;
@@ -145,7 +145,7 @@ namespace SLADataProvider {
         internal double GetTestedTimeFrame(TLra_ChartData chartDataObject, object filter) {
             double GetTestedTimeFrame = default(double);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTestedTimeFrame has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTestedTimeFrame has started", "", -1);
                 bool wasFilter = false;
                 // Starts at 1 so that a filter object without a time dimension still leaves a
                 // nonzero divisor.
@@ -195,10 +195,10 @@ namespace SLADataProvider {
                     timeFrame = ((TLra_ResultMgr)(chartDataObject.GetResultObj().Father)).SEndTime.RelativeTime;
                 }
                 GetTestedTimeFrame = timeFrame;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTestedTimeFrame has ended", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTestedTimeFrame has ended", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetTestedTimeFrame. Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetTestedTimeFrame. Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetTestedTimeFrame terminated abnormally.", LException);
             }
             return GetTestedTimeFrame;
@@ -243,7 +243,7 @@ namespace SLADataProvider {
         }
 
         protected internal TPCLoggerSingleton GetLogger() {
-            TPCLoggerSingleton GetLogger = TPCLoggerSingleton.GetInstance(AssemblyInfoConstants.cAssemblyName, "Analysis");
+            TPCLoggerSingleton GetLogger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             return GetLogger;
         }
 
@@ -256,12 +256,12 @@ namespace SLADataProvider {
         /// </summary>
         public void Init(object resultObj) {
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.Init has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.Init has started", "", -1);
                 this.m_ResultObj = (resultObj as TLra_Result);
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.Init has ended", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.Init has ended", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.Init(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.Init(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.Init terminated abnormally.", LException);
             }
         }
@@ -281,13 +281,13 @@ namespace SLADataProvider {
         public object GetChartDataByMsr(string msrName, object filter, int trackingPeriodInSec) {
             object GetChartDataByMsr = default(object);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.GetChartDataByMsr has started with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.GetChartDataByMsr has started with measurement" + msrName), "", -1);
                 TLra_ChartData chartData = this.GenerateBasicChartData(msrName, filter, trackingPeriodInSec);
                 GetChartDataByMsr = chartData;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.GetChartDataByMsr has ended with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.GetChartDataByMsr has ended with measurement" + msrName), "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetChartDataByMsr(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetChartDataByMsr(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetChartDataByMsr terminated abnormally.", LException);
             }
             return GetChartDataByMsr;
@@ -300,7 +300,7 @@ namespace SLADataProvider {
         public object GetChartDataForSubMsr(string msrName, object filter, int trackingPeriodInSec, string subMsr) {
             object GetChartDataForSubMsr = default(object);
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, (("TSLADataProvider.GetChartDataForSubMsr started with measurement:" + msrName) 
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, (("TSLADataProvider.GetChartDataForSubMsr started with measurement:" + msrName) 
                                 + (" and sub measurement:" + subMsr)), "", -1);
                 string dimensionName = this.GetDimensionNameByMsr(msrName);
                 // Works on a clone so the caller's filter is not changed; a filter that is not
@@ -310,7 +310,7 @@ namespace SLADataProvider {
                 TLra_Dimension dimByMetaData = (m_ResultObj.Father as TLra_ResultMgr).GlobalMetadata.GetAnyDimByName(dimensionName);
                 if ((dimByMetaData == null)) {
                     GetChartDataForSubMsr = null;
-                    this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Throwing an exception from within TSLADataProvider.GetChartDataForSubMsr with message: Problems encountered while trying to generate the required chart data according to the sub measurement. The measurement dimension does not exist in the global metadata.", "", -1);
+                    this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing an exception from within TSLADataProvider.GetChartDataForSubMsr with message: Problems encountered while trying to generate the required chart data according to the sub measurement. The measurement dimension does not exist in the global metadata.", "", -1);
                     throw new TSLAException(SLAConstants.Units.SLAConstants.SLA_SUB_MSR_DIMENSION_NOT_EXIST);
                 }
                 // A dimension with the same definition but holding only the requested
@@ -330,14 +330,14 @@ namespace SLADataProvider {
                     GetChartDataForSubMsr = chartData;
                 } else {
                     GetChartDataForSubMsr = null;
-                    this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Throwing an exception from within TSLADataProvider.GetChartDataForSubMsr with message: The required measurement data is empty. The measurement might be invalid or does not correspond with the supplied filter. Please check the required measurement and the supplied filter.", "", -1);
+                    this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing an exception from within TSLADataProvider.GetChartDataForSubMsr with message: The required measurement data is empty. The measurement might be invalid or does not correspond with the supplied filter. Please check the required measurement and the supplied filter.", "", -1);
                     throw new TSLAException(SLAConstants.Units.SLAConstants.SLA_MSR_DATA_IS_EMPTY);
                 }
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, (("TSLADataProvider.GetChartDataForSubMsr ended with measurement:" + msrName) 
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, (("TSLADataProvider.GetChartDataForSubMsr ended with measurement:" + msrName) 
                                 + (" and sub measurement:" + subMsr)), "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetChartDataByMsr(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetChartDataByMsr(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetChartDataByMsr terminated abnormally.", LException);
             }
             return GetChartDataForSubMsr;
@@ -353,7 +353,7 @@ namespace SLADataProvider {
             double tree;
             TLra_ChartData chartData;
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.GetFixedValueByMsr has started with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.GetFixedValueByMsr has started with measurement" + msrName), "", -1);
                 chartValue = 0;
                 chartData = this.GenerateBasicChartData(msrName, filter, -1);
                 AggregationTypeEnum t = ((AggregationTypeEnum)(aggFunc));
@@ -373,10 +373,10 @@ namespace SLADataProvider {
                     }
                 }
                 GetFixedValueByMsr = chartValue;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, ("TSLADataProvider.GetFixedValueByMsr has ended with measurement" + msrName), "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, ("TSLADataProvider.GetFixedValueByMsr has ended with measurement" + msrName), "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetFixedValueByMsr(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetFixedValueByMsr(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetFixedValueByMsr terminated abnormally.", LException);
             }
             return GetFixedValueByMsr;
@@ -391,7 +391,7 @@ namespace SLADataProvider {
             string txName = null;
             int i;
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTxList has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTxList has started", "", -1);
                 ArrayList result = new ArrayList();
                 GetTxList = result;
                 TLra_Dimension txDim = (m_ResultObj.Father as TLra_ResultMgr).GlobalMetadata.GetAnyDimByName(LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME);
@@ -403,10 +403,10 @@ namespace SLADataProvider {
                     txDim.GetDimensionValue(i, ref txName);
                     result.Add(txName);
                 }
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTxList has ended", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTxList has ended", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetTxList(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetTxList(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetTxList terminated abnormally.", LException);
             }
             return GetTxList;
@@ -422,7 +422,7 @@ namespace SLADataProvider {
             int maxAggregationLevel;
             int i;
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetMaxAggregation has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetMaxAggregation has started", "", -1);
                 maxAggregationLevel = 1;
                 TStringList measurementList = (m_ResultObj.Father as TLra_ResultMgr).AggMTDGroups;
                 TLra_Result resultObj = m_ResultObj;
@@ -435,10 +435,10 @@ namespace SLADataProvider {
                     }
                 }
                 GetMaxAggregation = maxAggregationLevel;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetMaxAggregation has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetMaxAggregation has started", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetMaxAggregation(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetMaxAggregation(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetMaxAggregation terminated abnormally.", LException);
             }
             return GetMaxAggregation;
@@ -450,12 +450,12 @@ namespace SLADataProvider {
         /// </summary>
         public void GetTimeBounderies(object filter, ref int startTime, ref int endTime) {
             try {
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTimeBounderies has started", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTimeBounderies has started", "", -1);
                 bool wasFilter = false;
                 startTime = -1;
                 endTime = -1;
                 if ((m_ResultObj == null)) {
-                    this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "TSLADataProvider.GetTimeBounderies: Throwing an exception with message: Problem encountered while trying to fetch data from the data provider result object. The result object is empty <nil>.", "", -1);
+                    this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "TSLADataProvider.GetTimeBounderies: Throwing an exception with message: Problem encountered while trying to fetch data from the data provider result object. The result object is empty <nil>.", "", -1);
                     throw new TSLAException(SLAConstants.Units.SLAConstants.SLA_DATA_PROVIDER_RESULT_OBJECT_IS_EMPTY);
                 }
                 TimeEdgeFilterRec filterInfo = m_ResultObj.TimeEdgeFilterInfo;
@@ -496,10 +496,10 @@ namespace SLADataProvider {
                     startTime = m_ResultObj.StartTime.RelativeTime;
                     endTime = m_ResultObj.EndTime.RelativeTime;
                 }
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_NORMAL, "TSLADataProvider.GetTimeBounderies has ended", "", -1);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLADataProvider.GetTimeBounderies has ended", "", -1);
             } catch (Exception e) {
                 Exception LException = e;
-                this.Logger.Log(RCW_PCLogger.LogLevel.LOG_LEVEL_ERROR, "Exception encountered within TSLADataProvider.GetTimeBounderies(). Throwing TSLAException.", LException);
+                this.Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLADataProvider.GetTimeBounderies(). Throwing TSLAException.", LException);
                 throw new TSLAException("TSLADataProvider.GetTimeBounderies terminated abnormally.", LException);
             }
         }

@@ -8,15 +8,8 @@ using System.Windows.Forms;
 using System.Xml;
 using RCW_PCLogger;
 using Analysis.Logger;
-using Analysis.Utils;
-using Analysis.SLAEngineInf;
-using Analysis.AssemblyInfoConstants;
 using Analysis.ChartUI;
-using Analysis.SmartAnalysis;
-using Analysis.DataLayer;
-using Analysis.Loader;
 using Analysis.Services;
-using Analysis.SLAConfig;
 
 
 
@@ -28,7 +21,7 @@ namespace SLAEnginePersistency {
 		internal void SaveToFileSOAP(SLASupervisorInf.TSLaSupervisorAbstract SLASup, System.String Filename)  {
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveToFileSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveToFileSOAP has started", "", -1);
 				FileStream pFs = new FileStream(Filename, FileMode.Create);
 				try{
 					
@@ -39,11 +32,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pFs);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveToFileSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveToFileSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.SaveToFileSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.SaveToFileSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.SaveToFileSOAP terminated abnormally.", E);
 			}
 		}
@@ -51,9 +44,9 @@ namespace SLAEnginePersistency {
 		internal void SaveToStreamSOAP(SLASupervisorInf.TSLaSupervisorAbstract SLASup, System.IO.Stream OutputStream)  {
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveToStreamSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveToStreamSOAP has started", "", -1);
 				if (OutputStream == null){
-				    m_pLogger.Log(LogLevel.LogLevelERROR, "TSLAPersistencyHelper.SaveToStreamSOAP: Throwing TSLAException with the following messege: Problem encountered while trying to save the SLA Supervisor. Supplied output stream is set to nil. Please check the supplied stream Internal cause: <outputStream = nil>.", "", -1);
+				    m_pLogger.Log(LogLevel.LogError, "TSLAPersistencyHelper.SaveToStreamSOAP: Throwing TSLAException with the following messege: Problem encountered while trying to save the SLA Supervisor. Supplied output stream is set to nil. Please check the supplied stream Internal cause: <outputStream = nil>.", "", -1);
 				    throw new SLAExceptions.TSLAException( Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_OUTPUT_STREAM_IS_UNDEFINED"));
 				}
 				SoapFormatter pSoapStreamer  = new SoapFormatter();
@@ -68,11 +61,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pSoapStreamer);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveToStreamSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveToStreamSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.SaveToStreamSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.SaveToStreamSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.SaveToStreamSOAP terminated abnormally. "+E.Message, E);
 			}
 		}
@@ -83,7 +76,7 @@ namespace SLAEnginePersistency {
 			FileStream pFileStream;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadFromFileSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadFromFileSOAP has started", "", -1);
 				pFileStream = new FileStream(filename, FileMode.Open);
 				try{
 					result = LoadFromStreamSOAP(pFileStream);
@@ -91,11 +84,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pFileStream);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadFromFileSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadFromFileSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.LoadFromFileSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.LoadFromFileSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.LoadFromFileSOAP terminated abnormally.", E);
 			}
 			return result;
@@ -106,7 +99,7 @@ namespace SLAEnginePersistency {
 			SoapFormatter pSoapStreamer;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadFromStreamSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadFromStreamSOAP has started", "", -1);
 				
 					pSoapStreamer  = new SoapFormatter();
 					try{
@@ -117,11 +110,11 @@ namespace SLAEnginePersistency {
 					finally{
 						TObjectHelper.Free(pSoapStreamer);
 					}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadFromStreamSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadFromStreamSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.LoadFromStreamSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.LoadFromStreamSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.LoadFromStreamSOAP terminated abnormally.", E);
 			}
 			return result;
@@ -130,7 +123,7 @@ namespace SLAEnginePersistency {
 		internal void SaveSLAResultsToFileSOAP(SLAResultsData.TSLAResultsDocument Document, System.String Filename)  {
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveSLAResultsToFileSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveSLAResultsToFileSOAP has started", "", -1);
 				FileStream pFs = new FileStream(Filename, FileMode.Create);
 				try{
 					
@@ -141,11 +134,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pFs);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveSLAResultsToFileSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveSLAResultsToFileSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.SaveSLAResultsToFileSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.SaveSLAResultsToFileSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.SaveSLAResultsToFileSOAP terminated abnormally.", E);
 			}
 		}
@@ -153,9 +146,9 @@ namespace SLAEnginePersistency {
 		internal void SaveSLAResultsToStreamSOAP(SLAResultsData.TSLAResultsDocument Document, System.IO.Stream OutputStream) {
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP has started", "", -1);
 				if (OutputStream == null){
-				    m_pLogger.Log(LogLevel.LogLevelERROR, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP: Throwing TSLAException with the following messege: Problem encountered while trying to save the SLA Supervisor. Supplied output stream is set to nil. Please check the supplied stream Internal cause: <outputStream = nil>.", "", -1);
+				    m_pLogger.Log(LogLevel.LogError, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP: Throwing TSLAException with the following messege: Problem encountered while trying to save the SLA Supervisor. Supplied output stream is set to nil. Please check the supplied stream Internal cause: <outputStream = nil>.", "", -1);
 				    throw new SLAExceptions.TSLAException( Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_OUTPUT_STREAM_IS_UNDEFINED"));
 				}
 				SoapFormatter pSoapStreamer  = new SoapFormatter();
@@ -170,11 +163,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pSoapStreamer);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.SaveSLAResultsToStreamSOAP terminated abnormally.", E);
 			}
 		}
@@ -185,7 +178,7 @@ namespace SLAEnginePersistency {
 			FileStream pFileStream;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP has started", "", -1);
 				pFileStream = new FileStream(filename, FileMode.Open);
 				try{
 					result = LoadSLAResultsFromStreamSOAP(pFileStream);
@@ -193,11 +186,11 @@ namespace SLAEnginePersistency {
 				finally{
 					TObjectHelper.Free(pFileStream);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP terminated abnormally.", E);
 			}
 			return result;
@@ -208,7 +201,7 @@ namespace SLAEnginePersistency {
 			SoapFormatter pSoapStreamer;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP has started", "", -1);
 				
 					pSoapStreamer  = new SoapFormatter();
 					try{
@@ -219,18 +212,18 @@ namespace SLAEnginePersistency {
 					finally{
 						TObjectHelper.Free(pSoapStreamer);
 					}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.LoadSLAResultsFromStreamSOAP terminated abnormally.", E);
 			}
 			return result;
 		}
 		
 		public  TSLAPersistencyHelper() {
-			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance("Analysis");
+			m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		}
 
         #region ISLAPersistencyHelper Members
@@ -238,14 +231,14 @@ namespace SLAEnginePersistency {
         public void PersistSupervisor(SLASupervisorInf.TSLaSupervisorAbstract SLASup, System.String fileName)
 		{
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistSupervisor has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistSupervisor has started", "", -1);
 				SaveToFileSOAP(SLASup, fileName);
 				SLASup.SaveToFile(fileName) ;
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistSupervisor has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistSupervisor has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.PersistSupervisor(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.PersistSupervisor(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.PersistSupervisor terminated abnormally.", E);
 			}
 		}
@@ -255,13 +248,13 @@ namespace SLAEnginePersistency {
 			SLASupervisorInf.TSLaSupervisorAbstract result ;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.DepersistSupervisor has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.DepersistSupervisor has started", "", -1);
 				result = LoadFromFileSOAP(fileName) ;			
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.DepersistSupervisor has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.DepersistSupervisor has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.DepersistSupervisor(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.DepersistSupervisor(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.DepersistSupervisor terminated abnormally.", E);
 			}
 			return result;
@@ -272,12 +265,12 @@ namespace SLAEnginePersistency {
 			SLAResultsHTMLFormatter.TSLAResultsHTMLFormatter SLAResultsFormatter;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument has started", "", -1);
 				try{
 					PersistSLAResultsDocument(Document as SLAResultsData.TSLAResultsDocument,Path.ChangeExtension(DocumentPrefix,".xml"));
 				}
 				catch(Exception e){
-				    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument: error encountered while persisting the SLAResults document object. throwing TSLAException with the following messege: Problem encountered while trying to persist the SLAResults data object(TSLAResultsDocument).", "", -1);
+				    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument: error encountered while persisting the SLAResults document object. throwing TSLAException with the following messege: Problem encountered while trying to persist the SLAResults data object(TSLAResultsDocument).", "", -1);
 				    throw new SLAExceptions.TSLAException( Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_UNABLE_TO_PERSIST_SLA_RESULTS_DOCUMENT"), e);
 				}
 				try{
@@ -288,14 +281,14 @@ namespace SLAEnginePersistency {
 					SLAResultsFormatter.GetDocumentAsHTML();
 				}
 				catch(Exception e){
-				    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument: error encountered while Formatting the SLAResults document object. throwing TSLAException with the following messege: Problem encountered while trying to format the SLAResults data object(TSLAResultsDocument).", "", -1);
+				    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument: error encountered while Formatting the SLAResults document object. throwing TSLAException with the following messege: Problem encountered while trying to format the SLAResults data object(TSLAResultsDocument).", "", -1);
 				    throw new SLAExceptions.TSLAException( Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_RESULTS_DOCUMENT_CANNOT_BE_FORMATTED"), e);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.LoadSLAResultsFromFileSOAP(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.PersistAndFormatSLAResultsDocument terminated abnormally.", E);
 			}
 		}
@@ -305,7 +298,7 @@ namespace SLAEnginePersistency {
 			MyIniFiles.TMyMemIniFile LocalIniFile;
 			
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG,"TSLAPersistencyHelper.PersistSLAResultsDocument has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug,"TSLAPersistencyHelper.PersistSLAResultsDocument has started", "", -1);
 				try{
 					LocalIniFile =  new MyIniFiles.TMyMemIniFile(Path.ChangeExtension(fileName,".def"), false );
 					try{
@@ -316,21 +309,21 @@ namespace SLAEnginePersistency {
 					}
 				}
 				catch(Exception e){
-					m_pLogger.Log(LogLevel.LogLevelERROR,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException with the following message: Problem encountered while trying to store the SLA Results document object to the DEF file.", e);
+					m_pLogger.Log(LogLevel.LogError,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException with the following message: Problem encountered while trying to store the SLA Results document object to the DEF file.", e);
 					throw new SLAExceptions.TSLAException(  Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_RESULTS_DEF_NOT_SAVED"), e);
 				}
 				try{
 					SaveSLAResultsToFileSOAP(Document, fileName);
 				}
 				catch(Exception e){
-					m_pLogger.Log(LogLevel.LogLevelERROR,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException with the following message: Problem encountered while trying to store the SLA Results document object to the XML file.", e);
+					m_pLogger.Log(LogLevel.LogError,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException with the following message: Problem encountered while trying to store the SLA Results document object to the XML file.", e);
 					throw new SLAExceptions.TSLAException(  Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_RESULTS_XML_NOT_SAVED"), e);
 				}
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG,"TSLAPersistencyHelper.PersistSLAResultsDocument has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug,"TSLAPersistencyHelper.PersistSLAResultsDocument has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.PersistSLAResultsDocument terminated abnormally.", E);
 			}
 		}
@@ -342,7 +335,7 @@ namespace SLAEnginePersistency {
 			object result;
 
 			try{
-				m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.DepersistSLAResultsDocument has started", "", -1);
+				m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.DepersistSLAResultsDocument has started", "", -1);
 				
 				Document = LoadSLAResultsFromFileSOAP( Path.ChangeExtension(fileName,".xml"));
 				LocalIniFile =  new MyIniFiles.TMyMemIniFile(Path.ChangeExtension(fileName,".def"), false );
@@ -353,11 +346,11 @@ namespace SLAEnginePersistency {
 					LocalIniFile.Free();
 				}
 				result = Document;
-			    m_pLogger.Log(LogLevel.LogLevelDEBUG, "TSLAPersistencyHelper.DepersistSLAResultsDocument has ended", "", -1);
+			    m_pLogger.Log(LogLevel.LogDebug, "TSLAPersistencyHelper.DepersistSLAResultsDocument has ended", "", -1);
 				
 			}
 			catch(System.Exception E){
-			    m_pLogger.Log(LogLevel.LogLevelERROR, "Exception encountered within TSLAPersistencyHelper.DepersistSLAResultsDocument(). Throwing TSLAException.", E);
+			    m_pLogger.Log(LogLevel.LogError, "Exception encountered within TSLAPersistencyHelper.DepersistSLAResultsDocument(). Throwing TSLAException.", E);
 			    throw new SLAExceptions.TSLAException( "TSLAPersistencyHelper.DepersistSLAResultsDocument terminated abnormally.", E);
 			}
 			return result;

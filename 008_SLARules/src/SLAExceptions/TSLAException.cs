@@ -5,7 +5,7 @@ using Borland.Delphi;
 namespace SLAExceptions
 {
     [TUnitName("SLAExceptions")]
-	public class TSLAException : Exception
+	public partial class TSLAException : Exception
 	{
 		public TSLAException() :
 			base()

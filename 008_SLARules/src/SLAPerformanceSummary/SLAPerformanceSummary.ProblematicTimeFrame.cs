@@ -13,15 +13,13 @@ namespace SLAPerformanceSummary
 	/// those buckets, and the largest single-bucket overshoot.
 	/// </summary>
 	[TUnitNameAttribute("SLAPerformanceSummary")]
-	public class TProblematicTimeFrame : IProblematicTimeFrame
+	public partial class TProblematicTimeFrame : IProblematicTimeFrame
 	{
 		/// <summary>
 		/// A new logger handle is fetched on every call; nothing is cached on the instance.
 		/// </summary>
 		protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger() { 
-			return PCLoggerFactory.TPCLoggerSingleton.GetInstance(
-				PCLoggerFactory.TPCLoggerSingleton.TLoggerKind.lkDefault, 
-				"Analysis"); 
+			return PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis"); 
 		}
 		
 		//private fields:

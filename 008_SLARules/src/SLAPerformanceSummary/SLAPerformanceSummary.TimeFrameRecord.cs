@@ -15,7 +15,7 @@ using RCW_PCLogger;
 namespace SLAPerformanceSummary
 {
 	[TUnitNameAttribute("SLAPerformanceSummary")]
-	public class TTxSLADataRecord : ITxSLADataRecord
+	public partial class TTxSLADataRecord : ITxSLADataRecord
 	{
 		/// <summary>
 		/// Wraps any failure of the percentage computation, including its OverflowException, into a
@@ -27,16 +27,16 @@ namespace SLAPerformanceSummary
 			
 			try
 			{
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.GetSingleBucketExceedingPercent has started", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.GetSingleBucketExceedingPercent has started", "", -1);
 			  result = GetExceedingPercent(timeRecord.ExpectedValue, timeRecord.ActualValue);
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.GetSingleBucketExceedingPercent has ended", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.GetSingleBucketExceedingPercent has ended", "", -1);
 			}
 			catch (Exception E)
 			{
 			  Exception LE = default(Exception);
 			  
 			  LE = E;
-			  Logger.Log (LogLevel.LTError, "Exception encountered within TTxSLADataRecord.GetSingleBucketExceedingPercent(). Throwing TSLAException.", LE);
+			  Logger.Log (LogLevel.LogError, "Exception encountered within TTxSLADataRecord.GetSingleBucketExceedingPercent(). Throwing TSLAException.", LE);
 			  throw new SLAExceptions.TSLAException("TTxSLADataRecord.GetSingleBucketExceedingPercent terminated abnormally.", LE);
 			}
 			
@@ -105,7 +105,7 @@ namespace SLAPerformanceSummary
 			double dividend = 0;
 			try
 			{
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.ProduceProblematicTimeFrame has started", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.ProduceProblematicTimeFrame has started", "", -1);
 			  startIndex = -1;
 			  endIndex = -1;
 			 iStart=0;
@@ -125,7 +125,7 @@ namespace SLAPerformanceSummary
 			 //validation for the startindex and the endindex
 			  if ((startIndex == -1) || (endIndex == -1))
 			  {
-			    Logger.Log (LogLevel.LTError, "TTxSLADataRecord.GetSingleBucketExceedingPercent: Throwing TSLAException with message: Problem encountered while building a problematic time range record. the start time bucket or end time bucket could not be found.", "", -1);
+			    Logger.Log (LogLevel.LogError, "TTxSLADataRecord.GetSingleBucketExceedingPercent: Throwing TSLAException with message: Problem encountered while building a problematic time range record. the start time bucket or end time bucket could not be found.", "", -1);
 			    throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_CANNOT_PRODUCE_PROBLEMATIC_TIME_RANGE_RECORD);
 			  }
 			
@@ -179,7 +179,7 @@ namespace SLAPerformanceSummary
 			  }
 			  aProblematicTimeFrame.MaxExceedingRatio = maxPctExceeding;
 			  result = aProblematicTimeFrame;
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.ProduceProblematicTimeFrame has ended", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.ProduceProblematicTimeFrame has ended", "", -1);
 			
 			}
 			catch (Exception E)
@@ -187,7 +187,7 @@ namespace SLAPerformanceSummary
 			  Exception LE = default(Exception);
 			  
 			  LE = E;
-			  Logger.Log (LogLevel.LTError, "Exception encountered within TTxSLADataRecord.ProduceProblematicTimeFrame(). Throwing TSLAException.", LE);
+			  Logger.Log (LogLevel.LogError, "Exception encountered within TTxSLADataRecord.ProduceProblematicTimeFrame(). Throwing TSLAException.", LE);
 			  throw new SLAExceptions.TSLAException("TTxSLADataRecord.ProduceProblematicTimeFrame terminated abnormally.", LE);
 			}
 			
@@ -195,9 +195,7 @@ namespace SLAPerformanceSummary
 		}
 		
 		protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger() { 
-			return PCLoggerFactory.TPCLoggerSingleton.GetInstance(
-				PCLoggerFactory.TPCLoggerSingleton.TLoggerKind.lkDefault, 
-				"Analysis"); 
+			return PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis"); 
 		}
 		
 		public TTxSLADataRecord(string txName)
@@ -408,7 +406,7 @@ namespace SLAPerformanceSummary
 		
 		
 		/// <summary>
-		/// Replaces the stored frame list with one frame per run of consecutive srsFail buckets.
+		/// Replaces the stored frame list with one frame per run of consecutive rsFail buckets.
 		/// Any error leaves the previous list in place.
 		/// </summary>
 		public void UpdateProblematicTimeFrames(System.Collections.ArrayList originalTimeRangeCollection)
@@ -419,10 +417,10 @@ namespace SLAPerformanceSummary
 			System.Collections.ArrayList tmpProbTimeFramesCollection = null;
 			try
 			{
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateProblematicTimeFrames has started", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateProblematicTimeFrames has started", "", -1);
 			  if (originalTimeRangeCollection == null)
 			  {
-			    Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailurePercentage: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
+			    Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailurePercentage: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
 			    throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_TIME_FRAMES_COLLECTION_UNDEFINED);
 			  }
 			
@@ -457,7 +455,7 @@ namespace SLAPerformanceSummary
 			  foreach (object item in simplifiedTimeRangeCollection)
 			  {
 			      SLARules.TimeRangeRecord trr = item as SLARules.TimeRangeRecord;
-			      if (trr.Status == SLARulesInf.TRulesStatusEnum.srsFail)
+			      if (trr.Status == SLARulesInf.TRulesStatusEnum.rsFail)
 			      {
 			        // Passes the merged row's outer times so the overshoot is computed per
 			        // original bucket, not from the merged row.
@@ -469,14 +467,14 @@ namespace SLAPerformanceSummary
 			  //Assugn problematic time frames collection to the relevant attribute
 			  m_ProblematicTimeFrames = tmpProbTimeFramesCollection;
 			
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateProblematicTimeFrames has ended", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateProblematicTimeFrames has ended", "", -1);
 			}
 			catch (Exception E)
 			{
 			  Exception LE = default(Exception);
 			  
 			  LE = E;
-			  Logger.Log (LogLevel.LTError, "Exception encountered within TTxSLADataRecord.UpdateProblematicTimeFrames(). Throwing TSLAException.", LE);
+			  Logger.Log (LogLevel.LogError, "Exception encountered within TTxSLADataRecord.UpdateProblematicTimeFrames(). Throwing TSLAException.", LE);
 			  throw new SLAExceptions.TSLAException("TTxSLADataRecord.UpdateProblematicTimeFrames terminated abnormally.", LE);
 			}
 		}
@@ -500,10 +498,10 @@ namespace SLAPerformanceSummary
 			var iStart = 0;
 			try
 			{
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureRatio has started", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureRatio has started", "", -1);
 			  if (originalTimeRangeCollection == null)
 			  {
-			    Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureRatio: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
+			    Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureRatio: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
 			    throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_TIME_FRAMES_COLLECTION_UNDEFINED);
 			  }
 			
@@ -515,8 +513,8 @@ namespace SLAPerformanceSummary
 			for (i=iStart; i<=iEnd; i++)
 			  {
 			    aTempStatus = (originalTimeRangeCollection[i] as SLARules.TimeRangeRecord).Status;
-			    // Every status other than srsRemovedBucket counts as live, warnings included.
-			    if (aTempStatus != SLARulesInf.TRulesStatusEnum.srsRemovedBucket)
+			    // Every status other than rsNoData counts as live.
+			    if (aTempStatus != SLARulesInf.TRulesStatusEnum.rsNoData)
 			      liveCount = liveCount + 1;
 			  }
 			
@@ -528,12 +526,12 @@ namespace SLAPerformanceSummary
 			for (i=iStart38; i<=iEnd38; i++)
 			  {
 			    aTempStatus = (originalTimeRangeCollection[i] as SLARules.TimeRangeRecord).Status;
-			    if (aTempStatus == SLARulesInf.TRulesStatusEnum.srsFail)
+			    if (aTempStatus == SLARulesInf.TRulesStatusEnum.rsFail)
 			      failCount = failCount + 1;
 			  }
 			  // An empty collection gives zero live buckets, and the ratio becomes 0.
 			  SetFalueRatio(failCount, liveCount);
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureRatio has ended", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureRatio has ended", "", -1);
 			
 			}
 			catch (Exception E)
@@ -541,7 +539,7 @@ namespace SLAPerformanceSummary
 			  Exception LE = default(Exception);
 			  
 			  LE = E;
-			  Logger.Log (LogLevel.LTError, "Exception encountered within TTxSLADataRecord.UpdateFailureRatio(). Throwing TSLAException.", LE);
+			  Logger.Log (LogLevel.LogError, "Exception encountered within TTxSLADataRecord.UpdateFailureRatio(). Throwing TSLAException.", LE);
 			  throw new SLAExceptions.TSLAException("TTxSLADataRecord.UpdateFailureRatio terminated abnormally.", LE);
 			}
 		}
@@ -568,10 +566,10 @@ namespace SLAPerformanceSummary
 			
 			try
 			{
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureValue has started", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureValue has started", "", -1);
 			  if (originalTimeRangeCollection == null)
 			  {
-			    Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureValue: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
+			    Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureValue: Throwing TSLAException with the message: The supplied time frames collection is undefined(nil).", "", -1);
 			    throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_TIME_FRAMES_COLLECTION_UNDEFINED);
 			  }
 			
@@ -584,8 +582,8 @@ namespace SLAPerformanceSummary
 			for (i=iStart; i<=iEnd; i++)
 			  {
 			    rulesStatus = (originalTimeRangeCollection[i] as SLARules.TimeRangeRecord).Status;
-			    // Only srsFail buckets count; warning buckets do not affect the failure value.
-			    if (rulesStatus == SLARulesInf.TRulesStatusEnum.srsFail)
+			    // Only rsFail buckets count.
+			    if (rulesStatus == SLARulesInf.TRulesStatusEnum.rsFail)
 			    {
 			      aTempPct = GetSingleBucketExceedingPercent(originalTimeRangeCollection[i] as SLARules.TimeRangeRecord);
 			      failedBucketCount = failedBucketCount + 1;
@@ -614,7 +612,7 @@ namespace SLAPerformanceSummary
 			    throw new OverflowException();
 			  m_FailureValue = averagePct;
 			  }
-			  Logger.Log (LogLevel.LTDebug, "TTxSLADataRecord.UpdateFailureValue has ended", "", -1);
+			  Logger.Log (LogLevel.LogDebug, "TTxSLADataRecord.UpdateFailureValue has ended", "", -1);
 			
 			}
 			catch (Exception E)
@@ -622,7 +620,7 @@ namespace SLAPerformanceSummary
 			  Exception LE = default(Exception);
 			  
 			  LE = E;
-			  Logger.Log (LogLevel.LTError, "Exception encountered within TTxSLADataRecord.UpdateFailureValue(). Throwing TSLAException.", LE);
+			  Logger.Log (LogLevel.LogError, "Exception encountered within TTxSLADataRecord.UpdateFailureValue(). Throwing TSLAException.", LE);
 			  throw new SLAExceptions.TSLAException("TTxSLADataRecord.UpdateFailureValue terminated abnormally.", LE);
 			}
 		}

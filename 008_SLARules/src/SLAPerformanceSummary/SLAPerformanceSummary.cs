@@ -9,7 +9,7 @@ using SLAExceptions;
 namespace SLAPerformanceSummary
 {
     [TUnitName("SLAPerformanceSummary")]
-    public class TSLATxPerformanceContainer : SLAPerformanceSummaryInf.ISLATxPerformanceContainer
+    public partial class TSLATxPerformanceContainer : SLAPerformanceSummaryInf.ISLATxPerformanceContainer
     {
       internal ArrayList m_TxSLADataCollection;
       /// <summary>
@@ -17,7 +17,7 @@ namespace SLAPerformanceSummary
       /// </summary>
       protected internal TPCLoggerSingleton GetLogger()
       {
-        TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.LoggerIds.AnalysisLoggerId, "Analysis");
+        TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         return Result;
       }
       public TSLATxPerformanceContainer() : base()
@@ -51,13 +51,13 @@ namespace SLAPerformanceSummary
       {
         try
         {
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.AddTxDataRecord has started", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.AddTxDataRecord has started", "", -1);
           m_TxSLADataCollection.Add(txDataRecord);
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.AddTxDataRecord has ended", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.AddTxDataRecord has ended", "", -1);
         }
         catch(Exception E)
         {
-          Logger.Log(LogLevel.lsError, "Exception encountered within TSLATxPerformanceContainer.AddTxDataRecord(). Throwing TSLAException.", E);
+          Logger.Log(LogLevel.LogError, "Exception encountered within TSLATxPerformanceContainer.AddTxDataRecord(). Throwing TSLAException.", E);
           // Any failure of Add, such as a null or fixed-size list, reaches the caller only as
           // TSLAException with the cause inside.
           throw new TSLAException("TSLATxPerformanceContainer.AddTxDataRecord terminated abnormally.", E);
@@ -67,7 +67,7 @@ namespace SLAPerformanceSummary
       {
         try
         {
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.RemoveTxDataRecords has started", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.RemoveTxDataRecords has started", "", -1);
           try
           {
             // Keeps only the first numOfRecordsRequired items, in current order, so call Sort
@@ -81,16 +81,16 @@ namespace SLAPerformanceSummary
           }
           catch(Exception E)
           {
-            Logger.Log(LogLevel.lsError, "Exception encountered within TSLATxPerformanceContainer.RemoveTxDataRecords. Throwing TSLAException with message: " + Borland.Vcl.Units.SysUtils.Format("Problem encountered while trying to remove elements from the transactions performance collection. Number of elements in the collection is %d. Number of required elements is %d.", new object[]{m_TxSLADataCollection.Count, numOfRecordsRequired}), E);
+            Logger.Log(LogLevel.LogError, "Exception encountered within TSLATxPerformanceContainer.RemoveTxDataRecords. Throwing TSLAException with message: " + Borland.Vcl.Units.SysUtils.Format("Problem encountered while trying to remove elements from the transactions performance collection. Number of elements in the collection is %d. Number of required elements is %d.", new object[]{m_TxSLADataCollection.Count, numOfRecordsRequired}), E);
             // The inner handler reports both counts. The outer handler then wraps this
             // TSLAException in another one, so callers see two levels of TSLAException.
             throw new TSLAException(Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_PROBLEM_REMOVING_ELEMENTS_FROM_TX_PERFORMANCE_COLLECTION"), new object[]{m_TxSLADataCollection.Count, numOfRecordsRequired}), E);
           }
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.RemoveTxDataRecords has ended", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.RemoveTxDataRecords has ended", "", -1);
         }
         catch(Exception E)
         {
-          Logger.Log(LogLevel.lsError, "Exception encountered within TSLATxPerformanceContainer.RemoveTxDataRecords(). Throwing TSLAException.", E);
+          Logger.Log(LogLevel.LogError, "Exception encountered within TSLATxPerformanceContainer.RemoveTxDataRecords(). Throwing TSLAException.", E);
           throw new TSLAException("TSLATxPerformanceContainer.RemoveTxDataRecords terminated abnormally.", E);
         }
       }
@@ -98,14 +98,14 @@ namespace SLAPerformanceSummary
       {
         try
         {
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.Sort has started", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.Sort has started", "", -1);
           TSLATxComparer comparer = new TSLATxComparer();
           m_TxSLADataCollection.Sort(comparer);
-          Logger.Log(LogLevel.lsInformational, "TSLATxPerformanceContainer.Sort has ended", "", -1);
+          Logger.Log(LogLevel.LogInfo, "TSLATxPerformanceContainer.Sort has ended", "", -1);
         }
         catch(Exception E)
         {
-          Logger.Log(LogLevel.lsError, "Exception encountered within TSLATxPerformanceContainer.Sort(). Throwing TSLAException.", E);
+          Logger.Log(LogLevel.LogError, "Exception encountered within TSLATxPerformanceContainer.Sort(). Throwing TSLAException.", E);
           throw new TSLAException("TSLATxPerformanceContainer.Sort terminated abnormally.", E);
         }
       }
@@ -126,7 +126,7 @@ namespace SLAPerformanceSummary
     } // TSLATxPerformanceContainer
 
     [TUnitName("SLAPerformanceSummary")]
-    public class TSLATxComparer : IComparer
+    public partial class TSLATxComparer : IComparer
     {
       /// <summary>
       /// Orders records worst first, by failure ratio times failure value, descending. Items that

@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 using System.Collections;
 using PCLoggerFactory;
 using LraChart;
@@ -8,6 +9,7 @@ using filterdata;
 using SLAConstants;
 using SLAExceptions;
 using Borland.Vcl;
+using Borland.Vcl.Units;
 
 
 namespace SLAResultsData
@@ -21,13 +23,13 @@ namespace SLAResultsData
 
         protected internal TPCLoggerSingleton GetLogger()
         {
-            TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.C_LOGGER_SLA_SERV_CLSID, "Analysis");
+            TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             return Result;
         }
 
         public TSLAResultsDocument() 
         {
-            m_Title = SLAConstants.SLAConstants.SLA_RESULTS_TITLE;
+            m_Title = SLAConstants.Units.SLAConstants.SLA_RESULTS_TITLE;
         }
 
         public override void SaveToFile(TMyMemIniFile IniFile, bool UseIds)
@@ -36,7 +38,7 @@ namespace SLAResultsData
 
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.SaveToFile has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.SaveToFile has started");
 	            base.SaveToFile(IniFile,UseIds);
 	            IniFile.WriteString("BasicInfo","Title",ChartTitle);
 	            // The Notes count and section are written only when there is at least one note, so
@@ -52,11 +54,11 @@ namespace SLAResultsData
 	            // have both written their values.
 	            IniFile.UpdateFile();
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.SaveToFile has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.SaveToFile has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsDocument.SaveToFile(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsDocument.SaveToFile(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsDocument.SaveToFile terminated abnormally.", e);
             }
         }
@@ -71,8 +73,8 @@ namespace SLAResultsData
 	        int i, MaxLoopCount;
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.ReadFromFile has started");
-	            ChartTitle = IniFile.ReadString("BasicInfo", "Title", SLAConstants.SLAConstants.SLA_RESULTS_TITLE);
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.ReadFromFile has started");
+	            ChartTitle = IniFile.ReadString("BasicInfo", "Title", SLAConstants.Units.SLAConstants.SLA_RESULTS_TITLE);
 	            // A missing count reads as 0, so the loop does not run and m_UserMemo keeps
 	            // whatever it held before.
 	            MaxLoopCount = IniFile.ReadInteger("BasicInfo", "Notes", 0);
@@ -87,11 +89,11 @@ namespace SLAResultsData
                     m_UserMemo.Add(IniFile.ReadString("Notes", "Notes" + SysUtils.IntToStr(i), ""));
 	            }
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.ReadFromFile has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.ReadFromFile has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsDocument.ReadFromFile(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsDocument.ReadFromFile(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsDocument.ReadFromFile terminated abnormally.", e);
             }
         }
@@ -130,26 +132,26 @@ namespace SLAResultsData
 
             try 
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.GetFilterDescription has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.GetFilterDescription has started");
 
                 Result = SysUtils.EmptyStr;
                 // The description always comes from the first result object held by the session
                 // manager.
-                LraResult.TLra_Result LLraResult = SessionMgr.SessionMgr.GSessionMgr.ResultMgr.FirstResultObj();
+                LraResult.TLra_Result LLraResult = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.FirstResultObj();
                 
                SLASupervisorInf.TSLaSupervisorAbstract LTSLaSupervisorAbstract = LLraResult.SLASupervisor;
                // No supervisor means no SLA filter, which counts as a normal empty description and
                // is logged as info, not as an error.
                if (LTSLaSupervisorAbstract == null)
                {   
-                    Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.GetFilterDescription: No active SLA Supervisor detected in the first result object. The resulting filter description is empty string.");
+                    Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.GetFilterDescription: No active SLA Supervisor detected in the first result object. The resulting filter description is empty string.");
                     return Result;
                }
                LFilterData = LTSLaSupervisorAbstract.GetActiveFilter() as TLra_FilterData;
 
                 if (LFilterData ==null)
                 {
-                    Logger.Log(LogLevel.logERROR, "TSLAResultsDocument.GetFilterDescription: The ActiveFilter is set to nil. Returning empty filter description.");
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError, "TSLAResultsDocument.GetFilterDescription: The ActiveFilter is set to nil. Returning empty filter description.");
                     Result = SysUtils.EmptyStr;
                     return Result;
                 }
@@ -162,14 +164,14 @@ namespace SLAResultsData
                         LFilterData.GetDimensionObj(i).MetadataModule = LLraResult.GetMetadataHandle().MetadataModule;
 	            }
 
-	            // The cast assumes the result's global metadata is a TLra_DimensionMetaDataInfo;
+	            // The cast assumes the result's global metadata is a TGalratra_DimensionMetaDataInfo;
 	            // any other type throws and is rethrown as TSLAException.
-	            Result = LFilterData.GetFilterListAsString(new TStringList(), ((graphmetadatainfo.TLra_DimensionMetaDataInfo)LLraResult.GlobalMetadata).DimeFunc);
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.GetFilterDescription has ended");
+	            Result = LFilterData.GetFilterListAsString(new TStringList(), ((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)LLraResult.GlobalMetadata).DimeFunc);
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.GetFilterDescription has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsDocument.GetFilterDescription(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsDocument.GetFilterDescription(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsDocument.GetFilterDescription terminated abnormally.", e);
             }
 
@@ -184,7 +186,7 @@ namespace SLAResultsData
 
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.GetNumberOfDefinedSLARules has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.GetNumberOfDefinedSLARules has started");
 
                 // A collection that was never set counts as zero rules.
                 if (m_SLARulesInfoCollection != null)
@@ -192,11 +194,11 @@ namespace SLAResultsData
                 else
                     Result = 0;
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsDocument.GetNumberOfDefinedSLARules has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsDocument.GetNumberOfDefinedSLARules has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsDocument.GetNumberOfDefinedSLARules(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsDocument.GetNumberOfDefinedSLARules(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsDocument.GetNumberOfDefinedSLARules terminated abnormally.", e);
             }
 
@@ -204,7 +206,7 @@ namespace SLAResultsData
         }
         public override string GetDescription()
         {
-            return(SLAConstants.SLAConstants.SLA_RESULTS_DESCRIPTION);
+            return(SLAConstants.Units.SLAConstants.SLA_RESULTS_DESCRIPTION);
         }
 
     };//TSLAResultsDocument

@@ -21,7 +21,7 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.FormDestroy has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.FormDestroy has started", "", -1);
                 // The base teardown runs first; the browser document is still read after it.
                 base.FormDestroy(Sender);
                 // The report files are removed only while the browser document is not marked as
@@ -31,11 +31,11 @@ namespace SLAResultsForm
                 {
                     RemoveFilesFromTempDirectory(CurrentURL);
                 }
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.FormDestroy has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.FormDestroy has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.FormDestroy(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.FormDestroy(). Throwing TSLAException.", e);
                 // Each method wraps any failure in TSLAException after logging it, so callers only
                 // need to catch that one type.
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.FormDestroy terminated abnormally.", e);
@@ -51,7 +51,7 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.CatchURL has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.CatchURL has started", "", -1);
                 string url = BefNav.uRL as string;
                 // The page asks for the context menu by navigating to a URL that ends in
                 // "showcontextmenu". The check ignores case and only looks at the ending.
@@ -64,11 +64,11 @@ namespace SLAResultsForm
                     // Returning here skips the closing debug log on this path only.
                     return;
                 }
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.CatchURL has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.CatchURL has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.CatchURL(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.CatchURL(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.CatchURL terminated abnormally.", e);
             }
         }
@@ -77,17 +77,17 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.AssignEventHandlers has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.AssignEventHandlers has started", "", -1);
                 base.AssignEventHandlers();
                 // The base handlers are attached first, then the context-menu hook.
                 // RemoveEventHandlers detaches the same handler, so each attach needs a matching
                 // remove.
                 m_Browser.BeforeNavigate2 += new DWebBrowserEvents2_BeforeNavigate2EventHandler(CatchURL);
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.AssignEventHandlers has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.AssignEventHandlers has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.AssignEventHandlers(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.AssignEventHandlers(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.AssignEventHandlers terminated abnormally.", e);
             }
         }
@@ -96,14 +96,14 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.RemoveEventHandlers has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.RemoveEventHandlers has started", "", -1);
                 base.RemoveEventHandlers();
                 m_Browser.BeforeNavigate2 -= new DWebBrowserEvents2_BeforeNavigate2EventHandler(CatchURL);
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.RemoveEventHandlers has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.RemoveEventHandlers has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.RemoveEventHandlers(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.RemoveEventHandlers(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.RemoveEventHandlers terminated abnormally.", e);
             }
         }
@@ -112,14 +112,14 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.PersistAndFormatDocument has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.PersistAndFormatDocument has started", "", -1);
                 SLAEnginePersistency.TSLAPersistencyHelper helper = new SLAEnginePersistency.TSLAPersistencyHelper();
-                helper.PersistAndFormatSLAResultsDocument(document, documentPrefix, SLAResultsHTMLFormatterInf.TSLAResultsFormatType.sftHTML);
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.PersistAndFormatDocument has ended", "", -1);
+                helper.PersistAndFormatSLAResultsDocument(document, documentPrefix, SLAResultsHTMLFormatterInf.TSLAResultsFormatType.TSLAResultsFormatType_XML);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.PersistAndFormatDocument has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.PersistAndFormatDocument(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.PersistAndFormatDocument(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.PersistAndFormatDocument terminated abnormally.", e);
             }
         }
@@ -157,12 +157,12 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.Refresh has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.Refresh has started", "", -1);
                 // With no supervisor there is nothing to report. The method returns without an
                 // error, and the current page and files are kept.
                 if (m_SLASupervisor == null)
                 {
-                    Logger.Log(LogLevel.Debug, "TSLAResultsForm.Refresh: m_SLASupervisor is set to nil. Exiting the refresh procedure.", "", -1);
+                    Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.Refresh: m_SLASupervisor is set to nil. Exiting the refresh procedure.", "", -1);
                     return;
                 }
                 SLAAggregationEngineInf.ISLAAggregationEngine engine = m_SLASupervisor.GetAggregationEngine();
@@ -182,11 +182,11 @@ namespace SLAResultsForm
                 SetDocument(document);
                 // The URL is set last, only after the files were written without error.
                 CurrentURL = Path.ChangeExtension(documentPrefix, ".html");
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.Refresh has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.Refresh has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.Refresh(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.Refresh(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.Refresh terminated abnormally.", e);
             }
         }
@@ -200,7 +200,7 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.RemoveFilesFromTempDirectory has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.RemoveFilesFromTempDirectory has started", "", -1);
                 // Deletes the ".html", ".xml" and ".def" files that share the prefix.
                 // ChangeExtension replaces what follows the last dot in the file name, so "x.html"
                 // and "x" both map to "x.xml". Missing files are skipped.
@@ -219,11 +219,11 @@ namespace SLAResultsForm
                 {
                     Borland.Vcl.Units.SysUtils.DeleteFile(fileName);
                 }
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.RemoveFilesFromTempDirectory has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.RemoveFilesFromTempDirectory has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.RemoveFilesFromTempDirectory(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.RemoveFilesFromTempDirectory(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.RemoveFilesFromTempDirectory terminated abnormally.", e);
             }
         }
@@ -232,7 +232,7 @@ namespace SLAResultsForm
         {
             try
             {
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.NavigateToSpecificRule has started", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.NavigateToSpecificRule has started", "", -1);
                 // The id is appended as a fragment without escaping, so it must match an anchor in
                 // the report, for example "file.html#R1". Navigating raises BeforeNavigate2, which
                 // CatchURL sees.
@@ -241,11 +241,11 @@ namespace SLAResultsForm
                     ref OfficeWorkarounds.Units.OfficeWorkarounds.EmptyParam,
                     ref OfficeWorkarounds.Units.OfficeWorkarounds.EmptyParam,
                     ref OfficeWorkarounds.Units.OfficeWorkarounds.EmptyParam);
-                Logger.Log(LogLevel.Debug, "TSLAResultsForm.NavigateToSpecificRule has ended", "", -1);
+                Logger.Log(LogLevel.LogDebug, "TSLAResultsForm.NavigateToSpecificRule has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.Error, "Exception encountered within TSLAResultsForm.NavigateToSpecificRule(). Throwing TSLAException.", e);
+                Logger.Log(LogLevel.LogError, "Exception encountered within TSLAResultsForm.NavigateToSpecificRule(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("TSLAResultsForm.NavigateToSpecificRule terminated abnormally.", e);
             }
         }

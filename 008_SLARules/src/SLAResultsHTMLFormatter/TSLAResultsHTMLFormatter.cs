@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 using System.ComponentModel;
 using System.Xml;
 using System.Xml.XPath;
@@ -27,7 +28,7 @@ namespace SLAResultsHTMLFormatter
 
             try 
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.GetXslFileName has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.GetXslFileName has started");
 	            // Only the XML and Word formats pick a stylesheet; any other value leaves
 	            // XslFileName null, and Path.Combine then returns just the directory.
 	            switch(m_SLAResultsFormatType)
@@ -43,13 +44,13 @@ namespace SLAResultsHTMLFormatter
                             break;
                     }
 	            }
-                Result = System.IO.Path.Combine(Lra_Functions.Lra_Functions.GetDatDirectoryPath(), XslFileName);
+                Result = System.IO.Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), XslFileName);
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.GetXslFileName has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.GetXslFileName has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsHTMLFormatter.GetXslFileName(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsHTMLFormatter.GetXslFileName(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsHTMLFormatter.GetXslFileName terminated abnormally.", e);
             }
 
@@ -60,14 +61,14 @@ namespace SLAResultsHTMLFormatter
         {
             try 
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopyDependentFiles has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopyDependentFiles has started");
 
                 string LPath, LPathSrc, LPathDst;
 	            TSLAResultsFormatType Loc0 = m_SLAResultsFormatType;
 	            // Other format types copy nothing but still log a normal end.
 	            if(Loc0 == TSLAResultsFormatType.TSLAResultsFormatType_XML || Loc0 == TSLAResultsFormatType.TSLAResultsFormatType_Word)
 	            {
-		            LPath = Lra_Functions.Lra_Functions.GetHTMLDirectoryPath();
+		            LPath = Lra_Functions.Units.Lra_Functions.GetHTMLDirectoryPath();
 		            // All images and style sheets go into the folder of the results XML, so the
 		            // report keeps relative links to them when it is placed next to that file.
 		            CopySLALeds();
@@ -76,19 +77,19 @@ namespace SLAResultsHTMLFormatter
 		            LPathDst = System.IO.Path.Combine(Path.GetDirectoryName(m_DocumentXMLFilename), "ic_fail_bg.gif");
 		            // A destination file open elsewhere is skipped rather than overwritten,
 		            // leaving its current copy in place.
-		            if(!Lra_Functions.Lra_Functions.IsFileInUse(LPathDst))
+		            if(!Lra_Functions.Units.Lra_Functions.IsFileInUse(LPathDst))
 			            File.Copy(LPathSrc, LPathDst, true);
 		            CopyCSSFiles();
 		            LPathSrc = System.IO.Path.Combine(LPath, "dot_trans.gif");
 		            LPathDst = System.IO.Path.Combine(Path.GetDirectoryName(m_DocumentXMLFilename), "dot_trans.gif");
-		            if(!Lra_Functions.Lra_Functions.IsFileInUse(LPathDst))
+		            if(!Lra_Functions.Units.Lra_Functions.IsFileInUse(LPathDst))
 			            File.Copy(LPathSrc, LPathDst, true);
 	            }
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopyDependentFiles has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopyDependentFiles has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsHTMLFormatter.CopyDependentFiles(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsHTMLFormatter.CopyDependentFiles(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsHTMLFormatter.CopyDependentFiles terminated abnormally.", e);
             }
         }
@@ -98,10 +99,10 @@ namespace SLAResultsHTMLFormatter
             int i, MaxLoopCount;
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopySLALeds has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopySLALeds has started");
 
                 DirectoryInfo directoryInfo;
-                String LHTML_path = Lra_Functions.Lra_Functions.GetHTMLDirectoryPath();
+                String LHTML_path = Lra_Functions.Units.Lra_Functions.GetHTMLDirectoryPath();
                 directoryInfo = new System.IO.DirectoryInfo(LHTML_path);
                 // Every file in the HTML folder whose name starts with led_ is copied, whatever
                 // its extension.
@@ -111,15 +112,15 @@ namespace SLAResultsHTMLFormatter
                 {
                     String LPathSrc = files[i].FullName;
                     String LPathDst = System.IO.Path.Combine(Path.GetDirectoryName(m_DocumentXMLFilename), files[i].Name);
-                    if (!Lra_Functions.Lra_Functions.IsFileInUse(LPathDst))
+                    if (!Lra_Functions.Units.Lra_Functions.IsFileInUse(LPathDst))
                         File.Copy(LPathSrc, LPathDst, true);
                 }
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopySLALeds has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopySLALeds has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsHTMLFormatter.CopySLALeds(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsHTMLFormatter.CopySLALeds(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsHTMLFormatter.CopySLALeds terminated abnormally.", e);
             }
         }
@@ -129,31 +130,31 @@ namespace SLAResultsHTMLFormatter
 
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopyCSSFiles has started");
-                String LHTML_path = Lra_Functions.Lra_Functions.GetHTMLDirectoryPath();
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopyCSSFiles has started");
+                String LHTML_path = Lra_Functions.Units.Lra_Functions.GetHTMLDirectoryPath();
                 //Copy The General Property:
                 String LPathSrc = System.IO.Path.Combine(LHTML_path, "AnalysisGeneral_Properties.css");
                 String LPathDst = System.IO.Path.Combine(Path.GetDirectoryName(m_DocumentXMLFilename), "AnalysisGeneral_Properties.css");
-                if (!Lra_Functions.Lra_Functions.IsFileInUse(LPathDst))
+                if (!Lra_Functions.Units.Lra_Functions.IsFileInUse(LPathDst))
                     File.Copy(LPathSrc, LPathDst, true);
                 //Copy The Word Property:
                 LPathSrc = System.IO.Path.Combine(LHTML_path, "AnalysisWord_Properties.css");
                 LPathDst = System.IO.Path.Combine(Path.GetDirectoryName(m_DocumentXMLFilename), "AnalysisWord_Properties.css");
-                if (!Lra_Functions.Lra_Functions.IsFileInUse(LPathDst))
+                if (!Lra_Functions.Units.Lra_Functions.IsFileInUse(LPathDst))
                     File.Copy(LPathSrc, LPathDst, true);
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.CopyCSSFiles has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.CopyCSSFiles has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsHTMLFormatter.CopyCSSFiles(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsHTMLFormatter.CopyCSSFiles(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsHTMLFormatter.CopyCSSFiles terminated abnormally.", e);
             }
         }
 
         protected internal TPCLoggerSingleton GetLogger()
         {
-            TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.C_LOGGER_SLA_SERV_CLSID, "Analysis");
+            TPCLoggerSingleton Result = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             return Result;
         }
 
@@ -169,13 +170,13 @@ namespace SLAResultsHTMLFormatter
             XslTransform LXSLTransform;
             try
             {
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.GetDocumentAsHTML has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.GetDocumentAsHTML has started");
 
                 // Checked before copying so that no files are copied when there is no document to
                 // transform.
                 if (DocumentXMLFilename == null || DocumentXMLFilename == "")
                 {
-                    throw new TSLAException(SLAConstants.SLAConstants.SLA_RESULTS_DOCUMENT_FILE_NOT_SET);
+                    throw new TSLAException(SLAConstants.Units.SLAConstants.SLA_RESULTS_DOCUMENT_FILE_NOT_SET);
                 }
 
                 // Supporting files are copied before the transform, so they are in place even if
@@ -213,11 +214,11 @@ namespace SLAResultsHTMLFormatter
                     LXMLDocumentStream.Close();
                 }
 
-                Logger.Log(LogLevel.logINFO, "TSLAResultsHTMLFormatter.GetDocumentAsHTML has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogInfo, "TSLAResultsHTMLFormatter.GetDocumentAsHTML has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(LogLevel.logERROR, "Exception encountered within TSLAResultsHTMLFormatter.GetDocumentAsHTML(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within TSLAResultsHTMLFormatter.GetDocumentAsHTML(). Throwing TSLAException.", e);
                 throw new TSLAException("TSLAResultsHTMLFormatter.GetDocumentAsHTML terminated abnormally.", e);
             }
         }

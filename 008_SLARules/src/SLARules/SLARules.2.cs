@@ -25,7 +25,7 @@ namespace SLARules
     /// Settings come from the Value, Percentage and SubMeasurement XML elements.
     /// </summary>
     [Serializable]
-    public class SLAPercentileRuleDef : SLARuleDef, ISLAPercentileRuleDef, ISupportSubMeasurement
+    public partial class SLAPercentileRuleDef : SLARuleDef, ISLAPercentileRuleDef, ISupportSubMeasurement
     {
         internal string FSubMsrName;
         internal double FGoalValue;
@@ -45,7 +45,7 @@ namespace SLARules
             try
             {
                 // Enter the method
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLAPercentileRuleDef.InitData has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleDef.InitData has started");
 
                 // Get the rule data to store the data calculated
                 SimpleRuleData l_SimpleRuleData = ruleDataObject as SimpleRuleData;
@@ -62,7 +62,7 @@ namespace SLARules
                 {
                     string l_ErrMsg =
                         "There is no data for ransaction Response Time (Percentile) graph. The percentile based SLA cannot be calculated.";
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF, "Throwing TSLAException. " + l_ErrMsg);
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException. " + l_ErrMsg);
                     throw new TSLAException(l_ErrMsg);
                 }
 
@@ -81,7 +81,7 @@ namespace SLARules
                         int l_YValueIndex = l_SeriesInfo.SeriesList[0].LocateXVal(Percentage);
 
                         // Calculate real value
-                        l_SimpleRuleData.RealValue = l_SeriesInfo.SeriesList[0].GetValues(TLra_ValuesTypes.Lra_YValue)
+                        l_SimpleRuleData.RealValue = l_SeriesInfo.SeriesList[0].GetValues(TLra_ValuesTypes.vtYValues)
                             [l_YValueIndex];
                     }
                     else
@@ -90,7 +90,7 @@ namespace SLARules
                             SysUtils.Format(
                                 "There are several percentile transactions found. The transaction name: %s.",
                                 new object[] {SubMsrName});
-                        Logger.Log(RCW_PCLogger.LogLevel.BRIEF, "Throwing TSLAException. " + l_ErrMsg);
+                        Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException. " + l_ErrMsg);
                         throw new TSLAException(SysUtils.Format(
                                                     "There are several percentile transactions found. The transaction name: %s.",
                                                     new object[] {SubMsrName}));
@@ -104,11 +104,11 @@ namespace SLARules
                 }
 
                 // Log the end of the function
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLAPercentileRuleDef.InitData has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleDef.InitData has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLAPercentileRuleDef.InitData(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLAPercentileRuleDef.InitData terminated abnormally.", e);
             }
@@ -123,7 +123,7 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.UpdateRuleDefinition has started");
 
                 // The base definition is read first; a failure there aborts before any field of
@@ -139,7 +139,7 @@ namespace SLARules
                 }
                 catch (Exception)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError,
                         "Throwing TSLAException. " +
                         SysUtils.Format(
                             "Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition",
@@ -159,7 +159,7 @@ namespace SLARules
                 }
                 catch (Exception)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError,
                         "Throwing TSLAException. " +
                         SysUtils.Format(
                             "Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition",
@@ -174,12 +174,12 @@ namespace SLARules
                 SubMsrName = ruleDef["SubMeasurement"].InnerText;
 
                 // Log the end of the function
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.UpdateRuleDefinition has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLAPercentileRuleDef.UpdateRuleDefinition(). Throwing TSLAException.",
                     e);
                 throw new SLAExceptions.TSLAException("SLAPercentileRuleDef.UpdateRuleDefinition terminated abnormally.",
@@ -193,7 +193,7 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.CreateRuleData has started");
                 // The data object is created here so InitData always receives the SimpleRuleData
                 // it expects.
@@ -201,14 +201,14 @@ namespace SLARules
 
                 // init the object
                 InitData(Result, filter, dataProvider, trackingPeriodValueInSec);
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.CreateRuleData has started");
 
                 return Result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLAPercentileRuleDef.CreateRuleData(). Throwing TSLAException.",
                     e);
                 throw new SLAExceptions.TSLAException("SLAPercentileRuleDef.CreateRuleData terminated abnormally.", e);
@@ -225,7 +225,7 @@ namespace SLARules
 
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLAPercentileRuleDef.Clone has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleDef.Clone has started");
 
                 // create the object
                 l_Result = new SLAPercentileRuleDef();
@@ -233,13 +233,13 @@ namespace SLARules
                 // assign to object
                 l_Result.Assign(this);
 
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLAPercentileRuleDef.Clone has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAPercentileRuleDef.Clone has ended");
 
                 return l_Result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLASimpleRuleDef.Clone(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLAPercentileRuleDef.Clone terminated abnormally.", e);
             }
@@ -249,7 +249,7 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.Assign has started");
 
                 // The base copy runs before the null and type checks, so a definition of another
@@ -259,7 +259,7 @@ namespace SLARules
 
                 if (ruleDef == null)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                         "SLAPercentileRuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.");
                     return;
                 }
@@ -268,7 +268,7 @@ namespace SLARules
                 // no exception.
                 if (!(ruleDef is SLAPercentileRuleDef))
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError,
                         "SLASimpleRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. Mismatch detected between the supplied and the expected definition type. Exiting the function.");
                     return;
                 }
@@ -279,12 +279,12 @@ namespace SLARules
                 GoalValue = l_SLAPercentileRuleDef.GoalValue;
                 Percentage = l_SLAPercentileRuleDef.Percentage;
 
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLAPercentileRuleDef.Assign has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLAPercentileRuleDef.Assign(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLAPercentileRuleDef.Assign terminated abnormally.", e);
             }
@@ -376,7 +376,7 @@ namespace SLARules
     /// thresholds container that is validated against that criteria.
     /// </summary>
     [Serializable]
-    public class SLALoadRuleDef : SLARuleDefWithCalcDirection
+    public partial class SLALoadRuleDef : SLARuleDefWithCalcDirection
     {
         protected internal string m_CriteriaMeasurement;
         protected internal string m_CriteriaUIName;
@@ -391,7 +391,7 @@ namespace SLARules
             try
             {
                 // Log the function
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLALoadRuleDef.InitData has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLALoadRuleDef.InitData has started");
 
                 // get the time duration for this chart
                 int l_StartTimeInSec = 0;
@@ -419,7 +419,7 @@ namespace SLARules
                     // this is the case when both pre and post exist and the rule uses the Criteria and of them has no results for the time
                     if (e.GetBaseException() is LraChartData.ELra_NoDataException)
                     {
-                        Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                        Logger.Log(RCW_PCLogger.LogLevel.LogError,
                             "Exception of type ELra_NoDataException encountered within SLALoadRuleDef.InitData() while trying to get data for the primary measurement. This exception is valid. setting the NoData flag to true and exiting the function.",
                             e);
                         (ruleDataObject as SimpleLoadRuleData).m_NoDataFlag = true;
@@ -451,11 +451,11 @@ namespace SLARules
                     LraChartData.TLra_ChartData;
 
                 // Log the end of the function
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLALoadRuleDef.InitData has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLALoadRuleDef.InitData has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLALoadRuleDef.InitData(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleDef.InitData terminated abnormally.", e);
             }
@@ -474,7 +474,7 @@ namespace SLARules
                 try
                 {
                     // Log the function
-                    Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                         "SLARuleDef.ExtractCriteriaUIName started for criteria " + criteriaName);
 
                     // Create the ini file for the measurements UI names file
@@ -490,12 +490,12 @@ namespace SLARules
                     Result = l_UIName;
 
                     // Log the function
-                    Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                         "SLARuleDef.ExtractCriteriaUIName has started for measurement " + criteriaName);
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError,
                         "Exception encountered within SLARuleDef.ExtractCriteriaUIName(). Throwing TSLAException.", e);
                     throw new SLAExceptions.TSLAException("SLARuleDef.ExtractCriteriaUIName terminated abnormally.", e);
                 }
@@ -539,7 +539,7 @@ namespace SLARules
             try
             {
                 // update the base structure
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLASimpleLoadRuleDef.UpdateRuleDefinition has started");
                 base.UpdateRuleDefinition(ruleDef);
                 // update this structure
@@ -552,12 +552,12 @@ namespace SLARules
                 // check the threshold container for validity
                 m_ThresholdsContainer.ValidateThresholdsContainer(m_CriteriaMeasurement);
                 // Log the end of the funcion
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLASimpleLoadRuleDef.UpdateRuleDefinition has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLASimpleLoadRuleDef.UpdateRuleDefinition(). Throwing TSLAException.",
                     e);
                 throw new SLAExceptions.TSLAException(
@@ -570,20 +570,20 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLALoadRuleDef.CreateRuleData has started");
                 // SimpleLoadRuleData is required because InitData sets its no-data flag through a
                 // cast.
                 ISLARuleData Result = new SimpleLoadRuleData();
                 // init the object
                 InitData(Result, filter, dataProvider, trackingPeriodValueInSec);
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLALoadRuleDef.CreateRuleData has ended");
                 return Result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLALoadRuleDef.CreateRuleData. Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleDef.CreateRuleData terminated abnormally.", e);
             }
@@ -607,18 +607,18 @@ namespace SLARules
             try
             {
                 // Log the function start
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLALoadRuleDef.Clone has started");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLALoadRuleDef.Clone has started");
                 // Create a copy of the object
                 l_RuleDef = new SLALoadRuleDef();
                 l_RuleDef.Assign(this);
                 // return the result
                 ISLARuleDef Result = l_RuleDef;
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE, "SLALoadRuleDef.Clone has ended");
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLALoadRuleDef.Clone has ended");
                 return Result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLALoadRuleDef.Clone(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleDef.Clone terminated abnormally.", e);
             }
@@ -629,7 +629,7 @@ namespace SLARules
             try
             {
                 // Log the function start
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLALoadRuleDef.Assign has started");
 
                 // assign the base data
@@ -639,14 +639,14 @@ namespace SLARules
 
                 if (ruleDef == null)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                         "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.");
                     return;
                 }
 
                 if (!(ruleDef is SLALoadRuleDef))
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError,
                         "SLALoadRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. Mismatch detected between the supplied and the expected definition type. Exiting the function.");
                     return;
                 }
@@ -669,12 +669,12 @@ namespace SLARules
                 }
 
                 // Log the function end
-                Logger.Log(RCW_PCLogger.LogLevel.CONCISE,
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug,
                     "SLALoadRuleDef.Assign has ended");
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.BRIEF,
+                Logger.Log(RCW_PCLogger.LogLevel.LogError,
                     "Exception encountered within SLALoadRuleDef.Assign(). Throwing TSLAException.", e);
                 throw new SLAExceptions.TSLAException("SLALoadRuleDef.Assign terminated abnormally.", e);
             }
@@ -686,7 +686,7 @@ namespace SLARules
     /// NonSerialized, so after deserialization they are null and only the integer fields remain.
     /// </summary>
     [Serializable]
-    public class LoadRuleData : ISLARuleData
+    public partial class LoadRuleData : ISLARuleData
     {
         // Data members
         protected internal int m_TrackingPeriodInSec;
@@ -706,7 +706,7 @@ namespace SLARules
         protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger()
         {
             PCLoggerFactory.TPCLoggerSingleton Result =
-                PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.LOG_CATEGORY_PC, "Analysis");
+                PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 
             return Result;
         }
@@ -805,7 +805,7 @@ namespace SLARules
     /// time fields were filled.
     /// </summary>
     [Serializable]
-    public class SimpleLoadRuleData : LoadRuleData
+    public partial class SimpleLoadRuleData : LoadRuleData
     {
         internal bool m_NoDataFlag;
         public SimpleLoadRuleData()

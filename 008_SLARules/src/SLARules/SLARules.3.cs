@@ -14,7 +14,7 @@ namespace SLARules
 
 
 [Serializable()]
-public class SLASimpleLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef
+public partial class SLASimpleLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef
 	{
 		   
 	/// <summary>
@@ -31,15 +31,15 @@ public class SLASimpleLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef
 	{
 		SLASimpleLoadRuleDef result;
 		try {
-		      Logger.Log (LogLevel.DEBUG, "SLASimpleLoadRuleDef.Clone has started");
+		      Logger.Log (LogLevel.LogDebug, "SLASimpleLoadRuleDef.Clone has started");
 		  
 		      result = new SLASimpleLoadRuleDef();
 		      result.Assign (this);
-		      Logger.Log (LogLevel.DEBUG, "SLASimpleLoadRuleDef.Clone has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLASimpleLoadRuleDef.Clone has ended");
 	
 		      return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLASimpleLoadRuleDef.Clone(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLASimpleLoadRuleDef.Clone(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLASimpleLoadRuleDef.Clone terminated abnormally.", E);
 		}
 	}
@@ -53,14 +53,14 @@ public class SLASimpleLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef
 	/// <param name="ruleDef">The source object from which values are retrieved.</param>
 	{
 		try {
-		  Logger.Log (LogLevel.DEBUG, "SLASimpleLoadRuleDef.Assign has started");
+		  Logger.Log (LogLevel.LogDebug, "SLASimpleLoadRuleDef.Assign has started");
 		  
 		  base.Assign (ruleDef);
 
-		  Logger.Log (LogLevel.DEBUG, "SLASimpleLoadRuleDef.Assign has ended");
+		  Logger.Log (LogLevel.LogDebug, "SLASimpleLoadRuleDef.Assign has ended");
 	
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLASimpleLoadRuleDef.Assign(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLASimpleLoadRuleDef.Assign(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLASimpleLoadRuleDef.Assign terminated abnormally.", E);
 		}
 	}
@@ -96,7 +96,7 @@ public class SLASimpleLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef
 /// copied by Assign, and used to select the chart data.
 /// </summary>
 [Serializable()]
-public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportSubMeasurement
+public partial class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportSubMeasurement
 	{
 		internal string m_SubMeasurement;
 		   
@@ -118,7 +118,7 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	/// <param name="trackingPeriodValueInSec">time tracking period in seconds</param>
 	{
 		try {
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.InitData has started");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.InitData has started");
 		
 		  // first so SLA will have a time tracking period (TTP) from the first second
 		  (ruleDataObject as LoadRuleData).TrackingPeriodInSec = trackingPeriodValueInSec;
@@ -149,10 +149,10 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	      // set submeasure name to internally used RuleData object
 	      (ruleDataObject as ComplexLoadRuleData).m_SubMsrName = m_SubMeasurement;
 
-		 Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.InitData has ended");
+		 Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.InitData has ended");
 	
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLAComplexLoadRuleDef.InitData(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLAComplexLoadRuleDef.InitData(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLAComplexLoadRuleDef.InitData terminated abnormally.", E);
 		}
 	}    
@@ -202,14 +202,14 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	/// <param name="ruleDef">The definition document of this spoecific rule</param>
 	{
 		try {
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.UpdateRuleDefinition has started");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.UpdateRuleDefinition has started");
 		  
 		  base.UpdateRuleDefinition (ruleDef);
 		  m_SubMeasurement = ruleDef["SubMeasurement"].InnerText;
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.UpdateRuleDefinition has ended");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.UpdateRuleDefinition has ended");
 		  
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLAComplexLoadRuleDef.UpdateRuleDefinition(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLAComplexLoadRuleDef.UpdateRuleDefinition(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLAComplexLoadRuleDef.UpdateRuleDefinition terminated abnormally.", E);
 		}
 	}
@@ -233,18 +233,18 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	{
 		ISLARuleData result;
 		try {
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.CreateRuleData has started");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.CreateRuleData has started");
 
 		  ISLARuleData tempObject = new ComplexLoadRuleData();
 		  InitData (tempObject, filter, dataProvider, trackingPeriodValueInSec);
 
 		  result = tempObject;
 	
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.CreateRuleData has ended");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.CreateRuleData has ended");
 			
 		  return result;
 		} catch (Exception E) {
-		  Logger.Log (LogLevel.ERROR, "Exception encountered within SLAComplexLoadRuleDef.CreateRuleData(). Throwing TSLAException.", E);
+		  Logger.Log (LogLevel.LogError, "Exception encountered within SLAComplexLoadRuleDef.CreateRuleData(). Throwing TSLAException.", E);
 		  throw new TSLAException ("SLAComplexLoadRuleDef.CreateRuleData terminated abnormally.", E);
 		}
 	}
@@ -265,15 +265,15 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	{
 		SLAComplexLoadRuleDef result;
 		try {
-		      Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.Clone has started");
+		      Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.Clone has started");
 		  
 		      result = new SLAComplexLoadRuleDef();
 		      result.Assign (this);
-		      Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.Clone has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.Clone has ended");
 	
 		      return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLAComplexLoadRuleDef.Clone(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLAComplexLoadRuleDef.Clone(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLAComplexLoadRuleDef.Clone terminated abnormally.", E);
 		}
 	}
@@ -293,7 +293,7 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 	/// <param name="ruleDef">The source object from which values are retrieved.</param>
 	{
 		try {
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.Assign has started");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.Assign has started");
 		  
 		  base.Assign (ruleDef);
 
@@ -301,23 +301,23 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 		  // source.
 		  if (ruleDef == null)
 		  {
-		    Logger.Log (LogLevel.DEBUG, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.");
+		    Logger.Log (LogLevel.LogDebug, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.");
 		    return; // perform only the parent class's Assign functionality
 		  }
 
 		  // make sure object is of correct type
 		  if (!(ruleDef is SLAComplexLoadRuleDef ))
 		  {
-		    Logger.Log (LogLevel.ERROR, "SLAComplexLoadRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. Mismatch detected between the supplied and the expected definition type. Exiting the function.");
+		    Logger.Log (LogLevel.LogError, "SLAComplexLoadRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. Mismatch detected between the supplied and the expected definition type. Exiting the function.");
 		    return;
 		  }
 
 		  m_SubMeasurement  = (ruleDef as SLAComplexLoadRuleDef).m_SubMeasurement;
 
-		  Logger.Log (LogLevel.DEBUG, "SLAComplexLoadRuleDef.Assign has ended");
+		  Logger.Log (LogLevel.LogDebug, "SLAComplexLoadRuleDef.Assign has ended");
 	
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLAComplexLoadRuleDef.Assign(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLAComplexLoadRuleDef.Assign(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLAComplexLoadRuleDef.Assign terminated abnormally.", E);
 		}
 	}
@@ -353,7 +353,7 @@ public class SLAComplexLoadRuleDef  : SLALoadRuleDef, ISLALoadRuleDef, ISupportS
 /// SLAComplexLoadRuleDef.InitData.
 /// </summary>
 [Serializable()]
-public class ComplexLoadRuleData  : LoadRuleData
+public partial class ComplexLoadRuleData  : LoadRuleData
 	{
 		internal string m_SubMsrName;
 		   
@@ -372,7 +372,7 @@ public class ComplexLoadRuleData  : LoadRuleData
 
 
 [Serializable()]
-public class SLASimpleRuleResult  
+public partial class SLASimpleRuleResult  
 	: 
 	ISLARuleResult
 	, 
@@ -393,7 +393,7 @@ public class SLASimpleRuleResult
 	/// </summary>
 	/// <returns>An instance reference to the TPCLogger singleton</returns>
 	{
-		PCLoggerFactory.TPCLoggerSingleton result = PCLoggerFactory.TPCLoggerSingleton.GetInstance (PCLoggerFactory.TPCLoggerSingleton.TLogSource.Analysis, "Analysis");
+		PCLoggerFactory.TPCLoggerSingleton result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 	      return result;
 	}
 
@@ -501,17 +501,17 @@ public class SLASimpleRuleResult
 	{
 		SLASimpleRuleResult result;
 		try {
-		      Logger.Log (LogLevel.DEBUG, "SLASimpleRuleResult.Clone has started");
+		      Logger.Log (LogLevel.LogDebug, "SLASimpleRuleResult.Clone has started");
 		  
 		      result = new SLASimpleRuleResult();
 		      result.Status = m_Status;
 		      result.RealValue = m_RealValue;
 		      result.GoalValue = m_GoalValue;
-		      Logger.Log (LogLevel.DEBUG, "SLASimpleRuleResult.Clone has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLASimpleRuleResult.Clone has ended");
 	
 		      return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLASimpleRuleResult.Clone(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLASimpleRuleResult.Clone(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLASimpleRuleResult.Clone terminated abnormally.", E);
 		}
 	}
@@ -520,7 +520,7 @@ public class SLASimpleRuleResult
 
 
 [Serializable()]
-public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
+public partial class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 	{
 		internal System.Collections.ArrayList m_TimeRangeCollection;
 		   
@@ -546,7 +546,7 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 	/// </summary>
 	/// <returns>An instance reference to the TPCLogger singleton</returns>
 	{
-		PCLoggerFactory.TPCLoggerSingleton result = PCLoggerFactory.TPCLoggerSingleton.GetInstance (PCLoggerFactory.TPCLoggerSingleton.TLogSource.Analysis, "Analysis");
+		PCLoggerFactory.TPCLoggerSingleton result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 	      return result;
 	}
 	
@@ -721,14 +721,14 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 	{
 		try {
 			double result = 0;
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.GetRangedActualResult has started");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.GetRangedActualResult has started");
 	
 			int count = 0;
 			// Throws if TimeRangeCollection is null; the resulting exception is wrapped as a
 			// TSLAException below. An empty collection gives count 0 and the -1 result.
 			foreach (TimeRangeRecord r in TimeRangeCollection)
 			{
-			  if (r.Status == TRulesStatusEnum.CRStatus_NoData)
+			  if (r.Status == TRulesStatusEnum.rsNoData)
 			    continue;
 
 			  // A LoadValue of -1 is counted whatever range is asked for, so such records are part
@@ -748,16 +748,16 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 
 			if (count == 0)
 			  {
-	          Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.GetRangedActualResult has not found any buckets with values, returning no data");
+	          Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.GetRangedActualResult has not found any buckets with values, returning no data");
 				return -1;
 			  }
 			// count is at least 1 here, so the division is always by a positive count.
 			result = result / count;
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.GetRangedActualResult has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.GetRangedActualResult has ended");
 	
 			return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLALoadRuleResult.GetRangedActualResult(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLALoadRuleResult.GetRangedActualResult(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLALoadRuleResult.GetRangedActualResult terminated abnormally.", E);
 		}
 	}
@@ -776,12 +776,12 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 	{
 		try {
 			TRulesStatusEnum result;
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.GetStatus has started");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.GetStatus has started");
 	
 			// This early return skips the "ended" debug log.
 			if (m_TimeRangeCollection == null || m_TimeRangeCollection.Count <= 0)
 			  {
-				return TRulesStatusEnum.CRStatus_NoData;
+				return TRulesStatusEnum.rsNoData;
 			  }
 
 			// at least one time key on a tracking period is in alert -> rule - > second condition alert
@@ -792,26 +792,26 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 
 			  // Returns as soon as the first Alert is found, so the records after it are not
 			  // inspected.
-			  if (lvlStatus == TRulesStatusEnum.CRStatus_Alert)
+			  if (lvlStatus == TRulesStatusEnum.rsFail)
 			  {
-				  result = TRulesStatusEnum.CRStatus_Alert;
+				  result = TRulesStatusEnum.rsFail;
 				  return result;
 			  }
 			  else
-			  if (lvlStatus == TRulesStatusEnum.CRStatus_OK)
+			  if (lvlStatus == TRulesStatusEnum.rsPass)
 			    hasOkStatus = true;
 			}
 
 			if (hasOkStatus)
-			  result = TRulesStatusEnum.CRStatus_OK;
+			  result = TRulesStatusEnum.rsPass;
 			else
-			  result = TRulesStatusEnum.CRStatus_NoData;
+			  result = TRulesStatusEnum.rsNoData;
 
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.GetStatus has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.GetStatus has ended");
 	
 			return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLALoadRuleResult.GetStatus(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLALoadRuleResult.GetStatus(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLALoadRuleResult.GetStatus terminated abnormally.", E);
 		}
 	}
@@ -834,17 +834,17 @@ public class SLALoadRuleResult  : ISLARuleResult, ISLALoadRuleResult
 		SLALoadRuleResult result;
 
 		try {
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.Clone has started");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.Clone has started");
 		  
 		      result = new SLALoadRuleResult();
 		      result.TimeRangeCollection = new System.Collections.ArrayList((System.Collections.ICollection)m_TimeRangeCollection);
 		      result.ActualChartData = new LraChartData.TLra_SingleChartData (m_ActualChartData);
 		      result.ExpectedChartData = new LraChartData.TLra_SingleChartData (m_ExpectedChartData);
-		      Logger.Log (LogLevel.DEBUG, "SLALoadRuleResult.Clone has ended");
+		      Logger.Log (LogLevel.LogDebug, "SLALoadRuleResult.Clone has ended");
 	
 		      return result;
 		} catch (Exception E) {
-		      Logger.Log (LogLevel.ERROR, "Exception encountered within SLALoadRuleResult.Clone(). Throwing TSLAException.", E);
+		      Logger.Log (LogLevel.LogError, "Exception encountered within SLALoadRuleResult.Clone(). Throwing TSLAException.", E);
 			throw new TSLAException ("SLALoadRuleResult.Clone terminated abnormally.", E);
 		}
 	}

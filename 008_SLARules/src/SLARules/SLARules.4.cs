@@ -10,7 +10,7 @@ namespace SLARules
 	namespace Units
 	{
 		[Borland.Vcl.TRunTimeInfoAttribute("682A8DE000000B81N101SLARules@16/TimeRangeRecord@113/SLARuleInfo@156/")]
-		sealed class SLARules
+		sealed partial class SLARules
 		{
 		}
 	}
@@ -142,6 +142,12 @@ namespace SLARules
 		public double GetExpectedValue()
 		{ double __result = default(double); __result = ExpectedValue; return __result; }
 
+		/// <summary>Class reference of TimeRangeRecord (its metaclass).</summary>
+		public class MetaClass : Borland.Delphi.TClass
+		{
+			public static readonly MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(TimeRangeRecord).TypeHandle; }
+		}
 		#region Delphi Constructors and Destructors
 		public void Free()
 		{
@@ -149,43 +155,43 @@ namespace SLARules
 		}
 		#endregion Delphi Constructors and Destructors
 		#region Delphi Class Methods
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string ClassName(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[TMethod(4u)]
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Type ClassInfo(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[TMethod(4u)]
+		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -215,7 +221,7 @@ namespace SLARules
 		{
 			PCLoggerFactory.TPCLoggerSingleton Result = null;
 
-			Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.__n731815f4e501484fa5d20a79.__nb235c1e93c71e7796b98d39c, "Analysis");
+			Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			return Result;
 		}
 
@@ -307,23 +313,23 @@ namespace SLARules
 
 			try
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleInfo.GetType has started", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleInfo.GetType has started", "", -1);
 				// A missing definition is a precondition failure. It is thrown inside the try
 				// block, so the catch wraps it once more, giving one TSLAException nested inside
 				// another.
 				if (m_RuleDef == null)
 				{
-					Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Throwing TSLAException. " + SysUtils.Format("Cannot retrieve rule type. precondition violated <m_RuleDef = nil>. Rule Id is: %s", new object[]{m_strId}), "", -1);
-					throw new SLAExceptions.TSLAException(SysUtils.Format(Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(SLAConstants.Units.SLAConstants)), "SLAConstants:SLA_RULE_NOT_DEFINED"), new object[]{m_strId}));
+					Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException. " + SysUtils.Format("Cannot retrieve rule type. precondition violated <m_RuleDef = nil>. Rule Id is: %s", new object[]{m_strId}), "", -1);
+					throw new SLAExceptions.TSLAException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString((typeof(SLAConstants.Units.SLAConstants)), "SLAConstants:SLA_RULE_NOT_DEFINED"), new object[]{m_strId}));
 				}
 
 				Result = m_RuleDef.GetType();
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleInfo.GetType has ended", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleInfo.GetType has ended", "", -1);
 			}
 			catch (Exception __exception_e)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __exception_e; X = __exception_e;
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Exception encountered within SLARuleInfo.GetType()." + " Throwing TSLAException.", X);
+				Borland.Delphi.Units.System.ExceptObject = __exception_e; X = __exception_e;
+				Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleInfo.GetType()." + " Throwing TSLAException.", X);
 				throw new SLAExceptions.TSLAException("SLARuleInfo.GetType terminated abnormally.", X);
 			}
 
@@ -340,10 +346,10 @@ namespace SLARules
 
 			try
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleInfo.Clear has started", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleInfo.Clear has started", "", -1);
 				if (!onlyData)
 				{
-					Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleInfo.Clear: Cleaning definitions as well", "", -1);
+					Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleInfo.Clear: Cleaning definitions as well", "", -1);
 					// FreeAndNil needs a ref object, so the field goes through a temporary object
 					// variable and is cast back. After the call the field holds whatever the
 					// temporary was left with, which is null once FreeAndNil has run.
@@ -370,12 +376,12 @@ namespace SLARules
 					m_IsValid = false;
 				}
 
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_DEBUG, "SLARuleInfo.Clear has ended", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleInfo.Clear has ended", "", -1);
 			}
 			catch (Exception __exception_e)
 			{
-				Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = __exception_e; X = __exception_e;
-				Logger.Log(RCW_PCLogger.LogLevel.PCLOG_LEVEL_NORMAL, "Exception encountered within SLARuleInfo.Clear()." + " Throwing TSLAException.", X);
+				Borland.Delphi.Units.System.ExceptObject = __exception_e; X = __exception_e;
+				Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleInfo.Clear()." + " Throwing TSLAException.", X);
 				throw new SLAExceptions.TSLAException("SLARuleInfo.Clear terminated abnormally.", X);
 			}
 		}
@@ -435,6 +441,12 @@ namespace SLARules
 		public Exception GetPrimaryException()
 		{ Exception __result = default(Exception); __result = m_PrimaryException; return __result; }
 
+		/// <summary>Class reference of SLARuleInfo (its metaclass).</summary>
+		public class MetaClass : Borland.Delphi.TClass
+		{
+			public static readonly MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(SLARuleInfo).TypeHandle; }
+		}
 		#region Delphi Constructors and Destructors
 		public void Free()
 		{
@@ -442,43 +454,43 @@ namespace SLARules
 		}
 		#endregion Delphi Constructors and Destructors
 		#region Delphi Class Methods
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string ClassName(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassName(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		[return: TAliasType(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[TMethod(4u)]
+		[return: TAliasType(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Type ClassInfo(MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassInfo(Self);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
-		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		[TMethod(4u)]
+		public static new bool InheritsFrom(MetaClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethod(MethodKind.mkStaticMethod)]
+		[TMethod(4u)]
 		public static new string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -1,40 +1,32 @@
 using System;
 using System.Collections;
 using SLARulesInf;
-using SLALogger;
-using SLAConsts;
-
-using SLADataLayer;
 
 namespace SLARules{
 	/// <summary>
 	/// The derived rule definitions are [Serializable]; serializing them requires this base to stay
 	/// serializable as well.
 	/// </summary>
-	[Serializable]
-	public  abstract class SLARuleDef :
+	public abstract partial class SLARuleDef :
 		ISLARuleDef
 	{
 	} // of class SLARuleDef   
 
-	[Serializable]
-	public  abstract class SLARuleDefWithCalcDirection : SLARuleDef
+	public abstract partial class SLARuleDefWithCalcDirection : SLARuleDef
 	{
 	} // of class SLARuleDefWithCalcDirection
     
 
-	[Serializable]
-	public  class SLASimpleRuleDef : SLARuleDefWithCalcDirection,
+	public partial class SLASimpleRuleDef : SLARuleDefWithCalcDirection,
 		ISLASimpleRuleDef
 	{
-		public SLASimpleRuleDef() : base() {
+	public SLASimpleRuleDef() : base() {
 		}
 
 	} // of class SLASimpleRuleDef
 
 
-    [Serializable]
-	public  class SimpleRuleData :
+	public partial class SimpleRuleData :
 		ISLARuleData
 	{
 	} // of class SimpleRuleData
@@ -44,17 +36,15 @@ namespace SLARules{
 	/// Unlike the simple and load rules, percentile rules derive from SLARuleDef directly, not from
 	/// SLARuleDefWithCalcDirection.
 	/// </summary>
-	[Serializable]
-	public  class SLAPercentileRuleDef : SLARuleDef, ISLAPercentileRuleDef, ISupportSubMeasurement
+	public partial class SLAPercentileRuleDef : SLARuleDef, ISLAPercentileRuleDef, ISupportSubMeasurement
 	{
-		public SLAPercentileRuleDef() : base() {
+	public SLAPercentileRuleDef() : base() {
 		}
 
 	} // of class SLAPercentileRuleDef    
     
     
-	[Serializable]
-	public  class SLALoadRuleDef : SLARuleDefWithCalcDirection
+	public partial class SLALoadRuleDef : SLARuleDefWithCalcDirection
 	{
 	} // of class SLALoadRuleDef   
     
@@ -63,71 +53,46 @@ namespace SLARules{
 	/// Shared base of SimpleLoadRuleData and ComplexLoadRuleData, so either can be held as
 	/// ISLARuleData.
 	/// </summary>
-	[Serializable]
-	public  class LoadRuleData : ISLARuleData
+	public partial class LoadRuleData : ISLARuleData
 	{
 	} // of class LoadRuleData
     
     
-	[Serializable]
-	public  class SimpleLoadRuleData : LoadRuleData
+	public partial class SimpleLoadRuleData : LoadRuleData
 	{
 	} // of class SimpleLoadRuleData        
     
 
-	[Serializable]
-	public  class SLASimpleLoadRuleDef : SLALoadRuleDef, ISLALoadRuleDef
+	public partial class SLASimpleLoadRuleDef : SLALoadRuleDef, ISLALoadRuleDef
 	{
-		public SLASimpleLoadRuleDef() : base() {
+	public SLASimpleLoadRuleDef() : base() {
 		}
 	} // of class SLASimpleLoadRuleDef
 
-	[Serializable]
-	public  class SLAComplexLoadRuleDef : SLALoadRuleDef, ISLALoadRuleDef, ISupportSubMeasurement
+	public partial class SLAComplexLoadRuleDef : SLALoadRuleDef, ISLALoadRuleDef, ISupportSubMeasurement
 	{
-		public SLAComplexLoadRuleDef() : base() {
+	public SLAComplexLoadRuleDef() : base() {
 		}
 	} // of class SLAComplexLoadRuleDef    
     
 
-	[Serializable]
-	public  class ComplexLoadRuleData : LoadRuleData
+	public partial class ComplexLoadRuleData : LoadRuleData
 	{
 	} // of class ComplexLoadRuleData
     
-    [Serializable]
-	public  class SLASimpleRuleResult :
+	public partial class SLASimpleRuleResult :
 		ISLARuleResult, ISLASimpleRuleResult {
         
 	} // of class SLASimpleRuleResult  
     
-	[Serializable]
-	public  class SLALoadRuleResult :
+	public partial class SLALoadRuleResult :
 		ISLARuleResult, ISLALoadRuleResult {
         
 	} // of class SLALoadRuleResult
 
-	[Serializable]
-	public  class TimeRangeRecord : ITimeRangeRecord {
+	public partial class TimeRangeRecord : ITimeRangeRecord {
 	} // of class TimeRangeRecord
 
-	[Serializable]
-    public partial class SLARuleInfo : ISLARuleInfo {
-        /// <summary>
-        /// Both lists start empty rather than null.
-        /// </summary>
-        public SLARuleInfo() : base() {
-            this.pastCallTypes = new ArrayList();
-
-            this.excludedContainers = new ArrayList();
-        }
-
-        /// <summary>
-        /// Starts with the same empty lists as the parameterless constructor.
-        /// </summary>
-        public SLARuleInfo(ISLARuleDef ruleDef) : base() {
-            this.pastCallTypes = new ArrayList();
-            this.excludedContainers = new ArrayList();
-        }
+	public partial class SLARuleInfo : ISLARuleInfo {
     } // of class SLARuleInfo
 }

@@ -16,7 +16,7 @@ namespace SLARules
     /// defines how rule data is created and how rules are copied.
     /// </summary>
     [Serializable]
-    public abstract class SLARuleDef : ISLARuleDef
+    public abstract partial class SLARuleDef : ISLARuleDef
     {
         #region public members 
         internal string m_RuleUIName, m_RuleName, m_Measurement;
@@ -78,16 +78,16 @@ namespace SLARules
         {
             string result;
             try {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.GetType has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.GetType has started", "", -1);
                 string s = base.GetType().Name;
                 // Strips the last three characters of the runtime class name, so a class named
                 // "XRuleDef" gives "XRule"; a class name shorter than three characters makes
                 // Substring throw, which surfaces as a TSLAException.
                 result = s.Substring(0, s.Length-3);
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.GetType has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.GetType has ended", "", -1);
             }
             catch(Exception e){
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDef.GetType(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDef.GetType(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDef.GetType terminated abnormally.", e);
             }
             return result;
@@ -119,7 +119,7 @@ namespace SLARules
         /// </summary>
         protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger()
         {
-            return PCLoggerFactory.TPCLoggerSingleton.GetInstance("Analysis");
+            return PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
         
         internal string ExtractRuleUIName(string msrName)
@@ -127,20 +127,20 @@ namespace SLARules
             string result;
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.ExtractRuleUIName started for measurement " + msrName, "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.ExtractRuleUIName started for measurement " + msrName, "", -1);
                 // The ini file is read from disk on every call; a measurement without a section or
                 // without a UI_Name key yields an empty string rather than an error.
                 string slaFilePath = Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLA_Identifiers.ini");
                 MyIniFiles.TMyMemIniFile ini = new MyIniFiles.TMyMemIniFile(slaFilePath, false);
                 string ruleUIName = ini.ReadString(msrName, "UI_Name", "");
                 result = ruleUIName;
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.ExtractRuleUIName has started for measurement " + msrName, "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.ExtractRuleUIName has started for measurement " + msrName, "", -1);
 
                 return result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDef.ExtractRuleUIName(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDef.ExtractRuleUIName(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDef.ExtractRuleUIName terminated abnormally.", e);
             }
         }
@@ -151,23 +151,23 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.UpdateRuleDefinition has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.UpdateRuleDefinition has started", "", -1);
                 // Attributes["Name"] and ruleDef["Measurement"] return null when missing, so an
                 // absent Name attribute or Measurement element fails with NullReferenceException,
                 // reported as TSLAException.
                 m_RuleName = ruleDef.Attributes["Name"].Value;
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.UpdateRuleDefinition: Processing rule - " + this.m_RuleName, "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.UpdateRuleDefinition: Processing rule - " + this.m_RuleName, "", -1);
                 m_Measurement = ruleDef["Measurement"].InnerText;
 
                 // The UI name depends on the measurement, so it must be looked up after
                 // m_Measurement is set.
                 m_RuleUIName = this.ExtractRuleUIName(m_Measurement);
 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.UpdateRuleDefinition has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.UpdateRuleDefinition has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDef.UpdateRuleDefinition(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDef.UpdateRuleDefinition(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDef.UpdateRuleDefinition terminated abnormally.", e);
             }
         }
@@ -176,11 +176,11 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.Assign has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.Assign has started", "", -1);
 
                 if (ruleDef == null)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
                     return;
                 }
 
@@ -188,11 +188,11 @@ namespace SLARules
                 m_RuleUIName = ruleDef.RuleUIName;
                 m_Measurement = ruleDef.Measurement;
 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.Assign has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.Assign has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDef.Assign(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDef.Assign(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDef.Assign terminated abnormally.", e);
             }
         }
@@ -206,7 +206,7 @@ namespace SLARules
     /// fields.
     /// </summary>
     [Serializable]
-    public abstract class SLARuleDefWithCalcDirection : SLARuleDef
+    public abstract partial class SLARuleDefWithCalcDirection : SLARuleDef
     {
         #region public properties
         [System.ComponentModel.Browsable(false)]
@@ -222,17 +222,17 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDefWithCalcDirection.UpdateRuleDefinition has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDefWithCalcDirection.UpdateRuleDefinition has started", "", -1);
                 base.UpdateRuleDefinition(ruleDef);
                 // Enum.Parse is case sensitive here and throws on a missing CalcDirection element
                 // (null InnerText access) or on text that names no CalcDirectionEnum member;
                 // either becomes a TSLAException.
                 m_CalcDirection = (CalcDirectionEnum)Enum.Parse(typeof(CalcDirectionEnum), ruleDef["CalcDirection"].InnerText);
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDefWithCalcDirection.UpdateRuleDefinition has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDefWithCalcDirection.UpdateRuleDefinition has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDefWithCalcDirection.UpdateRuleDefinition(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDefWithCalcDirection.UpdateRuleDefinition(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDefWithCalcDirection.UpdateRuleDefinition terminated abnormally.", e);
             }
         }
@@ -241,11 +241,11 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDefWithCalcDirection.Assign has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDefWithCalcDirection.Assign has started", "", -1);
 
                 if (ruleDef == null)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDefWithCalcDirection.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDefWithCalcDirection.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
                     return;
                 }
 
@@ -255,11 +255,11 @@ namespace SLARules
                 // already copied, so the target is left half assigned.
                 m_CalcDirection = ((SLARuleDefWithCalcDirection)ruleDef).CalcDirection;
 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDefWithCalcDirection.Assign has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDefWithCalcDirection.Assign has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLARuleDefWithCalcDirection.Assign(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLARuleDefWithCalcDirection.Assign(). Throwing TSLAException.", e);
                 throw new TSLAException("SLARuleDefWithCalcDirection.Assign terminated abnormally.", e);
             }
         }
@@ -274,7 +274,7 @@ namespace SLARules
     /// Value element.
     /// </summary>
     [Serializable]
-    public class SLASimpleRuleDef : SLARuleDefWithCalcDirection, ISLASimpleRuleDef
+    public partial class SLASimpleRuleDef : SLARuleDefWithCalcDirection, ISLASimpleRuleDef
     {
         #region public members 
         internal double m_GoalValue;
@@ -287,13 +287,13 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.InitData has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.InitData has started", "", -1);
                 ((SimpleRuleData)ruleDataObject).RealValue = dataProvider.GetFixedValueByMsr(m_Measurement, filter, m_AggFunction);
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.InitData has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.InitData has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLASimpleRuleDef.InitData(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleDef.InitData(). Throwing TSLAException.", e);
                 throw new TSLAException("SLASimpleRuleDef.InitData terminated abnormally.", e);
             }
         }
@@ -325,7 +325,7 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.UpdateRuleDefinition has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.UpdateRuleDefinition has started", "", -1);
                 base.UpdateRuleDefinition(ruleDef);
                 m_AggFunction = (AggregationTypeEnum)Enum.Parse(typeof(AggregationTypeEnum), ruleDef["AggFunction"].InnerText);
                 try
@@ -336,16 +336,16 @@ namespace SLARules
                 }
                 catch (Exception e)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.llError, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format("Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition", new object[] { "Value", m_RuleName }), "", -1);
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format("Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition", new object[] { "Value", m_RuleName }), "", -1);
                     // The inner exception is not attached; the outer handler then wraps this
                     // TSLAException again, so the user-facing message ends up as the inner
                     // exception of the generic one.
                     throw new TSLAException(Borland.Vcl.Units.SysUtils.Format(SLAConstants.Units.SLAConstants.SLA_INVALID_NUMERIC_VALUE_PROVIDED, new object[] { "Value", m_RuleName })); 
                 }
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.UpdateRuleDefinition has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.UpdateRuleDefinition has ended", "", -1);
             }
             catch(Exception  e){
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLASimpleRuleDef.UpdateRuleDefinition(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleDef.UpdateRuleDefinition(). Throwing TSLAException.", e);
                 throw new TSLAException("SLASimpleRuleDef.UpdateRuleDefinition terminated abnormally.", e);
             }
         }
@@ -354,19 +354,19 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.CreateRuleData has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.CreateRuleData has started", "", -1);
 
                 ISLARuleData ruleData = new SimpleRuleData();
                 // InitData fills RealValue from the data provider, so any provider failure
                 // surfaces here wrapped twice, once by InitData and once by this method.
                 InitData(ruleData, filter, dataProvider, trackingPeriodValueInSec);
 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.CreateRuleData has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.CreateRuleData has started", "", -1);
                 return ruleData;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLASimpleRuleDef.CreateRuleData(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleDef.CreateRuleData(). Throwing TSLAException.", e);
                 throw new TSLAException("SLASimpleRuleDef.CreateRuleData terminated abnormally.", e);
             }
         }
@@ -390,17 +390,17 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.Clone has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.Clone has started", "", -1);
 
                 SLASimpleRuleDef result = new SLASimpleRuleDef();
                 result.Assign(this);
                 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.Clone has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.Clone has ended", "", -1);
                 return result;
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLASimpleRuleDef.Clone(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleDef.Clone(). Throwing TSLAException.", e);
                 throw new TSLAException("SLASimpleRuleDef.Clone terminated abnormally.", e);
             }
         }
@@ -409,7 +409,7 @@ namespace SLARules
         {
             try
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.Assign has started", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.Assign has started", "", -1);
 
                 // The base call runs first and does its own null check, so a null source returns
                 // before the type check below; a source of another SLARuleDefWithCalcDirection
@@ -419,7 +419,7 @@ namespace SLARules
 
                 if (ruleDef == null)
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
+                    Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLARuleDef.Assign: The suuplied rule definition is empty <nil>. exiting the assign procedure.", "", -1);
                     return;
                 }
 
@@ -427,7 +427,7 @@ namespace SLARules
                 // copy from a full one.
                 if (!(ruleDef is SLASimpleRuleDef))
                 {
-                    Logger.Log(RCW_PCLogger.LogLevel.llError, "SLASimpleRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. "
+                    Logger.Log(RCW_PCLogger.LogLevel.LogError, "SLASimpleRuleDef.Assign: Problem encountered while trying to assign SLA rule definition. "
            + "Mismatch detected between the supplied and the expected definition type. "
            + "Exiting the function.", "", -1);
                     return;
@@ -436,11 +436,11 @@ namespace SLARules
                 m_GoalValue = ((SLASimpleRuleDef)ruleDef).GoalValue;
                 m_AggFunction = ((SLASimpleRuleDef)ruleDef).AggFunction;
 
-                Logger.Log(RCW_PCLogger.LogLevel.llDebug, "SLASimpleRuleDef.Assign has ended", "", -1);
+                Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLASimpleRuleDef.Assign has ended", "", -1);
             }
             catch (Exception e)
             {
-                Logger.Log(RCW_PCLogger.LogLevel.llError, "Exception encountered within SLASimpleRuleDef.Assign(). Throwing TSLAException.", e);
+                Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleRuleDef.Assign(). Throwing TSLAException.", e);
                 throw new TSLAException("SLASimpleRuleDef.Assign terminated abnormally.", e);
             }
         }
@@ -453,7 +453,7 @@ namespace SLARules
     /// Holds the actual value fetched for a simple rule; RealValue stays 0 until InitData sets it.
     /// </summary>
     [Serializable]
-    public class SimpleRuleData : ISLARuleData
+    public partial class SimpleRuleData : ISLARuleData
     {
         #region public members 
         internal double m_RealValue;
@@ -476,7 +476,7 @@ namespace SLARules
 
         internal PCLoggerFactory.TPCLoggerSingleton GetLogger()
         {
-            return PCLoggerFactory.TPCLoggerSingleton.GetInstance("Analysis");
+            return PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
     }
     #endregion

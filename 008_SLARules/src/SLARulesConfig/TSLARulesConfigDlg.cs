@@ -118,9 +118,14 @@ namespace SLARulesConfig
             }
         }
 
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+
         public TSLARulesConfigDlg()
         {
-            m_pLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.TPCLoggerProtocol.pcpTCP, "Analysis");
+            m_pLogger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
         }
 
         internal string m_SLAConfigString;

@@ -14,7 +14,7 @@ using System.Xml;
 /// </summary>
 [TUnitName("SLAThresholds")]
 [Serializable()]
-public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
+public partial class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 {
 	/*{ Private fields }*/
 	internal Double m_StartLoadValue;
@@ -27,7 +27,7 @@ public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 		Double Result;
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThreshold.RetrieveBounderyValue has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThreshold.RetrieveBounderyValue has started", "", -1);
 			// This has to run before the numeric parse, or the infinity keywords would be rejected
 			// as invalid numbers.
 			if (valueStr == "PositiveInfinity")
@@ -49,17 +49,17 @@ public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 			}
 			catch (Exception E)
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format("Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition", new object[] { fieldStr, ruleName }), "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format("Cannot read %s field in rule %s. Expecting numeric value. Please check the rule definition", new object[] { fieldStr, ruleName }), "", -1);
 				throw new SLAExceptions.TSLAException(Borland.Vcl.Units.SysUtils.Format(SLAConstants.Units.SLAConstants.SLA_INVALID_NUMERIC_VALUE_PROVIDED, new object[] { fieldStr, ruleName }));
 			}
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThreshold.RetrieveBounderyValue has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThreshold.RetrieveBounderyValue has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			// The outer handler also wraps the TSLAException thrown above, so callers see it as
 			// the inner exception.
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThreshold.RetrieveBounderyValue(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThreshold.RetrieveBounderyValue(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThreshold.RetrieveBounderyValue terminated abnormally.", E);
 		};
 		return Result;
@@ -68,7 +68,7 @@ public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 	/*{ Protected declarations }*/
 	protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger()
 	{
-		PCLoggerFactory.TPCLoggerSingleton Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.PCLOGGER_INTERNAL, "Analysis");
+		PCLoggerFactory.TPCLoggerSingleton Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		return Result;
 	}
 
@@ -146,7 +146,7 @@ public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 	{
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThreshold.SetThresholdElement has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThreshold.SetThresholdElement has started", "", -1);
 			String StartLoadStr = ((thresholdNode["StartLoadValue"] as XmlElement)).InnerText;
 			m_StartLoadValue = RetrieveBounderyValue(ruleName, StartLoadStr, "StartLoadValue"); ;
 			String EndLoadStr = ((thresholdNode["EndLoadValue"] as XmlElement)).InnerText;
@@ -160,15 +160,15 @@ public class SLAThreshold : SLAThresholdsInf.ISLAThreshold
 			}
 			catch (Exception E)
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format(SLAConstants.Units.SLAConstants.SLA_INVALID_NUMERIC_VALUE_PROVIDED, new object[] { "ThresholdValue", ruleName }), "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "Throwing TSLAException. " + Borland.Vcl.Units.SysUtils.Format(SLAConstants.Units.SLAConstants.SLA_INVALID_NUMERIC_VALUE_PROVIDED, new object[] { "ThresholdValue", ruleName }), "", -1);
 				throw new SLAExceptions.TSLAException(Borland.Vcl.Units.SysUtils.Format(SLAConstants.Units.SLAConstants.SLA_INVALID_NUMERIC_VALUE_PROVIDED, new object[] { "ThresholdValue", ruleName }));
 			}
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThreshold.SetThresholdElement has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThreshold.SetThresholdElement has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThreshold.SetThresholdElement(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThreshold.SetThresholdElement(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThreshold.SetThresholdElement terminated abnormally.", E);
 		}
 	}

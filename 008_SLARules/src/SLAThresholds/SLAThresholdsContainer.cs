@@ -14,7 +14,7 @@ using System.Xml;
 /// </summary>
 [TUnitName("SLAThresholds")]
 [Serializable()]
-public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
+public partial class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 {
 	/*{ Private fields }*/
 	internal ArrayList m_ThresholdsCollection;
@@ -24,7 +24,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 	{
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.CheckStartVsEndBounderies has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.CheckStartVsEndBounderies has started", "", -1);
 			SLAThreshold threshold;
 			// When the list is empty, with0 is -1 and the loop body is skipped.
 			int with0 = m_ThresholdsCollection.Count - 1;
@@ -35,16 +35,16 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 				threshold = (m_ThresholdsCollection[i] as SLAThreshold);
 				if (threshold.StartLoadValue > threshold.EndLoadValue)
 				{
-					Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Throwing TSLAException with messege: Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).", "", -1);
+					Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException with messege: Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).", "", -1);
 					throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_INVALID_THRESHOLDS_DEFINITION);
 				}
 			} while (i++ != with0);
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.CheckStartVsEndBounderies has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.CheckStartVsEndBounderies has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThresholdsContainer.CheckStartVsEndBounderies(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThresholdsContainer.CheckStartVsEndBounderies(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThresholdsContainer.CheckStartVsEndBounderies terminated abnormally.", E);
 		}
 	}
@@ -59,7 +59,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 	{
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.CheckOverlappingAndCompletness has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.CheckOverlappingAndCompletness has started", "", -1);
 			SLAThreshold threshold;
 			Double expectedStart = Double.NegativeInfinity;
 			int with0 = m_ThresholdsCollection.Count - 1;
@@ -70,7 +70,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 				threshold = (m_ThresholdsCollection[i] as SLAThreshold);
 				if (threshold.StartLoadValue != expectedStart)
 				{
-					Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Throwing TSLAException with messege: Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).", "", -1);
+					Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException with messege: Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).", "", -1);
 					throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_INVALID_THRESHOLDS_DEFINITION);
 				}
 				expectedStart = threshold.EndLoadValue;
@@ -79,7 +79,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 			int with1 = m_ThresholdsCollection.Count;
 			if (with1 <= 0)
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).Throwing TSLAException.", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogError, "Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).Throwing TSLAException.", "", -1);
 				throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_INVALID_THRESHOLDS_DEFINITION);
 			};
 			SLAThreshold firstThreshold = (m_ThresholdsCollection[0] as SLAThreshold);
@@ -88,15 +88,15 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 			// values built from the infinity keywords.
 			if ((firstThreshold.StartLoadValue != Single.NegativeInfinity) || (lastThreshold.EndLoadValue != Single.PositiveInfinity))
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).Throwing TSLAException.", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogError, "Cannot process the supplied rule thresholds. The rule thresholds validation failed. Check that the thresholds are defined properly(start value is lower than end value, no overlaps and completness of the load value definition).Throwing TSLAException.", "", -1);
 				throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_INVALID_THRESHOLDS_DEFINITION);
 			};
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.CheckOverlappingAndCompletness has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.CheckOverlappingAndCompletness has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThresholdsContainer.CheckOverlappingAndCompletness(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThresholdsContainer.CheckOverlappingAndCompletness(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThresholdsContainer.CheckOverlappingAndCompletness terminated abnormally.", E);
 		}
 	}
@@ -110,7 +110,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 		if (loadCriteria == "None")
 		if (GetContainerSize() != 1)
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Throwing TSLAException with messege: The load criteria data object is undefined while the number of thresholds definition is not 1. Undefined load criteria should be associated with one and only one threshold range. Please check the rule definition.", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Throwing TSLAException with messege: The load criteria data object is undefined while the number of thresholds definition is not 1. Undefined load criteria should be associated with one and only one threshold range. Please check the rule definition.", "", -1);
 			throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_LOAD_DATA_CONFLICT);
 		};
 	}
@@ -118,7 +118,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 	/*{ Protected declarations }*/
 	protected internal PCLoggerFactory.TPCLoggerSingleton GetLogger()
 	{
-		PCLoggerFactory.TPCLoggerSingleton Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.PCLOGGER_INTERNAL, "Analysis");
+		PCLoggerFactory.TPCLoggerSingleton Result = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 		return Result;
 	}
 
@@ -164,10 +164,10 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 	{
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.UpdateThresholdsCollection has started for rule: " + ruleName, "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.UpdateThresholdsCollection has started for rule: " + ruleName, "", -1);
 			if (thresholdCollectionNode == null)
 			{
-				Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "<thresholdCollectionNode=nil> exiting the UpdateThresholdsCollection function", "", -1);
+				Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "<thresholdCollectionNode=nil> exiting the UpdateThresholdsCollection function", "", -1);
 				return;
 			}
 			SLAThreshold threshold;
@@ -181,12 +181,12 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 				threshold.SetThresholdElement(ruleName, thresholdsNodesList[i]);
 				ThresholdsCollection.Add(threshold);
 			} while (i++ != with0);
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.UpdateThresholdsCollection has ended for rule: " + ruleName, "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.UpdateThresholdsCollection has ended for rule: " + ruleName, "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLASimpleLoadRuleDef.UpdateThresholdsCollection(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLASimpleLoadRuleDef.UpdateThresholdsCollection(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLASimpleLoadRuleDef.UpdateThresholdsCollection terminated abnormally.", E);
 		}
 	}
@@ -203,7 +203,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 		Double Result;
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.GetThresholdValueByLoadValue has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.GetThresholdValueByLoadValue has started", "", -1);
 			Result = 0.0;
 			int with0 = m_ThresholdsCollection.Count - 1;
 			int i = 0;
@@ -215,16 +215,16 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 				if ((loadValue >= minValue) && (loadValue < maxValue))
 				{
 					Result = (m_ThresholdsCollection[i] as SLAThreshold).ThresholdValue;
-					Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.GetThresholdValueByLoadValue exists since Measurement value was found according to the given load value.", "", -1);
+					Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.GetThresholdValueByLoadValue exists since Measurement value was found according to the given load value.", "", -1);
 					return Result;
 				};
 			} while (i++ != with0);
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.GetThresholdValueByLoadValue has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.GetThresholdValueByLoadValue has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThresholdsContainer.GetThresholdValueByLoadValue(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThresholdsContainer.GetThresholdValueByLoadValue(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThresholdsContainer.GetThresholdValueByLoadValue terminated abnormally.", E);
 		};
 		return Result;
@@ -234,7 +234,7 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 	{
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.ValidateThresholdsContainer has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.ValidateThresholdsContainer has started", "", -1);
 			// Sorting must come first, because the overlap check walks the ranges in order of
 			// their start values.
 			m_ThresholdsCollection.Sort(new ThresholdsComparer());
@@ -243,12 +243,12 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 			// reports the load data conflict rather than a definition error.
 			CheckLoadCriteriaLimitations(loadCriteria);
 			CheckOverlappingAndCompletness();
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.ValidateThresholdsContainer has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.ValidateThresholdsContainer has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThresholdsContainer.ValidateThresholdsContainer(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThresholdsContainer.ValidateThresholdsContainer(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThresholdsContainer.ValidateThresholdsContainer terminated abnormally.", E);
 		}
 	}
@@ -276,15 +276,15 @@ public class SLAThresholdsContainer : SLAThresholdsInf.ISLAThresholdsContainer
 		SLAThresholdsContainer Result;
 		try
 		{
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.Clone has started", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.Clone has started", "", -1);
 			Result = new SLAThresholdsContainer();
 			Result.ThresholdsCollection = new System.Collections.ArrayList(this.m_ThresholdsCollection);
-			Logger.Log(RCW_PCLogger.LogLevel.logDEBUG, "SLAThresholdsContainer.Clone has ended", "", -1);
+			Logger.Log(RCW_PCLogger.LogLevel.LogDebug, "SLAThresholdsContainer.Clone has ended", "", -1);
 		}
 		catch (Exception E)
 		{
 			Exception ExceptionObj = E;
-			Logger.Log(RCW_PCLogger.LogLevel.logERROR, "Exception encountered within SLAThresholdsContainer.Clone(). Throwing TSLAException.", ExceptionObj);
+			Logger.Log(RCW_PCLogger.LogLevel.LogError, "Exception encountered within SLAThresholdsContainer.Clone(). Throwing TSLAException.", ExceptionObj);
 			throw new SLAExceptions.TSLAException("SLAThresholdsContainer.Clone terminated abnormally.", E);
 		};
 		return Result;

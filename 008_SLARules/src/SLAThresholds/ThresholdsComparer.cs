@@ -11,7 +11,7 @@ using System.Collections;
 /// as equal and keep no defined order, but the overlap check then rejects them anyway.
 /// </summary>
 [TUnitName("SLAThresholds")]
-public class ThresholdsComparer : System.Collections.IComparer
+public partial class ThresholdsComparer : System.Collections.IComparer
 {
 	public Int32 Compare(Object x, Object y)
 	{

@@ -1,18 +1,18 @@
 namespace PCLoggerFactory
 {
-    using Borland.Delphi.System;
     using Borland.Delphi;
     using System;
     using System.Runtime.InteropServices;
     using Borland.Vcl;
 
-    [TUnitName("PCLoggerFactory")] // Borland.Delphi.TUnitNameAttribute
     public partial class TPCLoggerSingleton  :IDisposable 
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b 
+        public class MetaClass : Borland.Delphi.TClass 
         {
+            public static MetaClass Instance;
+
             public MetaClass() 
             {
                 // Ties this metaclass to TPCLoggerSingleton's type.
@@ -21,7 +21,7 @@ namespace PCLoggerFactory
             
             static MetaClass() 
             {
-                MetaClass.e = new TPCLoggerSingleton.MetaClass();
+                MetaClass.Instance = new TPCLoggerSingleton.MetaClass();
                 // Forces TPCLoggerSingleton's static constructor to run now, so its class-level
                 // setup happens before the metaclass is used.
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPCLoggerSingleton).TypeHandle);

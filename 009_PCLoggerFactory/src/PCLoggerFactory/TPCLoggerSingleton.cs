@@ -12,30 +12,8 @@ namespace PCLoggerFactory
 	/// </para>
 	/// 
 	[Borland.Delphi.TUnitNameAttribute("PCLoggerFactory")]
-	public class TPCLoggerSingleton : IDisposable
+	public partial class TPCLoggerSingleton : IDisposable
 	{
-		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaClass : Borland.Delphi.__na21253d601aa31a4612b438b
-		{
-            public MetaClass()
-            {
-                this.FInstanceTypeHandle = typeof(TPCLoggerSingleton).TypeHandle;
-            }
-
-			static MetaClass()
-			{
-				e = new TPCLoggerSingleton.MetaClass();
-				// Static Constructor Invocation
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPCLoggerSingleton).TypeHandle);
-			}
-
-			protected internal virtual object CreateInstance([System.Runtime.InteropServices.In] string sFolderName)
-			{
-				return new TPCLoggerSingleton(sFolderName);
-			}
-
-		}
-
 		internal RCW_PCLogger.IPCFileLogger m_pLogger;
 		internal string m_ConfigFilePath;
 		internal bool m_ConfigFilePathNotExists;
@@ -222,7 +200,7 @@ namespace PCLoggerFactory
 		/// Never throws: a missing logger, a disabled level or a COM failure all drop the message
 		/// silently.
 		/// </summary>
-		public void Log(RCW_PCLogger.LogLevel eLogLevel, [System.Runtime.InteropServices.In] string bstrLogMsg, [System.Runtime.InteropServices.DefaultParameterValue("")] string bstrSourceFileName, [System.Runtime.InteropServices.DefaultParameterValue( - 1)] int nSourceLine)
+		public void Log(RCW_PCLogger.LogLevel eLogLevel, [System.Runtime.InteropServices.In] string bstrLogMsg, string bstrSourceFileName = "", int nSourceLine = -1)
 		{
 			try
 			{
@@ -273,8 +251,8 @@ namespace PCLoggerFactory
 			Borland.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public Borland.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public Borland.Delphi.TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -292,8 +270,8 @@ namespace PCLoggerFactory
 		}
 
 		[Borland.Delphi.TMethodAttribute(4u)]
-		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.__na21253d601aa31a4612b438b))]
-		public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TPCLoggerSingleton.MetaClass Self)
+		[return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
+		public static Borland.Delphi.TClass ClassParent(TPCLoggerSingleton.MetaClass Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
@@ -305,7 +283,7 @@ namespace PCLoggerFactory
 		}
 
 		[Borland.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(TPCLoggerSingleton.MetaClass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TPCLoggerSingleton.MetaClass Self, Borland.Delphi.TClass AClass)
 		{
 			return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -10,16 +10,7 @@ using DiagAlerts;
 using LraResult.Units;
 using LraConstants;
 using DiagAlerts.Units;
-using Borland.Delphi.Classes; 
-using Borland.Delphi.Forms; 
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes; 
 
-using Borland.Delphi.SysUtils; 
-using Borland.Vcl.ComCtrls; 
-using Borland.Vcl.Controls;
-using Borland.Vcl.StdConvs;
 using ComponentInfo.Units;
 using AlertsConstants.Units;
 using Dimension.Units;

@@ -1,6 +1,5 @@
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Vcl.Types;
 using System.Windows.Forms;
 
 namespace DisplayValuesForm.Units {

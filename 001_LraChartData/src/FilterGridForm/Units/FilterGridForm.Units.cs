@@ -2,7 +2,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.VclXml;
 using graphmetadatainfo.Units;
 using Lra_Functions.Units;
 using LraBaseForm.Units;

@@ -6,15 +6,7 @@ namespace FrameMsrNameProps.Units
 using Borland.Vcl;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using Borland.Delphi.Classes; 
-using Borland.Delphi.Forms; 
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes; 
 
-using Borland.Delphi.SysUtils; 
-using Borland.Vcl.ComCtrls; 
-using Borland.Vcl.Controls;
 using LraSeries.Units;
 
     public sealed class FrameMsrNameProps

@@ -8,18 +8,9 @@ using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using LraChart.Units;
 using LRTypes.Units;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Forms;
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes;
-using Borland.Delphi.SysUtils;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Controls;
 using PCLoggerFactory.Units;
 using LraConstants.Units;
 using LraBaseForm.Units;
-using Borland.Vcl.Graphics;
 
     public sealed class LRView
     {

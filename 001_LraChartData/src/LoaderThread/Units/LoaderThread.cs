@@ -10,7 +10,7 @@ using LraChartFactory.Units;
 using metadata_info.Units;
 using LraChart.Units;
 using UIGeneralClasses.Units;
-using Analysis.AssemblyInfoConstants.Units;
+using AssemblyInfoConstants.Units;
 using GeneralClasses.Units;
 using Borland.Vcl.Units;
 using dimension.Units;

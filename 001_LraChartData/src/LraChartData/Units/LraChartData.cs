@@ -1,29 +1,10 @@
 namespace LraChartData.Units
 {
     using System;
-    using Borland.Delphi.System;
     using Borland.Vcl;
     using TeEngine.Units;
     using Borland.Vcl.Units;
-    using Borland.Vcl.Classes;
-    using Borland.Vcl.Classes.Graphics;
-    using Borland.Vcl.Units.Messages;
-    using Borland.Vcl.Buttons;
-    using Borland.Vcl.Controls;
-    using Borland.Vcl.Comctrls;
-    using Borland.Vcl.Contnrs;
-    using Borland.Vcl.Graphics;
-    using Borland.Vcl.Classes.Dialogs;
-    using Borland.Vcl.Menus;
-    using Borland.Vcl.StdCtrls;
-    using Borland.Vcl.Forms;
-    using Borland.Vcl.Designintf;
-    using Borland.Vcl.Types;
     using System.Windows.Forms;
-    using Borland.Vcl.Db;
-    using Borland.Vcl.DbClient;
-    using Borland.Vcl.DbCtrls;
-    using Borland.Vcl.AdoDB;
     using data.Units;
     using LraSeries.Units;
     using LRTypes.Units;
@@ -201,7 +182,7 @@ public sealed class LraChartData
     public static void InitializeUnit()
     {
         {
-        Borland.Delphi._TClass[] ChartDataClasses = new Borland.Delphi._TClass[] {
+        Borland.Delphi.TClass[] ChartDataClasses = new Borland.Delphi.TClass[] {
             TLra_ChartData.ClassRef.Instance,
             TLra_CorrelateData.ClassRef.Instance,
             TLra_OverlayData.ClassRef.Instance,

@@ -2,7 +2,6 @@ using System;
 using Borland.Delphi;
 using System.Windows.Forms;
 using Borland.Vcl;
-using Borland.Vcl.Types;
 
 namespace LraDynamicForm.Units
 {
@@ -45,7 +44,6 @@ namespace LraDynamicForm.Units
   using MainUnitInf.Units;
   using TeCanvas.Units;
   using selectstring.Units;
-  using Borland.Vcl.Types;
 
   public sealed class LraDynamicForm
   {

@@ -17,7 +17,7 @@ using graphmetadatainfo.Units;
 using build_num.Units;
 using groupbydata.Units;
 using UIGeneralClasses.Units;
-using Analysis.AssemblyInfoConstants.Units;
+using AssemblyInfoConstants.Units;
 using GeneralClasses.Units;
 using Borland.Vcl.Units;
 using LraConstants.Units;

@@ -12,15 +12,7 @@ using LraSummaryData;
 using UIGeneralClasses.Units;
 using LraChart.Units;
 using metadata.Units;
-using Borland.Delphi.Classes; 
-using Borland.Delphi.Forms; 
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes; 
 
-using Borland.Delphi.SysUtils; 
-using Borland.Vcl.ComCtrls; 
-using Borland.Vcl.Controls;
 using LraBaseForm.Units;
 using Variants.Units;
 using Dialogs.Units;

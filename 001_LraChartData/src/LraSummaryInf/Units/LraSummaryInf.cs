@@ -7,7 +7,6 @@ using Borland.Vcl;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using LraSummaryData.Units;
-using Borland.Delphi.Classes;
 
     public sealed class LraSummaryInf
     {

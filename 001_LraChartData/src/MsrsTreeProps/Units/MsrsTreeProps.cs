@@ -95,7 +95,7 @@ namespace MsrsTreeProps.Units
 					{
 						// IsTrans is checked before CallType, so CallType is ignored for
 						// transaction trees.
-						a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
+						a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
 					}
 					else
 					{
@@ -105,10 +105,10 @@ namespace MsrsTreeProps.Units
 								// tctCalled maps to the WHO_METHOD_CALLED key and tctCaller to
 								// WHO_CALLED_METHOD; the key names read in the opposite direction
 								// to the enum names, so keep this pairing when editing.
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_METHOD_CALLED);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_METHOD_CALLED);
 								break;
 							case MsrInfo.TTreeCallType.tctCaller:
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_CALLED_METHOD);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_CALLED_METHOD);
 								break;
 						}
 					}
@@ -118,17 +118,17 @@ namespace MsrsTreeProps.Units
 				case MsrInfo.TMsrType.mtJ2EE_SR:
 					if (IsTrans)
 					{
-						a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
+						a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
 					}
 					else
 					{
 						switch (CallType)
 						{
 							case MsrInfo.TTreeCallType.tctCalled:
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_METHOD_CALLED);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_METHOD_CALLED);
 								break;
 							case MsrInfo.TTreeCallType.tctCaller:
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_CALLED_METHOD);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_J2EE_WHO_CALLED_METHOD);
 								break;
 						}
 					}
@@ -137,17 +137,17 @@ namespace MsrsTreeProps.Units
 				case MsrInfo.TMsrType.mtSARM:
 					if (IsTrans)
 					{
-						a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
+						a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_TRANS_CALL);
 					}
 					else
 					{
 						switch (CallType)
 						{
 							case MsrInfo.TTreeCallType.tctCalled:
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_SARM_WHO_SUB_AREA_CALLED);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_SARM_WHO_SUB_AREA_CALLED);
 								break;
 							case MsrInfo.TTreeCallType.tctCaller:
-								a = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(MsrsTreeProps), VALS_TREE_SARM_WHO_CALLED_SUB_AREA);
+								a = Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeProps), VALS_TREE_SARM_WHO_CALLED_SUB_AREA);
 								break;
 						}
 					}

@@ -11,7 +11,6 @@ using Borland.Vcl.Units;
 using LRTypes.Units;
 using LraConstants.Units;
 using MultyGraphFieldCSVExporter;
-using Borland.Vcl.Classes;
 
     public sealed class MultyGraphFieldCSVExporter
     {

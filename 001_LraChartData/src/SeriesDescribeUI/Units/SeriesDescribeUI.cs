@@ -26,15 +26,6 @@ using LraResult.Units;
 using graphmetadatainfo.Units;
 using metadata.Units;
 using LraChartData.Units;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Forms;
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes;
-using Borland.Vcl.ValEdit;
-using Borland.Delphi.SysUtils;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Controls;
 
     public sealed class SeriesDescribeUI
     {

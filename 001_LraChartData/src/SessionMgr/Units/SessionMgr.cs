@@ -1,14 +1,6 @@
 using System.Windows.Forms;
 
-using Borland.Delphi.Classes; 
-using Borland.Delphi.Forms; 
-using Borland.Delphi.Graphics;
-using Borland.Vcl.MFC;
-using Borland.Vcl.Classes; 
 
-using Borland.Delphi.SysUtils; 
-using Borland.Vcl.ComCtrls; 
-using Borland.Vcl.Controls;
 using GeneralClasses.Units;
 using Lra_Functions.Units;
 using MyIniFiles.Units;

@@ -1,27 +1,9 @@
 namespace SmartAnalysisDocument.Units
 {
-    using Borland.Delphi.System;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using Borland.Vcl.Classes;
-    using Borland.Vcl.Classes.Graphics;
-    using Borland.Vcl.Units.Messages;
-    using Borland.Vcl.Buttons;
-    using Borland.Vcl.Controls;
-    using Borland.Vcl.Comctrls;
-    using Borland.Vcl.Contnrs;
-    using Borland.Vcl.Graphics;
-    using Borland.Vcl.Classes.Dialogs;
-    using Borland.Vcl.Menus;
-    using Borland.Vcl.StdCtrls;
-    using Borland.Vcl.Forms;
-    using Borland.Vcl.Designintf;
-    using Borland.Vcl.Types;
     using System.Windows.Forms;
     using TeEngine.Units;
-    using Borland.Vcl.Db;
-    using Borland.Vcl.DbClient;
-    using Borland.Vcl.DbCtrls;
     using SmartDocument.Units;
     using ApplicationRequestHandler.Units;
     using ValuesData.Units;

@@ -61,20 +61,20 @@ namespace uChartSeriesSaverList.Units
         /// </summary>
         internal static void RegisterSeriesClasses()
         {
-            _Classes.RegisterClass(Series.TLineSeries.__ndfb1072fa2fd437686d75a17.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.TBarSeries.__ne8f550c14513d257ab6afa3e.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.THorizBarSeries.__n4e73517d2cf06058fce90fea.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.TAreaSeries.__nf155177d69e88f2a8c347533.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.TPointSeries.__n5f0b34e94db629e874a06be9.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.TPieSeries.__nb064e506c2619616907155ed.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.TFastLineSeries.__na3b86b78cefc219027cd37c0.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.THorizLineSeries.__n72cf77947b5ee7251662fc7e.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(Series.THorizAreaSeries.__n84880dba66aa193513a97ebe.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(ArrowCha.TArrowSeries.__n2b761bb94212cb5b67f5cebb.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(GanttCh.TGanttSeries.__n3bbfb28aba96b3975fba9e12.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(BubbleCh.TBubbleSeries.__n16525fb200e77ce55fa33145.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(TeeShape.TChartShape.__ndbe9e7f99a28b4dce00fed41.__nb235c1e93c71e7796b98d39c);
-            _Classes.RegisterClass(TeeTools.TColorLineTool.__nd486f6f29ec837ef35e234ce.__nb235c1e93c71e7796b98d39c);
+            _Classes.RegisterClass(Series.TLineSeries.__ndfb1072fa2fd437686d75a17.Instance);
+            _Classes.RegisterClass(Series.TBarSeries.__ne8f550c14513d257ab6afa3e.Instance);
+            _Classes.RegisterClass(Series.THorizBarSeries.__n4e73517d2cf06058fce90fea.Instance);
+            _Classes.RegisterClass(Series.TAreaSeries.__nf155177d69e88f2a8c347533.Instance);
+            _Classes.RegisterClass(Series.TPointSeries.__n5f0b34e94db629e874a06be9.Instance);
+            _Classes.RegisterClass(Series.TPieSeries.__nb064e506c2619616907155ed.Instance);
+            _Classes.RegisterClass(Series.TFastLineSeries.__na3b86b78cefc219027cd37c0.Instance);
+            _Classes.RegisterClass(Series.THorizLineSeries.__n72cf77947b5ee7251662fc7e.Instance);
+            _Classes.RegisterClass(Series.THorizAreaSeries.__n84880dba66aa193513a97ebe.Instance);
+            _Classes.RegisterClass(ArrowCha.TArrowSeries.__n2b761bb94212cb5b67f5cebb.Instance);
+            _Classes.RegisterClass(GanttCh.TGanttSeries.__n3bbfb28aba96b3975fba9e12.Instance);
+            _Classes.RegisterClass(BubbleCh.TBubbleSeries.__n16525fb200e77ce55fa33145.Instance);
+            _Classes.RegisterClass(TeeShape.TChartShape.__ndbe9e7f99a28b4dce00fed41.Instance);
+            _Classes.RegisterClass(TeeTools.TColorLineTool.__nd486f6f29ec837ef35e234ce.Instance);
         }
 
         /// <summary>

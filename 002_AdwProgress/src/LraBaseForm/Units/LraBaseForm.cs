@@ -9,8 +9,8 @@ namespace LraBaseForm.Units
 		{
 			// Fills the class lists once when the type is first used. TAForm forces this to happen
 			// before any form is shown.
-			ExcludeClassList = new Borland.Delphi.__na21253d601aa31a4612b438b[] { Borland.Vcl.TBitBtn.__n1b5a4640948e13a4e780c698.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TButton.__n83d918592905676aaf8a239e.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TCheckBox.__n0f88f974a697c0c66d749be4.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TRadioButton.__neeb37b7ea3ee471d7c232c20.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c };
-			IncludeClassList = new Borland.Delphi.__na21253d601aa31a4612b438b[] { Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TMemo.__n89bab51e7b029a15624f0e55.__nb235c1e93c71e7796b98d39c, Borland.Vcl.TLabel.__n29524f62e61f484d5a4c28e4.__nb235c1e93c71e7796b98d39c };
+			ExcludeClassList = new Borland.Delphi.TClass[] { Borland.Vcl.TBitBtn.__n1b5a4640948e13a4e780c698.Instance, Borland.Vcl.TButton.__n83d918592905676aaf8a239e.Instance, Borland.Vcl.TCheckBox.__n0f88f974a697c0c66d749be4.Instance, Borland.Vcl.TRadioButton.__neeb37b7ea3ee471d7c232c20.Instance, Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3.Instance };
+			IncludeClassList = new Borland.Delphi.TClass[] { Borland.Vcl.TEdit.__nf879fcaef5ed11a2535ec8ac.Instance, Borland.Vcl.TMemo.__n89bab51e7b029a15624f0e55.Instance, Borland.Vcl.TLabel.__n29524f62e61f484d5a4c28e4.Instance };
 		}
 		
 		/// <summary>

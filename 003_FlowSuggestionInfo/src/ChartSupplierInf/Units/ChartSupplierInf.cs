@@ -1,19 +1,8 @@
 namespace ChartSupplierInf.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using LraChart.Units;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Samples.Gauges;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.CustomCombo;
-using Borland.Vcl.Db;
 using filterdata.Units;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.ExtCtrls;
 using FlowObservation.Units;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Imaging.GIFImg;
-using Borland.Vcl.Classes;
 using FlowAnalysisInputs.Units;
 
 

@@ -1,6 +1,5 @@
 namespace DataProviderInf.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using filterdata.Units;
 using LRTypes.Units;
 

@@ -1,6 +1,5 @@
 namespace FlowAnalysisInputs.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using filterdata.Units;
 using LRTypes.Units;
 using MyIniFiles.Units;
@@ -12,8 +11,6 @@ using FlowConstants.Units;
 using FlowSettings.Units;
 using FlowSettingsFactory.Units;
 using Borland.Vcl;
-using Borland.Vcl.Classes;
-using Borland.Vcl.IniFiles;
 using dimension.Units;
 using metadata_info.Units;
 using graphmetadatainfo.Units;

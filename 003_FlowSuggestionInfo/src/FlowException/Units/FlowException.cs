@@ -1,6 +1,5 @@
 namespace FlowException.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using PCLoggerFactory.Units;
 using LraConstants.Units;
 

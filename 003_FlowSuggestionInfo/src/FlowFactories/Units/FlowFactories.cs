@@ -1,6 +1,5 @@
 namespace FlowFactories.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using MyIniFiles.Units;
 using FlowConstants.Units;
 using Borland.Vcl;
@@ -11,7 +10,6 @@ using PCLoggerFactory.Units;
 using ChartSupplierInf.Units;
 using LraConstants.Units;
 using TimeRangeSuggestorInf.Units;
-using Borland.Vcl.Classes;
 
 
 /// <summary>

@@ -1,9 +1,7 @@
 namespace FlowFormattingHelper.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using DataProviderInf.Units;
 using FlowFactories.Units;
-using Borland.Vcl.Graphics;
 using Workarounds.Units;
 using Borland.Vcl;
 

@@ -1,10 +1,6 @@
 namespace FlowLegendItem.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Graphics;
 using VCLWinFormsWorkarounds.Units;
 
 

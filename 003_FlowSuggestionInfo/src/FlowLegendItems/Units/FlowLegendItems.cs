@@ -1,7 +1,5 @@
 namespace FlowLegendItems.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Vcl.Classes;
 using FlowLegendItem.Units;
 
 

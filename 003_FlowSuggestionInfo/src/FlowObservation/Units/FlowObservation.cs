@@ -1,8 +1,6 @@
 namespace FlowObservation.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using LraChart.Units;
-using Borland.Vcl.Classes;
 using FlowException.Units;
 using LRTypes.Units;
 using PerformanceClass.Units;
@@ -21,13 +19,13 @@ public sealed class FlowObservation {
 	}
 	public static void Initialization() {
 		// One template tree is shared by the whole unit, created here once.
-		ChartTemplateTree = new global::LraChart.Units.TLra_ChartTemplateTree();
+		ChartTemplateTree = new global::LraChart.TLra_ChartTemplateTree();
 	}
 	/// <summary>
 	/// Owned by this unit: callers may use the tree but must not free it, since Finalization does
 	/// that.
 	/// </summary>
-	internal static TLra_ChartTemplateTree ChartTemplateTree;
+	internal static global::LraChart.TLra_ChartTemplateTree ChartTemplateTree;
 	public static void Finalization() {
 		ChartTemplateTree.Free();
 	}

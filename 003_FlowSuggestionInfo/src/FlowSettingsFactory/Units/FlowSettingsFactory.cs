@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Config = MyIniFiles.Units.MyIniFiles;
 using FlowSettings.Units;
 using Lra_Functions.Units;

@@ -1,6 +1,5 @@
 namespace FlowSuggestionInfo.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using LRTypes.Units;
 
 

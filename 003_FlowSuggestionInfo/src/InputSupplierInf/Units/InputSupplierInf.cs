@@ -1,7 +1,5 @@
 namespace InputSupplierInf.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Vcl.Controls;
 using FlowAnalysisInputs.Units;
 using filterdata.Units;
 using StatisticClasses.Units;

@@ -1,6 +1,5 @@
 namespace Preconditions.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using PCLoggerFactory.Units;
 using LraConstants.Units;
 using FlowAnalysisInputs.Units;

@@ -1,6 +1,5 @@
 namespace TimeRangeSuggestions.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using StatisticClasses.Units;
 
 

@@ -1,6 +1,5 @@
 namespace TimeRangeSuggestorInf.Units {
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using StatisticClasses.Units;
 using LraProgress.Units;
 using filterdata.Units;

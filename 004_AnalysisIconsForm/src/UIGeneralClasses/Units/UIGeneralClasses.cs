@@ -48,7 +48,7 @@ namespace UIGeneralClasses.Units
         public static bool bEditingCmdList = false;
         public static TThread GLThread;
         public static _RTL_CRITICAL_SECTION CrSec;
-        public static string StsBarPrefix = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(LraConstants.Units.LraConstants), "LraConstants:FD_IMPORT");
+        public static string StsBarPrefix = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:FD_IMPORT");
         /// <summary>
         /// Result of the last synchronized message box; 5 is the Win32 IDCANCEL value, so a dialog
         /// that never sets it counts as a cancel.
@@ -247,7 +247,7 @@ namespace UIGeneralClasses.Units
                 // Scales the position and caps it at 100. For example, with ProgressFactor 0.5 and
                 // iProg 120, Round(60) gives 60; with factor 2 and iProg 70, 140 is capped to 100.
                 // The checked cast throws on long overflow.
-                int PosNow = (int)Borland.Vcl.Units.Math.Min(checked((long)System.Math.Round(ProgressFactor * iProg)), 100L);
+                int PosNow = (int)global::System.Math.Min(checked((long)System.Math.Round(ProgressFactor * iProg)), 100L);
                 // Skips the UI round trip when the scaled value hasn't changed.
                 if (SMProgress != PosNow)
                 {
@@ -548,7 +548,7 @@ namespace UIGeneralClasses.Units
                 Button.SetBounds((0 + GWaitDialg.Width - 75) / 2, 56, 75, 25);
                 // Cancel = true makes Esc click the button, which sets GWaitCancelled.
                 Button.Cancel = true;
-                Button.Caption = Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(UIGeneralClasses), "UIGeneralClasses:ShowCancelOnWaitDialog:rsStopButtonCaption");
+                Button.Caption = Borland.Delphi.Units.System.LoadResString(typeof(UIGeneralClasses), "UIGeneralClasses:ShowCancelOnWaitDialog:rsStopButtonCaption");
                 Button.OnClick = CancelWaitButtonClick;
             }
         }

@@ -3,7 +3,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
-using Borland.Vcl.Design;
 using System.Drawing;
 
 namespace ComponentsTreeView.Units

@@ -3,7 +3,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
-using Borland.Vcl.Design;
 using DockContentWrapper.Units;
 
 namespace GraphDCW.Units

@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.Exceptions;
-using Borland.Delphi.Types;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.Vcl.Workarounds;
 
 namespace GridViewFrm.Units
 {

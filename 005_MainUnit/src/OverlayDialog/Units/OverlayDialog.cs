@@ -1,12 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.Exceptions;
-using Borland.Delphi.Types;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Borland.Vcl.Workarounds;
 
 namespace OverlayDialog.Units
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using Borland.VclRtl;
 using Borland.Vcl;
 using System;
 

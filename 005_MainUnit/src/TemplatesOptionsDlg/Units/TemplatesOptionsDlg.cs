@@ -4,7 +4,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
-using Borland.Vcl.Design;
 using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;

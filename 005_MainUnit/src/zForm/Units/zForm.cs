@@ -1,5 +1,4 @@
 using System;
-using Borland.VclRtl;
 using Borland.Vcl;
 
 // Units

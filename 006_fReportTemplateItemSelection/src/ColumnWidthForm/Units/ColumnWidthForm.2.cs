@@ -7,7 +7,7 @@ namespace ColumnWidthForm.Units
     /// Start-up wiring for the column width form unit. It has no shutdown handler and no shared
     /// form field.
     /// </summary>
-    public sealed class ColumnWidthForm
+    public sealed partial class ColumnWidthForm
     {
         static ColumnWidthForm()
         {

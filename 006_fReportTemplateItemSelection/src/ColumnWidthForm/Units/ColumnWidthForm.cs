@@ -9,7 +9,7 @@ namespace ColumnWidthForm.Units
 /// Holder type for this unit. The exception's static constructor runs this type's initializer by
 /// handle, so a rename or move here must be matched there.
 /// </summary>
-public class ColumnWidthForm
+public partial class ColumnWidthForm
 {
 }
 }
@@ -24,18 +24,18 @@ public partial class ESelectableItemsColumnWithFrm
   /// These static methods stand in for class methods. They take the metaclass as an explicit first
   /// argument and pass Self unchanged to the helper.
   /// </summary>
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateFmt
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] params object[] Args)
   {
     return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateHelp
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      int AHelpContext)
   {
@@ -46,9 +46,9 @@ public partial class ESelectableItemsColumnWithFrm
   /// Args is not params here because C# allows params only on the last parameter, and AHelpContext
   /// must come after it. Callers pass an explicit array.
   /// </summary>
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateFmtHelp
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] object[] Args, 
      int AHelpContext)
@@ -56,17 +56,17 @@ public partial class ESelectableItemsColumnWithFrm
     return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateRes
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg)
   {
     return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateResFmt
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] params object[] Args)
   {
@@ -78,58 +78,58 @@ public partial class ESelectableItemsColumnWithFrm
     Borland.Delphi.TObjectHelper.Free(this);
   }
 
-  [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-  public __na21253d601aa31a4612b438b ClassType()
+  [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+  public TClass ClassType()
   {
     return Borland.Delphi.TObjectHelper.ClassType(this);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  public static string ClassName(ESelectableItemsColumnWithFrm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  public static string ClassName(ESelectableItemsColumnWithFrm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassName(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool ClassNameIs
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Name)
   {
     return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-  public static __na21253d601aa31a4612b438b ClassParent
-    (ESelectableItemsColumnWithFrm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+  public static TClass ClassParent
+    (ESelectableItemsColumnWithFrm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassParent(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  public static System.Type ClassInfo(ESelectableItemsColumnWithFrm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  public static System.Type ClassInfo(ESelectableItemsColumnWithFrm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassInfo(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool InheritsFrom
-    (ESelectableItemsColumnWithFrm.Meta Self, __na21253d601aa31a4612b438b AClass)
+    (ESelectableItemsColumnWithFrm.MetaClass Self, TClass AClass)
   {
     return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Reflection.MemberInfo MethodAddress
-    (ESelectableItemsColumnWithFrm.Meta Self, 
+    (ESelectableItemsColumnWithFrm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string AName)
   {
     return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string MethodName
-    (ESelectableItemsColumnWithFrm.Meta Self, System.Reflection.MemberInfo ACode)
+    (ESelectableItemsColumnWithFrm.MetaClass Self, System.Reflection.MemberInfo ACode)
   {
     return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
   }

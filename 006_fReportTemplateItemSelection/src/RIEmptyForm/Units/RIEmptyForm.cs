@@ -5,10 +5,6 @@ using Borland.Vcl;
 
 namespace RIEmptyForm.Units
 {
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxGroupBox.Units;
 
     using RIForm.Units;
 

@@ -5,10 +5,6 @@ using Borland.Vcl;
 
 namespace RIGeneralDetailsForm.Units
 {
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxGroupBox.Units;
 
     using eReportSelectedItemsForm.Units;
     using RIForm.Units;

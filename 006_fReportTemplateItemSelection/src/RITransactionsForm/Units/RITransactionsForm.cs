@@ -5,18 +5,7 @@ using Borland.Vcl;
 
 namespace RITransactionsForm.Units
 {
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxLabel.Units;
-    using cxGroupBox.Units;
-    using cxCheckBox.Units;
-    using cxTextEdit.Units;
-    using cxMaskEdit.Units;
-    using cxSpinEdit.Units;
-    using cxButtonEdit.Units;
 
-    using cxPC.Units;
 
     using ReportItemFilterForm.Units;
     using eReportSelectedItemsForm.Units;

@@ -5,11 +5,6 @@ using Borland.Vcl;
 
 namespace RIUserSectionForm.Units
 {
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxTextEdit.Units;
-    using cxGroupBox.Units;
 
     using eReportRTFTextForm.Units;
     using RIForm.Units;

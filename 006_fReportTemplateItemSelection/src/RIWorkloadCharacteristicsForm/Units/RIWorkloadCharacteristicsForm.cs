@@ -9,14 +9,6 @@ namespace RIWorkloadCharacteristicsForm.Units
     using ReportItemFilterForm.Units;
     using RIForm.Units;
 
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxTextEdit.Units;
-    using cxMaskEdit.Units;
-    using cxSpinEdit.Units;
-    using cxCheckBox.Units;
-    using cxPC.Units;
 
     public sealed class RIWorkloadCharacteristicsForm
     {

@@ -1,65 +1,17 @@
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using cxTEEGrid;
 using RTSWrapperLib.Controls;
-using Borland.Vcl.Design.DesignEditors;
-using cxGrid;
-using cxCustomData;
-using cxData;
 using RTSWrapperLib;
-using cxDBData;
-using cxGridCustomView;
-using cxGridLevel;
-using cxGraphics;
-using cxVariants;
-using cxDataStorage;
-using cxEdit;
-using cxDBLookupComboBox;
-using cxStyles;
-using cxCustomPivotGrid;
-using cxTL;
-using cxTLData;
-using cxDropDownEdit;
-using cxMaskEdit;
-using cxCurrencyEdit;
-using cxHyperLinkEdit;
-using cxImageEdit;
-using cxRadioGroup;
-using cxCheckBox;
-using cxCustomEdit;
-using cxCheckListBox;
-using cxButtonEdit;
 using Analysis.Api;
-using cxCalendar;
-using cxLookAndFeels;
-using cxExportUtils;
-using System.ServiceModel.Diagnostics;
-using Analysis.Trending.types;
 using Analysis.ChartUI;
-using Analysis.SLA.TargetLines;
-using Analysis.LTErrors.Inf;
-using Analysis.LTErrors.types;
-using cxGridDBTableView;
 using System.Data.SqlTypes;
-using Analysis.Trending.forms;
-using Analysis.Trending;
-using Analysis.LTErrors;
-using cxTiles;
 
 namespace RIWorstPagesBreakdownForm.Units
 {
   using System.Runtime.CompilerServices;
-  using Analysis.Fase;
-  using Analysis.Strict12;
-  using Analysis.Strict7;
-  using Analysis.Strict8;
-  using Analysis.TimingUtils;
   using Stimulsoft.Report;
   using Borland.Vcl.Units;
-  using cxGridTableView.Strict;
-  using ListBox;
-  using Loader.Loader;
   using RIForm.Units;
   using RIUFunctions.Units;
   using ReportItemFilterForm.Units;
@@ -68,7 +20,6 @@ namespace RIWorstPagesBreakdownForm.Units
   using Stimulsoft.Report.Export;
   using Styles;
   using System.Windows.Forms;
-  using Analysis.ReportGenerator;
 
   /// <summary>
   /// Unit-level class for the worst pages breakdown report item form. It has no members of its own

@@ -5,14 +5,6 @@ using Borland.Vcl;
 
 namespace RIWorstTransactionsForm.Units
 {
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxGroupBox.Units;
-    using cxTextEdit.Units;
-    using cxMaskEdit.Units;
-    using cxSpinEdit.Units;
-    using cxCheckBox.Units;
     
     using RIForm.Units;
 

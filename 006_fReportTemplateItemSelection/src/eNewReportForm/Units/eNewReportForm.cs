@@ -13,11 +13,11 @@ namespace eNewReportForm.Units
 		/// localized text.
 		/// </summary>
 		[TResourceKeyString]
-		public const string DlgSaveAsReportTemplateCap = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:DLG_SAVE_AS_REPORT_TEMPLATE_CAP";
+		public const string DLG_SAVE_AS_REPORT_TEMPLATE_CAP = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:DLG_SAVE_AS_REPORT_TEMPLATE_CAP";
 		[TResourceKeyString]
-		public const string DlgSaveAsReportTemplateTxt = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:DLG_SAVE_AS_REPORT_TEMPLATE_TXT";
+		public const string DLG_SAVE_AS_REPORT_TEMPLATE_TXT = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:DLG_SAVE_AS_REPORT_TEMPLATE_TXT";
 		[TResourceKeyString]
-		public const string MsgSaveAsReportTemplateErr = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:MSG_SAVE_AS_REPORT_TEMPLATE_ERR";
+		public const string MSG_SAVE_AS_REPORT_TEMPLATE_ERR = "eNewReportForm:TfrmNewReport.btnSaveAsTemplateClick:MSG_SAVE_AS_REPORT_TEMPLATE_ERR";
 
 		/// <summary>
 		/// Holds a field of the form type only so that the type is referenced by this unit; the

@@ -5,17 +5,6 @@ using Borland.Vcl;
 
 namespace eReportRTFTextForm.Units
 {
-    using cxMemo.Units;
-    using cxRichEdit.Units;
-    using cxGraphics.Units;
-    using cxColorComboBox.Units;
-    using cxDropDownEdit.Units;
-    using cxFontNameComboBox.Units;
-    using cxMaskEdit.Units;
-    using cxControls.Units;
-    using cxContainer.Units;
-    using cxEdit.Units;
-    using cxTextEdit.Units;
 
     /// <summary>
     /// Sealed holder for this unit's form variable, so no other type can derive from it.

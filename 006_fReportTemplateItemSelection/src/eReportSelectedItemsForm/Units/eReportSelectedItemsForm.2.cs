@@ -7,7 +7,7 @@ namespace eReportSelectedItemsForm.Units
     /// Start-up wiring for the selected items form unit. It depends on the column width form unit,
     /// so that unit's wiring always runs first.
     /// </summary>
-    public sealed class eReportSelectedItemsForm
+    public sealed partial class eReportSelectedItemsForm
     {
         static eReportSelectedItemsForm()
         {

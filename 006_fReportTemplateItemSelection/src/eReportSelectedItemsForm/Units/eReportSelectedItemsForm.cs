@@ -9,7 +9,7 @@ namespace eReportSelectedItemsForm.Units
 /// Holder type for this unit. Its type initializer is run by handle from the exception's static
 /// constructor, which must follow any rename or move.
 /// </summary>
-public class eReportSelectedItemsForm
+public partial class eReportSelectedItemsForm
 {
 }
 }
@@ -24,18 +24,18 @@ public partial class ExceptionReportSelectedItemsForm
   /// These are class-level helpers. Self is the metaclass, passed explicitly as the first argument
   /// and handed unchanged to ExceptionHelper or TObjectHelper.
   /// </summary>
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateFmt
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] params object[] Args)
   {
     return Borland.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateHelp
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      int AHelpContext)
   {
@@ -46,9 +46,9 @@ public partial class ExceptionReportSelectedItemsForm
   /// Args cannot be params here because C# permits params only as the last parameter, and
   /// AHelpContext follows it. Callers must build the array themselves.
   /// </summary>
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateFmtHelp
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] object[] Args, 
      int AHelpContext)
@@ -56,17 +56,17 @@ public partial class ExceptionReportSelectedItemsForm
     return Borland.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateRes
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg)
   {
     return Borland.Vcl.ExceptionHelper.CreateRes(Self, Msg);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Exception CreateResFmt
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Msg, 
      [System.Runtime.InteropServices.InAttribute()] params object[] Args)
   {
@@ -78,58 +78,58 @@ public partial class ExceptionReportSelectedItemsForm
     Borland.Delphi.TObjectHelper.Free(this);
   }
 
-  [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-  public __na21253d601aa31a4612b438b ClassType()
+  [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+  public TClass ClassType()
   {
     return Borland.Delphi.TObjectHelper.ClassType(this);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  public static string ClassName(ExceptionReportSelectedItemsForm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  public static string ClassName(ExceptionReportSelectedItemsForm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassName(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool ClassNameIs
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string Name)
   {
     return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  [return: Borland.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-  public static __na21253d601aa31a4612b438b ClassParent
-    (ExceptionReportSelectedItemsForm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  [return: Borland.Delphi.TAliasTypeAttribute(typeof(TClass))]
+  public static TClass ClassParent
+    (ExceptionReportSelectedItemsForm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassParent(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
-  public static System.Type ClassInfo(ExceptionReportSelectedItemsForm.Meta Self)
+  [Borland.Delphi.TMethodAttribute(4u)]
+  public static System.Type ClassInfo(ExceptionReportSelectedItemsForm.MetaClass Self)
   {
     return Borland.Delphi.TObjectHelper.ClassInfo(Self);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static bool InheritsFrom
-    (ExceptionReportSelectedItemsForm.Meta Self, __na21253d601aa31a4612b438b AClass)
+    (ExceptionReportSelectedItemsForm.MetaClass Self, TClass AClass)
   {
     return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static System.Reflection.MemberInfo MethodAddress
-    (ExceptionReportSelectedItemsForm.Meta Self, 
+    (ExceptionReportSelectedItemsForm.MetaClass Self, 
      [System.Runtime.InteropServices.InAttribute()] string AName)
   {
     return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
   }
 
-  [Borland.Delphi.TMethodAttribute(4)]
+  [Borland.Delphi.TMethodAttribute(4u)]
   public static string MethodName
-    (ExceptionReportSelectedItemsForm.Meta Self, System.Reflection.MemberInfo ACode)
+    (ExceptionReportSelectedItemsForm.MetaClass Self, System.Reflection.MemberInfo ACode)
   {
     return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
   }

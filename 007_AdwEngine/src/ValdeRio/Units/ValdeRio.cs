@@ -48,10 +48,10 @@ namespace ValdeRio.Units {
     }
 
     /// <summary>
-    /// Refers to TLra_GridToExcel only to tie that type to this unit.
+    /// Refers to TGalratra_GridToExcel only to tie that type to this unit.
     /// </summary>
     private static class UnitTypes {
-      private static TLra_GridToExcel TLra_GridToExcel;
+      private static TGalratra_GridToExcel TGalratra_GridToExcel;
     }
   }
 

@@ -23,7 +23,7 @@ namespace metadata_info.Units
             string retVal;
             string sFileName = WSFileName;
             string AnsiStrRScan = Workarounds.AnsiStrRScan(sFileName, '.');
-            retVal = Borland.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(sFileName, 1, (sFileName?.Length ?? 0) - (AnsiStrRScan?.Length ?? 0) + 1) + "mtd";
+            retVal = Borland.Delphi.Units.System.Copy(sFileName, 1, (sFileName?.Length ?? 0) - (AnsiStrRScan?.Length ?? 0) + 1) + "mtd";
             return retVal;
         }
     }

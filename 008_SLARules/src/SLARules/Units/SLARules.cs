@@ -7,7 +7,7 @@ namespace SLARules.Units {
     /// among them logging, session, chart data, the ini reader, and the SLA constants, exceptions,
     /// thresholds and interface units, before its own InitializeUnit runs.
     /// </summary>
-    public sealed class SLARules {
+    public sealed partial class SLARules {
         
         static SLARules() {
             RuntimeHelpers.RunClassConstructor(typeof(SLARules).TypeHandle);

@@ -6,7 +6,7 @@ namespace Borland.Vcl.Units {
   /// Thin interop declarations for kernel32 and user32 calls, plus the colour-channel helpers that
   /// go with them.
   /// </summary>
-  internal sealed class Windows {
+  internal sealed partial class Windows {
     
     /// <summary>
     /// bFailIfExists set to true makes the copy fail if the target file already exists.
@@ -45,7 +45,7 @@ namespace Borland.Vcl.Units {
     
     [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="PostMessage", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static LongBool PostMessage(
+    internal extern static LongBool Win32PostMessage(
                 [Borland.Vcl.THandleAttribute()] System.IntPtr hWnd, 
                 uint Msg, 
                 [Borland.Vcl.THandleAttribute()] System.IntPtr wParam, 
@@ -67,16 +67,6 @@ namespace Borland.Vcl.Units {
                 int cx, 
                 int cy, 
                 uint uFlags) ;
-    /// <summary>
-    /// Forces the static constructors of the units this one depends on to run, in this order,
-    /// before InitializeUnit runs.
-    /// </summary>
-    static Windows() {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-      InitializeUnit();
-    }
     
     /// <summary>
     /// Takes the low byte of a packed colour value. For example, 0x00332211 gives 0x11.
@@ -113,7 +103,7 @@ namespace Borland.Vcl.Units {
   /// <summary>
   /// ShellExecute bindings. The two overloads differ only in how Parameters is passed.
   /// </summary>
-  internal sealed class ShellAPI {
+  internal sealed partial class ShellAPI {
     
     [System.Runtime.InteropServices.DllImportAttribute("shell32.dll", EntryPoint="ShellExecute", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
     [return: Borland.Vcl.THandleAttribute()]

@@ -6,13 +6,14 @@ namespace Borland.Vcl.Units
 {
 	/// <summary>
 	/// P/Invoke declarations for the two Win32 calls used by the charset adjustment on the base
-	/// form.
+	/// form. GetSystemDefaultLangID and GetStockObject (000_Common) call them, or answer as Windows
+	/// would where they cannot run.
 	/// </summary>
-	internal sealed class Windows
+	internal sealed partial class Windows
 	{
 		[DllImport("kernel32.dll", EntryPoint = "GetSystemDefaultLangID", CharSet = CharSet.Ansi, SetLastError = true)]
 		[System.Security.SuppressUnmanagedCodeSecurity]
-		internal static extern ushort GetSystemDefaultLangID();
+		internal static extern ushort Win32GetSystemDefaultLangID();
 
 		/// <summary>
 		/// Returns a handle to a shared stock object. TFont.Free releases only the wrapper around
@@ -21,6 +22,6 @@ namespace Borland.Vcl.Units
 		[return: Borland.Vcl.THandle]
 		[DllImport("gdi32.dll", EntryPoint = "GetStockObject", CharSet = CharSet.Ansi, SetLastError = true)]
 		[System.Security.SuppressUnmanagedCodeSecurity()]
-		internal static extern System.IntPtr GetStockObject(int Index);
+		internal static extern System.IntPtr Win32GetStockObject(int Index);
 	}
 }

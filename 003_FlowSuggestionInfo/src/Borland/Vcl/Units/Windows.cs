@@ -4,7 +4,7 @@ namespace Borland.Vcl.Units {
   using System.Runtime.InteropServices;
   using System.Security;
 
-  internal sealed class Windows {
+  internal sealed partial class Windows {
     private static class DeclarationTypes {
       private static IntPtr LPCWSTR;
       private static IntPtr PSID;
@@ -26,16 +26,5 @@ namespace Borland.Vcl.Units {
     [SuppressUnmanagedCodeSecurity]
     [return: THandle()]
     internal static extern IntPtr SetFocus([THandle()] IntPtr hWnd);
-    internal static uint RGB(byte r, byte g, byte b) {
-      // Packs red into the low byte, green into the next byte and blue into the third byte. For
-      // example, RGB(1,2,3) gives 0x030201.
-      uint Result = (uint)((r | (g << 8)) | (b << 16));
-      return Result;
-    }
-    static Windows() {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-    }
   }
 }

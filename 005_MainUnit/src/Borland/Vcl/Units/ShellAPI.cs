@@ -16,7 +16,7 @@ namespace Borland.Vcl.Units
 	/// Shell file operations and document launching, with the structure layout chosen to match the
 	/// process bitness.
 	/// </summary>
-	internal  sealed class ShellAPI
+	internal sealed partial class ShellAPI
 		{
 		/// <summary>
 		/// Entry point for a 4-byte pointer process, where the 32-bit structure layout is passed as
@@ -36,20 +36,7 @@ namespace Borland.Vcl.Units
 		[return: THandle]
 		internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, string Operation, string FileName, string Parameters, string Directory, int ShowCmd);
 		
-		/// <summary>
-		/// Overload for passing the operation as a raw pointer rather than a string, such as a null
-		/// pointer for the default verb.
-		/// </summary>
-		[DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		[return: THandle]
-		internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, IntPtr Operation, string FileName, string Parameters, string Directory, int ShowCmd);
 		
-		static ShellAPI()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-		}
 
 		/// <summary>
 		/// Callers always build the 32-bit structure; this wrapper converts it when the process

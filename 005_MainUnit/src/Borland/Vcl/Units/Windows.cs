@@ -17,14 +17,8 @@ namespace Borland.Vcl.Units
 	/// Platform calls into kernel32, gdi32 and user32. Those marked CharSet.Auto resolve to the
 	/// ANSI or wide export by platform; the rest are declared ANSI because they take no strings.
 	/// </summary>
-	internal  sealed class Windows
+	internal sealed partial class Windows
 	{
-		/// <summary>
-		/// When bFailIfExists is true, the copy fails rather than overwrite an existing target
-		/// file.
-		/// </summary>
-		[DllImport("kernel32.dll", EntryPoint = "CopyFile", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern LongBool CopyFile(string lpExistingFileName, string lpNewFileName, LongBool bFailIfExists);
 
 		[DllImport("kernel32.dll", EntryPoint = "CreateEvent", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
 		[return: THandle]
@@ -43,8 +37,6 @@ namespace Borland.Vcl.Units
 		[DllImport("kernel32.dll", EntryPoint = "MulDiv", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern int MulDiv(int nNumber, int nNumerator, int nDenominator);
 		
-		[DllImport("kernel32.dll", EntryPoint = "Sleep", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern void Sleep(uint dwMilliseconds);
 
 		[DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern int GetDeviceCaps([THandle] IntPtr DC, int Index);
@@ -66,20 +58,7 @@ namespace Borland.Vcl.Units
 		[DllImport("user32.dll", EntryPoint = "GetClassName", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern int GetClassName([THandle] IntPtr hWnd, StringBuilder lpClassName, int nMaxCount);
 
-		/// <summary>
-		/// Queues the message and returns without waiting for the target window to handle it.
-		/// </summary>
-		[DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern LongBool PostMessage([THandle] IntPtr hWnd, uint Msg, [THandle] IntPtr wParam, [THandle] IntPtr lParam);
 
-		/// <summary>
-		/// Forces the units this one relies on to initialise before any of these calls are made.
-		/// </summary>
-		static Windows()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-		}
 		
 		private class TypeAliases
 		{

@@ -4,7 +4,7 @@ using System.Security;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
 
-internal static class Windows {
+internal sealed partial class Windows {
 
   [DllImport("user32.dll", EntryPoint="DrawText", CharSet=CharSet.Auto, SetLastError=true)]
   [SuppressUnmanagedCodeSecurity()]

@@ -9,10 +9,8 @@ namespace Borland.Vcl.Units
     /// P/Invoke wrapper. With CharSet.Auto, the string arguments are marshalled as Unicode on
     /// NT-based Windows.
     /// </summary>
-    internal sealed class ShellAPI
+    internal sealed partial class ShellAPI
     {
-        [DllImport("shell32.dll", SetLastError=true, CharSet=CharSet.Auto), SuppressUnmanagedCodeSecurity]
-        [return: THandle]
-        internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, IntPtr Operation, [MarshalAs(UnmanagedType.LPTStr)] string FileName, [MarshalAs(UnmanagedType.LPTStr)] string Parameters, [MarshalAs(UnmanagedType.LPTStr)] string Directory, int ShowCmd);
+        // ShellExecute(hWnd, Operation, FileName, Parameters, Directory, ShowCmd) is declared once, in 001's piece of this class.
     }
 }

@@ -3,7 +3,7 @@ namespace Borland.Vcl.Units
     /// <summary>
     /// Declares no members.
     /// </summary>
-    internal sealed class WinSpool
+    internal sealed partial class WinSpool
     {
     }
 }

@@ -7,10 +7,10 @@ namespace Borland.Vcl.Units
     /// <summary>
     /// P/Invoke declarations for the kernel32 calls used here.
     /// </summary>
-    internal sealed class Windows
+    internal sealed partial class Windows
     {
-        [DllImport("kernel32.dll", SetLastError=true, CharSet=CharSet.Ansi), SuppressUnmanagedCodeSecurity]
-        internal static extern uint GetTimeZoneInformation(out Borland.Vcl._TIME_ZONE_INFORMATION lpTimeZoneInformation);
+        [DllImport("kernel32.dll", EntryPoint="GetTimeZoneInformation", SetLastError=true, CharSet=CharSet.Ansi), SuppressUnmanagedCodeSecurity]
+        internal static extern uint Win32GetTimeZoneInformation(out Borland.Vcl._TIME_ZONE_INFORMATION lpTimeZoneInformation);
 
         /// <summary>
         /// Reads the last Win32 error through the Delphi runtime.

@@ -5,7 +5,7 @@ namespace Borland.Vcl.Units
     ///
     /// Supports Borland Delphi infrastructure and is not intended to be used directly from your code.
     /// 
-    sealed internal class Windows
+    internal sealed partial class Windows
     {
         /// <summary>
         /// Runs the class constructors of the units this one depends on before Init, so they are

@@ -1,0 +1,6 @@
+namespace ADOWorkarounds.Units
+{
+    public sealed partial class ADOWorkarounds
+    {
+    }
+}

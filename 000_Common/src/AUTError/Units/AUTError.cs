@@ -1,0 +1,6 @@
+namespace AUTError.Units
+{
+    public sealed partial class AUTError
+    {
+    }
+}

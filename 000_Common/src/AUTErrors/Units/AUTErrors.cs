@@ -1,0 +1,6 @@
+namespace AUTErrors.Units
+{
+    public sealed partial class AUTErrors
+    {
+    }
+}

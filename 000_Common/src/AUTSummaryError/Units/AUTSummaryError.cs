@@ -1,0 +1,6 @@
+namespace AUTSummaryError.Units
+{
+    public sealed partial class AUTSummaryError
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AUTSummaryErrors.Units
+{
+    public sealed partial class AUTSummaryErrors
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AssemblyInfoConstants.Units
+{
+    public sealed partial class AssemblyInfoConstants
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DirsCollection.Units
+{
+    public sealed partial class DirsCollection
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JPEGWorkarounds.Units
+{
+    public sealed partial class JPEGWorkarounds
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TAction
+    {
+        RenameChart
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TAxisType
+    {
+        atTIME_PERIOD, atFILTERS_ONLY
+    }
+}

@@ -1,0 +1,6 @@
+namespace LRTypes
+{
+    public struct TChartFilterInfo
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace LRTypes
+{
+    public struct TChartTemplateAddInfo
+    {
+        public string sData;
+        public object OData;
+    }
+}

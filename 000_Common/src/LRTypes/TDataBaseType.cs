@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TDataBaseType
+    {
+        dbtAccess = 1, dbtMSSQL = 2
+    }
+}

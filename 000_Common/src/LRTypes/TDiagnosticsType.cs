@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TDiagnosticsType
+    {
+        dtLoadRunner, dtJmeter, dtHPSilk, dtGeneralTableAPI
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TEndLoadMode
+    {
+        lmUnknown, lmOK, lmError, lmCanceled, lmFatalError, elmOK = lmOK, elmError = lmError
+    }
+}

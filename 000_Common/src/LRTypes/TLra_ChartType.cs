@@ -1,0 +1,24 @@
+namespace LRTypes
+{
+    /// <summary>
+    /// The kind of a graph. Order matters to the callers: graph files name the kinds before ctNone
+    /// (LraConstants.ChartTypeStrings), kinds below ctHistogram and from ctPareto to below
+    /// ctMultiDisp keep all series in one info, kinds below pttLineTrend have undo history.
+    /// </summary>
+    public enum TLra_ChartType
+    {
+        ctSingle, ctOverlay, ctTile, ctCorrelate, ctBreakdown, ctDynamic, ctExtDepend, ctMerged, ctOverlayHost, ctRawData, ctCustomData,
+        CT_WEB_PAGE_BREAKDOWN, lrc_BREAKDOWN_BUILDING_BLOCK, lrc_HIDDEN, lrc_SUMMARY, CT_GRANULARITY,
+        CT_OVERLAY_EQUAL_HEIGHT, CT_OVERLAY_EQUAL_WIDTH, CT_OVERLAY_FIXED_HEIGHT, CT_OVERLAY_FIXED_WIDTH, TC_OVERLAY_EX, TC_OVERLAY_SENSOR,
+        enSQLChart, CTSCATTER, ctDataPointDisTimeClient, ctDataPointDisTimeServer, ctNetworkOverTimeMonitorClient, ctNetworkOverTimeMonitorServer,
+        ctTransaction_Net_Monitor_Server,
+        ctHistogram, ctPareto, ctPieChart, ctStackChart, ctHasupChart, ctHasupStackChart, ctCombiChart,
+        ctMultiDisp, ctMultiSeries, ctPolar, lctTransaction, lctServer, lctSystem, lctComparison,
+        pttLineTrend, pttIntervalTrend, pttMultiAreaTrend,
+        ctNone,
+
+        ctUnknown = ctNone, lrc_SINGLE = ctSingle, ctSimpleGraph = ctSingle, ctChart = ctSingle, lrc_OVERLAY = ctOverlay, TC_OVERLAY = ctOverlay,
+        lrc_TILE = ctTile, lrc_CORRELATE = ctCorrelate, CT_CORRELATION = ctCorrelate, ctCorrelation = ctCorrelate,
+        lrc_BREAKDOWN = ctBreakdown, CT_BREAKDOWN = ctBreakdown, TC_BREAKDOWNPLOT = ctBreakdown, TC_MULTIDISP = ctMultiDisp, TC_DYNAMICPLOT = ctDynamic
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum TLra_ScenarioType
+    {
+        gsManual, gsGoalOriented, stGoalOriented = gsGoalOriented
+    }
+}

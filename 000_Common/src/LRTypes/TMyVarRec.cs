@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public struct TMyVarRec
+    {
+        public bool AsBoolean;
+    }
+}

@@ -1,0 +1,4 @@
+namespace LRTypes
+{
+    public delegate void TNoParamProc();
+}

@@ -1,0 +1,8 @@
+namespace LRTypes
+{
+    public struct TRelatedContinuousDimensionValue
+    {
+        public string BaseDimensionValue;
+        public TRangePair Value;
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public struct TSummaryFilterRec
+    {
+        public int iPrecntile;
+    }
+}

@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public struct TTBDCfgInfo
+    {
+        public bool bUseURLLogicalName;
+    }
+}

@@ -1,0 +1,8 @@
+namespace LRTypes
+{
+    public struct TimeRecord
+    {
+        public int AbsoluteTime;
+        public int RelativeTime;
+    }
+}

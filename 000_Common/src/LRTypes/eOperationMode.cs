@@ -1,0 +1,7 @@
+namespace LRTypes
+{
+    public enum eOperationMode
+    {
+        SINGLE_TAB_MODE, FLOW_MODE
+    }
+}

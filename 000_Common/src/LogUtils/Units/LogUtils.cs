@@ -1,0 +1,6 @@
+namespace LogUtils.Units
+{
+    public sealed partial class LogUtils
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LraConfigUtils.Units
+{
+    public sealed partial class LraConfigUtils
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LraDataUtils.Units
+{
+    public sealed partial class LraDataUtils
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LraHelpDefs.Units
+{
+    public sealed partial class LraHelpDefs
+    {
+    }
+}

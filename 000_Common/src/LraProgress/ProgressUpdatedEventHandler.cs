@@ -1,0 +1,4 @@
+namespace LraProgress
+{
+    public delegate void ProgressUpdatedEventHandler(object sender, ProgressUpdatedEventArgs e);
+}

@@ -1,0 +1,6 @@
+namespace Lra_Colors.Units
+{
+    public sealed partial class Lra_Colors
+    {
+    }
+}

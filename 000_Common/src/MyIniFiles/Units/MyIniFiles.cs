@@ -1,0 +1,6 @@
+namespace MyIniFiles.Units
+{
+    public sealed partial class MyIniFiles
+    {
+    }
+}

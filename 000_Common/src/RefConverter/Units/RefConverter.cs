@@ -1,0 +1,6 @@
+namespace RefConverter.Units
+{
+    public sealed partial class RefConverter
+    {
+    }
+}

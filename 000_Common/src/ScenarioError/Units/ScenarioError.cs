@@ -1,0 +1,6 @@
+namespace ScenarioError.Units
+{
+    public sealed partial class ScenarioError
+    {
+    }
+}

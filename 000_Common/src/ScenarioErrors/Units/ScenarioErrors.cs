@@ -1,0 +1,6 @@
+namespace ScenarioErrors.Units
+{
+    public sealed partial class ScenarioErrors
+    {
+    }
+}

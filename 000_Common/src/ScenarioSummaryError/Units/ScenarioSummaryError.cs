@@ -1,0 +1,6 @@
+namespace ScenarioSummaryError.Units
+{
+    public sealed partial class ScenarioSummaryError
+    {
+    }
+}

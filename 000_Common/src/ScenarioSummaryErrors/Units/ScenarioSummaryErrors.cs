@@ -1,0 +1,6 @@
+namespace ScenarioSummaryErrors.Units
+{
+    public sealed partial class ScenarioSummaryErrors
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace StatisticClasses
+{
+    public enum TLra_AllSuggestsKind
+    {
+        AllSuggestsRelative = 0
+    }
+}

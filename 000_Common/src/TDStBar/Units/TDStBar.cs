@@ -1,0 +1,6 @@
+namespace TDStBar.Units
+{
+    public sealed partial class TDStBar
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TextFileTable.Units
+{
+    public sealed partial class TextFileTable
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TimeRangeFunction.Units
+{
+    public sealed partial class TimeRangeFunction
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TreeViewFix.Units
+{
+    public sealed partial class TreeViewFix
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ValuesPreProcess.Units
+{
+    public sealed partial class ValuesPreProcess
+    {
+    }
+}

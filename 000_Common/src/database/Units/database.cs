@@ -1,0 +1,7 @@
+namespace database.Units
+{
+    /// <summary>Unit class of database.</summary>
+    public sealed partial class database
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace AnalysisLoaderMgr.Units
+{
+    /// <summary>Unit class of AnalysisLoaderMgr.</summary>
+    public sealed partial class AnalysisLoaderMgr
+    {
+    }
+}

@@ -1,0 +1,16 @@
+object FormRIEmpty: TFormRIEmpty
+  Left = 0
+  Top = 0
+  Caption = ''
+  ClientWidth = 420
+  ClientHeight = 360
+  object grMain: TcxGroupBox
+    Align = alClient
+    Caption = ''
+    object labText: TLabel
+      Left = 8
+      Top = 20
+      Caption = ''
+    end
+  end
+end

@@ -1,0 +1,14 @@
+object RIFormHTTPResponsesSummary: TRIFormHTTPResponsesSummary
+  Left = 0
+  Top = 0
+  Caption = ''
+  ClientWidth = 420
+  ClientHeight = 360
+  OnCreate = FormCreate
+  object Pages: TcxPageControl
+    Align = alClient
+    object tshFilter: TcxTabSheet
+      Caption = 'Filter'
+    end
+  end
+end

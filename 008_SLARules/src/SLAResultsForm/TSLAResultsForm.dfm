@@ -1,0 +1,20 @@
+object SLAResultsForm: TSLAResultsForm
+  OnDestroy = FormDestroy
+  object mnuPopup: TPopupMenu
+    object mnuProperties: TMenuItem
+      Caption = 'Properties'
+      OnClick = ActionShowPropertiesExecute
+    end
+  end
+  object alSLAResults: TActionList
+    object ActionShowProperties: TAction
+      Caption = 'Properties'
+      OnExecute = ActionShowPropertiesExecute
+    end
+  end
+  object SLAResultsMainMenu: TMainMenu
+    object View1: TMenuItem
+      Caption = 'View'
+    end
+  end
+end

@@ -1,0 +1,298 @@
+// Stand-in for Delphi's Forms unit (Borland.Vcl.Forms / Borland.Vcl.Units.Forms): TCustomForm and TForm on a
+// System.Windows.Forms.Form, loading their .dfm view like VCL; TScrollBox, TFrame; Application and Screen.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+    public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+    public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+    public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
+    public enum TWindowState { wsNormal, wsMinimized, wsMaximized }
+    [Flags] public enum TBorderIcons { biSystemMenu = 1, biMinimize = 2, biMaximize = 4, biHelp = 8 }
+    public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
+    public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
+    public delegate void TIdleEvent(object Sender, ref bool Done);
+
+    public partial class TCustomForm : TWinControl
+    {
+        /// <summary>How a form is made (the CreateNew constructor's last parameter).</summary>
+        public enum __n0be0df517a220723ab663310 { wpDefault = 0 }
+
+        TModalResult FModalResult;
+        bool FModal;
+        TCloseAction FCloseAction;
+        TPosition FPosition;
+        public TNotifyEvent OnCreate, OnDestroy, OnShow, OnHide, OnActivate, OnDeactivate, OnPaint;
+        public TCloseEvent OnClose;
+        public TCloseQueryEvent OnCloseQuery;
+
+        protected override Control CreateControl() { return new Form { StartPosition = FormStartPosition.Manual, ShowInTaskbar = false }; }
+        public Form Form { get { return (Form)FControl; } }
+
+        /// <summary>Creates the form and loads its .dfm view.</summary>
+        public TCustomForm(Component AOwner) : base(AOwner)
+        {
+            InitForm();
+            FComponentState |= TComponentState.csLoading;
+            TDfmLoader.Load(this);
+            Loaded();
+            OnCreate?.Invoke(this);
+        }
+        /// <summary>CreateNew: an empty form, no .dfm.</summary>
+        [TIdentifier("CreateNew")]
+        public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(__n0be0df517a220723ab663310.wpDefault)] __n0be0df517a220723ab663310 e) : base(AOwner)
+        {
+            InitForm();
+            OnCreate?.Invoke(this);
+        }
+        void InitForm()
+        {
+            Visible = false;
+            Form F = Form;
+            F.VisibleChanged += (s, e) => { if (F.Visible) DoShow(); else OnHide?.Invoke(this); };
+            F.Activated += (s, e) => OnActivate?.Invoke(this);
+            F.Deactivate += (s, e) => OnDeactivate?.Invoke(this);
+            F.Paint += (s, e) => OnPaint?.Invoke(this);
+            F.FormClosing += (s, e) =>
+            {
+                bool CanClose = true;
+                OnCloseQuery?.Invoke(this, ref CanClose);
+                TCloseAction A = FModal ? TCloseAction.caHide : TCloseAction.caHide;
+                if (CanClose) OnClose?.Invoke(this, ref A);
+                if (!CanClose || A == TCloseAction.caNone) { e.Cancel = true; if (FModal) F.DialogResult = DialogResult.None; FModalResult = TModalResult.mrNone; return; }
+                FCloseAction = A;
+                if (FModal && FModalResult == TModalResult.mrNone) FModalResult = TModalResult.mrCancel;
+                if (!FModal && A != TCloseAction.caFree) { e.Cancel = true; F.Hide(); }
+            };
+            F.FormClosed += (s, e) => { if (FCloseAction == TCloseAction.caFree && !FModal) Dispose(); };
+        }
+        /// <summary>Runs OnShow; called as the form becomes visible.</summary>
+        protected virtual void DoShow() { OnShow?.Invoke(this); }
+
+        public override string Caption { get { return FControl.Text; } set { FControl.Text = value ?? ""; } }
+        public override bool Visible
+        {
+            get { return FControl.Visible; }
+            set { if (value) { if (!FControl.Visible) { ApplyPosition(); FControl.Show(); } } else FControl.Hide(); }
+        }
+        public TModalResult ModalResult
+        {
+            get { return FModalResult; }
+            set { FModalResult = value; if (FModal && value != TModalResult.mrNone) Form.DialogResult = (DialogResult)Math.Min((int)value, 7) == DialogResult.None ? DialogResult.OK : (DialogResult)Math.Min((int)value, 7); }
+        }
+        public TPosition Position { get { return FPosition; } set { FPosition = value; } }
+        public TFormBorderStyle BorderStyle
+        {
+            get { return (TFormBorderStyle)(int)Form.FormBorderStyle; }
+            set
+            {
+                Form.FormBorderStyle = value == TFormBorderStyle.bsNone ? FormBorderStyle.None : value == TFormBorderStyle.bsSingle ? FormBorderStyle.FixedSingle
+                    : value == TFormBorderStyle.bsDialog ? FormBorderStyle.FixedDialog : value == TFormBorderStyle.bsToolWindow ? FormBorderStyle.FixedToolWindow
+                    : value == TFormBorderStyle.bsSizeToolWin ? FormBorderStyle.SizableToolWindow : FormBorderStyle.Sizable;
+            }
+        }
+        public TFormStyle FormStyle { get { return Form.TopMost ? TFormStyle.fsStayOnTop : TFormStyle.fsNormal; } set { Form.TopMost = value == TFormStyle.fsStayOnTop; } }
+        public TWindowState WindowState
+        {
+            get { return (TWindowState)(int)Form.WindowState; }
+            set { Form.WindowState = value == TWindowState.wsMaximized ? FormWindowState.Maximized : value == TWindowState.wsMinimized ? FormWindowState.Minimized : FormWindowState.Normal; }
+        }
+        public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
+        public TBorderIcons BorderIcons
+        {
+            get { return (Form.ControlBox ? TBorderIcons.biSystemMenu : 0) | (Form.MinimizeBox ? TBorderIcons.biMinimize : 0) | (Form.MaximizeBox ? TBorderIcons.biMaximize : 0) | (Form.HelpButton ? TBorderIcons.biHelp : 0); }
+            set { Form.ControlBox = (value & TBorderIcons.biSystemMenu) != 0; Form.MinimizeBox = (value & TBorderIcons.biMinimize) != 0; Form.MaximizeBox = (value & TBorderIcons.biMaximize) != 0; Form.HelpButton = (value & TBorderIcons.biHelp) != 0; }
+        }
+        /// <summary>A picture of the form's client area.</summary>
+        public TBitmap GetFormImage()
+        {
+            TBitmap B = new TBitmap(); B.Width = ClientWidth; B.Height = ClientHeight;
+            using (System.Drawing.Bitmap Full = new System.Drawing.Bitmap(Form.Width, Form.Height))
+            {
+                Form.DrawToBitmap(Full, new System.Drawing.Rectangle(0, 0, Form.Width, Form.Height));
+                System.Drawing.Point O = Form.PointToScreen(System.Drawing.Point.Empty);
+                using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(B.ToImage())) G.DrawImage(Full, Form.Left - O.X, Form.Top - O.Y);
+            }
+            return B;
+        }
+        public TMainMenu Menu { set { if (value != null) Form.MainMenuStrip = value.Strip; if (value != null && !Form.Controls.Contains(value.Strip)) Form.Controls.Add(value.Strip); } }
+        public TWinControl ActiveControl
+        {
+            get { Control C = Form.ActiveControl; foreach (TComponent T in FComponents) if (T is TWinControl && ((TWinControl)T).FControl == C) return (TWinControl)T; return null; }
+            set { if (value != null) Form.ActiveControl = value.FControl; }
+        }
+        void ApplyPosition()
+        {
+            if (FPosition == TPosition.poScreenCenter || FPosition == TPosition.poDesktopCenter) Form.StartPosition = FormStartPosition.CenterScreen;
+            else if (FPosition == TPosition.poMainFormCenter || FPosition == TPosition.poOwnerFormCenter) Form.StartPosition = FormStartPosition.CenterParent;
+            else Form.StartPosition = FormStartPosition.Manual;
+        }
+        /// <summary>Shows the form modally; returns the modal result.</summary>
+        public virtual int ShowModal()
+        {
+            FModal = true;
+            FModalResult = TModalResult.mrNone;
+            try
+            {
+                ApplyPosition();
+                Form.ShowDialog();
+                if (FModalResult == TModalResult.mrNone) FModalResult = (TModalResult)(int)Form.DialogResult;
+            }
+            finally { FModal = false; }
+            return (int)FModalResult;
+        }
+        public new void Show() { Visible = true; Form.BringToFront(); }
+        public void Close()
+        {
+            if (FModal) { if (FModalResult == TModalResult.mrNone) ModalResult = TModalResult.mrCancel; Form.Close(); }
+            else Form.Close();
+        }
+        public void Release() { Form.BeginInvoke(new Action(Dispose)); }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (FComponentState & TComponentState.csDestroying) == 0) OnDestroy?.Invoke(this);
+            base.Dispose(disposing);
+        }
+    }
+
+    public partial class TForm : TCustomForm
+    {
+        [ComVisible(false), CLSCompliant(false)]
+        public class __n5b1e0a34e8ae09a62a0eb5a3 : TClass
+        {
+            public static readonly __n5b1e0a34e8ae09a62a0eb5a3 Instance = new __n5b1e0a34e8ae09a62a0eb5a3();
+            public __n5b1e0a34e8ae09a62a0eb5a3() { FInstanceTypeHandle = typeof(TForm).TypeHandle; }
+        }
+        public TForm(Component AOwner) : base(AOwner) { }
+        [TIdentifier("CreateNew")]
+        public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(__n0be0df517a220723ab663310.wpDefault)] __n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e) { }
+    }
+
+    /// <summary>A scrolling control's horizontal or vertical scroll bar.</summary>
+    public partial class TControlScrollBar
+    {
+        readonly ScrollableControl FBox; readonly bool FHorz;
+        internal TControlScrollBar(ScrollableControl ABox, bool AHorz) { FBox = ABox; FHorz = AHorz; }
+        ScrollProperties P { get { return FHorz ? (ScrollProperties)FBox.HorizontalScroll : FBox.VerticalScroll; } }
+        public bool Visible { get { return P.Visible; } set { P.Visible = value; } }
+        public int Position { get { return P.Value; } set { P.Value = Math.Max(P.Minimum, Math.Min(P.Maximum, value)); } }
+        /// <summary>The scrolled extent (0 = the children's).</summary>
+        public int Range
+        {
+            get { return FHorz ? FBox.AutoScrollMinSize.Width : FBox.AutoScrollMinSize.Height; }
+            set { FBox.AutoScrollMinSize = FHorz ? new System.Drawing.Size(value, FBox.AutoScrollMinSize.Height) : new System.Drawing.Size(FBox.AutoScrollMinSize.Width, value); }
+        }
+    }
+
+    public partial class TScrollBox : TWinControl
+    {
+        public TScrollBox(Component AOwner) : base(AOwner) { }
+        public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar((ScrollableControl)FControl, true); } }
+        public TControlScrollBar VertScrollBar { get { return new TControlScrollBar((ScrollableControl)FControl, false); } }
+        protected override Control CreateControl() { return new Panel { AutoScroll = true, BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D }; }
+    }
+
+    public partial class TFrame : TWinControl
+    {
+        public TFrame(Component AOwner) : base(AOwner) { TDfmLoader.Load(this); Loaded(); }
+        protected override Control CreateControl() { return new UserControl(); }
+    }
+
+    /// <summary>The application: title, message boxes, help, the message loop, forms.</summary>
+    public partial class TApplication : TComponent
+    {
+        public string Title = "";
+        public string HelpFile = "";
+        public TCustomForm MainForm;
+        public bool ShowMainForm = true;
+        public TIdleEvent OnIdle;
+        public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; OnIdle?.Invoke(this, ref Done); }; }
+        public string ExeName { get { return Application.ExecutablePath; } }
+        public void Initialize() { Application.EnableVisualStyles(); }
+        /// <summary>Creates a form of the given class; the first becomes the main form.</summary>
+        public void CreateForm(Type InstanceClass, ref object Reference)
+        {
+            object F = Activator.CreateInstance(InstanceClass, new object[] { this });
+            Reference = F;
+            if (MainForm == null) MainForm = F as TCustomForm;
+        }
+        public void Run()
+        {
+            if (MainForm == null) return;
+            if (ShowMainForm) MainForm.Visible = true;
+            Application.Run(MainForm.Form);
+        }
+        public void Terminate() { Application.Exit(); }
+        public void ProcessMessages() { Application.DoEvents(); }
+        /// <summary>A Win32 MessageBox: Flags are MB_* values; returns the ID* of the button pressed.</summary>
+        public int MessageBox(string Text, string Caption, int Flags)
+        {
+            MessageBoxButtons B = (MessageBoxButtons)(Flags & 0x7);
+            MessageBoxIcon I = (MessageBoxIcon)(Flags & 0x70);
+            MessageBoxDefaultButton D = (MessageBoxDefaultButton)(Flags & 0x300);
+            return (int)System.Windows.Forms.MessageBox.Show(Text, Caption, B, I, D);
+        }
+        /// <summary>WinHelp commands: shows the help file (a .chm beside the program) when there is one.</summary>
+        public bool HelpCommand(int Command, int Data)
+        {
+            if (string.IsNullOrEmpty(HelpFile) || !System.IO.File.Exists(HelpFile)) return false;
+            Help.ShowHelp(null, HelpFile);
+            return true;
+        }
+        public bool HelpContext(int Context)
+        {
+            if (string.IsNullOrEmpty(HelpFile) || !System.IO.File.Exists(HelpFile)) return false;
+            Help.ShowHelp(null, HelpFile, HelpNavigator.TopicId, Context.ToString());
+            return true;
+        }
+        IntPtr FHandle;
+        /// <summary>The application's window: the one set (a host's window), else the main form's.</summary>
+        public IntPtr Handle { get { return FHandle != IntPtr.Zero || MainForm == null ? FHandle : MainForm.Handle; } set { FHandle = value; } }
+    }
+
+    /// <summary>The screen: the global cursor and the forms.</summary>
+    public partial class TScreen : TComponent
+    {
+        TCursor FCursor;
+        public TScreen() : base(null) { }
+        public TCursor Cursor
+        {
+            get { return FCursor; }
+            set
+            {
+                FCursor = value;
+                System.Windows.Forms.Cursor.Current = TCursorHelper.ToCursor(value);
+                Application.UseWaitCursor = value == TCursor.crHourGlass || value == TCursor.crSQLWait;
+            }
+        }
+        public int Width { get { return System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width; } }
+        public int Height { get { return System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height; } }
+    }
+}
+
+namespace Borland.Vcl.Units
+{
+    public sealed partial class Forms
+    {
+        public static readonly TApplication Application = new TApplication();
+        public static readonly TScreen Screen = new TScreen();
+        static readonly List<Form> FDisabled = new List<Form>();
+        /// <summary>Disables the other open windows while a modal window runs; returns nothing to pass back.</summary>
+        public static object DisableTaskWindows(IntPtr ActiveWindow)
+        {
+            foreach (Form F in System.Windows.Forms.Application.OpenForms)
+                if (F.Handle != ActiveWindow && F.Enabled) { F.Enabled = false; FDisabled.Add(F); }
+            return null;
+        }
+        public static void EnableTaskWindows(object WindowList)
+        {
+            foreach (Form F in FDisabled) if (!F.IsDisposed) F.Enabled = true;
+            FDisabled.Clear();
+        }
+    }
+}
