@@ -27,11 +27,25 @@ namespace ADODB
             SqliteFunction.RegisterFunction(typeof(AccessSgn));
         }
 
-        /// <summary>An open connection to the database file; the file is made when missing.</summary>
+        /// <summary>An open connection to the database file; the file is made when missing. A
+        /// file that is not a database fails here, as opening it with Jet would.</summary>
         public static DbConnection OpenConnection(string FileName)
         {
             SqliteConnection c = new SqliteConnection("Data Source=" + FileName + ";Version=3;");
             c.Open();
+            try
+            {
+                using (DbCommand cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT COUNT(*) FROM sqlite_master";
+                    cmd.ExecuteScalar();
+                }
+            }
+            catch
+            {
+                c.Dispose();
+                throw;
+            }
             return c;
         }
 
@@ -61,9 +75,8 @@ namespace ADODB
 
         private static readonly Regex SelectInto = new Regex(@"^\s*SELECT\s+(?<cols>.+?)\s+INTO\s+(?<tab>\[[^\]]+\]|\w+)\s+(?<rest>FROM\s.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex SelectTop = new Regex(@"^(?<head>\s*SELECT\s+(DISTINCT\s+)?)TOP\s+(?<n>\d+)\s+(?<rest>.*?)(?<end>;?\s*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex Counter = new Regex(@"\b(COUNTER|AUTOINCREMENT)(\s*\(\s*\d+\s*,\s*\d+\s*\))?(\s+PRIMARY\s+KEY)?", RegexOptions.IgnoreCase);
 
-        /// <summary>Access SQL to SQLite: SELECT ... INTO, TOP n, COUNTER columns.</summary>
+        /// <summary>Access SQL to SQLite: SELECT TOP n (LIMIT n) and SELECT ... INTO (CREATE TABLE ... AS).</summary>
         public static string Translate(string Sql)
         {
             if (Sql == null) return Sql;
@@ -74,7 +87,6 @@ namespace ADODB
             m = SelectInto.Match(s);
             if (m.Success)
                 s = "CREATE TABLE " + m.Groups["tab"].Value + " AS SELECT " + m.Groups["cols"].Value + " " + m.Groups["rest"].Value;
-            s = Counter.Replace(s, "INTEGER PRIMARY KEY AUTOINCREMENT");
             return s;
         }
 

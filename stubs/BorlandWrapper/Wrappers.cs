@@ -84,9 +84,9 @@ namespace Borland.Wrapper
 {
     /// <summary>A VCL control that shows a .NET control. Made with a VCL control as owner, it is
     /// placed on it (as the wrappers are).</summary>
-    public class TImpNetControl : TWinControl
+    public class TImpNetControl : TNetControlContainer
     {
-        public TImpNetControl(Component AOwner) : base(AOwner) { TWinControl P = AOwner as TWinControl; if (P != null) Parent = P; }
+        public TImpNetControl(Component AOwner, Control AHosted) : base(AOwner) { HostedControl = AHosted; TWinControl P = AOwner as TWinControl; if (P != null) Parent = P; }
         /// <summary>Places the control on the window with this handle.</summary>
         public IntPtr ParentWindow
         {
@@ -95,14 +95,13 @@ namespace Borland.Wrapper
         }
         public bool DoubleBuffered;
         /// <summary>The hosted .NET control.</summary>
-        public Control Control { get { return FControl.Controls.Count > 0 ? FControl.Controls[0] : FControl; } }
+        public Control Control { get { return HostedControl; } }
     }
 
     /// <summary>Hosts a TriStateTreeView.</summary>
     public class TImpTriStateTreeView : TImpNetControl
     {
-        public TImpTriStateTreeView(Component AOwner) : base(AOwner) { FControl.Controls.Add(new SIL.FieldWorks.Common.Controls.TriStateTreeView { Dock = DockStyle.Fill }); }
-        protected override Control CreateControl() { return new Panel(); }
+        public TImpTriStateTreeView(Component AOwner) : base(AOwner, new SIL.FieldWorks.Common.Controls.TriStateTreeView()) { }
     }
 }
 
@@ -110,9 +109,8 @@ namespace Borland.Wrapper.WebBrowserWrapperLib
 {
     public class TImpWebBrowserWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpWebBrowserWrapper(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::WebBrowserWrapperLib.Controls.WebBrowserWrapper(); }
-        public global::WebBrowserWrapperLib.Controls.WebBrowserWrapper WebBrowserWrapper { get { return (global::WebBrowserWrapperLib.Controls.WebBrowserWrapper)FControl; } }
+        public TImpWebBrowserWrapper(Component AOwner) : base(AOwner, new global::WebBrowserWrapperLib.Controls.WebBrowserWrapper()) { }
+        public global::WebBrowserWrapperLib.Controls.WebBrowserWrapper WebBrowserWrapper { get { return (global::WebBrowserWrapperLib.Controls.WebBrowserWrapper)HostedControl; } }
         public AxInterop.SHDocVw.AxWebBrowser GetWebBrowser() { return WebBrowserWrapper.WebBrowser; }
     }
 }
@@ -122,9 +120,8 @@ namespace Borland.Wrapper.TreeListWrapperLib
 {
     public class TImpTreeListWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpTreeListWrapper(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::TreeListWrapperLib.Controls.TreeListWrapper(); }
-        public global::TreeListWrapperLib.Controls.TreeListWrapper TreeListWrapper { get { return (global::TreeListWrapperLib.Controls.TreeListWrapper)FControl; } }
+        public TImpTreeListWrapper(Component AOwner) : base(AOwner, new global::TreeListWrapperLib.Controls.TreeListWrapper()) { }
+        public global::TreeListWrapperLib.Controls.TreeListWrapper TreeListWrapper { get { return (global::TreeListWrapperLib.Controls.TreeListWrapper)HostedControl; } }
         public DevExpress.XtraTreeList.TreeList GetTreeList() { return TreeListWrapper.TreeList; }
     }
 }
@@ -134,9 +131,8 @@ namespace Borland.Wrapper.SQLSynEditWrapperLib
 {
     public class TImpSQLSynEditWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpSQLSynEditWrapper(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::SQLSynEditWrapperLib.Controls.SQLSynEditWrapper(); }
-        public AxInterop.SQLSynEditProj1.AxSQLSynEdit GetSQLSynEdit() { return ((global::SQLSynEditWrapperLib.Controls.SQLSynEditWrapper)FControl).SQLSynEdit; }
+        public TImpSQLSynEditWrapper(Component AOwner) : base(AOwner, new global::SQLSynEditWrapperLib.Controls.SQLSynEditWrapper()) { }
+        public AxInterop.SQLSynEditProj1.AxSQLSynEdit GetSQLSynEdit() { return ((global::SQLSynEditWrapperLib.Controls.SQLSynEditWrapper)HostedControl).SQLSynEdit; }
     }
 }
 namespace Borland.Wrapper.SQLSynEditWrapperLib.Units { public static class SQLSynEditWrapper { } }
@@ -145,9 +141,8 @@ namespace Borland.Wrapper.OutputUIWrapperLib
 {
     public class TImpOutputUIWrapperControl : Borland.Wrapper.TImpNetControl
     {
-        public TImpOutputUIWrapperControl(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::OutputUIWrapperLib.Controls.OutputUIWrapperControl(); }
-        public global::OutputUIWrapperLib.Controls.OutputUIWrapperControl OutputUIWrapperControl { get { return (global::OutputUIWrapperLib.Controls.OutputUIWrapperControl)FControl; } }
+        public TImpOutputUIWrapperControl(Component AOwner) : base(AOwner, new global::OutputUIWrapperLib.Controls.OutputUIWrapperControl()) { }
+        public global::OutputUIWrapperLib.Controls.OutputUIWrapperControl OutputUIWrapperControl { get { return (global::OutputUIWrapperLib.Controls.OutputUIWrapperControl)HostedControl; } }
         public AxInterop.OutputUIProj1.AxOutputUI GetOutputUI() { return OutputUIWrapperControl.OutputUI; }
     }
 }
@@ -157,9 +152,8 @@ namespace Borland.Wrapper.HelpAboutWrapperLib
 {
     public class TImpHelpAboutWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpHelpAboutWrapper(Component AOwner) : base(AOwner) { Align = TAlign.alClient; }
-        protected override Control CreateControl() { return new global::HelpAboutWrapperLib.Controls.HelpAboutWrapper(); }
-        public AxInterop.MIHelpAboutProj1.AxMIHelpAbout GetMIHelpAbout() { return ((global::HelpAboutWrapperLib.Controls.HelpAboutWrapper)FControl).HelpAbout; }
+        public TImpHelpAboutWrapper(Component AOwner) : base(AOwner, new global::HelpAboutWrapperLib.Controls.HelpAboutWrapper()) { Align = TAlign.alClient; }
+        public AxInterop.MIHelpAboutProj1.AxMIHelpAbout GetMIHelpAbout() { return ((global::HelpAboutWrapperLib.Controls.HelpAboutWrapper)HostedControl).HelpAbout; }
     }
 }
 namespace Borland.Wrapper.HelpAboutWrapperLib.Units { public static class HelpAboutWrapper { } }
@@ -169,9 +163,8 @@ namespace Borland.Wrapper.PropertiesLib
     /// <summary>A properties panel: shows the properties of the selected object.</summary>
     public class TImpPropertiesPanel : Borland.Wrapper.TImpNetControl
     {
-        public TImpPropertiesPanel(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new PropertyGrid { ToolbarVisible = false, HelpVisible = true }; }
-        PropertyGrid Grid { get { return (PropertyGrid)FControl; } }
+        public TImpPropertiesPanel(Component AOwner) : base(AOwner, new PropertyGrid { ToolbarVisible = false, HelpVisible = true }) { }
+        PropertyGrid Grid { get { return (PropertyGrid)HostedControl; } }
         public void SetSelectedObject(object AObject) { Grid.SelectedObject = AObject; }
         public object GetSelectedObject() { return Grid.SelectedObject; }
         /// <summary>The selected property as "Name: value", or "" when none is selected.</summary>
@@ -190,9 +183,8 @@ namespace Borland.Wrapper.DockPanelWrapperLib
     /// <summary>A docking panel (DockPanelSuite) on a VCL form.</summary>
     public class TImpDockPanelOnForm : Borland.Wrapper.TImpNetControl
     {
-        public TImpDockPanelOnForm(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::DockPanelWrapperLib.Controls.DockPanelWrapper(); }
-        public WeifenLuo.WinFormsUI.Docking.DockPanel DockPanel { get { return ((global::DockPanelWrapperLib.Controls.DockPanelWrapper)FControl).DockPanel; } }
+        public TImpDockPanelOnForm(Component AOwner) : base(AOwner, new global::DockPanelWrapperLib.Controls.DockPanelWrapper()) { }
+        public WeifenLuo.WinFormsUI.Docking.DockPanel DockPanel { get { return ((global::DockPanelWrapperLib.Controls.DockPanelWrapper)HostedControl).DockPanel; } }
         public WeifenLuo.WinFormsUI.Docking.DockPanel GetDockPanel() { return DockPanel; }
     }
 }
@@ -201,8 +193,7 @@ namespace Borland.Wrapper.IndeterminateProgressBarWrapperLib
 {
     public class TImpIndeterminateProgressBarWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpIndeterminateProgressBarWrapper(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::IndeterminateProgressBarWrapperLib.Controls.IndeterminateProgressBarWrapper(); }
+        public TImpIndeterminateProgressBarWrapper(Component AOwner) : base(AOwner, new global::IndeterminateProgressBarWrapperLib.Controls.IndeterminateProgressBarWrapper()) { }
     }
 }
 namespace Borland.Wrapper.IndeterminateProgressBarWrapperLib.Units { public static class IndeterminateProgressBarWrapper { } }
@@ -212,9 +203,8 @@ namespace Borland.Wrapper.RTSWrapperLib
     /// <summary>Hosts the run-time-settings dialog control.</summary>
     public class TImpRTSWrapper : Borland.Wrapper.TImpNetControl
     {
-        public TImpRTSWrapper(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new AxInterop.RTSXDLGLib.AxAltRtsDlg1(); }
-        public AxInterop.RTSXDLGLib.AxAltRtsDlg1 GetRtsDlg1() { return (AxInterop.RTSXDLGLib.AxAltRtsDlg1)FControl; }
+        public TImpRTSWrapper(Component AOwner) : base(AOwner, new AxInterop.RTSXDLGLib.AxAltRtsDlg1()) { }
+        public AxInterop.RTSXDLGLib.AxAltRtsDlg1 GetRtsDlg1() { return (AxInterop.RTSXDLGLib.AxAltRtsDlg1)HostedControl; }
     }
 }
 namespace Borland.Wrapper.RTSWrapperLib.Units { public static class RTSWrapper { } }
@@ -227,9 +217,8 @@ namespace Borland.Wrapper.Stimulsoft.Report.Viewer
         public bool ShowOpen = true, ShowCloseButton = true, ShowSaveDocumentFile = true, ShowSendEMail = true, ShowPageNew = true, ShowPageDelete = true,
             ShowPageDesign = true, ShowBookmarksPanel = true, ThumbsPanelEnabled = true, ShowDotMatrixModeButton = true, ShowViewModeContinuous = true;
         bool FBookmarks, FThumbs;
-        public TImpStiViewerControl(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new global::Stimulsoft.Report.Viewer.StiViewerControl(); }
-        public global::Stimulsoft.Report.Viewer.StiViewerControl StiViewerControl { get { return (global::Stimulsoft.Report.Viewer.StiViewerControl)FControl; } }
+        public TImpStiViewerControl(Component AOwner) : base(AOwner, new global::Stimulsoft.Report.Viewer.StiViewerControl()) { }
+        public global::Stimulsoft.Report.Viewer.StiViewerControl StiViewerControl { get { return (global::Stimulsoft.Report.Viewer.StiViewerControl)HostedControl; } }
         public global::Stimulsoft.Report.StiReport Report { get { return StiViewerControl.Report; } set { StiViewerControl.Report = value; } }
         public global::Stimulsoft.Report.Viewer.StiPageViewMode PageViewMode { get { return StiViewerControl.PageViewMode; } set { StiViewerControl.PageViewMode = value; } }
         public global::Stimulsoft.Report.StiGuiStyle Style;

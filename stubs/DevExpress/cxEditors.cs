@@ -61,6 +61,17 @@ namespace cxEdit
         public TColor FontColor { get { return Font.Color; } set { Font.Color = value; } }
     }
 
+    /// <summary>Key events typed in an editor's inner text box go to the editor's OnKeyDown/OnKeyPress/OnKeyUp.</summary>
+    public static class TcxEditHelper
+    {
+        public static void ForwardKeys(TWinControl AEdit, Control AInner)
+        {
+            AInner.KeyDown += (s, e) => { if (AEdit.OnKeyDown == null) return; ushort K = (ushort)e.KeyCode; AEdit.OnKeyDown(AEdit, ref K, TCursorHelper.Shift(e.Modifiers, 0)); if (K == 0) e.Handled = true; };
+            AInner.KeyUp += (s, e) => { if (AEdit.OnKeyUp == null) return; ushort K = (ushort)e.KeyCode; AEdit.OnKeyUp(AEdit, ref K, TCursorHelper.Shift(e.Modifiers, 0)); if (K == 0) e.Handled = true; };
+            AInner.KeyPress += (s, e) => { if (AEdit.OnKeyPress == null) return; char K = e.KeyChar; AEdit.OnKeyPress(AEdit, ref K); if (K == '\0') e.Handled = true; else e.KeyChar = K; };
+        }
+    }
+
     public class TcxEditRepositoryItem : TComponent
     {
         public TcxCustomEditProperties Properties = new TcxCustomEditProperties();
@@ -158,7 +169,6 @@ namespace cxDropDownEdit
     public class TcxComboBox : TComboBox
     {
         public TcxComboBoxProperties Properties;
-        public cxEdit.TcxEditStyle Style2 = new cxEdit.TcxEditStyle();
         public TcxComboBox(Component AOwner) : base(AOwner)
         {
             Properties = new TcxComboBoxProperties();
@@ -197,6 +207,7 @@ namespace cxDropDownEdit
             FControl.Controls.Add(FText); FControl.Controls.Add(FButton);
             FButton.Click += (s, e) => { if (DroppedDown) ClosePopup(); else DroppedDown = true; };
             FText.TextChanged += (s, e) => { OnChange?.Invoke(this); Properties.OnChange?.Invoke(this); };
+            cxEdit.TcxEditHelper.ForwardKeys(this, FText);
         }
         protected override Control CreateControl() { return new Panel(); }
         public override string Text { get { return FText.Text; } set { FText.Text = value ?? ""; } }
@@ -271,13 +282,24 @@ namespace cxSpinEdit.Units { public static class cxSpinEdit { } }
 
 namespace cxMemo
 {
-    public class TcxMemoProperties : cxEdit.TcxCustomEditProperties { public TScrollStyle ScrollBars; public bool WordWrap = true; }
+    public class TcxMemoProperties : cxEdit.TcxCustomEditProperties
+    {
+        internal TcxMemo FMemo;
+        TAlignment FAlignment = TAlignment.taLeftJustify;
+        public TScrollStyle ScrollBars; public bool WordWrap = true;
+        /// <summary>The text alignment of the memo.</summary>
+        public new TAlignment Alignment
+        {
+            get { return FAlignment; }
+            set { FAlignment = value; if (FMemo != null) ((TextBox)FMemo.WinControl).TextAlign = value == TAlignment.taRightJustify ? HorizontalAlignment.Right : value == TAlignment.taCenter ? HorizontalAlignment.Center : HorizontalAlignment.Left; }
+        }
+    }
     /// <summary>A multi-line text editor.</summary>
     public class TcxMemo : TMemo
     {
         public TcxMemoProperties Properties = new TcxMemoProperties();
         public cxEdit.TcxEditStyle Style = new cxEdit.TcxEditStyle();
-        public TcxMemo(Component AOwner) : base(AOwner) { OnChange = s => Properties.OnChange?.Invoke(this); }
+        public TcxMemo(Component AOwner) : base(AOwner) { Properties.FMemo = this; OnChange = s => Properties.OnChange?.Invoke(this); }
         public object EditValue { get { return Text; } set { Text = Convert.ToString(value); } }
     }
 }
@@ -317,6 +339,7 @@ namespace cxButtonEdit
             FControl.Controls.Add(FText); FControl.Controls.Add(FButton);
             FButton.Click += (s, e) => Properties.OnButtonClick?.Invoke(this, 0);
             FText.TextChanged += (s, e) => { OnChange?.Invoke(this); Properties.OnChange?.Invoke(this); };
+            cxEdit.TcxEditHelper.ForwardKeys(this, FText);
         }
         protected override Control CreateControl() { return new Panel(); }
         public override string Text { get { return FText.Text; } set { FText.Text = value ?? ""; } }
@@ -356,8 +379,6 @@ namespace cxPC
             get { return FHideTabs; }
             set { FHideTabs = value; TabControl T = (TabControl)FControl; if (value) { T.Appearance = TabAppearance.FlatButtons; T.ItemSize = new Size(0, 1); T.SizeMode = TabSizeMode.Fixed; } else { T.Appearance = TabAppearance.Normal; T.SizeMode = TabSizeMode.Normal; } }
         }
-        public new TcxTabSheet ActivePage { get { return base.ActivePage as TcxTabSheet; } set { base.ActivePage = value; } }
-        public new TcxTabSheet get_Pages(int Index) { return base.get_Pages(Index) as TcxTabSheet; }
     }
 }
 namespace cxPC.Units { public static class cxPC { } }
@@ -432,7 +453,7 @@ namespace cxImageComboBox
     public class TcxImageComboBox : TComboBox
     {
         public TcxImageComboBoxProperties Properties = new TcxImageComboBoxProperties();
-        public TcxImageComboBox(Component AOwner) : base(AOwner) { ((ComboBox)FControl).DropDown += (s, e) => Fill(); }
+        public TcxImageComboBox(Component AOwner) : base(AOwner) { ((ComboBox)FControl).DropDown += (s, e) => Fill(); OnChange = s => { Properties.OnChange?.Invoke(this); Properties.OnEditValueChanged?.Invoke(this); }; }
         void Fill()
         {
             if (Items.Count == Properties.Items.Count) return;

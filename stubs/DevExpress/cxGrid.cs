@@ -167,7 +167,6 @@ namespace cxGridCustomView
     {
         internal cxGrid.TcxGrid FGrid;
         public TcxCustomGridViewInfo ViewInfo;
-        public int Tag2;
         public TNotifyEvent OnDblClick, OnClick;
         public TMouseEvent OnMouseDown, OnMouseUp;
         public TMouseMoveEvent OnMouseMove;
@@ -179,7 +178,7 @@ namespace cxGridCustomView
         internal virtual TcxCustomGridHitTest HitTest(int X, int Y) { return new TcxCustomGridHitTest { GridView = this, Pos = new TPoint(X, Y) }; }
         public TcxCustomGridHitTest GetHitTest(int X, int Y) { return HitTest(X, Y); }
         public TcxCustomGridHitTest GetHitTest(TPoint P) { return HitTest(P.X, P.Y); }
-        protected internal virtual void SetParentComponent(TComponent AParent) { cxGrid.TcxGrid G = AParent as cxGrid.TcxGrid; if (G != null) G.FViews.Add(this); }
+        protected internal override void SetParentComponent(TComponent AParent) { cxGrid.TcxGrid G = AParent as cxGrid.TcxGrid; if (G != null && !G.FViews.Contains(this)) { FGrid = G; G.FViews.Add(this); } }
         public virtual void BeginUpdate() { }
         public virtual void EndUpdate() { }
     }
@@ -196,6 +195,14 @@ namespace cxGridCustomView
             OnMouseUp = (s, b, sh, x, y) => GridView?.OnMouseUp?.Invoke(this, b, sh, x, y);
             OnMouseMove = (s, sh, x, y) => GridView?.OnMouseMove?.Invoke(this, sh, x, y);
             OnKeyUp = (object s, ref ushort k, TShiftState sh) => { TKeyEvent E = GridView?.OnKeyUp; if (E != null) E(this, ref k, sh); };
+            // A right click shows the grid's context menu (the grid's OnContextPopup first).
+            OnContextPopup = (object s, TPoint P, ref bool Handled) =>
+            {
+                FGrid.OnContextPopup?.Invoke(FGrid, P, ref Handled);
+                if (!Handled && FGrid.PopupMenu != null) { TPoint S = ClientToScreen(P); FGrid.PopupMenu.Popup(S.X, S.Y); Handled = true; }
+            };
+            OnClick = s => FGrid.OnClick?.Invoke(FGrid);
+            OnDblClick = s => FGrid.OnDblClick?.Invoke(FGrid);
         }
         protected override Control CreateControl() { return new DataGridView(); }
         internal DataGridView GridControl { get { return (DataGridView)FControl; } }
@@ -273,7 +280,7 @@ namespace cxGridCustomTableView
         public bool Focused { get { return FView != null && FView.Controller.FocusedItem == this; } set { if (value && FView != null) FView.Controller.FocusedItem = this; } }
         public object EditValue { get { return FView == null || FView.DataController.FocusedRecordIndex < 0 ? null : FView.DataController.GetValue(FView.DataController.FocusedRecordIndex, Index); } }
         public void ApplyBestFit() { }
-        protected internal virtual void SetParentComponent(TComponent AParent) { TcxCustomGridTableView V = AParent as TcxCustomGridTableView; if (V != null) V.AddItem(this); }
+        protected internal override void SetParentComponent(TComponent AParent) { TcxCustomGridTableView V = AParent as TcxCustomGridTableView; if (V != null) V.AddItem(this); }
         protected override void Dispose(bool disposing) { if (disposing && FView != null) FView.RemoveItem(this); base.Dispose(disposing); }
     }
 
@@ -487,7 +494,7 @@ namespace cxGridLevel
         }
         public cxGrid.TcxGrid Control { get { return FGrid; } }
         public int Index { get { return FGrid == null ? -1 : FGrid.FLevels.IndexOf(this); } }
-        protected internal virtual void SetParentComponent(TComponent AParent) { cxGrid.TcxGrid G = AParent as cxGrid.TcxGrid; if (G != null) G.AddLevel(this); }
+        protected internal override void SetParentComponent(TComponent AParent) { cxGrid.TcxGrid G = AParent as cxGrid.TcxGrid; if (G != null) G.AddLevel(this); }
     }
 }
 namespace cxGridLevel.Units { public static class cxGridLevel { } }

@@ -36,6 +36,18 @@ namespace Stimulsoft.Report.Export
 				aReport.Render(false);
 			return aReport;
 		}
+		/// <summary>The MIME type of image bytes, by their signature (PNG, BMP, JPEG, GIF, else EMF).</summary>
+		internal static string MimeType(byte[] d)
+		{
+			if (d != null && d.Length > 3)
+			{
+				if (d[0] == 0x89 && d[1] == (byte)'P') return "image/png";
+				if (d[0] == (byte)'B' && d[1] == (byte)'M') return "image/bmp";
+				if (d[0] == 0xFF && d[1] == 0xD8) return "image/jpeg";
+				if (d[0] == (byte)'G' && d[1] == (byte)'I') return "image/gif";
+			}
+			return "image/emf";
+		}
 		internal static string Html(string s)
 		{
 			return System.Net.WebUtility.HtmlEncode(s ?? "");
@@ -62,6 +74,13 @@ namespace Stimulsoft.Report.Export
 					else if (c is StiTable)
 						foreach (string[] row in ((StiTable)c).Rows)
 							sb.Append(Rtf(string.Join("\t", row))).Append("\\par\r\n");
+					else if (c is StiImage && StiExportText.MimeType(((StiImage)c).Data) == "image/png")
+					{
+						StiImage i = (StiImage)c;
+						sb.AppendFormat("{{\\pict\\pngblip\\picw{0}\\pich{1}\\picwgoal{2}\\pichgoal{3} ", i.Width, i.Height, i.Width * 15, i.Height * 15);
+						foreach (byte b in i.Data) sb.Append(b.ToString("x2"));
+						sb.Append("}\\par\r\n");
+					}
 				}
 			}
 			sb.Append("}");
@@ -165,7 +184,7 @@ namespace Stimulsoft.Report.Export
 						h.Append("</table>\n");
 					}
 					else if (c is StiImage)
-						h.AppendFormat("<img width=\"{0}\" height=\"{1}\" src=\"data:image;base64,{2}\">\n", ((StiImage)c).Width, ((StiImage)c).Height, Convert.ToBase64String(((StiImage)c).Data));
+						h.AppendFormat("<img width=\"{0}\" height=\"{1}\" src=\"data:{2};base64,{3}\">\n", ((StiImage)c).Width, ((StiImage)c).Height, StiExportText.MimeType(((StiImage)c).Data), Convert.ToBase64String(((StiImage)c).Data));
 				h.Append("</div><hr>\n");
 			}
 			h.Append("</body></html>");

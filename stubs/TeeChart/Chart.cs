@@ -240,6 +240,17 @@ namespace TeEngine
         }
         public void ZoomPercent(double Percent) { }
 
+        /// <summary>A click on a legend check box: the series (or point) is shown or hidden.</summary>
+        void ToggleLegendItem(int Index)
+        {
+            int i = 0;
+            foreach (TChartSeries S in FSeries.FList)
+            {
+                if (!S.ShowInLegend) continue;
+                if (i++ == Index) { S.Active = !S.Active; Invalidate(); return; }
+            }
+        }
+
         IEnumerable<TChartAxis> AllAxes() { yield return LeftAxis; yield return RightAxis; yield return TopAxis; yield return BottomAxis; foreach (TChartAxis A in FCustomAxes) yield return A; }
 
         /// <summary>What is at (X, Y): a series point, the legend, an axis or the chart area.</summary>
@@ -503,23 +514,23 @@ namespace TeEngine
             if (OnBeforeDrawSeries != null) OnBeforeDrawSeries(this);
             var State = g.Save();
             if (ClipPoints) g.SetClip(new Rectangle(CR.Left, CR.Top, CR.Width + 1, CR.Height + 1));
+            foreach (TTeeCustomTool T in FTools.FList) if (T.Active && T.DrawBehindSeries) T.ChartEvent(g);
             foreach (TChartSeries S in FSeries.FList) if (S.Active) S.DrawValues(g);
             g.Restore(State);
             foreach (TChartSeries S in FSeries.FList) if (S.Active) S.DrawMarks(g);
-            foreach (TTeeCustomTool T in FTools.FList) if (T.Active) T.ChartEvent(g);
+            foreach (TTeeCustomTool T in FTools.FList) if (T.Active && !T.DrawBehindSeries) T.ChartEvent(g);
             if (OnAfterDraw != null) OnAfterDraw(this);
             Canvas.SetGraphics(null);
         }
 
         // ---------------------------------------------------------------- mouse
 
-        Point FZoomStart; bool FZooming;
+        Point FZoomStart, FPanLast; bool FZooming, FPanning;
 
         protected internal override void NativeMouse(int Kind, System.Windows.Forms.MouseEventArgs e)
         {
             TMouseButton Btn = e.Button == System.Windows.Forms.MouseButtons.Right ? TMouseButton.mbRight : e.Button == System.Windows.Forms.MouseButtons.Middle ? TMouseButton.mbMiddle : TMouseButton.mbLeft;
-            TShiftState Shift = default(TShiftState);
-            CancelMouse = false;
+            TShiftState Shift = TCursorHelper.Shift(System.Windows.Forms.Control.ModifierKeys, e.Button);
             TChartMouseEvent Ev = Kind == 0 ? TChartMouseEvent.cmeDown : Kind == 1 ? TChartMouseEvent.cmeMove : TChartMouseEvent.cmeUp;
             for (int i = FTools.Count - 1; i >= 0; i--) if (FTools[i].Active && FTools[i].ChartMouseEvent(Ev, Btn, Shift, e.X, e.Y)) { Invalidate(); return; }
             if (Kind == 0)
@@ -532,10 +543,26 @@ namespace TeEngine
                     if (OnClickSeries != null) OnClickSeries((TCustomChart)this, P.ASeries, P.PointIndex, Btn, Shift, e.X, e.Y);
                 }
                 else if (P.Part == TChartClickedPartStyle.cpAxis) { if (OnClickAxis != null) OnClickAxis((TCustomChart)this, P.AAxis, Btn, Shift, e.X, e.Y); }
-                else if (P.Part != TChartClickedPartStyle.cpLegend && OnClickBackground != null) OnClickBackground((TCustomChart)this, Btn, Shift, e.X, e.Y);
+                else if (P.Part == TChartClickedPartStyle.cpLegend) { if (Legend.CheckBoxes) ToggleLegendItem(P.PointIndex); }
+                else if (OnClickBackground != null) OnClickBackground((TCustomChart)this, Btn, Shift, e.X, e.Y);
                 if (!CancelMouse && Zoom.Allow && Btn == Zoom.MouseButton) { FZooming = true; FZoomStart = e.Location; }
+                else if (!CancelMouse && AllowPanning != TeeProcs.TPanningMode.pmNone && Btn == ScrollMouseButton) { FPanning = true; FPanLast = e.Location; }
             }
             else if (Kind == 1 && FZooming) Invalidate();
+            else if (Kind == 1 && FPanning)
+            {
+                // Panning moves the axes by the mouse's travel (in axis values).
+                foreach (TChartAxis A in new[] { LeftAxis, RightAxis, TopAxis, BottomAxis })
+                {
+                    if (A.Horizontal ? AllowPanning == TeeProcs.TPanningMode.pmVertical : AllowPanning == TeeProcs.TPanningMode.pmHorizontal) continue;
+                    double d = A.Horizontal ? A.CalcPosPoint(FPanLast.X) - A.CalcPosPoint(e.X) : A.CalcPosPoint(FPanLast.Y) - A.CalcPosPoint(e.Y);
+                    if (d != 0) A.SetMinMax(A.Minimum + d, A.Maximum + d);
+                }
+                FPanLast = e.Location;
+                Invalidate();
+                if (OnScroll != null) OnScroll(this);
+            }
+            else if (Kind == 2 && FPanning) FPanning = false;
             else if (Kind == 2 && FZooming)
             {
                 FZooming = false;

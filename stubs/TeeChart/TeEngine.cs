@@ -32,8 +32,6 @@ namespace TeEngine
         {
             public static readonly __ne7ed39f4e19742600fd9a204 Instance = new __ne7ed39f4e19742600fd9a204(typeof(TCustomChartElement));
             public __ne7ed39f4e19742600fd9a204(Type T) : base(T) { }
-            /// <summary>The class's virtual constructor: a new instance of the class with the given owner.</summary>
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(InstanceType(), AOwner); }
         }
 
         protected TCustomAxisPanel FParent;
@@ -51,6 +49,8 @@ namespace TeEngine
         }
 
         public void Repaint() { if (FParent != null) FParent.Invalidate(); }
+        /// <summary>A series or tool read from a form inside its chart goes onto that chart.</summary>
+        protected internal override void SetParentComponent(TComponent AParent) { TCustomAxisPanel C = AParent as TCustomAxisPanel; if (C != null) ParentChart = C; }
         internal void FParentOverride(TCustomAxisPanel C) { FParent = C; }
 
         public static string ClassName(TClass AClass) { return TObjectHelper.ClassName(AClass); }
@@ -105,7 +105,8 @@ namespace TeEngine
         public void set_Items(int Index, double Value) { FList[Index] = Value; }
         public double get_Value(int Index) { return FList[Index]; }
         public void set_Value(int Index, double Value) { FList[Index] = Value; }
-        public double[] Value { get { return FList.ToArray(); } }
+        /// <summary>The values, indexable and settable in place.</summary>
+        public TChartValues Value { get { return new TChartValues(FList); } }
 
         public double MaxValue { get { double r = 0; for (int i = 0; i < FList.Count; i++) if (i == 0 || FList[i] > r) r = FList[i]; return r; } }
         public double MinValue { get { double r = 0; for (int i = 0; i < FList.Count; i++) if (i == 0 || FList[i] < r) r = FList[i]; return r; } }
@@ -127,6 +128,15 @@ namespace TeEngine
             if (L != null) { Name = L.Name; DateTime = L.DateTime; Order = L.Order; Multiplier = L.Multiplier; ValueSource = L.ValueSource; }
             else base.Assign(Source);
         }
+    }
+
+    /// <summary>The values of a value list (an indexable view of it).</summary>
+    public struct TChartValues
+    {
+        readonly List<double> FList;
+        internal TChartValues(List<double> L) { FList = L; }
+        public double this[int Index] { get { return FList[Index]; } set { FList[Index] = value; } }
+        public int Length { get { return FList.Count; } }
     }
 
     /// <summary>The point labels of a series.</summary>
@@ -511,6 +521,8 @@ namespace TeEngine
         }
 
         public TTeeCustomTool(Component AOwner) : base(AOwner) { }
+        /// <summary>True for tools drawn under the series (DrawBehind).</summary>
+        protected internal virtual bool DrawBehindSeries { get { return false; } }
 
         /// <summary>Draws the tool; called after the series are drawn.</summary>
         protected internal virtual void ChartEvent(Graphics g) { }
@@ -665,10 +677,28 @@ namespace TeEngine
 
         public bool Clicked(int X, int Y) { return FHorizontal ? Math.Abs(Y - PosAxis) <= 3 && X >= IStartPos && X <= IEndPos : Math.Abs(X - PosAxis) <= 3 && Y >= IStartPos && Y <= IEndPos; }
 
+        /// <summary>True when the axis shows date-time values (its first series' values are date-times).</summary>
+        public bool IsDateTime
+        {
+            get
+            {
+                if (FChart != null) foreach (TChartSeries S in FChart.SeriesList) if (S.AssociatedToAxis(this)) return FHorizontal ? S.XValues.DateTime : S.YValues.DateTime;
+                return false;
+            }
+        }
+
+        static readonly double[] TimeSteps = { 1, 2, 5, 10, 15, 30, 60, 120, 300, 600, 900, 1800, 3600, 7200, 10800, 21600, 43200, 86400, 172800, 604800, 2592000 };
+
         public double CalcIncrement()
         {
             double R = FMax - FMin;
             if (R <= 0) return Increment > 0 ? Increment : 1;
+            if (IsDateTime)
+            {
+                // Date-time axes step by whole seconds, minutes, hours or days.
+                foreach (double Sec in TimeSteps) if (R * 86400 / Sec <= 8) return Math.Max(Sec / 86400, Increment);
+                return Math.Max(Math.Ceiling(R / 8), Increment);
+            }
             double step = Math.Pow(10, Math.Floor(Math.Log10(R / 5)));
             foreach (double m in new[] { 1.0, 2.0, 5.0, 10.0 }) if (R / (step * m) <= 8) { step *= m; break; }
             return Math.Max(step, Increment);
@@ -676,9 +706,7 @@ namespace TeEngine
 
         public string LabelText(double Value)
         {
-            bool dt = false;
-            if (FChart != null) foreach (TChartSeries S in FChart.SeriesList.FList) if (S.AssociatedToAxis(this)) { dt = FHorizontal ? S.XValues.DateTime : S.YValues.DateTime; break; }
-            if (dt) return System.DateTime.FromOADate(Value).ToString(string.IsNullOrEmpty(DateTimeFormat) ? "T" : DateTimeFormat.Replace("nn", "mm").Replace("hh", "HH"));
+            if (IsDateTime) return System.DateTime.FromOADate(Value).ToString(string.IsNullOrEmpty(DateTimeFormat) ? "T" : DateTimeFormat.Replace("nn", "mm").Replace("hh", "HH"));
             return Value.ToString(string.IsNullOrEmpty(AxisValuesFormat) ? "G" : AxisValuesFormat);
         }
 

@@ -110,7 +110,7 @@ namespace TeeProcs
             base.OnPaint(e);
             FPanel.PaintTo(e.Graphics, new Rectangle(0, 0, Width, Height));
         }
-        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e) { base.OnMouseDown(e); FPanel.NativeMouse(0, e); }
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e) { FPanel.CancelMouse = false; base.OnMouseDown(e); FPanel.NativeMouse(0, e); }
         protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e) { base.OnMouseMove(e); FPanel.NativeMouse(1, e); }
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) { base.OnMouseUp(e); FPanel.NativeMouse(2, e); }
     }
@@ -194,6 +194,12 @@ namespace TeeProcs
         void SaveMetafileTo(Stream S, int W, int H)
         {
             if (W <= 0) W = Math.Max(1, Width); if (H <= 0) H = Math.Max(1, Height);
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono's GDI+ cannot record metafiles: the picture is written as PNG.
+                using (Bitmap B = DrawBitmap(W, H)) B.Save(S, ImageFormat.Png);
+                return;
+            }
             try
             {
                 using (Bitmap Ref = new Bitmap(1, 1))

@@ -32,6 +32,7 @@ namespace TeeTools
         public TColorLineStyle Style;
         public TColorLineToolOnDrag OnBeginDragLine, OnDragLine, OnEndDragLine;
         public TColorLineTool(Component AOwner) : base(AOwner) { Pen.Color = TColor.clRed; }
+        protected internal override bool DrawBehindSeries { get { return DrawBehind; } }
         public double Value { get { return FValue; } set { FValue = value; Repaint(); } }
 
         internal int ScreenPos() { return Axis == null ? 0 : Axis.CalcPosValue(LineValue()); }
@@ -99,6 +100,7 @@ namespace TeeTools
             Brush.Color = TColor.clWhite;
         }
         public TColor Color { get { return Brush.Color; } set { Brush.Color = value; Repaint(); } }
+        protected internal override bool DrawBehindSeries { get { return DrawBehind; } }
         public double StartValue { get { return StartLine.Value; } set { StartLine.Value = value; Repaint(); } }
         public double EndValue { get { return EndLine.Value; } set { EndLine.Value = value; Repaint(); } }
         public TChartPen StartLinePen { get { return StartLine.Pen; } }

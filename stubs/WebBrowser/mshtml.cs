@@ -143,7 +143,7 @@ namespace mshtml
     }
 
     /// <summary>A parsed HTML document.</summary>
-    public class HTMLDocument : IHTMLDocument2, IHTMLDocument3
+    public class HTMLDocument : IHTMLDocument2, IHTMLDocument3, Borland.Vcl.IOleCommandTarget
     {
         internal readonly HTMLElement Root;
         readonly HTMLWindow FWindow;

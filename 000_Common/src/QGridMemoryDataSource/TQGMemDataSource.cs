@@ -38,6 +38,16 @@ namespace QGridMemoryDataSource
 		internal cxGridTableView.TcxGridTableView FView;
 		protected internal bool Disposed_;
 
+		/// <summary>Creates a data source of class Self (a class reference of this class or a descendant) for aView.</summary>
+		public static TQGMemDataSource CreateForView(TClass Self, cxGridTableView.TcxGridTableView aView, bool aCustomizeColumns)
+		{
+			TQGMemDataSource result = (TQGMemDataSource)Activator.CreateInstance(Self.InstanceType());
+			result.AttachToView(aView);
+			if (aCustomizeColumns)
+				result.CustomizeColumns(aView, false);
+			return result;
+		}
+
 		internal void AttachToView(cxGridTableView.TcxGridTableView aView)
 		{
 			FView = aView;
@@ -53,11 +63,11 @@ namespace QGridMemoryDataSource
 		{
 			return GetRecordCount();
 		}
-		protected internal override int GetRecordCount()
+		protected override int GetRecordCount()
 		{
 			return 0;
 		}
-		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
+		protected override object GetValue(object ARecordHandle, object AItemHandle)
 		{
 			return null;
 		}
@@ -75,10 +85,13 @@ namespace QGridMemoryDataSource
 				InternalClear();
 			DataChanged();
 		}
-		/// <summary>Makes one column a data column, captioned by its index, in column order.</summary>
+		/// <summary>
+		/// Rebuilds the view's columns, one a data column captioned by its number; with no data
+		/// columns yet the view keeps the columns it has.
+		/// </summary>
 		public virtual void CustomizeColumns(cxGridTableView.TcxGridTableView aView, bool DoBestFit = false)
 		{
-			if (aView == null)
+			if (aView == null || GetColumnCountEx() == 0)
 				return;
 			aView.BeginUpdate();
 			try
@@ -186,11 +199,11 @@ namespace QGridMemoryDataSource
 					if (r != null) n = Math.Max(n, r.Length);
 			return n;
 		}
-		protected internal override int GetRecordCount()
+		protected override int GetRecordCount()
 		{
 			return FMatrix == null ? 0 : FMatrix.Length;
 		}
-		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
+		protected override object GetValue(object ARecordHandle, object AItemHandle)
 		{
 			string[] row = FMatrix[(int)ARecordHandle];
 			int col = (AItemHandle as cxGridCustomTableView.TcxGridItemDataBinding).Item.ID;

@@ -138,7 +138,7 @@ namespace analysis_server_driver
             m_Granularities.Add(g);
         }
 
-        /// <summary>A dimension column raw data shows (raw data keeps it ungrouped).</summary>
+        /// <summary>A dimension column raw data shows; raw rows are ordered by these columns.</summary>
         public void AddDimensionToDimensionArray(string Dimension)
         {
             m_DimensionArray.Add(Dimension);
@@ -295,8 +295,8 @@ namespace analysis_server_driver
                 sb.Append(" GROUP BY " + string.Join(", ", groups.ToArray()));
                 sb.Append(" ORDER BY " + string.Join(", ", groups.ToArray()));
             }
-            else if (!grouped && m_Granularities.Count > 0)
-                sb.Append(" ORDER BY " + m_Granularities[0].Dimension);
+            else if (!grouped && m_DimensionArray.Count > 0)
+                sb.Append(" ORDER BY " + string.Join(", ", m_DimensionArray.ToArray()));
             if (TopRecords > 0) sb.Append(" LIMIT " + TopRecords);
             return sb.ToString();
         }

@@ -49,7 +49,7 @@ namespace database
         /// <summary>Names of the tables in the database (connected).</summary>
         public List<string> TablesCollection
         {
-            get { return ADODB.TJetSqlite.TableNames(m_Connection); }
+            get { return ADODB.TJetSqlite.TableNames(Open()); }
         }
 
         /// <summary>The database file: the configured location, with a session file's extension
@@ -205,12 +205,15 @@ namespace database
             }
         }
 
-        /// <summary>Copies the database file to NewLocation (a file, or a directory keeping the
-        /// file name). With OldPath given, that file is the one copied.</summary>
+        /// <summary>Copies the database file to NewLocation (a directory keeps the file name; a
+        /// session or other file name gets the .mdb extension). With OldPath given, that file is
+        /// the one copied.</summary>
         public bool ReplicateDataBase(string NewLocation, string OldPath = "")
         {
             string src = string.IsNullOrEmpty(OldPath) ? GetPhysicalDBLocation() : OldPath;
-            string dest = Directory.Exists(NewLocation) ? Path.Combine(NewLocation, Path.GetFileName(src)) : NewLocation;
+            string dest = Directory.Exists(NewLocation) ? Path.Combine(NewLocation, Path.GetFileName(src)) : Path.ChangeExtension(NewLocation, Path.GetExtension(src));
+            string dir = Path.GetDirectoryName(Path.GetFullPath(dest));
+            if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
             if (string.Compare(Path.GetFullPath(src), Path.GetFullPath(dest), StringComparison.Ordinal) == 0) return true;
             bool wasOpen = m_Connection != null && string.IsNullOrEmpty(OldPath);
             if (wasOpen) DisConnectFromeDataBase();

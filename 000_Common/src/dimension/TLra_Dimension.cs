@@ -25,13 +25,15 @@ namespace dimension
         public string BaseDimensionName = "nil";
         /// <summary>False when a filter holds the dimension but doesn't apply it.</summary>
         public bool Effective = true;
-        public string InternalDimName = "";
+        /// <summary>The dimension's database name (its column), which stays when the name shown changes.</summary>
+        public string InternalDimName;
 
         protected TLra_Dimension(string DimensionName, string DimensionTableName, metadata.TLra_MetadataDataModule MetadataModule)
         {
             m_DimensionName = DimensionName;
             m_DimensionTableName = DimensionTableName;
             m_MetadataModule = MetadataModule;
+            InternalDimName = DimensionName;
         }
 
         protected TLra_Dimension(TLra_Dimension Source, bool CopyValues)
@@ -50,6 +52,7 @@ namespace dimension
         {
             EqualFlag = (TEqualType)((TCustomIniFile)IniFile).ReadInteger(Section, "EqualFlag", 0);
             BaseDimensionName = IniFile.ReadString(Section, "BaseDimension", "nil");
+            InternalDimName = IniFile.ReadString(Section, "InternalName", m_DimensionName);
             int count = ((TCustomIniFile)IniFile).ReadInteger(Section, "ValuesCount", 0);
             for (int i = 0; i < count; i++)
                 ReadValue(IniFile.ReadString(Section, "Value" + i, ""));
@@ -104,11 +107,10 @@ namespace dimension
             return DimensionValuesCount == 0;
         }
 
-        /// <summary>An empty filter dimension lets nothing through (rather than everything)
-        /// when it holds "not equal" of nothing; otherwise empty means no condition.</summary>
-        public bool IsEmptyConsidered()
+        /// <summary>True when the dimension holds no data: no values, or only "none" values.</summary>
+        public virtual bool IsEmptyConsidered()
         {
-            return IsEmpty() && EqualFlag == TEqualType.etEqual;
+            return IsEmpty();
         }
 
         public bool CanChangeEqual()
@@ -206,6 +208,7 @@ namespace dimension
             IniFile.WriteString(Section, "DimensionName", m_DimensionName);
             IniFile.WriteString(Section, "TableName", m_DimensionTableName);
             IniFile.WriteString(Section, "BaseDimension", BaseDimensionName);
+            IniFile.WriteString(Section, "InternalName", InternalDimName);
             ((TCustomIniFile)IniFile).WriteInteger(Section, "EqualFlag", (int)EqualFlag);
             int count = WithValues ? DimensionValuesCount : 0;
             ((TCustomIniFile)IniFile).WriteInteger(Section, "ValuesCount", count);

@@ -76,6 +76,12 @@ namespace dimension
             return true;
         }
 
+        /// <summary>Empty, or holding only "none" values ("", and -1 of a number dimension).</summary>
+        public override bool IsEmptyConsidered()
+        {
+            return m_Values.TrueForAll(v => string.IsNullOrEmpty(v) || (IsNumber && v == "-1"));
+        }
+
         public int GetDimensionValueIndex(string Value)
         {
             return m_Values.IndexOf(Value);

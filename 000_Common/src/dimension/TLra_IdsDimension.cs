@@ -61,6 +61,12 @@ namespace dimension
             m_Ids.Clear();
         }
 
+        /// <summary>Empty, or holding only the "none" id -1.</summary>
+        public override bool IsEmptyConsidered()
+        {
+            return m_Ids.TrueForAll(i => i == -1);
+        }
+
         public int IdsCount()
         {
             return m_Ids.Count;

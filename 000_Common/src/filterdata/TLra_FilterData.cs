@@ -223,13 +223,16 @@ namespace filterdata
             return string.Join("; ", parts.ToArray());
         }
 
-        /// <summary>Writes the non-empty dimensions as sections Section_0, Section_1 ... and the
-        /// dimension functions to FuncSection.</summary>
+        /// <summary>Writes the dimensions as sections Section_0, Section_1 ..., the non-empty ones
+        /// first (so NotEmptyDimensionCount or DimensionCount sections can be read back), and the
+        /// dimension functions to Section_FuncSection.</summary>
         public void SaveToFile(TMyMemIniFile IniFile, string Section, string FuncSection, bool UseIds)
         {
             int n = 0;
             foreach (TLra_Dimension d in m_Dimensions)
                 if (!d.IsEmpty()) d.SaveToFile(IniFile, Section + "_" + (n++), true);
+            foreach (TLra_Dimension d in m_Dimensions)
+                if (d.IsEmpty()) d.SaveToFile(IniFile, Section + "_" + (n++), true);
             if (!string.IsNullOrEmpty(FuncSection)) m_DimeFunction.SaveToFile(IniFile, Section + "_" + FuncSection);
         }
 

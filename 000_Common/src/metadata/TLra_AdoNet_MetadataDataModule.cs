@@ -160,7 +160,9 @@ namespace metadata
                     + ") AS F WHERE " + Quote(FieldName) + " IS NOT NULL AND (" + Condition + ") ORDER BY 1");
             string col = Quote(DimTable) + "." + Quote(FieldName);
             string from;
-            if (string.IsNullOrEmpty(FactTable) || string.Compare(FactTable, DimTable, StringComparison.OrdinalIgnoreCase) == 0)
+            // The results are the session's results, whichever fact table holds their rows.
+            if (string.IsNullOrEmpty(FactTable) || string.Compare(FactTable, DimTable, StringComparison.OrdinalIgnoreCase) == 0
+                || string.Compare(DimTable, "Result", StringComparison.OrdinalIgnoreCase) == 0)
                 from = Quote(DimTable);
             else
             {

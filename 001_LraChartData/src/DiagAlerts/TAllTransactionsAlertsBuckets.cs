@@ -33,7 +33,6 @@ using LRPMRTimers;
 using LRPMmdStore;
 using AppProperties;
 using DataObjects;
-using Analysis.Utilities;
 using AnalysisErrors;
 using AnalysisUtils;
 using NewGraphDataCollectorInf;

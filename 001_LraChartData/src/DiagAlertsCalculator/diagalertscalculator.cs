@@ -23,7 +23,6 @@ using spreadsheetInfo;
 using LraAlertsInfo;
 using LRPMdbUtils;
 using DataObjects;
-using Analysis.Utilities;
 using LtErrors;
 using AnalysisErrors;
 using AnalysisUtils;

@@ -4,7 +4,6 @@ namespace LRView
 	using System.ComponentModel;
 	using Borland.Delphi;
 	using Borland.Vcl;
-	using Analysis.DataLayer;
 	using Analysis.GeneralUI;
 	using Borland.Delphi.Units;
 	using JPEGWorkarounds;

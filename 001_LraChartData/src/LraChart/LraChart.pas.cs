@@ -132,10 +132,10 @@ namespace LraChart
 			string GraphExtension = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 			// Only the extension's length is removed; the code doesn't check that the name really
 			// ends with it. For example, a 10-character name and a 4-character extension leave the
-			// first 6 characters. Math.Max keeps a name shorter than the extension from giving a
+			// first 6 characters. global::System.Math.Max keeps a name shorter than the extension from giving a
 			// negative length.
 			int newLen = m_TemplateName.Length - ((GraphExtension == null) ? 0 : GraphExtension.Length);
-			m_TemplateName = m_TemplateName.Substring(0, Math.Max(newLen, 0));
+			m_TemplateName = m_TemplateName.Substring(0, global::System.Math.Max(newLen, 0));
 			IsAMonitor = false;
 			IniFile = new TMyMemIniFile(DefFileName, false);
 		

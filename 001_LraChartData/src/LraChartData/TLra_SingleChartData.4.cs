@@ -16,7 +16,6 @@ namespace LraChartData
 	using PerformanceClass;
 	using Summer_Lib;
 	using Workarounds;
-	using __Enum = Borland.Delphi.Enum;
 	using LRTypes = LraConstants.LRTypes;
 	using LeakTest;
 	using GraphThreads;
@@ -43,7 +42,6 @@ namespace LraChartData
 	using Analysis.Caesium.Models;
 	using Analysis.Caesium.UI;
 	using Analysis.Utils;
-	using Analysis.DataLayer;
 	using Analysis.Logger;
 	using Analysis.SLA.Inf;
 	using pcgLogger_TLB;

@@ -248,8 +248,8 @@ namespace LraChartData
                     this.SetInitialForSeries(SeriesList[0], false, PointName, null, "", 0, SelectStringItemsCount, -2, -1);
 
                     // One slot for each group-by column. With 8 columns and 3 select items this
-                    // gives 5. Math.Max keeps the size from going negative.
-                    Array.Resize(ref Values, Math.Max(0, ColumnsCount - J_Counter));
+                    // gives 5. global::System.Math.Max keeps the size from going negative.
+                    Array.Resize(ref Values, global::System.Math.Max(0, ColumnsCount - J_Counter));
 
                     SeriesInfo.PointDims.Assign(GroupByStringList);
                     SeriesInfo.LegendDims.Assign(GroupByStringList);
@@ -330,7 +330,7 @@ namespace LraChartData
                     }  // for (K = 0; K < JToXCounter; K++)
 
 
-                    Array.Resize(ref Values, Math.Max(0, ColumnsCount - J_Counter));
+                    Array.Resize(ref Values, global::System.Math.Max(0, ColumnsCount - J_Counter));
                     aDataTable.First();
                     while (!aDataTable.Eof)
                     {
@@ -484,7 +484,7 @@ namespace LraChartData
                                     // Rounding goes through long inside checked, so a value
                                     // outside the long range throws OverflowException. Only the
                                     // value in column 0 is plotted.
-                                    SortedMatrix[YIndex][J] = (double)checked((long)Math.Round(aDataTable.AsDouble(0)));
+                                    SortedMatrix[YIndex][J] = (double)checked((long)global::System.Math.Round(aDataTable.AsDouble(0)));
                                 }
                                 else
                                 {

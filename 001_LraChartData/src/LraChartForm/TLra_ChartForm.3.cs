@@ -535,7 +535,7 @@ namespace LraChartForm
                             // raises an assertion.
                             if (((TeEngine.TCustomAxisPanel)MainChart).SeriesCount() != 1)
                             {
-                                Borland.Delphi.Units.System.xAssert("Attempting to draw more than one series with a pie chart", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientUI\\src\\LraChartForm.pas", 2527);
+                                Borland.Delphi.Units.System._Assert("Attempting to draw more than one series with a pie chart", "E:\\LT\\LT-LR\\trunk\\8859\\app\\Analysis\\app\\Common\\ClientUI\\src\\LraChartForm.pas", 2527);
                             }
                             SetPieInfo((object)((TeEngine.TCustomAxisPanel)MainChart).get_Series(((TeEngine.TCustomAxisPanel)MainChart).SeriesCount() - 1) as Series.TPieSeries);
                             if (ChartData.DisplayPieAsPrecent())

@@ -162,9 +162,9 @@ namespace LraChartViewFactory
                     // array is made, 2 entries are copied, and the new window goes into index 2.
                     while (CreateDefaultCharts_result == null || CurrIndex > CreateDefaultCharts_result.Length) {
                         TLra_TabChartView[] OldArr = CreateDefaultCharts_result;
-                        CreateDefaultCharts_result = new TLra_TabChartView[Math.Max((CurrIndex > 0 ? CurrIndex : 0), OldArr != null ? OldArr.Length : 0)];
+                        CreateDefaultCharts_result = new TLra_TabChartView[global::System.Math.Max((CurrIndex > 0 ? CurrIndex : 0), OldArr != null ? OldArr.Length : 0)];
                         if (CurrIndex > 0 && OldArr != null) {
-                            Array.Copy(OldArr, CreateDefaultCharts_result, Math.Min(OldArr.Length, CurrIndex));
+                            Array.Copy(OldArr, CreateDefaultCharts_result, global::System.Math.Min(OldArr.Length, CurrIndex));
                         }
                     }
                     CreateDefaultCharts_result[CurrIndex - 1] = 

@@ -38,10 +38,10 @@ namespace LraSummaryData
         /// </summary>
         private void setlength<T>(ref T[] array, int length)
         {
-            var resized = new T[Math.Max(length, 0)];
+            var resized = new T[global::System.Math.Max(length, 0)];
             if (array != null)
             {
-                Array.Copy(array, resized, Math.Min(array.Length, resized.Length));
+                Array.Copy(array, resized, global::System.Math.Min(array.Length, resized.Length));
             }
             array = resized;
         }

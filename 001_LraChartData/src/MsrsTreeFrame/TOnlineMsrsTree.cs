@@ -400,10 +400,10 @@ namespace MsrsTreeFrame
                 {
                     // The array always ends up with one entry per visible column, and every entry
                     // is rewritten by the loop below. Zero visible columns gives an empty array.
-                    TSavedColumn[] NewColumns = new TSavedColumn[Math.Max(dxTreeList.VisibleColumnCount, 0)];
+                    TSavedColumn[] NewColumns = new TSavedColumn[global::System.Math.Max(dxTreeList.VisibleColumnCount, 0)];
                     if(SavedColumns != null)
                     {
-                        int CopyCount = Math.Min(SavedColumns.Length, NewColumns.Length);
+                        int CopyCount = global::System.Math.Min(SavedColumns.Length, NewColumns.Length);
                         if(CopyCount > 0)
                         {
                             Array.Copy(SavedColumns, NewColumns, CopyCount);

@@ -108,7 +108,7 @@ namespace FlowReportForm
 		public void FormShow(object Sender)
 		{
 			base.FormShow(Sender);
-			global::MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(global::LRView.TEnm_ProgressExclusive.epe_Correlations);
+			global::MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)global::LRView.TEnm_ProgressExclusive.epe_Correlations);
 			// The browser is placed in the centre panel so the progress bar in the top panel stays
 			// visible above it.
 			ImpWebBrowserWrapper1.ParentWindow = pnlCenter.Handle;
@@ -312,7 +312,7 @@ namespace FlowReportForm
 		
 		internal void StopExclusiveMode()
 		{
-			global::MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(global::LRView.TEnm_ProgressExclusive.epe_None);
+			global::MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)global::LRView.TEnm_ProgressExclusive.epe_None);
 			pnlTop.Visible = false;
 		}
 		

@@ -5,48 +5,23 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using Analysis.CrossCutting;
-using Analysis.EventManager;
-using Analysis.CorrelationManager;
-using Analysis.Globalization;
 using Analysis.SLA;
-using Analysis.SLA.Extensions.OffPeakAlert;
-using Analysis.SLA.ResultParser;
-using Analysis.Utilities;
-using Analysis.Business;
-using Analysis.DataLayer;
 using Analysis.Logger;
 using Analysis.Reporting;
-using Analysis.ReportGeneration;
-using Analysis.ReportGenerator;
-using Analysis.ReportUI;
 using Analysis.Services;
-using Analysis.Loader;
-
-using Analysis.Globalization.Settings.Options;
-using Analysis.SLA.Extensions;
 
 
-using Analysis.ScriptingEngine;
-using Analysis.SLA.Utilities;
+
 using ADODB;
 using Borland.Vcl;
 using LraBaseForm;
-using LRAWrapperLib;
 using LraGlobals;
-using ManageDirDlg;
 using Microsoft.Win32;
-using OutputUIProj1;
-using ScrVuserImport;
-using PageOutputProj1OCX =  OutputUIProj1.PageOutputProj1Ocx;
-using PCLogger = RCW_LoggerLib.PCLogger;
 using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
 using reportManager = RCW_ReportGeneratorLib.report_manager;
-using LraUIUtilities;
-using Analysis.UI.Common.UserControls;
 namespace AppOptionsWebPageBreakdownDlg
 {
    [Borland.Delphi.TUnitName("AppOptionsWebPageBreakdownDlg")]

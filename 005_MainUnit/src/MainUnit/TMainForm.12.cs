@@ -51,7 +51,7 @@ namespace MainUnit
 			// The database sits beside the session file and shares its name: for "C:\s\a.lra", Ext
 			// is ".lra", so the first 10-4+1 = 7 characters "C:\s\a." are kept and "mdb" is added,
 			// giving "C:\s\a.mdb".
-			string MdbPath = WorkspaceName.Substring(0, Math.Min(WorkspaceName.Length, WorkspaceName.Length - (Ext == null ? 0 : Ext.Length) + 1)) + ("mdb");
+			string MdbPath = WorkspaceName.Substring(0, global::System.Math.Min(WorkspaceName.Length, WorkspaceName.Length - (Ext == null ? 0 : Ext.Length) + 1)) + ("mdb");
 
 			// Check for db file existence and read/write attributes (DB must have write priviledges)
 			iExt = SysUtils.FileGetAttr(MdbPath);
@@ -91,7 +91,7 @@ namespace MainUnit
 				// is "\a.lra", so szPath is "C:\s\" with the trailing backslash that later file
 				// names rely on, and szTitle is "a.lra".
 				Ext = Workarounds.Units.Workarounds.AnsiStrRScan(WorkspaceName, '\\');
-				szPath = WorkspaceName.Substring(0, Math.Min(WorkspaceName.Length, WorkspaceName.Length - (Ext == null ? 0 : Ext.Length) + 1));
+				szPath = WorkspaceName.Substring(0, global::System.Math.Min(WorkspaceName.Length, WorkspaceName.Length - (Ext == null ? 0 : Ext.Length) + 1));
 				szTitle = (Ext == null) ? string.Empty : Ext.Substring(1);
 				EnsureGraphTreeViewSessionRootNode(szTitle);
 				Forms.Screen.Cursor = Controls.crHourGlass;
@@ -111,7 +111,7 @@ namespace MainUnit
 						// result object.
 						LraResult.TLra_Result[] tmpResult = new LraResult.TLra_Result[1];
 						if (pResult != null)
-							Array.Copy(pResult, tmpResult, Math.Min(1, pResult.Length));
+							Array.Copy(pResult, tmpResult, global::System.Math.Min(1, pResult.Length));
 						pResult = tmpResult;
 
 						if (CreatResObjects)
@@ -372,7 +372,7 @@ namespace MainUnit
 						LraResult.TLra_Result[] tmppResult = pResult;
 						pResult = new LraResult.TLra_Result[1];
 						if (tmppResult != null)
-							Array.Copy(tmppResult, pResult, Math.Min(1, tmppResult.Length));
+							Array.Copy(tmppResult, pResult, global::System.Math.Min(1, tmppResult.Length));
 
 						pResult[0] = ResultManager.FirstResultObj();
 						CreateView(ChartTemplate, pResult);

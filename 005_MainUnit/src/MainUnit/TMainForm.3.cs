@@ -354,7 +354,7 @@ namespace MainUnit
 				this.m_bDataChanged = true;
 				if (this.IsChartForm(LDockContent.Tag))
 				{
-					(LTabView as LraChartForm.TLra_ChartForm).AddToActionList(LRTypes.TAction.RenameChart);
+					(LTabView as LraChartForm.TLra_ChartForm).AddToActionList(13); // 13: the rename-graph action (TLra_ChartForm.GetActionName)
 				}
 			}
 		}

@@ -28,21 +28,16 @@ using StatusBar;
 using PropertiesPanel.Controls;
 using DockPanelWrapperLib;
 using Analysis.ApiDL;
-using Analysis.Business;
 using Analysis.Caesium;
 using Analysis.Caesium.UI;
 using Analysis.ChartUI;
 using Analysis.Logger;
-using Analysis.DataLayer;
 using Analysis.GeneralUI;
 using Analysis.CommonUI;
-using Analysis.Loader;
 using Analysis.SmartAnalysis;
 using Analysis.SLA;
 using Analysis.Reporting;
-using Analysis.ReportGenerator;
 using Analysis.Services;
-using Analysis.ReportUI;
 using Analysis.Utils;
 
 
@@ -258,7 +253,7 @@ namespace MainUnit
 						// The array grows by exactly one slot for each new monitor, and the
 						// existing entries are copied over. Three imports into an array of 2 end
 						// with a length of 5.
-						monitors = new TLra_ChartTemplate[(monitors != null ? monitors.Length : 0) + 1]; if (monitors != null && tempMonitors != null) Array.Copy(tempMonitors, monitors, Math.Min(monitors.Length, tempMonitors.Length));
+						monitors = new TLra_ChartTemplate[(monitors != null ? monitors.Length : 0) + 1]; if (monitors != null && tempMonitors != null) Array.Copy(tempMonitors, monitors, global::System.Math.Min(monitors.Length, tempMonitors.Length));
 						monitors[(monitors != null ? monitors.Length : 0) - 1] = td;
 					}
 				}
@@ -780,7 +775,7 @@ namespace MainUnit
                         {
                             cnt++;
                             TRg_ItemRec[] tempResult = result;
-                            result = new TRg_ItemRec[(cnt < 0) ? 0 : cnt]; if (cnt > 0 && tempResult != null) Array.Copy(tempResult, result, Math.Min(cnt, tempResult.Length));
+                            result = new TRg_ItemRec[(cnt < 0) ? 0 : cnt]; if (cnt > 0 && tempResult != null) Array.Copy(tempResult, result, global::System.Math.Min(cnt, tempResult.Length));
                             result[cnt - 1] = new TRg_ItemRec();
                             result[cnt - 1].Title = Tab.GetTabTitle();
                             result[cnt - 1].Template = Tab.GetTabTemplateName();

@@ -141,7 +141,7 @@ namespace RG_AnalysisInjector
 			int progr;
 			// Progress is (finished scripts * 100 + percent of the current one) over (valid
 			// scripts * 100), scaled to 0..100. Example: 4 valid scripts, 1 finished, current at
-			// 50% gives (100+50)/400*100 = 37.5, which Math.Round makes 38 (banker's rounding
+			// 50% gives (100+50)/400*100 = 37.5, which global::System.Math.Round makes 38 (banker's rounding
 			// sends exact .5 values to the even integer). The counter only advances when a script
 			// reports exactly 100, so a script that never reports 100 leaves the counter behind
 			// and later values read low. With no valid scripts the divisor is zero.

@@ -71,7 +71,7 @@ namespace ColumnWidthForm
             {
                 // Grid.Width is passed so the list can relate column widths to the grid's current
                 // width; the same width is passed again on every resize.
-                FLocalGridList = TLocalGridList.CreateInstance(typeof(TLocalGridList), aObj, GridView, Grid.Width);
+                FLocalGridList = TLocalGridList.CreateInstance(TLocalGridList.MetaClass.Instance, aObj, GridView, Grid.Width);
                 Grid.Refresh();
             }
             else

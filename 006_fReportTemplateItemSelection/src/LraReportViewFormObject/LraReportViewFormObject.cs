@@ -304,7 +304,7 @@ namespace LraReportViewFormObject
 			// while "a.xml.bak" is rejected.
 			if (SysUtils.SameText(Ext.TrimStart('.'), "XML".ToLower().TrimStart('.')) == false)
 			{
-				throw ELra_ReportView.CreateFmt(ELra_ReportView.ef, "Wrong file name \"%s\".", aFilePath);
+				throw ELra_ReportView.CreateFmt(ELra_ReportView.MetaClass.Instance, "Wrong file name \"%s\".", aFilePath);
 			}
 			// The packed form wins when both files exist; BinaryIsSaved records which loader must
 			// read the chosen file.
@@ -316,7 +316,7 @@ namespace LraReportViewFormObject
 				BinaryIsSaved = false;
 				if (!File.Exists(FullReportFilename))
 				{
-					throw ELra_ReportView.CreateFmt(ELra_ReportView.ef, LraReportViewFormObject.Units.LraReportViewFormObject.MSG_Cannot_Find_Report_Document, aFilePath);
+					throw ELra_ReportView.CreateFmt(ELra_ReportView.MetaClass.Instance, LraReportViewFormObject.Units.LraReportViewFormObject.MSG_Cannot_Find_Report_Document, aFilePath);
 				}
 			}
 			Result = new TLra_ReportView(aOwner);
@@ -380,7 +380,7 @@ namespace LraReportViewFormObject
 			{
 				// Only the session folder is checked here; the "Reports" subfolder is left to
 				// GenNewReportFileName.
-				throw ELra_ReportView.CreateFmt(ELra_ReportView.ef, "Directory \"%s\" must exist!", aSessionPath);
+				throw ELra_ReportView.CreateFmt(ELra_ReportView.MetaClass.Instance, "Directory \"%s\" must exist!", aSessionPath);
 			}
 			Result = LraReportViewFormObject.Units.LraReportViewFormObject.GenNewReportFileName(Path.Combine(aSessionPath, "Reports"));
 			Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.ChangeExtension(Result, "XML"), aTemplate);

@@ -18,6 +18,7 @@ object FormPageHeaderFooter: TFormPageHeaderFooter
       Left = 4
       Top = 2
       Caption = 'Include In Cover Page'
+      Width = 280
     end
   end
   object pnCenter: TPanel
@@ -40,6 +41,7 @@ object FormPageHeaderFooter: TFormPageHeaderFooter
           Top = 0
           Caption = 'Logo Here'
           OnClick = chbLogoHereClick
+          Width = 280
         end
       end
       object mmLeftColumn: TcxMemo
@@ -63,6 +65,7 @@ object FormPageHeaderFooter: TFormPageHeaderFooter
           Top = 0
           Caption = 'Logo Here'
           OnClick = chbLogoHereClick
+          Width = 280
         end
       end
       object mmRightColumn: TcxMemo
@@ -85,6 +88,7 @@ object FormPageHeaderFooter: TFormPageHeaderFooter
           Top = 0
           Caption = 'Logo Here'
           OnClick = chbLogoHereClick
+          Width = 280
         end
       end
       object mmMidleColumn: TcxMemo

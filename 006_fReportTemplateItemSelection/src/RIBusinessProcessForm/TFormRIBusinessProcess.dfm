@@ -4,6 +4,7 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object grMain: TcxGroupBox
@@ -18,11 +19,13 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
         Top = 18
         Caption = 'Include List'
         OnClick = boxIncludeListClick
+        Width = 280
       end
       object boxAddDescription: TcxCheckBox
         Left = 8
         Top = 42
         Caption = 'Add Description'
+        Width = 280
       end
     end
     object panCenter: TPanel

@@ -4,6 +4,7 @@ object FormRIEmpty: TFormRIEmpty
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   object grMain: TcxGroupBox
     Align = alClient
     Caption = ''

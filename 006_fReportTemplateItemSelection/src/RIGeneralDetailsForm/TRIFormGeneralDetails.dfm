@@ -4,6 +4,7 @@ object RIFormGeneralDetails: TRIFormGeneralDetails
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object grCenter: TcxGroupBox
     Align = alClient

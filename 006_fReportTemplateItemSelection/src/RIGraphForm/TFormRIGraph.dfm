@@ -4,6 +4,7 @@ object FormRIGraph: TFormRIGraph
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object Pages: TcxPageControl
     Align = alClient
@@ -45,6 +46,7 @@ object FormRIGraph: TFormRIGraph
         Left = 8
         Top = 92
         Caption = 'Group By Result'
+        Width = 280
       end
     end
     object tsFilter: TcxTabSheet

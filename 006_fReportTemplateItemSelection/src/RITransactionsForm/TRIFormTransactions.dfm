@@ -4,6 +4,7 @@ object RIFormTransactions: TRIFormTransactions
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object Pages: TcxPageControl
     Align = alClient

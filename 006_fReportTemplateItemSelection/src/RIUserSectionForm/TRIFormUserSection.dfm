@@ -4,6 +4,7 @@ object RIFormUserSection: TRIFormUserSection
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object gbRTF: TcxGroupBox
     Align = alClient

@@ -4,6 +4,7 @@ object RIFormWorkloadCharacteristics: TRIFormWorkloadCharacteristics
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object panTop: TPanel
     Align = alTop
@@ -13,6 +14,7 @@ object RIFormWorkloadCharacteristics: TRIFormWorkloadCharacteristics
       Left = 8
       Top = 6
       Caption = 'Include Workload Scheme'
+      Width = 280
     end
   end
   object Pages: TcxPageControl

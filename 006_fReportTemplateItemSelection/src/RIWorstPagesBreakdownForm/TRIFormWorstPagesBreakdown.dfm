@@ -4,6 +4,7 @@ object RIFormWorstPagesBreakdown: TRIFormWorstPagesBreakdown
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object Pages: TcxPageControl
     Align = alClient

@@ -4,6 +4,7 @@ object FormRIWorstTransactions: TFormRIWorstTransactions
   Caption = ''
   ClientWidth = 420
   ClientHeight = 360
+  OnKeyDown = FormKeyDown
   object cxGroupBox1: TcxGroupBox
     Align = alClient
     Caption = ''
@@ -21,6 +22,7 @@ object FormRIWorstTransactions: TFormRIWorstTransactions
       Left = 8
       Top = 44
       Caption = 'Show Time Intervals'
+      Width = 280
     end
   end
 end

@@ -75,10 +75,22 @@ namespace ReportItemFilterForm
 			}
 		}
 
+		/// <summary>
+		/// Picking a listed dimension keeps the edits of the one shown and shows the picked one;
+		/// typing a new name renames the dimension being edited.
+		/// </summary>
 		public void cbDimensionChange(object Sender)
 		{
-			StoreShown();
-			ShowDimension(cbDimension.Text);
+			string vName = cbDimension.Text;
+			if (cbDimension.Items.IndexOf(vName) >= 0)
+			{
+				StoreShown();
+				ShowDimension(vName);
+			}
+			else
+			{
+				FShownDimension = vName;
+			}
 		}
 
 		/// <summary>Works on a copy of the item's filter until SaveToObject.</summary>
@@ -147,6 +159,10 @@ namespace ReportItemFilterForm
 		/// <summary>Puts the shown dimension's operator and values into the working filter.</summary>
 		internal void StoreShown()
 		{
+			if (FShownDimension == "")
+			{
+				FShownDimension = cbDimension.Text;
+			}
 			if (FShownDimension == "")
 			{
 				return;

@@ -130,7 +130,7 @@ namespace ReportTemplateToolBarForm
 			// Adds the glyph button to the font-name box, using image 0 of ImagesCommon.
 			// SetSameFontFace is its click handler, and the returned button is kept so
 			// SameFontFace Button can expose it.
-			FSameFontFaceButton = TButtonHandler.AddButton(TButtonHandler.TButtonKind.bkGlyph, cbFontName.Properties, new TcxEditButtonClickEvent(SetSameFontFace), ImagesCommon, 0);
+			FSameFontFaceButton = TButtonHandler.AddButton(TButtonHandler.TMeta.Instance, cbFontName.Properties, new TcxEditButtonClickEvent(SetSameFontFace), ImagesCommon, 0);
 		}
 
 		public void cbFontNamePropertiesChange(object Sender)
@@ -729,6 +729,16 @@ namespace ReportTemplateToolBarForm
 		/// Clears every row break and shows every band. Each AlignFor* layout then starts from the
 		/// same state, and no break or hidden band from the previous layout carries over.
 		/// </summary>
+		/// <summary>Shows (aVisible) the bands in aBands and hides the others, or the reverse.</summary>
+		internal void SetVisibleBands(TFormReportTemplateToolBarBands aBands, bool aVisible)
+		{
+			foreach (TFormReportTemplateToolBarBand vBand in Enum.GetValues(typeof(TFormReportTemplateToolBarBand)))
+			{
+				bool vInSet = ((int)aBands & (1 << (int)vBand)) != 0;
+				SetToolBandVisible(vBand, vInSet == aVisible);
+			}
+		}
+
 		internal void ResetBands()
 		{
 			int i = 0;
@@ -740,26 +750,25 @@ namespace ReportTemplateToolBarForm
 		}
 
 		[Browsable(false)]
-		public event TSetDefaultFontNameEvent OnSetDefaultFontName
+		public TSetDefaultFontNameEvent OnSetDefaultFontName
 		{
 			// Assigning a handler replaces any previous one, so only a single subscriber is kept.
-			// Removing a handler clears it only if it is the one currently assigned.
-			add {FOnSetDefaultFontName = value;}
-			remove {if (FOnSetDefaultFontName == value) FOnSetDefaultFontName = null;}
+			get {return FOnSetDefaultFontName;}
+			set {FOnSetDefaultFontName = value;}
 		}
 
 		[Browsable(false)]
-		public event TElementChangedEvent OnElementChanged
+		public TElementChangedEvent OnElementChanged
 		{
-			add {FOnElementChanged = value;}
-			remove {if (FOnElementChanged == value) FOnElementChanged = null;}
+			get {return FOnElementChanged;}
+			set {FOnElementChanged = value;}
 		}
 
 		[Browsable(false)]
-		public event TInsertMacroTextEvent OnInsertMacroText
+		public TInsertMacroTextEvent OnInsertMacroText
 		{
-			add {FOnInsertMacroText = value;}
-			remove {if (FOnInsertMacroText == value) FOnInsertMacroText = null;}
+			get {return FOnInsertMacroText;}
+			set {FOnInsertMacroText = value;}
 		}
 
 		[Browsable(false)]

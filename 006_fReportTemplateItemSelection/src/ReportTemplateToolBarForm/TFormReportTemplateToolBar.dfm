@@ -209,6 +209,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
         Left = 4
         Top = 2
         Width = 70
+        Items.Strings = ('1' '2' '3' '4' '5')
         Properties.OnChange = boxBorderWidthPropertiesChange
       end
       object labBorderStyle: TLabel
@@ -220,6 +221,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
         Left = 80
         Top = 2
         Width = 70
+        Items.Strings = ('Solid' 'Dash' 'Dot' 'DashDot' 'DashDotDot')
         Properties.OnChange = boxBorderStylePropertiesChange
       end
       object labBorderColor: TLabel

@@ -16,6 +16,7 @@ namespace ReportTextPreviewControl
 	[Borland.Delphi.TUnitName("ReportTextPreviewControl")]
 	public class TReportTextPreviewControl : TGraphicControl
 	{
+		protected internal bool Disposed_;
 		internal string FNextParagraphText;
 		internal string FCurrentParagraphText;
 		internal string FPrevParagraphText;
@@ -33,7 +34,7 @@ namespace ReportTextPreviewControl
 		/// The canvas pen position is the layout cursor. ClearCanvas starts it at (5,5), and each
 		/// WriteText moves it down by the text height. The extra 10 pixels separate the paragraphs.
 		/// </summary>
-		protected internal override void Paint()
+		protected override void Paint()
 		{
 			ClearCanvas();
 			PrepareCanvasToDefaultText();

@@ -1,6 +1,7 @@
 using System;
 using Borland.Delphi;
 using Borland.Vcl;
+using static global::eRepTemplateManagerForm.Units.eRepTemplateManagerForm;
 
 namespace eRepTemplateManagerForm
 {
@@ -149,7 +150,7 @@ namespace eRepTemplateManagerForm
 									if (repeatValue)
 									{
 										string text = Borland.Vcl.Units.SysUtils.Format(MSG_REPORT_TEMPLATE_IMPORT_ERR, new object[] { Title });
-										Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtWarning, new TMsgDlgButtons() { TMsgDlgBtn.mbOK }, 0);
+										Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtWarning, TMsgDlgButtons.mbOK, 0);
 									}
 								}
 								else
@@ -174,7 +175,7 @@ namespace eRepTemplateManagerForm
 								catch (Exception E)
 								{
 									string text = Borland.Vcl.Units.SysUtils.Format(MSG_IMPORT_ERROR, new object[] { E.Message });
-									Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtError, new TMsgDlgButtons() { TMsgDlgBtn.mbOK }, 0);
+									Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
 								}
 							}
 							else
@@ -190,11 +191,11 @@ namespace eRepTemplateManagerForm
 					if (_count > 0)
 					{
 						string text = Borland.Vcl.Units.SysUtils.Format(MSG_WERE_IMPORTED, new object[] { _count });
-						Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtInformation, new TMsgDlgButtons() { TMsgDlgBtn.mbOK }, 0);
+						Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtInformation, TMsgDlgButtons.mbOK, 0);
 					}
 					else
 					{
-						Borland.Vcl.Units.Dialogs.MessageDlg(MSG_WERE_NOT_IMPORTED, TMsgDlgType.mtInformation, new TMsgDlgButtons() { TMsgDlgBtn.mbOK }, 0);
+						Borland.Vcl.Units.Dialogs.MessageDlg(MSG_WERE_NOT_IMPORTED, TMsgDlgType.mtInformation, TMsgDlgButtons.mbOK, 0);
 					}
 					// The list is rebuilt only when something was added.
 					if (_count > 0)
@@ -213,7 +214,7 @@ namespace eRepTemplateManagerForm
 			if (lwList.ItemFocused != null)
 			{
 				string text = Borland.Vcl.Units.SysUtils.Format(MSG_DELETE_REPORT_TEMPLATE, new object[] { lwList.ItemFocused.Caption });
-				if (Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtConfirmation, new TMsgDlgButtons() { TMsgDlgBtn.mbYes, TMsgDlgBtn.mbNo }, 0) == (int)TModalResult.mrYes)
+				if (Borland.Vcl.Units.Dialogs.MessageDlg(text, TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0) == (int)TModalResult.mrYes)
 				{
 					// The template is looked up again by name, so only a template still in the
 					// list is deleted.
@@ -254,7 +255,7 @@ namespace eRepTemplateManagerForm
 						if (SaveDlg.Execute())
 						{
 							Analysis.Reporting.Saver.TemplateSaver.SaveToFile(SaveDlg.FileName, V);
-							Borland.Vcl.Units.Dialogs.MessageDlg(MSG_REPORT_TEMPLATE_EXPORTED, TMsgDlgType.mtInformation, new TMsgDlgButtons() { TMsgDlgBtn.mbOK }, 0);
+							Borland.Vcl.Units.Dialogs.MessageDlg(MSG_REPORT_TEMPLATE_EXPORTED, TMsgDlgType.mtInformation, TMsgDlgButtons.mbOK, 0);
 						}
 					}
 					finally
@@ -584,7 +585,7 @@ namespace eRepTemplateManagerForm
 			}
 			catch (Exception E)
 			{
-				Borland.Vcl.Units.Dialogs.MessageDlg(E.Message, TMsgDlgType.mtError, new TMsgDlgButtons() {TMsgDlgBtn.mbOK}, 0);
+				Borland.Vcl.Units.Dialogs.MessageDlg(E.Message, TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
 				throw;
 			}
 		}

@@ -45,6 +45,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
       Top = 8
       Width = 120
       Height = 25
+      Caption = 'Generate Report'
       Action = Action_GenerateReport
     end
     object btnOk: TButton

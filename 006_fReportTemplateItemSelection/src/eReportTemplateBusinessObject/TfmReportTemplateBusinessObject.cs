@@ -297,7 +297,7 @@ namespace eReportTemplateBusinessObject
 
 		public void anAddExecute(object Sender)
 		{
-			var vAddList = fReportTemplateItemSelection.TfmReportTemplateItemSelection.GetInstance(fReportTemplateItemSelection.TfmReportTemplateItemSelection.DialogType.ReportTemplate);
+			var vAddList = fReportTemplateItemSelection.TfmReportTemplateItemSelection.GetInstance(fReportTemplateItemSelection.TfmReportTemplateItemSelection.MetaClass.Instance);
 			if ((vAddList != null))
 			{
 				vAddList.FillAvailableReportItems(FReportTemplate);

@@ -107,6 +107,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
             Left = 8
             Top = 100
             Caption = 'Include Think Time'
+            Width = 280
           end
         end
       end
@@ -216,22 +217,26 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
               Left = 8
               Top = 20
               Caption = 'Cover Page'
+              Width = 280
             end
             object boxFormatTableOfContents: TcxCheckBox
               Left = 8
               Top = 44
               Caption = 'Table Of Contents'
+              Width = 280
             end
             object boxInsertPagebreaksBetweenContentItems: TcxCheckBox
               Left = 8
               Top = 68
               Caption = 'Insert Pagebreaks Between Content Items'
+              Width = 280
             end
             object boxFormatLogo: TcxCheckBox
               Left = 8
               Top = 92
               Caption = 'Logo'
               OnClick = boxFormatLogoClick
+              Width = 280
             end
             object btnFormatLogo: TButton
               Left = 120

@@ -134,6 +134,10 @@ namespace fReportTemplateItemSelection
 	public TfmReportTemplateItemSelection(System.ComponentModel.Component AOwner) : base(AOwner)
 	{
 	}
+	[TIdentifier("CreateNew")]
+	public TfmReportTemplateItemSelection(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 AFormState) : base(AOwner, Dummy, AFormState)
+	{
+	}
 		#endregion
 	}
 }

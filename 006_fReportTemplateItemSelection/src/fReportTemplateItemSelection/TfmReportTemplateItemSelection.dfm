@@ -51,6 +51,8 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
       object ColumnAddTo: TcxGridColumn
         Caption = ''
         Width = 24
+        PropertiesClassName = 'TcxCheckBoxProperties'
+        DataBinding.ValueType = 'Boolean'
       end
       object ColumnTitle: TcxGridColumn
         Caption = 'Title'

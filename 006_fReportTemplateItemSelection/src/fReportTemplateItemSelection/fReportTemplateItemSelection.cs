@@ -121,9 +121,26 @@ namespace RIForm
 		{
 		}
 
+		/// <summary>Each editor's view binds OnKeyDown to FormKeyDown.</summary>
 		public TRIEditForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
+		}
+		[TIdentifier("CreateNew")]
+		public TRIEditForm(System.ComponentModel.Component AOwner, int Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 AFormState) : base(AOwner, Dummy, AFormState)
+		{
 			OnKeyDown = FormKeyDown;
+		}
+		/// <summary>
+		/// The editor is embedded in its manager's page, so Enter moves on to the next control
+		/// rather than reaching a default button.
+		/// </summary>
+		public void FormKeyDown(object Sender, ref ushort Key, Borland.Vcl.TShiftState Shift)
+		{
+			if (Key == 13 && Shift == default(Borland.Vcl.TShiftState))
+			{
+				SelectNext(ActiveControl, true, true);
+				Key = 0;
+			}
 		}
 		#endregion
 	}

@@ -568,19 +568,19 @@ namespace graphmetadatainfo {
 
         /// <summary>
         /// Stores a copy of Dimension, made with its concrete type, and returns that copy; the
-        /// caller keeps ownership of the argument. Subtype checks run in order, so a class derived
-        /// from an earlier one is copied as that earlier type. An unmatched type leaves the slot as
+        /// caller keeps ownership of the argument. Derived kinds are tested before their bases
+        /// (ids before discrete, related before continuous). An unmatched type leaves the slot as
         /// it was, yet the count still advances. There is no check against the 101-slot capacity.
         /// </summary>
         public TLra_Dimension AddDimensionObj(TLra_Dimension Dimension) {
-            if (Dimension is TLra_DiscreteDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TLra_DiscreteDimension(Dimension, true);
-            } else if (Dimension is TLra_IdsDimension) {
+            if (Dimension is TLra_IdsDimension) {
                 this.m_Dimensions[this.m_DimensionsCount] = new TLra_IdsDimension(Dimension, true);
-            } else if (Dimension is TLra_ContinuousDimension) {
-                this.m_Dimensions[this.m_DimensionsCount] = new TLra_ContinuousDimension(Dimension, true);
+            } else if (Dimension is TLra_DiscreteDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_DiscreteDimension(Dimension, true);
             } else if (Dimension is TLra_RelatedContinuousDimension) {
                 this.m_Dimensions[this.m_DimensionsCount] = new TLra_RelatedContinuousDimension(Dimension, true);
+            } else if (Dimension is TLra_ContinuousDimension) {
+                this.m_Dimensions[this.m_DimensionsCount] = new TLra_ContinuousDimension(Dimension, true);
             }
             TLra_Dimension dimension = this.m_Dimensions[this.m_DimensionsCount];
             this.m_DimensionsCount++;

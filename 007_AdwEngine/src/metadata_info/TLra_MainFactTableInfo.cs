@@ -145,7 +145,10 @@ namespace metadata_info
             bEmpty = true;
             if (m_DimensionsCount >= 1)
             {
-                for (i = 0; i <= m_DimensionsCount - 1; i++)
+                // Every row read is visited: the bound is taken once, as the count drops with each
+                // dimension left out.
+                int readCount = m_DimensionsCount;
+                for (i = 0; i <= readCount - 1; i++)
                 {
                     dim = null;
                     switch (DimensionTypes[i])

@@ -324,11 +324,11 @@ namespace SLASupervisor
 					//update tx status
 					if (calcRuleInfo.GetStatus() == SLARulesInf.TRulesStatusEnum.rsPass) {
 						// A simple rule counts as one check: a pass gives ratio (0, 1) and a
-						// failure gives (1, 0).
+						// failure gives (1, 1).
 						result.SetFalueRatio(0, 1);
 					}
 					else {
-						result.SetFalueRatio(1, 0);
+						result.SetFalueRatio(1, 1);
 					}
 					//update failure value
 					result.SetFalueValue(simpleRuleCalculator.GetGoalValue(), simpleRuleCalculator.GetRealValue());

@@ -72,3 +72,17 @@ namespace Borland.Vcl
         public TRunTimeInfoAttribute(string AInfo) { Info = AInfo; }
     }
 }
+
+namespace Borland.Delphi
+{
+    /// <summary>Marks a double that was a Delphi Extended (80-bit real).</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public partial class ExtendedAttribute : Attribute { }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>Marks an int that is a COM HRESULT.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public partial class HRESULTAttribute : Attribute { }
+}

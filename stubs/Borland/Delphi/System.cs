@@ -137,6 +137,20 @@ namespace Borland.Delphi
         }
     }
 
+    /// <summary>A Delphi AnsiString: bytes in the system's ANSI code page.</summary>
+    public partial struct AnsiString
+    {
+        public byte[] Data;
+    }
+
+    /// <summary>A Delphi AnsiChar: one ANSI byte.</summary>
+    public partial struct AnsiChar
+    {
+        public byte Value;
+        public static explicit operator AnsiChar(byte B) { return new AnsiChar { Value = B }; }
+        public static implicit operator byte(AnsiChar C) { return C.Value; }
+    }
+
     /// <summary>A unit's finalization procedure.</summary>
     public delegate void _FinalizeHandler();
 
@@ -272,6 +286,34 @@ namespace Borland.Delphi.Units
         public static int Length(string S) { return S == null ? 0 : S.Length; }
         public static double Sqrt(double X) { return Math.Sqrt(X); }
         public static string __n52585a4b315c98648166f32b(char C) { return C.ToString(); }
+        /// <summary>A string as AnsiString bytes.</summary>
+        public static byte[] __nb13b4484d67b9c3774c37499(string S) { return string.IsNullOrEmpty(S) ? null : Encoding.Default.GetBytes(S); }
+        /// <summary>An AnsiChar as a one-byte AnsiString.</summary>
+        public static byte[] __naeb8773078c30654730cc638(AnsiChar C) { return new byte[] { C.Value }; }
+        /// <summary>Two AnsiStrings joined.</summary>
+        public static byte[] __n041c275bdd7289061f5278dd(byte[] S1, byte[] S2)
+        {
+            if (S1 == null || S1.Length == 0) return S2;
+            if (S2 == null || S2.Length == 0) return S1;
+            byte[] R = new byte[S1.Length + S2.Length];
+            Buffer.BlockCopy(S1, 0, R, 0, S1.Length); Buffer.BlockCopy(S2, 0, R, S1.Length, S2.Length);
+            return R;
+        }
+        /// <summary>An AnsiString as a string.</summary>
+        public static string __n295aa26e710f203661a48328(byte[] S) { return S == null ? "" : Encoding.Default.GetString(S); }
+        /// <summary>A set value built from its bits (the set's layout arguments change nothing here).</summary>
+        public static ulong __n6ffda8d2dab056e496fa4ef9(ulong Bits, int Size, int Low, int A, int B) { return Bits; }
+        /// <summary>An object seen through its class helper: the object itself.</summary>
+        public static object __n9fc26ddb90bb0e00129ae1f8(object Obj, Type HelperType) { return Obj; }
+        /// <summary>The class reference of an object's class.</summary>
+        public static TClass ClassOf(object Obj) { return Obj == null ? null : TClass.Of(Obj.GetType()); }
+        /// <summary>The class reference of the object a method runs on.</summary>
+        public static TClass GetMethodOwner(object Self) { return Self as TClass ?? ClassOf(Self); }
+        public enum TFormatFloatType { ffGeneral, ffExponent, ffFixed, ffNumber, ffCurrency }
+        public static string FloatToStrF(double Value, TFormatFloatType Format, int Precision)
+        {
+            return Borland.Vcl.Units.SysUtils.FloatToStrF(Value, (Borland.Vcl.TFloatFormat)(int)Format, Precision, 0);
+        }
         /// <summary>A null-terminated character buffer as a string.</summary>
         public static string __n1f1a044892f1dac4d398e4e0(char[] Buf)
         {

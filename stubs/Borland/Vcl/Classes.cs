@@ -488,6 +488,8 @@ namespace Borland.Vcl
         void Check(int Index) { if (Index < 0 || Index >= FList.Count) throw new EListError("List index out of bounds (" + Index + ")"); }
         public object this[int Index] { get { return get_Items(Index); } set { set_Items(Index, value); } }
         public TList Items { get { return this; } }
+        /// <summary>The items themselves.</summary>
+        public List<object> List { get { return FList; } }
         public object get_Items(int Index) { Check(Index); return FList[Index]; }
         public void set_Items(int Index, object Item) { Check(Index); object Old = FList[Index]; FList[Index] = Item; if (!ReferenceEquals(Old, Item)) Notify(Old, false); }
         public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
@@ -563,6 +565,46 @@ namespace Borland.Vcl
         }
         public override void Dispose() { FStream?.Dispose(); }
         public static implicit operator Stream(TStream S) { return S?.FStream; }
+
+        // Components written with WriteComponent: their property values, by stream position.
+        readonly Dictionary<long, List<KeyValuePair<System.Reflection.MemberInfo, object>>> FComponents = new Dictionary<long, List<KeyValuePair<System.Reflection.MemberInfo, object>>>();
+        static readonly string[] FNotStreamed = { "Name", "Parent", "Owner", "Site", "Container", "WinControl", "Handle", "Form", "ComponentIndex" };
+        static IEnumerable<System.Reflection.MemberInfo> Streamed(Type T)
+        {
+            foreach (var P in T.GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                if (P.CanRead && P.GetIndexParameters().Length == 0 && Array.IndexOf(FNotStreamed, P.Name) < 0 && (P.CanWrite || typeof(TPersistent).IsAssignableFrom(P.PropertyType))) yield return P;
+            foreach (var F in T.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                if (Array.IndexOf(FNotStreamed, F.Name) < 0) yield return F;
+        }
+        /// <summary>Writes the component's published state (its public properties and fields) at the current position.</summary>
+        public void WriteComponent(Component Instance)
+        {
+            var L = new List<KeyValuePair<System.Reflection.MemberInfo, object>>();
+            foreach (var M in Streamed(Instance.GetType()))
+                try { L.Add(new KeyValuePair<System.Reflection.MemberInfo, object>(M, M is System.Reflection.PropertyInfo ? ((System.Reflection.PropertyInfo)M).GetValue(Instance, null) : ((System.Reflection.FieldInfo)M).GetValue(Instance))); }
+                catch (Exception) { }
+            FComponents[FStream.Position] = L;
+            Write(L.Count, 4);
+        }
+        /// <summary>Reads a component written at the current position into Instance (same-named properties).</summary>
+        public Component ReadComponent(Component Instance)
+        {
+            List<KeyValuePair<System.Reflection.MemberInfo, object>> L;
+            if (!FComponents.TryGetValue(FStream.Position, out L)) throw new EndOfStreamException("No component at this position");
+            int N; Read(out N, 4);
+            foreach (var KV in L)
+                try
+                {
+                    var P = Instance.GetType().GetProperty(KV.Key.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+                    var F = P == null ? Instance.GetType().GetField(KV.Key.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance) : null;
+                    object Cur = P != null && P.CanRead ? P.GetValue(Instance, null) : F?.GetValue(Instance);
+                    if (Cur is TPersistent && KV.Value is TPersistent && !ReferenceEquals(Cur, KV.Value)) ((TPersistent)Cur).Assign((TPersistent)KV.Value);
+                    else if (P != null && P.CanWrite) P.SetValue(Instance, KV.Value, null);
+                    else if (F != null && !F.IsInitOnly) F.SetValue(Instance, KV.Value);
+                }
+                catch (Exception) { }
+            return Instance;
+        }
     }
 
     public partial class TMemoryStream : TStream
@@ -596,7 +638,8 @@ namespace Borland.Vcl
 
     public partial class TStringStream : TStream
     {
-        public TStringStream(string AString) : base(new MemoryStream(Encoding.Default.GetBytes(AString ?? ""))) { }
+        public TStringStream(string AString) : base(new MemoryStream()) { WriteString(AString); FStream.Position = 0; }
+        public TStringStream() : this("") { }
         public string DataString { get { return Encoding.Default.GetString(((MemoryStream)FStream).ToArray()); } }
         public void WriteString(string S) { byte[] B = Encoding.Default.GetBytes(S ?? ""); FStream.Write(B, 0, B.Length); }
         public string ReadString(int Count) { byte[] B = new byte[Count]; int N = FStream.Read(B, 0, Count); return Encoding.Default.GetString(B, 0, N); }

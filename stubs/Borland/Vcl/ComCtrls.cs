@@ -128,8 +128,14 @@ namespace Borland.Vcl
         public TBasicAction Action
         {
             get { return FAction; }
-            set { FAction = value; TAction A = value as TAction; if (A != null) { Caption = A.Caption; Hint = A.Hint; Enabled = A.Enabled; } }
+            set
+            {
+                if (FAction is TCustomAction) ((TCustomAction)FAction).Changed -= ActionChanged;
+                FAction = value;
+                if (value is TCustomAction) { ((TCustomAction)value).Changed += ActionChanged; ActionChanged(); }
+            }
         }
+        void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Hint = A.Hint; Enabled = A.Enabled; Visible = A.Visible; Down = A.Checked; }
         protected override void Click() { if (FAction != null) FAction.Execute(); else base.Click(); }
     }
 

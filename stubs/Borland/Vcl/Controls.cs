@@ -146,6 +146,9 @@ namespace Borland.Vcl
         public virtual int ClientHeight { get { return FControl.ClientSize.Height; } set { FControl.ClientSize = new System.Drawing.Size(FControl.ClientSize.Width, value); } }
         public TRect BoundsRect { get { return new TRect(Left, Top, Left + Width, Top + Height); } set { SetBounds(value.Left, value.Top, value.Width, value.Height); } }
         public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
+        public TRect GetClientRect() { return ClientRect; }
+        /// <summary>Whether the Font is saved with the control: when it is not the parent's.</summary>
+        public virtual bool stored_Font() { return !ParentFont; }
         public void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { FControl.SetBounds(ALeft, ATop, AWidth, AHeight); }
         /// <summary>The control's own visibility (true even while its parent is hidden).</summary>
         public virtual bool Visible { get { return FVisible; } set { FVisible = value; FControl.Visible = value; } }
@@ -194,6 +197,8 @@ namespace Borland.Vcl
                 if (FParent == value) return;
                 if (FParent != null) { FParent.FControls.Remove(this); FControl.Parent = null; }
                 FParent = value;
+                // A parented form becomes a child window, as VCL allows.
+                if (value != null && FControl is Form && ((Form)FControl).TopLevel) { ((Form)FControl).TopLevel = false; ((Form)FControl).FormBorderStyle = FormBorderStyle.None; }
                 if (value != null) { value.FControls.Add(this); FControl.Parent = value.ClientControl; if (FAlign == TAlign.alClient) FControl.BringToFront(); else if (FAlign != TAlign.alNone) FControl.SendToBack(); }
             }
         }
@@ -232,6 +237,13 @@ namespace Borland.Vcl
         public TKeyEvent OnKeyDown, OnKeyUp;
         public TKeyPressEvent OnKeyPress;
         public bool DockSite;
+        bool FDoubleBuffered;
+        /// <summary>Paints through an off-screen buffer (no flicker).</summary>
+        public bool DoubleBuffered
+        {
+            get { return FDoubleBuffered; }
+            set { FDoubleBuffered = value; typeof(Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(FControl, value, null); }
+        }
         public TWinControl(Component AOwner) : base(AOwner)
         {
             FControl.Enter += (s, e) => OnEnter?.Invoke(this);
@@ -247,6 +259,11 @@ namespace Borland.Vcl
         public void InsertControl(TControl AControl) { AControl.Parent = this; }
         public void RemoveControl(TControl AControl) { if (AControl.Parent == this) AControl.Parent = null; }
         public virtual void SetFocus() { FControl.Focus(); }
+        /// <summary>Focuses the next (or previous) control after CurControl in tab order.</summary>
+        public void SelectNext(TWinControl CurControl, bool GoForward, bool CheckTabStop)
+        {
+            FControl.SelectNextControl(CurControl?.FControl, GoForward, CheckTabStop, true, true);
+        }
         public bool Focused() { return FControl.Focused; }
         public virtual bool CanFocus() { return FControl.CanFocus; }
         public int TabOrder { get { return FControl.TabIndex; } set { FControl.TabIndex = value; } }

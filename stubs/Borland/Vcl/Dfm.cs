@@ -68,6 +68,7 @@ namespace Borland.Vcl
         sealed class TParser
         {
             readonly string S; int P;
+            readonly List<Func<bool>> FFixups = new List<Func<bool>>();
             public TParser(string AText) { S = AText; }
 
             void SkipBlanks()
@@ -112,9 +113,11 @@ namespace Borland.Vcl
                     if (Prop == "") { P++; continue; }
                     Expect('=');
                     object Value = ReadValue();
-                    if (Obj != null) try { SetProp(Root, Obj, Prop, Value); } catch (Exception) { }
+                    if (Obj != null) try { if (!SetProp(Root, Obj, Prop, Value)) FFixups.Add(() => SetProp(Root, Obj, Prop, Value)); } catch (Exception) { }
                 }
                 if (Obj is TComponent && !IsRoot) ((TComponent)Obj).Loaded_();
+                // References to components declared further down (Menu = MainMenu1 ...) are set once all exist.
+                if (IsRoot) foreach (Func<bool> F in FFixups) try { F(); } catch (Exception) { }
             }
 
             static object Child(TComponent Root, object Parent, string Name, string ClassName)
@@ -145,20 +148,20 @@ namespace Borland.Vcl
                 char C = S[P];
                 if (C == '\'' || C == '#')
                 {
+                    // 'a'#13'b' (no blanks between) is one string; parts on other lines are joined only by '+'.
                     StringBuilder SB = new StringBuilder();
-                    while (true)
+                    while (P < S.Length)
                     {
-                        SkipBlanks();
-                        if (P < S.Length && S[P] == '\'')
+                        if (S[P] == '\'')
                         {
                             P++;
                             while (P < S.Length) { if (S[P] == '\'') { if (P + 1 < S.Length && S[P + 1] == '\'') { SB.Append('\''); P += 2; continue; } P++; break; } SB.Append(S[P++]); }
                         }
-                        else if (P < S.Length && S[P] == '#') { P++; int St = P; while (P < S.Length && char.IsDigit(S[P])) P++; SB.Append((char)int.Parse(S.Substring(St, P - St))); }
-                        else if (P < S.Length && S[P] == '+') { P++; }
+                        else if (S[P] == '#') { P++; int St = P; while (P < S.Length && char.IsDigit(S[P])) P++; SB.Append((char)int.Parse(S.Substring(St, P - St))); }
                         else break;
+                        if (P < S.Length && (S[P] == '\'' || S[P] == '#')) continue;
                         int Save = P; SkipBlanks();
-                        if (P < S.Length && (S[P] == '\'' || S[P] == '#' || S[P] == '+')) continue;
+                        if (P < S.Length && S[P] == '+') { P++; SkipBlanks(); continue; }
                         P = Save; break;
                     }
                     return SB.ToString();
@@ -201,24 +204,25 @@ namespace Borland.Vcl
 
         sealed class TIdent { public readonly string Name; public TIdent(string N) { Name = N; } }
 
-        static void SetProp(TComponent Root, object Obj, string Path, object Value)
+        /// <summary>Sets a property; false when it names a component that does not exist yet.</summary>
+        static bool SetProp(TComponent Root, object Obj, string Path, object Value)
         {
             string[] Parts = Path.Split('.');
             for (int i = 0; i < Parts.Length - 1; i++)
             {
                 if (i == Parts.Length - 2 && string.Equals(Parts[i + 1], "Strings", StringComparison.OrdinalIgnoreCase)) { Path = Parts[i]; Parts = new[] { Parts[i], "Strings" }; break; }
                 Obj = GetMember(Obj, Parts[i]);
-                if (Obj == null) return;
+                if (Obj == null) return true;
             }
             string Name = Parts.Length == 2 && Parts[1] == "Strings" ? Parts[0] : Parts[Parts.Length - 1];
             if (Parts.Length == 2 && Parts[1] == "Strings")
             {
                 TStrings L = GetMember(Obj, Name) as TStrings;
-                if (L == null || !(Value is List<object>)) return;
+                if (L == null || !(Value is List<object>)) return true;
                 L.BeginUpdate();
                 try { L.Clear(); foreach (object V in (List<object>)Value) L.Add(Convert.ToString(V)); }
                 finally { L.EndUpdate(); }
-                return;
+                return true;
             }
             Type MT; Action<object> Set;
             PropertyInfo PI = Obj.GetType().GetProperty(Name, Inst);
@@ -226,11 +230,13 @@ namespace Borland.Vcl
             else
             {
                 FieldInfo FI = Obj.GetType().GetField(Name, Inst);
-                if (FI == null || FI.IsInitOnly) return;
+                if (FI == null || FI.IsInitOnly) return true;
                 MT = FI.FieldType; Set = v => FI.SetValue(Obj, v);
             }
             object R = Convert_(Root, MT, Value);
+            if (R == null && Value is TIdent && typeof(TComponent).IsAssignableFrom(MT)) return false;
             if (R != null || !MT.IsValueType) Set(R);
+            return true;
         }
 
         static object GetMember(object Obj, string Name)

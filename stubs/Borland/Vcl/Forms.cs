@@ -41,19 +41,65 @@ namespace Borland.Vcl
             FComponentState |= TComponentState.csLoading;
             TDfmLoader.Load(this);
             Loaded();
-            OnCreate?.Invoke(this);
+            AfterConstruction();
         }
         /// <summary>CreateNew: an empty form, no .dfm.</summary>
         [TIdentifier("CreateNew")]
         public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(__n0be0df517a220723ab663310.wpDefault)] __n0be0df517a220723ab663310 e) : base(AOwner)
         {
             InitForm();
+            AfterConstruction();
+        }
+
+        bool FCreatePending;
+        /// <summary>
+        /// VCL runs OnCreate after the whole constructor chain. When the derived constructors on
+        /// the stack do nothing after their base call, that is now; otherwise OnCreate waits for
+        /// the form's first use as a window (handle, Show, ShowModal).
+        /// </summary>
+        void AfterConstruction()
+        {
+            if (DerivedCtorsDone()) OnCreate?.Invoke(this);
+            else FCreatePending = true;
+        }
+        void DoCreatePending()
+        {
+            if (!FCreatePending) return;
+            FCreatePending = false;
             OnCreate?.Invoke(this);
+        }
+        bool DerivedCtorsDone()
+        {
+            foreach (System.Diagnostics.StackFrame Fr in new System.Diagnostics.StackTrace(false).GetFrames() ?? new System.Diagnostics.StackFrame[0])
+            {
+                System.Reflection.ConstructorInfo C = Fr.GetMethod() as System.Reflection.ConstructorInfo;
+                if (C == null || C.IsStatic || C.DeclaringType == null || C.DeclaringType.IsAssignableFrom(typeof(TForm)) || !C.DeclaringType.IsAssignableFrom(GetType())) continue;
+                if (!NothingAfterBaseCall(C)) return false;
+            }
+            return true;
+        }
+        /// <summary>True when the constructor's IL after its base (or this) constructor call is only nop/ret.</summary>
+        static bool NothingAfterBaseCall(System.Reflection.ConstructorInfo C)
+        {
+            System.Reflection.MethodBody B = C.GetMethodBody();
+            byte[] IL = B?.GetILAsByteArray();
+            if (IL == null) return true;
+            for (int i = IL.Length - 5; i >= 0; i--)
+            {
+                if (IL[i] != 0x28) continue;
+                System.Reflection.MethodBase M = null;
+                try { M = C.Module.ResolveMethod(BitConverter.ToInt32(IL, i + 1)); } catch (Exception) { }
+                if (!(M is System.Reflection.ConstructorInfo) || (M.DeclaringType != C.DeclaringType.BaseType && M.DeclaringType != C.DeclaringType)) continue;
+                for (int j = i + 5; j < IL.Length; j++) if (IL[j] != 0x00 && IL[j] != 0x2A) return false;
+                return true;
+            }
+            return false;
         }
         void InitForm()
         {
             Visible = false;
             Form F = Form;
+            F.HandleCreated += (s, e) => DoCreatePending();
             F.VisibleChanged += (s, e) => { if (F.Visible) DoShow(); else OnHide?.Invoke(this); };
             F.Activated += (s, e) => OnActivate?.Invoke(this);
             F.Deactivate += (s, e) => OnDeactivate?.Invoke(this);
@@ -62,12 +108,13 @@ namespace Borland.Vcl
             {
                 bool CanClose = true;
                 OnCloseQuery?.Invoke(this, ref CanClose);
-                TCloseAction A = FModal ? TCloseAction.caHide : TCloseAction.caHide;
+                TCloseAction A = TCloseAction.caHide;
                 if (CanClose) OnClose?.Invoke(this, ref A);
                 if (!CanClose || A == TCloseAction.caNone) { e.Cancel = true; if (FModal) F.DialogResult = DialogResult.None; FModalResult = TModalResult.mrNone; return; }
                 FCloseAction = A;
                 if (FModal && FModalResult == TModalResult.mrNone) FModalResult = TModalResult.mrCancel;
-                if (!FModal && A != TCloseAction.caFree) { e.Cancel = true; F.Hide(); }
+                // Closing the main form ends the program; other forms only hide unless freed.
+                if (!FModal && A != TCloseAction.caFree && Units.Forms.Application.MainForm != this) { e.Cancel = true; F.Hide(); }
             };
             F.FormClosed += (s, e) => { if (FCloseAction == TCloseAction.caFree && !FModal) Dispose(); };
         }
@@ -78,7 +125,7 @@ namespace Borland.Vcl
         public override bool Visible
         {
             get { return FControl.Visible; }
-            set { if (value) { if (!FControl.Visible) { ApplyPosition(); FControl.Show(); } } else FControl.Hide(); }
+            set { if (value) { DoCreatePending(); if (!FControl.Visible) { ApplyPosition(); FControl.Show(); } } else FControl.Hide(); }
         }
         public TModalResult ModalResult
         {
@@ -135,6 +182,7 @@ namespace Borland.Vcl
         /// <summary>Shows the form modally; returns the modal result.</summary>
         public virtual int ShowModal()
         {
+            DoCreatePending();
             FModal = true;
             FModalResult = TModalResult.mrNone;
             try

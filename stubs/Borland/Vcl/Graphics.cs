@@ -165,9 +165,19 @@ namespace Borland.Vcl
     /// <summary>Draws on a System.Drawing.Graphics (a bitmap's or a control's).</summary>
     public partial class TCanvas : TPersistent
     {
-        public readonly TFont Font = new TFont();
-        public readonly TPen Pen = new TPen();
-        public readonly TBrush Brush = new TBrush();
+        readonly TFont FFont = new TFont();
+        readonly TPen FPen = new TPen();
+        readonly TBrush FBrush = new TBrush();
+        IntPtr FHandle;
+        /// <summary>Setting copies the given font (VCL's Assign).</summary>
+        public TFont Font { get { return FFont; } set { FFont.Assign(value); } }
+        public TPen Pen { get { return FPen; } set { FPen.Assign(value); } }
+        public TBrush Brush { get { return FBrush; } set { FBrush.Assign(value); } }
+        /// <summary>A handle that stands for this canvas (a weak GC handle; one per canvas).</summary>
+        public IntPtr Handle
+        {
+            get { if (FHandle == IntPtr.Zero) FHandle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(this, System.Runtime.InteropServices.GCHandleType.Weak)); return FHandle; }
+        }
         protected internal Func<Graphics> FGetGraphics;
         TPoint FPenPos;
         public TCanvas() { }
@@ -259,6 +269,12 @@ namespace Borland.Vcl
         public TBitmap_transparentMode TransparentMode;
         public TColor TransparentColor;
         public TBitmap() { }
+        /// <summary>Copies the picture of a Win Forms bitmap.</summary>
+        public void LoadFromBitmap(Bitmap ABitmap) { FImage = ABitmap == null ? null : new Bitmap(ABitmap); OnChange?.Invoke(this); }
+        /// <summary>Writes the bitmap as a .bmp file's bytes.</summary>
+        public override void SaveToStream(Stream S) { if (FImage != null) FImage.Save(S, System.Drawing.Imaging.ImageFormat.Bmp); }
+        public void SaveToStream(TStream S) { SaveToStream(S.FStream); }
+        public override void SaveToFile(string FileName) { using (FileStream F = File.Create(FileName)) SaveToStream(F); }
         public override int Width { get { return base.Width; } set { Resize(value, Height); } }
         public override int Height { get { return base.Height; } set { Resize(Width, value); } }
         void Resize(int W, int H)

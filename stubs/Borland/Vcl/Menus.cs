@@ -19,6 +19,8 @@ namespace Borland.Vcl
         public bool RadioItem, AutoCheck;
         public string Hint = "";
         public int HelpContext;
+        TBitmap FBitmap;
+        public TBitmap Bitmap { get { return FBitmap ?? (FBitmap = new TBitmap()); } set { Bitmap.Assign(value); FItem.Image = FBitmap.ToImage(); } }
         public TImageList SubMenuImages;
         TBasicAction FAction;
 
@@ -41,11 +43,18 @@ namespace Borland.Vcl
         public bool Enabled { get { return FItem.Enabled; } set { FItem.Enabled = value; } }
         public bool Visible { get { return FItem.Available; } set { FItem.Available = value; if (FSeparator != null) FSeparator.Available = value; } }
         public Keys ShortCut { get { return FItem.ShortcutKeys; } set { try { FItem.ShortcutKeys = value; } catch (Exception) { } } }
+        /// <summary>The action: the item shows its caption, enabled, checked and visible state (kept up to date) and runs it.</summary>
         public TBasicAction Action
         {
             get { return FAction; }
-            set { FAction = value; TAction A = value as TAction; if (A != null) { Caption = A.Caption; Enabled = A.Enabled; Checked = A.Checked; Visible = A.Visible; } }
+            set
+            {
+                if (FAction is TCustomAction) ((TCustomAction)FAction).Changed -= ActionChanged;
+                FAction = value;
+                if (value is TCustomAction) { ((TCustomAction)value).Changed += ActionChanged; ActionChanged(); }
+            }
         }
+        void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Enabled = A.Enabled; Checked = A.Checked; Visible = A.Visible; }
         internal ToolStripItem View { get { return (ToolStripItem)FSeparator ?? FItem; } }
         public int Count { get { return FItems.Count; } }
         public TMenuItem get_Items(int Index) { return FItems[Index]; }
@@ -144,8 +153,16 @@ namespace Borland.Vcl
 
     public partial class TCustomAction : TContainedAction
     {
-        public string Caption = "", Hint = "";
-        public bool Enabled = true, Checked, Visible = true;
+        string FCaption = "", FHint = "";
+        bool FEnabled = true, FChecked, FVisible = true;
+        /// <summary>Raised when a property the linked controls show changes.</summary>
+        internal event Action Changed;
+        void Change() { Changed?.Invoke(); }
+        public string Caption { get { return FCaption; } set { FCaption = value ?? ""; Change(); } }
+        public string Hint { get { return FHint; } set { FHint = value ?? ""; Change(); } }
+        public bool Enabled { get { return FEnabled; } set { FEnabled = value; Change(); } }
+        public bool Checked { get { return FChecked; } set { FChecked = value; Change(); } }
+        public bool Visible { get { return FVisible; } set { FVisible = value; Change(); } }
         public int ImageIndex = -1, HelpContext;
         public Keys ShortCut;
         public TCustomAction(Component AOwner) : base(AOwner) { }

@@ -179,30 +179,65 @@ namespace Borland.Vcl
         public void ReleaseHandle() { FControl.Hide(); }
     }
 
+    /// <summary>A band of a TCoolBar: it shows one control; Break starts a new row.</summary>
     public partial class TCoolBand
     {
+        internal TCoolBands FOwner;
         internal TControl FControl_;
-        public bool Break, Visible = true;
-        public int Width, MinHeight;
+        bool FBreak, FVisible = true;
+        public int MinHeight;
         public string Text = "";
-        public TControl Control { get { return FControl_; } set { FControl_ = value; } }
+        public TControl Control { get { return FControl_; } set { FControl_ = value; FOwner?.Layout(); } }
+        public bool Visible { get { return FVisible; } set { FVisible = value; if (FControl_ != null) FControl_.Visible = value; } }
+        public bool Break { get { return FBreak; } set { FBreak = value; FOwner?.Layout(); } }
+        public int Width { get { return FControl_ == null ? 0 : FControl_.Width; } set { if (FControl_ != null) FControl_.Width = value; } }
+        /// <summary>The band's position; setting it moves the band (and its control).</summary>
+        public int Index { get { return FOwner.FList.IndexOf(this); } set { FOwner.FList.Remove(this); FOwner.FList.Insert(Math.Max(0, Math.Min(value, FOwner.FList.Count)), this); FOwner.Layout(); } }
     }
 
+    /// <summary>The bands of a TCoolBar: one per child control, in child order.</summary>
     public partial class TCoolBands
     {
-        readonly List<TCoolBand> FList = new List<TCoolBand>();
-        public int Count { get { return FList.Count; } }
-        public TCoolBand get_Items(int Index) { return FList[Index]; }
-        public TCoolBand Add() { TCoolBand B = new TCoolBand(); FList.Add(B); return B; }
+        readonly TCoolBar FBar;
+        internal readonly List<TCoolBand> FList = new List<TCoolBand>();
+        internal TCoolBands(TCoolBar ABar) { FBar = ABar; }
+        /// <summary>Gives each child control without a band a band of its own.</summary>
+        internal void Sync()
+        {
+            for (int i = 0; i < FBar.ControlCount; i++)
+            {
+                TControl C = FBar.get_Controls(i);
+                if (FList.Find(b => b.FControl_ == C) == null) FList.Add(new TCoolBand { FOwner = this, FControl_ = C });
+            }
+        }
+        /// <summary>Orders the controls as the bands and sets the row breaks.</summary>
+        internal void Layout()
+        {
+            FlowLayoutPanel P = (FlowLayoutPanel)FBar.WinControl;
+            TControl Prev = null;
+            for (int i = 0; i < FList.Count; i++)
+            {
+                TControl C = FList[i].FControl_;
+                if (C == null || C.WinControl.Parent != P) continue;
+                P.Controls.SetChildIndex(C.WinControl, i);
+                if (Prev != null) P.SetFlowBreak(Prev.WinControl, FList[i].Break);
+                Prev = C;
+            }
+        }
+        public int Count { get { Sync(); return FList.Count; } }
+        public TCoolBand get_Items(int Index) { Sync(); return FList[Index]; }
+        [System.Runtime.CompilerServices.IndexerName("BandAt")]
+        public TCoolBand this[int Index] { get { return get_Items(Index); } }
+        public TCoolBand Add() { TCoolBand B = new TCoolBand { FOwner = this }; FList.Add(B); return B; }
         /// <summary>The band holding the control, null when none does.</summary>
-        public TCoolBand FindBand(TControl AControl) { return FList.Find(b => b.Control == AControl); }
+        public TCoolBand FindBand(TControl AControl) { Sync(); return FList.Find(b => b.Control == AControl); }
     }
 
     /// <summary>A bar of bands; each band holds a control (usually a tool bar).</summary>
     public partial class TCoolBar : TWinControl
     {
-        public readonly TCoolBands Bands = new TCoolBands();
-        public TCoolBar(Component AOwner) : base(AOwner) { }
+        public readonly TCoolBands Bands;
+        public TCoolBar(Component AOwner) : base(AOwner) { Bands = new TCoolBands(this); }
         protected override Control CreateControl() { return new FlowLayoutPanel { AutoSize = true, WrapContents = true }; }
     }
 
@@ -249,7 +284,6 @@ namespace Borland.Vcl.Units
     public sealed partial class ActnList { }
     public sealed partial class Mask { }
     public sealed partial class Grids { }
-    public sealed partial class ActiveX { }
     public sealed partial class ComObj { }
 
     public sealed partial class Printers
@@ -400,4 +434,29 @@ namespace Borland.Vcl
         public TPrintDialog(Component AOwner) : base(AOwner) { }
         public bool Execute() { using (PrintDialog D = new PrintDialog { UseEXDialog = true }) return D.ShowDialog() == DialogResult.OK; }
     }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>A VCL control that shows a Win Forms control (NetControlContainer): set HostedControl.</summary>
+    public partial class TNetControlContainer : TWinControl
+    {
+        Control FHosted;
+        public TNetControlContainer(Component AOwner) : base(AOwner) { }
+        protected override Control CreateControl() { return new Panel(); }
+        /// <summary>The Win Forms control shown, filling this control.</summary>
+        public Control HostedControl
+        {
+            get { return FHosted; }
+            set { if (FHosted != null) FControl.Controls.Remove(FHosted); FHosted = value; if (value != null) { value.Dock = DockStyle.Fill; FControl.Controls.Add(value); } }
+        }
+    }
+}
+
+namespace Borland.Vcl.Units
+{
+    public sealed partial class NetControl { }
+    public sealed partial class NetControlContainer { }
+    public sealed partial class ToolWin { }
+    public sealed partial class SyncObjs { }
 }

@@ -64,6 +64,10 @@ namespace Borland.Vcl
         public TRichEdit(Component AOwner) : base(AOwner) { ((RichTextBox)FControl).SelectionChanged += (s, e) => OnSelectionChange?.Invoke(this); }
         protected override Control CreateControl() { return new RichTextBox(); }
         public TTextAttributes SelAttributes { get { return new TTextAttributes((RichTextBox)FControl); } }
+        /// <summary>The font of text typed where nothing is selected.</summary>
+        public TTextAttributes DefAttributes { get { return new TTextAttributes((RichTextBox)FControl); } }
+        /// <summary>Lines load and save as plain text instead of RTF.</summary>
+        public bool PlainText = true;
         public TParaAttributes Paragraph { get { return new TParaAttributes((RichTextBox)FControl); } }
     }
 

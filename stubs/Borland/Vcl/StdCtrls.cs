@@ -24,6 +24,8 @@ namespace Borland.Vcl
         public override object get_Objects(int Index) { return FObjects[Index]; }
         public override void set_Objects(int Index, object AObject) { FObjects[Index] = AObject; }
         public override void Insert(int Index, string S) { FItems.Insert(Index, S ?? ""); FObjects.Insert(Index, null); }
+        /// <summary>Adds at the end, or in order when the control sorts its items; returns the index.</summary>
+        public override int Add(string S) { int I = FItems.Add(S ?? ""); FObjects.Insert(I, null); return I; }
         public override void Delete(int Index) { FItems.RemoveAt(Index); FObjects.RemoveAt(Index); }
         public override void Clear() { FItems.Clear(); FObjects.Clear(); }
     }
@@ -140,12 +142,18 @@ namespace Borland.Vcl
         public bool Default { get { return FDefault; } set { FDefault = value; Form F = FControl.FindForm(); if (F != null && value) F.AcceptButton = (Button)FControl; } }
         public bool Cancel { get { return FCancel; } set { FCancel = value; Form F = FControl.FindForm(); if (F != null && value) F.CancelButton = (Button)FControl; } }
         TBasicAction FAction;
-        /// <summary>The action: its caption and enabled state; a click runs it.</summary>
+        /// <summary>The action: the button shows its caption and enabled state (kept up to date); a click runs it.</summary>
         public TBasicAction Action
         {
             get { return FAction; }
-            set { FAction = value; TCustomAction A = value as TCustomAction; if (A != null) { Caption = A.Caption; Enabled = A.Enabled; if (A.Hint != "") Hint = A.Hint; } }
+            set
+            {
+                if (FAction is TCustomAction) ((TCustomAction)FAction).Changed -= ActionChanged;
+                FAction = value;
+                if (value is TCustomAction) { ((TCustomAction)value).Changed += ActionChanged; ActionChanged(); }
+            }
         }
+        void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Enabled = A.Enabled; Visible = A.Visible; if (A.Hint != "") Hint = A.Hint; }
         protected override void Click()
         {
             if (FAction != null) FAction.Execute(); else base.Click();

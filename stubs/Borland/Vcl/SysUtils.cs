@@ -80,6 +80,18 @@ namespace Borland.Vcl.Units
         public static int AnsiPos(string Substr, string S) { return Delphi.Units.System.Pos(Substr, S); }
         public static int CharLength(string S, int Index) { return Index >= 1 && Index < (S ?? "").Length && char.IsHighSurrogate(S[Index - 1]) ? 2 : 1; }
         public static TMbcsByteType ByteType(string S, int Index) { return TMbcsByteType.mbSingleByte; }
+        /// <summary>Whether the 1-based byte of an ANSI string starts or continues a multi-byte character.</summary>
+        public static TMbcsByteType ByteType(Delphi.AnsiString S, int Index)
+        {
+            if (S.Data == null || Index < 1 || Index > S.Data.Length || Encoding.Default.IsSingleByte) return TMbcsByteType.mbSingleByte;
+            byte B = S.Data[Index - 1];
+            if (Encoding.Default.CodePage == 65001) return B >= 0xC0 ? TMbcsByteType.mbLeadByte : B >= 0x80 ? TMbcsByteType.mbTrailByte : TMbcsByteType.mbSingleByte;
+            // DBCS code pages: a byte of 0x81 or more starts a two-byte character.
+            int I = 1;
+            while (I < Index) I += S.Data[I - 1] >= 0x81 ? 2 : 1;
+            if (I > Index) return TMbcsByteType.mbTrailByte;
+            return B >= 0x81 ? TMbcsByteType.mbLeadByte : TMbcsByteType.mbSingleByte;
+        }
 
         public static string StringReplace(string S, string OldPattern, string NewPattern, TReplaceFlags Flags)
         {

@@ -196,8 +196,9 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.IndexerName("ItemAt")] public TListItem this[int Index] { get { return get_Item(Index); } }
         public TListItem Add() { TListItem I = new TListItem(); FView.Items.Add(I.FItem); return I; }
         public TListItem Insert(int Index) { TListItem I = new TListItem(); FView.Items.Insert(Index, I.FItem); return I; }
-        public void Delete(int Index) { FView.Items.RemoveAt(Index); }
-        public void Clear() { FView.Items.Clear(); }
+        /// <summary>A selected item is deselected first (OnSelectItem(item, false) runs), as in VCL.</summary>
+        public void Delete(int Index) { if (FView.Items[Index].Selected) FView.Items[Index].Selected = false; FView.Items.RemoveAt(Index); }
+        public void Clear() { foreach (ListViewItem I in FView.Items) if (I.Selected) I.Selected = false; FView.Items.Clear(); }
         public void BeginUpdate() { FView.BeginUpdate(); }
         public void EndUpdate() { FView.EndUpdate(); }
     }

@@ -38,10 +38,11 @@ namespace Lra_Functions.Units
         public const char IniCharDelimiter = '\u0001';
         /// <summary>Names of the transaction dimension in all global metadata, sorted.</summary>
         public static TStringList G_AllGlobalTransDimNames = NewSortedList();
-        /// <summary>The dat directory's GeneralSettings.txt, loaded by CheckGGeneralSettingsFile.</summary>
-        public static MyIniFiles.TMyMemIniFile GGeneralSettingsFile = null;
-        /// <summary>The dat directory's chart-groups file, loaded by CheckGChartGroupsFile.</summary>
-        public static MyIniFiles.TMyMemIniFile GChartGroupsFile = null;
+        private static MyIniFiles.TMyMemIniFile FGeneralSettingsFile, FChartGroupsFile;
+        /// <summary>The dat directory's GeneralSettings.txt (loaded on first use; CheckGGeneralSettingsFile(true) reloads it).</summary>
+        public static MyIniFiles.TMyMemIniFile GGeneralSettingsFile { get { return CheckGGeneralSettingsFile(false); } }
+        /// <summary>The dat directory's chart-groups file (loaded on first use; CheckGChartGroupsFile(true) reloads it).</summary>
+        public static MyIniFiles.TMyMemIniFile GChartGroupsFile { get { return CheckGChartGroupsFile(false); } }
         public const string GENERAL_SETTINGS_FILE = "GeneralSettings.txt";
         public const string CHART_GROUPS_FILE = "ChartGroups.txt";
         #endregion
@@ -465,25 +466,25 @@ namespace Lra_Functions.Units
         /// <summary>Loads GeneralSettings.txt of the dat directory (again when bReload) and returns it.</summary>
         public static MyIniFiles.TMyMemIniFile CheckGGeneralSettingsFile(bool bReload)
         {
-            if (GGeneralSettingsFile == null || bReload)
-                GGeneralSettingsFile = new MyIniFiles.TMyMemIniFile(GetDatDirectoryPath() + GENERAL_SETTINGS_FILE, false);
-            return GGeneralSettingsFile;
+            if (FGeneralSettingsFile == null || bReload)
+                FGeneralSettingsFile = new MyIniFiles.TMyMemIniFile(GetDatDirectoryPath() + GENERAL_SETTINGS_FILE, false);
+            return FGeneralSettingsFile;
         }
 
         /// <summary>Loads the chart-groups file of the dat directory (again when bReload) and returns it.</summary>
         public static MyIniFiles.TMyMemIniFile CheckGChartGroupsFile(bool bReload)
         {
-            if (GChartGroupsFile == null || bReload)
-                GChartGroupsFile = new MyIniFiles.TMyMemIniFile(GetDatDirectoryPath() + CHART_GROUPS_FILE, false);
-            return GChartGroupsFile;
+            if (FChartGroupsFile == null || bReload)
+                FChartGroupsFile = new MyIniFiles.TMyMemIniFile(GetDatDirectoryPath() + CHART_GROUPS_FILE, false);
+            return FChartGroupsFile;
         }
 
         public static char GetIniDelimeterChar() { return IniCharDelimiter; }
 
         /// <summary>
-        /// Smallest start time (and largest end time) of the session's results, read from the
-        /// session file's result sections ("Result&lt;i&gt;": StartTime, EndTime). When bGMT is false
-        /// the times are moved by the result's time zone.
+        /// Smallest start time and largest end time of the session's results, read from the
+        /// session file's result sections (ScenarioStartTime, ScenarioEndTime: GMT). When bGMT is
+        /// false they are given in the results' own time (ScenarioTimeZone, DaylightSavingSecsAddition).
         /// </summary>
         public static void GetSmallestResultStratTimeFromSession(TCustomIniFile SessionIni, ref int StartTime, ref int EndTime, bool bGMT)
         {
@@ -493,13 +494,15 @@ namespace Lra_Functions.Units
             for (int i = 0; i < sections.Count; i++)
             {
                 string sec = sections.get_Strings(i);
-                if (!SessionIni.ValueExists(sec, "Start_time")) continue;
-                int s = SessionIni.ReadInteger(sec, "Start_time", 0);
-                int e = SessionIni.ReadInteger(sec, "End_time", s);
+                if (!SessionIni.ValueExists(sec, "ScenarioStartTime")) continue;
+                int s = SessionIni.ReadInteger(sec, "ScenarioStartTime", 0);
+                int e = SessionIni.ReadInteger(sec, "ScenarioEndTime", s);
                 if (!bGMT)
                 {
-                    int tz = SessionIni.ReadInteger(sec, "Time_Zone", 0);
-                    s -= tz; e -= tz;
+                    int tz = SessionIni.ReadInteger(sec, "ScenarioTimeZone", LraTime.Units.LraTime.LRA_TIME_ZONE_MISSING);
+                    int dst = SessionIni.ReadInteger(sec, "DaylightSavingSecsAddition", 0);
+                    s = LraTime.Units.LraTime.ChangeTimesZones(s, tz, true) - dst;
+                    e = LraTime.Units.LraTime.ChangeTimesZones(e, tz, true) - dst;
                 }
                 if (first || s < StartTime) StartTime = s;
                 if (first || e > EndTime) EndTime = e;
@@ -584,11 +587,12 @@ namespace Lra_Functions.Units
             return result;
         }
 
-        public static TStringList EnumerableToStringList(IEnumerable<string> Items)
+        /// <summary>The items as strings, in order.</summary>
+        public static TStringList EnumerableToStringList(System.Collections.IEnumerable Items)
         {
             TStringList result = new TStringList();
             if (Items != null)
-                foreach (string s in Items) result.Add(s);
+                foreach (object o in Items) result.Add(sys.Convert.ToString(o));
             return result;
         }
 
@@ -1098,6 +1102,9 @@ namespace Lra_Functions.Units
             {
                 string file = Path.IsPathRooted(AssemblyName) ? AssemblyName : Path.Combine(GetApplicationPath(), AssemblyName);
                 if (File.Exists(file)) t = System.Reflection.Assembly.LoadFrom(file).GetType(TypeName);
+                else
+                    try { t = System.Reflection.Assembly.Load(AssemblyName).GetType(TypeName); }
+                    catch (IOException) { }
             }
             if (t == null)
                 foreach (System.Reflection.Assembly a in sys.AppDomain.CurrentDomain.GetAssemblies())

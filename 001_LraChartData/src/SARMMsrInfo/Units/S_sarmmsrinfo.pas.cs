@@ -150,7 +150,7 @@ namespace SARMMsrInfo.Units
                         // Rounding can leave a tiny negative variance, so anything not above zero
                         // is clamped to 0 before the square root.
                         if (Res.Std > 0)
-                            Res.Std = Math.Sqrt(Res.Std);
+                            Res.Std = global::System.Math.Sqrt(Res.Std);
                         else
                             Res.Std = 0;
                 }

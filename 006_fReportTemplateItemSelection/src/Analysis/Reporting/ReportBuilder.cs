@@ -34,6 +34,10 @@ namespace Analysis.Reporting
 		{
 			get { return FSource == null ? null : FSource.GraphDataSource; }
 		}
+		internal object SLASupervisor
+		{
+			get { return FSource == null ? null : FSource.SLASupervisor; }
+		}
 
 		internal StiReport Build()
 		{

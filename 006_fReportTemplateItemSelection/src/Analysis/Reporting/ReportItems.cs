@@ -366,7 +366,40 @@ namespace Analysis.Reporting.ReportItems
 	public class RIJ2eeTopTransactions : RiJ2eeAbstractDiagnostics { public RIJ2eeTopTransactions(ReportTemplate aOwner) : base(aOwner) { } }
 
 	public class RITerminology : ReportItem { public RITerminology(ReportTemplate aOwner) : base(aOwner) { } }
-	public class RISlaStatusPerTimeRange : ReportItem { public RISlaStatusPerTimeRange(ReportTemplate aOwner) : base(aOwner) { } }
+	/// <summary>The SLA status of the first run: the total, then each transaction's status per time range.</summary>
+	public class RISlaStatusPerTimeRange : ReportItem
+	{
+		public RISlaStatusPerTimeRange(ReportTemplate aOwner) : base(aOwner) { }
+		internal override void Generate(ReportBuilder b)
+		{
+			b.Heading1(Title);
+			SLASupervisorInf.TSLaSupervisorAbstract sla = b.SLASupervisor as SLASupervisorInf.TSLaSupervisorAbstract;
+			if (sla == null || sla.GetNumOfDefinedRules() == 0)
+				return;
+			b.Paragraph(sla.GetTotalSLAResult().ToString());
+			List<string[]> rows = new List<string[]>();
+			foreach (TransactionStats t in TransactionData.Read(b.Session, Owner, null))
+			{
+				System.Collections.ArrayList ranges;
+				try
+				{
+					ranges = sla.GetSLATimeRangesDataByTx(t.Name);
+				}
+				catch (Exception)
+				{
+					continue;
+				}
+				foreach (object o in ranges)
+				{
+					SLARulesInf.ITimeRangeRecord r = o as SLARulesInf.ITimeRangeRecord;
+					if (r != null)
+						rows.Add(new[] { t.Name, b.Time(r.GetPeriodStartInSec()), b.Time(r.GetPeriodEndInSec()), r.GetStatus().ToString(), r.GetFormattedActualValue() });
+				}
+			}
+			if (rows.Count > 0)
+				b.Table(new[] { "Transaction", "Period Start", "Period End", "Status", "Actual Value" }, rows);
+		}
+	}
 
 	/// <summary>Prints the graphs open in the session when the report is generated.</summary>
 	public class RISessionGraphs : ReportItem

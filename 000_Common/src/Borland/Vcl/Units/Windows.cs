@@ -41,6 +41,94 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>
+	/// A tree-view item (TVITEM) as TVM_SETITEM takes it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	public struct tagTVITEM
+	{
+		public uint mask;
+		public IntPtr hItem;
+		public uint state, stateMask;
+		public string pszText;
+		public int cchTextMax, iImage, iSelectedImage, cChildren;
+		public IntPtr lParam;
+	}
+
+	/// <summary>
+	/// A shell file operation (SHFILEOPSTRUCT), packed as on 32-bit Windows; lists in pFrom/pTo
+	/// end with two nulls.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto, Pack = 1)]
+	public struct _SHFILEOPSTRUCT
+	{
+		public IntPtr Wnd;
+		public uint wFunc;
+		public string pFrom, pTo;
+		public ushort fFlags;
+		public bool fAnyOperationsAborted;
+		public IntPtr hNameMappings;
+		public string lpszProgressTitle;
+	}
+
+	/// <summary>
+	/// SHFILEOPSTRUCT as 64-bit Windows lays it out.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	public struct _SHFILEOPSTRUCT64
+	{
+		public IntPtr Wnd;
+		public uint wFunc;
+		public string pFrom, pTo;
+		public ushort fFlags;
+		public bool fAnyOperationsAborted;
+		public IntPtr hNameMappings;
+		public string lpszProgressTitle;
+	}
+
+	/// <summary>
+	/// How a new process's window starts (STARTUPINFO).
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	public struct _STARTUPINFO
+	{
+		public int cb;
+		public string lpReserved, lpDesktop, lpTitle;
+		public int dwX, dwY, dwXSize, dwYSize, dwXCountChars, dwYCountChars, dwFillAttribute, dwFlags;
+		public short wShowWindow, cbReserved2;
+		public IntPtr lpReserved2, hStdInput, hStdOutput, hStdError;
+	}
+
+	/// <summary>
+	/// A device-independent bitmap's header (BITMAPINFOHEADER).
+	/// </summary>
+	public struct tagBITMAPINFOHEADER
+	{
+		public int biSize, biWidth, biHeight;
+		public short biPlanes, biBitCount;
+		public int biCompression, biSizeImage, biXPelsPerMeter, biYPelsPerMeter, biClrUsed, biClrImportant;
+	}
+
+	/// <summary>
+	/// BITMAPINFO: the header and the first color-table entry.
+	/// </summary>
+	public struct tagBITMAPINFO
+	{
+		public tagBITMAPINFOHEADER bmiHeader;
+		public int bmiColors;
+	}
+
+	/// <summary>
+	/// What a mouse hook gets (MOUSEHOOKSTRUCT).
+	/// </summary>
+	public struct tagMOUSEHOOKSTRUCT
+	{
+		public Borland.Vcl.TPoint pt;
+		public IntPtr hwnd;
+		public uint wHitTestCode;
+		public IntPtr dwExtraInfo;
+	}
+
+	/// <summary>
 	/// A window message as GetMessage returns it (MSG).
 	/// </summary>
 	public struct tagMSG
@@ -58,6 +146,12 @@ namespace Borland.Vcl.Units
 {
 	internal sealed partial class Windows
 	{
+		[DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurity]
+		static extern LongBool Win32PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+		[DllImport("kernel32.dll", EntryPoint = "GetTimeZoneInformation", SetLastError = true), System.Security.SuppressUnmanagedCodeSecurity]
+		static extern uint Win32GetTimeZoneInformation(out Borland.Vcl._TIME_ZONE_INFORMATION lpTimeZoneInformation);
+
 		internal const int DEFAULT_GUI_FONT = 17;
 		internal const int MB_OK = 0x0, MB_OKCANCEL = 0x1, MB_YESNO = 0x4, MB_ICONSTOP = 0x10, MB_ICONQUESTION = 0x20,
 			MB_ICONWARNING = 0x30, MB_ICONEXCLAMATION = 0x30, MB_ICONINFORMATION = 0x40, MB_DEFBUTTON = 0x0;

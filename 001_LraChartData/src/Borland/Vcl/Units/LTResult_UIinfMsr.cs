@@ -43,13 +43,6 @@ namespace Borland.Vcl.Units {
                 [Borland.Vcl.THandleAttribute()] System.IntPtr hInstance, 
                 int lpIconId) ;
     
-    [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="PostMessage", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static LongBool Win32PostMessage(
-                [Borland.Vcl.THandleAttribute()] System.IntPtr hWnd, 
-                uint Msg, 
-                [Borland.Vcl.THandleAttribute()] System.IntPtr wParam, 
-                [Borland.Vcl.THandleAttribute()] System.IntPtr lParam) ;
     
     [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="PtInRect", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
@@ -105,31 +98,7 @@ namespace Borland.Vcl.Units {
   /// </summary>
   internal sealed partial class ShellAPI {
     
-    [System.Runtime.InteropServices.DllImportAttribute("shell32.dll", EntryPoint="ShellExecute", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
-    [return: Borland.Vcl.THandleAttribute()]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static System.IntPtr ShellExecute(
-                [Borland.Vcl.THandleAttribute()] System.IntPtr hWnd, 
-                System.IntPtr Operation, 
-                string FileName, 
-                string Parameters, 
-                string Directory, 
-                int ShowCmd) ;
     
-    /// <summary>
-    /// Parameters is passed as an IntPtr so that IntPtr.Zero can send a null pointer instead of a
-    /// string.
-    /// </summary>
-    [System.Runtime.InteropServices.DllImportAttribute("shell32.dll", EntryPoint="ShellExecute", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
-    [return: Borland.Vcl.THandleAttribute()]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static System.IntPtr ShellExecute(
-                [Borland.Vcl.THandleAttribute()] System.IntPtr hWnd, 
-                System.IntPtr Operation, 
-                string FileName, 
-                System.IntPtr Parameters, 
-                string Directory, 
-                int ShowCmd) ;
     static ShellAPI() {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ShellAPI).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);

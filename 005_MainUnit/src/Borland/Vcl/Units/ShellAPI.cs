@@ -18,23 +18,8 @@ namespace Borland.Vcl.Units
 	/// </summary>
 	internal sealed partial class ShellAPI
 		{
-		/// <summary>
-		/// Entry point for a 4-byte pointer process, where the 32-bit structure layout is passed as
-		/// is.
-		/// </summary>
-		[DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern int _SHFileOperation([In] ref _SHFILEOPSTRUCT lpFileOp);
 		
-		/// <summary>
-		/// Same shell entry point taking the 64-bit structure layout; reached from the wrapper
-		/// below when pointers are not 4 bytes.
-		/// </summary>
-		[DllImport("shell32.dll", EntryPoint = "SHFileOperation", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern int SHFileOperation([In] ref _SHFILEOPSTRUCT64 lpFileOp);
 		
-		[DllImport("shell32.dll", EntryPoint = "ShellExecute", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		[return: THandle]
-		internal static extern IntPtr ShellExecute([THandle] IntPtr hWnd, string Operation, string FileName, string Parameters, string Directory, int ShowCmd);
 		
 		
 

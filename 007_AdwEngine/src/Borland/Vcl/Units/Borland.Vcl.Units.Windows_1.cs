@@ -5,13 +5,10 @@ namespace Borland.Vcl.Units
     using System.Security;
 
     /// <summary>
-    /// P/Invoke declarations for the kernel32 calls used here.
+    /// Kernel32 helpers used here (GetTimeZoneInformation is in 000_Common's Windows piece).
     /// </summary>
     internal sealed partial class Windows
     {
-        [DllImport("kernel32.dll", EntryPoint="GetTimeZoneInformation", SetLastError=true, CharSet=CharSet.Ansi), SuppressUnmanagedCodeSecurity]
-        internal static extern uint Win32GetTimeZoneInformation(out Borland.Vcl._TIME_ZONE_INFORMATION lpTimeZoneInformation);
-
         /// <summary>
         /// Reads the last Win32 error through the Delphi runtime.
         /// </summary>

@@ -1,7 +1,0 @@
-namespace LRTypes
-{
-    public enum TAction
-    {
-        RenameChart
-    }
-}
