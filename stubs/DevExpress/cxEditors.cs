@@ -686,3 +686,4 @@ namespace cxGridGCOView.Units { public static class cxGridGCOView { } }
 namespace cxGridCustomPopupMenu.Units { public static class cxGridCustomPopupMenu { } }
 namespace cxGridCustomLayoutView.Units { public static class cxGridCustomLayoutView { } }
 namespace cxButtons.Units { public static class cxButtons { } }
+namespace cxEditRepositoryItems.Units { public static class cxEditRepositoryItems { } }

@@ -8,7 +8,7 @@ namespace LoaderThread
     /// Summary description for LoaderThread.
     /// </summary>
     [Borland.Delphi.TUnitName("LoaderThread")]
-    public class TLoaderThread : TBaseSyncThread
+    public partial class TLoaderThread : TBaseSyncThread
     {
 
     }

@@ -23,7 +23,7 @@ using Workarounds;
 namespace LoaderThread
 {
 	[Borland.Delphi.TUnitNameAttribute("LoaderThread")]
-	public class TLoaderThread : TBaseSyncThread
+	public partial class TLoaderThread : TBaseSyncThread
 	{
 		internal TAnalysisLoaderMgr m_LoaderMgr;
 		internal TLra_DatabaseDataModule m_DBHandle;

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using Borland.Vcl;
+using LRTypes;
+using Xunit;
+using Imp = anaextimp_main.Units.anaextimp_main;
+
+// JOBS.md 29: external monitor data imported through anaextimp_main into a result directory, one parser a file type.
+[Collection("Import")]
+public class ImportTests
+{
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "ImportTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		File.WriteAllText(Path.Combine(Dir, "r.lrr"), "[Scenario]\r\nStart_time=1114164000\r\n");
+		return Dir;
+	}
+
+	/// Imports one file of the given type into a new result directory; returns the directory.
+	static string Import(short FileType, string Name, string Text, out bool Ok, string CustFormat = "")
+	{
+		string Dir = NewDir();
+		string File1 = Path.Combine(Dir, Name);
+		File.WriteAllText(File1, Text.Replace("\n", "\r\n"));
+		var Info = new TSessionImportInfo { sOutputLocation = Path.Combine(Dir, "r.lrr") };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = File1, FileType = FileType, CustFormatName = CustFormat,
+			MachineName = "host1", MonitorType = "External Monitor", DateFormat = 0, iTimeAttribMode = 1 } };
+		dimension.TLra_RCDimensionData Dim = null;
+		Imp.CreateImportObject(false, IntPtr.Zero);
+		Ok = Imp.ImportExternalData(ref Info, ref Files, true, ref Dim);
+		return Dir;
+	}
+
+	static string Defs(string Dir)
+	{
+		string All = "";
+		foreach (string F in Directory.GetFiles(Dir, "offl_*.def")) All += File.ReadAllText(F) + "\n";
+		return All;
+	}
+
+	[Fact]
+	public void CsvFileBecomesOfflineDataPointsInTheResultDirectory()
+	{
+		bool Ok;
+		string Dir = Import(2, "mon.csv", "Date,Time,CPU,Memory\n04/22/2005,10:00:00,12.5,1024\n04/22/2005,10:00:05,13.5,1000\n", out Ok);
+		Assert.True(Ok);
+		Assert.Equal(100, Imp.GetImpProgress());
+		string Dat = File.ReadAllText(Path.Combine(Dir, "offline1.dat"));
+		Assert.Contains("12.5", Dat);
+		Assert.Contains("1000", Dat);
+		string D = Defs(Dir);
+		Assert.Contains("CPU", D);
+		Assert.Contains("Memory", D);
+		Assert.Contains("External Monitor", D);
+		TStringList Errors = new TStringList();
+		Assert.False(Imp.GetFileErrors(0, ref Errors));
+		Imp.FreeImportObject();
+	}
+
+	[Fact]
+	public void BadFirstRowIsReportedThroughGetFileErrors()
+	{
+		bool Ok;
+		Import(2, "bad.csv", "Date,Time,CPU\n04/22/2005,10:00:00,abc\n", out Ok);
+		TStringList Errors = new TStringList();
+		Assert.True(Imp.GetFileErrors(0, ref Errors));
+		Assert.True(Errors.Count > 0);
+		Imp.FreeImportObject();
+	}
+
+	[Theory]
+	[InlineData((short)0, "nt.csv", "Reported on \\\\HOST1\nDate: 4/22/2005\nTime: 10:00:00 AM\nData: Current Activity\nInterval: 5 seconds\n\n,,% Processor Time,Available Bytes,\n,,Processor,Memory,\n,,0,---,\n,,_Total,---,\n,,\\\\HOST1,\\\\HOST1,\n04/22/2005,10:00:00,12.5,1024,\n", "% Processor Time (_Total)")]
+	[InlineData((short)1, "pdh.csv", "\"(PDH-CSV 4.0) (Pacific Daylight Time)(480)\",\"\\\\HOST2\\Processor(_Total)\\% Processor Time\",\"\\\\HOST2\\Uptime\"\n\"04/22/2005 10:00:01.123\",\"12.5\",\"77\"\n", "Processor(_Total) (% Processor Time)")]
+	[InlineData((short)4, "master.csv", "Date,Time,Server,Hits,Errors\n04/22/2005,10:00:00,web1,100,2\n", "Server web1 (Hits)")]
+	[InlineData((short)6, "sitescope.log", "10:00:00 04/22/2005\tgood\tGroup1\tCPU Utilization\t12%\t1\t12\n", "Group1 - CPU Utilization")]
+	[InlineData((short)7, "ov.bsp", "HP OpenView Performance Agent export host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n", "GBL_CPU_TOTAL_UTIL")]
+	public void EachParserNamesItsMeasurements(short FileType, string Name, string Text, string Expected)
+	{
+		bool Ok;
+		string Dir = Import(FileType, Name, Text, out Ok);
+		Assert.True(Ok);
+		Assert.Contains(Expected, Defs(Dir));
+		Imp.FreeImportObject();
+	}
+
+	[Fact]
+	public void CustomFormatFromMyFormatsIni()
+	{
+		string Ini = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MyFormats.ini";
+		File.WriteAllText(Ini, "[TestFmt]\r\nDate_Col_Num=0\r\nTime_Col_Num=1\r\nMaster_Col_Num=-1\r\nFileExt=txt\r\nIgnoreLineNum=1\r\nDateFormat=0\r\nFieldSep=@,@\r\n");
+		try
+		{
+			bool Ok;
+			string Dir = Import(8, "custom.txt", "My custom export\nDate,Time,Hits,Errors\n04/22/2005,10:00:00,100,2\n", out Ok, "TestFmt");
+			Assert.True(Ok);
+			string D = Defs(Dir);
+			Assert.Contains("Hits", D);
+			Assert.Contains("Errors", D);
+			Imp.FreeImportObject();
+		}
+		finally { File.Delete(Ini); }
+	}
+}
