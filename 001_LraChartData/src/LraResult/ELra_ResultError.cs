@@ -9,6 +9,8 @@ namespace LraResult
   [Borland.Delphi.TUnitName("LraResult")]
   public class ELra_ResultError : System.Exception
   {
+    public ELra_ResultError() { }
+    public ELra_ResultError(string Msg) : base(Msg) { }
   }
 
 }

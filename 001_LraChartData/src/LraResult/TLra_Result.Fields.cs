@@ -36,3 +36,60 @@ namespace LraResult
         private bool Disposed_;
     }
 }
+
+namespace LraResult
+{
+    public partial class TLra_Result
+    {
+        /// <summary>
+        /// Splits a time in seconds into a whole value and a time scale: under a second in
+        /// milliseconds, under a minute in seconds, under an hour in minutes, else in hours.
+        /// </summary>
+        protected internal static void ConvertToTimeScale(float Seconds, ref int Val, ref groupbydata.TTimeScaleType TimeScale)
+        {
+            if (Seconds < 1)
+            {
+                TimeScale = groupbydata.TTimeScaleType.Milliseconds;
+                Val = (int)System.Math.Round(Seconds * 1000);
+            }
+            else if (Seconds < 60)
+            {
+                TimeScale = groupbydata.TTimeScaleType.Seconds;
+                Val = (int)System.Math.Round(Seconds);
+            }
+            else if (Seconds < 3600)
+            {
+                TimeScale = groupbydata.TTimeScaleType.Minutes;
+                Val = (int)System.Math.Round(Seconds / 60);
+            }
+            else
+            {
+                TimeScale = groupbydata.TTimeScaleType.Hours;
+                Val = (int)System.Math.Round(Seconds / 3600);
+            }
+            if (Val < 1)
+            {
+                Val = 1;
+            }
+        }
+
+        /// <summary>
+        /// The default time granularity of the result's graphs; TotalDuration (seconds) other than -1
+        /// asks for the granularity of a graph of that length instead.
+        /// </summary>
+        public void GetDefaultTimeGranularity(ref int Val, ref groupbydata.TTimeScaleType TimeScale, int TotalDuration)
+        {
+            float Gran = this.m_DefaultGranularity;
+            if (TotalDuration != -1)
+            {
+                Gran = Lra_Functions.Units.Lra_Functions.AdvicedGranularityForTimeRange(TotalDuration);
+            }
+            else if (Gran <= 0)
+            {
+                SetDefaultGranularity();
+                Gran = this.m_DefaultGranularity;
+            }
+            ConvertToTimeScale(Gran, ref Val, ref TimeScale);
+        }
+    }
+}

@@ -606,7 +606,7 @@ namespace LraResult
             this.m_Father = Father;
             // IsResultProTune reads the file on disk, so ResultName must be the full path of the
             // result file for this check to find it.
-            this.m_IsProTuneResult = IsResultProTune(TLra_ResultClass.oe, ResultName);
+            this.m_IsProTuneResult = IsResultProTune(TLra_ResultClass.Instance, ResultName);
             ResultMgrObj = (TLra_ResultMgr)m_Father;
             string sFileLabel;
             StreamReader pSLAStreamReader;
@@ -672,7 +672,7 @@ namespace LraResult
             this.TimeEdgeFilterInfo.FEStartTime = pLraDataBuilder.rLoadInfo.FEStartTime;
             this.TimeEdgeFilterInfo.FEEndTime = pLraDataBuilder.rLoadInfo.FEEndTime;
 
-            this.m_ImportEndStatus = pLraDataBuilder.rLoadInfo.EndLoadMode;
+            this.m_ImportEndStatus = (int)pLraDataBuilder.rLoadInfo.EndLoadMode;
             this.m_FatalError = pLraDataBuilder.rLoadInfo.sFatalError;
             // When aggregation was used, the manager's collection settings are switched to mode 3.
             // The per-category aggregation flags and the base granularity are copied only when an
@@ -2096,6 +2096,8 @@ namespace LraResult
         public partial class TLra_ResultClass : Borland.Delphi.TClass
         {
             
+            public static readonly TLra_ResultClass Instance;
+
             public TLra_ResultClass()
             {
                 FInstanceTypeHandle = typeof(TLra_Result).TypeHandle;
@@ -2105,7 +2107,7 @@ namespace LraResult
             {
                 // The class-reference singleton oe is created here. The first load constructor
                 // passes it to IsResultProTune.
-                oe = new TLra_Result.TLra_ResultClass();
+                Instance = new TLra_Result.TLra_ResultClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_Result).TypeHandle);
             }
 
@@ -2117,7 +2119,7 @@ namespace LraResult
 
             public virtual object Create(System.MarshalByRefObject Father, string IniFileName, string SectionName)
             {
-                object __Result = new TLra_Result(Father, IniFileName, SectionName);
+                object __Result = new TLra_Result(new MyIniFiles.TMyMemIniFile(IniFileName, false), SectionName, Father);
                 return __Result;
             }
 

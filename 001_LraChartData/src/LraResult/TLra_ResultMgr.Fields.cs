@@ -49,7 +49,7 @@ namespace LraResult
     public enum TLr_DataCreationMode { DCM_SUMMARY_DATA = 1, DCM_FULL_ENTRY = 2, DCM_AUTOAGG = 3 }
     public enum TLrProductCode { PC_PROFESSIONAL = 0, PC_PROTUNE = 1 }
     /// <summary>A result's ImportEndStatus: the loader's LRTypes.TEndLoadMode values (lmOK, lmCanceled, lmFatalError).</summary>
-    public enum TClr_LoadingResultStatus { CLRS_SUCCESS = LRTypes.TEndLoadMode.lmOK, CLRS_ANALYSIS_ABORT = LRTypes.TEndLoadMode.lmCanceled, CLRS_CANT_COPY = LRTypes.TEndLoadMode.lmFatalError }
+    public enum TClr_LoadingResultStatus { CLRS_SUCCESS = (int)LRTypes.TEndLoadMode.lmOK, CLRS_ANALYSIS_ABORT = (int)LRTypes.TEndLoadMode.lmCanceled, CLRS_CANT_COPY = (int)LRTypes.TEndLoadMode.lmFatalError }
     public enum TLr_WorkSpaceVersion { WSV_LAST = 10 }
     /// <summary>Granularities in seconds.</summary>
     public enum TLr_Granularities { G_1s = 1, G_5s = 5 }

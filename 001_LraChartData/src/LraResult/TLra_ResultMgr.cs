@@ -3,9 +3,7 @@ namespace LraResult
 	using System;
 	using Borland.Delphi;
 	using Borland.Vcl;
-	using DataBaseInterface;
 	using LRTypes;
-	using LraDataBaseDataModule;
 	using LraDataBuilder;
 	using LraTime;
 	using Workarounds;
@@ -1322,11 +1320,11 @@ namespace LraResult
 			Tail = Workarounds.Units.Workarounds.AnsiStrRScan(ResultPath, '\\');
 			Source = CopyStr(ResultPath, 1, (ResultPath?.Length ?? 0) - (Tail?.Length ?? 0) + 1) + "notes.txt";
 			SourceForIni = CopyStr(ResultPath, 1, (ResultPath?.Length ?? 0) - (Tail?.Length ?? 0) + 1) + "notes.ini";
-			if ((int)Borland.Vcl.Units.Windows.CopyFile(Source, Dest, false) == 0)
+			if (!Borland.Vcl.Units.Windows.CopyFile(Source, Dest, false))
 			{
 				Result = false;
 			}
-			if ((int)Borland.Vcl.Units.Windows.CopyFile(SourceForIni, DestForIni, false) == 0)
+			if (!Borland.Vcl.Units.Windows.CopyFile(SourceForIni, DestForIni, false))
 			{
 				Result = false;
 			}
@@ -2821,6 +2819,8 @@ namespace LraResult
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaClass : Borland.Delphi.TClass
 		{
+			public static readonly MetaClass Instance;
+
 			public MetaClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TLra_ResultMgr).TypeHandle;
@@ -2828,7 +2828,7 @@ namespace LraResult
 			static MetaClass()
 			{
 				// The metaclass singleton is created before the class constructor runs.
-				nz = new TLra_ResultMgr.MetaClass();
+				Instance = new TLra_ResultMgr.MetaClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_ResultMgr).TypeHandle);
 			}
 			public virtual object CreateInstance([System.Runtime.InteropServices.DefaultParameterValue(false)] bool dummy)

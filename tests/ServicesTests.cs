@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using Borland.Vcl;
+using LRTypes;
+using Xunit;
+using Imp = anaextimp_main.Units.anaextimp_main;
+
+// JOBS.md 29 (SiteScope titles), 31 (grid to Excel), 24 (Crystal reports), 12 (metadata of the session database).
+[Collection("Import")]
+public class ServicesTests
+{
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "ServicesTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		return Dir;
+	}
+
+	[Fact]
+	public void SiteScopeTitlesSavedByTheDialogNameTheImportedMeasurements()
+	{
+		string Ini = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "SiteScopeInfo.ini";
+		var Dlg = new AdwOptions.TAdwOptionsDlg(Borland.Vcl.Units.Forms.Application);
+		try
+		{
+			Dlg.Show();
+			Dlg.edGroup.Text = "MyGroup";
+			Dlg.edMon.Text = "MyMonitor";
+			Dlg.gsSettings.set_Cells(1, 1, "Requests");
+			Dlg.btnNextClick(Dlg.btnNext);
+			Assert.Equal("", Dlg.edGroup.Text);
+			Dlg.SaveToFile();
+			Dlg.Close();
+			Assert.Contains("[MyGroup_AND_MyMonitor]", File.ReadAllText(Ini));
+
+			string Dir = NewDir();
+			File.WriteAllText(Path.Combine(Dir, "r.lrr"), "[Scenario]\r\nStart_time=1114164000\r\n");
+			string Log = Path.Combine(Dir, "ss.log");
+			File.WriteAllText(Log, "10:00:00 04/22/2005\tgood\tMyGroup\tMyMonitor\t5\t1\t5\r\n");
+			var Info = new TSessionImportInfo { sOutputLocation = Path.Combine(Dir, "r.lrr") };
+			var Files = new TExtFileData[] { new TExtFileData { FileLocation = Log, FileType = 6, MachineName = "host1", MonitorType = "SiteScope", iTimeAttribMode = 1 } };
+			dimension.TLra_RCDimensionData Dim = null;
+			Imp.CreateImportObject(false, IntPtr.Zero);
+			Assert.True(Imp.ImportExternalData(ref Info, ref Files, true, ref Dim));
+			Imp.FreeImportObject();
+			string Defs = "";
+			foreach (string F in Directory.GetFiles(Dir, "offl_*.def")) Defs += File.ReadAllText(F);
+			Assert.Contains("MyGroup - MyMonitor (Requests)", Defs);
+		}
+		finally { Dlg.Free(); File.Delete(Ini); }
+	}
+
+	[Fact]
+	public void GridToExcelWritesASheetWithTheGridsCells()
+	{
+		var Form = new Borland.Vcl.TForm(Borland.Vcl.Units.Forms.Application);
+		var Grid = new TStringGrid(Form);
+		Grid.ColCount = 2;
+		Grid.RowCount = 3;
+		Grid.set_Cells(0, 0, "Transaction"); Grid.set_Cells(1, 0, "Average");
+		Grid.set_Cells(0, 1, "login"); Grid.set_Cells(1, 1, "1.25");
+		Grid.set_Cells(0, 2, "logout"); Grid.set_Cells(1, 2, "0.5");
+		string File1 = Path.Combine(NewDir(), "grid.xls");
+		new ValdeRio.TGalratra_GridToExcel(Grid, false).ExportExcel(File1, false);
+		string Text = File.ReadAllText(File1);
+		Assert.Contains("Transaction", Text);
+		Assert.Contains("logout", Text);
+		Assert.Contains("1.25", Text);
+		Form.Free();
+	}
+
+	[Fact]
+	public void CrystalReportRunsThroughThePrintEngineOnlyWhenItsReportFileExists()
+	{
+		string Dir = NewDir();
+		var Reports = new LraCrystalReport.CReports();
+		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
+		Assert.False(Reports.PrintReport(8));
+		Assert.False(string.IsNullOrEmpty(Reports.GetErrorText()));
+		File.WriteAllText(Path.Combine(Dir, "newfailedtr.rpt"), "report");
+		Reports = new LraCrystalReport.CReports();
+		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
+		Assert.True(Reports.PrintReport(8));
+		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
+	}
+}
