@@ -19,6 +19,8 @@ namespace LRTypes
         public int iNumResults;
         public int iResVer;
         public string sDirsLocation;
+        public bool AggUsed;
+        public int iAutoAggGranu;
 
         public void SetDirsLocation(string DirsLocation)
         {

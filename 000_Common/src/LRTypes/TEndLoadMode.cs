@@ -2,6 +2,6 @@ namespace LRTypes
 {
     public enum TEndLoadMode
     {
-        lmUnknown, lmOK, lmError, lmCanceled, lmFatalError, elmOK = lmOK, elmError = lmError
+        lmOK, lmError, lmCanceled, lmFatalError, lmUnknown, elmOK = lmOK, elmError = lmError
     }
 }

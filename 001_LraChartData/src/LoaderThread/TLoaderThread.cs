@@ -179,13 +179,13 @@ namespace LoaderThread
 				{
 					// Each dimension row holds the base value in column 0, the minimum in column 1
 					// and the maximum in column 2.
-					EventMetaData.DimensionValues[iIndex].BaseDimensionValue = System.Convert.ToDouble(VarItem(pvDimensionValues, iIndex, 0));
+					EventMetaData.DimensionValues[iIndex].BaseDimensionValue = System.Convert.ToString(VarItem(pvDimensionValues, iIndex, 0));
 					EventMetaData.DimensionValues[iIndex].Value.min = System.Convert.ToDouble(VarItem(pvDimensionValues, iIndex, 1));
 					EventMetaData.DimensionValues[iIndex].Value.max = System.Convert.ToDouble(VarItem(pvDimensionValues, iIndex, 2));
 				}
 				LRTypes.TRangePair ContDimValues;
 				ContDimValues.min = System.Convert.ToDouble(VarItem(pvContDimValues, 0));
-				ContDimValues.max = System.Convert.ToDouble(VarItem(pvContDimValues, 0));
+				ContDimValues.max = System.Convert.ToDouble(VarItem(pvContDimValues, 1));
 				EventMetaData.ContDimValues = ContDimValues;
 				EventMetaData.ValueCount = iValueCount;
 				// pvMachineName is nested. Element 0 is a sub-array holding the machine name and
@@ -201,7 +201,7 @@ namespace LoaderThread
 			}
 		}
 
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			if (!Terminated) 
 			{
@@ -260,9 +260,8 @@ namespace LoaderThread
 			}
 		}
 
-		protected internal override void Initialize()
+		protected internal void Initialize()
 		{
-			base.Initialize();
 			// The loader manager is used through COM interop, so the thread must run in a
 			// single-threaded apartment. The apartment state can only be set before the thread
 			// starts.
@@ -300,11 +299,11 @@ namespace LoaderThread
 				TLra_SummaryData ASum = null;
 				if (CeateOnlyDataBase) 
 				{
-					Priority = TThreadPriority.tpLower;
+					Priority = System.Threading.ThreadPriority.BelowNormal;
 				}
 				else
 				{
-					Priority = TThreadPriority.tpLowest;
+					Priority = System.Threading.ThreadPriority.Lowest;
 					UIGeneralClasses.Units.UIGeneralClasses.ProgressFactor = 20.0 / 23;
 				}
 				FreeOnTerminate = false;
@@ -327,7 +326,7 @@ namespace LoaderThread
 				if (!CeateOnlyDataBase) 
 				{
 					System.Int32 iUploadCheckOption = 1;
-					if (rDBCfgData.DBType == LRTypes.TDataBaseType.dbtMSSQL) 
+					if (rDBCfgData.DBType == (int)LRTypes.TDataBaseType.dbtMSSQL) 
 					{
 						if (m_DBHandle.ConnectedToRemoteServer()) 
 						{
@@ -575,7 +574,7 @@ namespace LoaderThread
 						ASumFile = Result + "FD1.asc";
 						if (!Borland.Vcl.Units.SysUtils.FileExists(ASumFile))
 						{
-							ASumFile = TLra_SummaryData.GetTemplateSummaryASCFile(TLra_SummaryData.BaseSummaryFileType.vf, Frame.FDRManager);
+							ASumFile = TLra_SummaryData.GetTemplateSummaryASCFile(TLra_SummaryData.hg.Instance, Frame.FDRManager);
 						}
 						ASum = new TLra_SummaryData(Frame.FDRManager.GetResult(0), ASumFile);
 						ASum.ChartFactory = F;
@@ -586,7 +585,7 @@ namespace LoaderThread
 						StartTickCount = Borland.Vcl.Units.Windows.GetTickCount() - StartTickCount;
 						if (StartTickCount < m_iDurationToSleep)
 						{
-							Borland.Vcl.Units.SysUtils.Sleep(m_iDurationToSleep - StartTickCount);
+							Borland.Vcl.Units.SysUtils.Sleep((int)(m_iDurationToSleep - StartTickCount));
 						}
 						ASum.SetDataSource();
 						ASum.Refresh();
@@ -644,8 +643,9 @@ namespace LoaderThread
 				}
 				FreeObjects();
 				bStartToLoad = false;
-				F.Free();
-				ASum.Free();
+				// Delphi's Free does nothing on nil: F and ASum stay nil when only the database is built.
+				F?.Free();
+				ASum?.Free();
 				Frame.FDRManager.Free();
 				m_bClassTerminat = true;
 			}
@@ -657,7 +657,8 @@ namespace LoaderThread
 			m_FinishEvent.Free();
 			bDo_DestroyCalled = true;
 		}
-		public override void Destroy()
+		private bool Disposed_;
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
@@ -878,6 +879,7 @@ namespace LoaderThread
 		{
 			m_FinishEvent = new TEvent(false);
 			m_FinishEvent.ResetEvent();
+			Initialize();
 		}
 		/// <summary>
 		/// Marks the load as cancelled and releases the database handle, the directory collection

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 namespace LraChartData
 {
 [Borland.Delphi.TUnitNameAttribute("LraChartData")]
-public class TLra_MultiDispData : TLra_OverlayData {
+public partial class TLra_MultiDispData : TLra_OverlayData {
 public override LRTypes.TReturnCodes Refresh() {
     LRTypes.TReturnCodes result;
 
@@ -119,15 +119,17 @@ public TLra_MultiDispData() : base() {}
 [System.CLSCompliant(false)]
 [System.Runtime.InteropServices.ComVisible(false)]
 new public class ei : TLra_OverlayData.bd
-  { //constructor for objects that do not need to call create constructor
+  {
+        public static new readonly ei Instance;
+ //constructor for objects that do not need to call create constructor
     public ei() : base()
       {
         FInstanceTypeHandle = typeof(TLra_MultiDispData).TypeHandle;
-        FClassParent = TLra_OverlayData.bd.pf;
+        FClassParent = TLra_OverlayData.bd.Instance;
       }
     static ei()
       {
-        sh = new TLra_MultiDispData.ei();
+        Instance = new TLra_MultiDispData.ei();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_MultiDispData).TypeHandle);
       }
     public override object Create(TLra_ChartData[] ChartArray) {

@@ -606,11 +606,12 @@ namespace LraChartData
 		[global::System.CLSCompliant(false)]
 		public partial class TBreakdownComponentClass : global::Borland.Delphi.TClass
 		{
+			public static readonly TBreakdownComponentClass Instance;
 			static TBreakdownComponentClass()
 			{
 				// The singleton field is filled before the TBreakdownComponent static constructor
 				// is forced.
-				global::LraChartData.TBreakdownComponent.TBreakdownComponentClass.ot = new global::LraChartData.TBreakdownComponent.TBreakdownComponentClass();
+				Instance = new global::LraChartData.TBreakdownComponent.TBreakdownComponentClass();
 				RuntimeHelpers.RunClassConstructor(typeof(global::LraChartData.TBreakdownComponent).TypeHandle);
 			}
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using DelphiToCS;
+
 using Borland.Vcl;
 using Borland.Delphi;
 using Analysis.Services;
@@ -288,6 +288,7 @@ namespace LraChartData
 	public class TPathIdToBreakdownComponentRec
 	{
 		public int Id;
+		public TBreakdownComponent Item;
 	
 		public void Free()
 		{

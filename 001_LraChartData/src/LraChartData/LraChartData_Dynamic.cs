@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace LraChartData
 {
 [Borland.Delphi.TUnitNameAttribute("LraChartData")]
-public class TLra_DynamicData : TLra_MainAndSecsData {
+public partial class TLra_DynamicData : TLra_MainAndSecsData {
     /// <summary>
     /// Creates the three string lists and resets the grouped state to not grouped with empty filter
     /// and dimension names. Dispose, LoadFromFile, SaveToFile and Assign all touch these lists, so
@@ -137,9 +137,9 @@ public override void Assign(System.MarshalByRefObject Source)
       {
         m_sHomeTemplate = (Source as TLra_DynamicData).HomeTemplate;
         m_sTaskPaneIniFileName = (Source as TLra_DynamicData).m_sTaskPaneIniFileName;
-        m_SubTitlesStrs.Assign((System.MarshalByRefObject)((Source as TLra_DynamicData).SubTitlesStrs));
-        m_SubTitlesDims.Assign((System.MarshalByRefObject)((Source as TLra_DynamicData).SubTitlesDims));
-        m_ChartsFilterDependency.Assign((System.MarshalByRefObject)((Source as TLra_DynamicData).ChartsFilterDependency));
+        m_SubTitlesStrs.Assign((Source as TLra_DynamicData).SubTitlesStrs);
+        m_SubTitlesDims.Assign((Source as TLra_DynamicData).SubTitlesDims);
+        m_ChartsFilterDependency.Assign((Source as TLra_DynamicData).ChartsFilterDependency);
         SetGroupedStateRec((Source as TLra_DynamicData).GetGroupedStateRec());
       }
   }
@@ -331,15 +331,17 @@ public TLra_DynamicData(LraResult.TLra_Result Result, string DefFileName, bool A
 [System.CLSCompliant(false)]
 [System.Runtime.InteropServices.ComVisible(false)]
 new public class ch : TLra_MainAndSecsData.bc
-  { //constructor for objects that do not need to call create constructor
+  {
+        public static new readonly ch Instance;
+ //constructor for objects that do not need to call create constructor
     public ch() : base()
       {
         FInstanceTypeHandle = typeof(TLra_DynamicData).TypeHandle;
-        FClassParent = TLra_MainAndSecsData.bc.pe;
+        FClassParent = TLra_MainAndSecsData.bc.Instance;
       }
     static ch()
       {
-        qj = new TLra_DynamicData.ch();
+        Instance = new TLra_DynamicData.ch();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_DynamicData).TypeHandle);
       }
     public override object Create() {

@@ -2,9 +2,9 @@ using Borland.Delphi;
 
 namespace LraChartData
 {
-    using Node;
+    
     using Borland.Vcl;
-    using Trace;
+    
 
     /// <summary>
     /// MsrTypeCodes holds one flag per measurement type code for this tree item.

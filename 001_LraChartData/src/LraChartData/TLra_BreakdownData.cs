@@ -12,7 +12,7 @@ namespace LraChartData
     using dimension;
 
     [TUnitNameAttribute("LraChartData")]
-    public class TLra_BreakdownData : TLra_MainAndSecsData
+    public partial class TLra_BreakdownData : TLra_MainAndSecsData
     {
         /// <summary>
         /// Sub-charts count as having data only while the first sub-chart's filter carries a
@@ -377,17 +377,19 @@ namespace LraChartData
         [ComVisible(false), CLSCompliant(false)]
         public class MetaClass : TLra_MainAndSecsData.bc
         {
+        public static new readonly MetaClass Instance;
+
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TLra_BreakdownData).TypeHandle;
-                this.FClassParent = TLra_MainAndSecsData.bc.pe;
+                this.FClassParent = TLra_MainAndSecsData.bc.Instance;
             }
 
             static MetaClass()
             {
                 // The single MetaClass instance is created here, and this type's static
                 // constructor is forced to run with it.
-                si = new TLra_BreakdownData.MetaClass();
+                Instance = new TLra_BreakdownData.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TLra_BreakdownData).TypeHandle);
             }
 

@@ -2176,11 +2176,11 @@ namespace LraChartData
         }
         
         [System.ComponentModel.BrowsableAttribute(false)]
-        public TLra_ChartData.TCorrData CorrData
+        public TCorrData CorrData
         {
             get
             {
-                TLra_ChartData.TCorrData result;
+                TCorrData result;
                 result = m_CorrData;
                 return result;
             }
@@ -3064,7 +3064,7 @@ namespace LraChartData
         
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class MetaTLra_ChartData : Borland.Delphi.TClass
+        public partial class MetaTLra_ChartData : Borland.Delphi.TClass
         {
             public MetaTLra_ChartData()
             : base()

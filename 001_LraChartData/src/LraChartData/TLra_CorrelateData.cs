@@ -4,7 +4,7 @@ using Borland.Vcl;
 namespace LraChartData
 {
 	[Borland.Delphi.TUnitNameAttribute("LraChartData")]
-	public class TLra_CorrelateData : TLra_MultiChartData
+	public partial class TLra_CorrelateData : TLra_MultiChartData
 	{
 		/// <summary>
 		/// Resamples Series onto a uniform grid from MinValue to MaxValue using the chart

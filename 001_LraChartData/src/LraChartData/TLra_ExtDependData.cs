@@ -1,16 +1,18 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using LraCounterChartData.Units;
+
 using Workarounds.Units;
-using LraDatabaseAccess;using LraDatabaseAccess.Units;using LraResult;using LraResult.Units;using LraHelper.Units;using LraYearUtils.Units;using Lra_StatOptionsDefNames;using LraModelDescDefNames;using LraChartData;using LraChartData.Units;using LraCounterChartData;using LraData;using LraData.Units;using LraSystemUtils;using Lra.Units;using LraRegDefault.Units;using LraXMLSettings;using LraXMLSettings.Units;using MyIniFiles;using MyIniFiles.Units;
+using LraResult;using LraResult.Units;using LraChartData;using LraChartData.Units;using MyIniFiles;using MyIniFiles.Units;
 using System;
 namespace LraChartData{[Borland.Delphi.TUnitNameAttribute("LraChartData")]public class TLra_ExtDependData : TLra_SingleChartData{[ComVisibleAttribute(false)]
 [CLSCompliantAttribute(false)]
-public class MetaClass : TLra_SingleChartData.be{static MetaClass(){qk=new TLra_ExtDependData.MetaClass();
+public class MetaClass : TLra_SingleChartData.be{
+        public static new readonly MetaClass Instance;
+static MetaClass(){Instance=new TLra_ExtDependData.MetaClass();
 RuntimeHelpers.RunClassConstructor(typeof(TLra_ExtDependData).TypeHandle);
 }
 public MetaClass(){FInstanceTypeHandle=typeof(TLra_ExtDependData).TypeHandle;
-FClassParent=TLra_SingleChartData.be.pg;
+FClassParent=TLra_SingleChartData.be.Instance;
 }
 public override System.Object Create()
 {System.Object n44d8890f883820620ec58307;

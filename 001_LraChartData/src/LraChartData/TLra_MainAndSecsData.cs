@@ -8,7 +8,7 @@ namespace LraChartData
 	#region TLra_MainAndSecsData
   /// <summary> LraChartData.TLra_MainAndSecsData </summary>
   [Borland.Delphi.TUnitName("LraChartData")]
-  public  class TLra_MainAndSecsData : TLra_OverlayData
+  public partial class TLra_MainAndSecsData : TLra_OverlayData
   {
     static TLra_MainAndSecsData()
     {
@@ -414,14 +414,16 @@ namespace LraChartData
     [System.Runtime.InteropServices.ComVisible(false)]
     public class bc : TLra_OverlayData.bd
     {
+        public static new readonly bc Instance;
+
       public bc()
       {
         FInstanceTypeHandle = typeof(LraChartData.TLra_MainAndSecsData).TypeHandle;
-        FClassParent = LraChartData.TLra_OverlayData.bd.pf;
+        FClassParent = LraChartData.TLra_OverlayData.bd.Instance;
       }
       static bc()
       {
-        pe = new bc();
+        Instance = new bc();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraChartData.TLra_MainAndSecsData).TypeHandle);
       }
       /// <summary>

@@ -7,19 +7,19 @@ using WeifenLuo.WinFormsUI.Docking ;
 
 using MyIniFiles ;
 
-using General ;
+
 
 using Borland.Vcl ;
 
 using groupbydata ;
 
-using SaConnection ;
+
 
 using database ;
 
 using filterdata ;
 
-using SQLRTPLib ;
+
 
 using dimension ;
 
@@ -37,14 +37,14 @@ using LRTypes ;
 
 using Borland.Vcl.Units ;
 
-using LraDataList ;
+
 
 using Borland.Delphi.Units ;
 
 
 using Borland.Delphi ;
 
-using GlobalVars ;
+
 
 using System.Runtime;
 
@@ -52,7 +52,7 @@ using System.Runtime;
 
 
 
-using LoadResource ;
+
 
 namespace LraChartData
 {
@@ -63,7 +63,7 @@ namespace LraChartData
   /// are forwarded to every child.
   /// </summary>
   [Borland.Delphi.TUnitName("LraChartData")]
-  public abstract class TLra_MultiChartData : TLra_ChartData
+  public abstract partial class TLra_MultiChartData : TLra_ChartData
   {
     /// <summary>
     /// Adds type, graph titles and results lines to StringList after the base entries.

@@ -6,12 +6,12 @@ namespace LraChartData
 {
     using LraSeries;
     using LraResult;
-    using LraDialogs;
+    
     using LRTypes;
     using TeEngine;
-    using CoreFunc;
-    using AxisDialogUnit;
-    using LraContainerClasses;
+    
+    
+    
     using Borland.Delphi;
 
     /// <summary>
@@ -22,7 +22,7 @@ namespace LraChartData
     /// </para>
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("LraChartData")]
-    public class TLra_OverlayData : TLra_MultiChartData
+    public partial class TLra_OverlayData : TLra_MultiChartData
     {
         /// <summary>
         /// Initialization constructor.
@@ -254,17 +254,19 @@ namespace LraChartData
         [System.Runtime.InteropServices.ComVisible(false)]
         public class bd : TLra_MultiChartData.bb
         {
+        public static new readonly bd Instance;
+
             public bd()
             {
                 this.FInstanceTypeHandle = typeof(TLra_OverlayData).TypeHandle;
                 // This links the class reference to its parent so the type hierarchy can be walked
                 // at run time.
-                this.FClassParent = TLra_MultiChartData.bb.pd;
+                this.FClassParent = TLra_MultiChartData.bb.Instance;
             }
 
             static bd()
             {
-                TLra_OverlayData.bd.pf = new TLra_OverlayData.bd();
+                Instance = new TLra_OverlayData.bd();
                 // The class constructor of TLra_OverlayData is forced to run once this
                 // class-reference singleton has been stored.
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_OverlayData).TypeHandle);

@@ -153,7 +153,7 @@ namespace LraChartData
 		{
 			// Only indices 0..m_Count-1 are sorted, and each Y moves with its X. Spare capacity
 			// past Count is left untouched.
-			Lra_Functions.Units.Lra_Functions.MergeSortWithExtraData(ref m_XArray, 0, m_Count - 1, ref
+			global::Lra_Functions.Units.Lra_Functions.MergeSortWithExtraData(ref m_XArray, 0, m_Count - 1, ref
 				m_YArray);
 		}
 
@@ -264,7 +264,7 @@ namespace LraChartData
 		}
 
 		[return: Borland.Delphi.TAliasType(typeof(TClass))]
-		public System.Type ClassType()
+		public TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -289,7 +289,7 @@ namespace LraChartData
 
 		[Borland.Delphi.TMethod(4u)]
 		[return: Borland.Delphi.TAliasType(typeof(TClass))]
-		public static System.Type ClassParent(
+		public static TClass ClassParent(
 			[Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type Self)
 		{
@@ -311,7 +311,7 @@ namespace LraChartData
 			System.Type Self, [Borland.Delphi.TAliasType(typeof(TClass))]
 			System.Type AClass)
 		{
-			return TObjectHelper.InheritsFrom(Self, AClass);
+			return TObjectHelper.InheritsFrom(Self, TClass.Of(AClass));
 		}
 
 		[Borland.Delphi.TMethod(4u)]

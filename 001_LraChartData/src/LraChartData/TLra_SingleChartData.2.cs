@@ -2,16 +2,16 @@ using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using MyUtility;
+
 using Analysis.ApiDL;
-using CDBDataSet;
+
 using ADODB;
 using ADOInt;
-using graph_analyzer;
-using GEN_MSG_TYPES;
-using DEV_SUMM_TYPES;
-using SlaDefineUnit;
-using SLADP_TYPES;
+
+
+
+
+
 using LraConstants;
 using LRTypes;
 using LraSeries;
@@ -19,7 +19,7 @@ using ValuesData;
 
 namespace LraChartData
 {
-    public class TLra_SingleChartData : TLra_ChartData
+    public partial class TLra_SingleChartData : TLra_ChartData
     {
         private static bool IsOverTimeDisplayType(TDisplayType DisplayType)
         {
@@ -376,7 +376,7 @@ namespace LraChartData
         /// When m_IdsToStrs is off, the raw value is returned as text. Otherwise ID columns are
         /// mapped to display names.
         /// </summary>
-        protected internal string GetFieldText([In, Variant] object V, int FieldIndex)
+        protected internal string GetFieldText([In] object V, int FieldIndex)
         { string GetFieldTextRet = null;
             int IdValue;
             MsrsTree.TMsrTreeItem ThisMsrTreeItem;

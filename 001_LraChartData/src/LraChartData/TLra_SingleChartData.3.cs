@@ -8,28 +8,28 @@ namespace LraChartData
     using Borland.Delphi;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using chartdatantvl;
+    
     using data;
     using dimension;
     using filterdata;
     using groupbydata;
-    using lradriversets;
+    
     using TelraVia;
     using LraResult;
     using LRTypes;
-    using MyAdoConnection;
-    using MyAdoQuery;
+    
+    
     using MyIniFiles;
-    using RawDataOptions;
+    
     using selectstring;
-    using Steema.TeeChart.Renderers;
-    using Steema.TeeChart.Styles;
-    using SysTimeFuncs.Units;
-    using twincount;
+    
+    
+    
+    
     using ValuesData;
 
     [TUnitName("LraChartData")]
-    public class TLra_SingleChartData : TLra_ChartData
+    public partial class TLra_SingleChartData : TLra_ChartData
     {
         /// <summary>
         /// Sets up a series from the Y column at ColIndex and flags which statistic columns follow

@@ -5,31 +5,30 @@ namespace LraChartData
 	using System;
 	using Borland.Delphi;
 	using Borland.Vcl;
-	using ChartTypes;
-	using DateUtils;
+	
+	
 	using groupbydata;
 	using Lra_Functions;
 	using LraConstants;
-	using LRAGridPackage;
+	
 	using LraSeries;
 	using MyIniFiles;
 	using PerformanceClass;
-	using Summer_Lib;
+	
 	using Workarounds;
-	using LRTypes = LraConstants.LRTypes;
-	using LeakTest;
-	using GraphThreads;
+	
+	
 	using graphmetadatainfo;
-	using Organization_Const;
-	using Graph_VBX;
-	using DateUtilsOle;
-	using file_utilities;
+	
+	
+	
+	
 	using metadata_info;
 	using filterdata;
 	using dimension;
-	using Names_Map;
-	using winsyslib_TLB;
-	using api;
+	
+	
+	
 	#if ProExecutable
 	using Caesium.Business.Data;
 	using Analysis.CommonUI;
@@ -104,8 +103,8 @@ namespace LraChartData
 					throw new EIniDataMissingException("Graph Definition Section");
 				}
 				m_ChartTitle = Ini.ReadString("BasicInfo", "Title", "");
-				DefFileStandardExt = AnsiStrRScan(DefFileName, '\\').Copy(2, int.MaxValue);
-				m_TemplateFileName = Ini.ReadString("BasicInfo", "TemplateName", DefFileStandardExt.Copy(1, DefFileStandardExt.Length - GRAPH_EXTENSION.Length));
+				DefFileStandardExt = Borland.Delphi.Units.System.Copy(AnsiStrRScan(DefFileName, '\\'), 2, int.MaxValue);
+				m_TemplateFileName = Ini.ReadString("BasicInfo", "TemplateName", Borland.Delphi.Units.System.Copy(DefFileStandardExt, 1, DefFileStandardExt.Length - GRAPH_EXTENSION.Length));
 
 
 				// Check existence of MainFactTableName
@@ -170,7 +169,7 @@ namespace LraChartData
 				{
 					throw new EIniDataMissingException("ChartGroup");
 				}
-				m_Lra_Data.NamesMapObj.Assign(m_Result.GlobalMetadata.NamesMap[m_ChartGroup]);
+				m_Lra_Data.NamesMapObj.Assign(m_Result.GlobalMetadata.GetNamesMap(m_ChartGroup));
 
 
 				// Check existence of DefaultDisplayType
@@ -252,7 +251,7 @@ namespace LraChartData
 				j = Ini.ReadInteger("Graph Definitions", "NumBasicFilters", 0);
 				if (NoTemplateName)
 				{
-					SetInitalIniDelimeterChar();
+					Lra_Functions.Units.Lra_Functions.SetInitalIniDelimeterChar();
 				}
 				m_Lra_Data.FilterObj.BasicFilter.ReadFromFile(Ini, j, "BasicFilter", "");
 				j = Ini.ReadInteger("Graph Definitions", "NumAdditionalFilters", 0);
@@ -261,7 +260,7 @@ namespace LraChartData
 				m_Lra_Data.FilterObj.RawDataFilter.ReadFromFile(Ini, j, "RawDataFilter", "");
 				if (NoTemplateName)
 				{
-					RestoreDelimeterChar();
+					Lra_Functions.Units.Lra_Functions.RestoreDelimeterChar();
 				}
 				m_AddHiddenDimes = Ini.ReadString("Graph Definitions", "HiddenDimensions", "");
 				// Get GroupBy strings
@@ -343,7 +342,7 @@ namespace LraChartData
 					AxisFormat = StringReplace(TimeFormat, "nn", "mm", Flags);
 					if (m_bAbsoluteTime)
 					{
-						SetAxisTitle(LRTypes.TDocAxes.daLeft, ABSOLUTE_SCENARIO_TIME + AxisFormat);
+						SetAxisTitle(LRTypes.TDocAxes.daLeft, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ABSOLUTE_SCENARIO_TIME") + AxisFormat);
 					}
 					else
 					{
@@ -533,7 +532,7 @@ namespace LraChartData
 				m_Lra_Data.AddRawDataAggregationFields();
 			}
 			m_LoadedFromOriginalTemplate = ($"{GetDatDirectoryPath()}{m_TemplateFileName}{GRAPH_EXTENSION}" == DefFileName);
-			m_Lra_Data.RawDataDimension = (TGalratra_DimensionMetaDataInfo) m_Lra_Data.GraphMetaDataInfoObj.GetDimensionObj(RawDataDimName);
+			m_Lra_Data.RawDataDimension = m_Lra_Data.GraphMetaDataInfoObj.GetDimensionObj(RawDataDimName);
 			OldTemplateFilterData.Free();
 			m_Lra_Data.MainFactTableName = m_Lra_Data.GraphMetaDataInfoObj.MainFactTableName;
 			AddRealStatisToSelect();

@@ -5,7 +5,7 @@ using analysis_server_driver;
 namespace LraChartData
 {
 	[Borland.Delphi.TUnitNameAttribute("LraChartData")]
-	public class TLra_SingleChartData : TLra_ChartData
+	public partial class TLra_SingleChartData : TLra_ChartData
 	{
 		/// <summary>
 		/// Checks whether a filter is relevant to graph defined with specific
@@ -348,7 +348,7 @@ namespace LraChartData
 		/// Example: Value = 'Order' and OnlyThisVal = true, filtered values are 'Order','Task',
 		/// after the call with 'Order', filtered values remain only 'Order'.
 		/// Basic_Setting = true will set filter to basic settings, else additional settings.</summary>
-		public override dimension.TLra_Dimension AddDiscreteFilter(string DimensionName, [Borland.Vcl.Variant] object Value, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool OnlyThisVal, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool Basic_Setting)
+		public override dimension.TLra_Dimension AddDiscreteFilter(string DimensionName, object Value, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool OnlyThisVal, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool Basic_Setting)
 		{
 			const int StringVarType = 8;
 			dimension.TLra_Dimension tempR = default(dimension.TLra_Dimension);

@@ -237,7 +237,7 @@ public partial class TLra_SingleChartData : TLra_ChartData {
 							{
 								if (dataSource.IsNull((j + firstDimPos)))
 								{
-									dims[j] = Borland.Vcl.Units.Variants.Null();
+									dims[j] = Borland.Vcl.Units.Variants.Null;
 									dimValues.set_Strings(j + firstDimPos, "");
 								}
 								else

@@ -1,23 +1,23 @@
 using Analysis.CommonUI.Units;
-using Analysis.Controls.Units;
-using Analysis.GeneralUI.Units;
-using Analysis.LTErrors.Inf;
-using Analysis.SLA.Inf;
-using Analysis.Utils.Units;
+
+
+
+
+
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using DevExpress.XtraEditors;
 using Lra_Functions.Units;
-using LraChartData_Package;
-using LraChartData_Package.PAnalysis.Events_Exchanger;
+
+
 using LraConstants.Units;
 using LRTypes;
-using MegaChartUtils;
-using ServerDriver;
-using ServerState;
-using Steema.TeeChart;
-using Steema.TeeChart.Styles;
+
+
+
+
+
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -27,7 +27,7 @@ using System.Windows.Forms;
 namespace LraChartData
 {
 	[TUnitName("LraChartData")]
-	public class TLra_SingleChartData: TLra_ChartData
+	public partial class TLra_SingleChartData : TLra_ChartData
 	{
 		
 		public override TReturnCodes BreakByPathID(int PathID, [DefaultParameterValue(true)] bool IsParent, [DefaultParameterValue("")] string BreakdownType)

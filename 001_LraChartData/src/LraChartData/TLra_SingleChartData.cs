@@ -12,7 +12,7 @@ using filterdata;
 using groupbydata;
 using graphmetadatainfo;
 using selectstring;
-using LraDataWatcherContainer;
+
 
 namespace LraChartData
 {
@@ -21,7 +21,7 @@ namespace LraChartData
     /// or one series per value of the first grouping column.
     /// </summary>
     [TUnitNameAttribute("LraChartData")]
-    public class TLra_SingleChartData : TLra_ChartData
+    public partial class TLra_SingleChartData : TLra_ChartData
     {
         protected internal override string GetChartTypeStr()
         {

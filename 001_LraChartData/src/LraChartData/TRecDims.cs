@@ -3,9 +3,9 @@ namespace LraChartData
 	using Borland.Delphi;
 	using Borland.Vcl;
 	using Borland.Delphi.Units;
-	using Analysis.ManagedLer;
-	using LraErrLib;
-	using LtErrorsLib;
+	
+	
+	
 	
 	/// <summary>
 	/// A pair of integer dimensions, x and y.

@@ -1,5 +1,5 @@
 using System;
-using DelphiToCS;
+
 using Borland.Vcl;
 using Borland.Delphi;
 using UIInfoMsr;
@@ -7,7 +7,7 @@ using TeEngine;
 using GeneralClasses;
 using Analysis.Services;
 using LraChartData;
-using MSChartHelpers;
+
 
 namespace LraSeries
 {

@@ -3,8 +3,8 @@ using Borland.Delphi;
 namespace LraSeries
 {
     using GeneralClasses;
-    using LTSvcHelpStr;
-    using RtsManagerServices;
+    
+    
     using Borland.Vcl;
 
     //---------------------------------------------------------------------------
@@ -39,6 +39,8 @@ namespace LraSeries
         Y_IS_SUM_PER_TIME = 3,
         Y_IS_COUNT_PER_TIME = 4,
         Y_IS_OTHER = 5,
+        Y_IS_AVERAGE = Y_IS_AVG,
+        Y_IS_WEIGHTED_AVERAGE = Y_IS_AVG,
     }
 
     //---------------------------------------------------------------------------

@@ -227,12 +227,13 @@ namespace LraSeries
 		[global::System.CLSCompliant(false)]
 		public partial class TLegendColumnClass : global::Borland.Delphi.TClass
 		{
+			public static readonly TLegendColumnClass Instance;
 			static TLegendColumnClass()
 			{
 				// The singleton field is filled before the TLegendColumn static constructor is
 				// forced. Code that runs during that initialization can therefore already reach
 				// the class reference.
-				global::LraSeries.TLegendColumn.TLegendColumnClass.oq = new global::LraSeries.TLegendColumn.TLegendColumnClass();
+				Instance = new global::LraSeries.TLegendColumn.TLegendColumnClass();
 				RuntimeHelpers.RunClassConstructor(typeof(global::LraSeries.TLegendColumn).TypeHandle);
 			}
 

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Borland.Vcl;
-using Analysis.Caesium;
-using Analysis.Caesium.UI;
+
+
 using Analysis.CommonUI;
-using Analysis.SLA.Inf;
+
 using Borland.Delphi;
 using dtoLra = Analysis.Business.Dto.Lra;
 using TString = System.String;
@@ -27,19 +27,19 @@ using Single = System.Single;
 using Double = System.Double;
 using Extended = System.Double;
 using Float = System.Double;
-using Analysis.GeneralUI;
-using Analysis.Loader.Entities;
-using Steema.TeeChart.Functions;
+
+
+
 
 namespace LraSeries
 {
 	using Workarounds;
 
-	using LTForms.Units;
+	
 
-	using Analysis.Utils.Strings;
+	
 
-	using  WindowsWorkarounds;
+	
 	using LraForm = LraFormUnit.TLra_Form;
 	[Borland.Delphi.TUnitNameAttribute("LraSeries")]
 	public partial class TLra_SeriesInfosGroup : System.IDisposable
@@ -467,7 +467,7 @@ namespace LraSeries
 	
 	
 	[Borland.Delphi.TUnitNameAttribute("LraSeries")]
-	public class TLra_SeriesList : TObjectList
+	public partial class TLra_SeriesList : TObjectList
 	{
 		#region GetItem()
 		protected internal TLra_Series GetItem(int Index)

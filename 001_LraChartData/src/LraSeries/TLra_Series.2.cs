@@ -6,7 +6,7 @@ namespace LraSeries
   /// A single series, inheriting its value storage from TLra_ValuesData.
   /// </summary>
   [Borland.Delphi.TUnitName("LraSeries")]
-  public class TLra_Series : ValuesData.TLra_ValuesData
+  public partial class TLra_Series : ValuesData.TLra_ValuesData
   {
   }
 

@@ -13,7 +13,7 @@ namespace LraSeries
     using System.Runtime.InteropServices;
 
 	[Borland.Delphi.TUnitNameAttribute("LraSeries")]
-	public class TLra_Series :	ValuesData.TLra_ValuesData
+	public partial class TLra_Series : ValuesData.TLra_ValuesData
 	{
         #region Types
         #region fields

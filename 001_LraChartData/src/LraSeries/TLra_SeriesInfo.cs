@@ -33,9 +33,10 @@ namespace LraSeries
                 object result = new TLra_SeriesInfo();
                 return result;
             }
+            public static readonly MetaTLra_SeriesInfo Instance;
             static MetaTLra_SeriesInfo()
             {
-                oh = new TLra_SeriesInfo.MetaTLra_SeriesInfo();
+                Instance = new TLra_SeriesInfo.MetaTLra_SeriesInfo();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_SeriesInfo).TypeHandle);
             }
         }

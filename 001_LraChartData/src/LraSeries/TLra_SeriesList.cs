@@ -7,7 +7,7 @@ namespace LraSeries
   /// Series list built on TObjectList, declared in the LraSeries unit.
   /// </summary>
   [Borland.Delphi.TUnitName("LraSeries")]
-  public class TLra_SeriesList : Borland.Vcl.TObjectList
+  public partial class TLra_SeriesList : Borland.Vcl.TObjectList
   {
   }
 

@@ -1484,9 +1484,10 @@ namespace LraSummaryData
 				this.FInstanceTypeHandle = typeof(TLra_SummaryData).TypeHandle;
 				this.FClassParent = TLra_Document.bs.pv;
 			}
+			public static readonly hg Instance;
 			static hg()
 			{
-				vf = new TLra_SummaryData.hg();
+				Instance = new TLra_SummaryData.hg();
 			}
 			public virtual object Create()
 			{

@@ -150,6 +150,8 @@ namespace Borland.Vcl
             set { Form.WindowState = value == TWindowState.wsMaximized ? FormWindowState.Maximized : value == TWindowState.wsMinimized ? FormWindowState.Minimized : FormWindowState.Normal; }
         }
         public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
+        /// <summary>The blank border inside the form's frame, in pixels.</summary>
+        public int BorderWidth { get { return Form.Padding.Left; } set { Form.Padding = new Padding(value); } }
         public TBorderIcons BorderIcons
         {
             get { return (Form.ControlBox ? TBorderIcons.biSystemMenu : 0) | (Form.MinimizeBox ? TBorderIcons.biMinimize : 0) | (Form.MaximizeBox ? TBorderIcons.biMaximize : 0) | (Form.HelpButton ? TBorderIcons.biHelp : 0); }

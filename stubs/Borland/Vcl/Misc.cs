@@ -460,3 +460,26 @@ namespace Borland.Vcl.Units
     public sealed partial class ToolWin { }
     public sealed partial class SyncObjs { }
 }
+
+namespace Borland.Vcl.Units
+{
+    /// <summary>VCL for .NET's WinUtils unit: structures to and from their bytes (as marshalled).</summary>
+    public sealed partial class WinUtils
+    {
+        public static byte[] StructureToBytes(object Struct)
+        {
+            int N = Marshal.SizeOf(Struct);
+            byte[] B = new byte[N];
+            IntPtr P = Marshal.AllocHGlobal(N);
+            try { Marshal.StructureToPtr(Struct, P, false); Marshal.Copy(P, B, 0, N); }
+            finally { Marshal.FreeHGlobal(P); }
+            return B;
+        }
+        public static object BytesToStructure(byte[] Bytes, Type StructType)
+        {
+            IntPtr P = Marshal.AllocHGlobal(Math.Max(Bytes.Length, Marshal.SizeOf(StructType)));
+            try { Marshal.Copy(Bytes, 0, P, Bytes.Length); return Marshal.PtrToStructure(P, StructType); }
+            finally { Marshal.FreeHGlobal(P); }
+        }
+    }
+}

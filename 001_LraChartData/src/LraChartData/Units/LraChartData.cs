@@ -19,8 +19,8 @@ namespace LraChartData.Units
     using PerformanceClass.Units;
     using GeneralClasses.Units;
     using StatisticClasses.Units;
-    using MsrsTree.Units;
-    using Analysis.CommonUI.Classes.ChartData;
+    
+    
 
 public sealed class LraChartData
 {
@@ -43,8 +43,8 @@ public sealed class LraChartData
             string ValStr = "";
             int i;
             string DimName;
-            dimension.TLra_Dimension CurrDimObj;
-            dimension.TLra_IdsDimension IdsDim;
+            global::dimension.TLra_Dimension CurrDimObj;
+            global::dimension.TLra_IdsDimension IdsDim;
         #endregion
         try {
             GetTitleFromDimVals = "";
@@ -61,7 +61,7 @@ public sealed class LraChartData
                 // Ordinal values are ids that are looked up through the dimension object. Any
                 // other value is shown as its string form.
                 if (Borland.Vcl.Units.Variants.VarIsOrdinal(DimVals[i])) {
-                    CurrDimObj = Dims[i] as dimension.TLra_Dimension;
+                    CurrDimObj = Dims[i] as global::dimension.TLra_Dimension;
                     // On a cache miss the dimension is fetched from the global metadata and stored
                     // back into Dims, so later calls with the same list skip the lookup.
                     if (CurrDimObj == null) {
@@ -71,8 +71,8 @@ public sealed class LraChartData
                     // Only id dimensions translate the value. For any other dimension ValStr is
                     // not assigned here and keeps the text from the previous iteration, or "" on
                     // the first.
-                    if (CurrDimObj is dimension.TLra_IdsDimension) {
-                        IdsDim = CurrDimObj as dimension.TLra_IdsDimension;
+                    if (CurrDimObj is global::dimension.TLra_IdsDimension) {
+                        IdsDim = CurrDimObj as global::dimension.TLra_IdsDimension;
                         // Tree dimensions are shown as a path. Flat ones are shown by short name
                         // after CheckVals has run on the dimension.
                         if (!IdsDim.IsTree) {
@@ -114,8 +114,8 @@ public sealed class LraChartData
         int l = 0;
             string DimName;
             string ValStr = "";
-            dimension.TLra_Dimension CurrDimObj;
-            dimension.TLra_IdsDimension IdsDim;
+            global::dimension.TLra_Dimension CurrDimObj;
+            global::dimension.TLra_IdsDimension IdsDim;
             TStringList EventStr;
             int x;
         #endregion
@@ -128,13 +128,13 @@ public sealed class LraChartData
                 if (((IgnoreDimNames != null)&&(IgnoreDimNames.IndexOf(DimName) >= 0))&&((RetStrs.Count != 0)||(i != DimNames.Count - 1)||(Borland.Vcl.Units.Variants.VarToStr(ValTypeStr).Length != 0)))
                   continue;
                 if (Borland.Vcl.Units.Variants.VarIsOrdinal(DimVals[i])) {
-                    CurrDimObj = Dims[i] as dimension.TLra_Dimension;
+                    CurrDimObj = Dims[i] as global::dimension.TLra_Dimension;
                     if (CurrDimObj == null) {
                         CurrDimObj = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetDimensionObj(DimName);
                         Dims[i] = CurrDimObj;
                     }
-                    if (CurrDimObj is dimension.TLra_IdsDimension) {
-                        IdsDim = CurrDimObj as dimension.TLra_IdsDimension;
+                    if (CurrDimObj is global::dimension.TLra_IdsDimension) {
+                        IdsDim = CurrDimObj as global::dimension.TLra_IdsDimension;
                         if (!IdsDim.IsTree) {
                             IdsDim.CheckVals();
                             IdsDim.GetShortName(DimVals[i], ref ValStr);
@@ -162,7 +162,7 @@ public sealed class LraChartData
                 // With bUseGenericTransDimName, any name found in the global transaction dimension
                 // list is replaced by one common transaction dimension name. Find writes its index
                 // into l, and that index is not used.
-                if ((bUseGenericTransDimName)&&(Lra_Functions.Units.Lra_Functions.G_AllGlobalTransDimNames.Find(DimName, ref l)))
+                if ((bUseGenericTransDimName)&&(Lra_Functions.Units.Lra_Functions.G_AllGlobalTransDimNames.Find(DimName, out l)))
                   DimName = LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME;
                 RetStrs.Add(DimName + "=" + ValStr);
             }
@@ -183,15 +183,15 @@ public sealed class LraChartData
     {
         {
         Borland.Delphi.TClass[] ChartDataClasses = new Borland.Delphi.TClass[] {
-            TLra_ChartData.ClassRef.Instance,
-            TLra_CorrelateData.ClassRef.Instance,
-            TLra_OverlayData.ClassRef.Instance,
-            TLra_SingleChartData.ClassRef.Instance,
-            TLra_BreakdownData.ClassRef.Instance,
-            TLra_MultiDispData.ClassRef.Instance,
-            TLra_ExtDependData.ClassRef.Instance,
-            TLra_DynamicData.ClassRef.Instance };
-        Borland.Vcl.Units.Classes.RegisterClasses(ChartDataClasses);
+            Borland.Delphi.TClass.Of(typeof(TLra_ChartData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_CorrelateData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_OverlayData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_SingleChartData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_BreakdownData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_MultiDispData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_ExtDependData)),
+            Borland.Delphi.TClass.Of(typeof(TLra_DynamicData)) };
+        Borland.Vcl.Units.Classes.RegisterClasses(System.Array.ConvertAll(ChartDataClasses, C => C.InstanceType()));
         LraSeries.GFuncGetTitleFromDimVals = GetTitleFromDimVals;
         LraSeries.GFuncGetTitleFromDimValsAsStrs = GetTitleFromDimValsAsStrs;
         }

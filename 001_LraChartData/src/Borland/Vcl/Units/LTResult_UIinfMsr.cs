@@ -14,7 +14,7 @@ namespace Borland.Vcl.Units {
     /// </summary>
     [System.Runtime.InteropServices.DllImportAttribute("kernel32.dll", EntryPoint="CopyFile", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static LongBool CopyFile(
+    internal extern static LongBool Win32CopyFile(
                 string lpExistingFileName, 
                 string lpNewFileName, 
                 LongBool bFailIfExists) ;
@@ -30,11 +30,38 @@ namespace Borland.Vcl.Units {
     
     [System.Runtime.InteropServices.DllImportAttribute("kernel32.dll", EntryPoint="GetTickCount", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static uint GetTickCount() ;
+    internal extern static uint Win32GetTickCount() ;
     
     [System.Runtime.InteropServices.DllImportAttribute("kernel32.dll", EntryPoint="Sleep", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static void Sleep(uint dwMilliseconds) ;
+    internal extern static void Win32Sleep(uint dwMilliseconds) ;
+
+    /// <summary>
+    /// Copies a file. Without kernel32 (Mono on Linux) the copy is made as Windows would: false
+    /// when the source is missing or, with bFailIfExists, when the target exists.
+    /// </summary>
+    internal static LongBool CopyFile(string lpExistingFileName, string lpNewFileName, LongBool bFailIfExists) {
+      try { return Win32CopyFile(lpExistingFileName, lpNewFileName, bFailIfExists); }
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) { }
+      try {
+        bool FailIfExists = bFailIfExists;
+        if (!System.IO.File.Exists(lpExistingFileName) || (FailIfExists && System.IO.File.Exists(lpNewFileName))) return false;
+        System.IO.File.Copy(lpExistingFileName, lpNewFileName, true);
+        return true;
+      }
+      catch (Exception) { return false; }
+    }
+
+    /// <summary>Milliseconds since the system started (kernel32, else the runtime's tick count).</summary>
+    internal static uint GetTickCount() {
+      try { return Win32GetTickCount(); }
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) { }
+      return unchecked((uint)Environment.TickCount);
+    }
+
+    internal static void Sleep(uint dwMilliseconds) {
+      System.Threading.Thread.Sleep((int)dwMilliseconds);
+    }
     
     [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="LoadIcon", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
     [return: Borland.Vcl.THandleAttribute()]
@@ -114,6 +141,11 @@ namespace Borland.Vcl.Units {
 
 
 namespace LoaderCallBacksImpl.Units {
+  /// <summary>The loader's dialog kinds, in the order of TMsgDlgType (cast below).</summary>
+  public enum DialogsType { dtWarning, dtError, dtInformation, dtConfirmation, dtCustom }
+  /// <summary>The loader's dialog buttons, in the order of TMsgDlgBtn (cast below).</summary>
+  public enum BtnType { btYes, btNo, btOK, btCancel, btAbort, btRetry, btIgnore, btAll, btNoToAll, btYesToAll, btHelp }
+
   using Borland.Delphi;
   using Borland.Vcl;
   using System;

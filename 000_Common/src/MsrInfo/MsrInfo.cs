@@ -1,0 +1,140 @@
+using System;
+using Borland.Vcl;
+
+namespace MsrInfo
+{
+    /// <summary>The kind of a measurement's data (which measurement config reads it).</summary>
+    public enum TMsrType
+    {
+        mtMsr = 0, mtJ2EE = 1, mtJ2EE_SR = 2, mtSARM = 3, mtJVM = 4, mtSyncRFC = 5,
+        SESSION_MSR_TYPE = mtMsr,
+        MSRT_J2EE = mtJ2EE, MSR_TYPE_J2EE = mtJ2EE, JAVA_MSR_TYPE = mtJ2EE,
+        MSRT_J2EE_SR = mtJ2EE_SR, MSR_TYPE_J2EE_SR = mtJ2EE_SR, mstJ2EE_SR = mtJ2EE_SR,
+        MSRT_SARM = mtSARM, MSR_TYPE_SARM = mtSARM, SARM_MSR_TYPE = mtSARM
+    }
+
+    /// <summary>Which way a call tree goes: the methods a method calls, or its callers.</summary>
+    public enum TTreeCallType
+    {
+        tctCalled = 0, tctCaller = 1,
+        CALLED_TREE = tctCalled, TCT_CALLED = tctCalled, TREECT_FROM = tctCalled, fttInclCallE = tctCalled, ctcTransaction = tctCalled, CTOnlineWin = tctCalled,
+        CALLERS_TREE = tctCaller, TCT_CALLER = tctCaller, TREECT_TO = tctCaller, fttInclCallR = tctCaller, mctCaller = tctCaller
+    }
+
+    /// <summary>A column (property) a measurement tree can show for each measurement.</summary>
+    public enum TMsrProp
+    {
+        mpMsr = 0, mpAvgCallerValid, mpCountCallerValid, mpMinCallerValid, mpMaxCallerValid, mpStdCallerValid,
+        mpTotalValCallerValid, mpPercentInValid, mpPercentInParentValid
+    }
+
+    /// <summary>Creates the data object of a measurement of one registered kind.</summary>
+    public delegate IMsrData TPCreateMsrData();
+
+    /// <summary>A measurement's data.</summary>
+    public interface IMsrData
+    {
+        TMsrType GetMsrType();
+    }
+
+    /// <summary>One measurement of a measurement tree.</summary>
+    public interface IMsrInfo
+    {
+        IMsrData GetMsrData();
+    }
+
+    /// <summary>The measurements a measurement config hands out.</summary>
+    public interface IMsrInfos
+    {
+    }
+
+    /// <summary>Told when measurements are added to or deleted from a tree.</summary>
+    public interface IMsrInfosNotify
+    {
+        void OnAdd(IMsrInfo Msr);
+        void OnDelete(IMsrInfo Msr);
+    }
+
+    /// <summary>The properties (columns) a tree shows, in order.</summary>
+    public interface IMsrProps
+    {
+        int GetCount();
+        TMsrProp GetPropId(int Index);
+        void Add(TMsrProp Prop);
+    }
+
+    /// <summary>The columns of a measurement tree, in order.</summary>
+    public class TMsrProps : IMsrProps
+    {
+        private readonly System.Collections.Generic.List<TMsrProp> FProps = new System.Collections.Generic.List<TMsrProp>();
+
+        public int GetCount() { return FProps.Count; }
+        public TMsrProp GetPropId(int Index) { return FProps[Index]; }
+        public void Add(TMsrProp Prop) { FProps.Add(Prop); }
+    }
+
+    /// <summary>What a measurement tree shows: from which method (RootMethodID), which way, at which granularity.</summary>
+    public class TTreeProps : TPersistent
+    {
+        public TTreeCallType CallType;
+        public TMsrType MsrType;
+        public int RootMethodID = -1;
+        public double ForX;
+        public double Gran;
+        public object OriginFilter;
+        public TStringList OriginMsrDimVals = new TStringList();
+
+        public override void Assign(TPersistent Source)
+        {
+            TTreeProps S = Source as TTreeProps;
+            if (S == null)
+            {
+                base.Assign(Source);
+                return;
+            }
+            CallType = S.CallType;
+            MsrType = S.MsrType;
+            RootMethodID = S.RootMethodID;
+            ForX = S.ForX;
+            Gran = S.Gran;
+            OriginFilter = S.OriginFilter;
+            OriginMsrDimVals.Assign(S.OriginMsrDimVals);
+        }
+
+        public void Free()
+        {
+            OriginMsrDimVals.Free();
+        }
+    }
+
+    /// <summary>A measurement tree's configuration: what it shows and the measurements it gives.</summary>
+    public interface IMsrInfosCfg
+    {
+        TTreeProps GetTreeProps();
+        void SetTreeProps(TTreeProps Value);
+        IMsrInfos GetMsrInfos();
+        IMsrProps CreateDefaultMsrProps();
+        IMsrProps CreateDefaultAllMsrProps();
+        IMsrInfosCfg Clone();
+    }
+}
+
+namespace MsrInfo.Units
+{
+    [Borland.Delphi.TUnitName("MsrInfo")]
+    public sealed class MsrInfo
+    {
+        /// <summary>The text format of a tree column's values.</summary>
+        public static string GetPropFmt(global::MsrInfo.TMsrProp Prop)
+        {
+            switch (Prop)
+            {
+                case global::MsrInfo.TMsrProp.mpMsr: return "%s";
+                case global::MsrInfo.TMsrProp.mpCountCallerValid: return "%d";
+                case global::MsrInfo.TMsrProp.mpPercentInValid:
+                case global::MsrInfo.TMsrProp.mpPercentInParentValid: return "%.2f%%";
+                default: return "%.3f";
+            }
+        }
+    }
+}
