@@ -68,7 +68,8 @@ namespace Chart
         public TLegendAlignment Alignment = TLegendAlignment.laRight;
         public bool CheckBoxes, FontSeriesColor, Inverted, ResizeChart = true, CustomPosition2;
         public TCheckBoxesStyle CheckBoxesStyle;
-        public int ColorWidth = 12, CurrentPage = 1, FirstValue, HorizMargin, LeftPercent, TopPercent, TopPos = 10, MaxNumRows = 10, VertMargin, VertSpacing;
+        public bool CurrentPage = true;
+        public int ColorWidth = 12, FirstValue, HorizMargin, LeftPercent, TopPercent, TopPos = 10, MaxNumRows = 10, VertMargin, VertSpacing;
         public TChartPen DividingLines = new TChartPen();
         public TLegendStyle LegendStyle;
         public TeeProcs.TTeeUnits PositionUnits;
@@ -100,18 +101,15 @@ namespace Chart
         public void AddItem(string Text) { }
     }
 
-    public class TChartWall : TeeProcs.TTeeCustomShapeBrushPen
+    public class TChartWall : TeeProcs.TTeeCustomShape
     {
-        public bool AutoHide, Dark3D = true, Transparent;
+        public bool AutoHide, Dark3D = true;
         public int Size;
-        public TTeeTransparency Transparency;
-        public TTeeGradient Gradient = new TTeeGradient();
-        public TColor Color { get { return Brush.Color; } set { Brush.Color = value; } }
         public override void Assign(TPersistent Source)
         {
             base.Assign(Source);
             TChartWall W = Source as TChartWall;
-            if (W != null) { AutoHide = W.AutoHide; Dark3D = W.Dark3D; Transparent = W.Transparent; Size = W.Size; Transparency = W.Transparency; }
+            if (W != null) { AutoHide = W.AutoHide; Dark3D = W.Dark3D; Size = W.Size; }
         }
     }
 
@@ -203,7 +201,16 @@ namespace TeEngine
         public void RemoveSeries(TChartSeries ASeries) { if (ASeries != null && ASeries.ParentChart == this) ASeries.ParentChart = null; }
         public void RemoveSeries(int Index) { RemoveSeries(FSeries[Index]); }
         public void RemoveAllSeries() { while (FSeries.Count > 0) RemoveSeries(FSeries[FSeries.Count - 1]); }
-        public void FreeAllSeries() { while (FSeries.Count > 0) { TChartSeries S = FSeries[FSeries.Count - 1]; S.ParentChart = null; S.Dispose(); } }
+        /// <summary>Frees the chart's series (of ASeriesClass and its subclasses only, when given).</summary>
+        public void FreeAllSeries(Borland.Delphi.TClass ASeriesClass = null)
+        {
+            for (int i = FSeries.Count - 1; i >= 0; i--)
+            {
+                TChartSeries S = FSeries[i];
+                if (ASeriesClass != null && !ASeriesClass.InstanceType().IsInstanceOfType(S)) continue;
+                S.ParentChart = null; S.Dispose();
+            }
+        }
         public void ExchangeSeries(int A, int B) { FSeries.Exchange(A, B); Invalidate(); }
         public int SeriesIndexOf(TChartSeries S) { return FSeries.IndexOf(S); }
 
@@ -314,8 +321,8 @@ namespace TeEngine
             foreach (TChartAxis A in AllAxes())
             {
                 int Size = A.Horizontal ? Rest.Width : Rest.Height, Start = A.Horizontal ? Rest.Left : Rest.Top;
-                A.IStartPos = Start + Size * A.StartPosition / 100;
-                A.IEndPos = Start + Size * A.EndPosition / 100;
+                A.IStartPos = Start + (int)Math.Round(Size * A.StartPosition / 100);
+                A.IEndPos = Start + (int)Math.Round(Size * A.EndPosition / 100);
                 A.IAxisSize = A.IEndPos - A.IStartPos;
                 A.PosAxis = A.Horizontal ? (A.OtherSide ? Rest.Top : Rest.Bottom) : (A.OtherSide ? Rest.Right : Rest.Left);
             }

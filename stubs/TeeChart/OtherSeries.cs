@@ -35,9 +35,14 @@ namespace TeeShape
         public double X1 { get { return XValues[1]; } set { XValues[1] = value; Repaint(); } }
         public double Y1 { get { return YValues[1]; } set { YValues[1] = value; Repaint(); } }
 
-        /// <summary>The shape's screen rectangle.</summary>
+        /// <summary>The shape's screen rectangle; setting it places the shape there.</summary>
         public TRect Bounds
         {
+            set
+            {
+                if (XYStyle == TChartShapeXYStyle.xysPixels || FParent == null) { X0 = value.Left; Y0 = value.Top; X1 = value.Right; Y1 = value.Bottom; }
+                else { X0 = XScreenToValue(value.Left); Y0 = YScreenToValue(value.Top); X1 = XScreenToValue(value.Right); Y1 = YScreenToValue(value.Bottom); }
+            }
             get
             {
                 if (FParent == null) return new TRect(0, 0, 0, 0);

@@ -100,7 +100,7 @@ namespace TeCanvas
         public TTeeGradient(TNotifyEvent ChangedEvent) : base(ChangedEvent) { }
     }
 
-    public class TTeeFontGradient : TCustomTeeGradient
+    public class TTeeFontGradient : TTeeGradient
     {
         public bool Outline;
         public TTeeFontGradient() { }

@@ -188,24 +188,22 @@ namespace TeEngine
     }
 
     /// <summary>The point symbol of line, point and area series.</summary>
-    public class TSeriesPointer : TPersistent
+    public class TSeriesPointer : TeeProcs.TTeeCustomShapeBrushPen
     {
-        public bool Visible, Dark3D = true, Draw3D = true, InflateMargins = true;
+        public bool Dark3D = true, Draw3D = true, InflateMargins = true;
         public TSeriesPointerStyle Style = TSeriesPointerStyle.psRectangle;
         public int HorizSize = 4, VertSize = 4;
-        public TChartBrush Brush = new TChartBrush();
-        public TChartPen Pen = new TChartPen();
         public TTeeGradient Gradient = new TTeeGradient();
         public TTeeTransparency Transparency;
         public TColor Color = TeCanvas.Units.TeCanvas.clTeeColor;
-        public TSeriesPointer() { }
-        public TSeriesPointer(TChartSeries AOwner) { }
+        public TSeriesPointer() { Visible = false; }
+        public TSeriesPointer(TChartSeries AOwner) : this() { }
         public int Size { get { return HorizSize; } set { HorizSize = value; VertSize = value; } }
         public override void Assign(TPersistent Source)
         {
             TSeriesPointer P = Source as TSeriesPointer;
-            if (P != null) { Visible = P.Visible; Dark3D = P.Dark3D; Draw3D = P.Draw3D; InflateMargins = P.InflateMargins; Style = P.Style; HorizSize = P.HorizSize; VertSize = P.VertSize; Brush.Assign(P.Brush); Pen.Assign(P.Pen); Transparency = P.Transparency; }
-            else base.Assign(Source);
+            base.Assign(Source);
+            if (P != null) { Dark3D = P.Dark3D; Draw3D = P.Draw3D; InflateMargins = P.InflateMargins; Style = P.Style; HorizSize = P.HorizSize; VertSize = P.VertSize; Transparency = P.Transparency; }
         }
 
         public void Draw(Graphics g, Color c, int X, int Y)
@@ -584,9 +582,9 @@ namespace TeEngine
         public bool Automatic = true, AutomaticMaximum = true, AutomaticMinimum = true;
         public bool Visible = true, Inverted, Logarithmic, Labels = true, LabelsOnAxis = true, LabelsMultiLine, LabelsExponent, LabelsAlternate;
         public bool ExactDateTime = true, GridCentered, RoundFirstLabel = true, TickOnLabelsOnly = true, MinorGridVisible;
-        public double Increment, LogarithmicBase = 10, ZPosition, PositionPercent;
+        public double Increment, LogarithmicBase = 10, ZPosition, PositionPercent, StartPosition, EndPosition = 100;
         public int LabelsAngle, LabelsSeparation = 10, LabelsSize, TitleSize, MinorTickCount = 3, MinorTickLength = 2, TickLength = 4, TickInnerLength;
-        public int MaximumOffset, MinimumOffset, StartPosition, EndPosition = 100;
+        public int MaximumOffset, MinimumOffset;
         public string AxisValuesFormat = "#,##0.###", DateTimeFormat = "";
         public TAxisLabelStyle LabelStyle;
         public TAxisLabelAlign LabelsAlign;

@@ -37,7 +37,8 @@ namespace TeeProcs
     /// <summary>A framed, filled box with text: titles, legends, marks, annotations.</summary>
     public class TTeeCustomShape : TTeeCustomShapeBrushPen
     {
-        public int Bevel, BevelWidth = 2, ShadowSize = 3, Left, Top, Width, Height;
+        public TBevelCut Bevel;
+        public int BevelWidth = 2, ShadowSize = 3, Left, Top, Width, Height;
         public TColor ShadowColor = TColor.clBlack;
         public TTeeFont Font = new TTeeFont();
         public TTeeGradient Gradient = new TTeeGradient();

@@ -8,8 +8,8 @@ namespace LRTypes
     public enum TDisplayType
     {
         dtNone = 0, dtLine = 1, dtPoint = 2, dtBar = 3, dtArea = 4, dt3D = 5, dtPie = 6, LINE_DIAGRAM = 7, dtHorizontalBars = 8,
-        LraMixedBarChart = 9, dtMULTILINE = 10,
-        dtCaption = 11,
+        LraMixedBarChart = 9, dtMULTILINE = 10, dt2dMonitorBar = 11, dt3dMonitorBar = 12,
+        dtCaption = 13,
 
         dtNONE = dtNone, undefined = dtNone, Undefined = dtNone, dtUserDefined = dtNone, dtAllTypes = dtNone, StandardDisplay = dtNone, vdNormal = dtNone,
         dtLINE = dtLine, LraLineChart = dtLine, STANDARD_GRAPH = dtLine, NoSinceUnstable = dtLine, dtThroughput = dtLine, dtChart = dtLine,
@@ -19,7 +19,7 @@ namespace LRTypes
         dtAREA = dtArea, DPT_AREA = dtArea, TYPE_AREA = dtArea, LraAreaChart = dtArea, dtConcurrency = dtArea,
         DPT_3D_BARS = dt3D, DPT_COLUMN_STACK = dt3D, LraStackedChart = dt3D, stackedbar100 = dt3D, dtPerformanceReliability = dt3D, dtStat = dt3D,
         dtPIE = dtPie, dtPieChart = dtPie, LraPieChart = dtPie, Flow = dtPie, dtQueueUtilization = dtPie, dtPercentage = dtPie,
-        dt2DSimpleBox = LINE_DIAGRAM, dt2dMonitorBar = LINE_DIAGRAM, dt3dMonitorBar = LINE_DIAGRAM, dtTable = LINE_DIAGRAM, diTable = LINE_DIAGRAM,
+        dt2DSimpleBox = LINE_DIAGRAM, dtTable = LINE_DIAGRAM, diTable = LINE_DIAGRAM,
         dtList = LINE_DIAGRAM, dtRawData = LINE_DIAGRAM, Measure = LINE_DIAGRAM, dtGanttChart = LINE_DIAGRAM, dtGANTT = LINE_DIAGRAM, LraGanttChart = LINE_DIAGRAM,
         dtWorkflowStepsUtilization = LINE_DIAGRAM, r_Status = LINE_DIAGRAM, dtVarious = LINE_DIAGRAM, dtTile = LINE_DIAGRAM, dtSunBurst = LINE_DIAGRAM,
         dtProcedures = LINE_DIAGRAM, HeatMap = LINE_DIAGRAM, Network = LINE_DIAGRAM,

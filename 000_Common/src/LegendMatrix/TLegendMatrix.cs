@@ -68,6 +68,21 @@ namespace LegendMatrix
 		{
 			FRows[aRow][aCol] = aValue;
 		}
+		/// <summary>Keeps a number as its text (as FloatToStr writes it).</summary>
+		public void SetValue(int aRow, int aCol, double aValue)
+		{
+			FRows[aRow][aCol] = Borland.Vcl.Units.SysUtils.FloatToStr(aValue);
+		}
+		public void SetValue(int aRow, int aCol, int aValue)
+		{
+			FRows[aRow][aCol] = aValue.ToString();
+		}
+		/// <summary>The cell's text, or aDefault when the cell is empty.</summary>
+		public string GetValue(int aRow, int aCol, string aDefault)
+		{
+			string v = FRows[aRow][aCol];
+			return string.IsNullOrEmpty(v) ? aDefault : v;
+		}
 		public bool GetChecked(int aRow)
 		{
 			return FChecked[aRow];

@@ -35,17 +35,41 @@ namespace MsrInfo
     public interface IMsrData
     {
         TMsrType GetMsrType();
+        IMsrData Clone();
     }
 
-    /// <summary>One measurement of a measurement tree.</summary>
+    /// <summary>
+    /// A measurement's data that gives its properties (the columns of a measurement tree) by
+    /// property ID: the value and the value as shown.
+    /// </summary>
+    public interface IMsrDataProps
+    {
+        object GetProp(int PropId);
+        string GetPropFmt(int PropId);
+    }
+
+    /// <summary>One measurement of a measurement tree: its data, its place in the tree and its properties.</summary>
     public interface IMsrInfo
     {
         IMsrData GetMsrData();
+        IMsrInfo GetParentMsr();
+        int GetIndex();
+        int GetMsrId();
+        int GetCount();
+        IMsrInfo GetChildMsr(int Index);
+        object GetData();
+        void SetData(object Data);
+        object GetProp(int PropId);
+        string GetPropFmt(int PropId);
     }
 
-    /// <summary>The measurements a measurement config hands out.</summary>
+    /// <summary>The measurements a measurement config hands out (the top ones; each gives its children).</summary>
     public interface IMsrInfos
     {
+        int GetCount();
+        IMsrInfo GetMsr(int Index);
+        void AddNotifyDest(IMsrInfosNotify Dest);
+        void DeleteNotifyDest(IMsrInfosNotify Dest);
     }
 
     /// <summary>Told when measurements are added to or deleted from a tree.</summary>
@@ -59,18 +83,30 @@ namespace MsrInfo
     public interface IMsrProps
     {
         int GetCount();
-        TMsrProp GetPropId(int Index);
-        void Add(TMsrProp Prop);
+        int GetPropId(int Index);
+        string GetPropName(int Index);
+        string GetPropCaption(int Index);
+        int FindPropIdIndex(int PropId);
+        void Add(int PropId, string PropName);
+        void Clear();
+        int Count { get; }
     }
 
-    /// <summary>The columns of a measurement tree, in order.</summary>
+    /// <summary>The columns of a measurement tree, in order: each a property and its caption.</summary>
     public class TMsrProps : IMsrProps
     {
         private readonly System.Collections.Generic.List<TMsrProp> FProps = new System.Collections.Generic.List<TMsrProp>();
+        private readonly System.Collections.Generic.List<string> FNames = new System.Collections.Generic.List<string>();
 
         public int GetCount() { return FProps.Count; }
-        public TMsrProp GetPropId(int Index) { return FProps[Index]; }
-        public void Add(TMsrProp Prop) { FProps.Add(Prop); }
+        public int GetPropId(int Index) { return (int)FProps[Index]; }
+        public string GetPropName(int Index) { return FNames[Index]; }
+        public string GetPropCaption(int Index) { return FNames[Index]; }
+        /// <summary>The position of the property, -1 when the tree doesn't show it.</summary>
+        public int FindPropIdIndex(int PropId) { return FProps.IndexOf((TMsrProp)PropId); }
+        public void Add(int PropId, string PropName) { FProps.Add((TMsrProp)PropId); FNames.Add(PropName); }
+        public void Clear() { FProps.Clear(); FNames.Clear(); }
+        public int Count { get { return FProps.Count; } }
     }
 
     /// <summary>What a measurement tree shows: from which method (RootMethodID), which way, at which granularity.</summary>
@@ -80,8 +116,13 @@ namespace MsrInfo
         public TMsrType MsrType;
         public int RootMethodID = -1;
         public double ForX;
+        /// <summary>The ForX the tree was first opened at.</summary>
+        public double ForXOrgSelected;
+        public string TrxName = "";
+        public TStringList ResultNames = new TStringList();
+        public TStringList ServerNames = new TStringList();
         public double Gran;
-        public object OriginFilter;
+        public filterdata.TLra_FilterData OriginFilter;
         public TStringList OriginMsrDimVals = new TStringList();
 
         public override void Assign(TPersistent Source)
@@ -96,6 +137,10 @@ namespace MsrInfo
             MsrType = S.MsrType;
             RootMethodID = S.RootMethodID;
             ForX = S.ForX;
+            ForXOrgSelected = S.ForXOrgSelected;
+            TrxName = S.TrxName;
+            ResultNames.Assign(S.ResultNames);
+            ServerNames.Assign(S.ServerNames);
             Gran = S.Gran;
             OriginFilter = S.OriginFilter;
             OriginMsrDimVals.Assign(S.OriginMsrDimVals);
@@ -104,6 +149,8 @@ namespace MsrInfo
         public void Free()
         {
             OriginMsrDimVals.Free();
+            ResultNames.Free();
+            ServerNames.Free();
         }
     }
 
@@ -116,6 +163,8 @@ namespace MsrInfo
         IMsrProps CreateDefaultMsrProps();
         IMsrProps CreateDefaultAllMsrProps();
         IMsrInfosCfg Clone();
+        /// <summary>Rebuilds the measurements from the graphs' data.</summary>
+        void Refresh();
     }
 }
 
@@ -125,9 +174,9 @@ namespace MsrInfo.Units
     public sealed class MsrInfo
     {
         /// <summary>The text format of a tree column's values.</summary>
-        public static string GetPropFmt(global::MsrInfo.TMsrProp Prop)
+        public static string GetPropFmt(int PropId)
         {
-            switch (Prop)
+            switch ((global::MsrInfo.TMsrProp)PropId)
             {
                 case global::MsrInfo.TMsrProp.mpMsr: return "%s";
                 case global::MsrInfo.TMsrProp.mpCountCallerValid: return "%d";

@@ -37,7 +37,7 @@ namespace MsrsTree
     /// One node of the measurement tree: a measurement (MsrTypeCode, MsrID; MsrData holds its map
     /// row: type, name, ...) at a tree path (PathId), with its children.
     /// </summary>
-    public class TMsrTreeItem
+    public class TMsrTreeItem : MsrInfo.IMsrInfo
     {
         public TMsrTreeItem Parent;
         public TMsrTreeItems Items = new TMsrTreeItems();
@@ -45,7 +45,22 @@ namespace MsrsTree
         public TMsrTypeCode MsrTypeCode;
         public TStringList MsrData = new TStringList();
         public int MsrID = -1;
-        public int PathId = -1;
+        private int FPathId = -1;
+        private string FEventType;
+        /// <summary>The measurement's data object (made by its kind's registered creator).</summary>
+        public MsrInfo.IMsrData MsrData2;
+
+        /// <summary>The item's tree path ID; the tree finds the item by it (PathIDToMsrTreeItem).</summary>
+        public int PathId
+        {
+            get { return FPathId; }
+            set
+            {
+                if (FTree != null && FPathId >= 0 && FTree.PathIDToMsrTreeItem.get_MsrTreeItem(FPathId) == this) FTree.PathIDToMsrTreeItem.set_MsrTreeItem(FPathId, null);
+                FPathId = value;
+                if (FTree != null && value >= 0) FTree.PathIDToMsrTreeItem.set_MsrTreeItem(value, this);
+            }
+        }
         public bool Loaded;
         /// <summary>In a copied tree, the item of the source tree this one was copied from.</summary>
         public TMsrTreeItem RefItem;
@@ -56,10 +71,45 @@ namespace MsrsTree
             get { return Parent == null ? 0 : Parent.Items.IndexOf(this); }
         }
 
+        /// <summary>The measurement's type (as set, else MsrData[0]).</summary>
+        public string EventType
+        {
+            get { return FEventType ?? (MsrData.Count >= 1 ? MsrData.get_Strings(0) : ""); }
+            set { FEventType = value; }
+        }
+
         /// <summary>The measurement's name (MsrData[1]; [0] is its type).</summary>
         public string Name
         {
             get { return MsrData.Count >= 2 ? MsrData.get_Strings(1) : (MsrData.Count == 1 ? MsrData.get_Strings(0) : ""); }
+        }
+
+        public MsrInfo.IMsrData GetMsrData() { return MsrData2; }
+        public MsrInfo.IMsrInfo GetParentMsr() { return (Parent == null || Parent.Parent == null && FTree != null && Parent == FTree.Root) ? null : Parent; }
+        public int GetIndex() { return Index; }
+        public int GetMsrId() { return MsrID; }
+        public int GetCount() { return Items.Count; }
+        public MsrInfo.IMsrInfo GetChildMsr(int Index) { return Items[Index]; }
+        public object GetData() { return Data; }
+        public void SetData(object AData) { Data = AData; }
+
+        /// <summary>The measurement's property PropId (from its data; the name when the data gives no properties).</summary>
+        public object GetProp(int PropId)
+        {
+            MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
+            return P != null ? P.GetProp(PropId) : (object)Name;
+        }
+
+        public string GetPropFmt(int PropId)
+        {
+            MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
+            return P != null ? P.GetPropFmt(PropId) : Name;
+        }
+
+        /// <summary>The name shown for the item in a tree.</summary>
+        public string BuildName()
+        {
+            return Name;
         }
 
         public TMsrTreeItem AddChild()
@@ -119,9 +169,9 @@ namespace MsrsTree
         public void Free()
         {
             Clear();
-            if (FTree != null && PathId >= 0 && FTree.PathIDToMsrTreeItem.get_MsrTreeItem(PathId) == this)
+            if (FTree != null && FPathId >= 0 && FTree.PathIDToMsrTreeItem.get_MsrTreeItem(FPathId) == this)
             {
-                FTree.PathIDToMsrTreeItem.set_MsrTreeItem(PathId, null);
+                FTree.PathIDToMsrTreeItem.set_MsrTreeItem(FPathId, null);
             }
             MsrData.Free();
         }
@@ -146,6 +196,12 @@ namespace MsrsTree
         public void Clear()
         {
             FMap.Clear();
+        }
+
+        /// <summary>The number of items found by path ID (new items take this as their path ID).</summary>
+        public int Count
+        {
+            get { return FMap.Count; }
         }
     }
 
@@ -195,7 +251,6 @@ namespace MsrsTree
                 Item.MsrTypeCode = (TMsrTypeCode)R[2];
                 Item.MsrID = R[3];
                 Items[R[0]] = Item;
-                PathIDToMsrTreeItem.set_MsrTreeItem(R[0], Item);
             }
             foreach (int[] R in Rows)
             {
@@ -247,9 +302,11 @@ namespace MsrsTree
                     }
                     Vals.Add(S);
                 }
+                MsrInfo.TPCreateMsrData Creator = global::MsrsTree.Units.MsrsTree.GRegisteredCreateMsrData.Find(MsrTypeCode, Vals.Count > 0 ? Vals.get_Strings(0) : "");
                 foreach (TMsrTreeItem Item in L)
                 {
                     Item.MsrData.Assign(Vals);
+                    if (Creator != null) Item.MsrData2 = Creator();
                     Item.Loaded = true;
                 }
                 Vals.Free();
@@ -266,6 +323,13 @@ namespace MsrsTree
     public class TMsrInfosForMsrsTree : MsrInfo.IMsrInfos
     {
         public TMsrsTree MsrsTree;
+        private readonly System.Collections.Generic.List<MsrInfo.IMsrInfosNotify> FNotifyDests = new System.Collections.Generic.List<MsrInfo.IMsrInfosNotify>();
+
+        /// <summary>The top measurements (the root's children).</summary>
+        public int GetCount() { return MsrsTree == null ? 0 : MsrsTree.Root.Items.Count; }
+        public MsrInfo.IMsrInfo GetMsr(int Index) { return MsrsTree.Root.Items[Index]; }
+        public void AddNotifyDest(MsrInfo.IMsrInfosNotify Dest) { if (!FNotifyDests.Contains(Dest)) FNotifyDests.Add(Dest); }
+        public void DeleteNotifyDest(MsrInfo.IMsrInfosNotify Dest) { FNotifyDests.Remove(Dest); }
 
         public void Free()
         {

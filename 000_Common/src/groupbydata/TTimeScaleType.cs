@@ -9,10 +9,12 @@ namespace groupbydata
         Seconds = 2,
         Minutes = 3,
         Hours = 4,
+        /// <summary>Seconds shown as absolute time (a step in seconds like Seconds).</summary>
+        tsSecAbs = 5,
 
         tsUndefined = Undefined, tsValue = Undefined, ttNone = Undefined,
         tsMillisecond = Milliseconds, tsMs = Milliseconds, Mili_Second = Milliseconds, ttMilliSec = Milliseconds,
-        tsSeconds = Seconds, tsSecond = Seconds, tsSec = Seconds, tsSecAbs = Seconds, Second = Seconds, sysSeconds = Seconds, tmUserSeconds = Seconds, gtsSeconds = Seconds,
+        tsSeconds = Seconds, tsSecond = Seconds, tsSec = Seconds, Second = Seconds, sysSeconds = Seconds, tmUserSeconds = Seconds, gtsSeconds = Seconds,
         tsMinutes = Minutes, tsMinute = Minutes, tsMin = Minutes, Minute = Minutes, sysMinutes = Minutes, MinuteTime = Minutes,
         tsHours = Hours, tsHour = Hours, Hour = Hours, sysHours = Hours, HourTime = Hours, tsmTimeScale_HOUR = Hours
     }

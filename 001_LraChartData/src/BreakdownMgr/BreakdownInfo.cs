@@ -2,16 +2,16 @@ using Borland.Delphi;
 
 namespace BreakdownMgr
 {
-    using LRDataMgr;
-    using GraphMgrServices_TLB;
+    
+    
     using LraChart;
-    using Common;
-    using Constants;
-    using Const;
-    using ErrorMgr;
-    using Graph_TLB;
-    using LRITProfServices;
-    using ITServicesWrapperLib;
+    
+    
+    
+    
+    
+    
+    
     /// <summary>
     /// Per-series state of one breakdown. UndoBreakFromDims lists the dimensions needed to reverse
     /// the breakdown.

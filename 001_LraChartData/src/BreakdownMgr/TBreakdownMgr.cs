@@ -2,17 +2,17 @@ using System;
 using System.ComponentModel;
 using Borland.Vcl;
 using Analysis.ApiDL;
-using BreakdownMgrBase;
+
 using database;
-using DrillDownBase;
+
 using GeneralClasses;
 using Lra_Functions;
-using LraIniParams;
-using MethodNumberMap;
+
+
 using MsrsTree;
 using MsrsGroupsData;
 using MsrsGroupsDataModule;
-using ChartInfra;
+
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
@@ -29,7 +29,7 @@ using System.Drawing.Design;
 	{
 
 		[Borland.Delphi.TUnitName("BreakdownMgr")]
-		public class TBreakdownMgr : System.IDisposable
+		public partial class TBreakdownMgr : System.IDisposable
 		{
 			[Browsable(false)]
 			public database.TLra_DatabaseDataModule Database

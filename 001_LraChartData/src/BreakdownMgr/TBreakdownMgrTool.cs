@@ -6,7 +6,7 @@ using Borland.Vcl;
 namespace BreakdownMgr
 {
     [TUnitNameAttribute("BreakdownMgr")]
-    public class TBreakdownMgrTool : global::System.IDisposable
+    public partial class TBreakdownMgrTool : global::System.IDisposable
     {
         internal TBreakdownMgr FBreakdownMgr;
         internal TList FListTemplates;
@@ -206,7 +206,7 @@ namespace BreakdownMgr
                 FBDDirToDatas[I].ActionUndoAnyWhere = null;
                 // Callers treat an index below zero from this map as a breakdown that is not in
                 // the array.
-                FMsrBDIdToDataInd[MsrBD.ID] = I;
+                FMsrBDIdToDataInd.set_Inds(MsrBD.ID, I);
                 I++;
             }
         }
@@ -332,7 +332,7 @@ namespace BreakdownMgr
                 {
                     // The fallback is reached only through the index map, so a linked breakdown
                     // without UI items is never offered.
-                    ToInd = Self.FMsrBDIdToDataInd[MsrBD.OtherMsrBD.ID];
+                    ToInd = Self.FMsrBDIdToDataInd.get_Inds(MsrBD.OtherMsrBD.ID);
                     if (ToInd >= 0)
                     {
                         CollectBD(Self, ref MsrBDs, ref Context, Self.FBDDirToDatas[ToInd]);
@@ -392,7 +392,7 @@ namespace BreakdownMgr
             if (!Cond && MsrBD.OtherMsrBD != null)
             {
                 int OtherInd;
-                OtherInd = Self.FMsrBDIdToDataInd[MsrBD.OtherMsrBD.ID];
+                OtherInd = Self.FMsrBDIdToDataInd.get_Inds(MsrBD.OtherMsrBD.ID);
                 if (OtherInd >= 0)
                 {
                     CollectUndoBD(ref MsrBDsBack, Self, ref Context, Self.FBDDirToDatas[OtherInd]);

@@ -5,9 +5,9 @@ namespace DiagAlerts
 	using Borland.Delphi;
 	using Borland.Vcl;
 	using Borland.Delphi.Units;
-	using Analysis.ManagedConstLib;
-	using LtErrorsLib;
-	using Analysis.HelpConstants;
+	
+	
+	
 	using DiagAlertsExceptions;
 	
 	/// <summary>

@@ -269,7 +269,7 @@ namespace DiagAlerts
                             // Constants are stored with '.' as the decimal point and rewritten to
                             // the current DecimalSeparator. This keeps them consistent with the Y
                             // values, which FloatToStr formats using that same separator.
-                            string constValue = Borland.Vcl.Units.SysUtils.StringReplace(constElement.Value, ".", Borland.Vcl.Units.SysUtils.DecimalSeparator, ReplaceAllIgnoreCase);
+                            string constValue = Borland.Vcl.Units.SysUtils.StringReplace(constElement.Value, ".", Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString(), ReplaceAllIgnoreCase);
                             expression = Borland.Vcl.Units.SysUtils.StringReplace(expression, "[" + constElement.Id + "]", constValue, ReplaceAllIgnoreCase);
                         }
                     }

@@ -5,69 +5,69 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 using Borland.Vcl;
-using Logging;
 
 
-using MemUtils;
+
+
 using groupbydata;
-using graphresultinfo;
-using graphdatainfo;
-using graphutils;
-using graphdataprovider;
-using LRPMmd;
-using LRPropertyHandlers;
+
+
+
+
+
+
 using dimension;
 using graphmetadatainfo;
 using LRTypes;
-using SlaUtils;
-using SlaData;
-using SlaConstants;
-using LraPropertyInfo;
-using logging;
-using SlaDataInterfaces;
-using ConfigData;
-using LtErrors;
-using LRPMConfigHandlerBase;
-using LRPMmd_Constants;
-using LRPMRTimers;
-using LRPMmdStore;
-using AppProperties;
-using DataObjects;
-using AnalysisErrors;
-using AnalysisUtils;
-using NewGraphDataCollectorInf;
 
 
-using COMGraphClasses;
-using graphutilObj;
-using graphutilObj_TLB;
-using ALRRecordsInf;
-using ALRFilesInf;
-using LraAlertServerHandler;
-using ALRFiles;
-using LraAlertsInfo;
-using ALRRecords;
-using ALRDiscardInfo;
-using LRPMPasswordProvider_TLB;
-using trend;
-using patternsInfo;
-using SecureData;
-using TestQualityCheck;
-using statisticsFunctions;
-using groupbygraph;
-using tabledata_tlb;
-using LRPMUtilities;
-using InfMessages;
-using Interop.SLA10;
-using LRPMProject_TLB;
-using TestPatterns;
-using AlertsUI;
-using patterns;
-using MonitorsConfigFile;
-using messagesdata_tlb;
-using PythonDb;
-using Analysis.STL.DataProviders;
-using Analysis.Flow.ErrorHandler;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
 
 namespace DiagAlerts
 {

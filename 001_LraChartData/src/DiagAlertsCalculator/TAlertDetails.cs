@@ -8,7 +8,7 @@ using DiagAlerts;
 namespace DiagAlertsCalculator
 {
 [Borland.Delphi.TUnitNameAttribute("DiagAlertsCalculator")]
-public class TAlertDetails : System.IDisposable
+public partial class TAlertDetails : System.IDisposable
 {
 	internal string m_TimeInterval;
 	internal string m_UiContext;

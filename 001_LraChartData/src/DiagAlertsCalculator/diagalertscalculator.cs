@@ -8,43 +8,43 @@ using Borland.Vcl;
 
 
 using groupbydata;
-using lrprofiler;
-using graphutils;
-using graphdatainfo;
+
+
+
 using dimension;
 using graphmetadatainfo;
-using graphresultinfo;
-using loaddbutils;
+
+
 using LRTypes;
-using CommonTypes;
-using spreadsheet;
-using LraPropertyInfo;
-using spreadsheetInfo;
-using LraAlertsInfo;
-using LRPMdbUtils;
-using DataObjects;
-using LtErrors;
-using AnalysisErrors;
-using AnalysisUtils;
 
 
-using ChartVisual;
-using SecureData;
-using ADOUtils;
-using LRPMUrlUtils;
-using LRPMUtilities;
-using LRPMmd;
-using TimelineLegendInfo;
-using GraphThumbnailsInfo;
-using LRPropertyHandlers;
-using statisticsFunctions;
-using combinetestinfo;
-using graphFilterInfo;
-using trendInfo;
-using patternsInfo;
-using patterns;
-using SlaConstants;
-using logging;
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
 using DiagAlerts;
 
 // This file contains section of the previous TSAPAlertsCalculator class only (the calc methods things)

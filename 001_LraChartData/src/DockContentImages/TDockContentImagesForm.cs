@@ -15,7 +15,7 @@ namespace DockContentImages
     public class TDockContentImagesForm : Borland.Vcl.TForm
     {
         public Borland.Vcl.TImageList ImageList1;
-        internal WeifenLuo.WinFormsUI.DockPanel m_DockPanel;
+        internal WeifenLuo.WinFormsUI.Docking.DockPanel m_DockPanel;
         internal System.Windows.Forms.ImageList m_ImageList;
         internal System.Collections.Hashtable m_DCWToPersistString;
         internal System.Collections.Hashtable m_PersistStringToDCW;
@@ -46,7 +46,7 @@ namespace DockContentImages
 
         public void FormCreate(System.Object Sender)
         {
-            m_logger = PCLoggerFactory.TPCLoggerSingleton.GetInstance("Analysis");
+            m_logger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
             m_ImageList = VCLWinFormsWorkarounds.Units.VCLWinFormsWorkarounds.TImageListToImageList(ImageList1);
         }
 
@@ -84,7 +84,7 @@ namespace DockContentImages
         /// Replaces any previous instance. The form is created without an owner, so the caller must
         /// free it.
         /// </summary>
-        public static TDockContentImagesForm CreateInstance(WeifenLuo.WinFormsUI.DockPanel ADockPanel)
+        public static TDockContentImagesForm CreateInstance(WeifenLuo.WinFormsUI.Docking.DockPanel ADockPanel)
         {
             DockContentImages.Units.DockContentImages.m_DockContentImagesFormInstance = new TDockContentImagesForm(null);
             DockContentImages.Units.DockContentImages.m_DockContentImagesFormInstance.m_DockPanel = ADockPanel;
@@ -284,21 +284,21 @@ namespace DockContentImages
             return result;
         }
 
-        public WeifenLuo.WinFormsUI.IDockContent DeserializeDockContent(string PersistString)
+        public WeifenLuo.WinFormsUI.Docking.IDockContent DeserializeDockContent(string PersistString)
         {
             // An unknown persist string yields null, so the panel does not restore that content.
             DockContentWrapper.TDockContentWrapper DCWControl = m_PersistStringToDCW[PersistString] as DockContentWrapper.TDockContentWrapper;
 
-            WeifenLuo.WinFormsUI.IDockContent result = DCWControl;
+            WeifenLuo.WinFormsUI.Docking.IDockContent result = DCWControl;
             return result;
         }
 
         [System.ComponentModel.Browsable(false)]
-        public WeifenLuo.WinFormsUI.DockPanel DockPanel
+        public WeifenLuo.WinFormsUI.Docking.DockPanel DockPanel
         {
             get
             {
-                WeifenLuo.WinFormsUI.DockPanel result = m_DockPanel;
+                WeifenLuo.WinFormsUI.Docking.DockPanel result = m_DockPanel;
                 return result;
             }
         }

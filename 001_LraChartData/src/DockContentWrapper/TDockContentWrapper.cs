@@ -7,14 +7,14 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using DockContentImages;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using static MainUnitInf.Units.MainUnitInf;
 using static VCLWinFormsWorkarounds.Units.VCLWinFormsWorkarounds;
 
 namespace DockContentWrapper
 {
 	[TUnitName("DockContentWrapper")]
-	public class TDockContentWrapper : DockContent, IDisposable
+	public partial class TDockContentWrapper : DockContent, IDisposable
 	{
 		internal TForm m_WrappedControl;
 
@@ -100,7 +100,7 @@ namespace DockContentWrapper
 			m_WrappedControl = WrappedControl;
 			// Alignment is turned off because size is set explicitly from the pane's size changes.
 			m_WrappedControl.Align = TAlign.alNone;
-			DockableAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom;
+			DockAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom;
 			base.TabText = (WrappedControl.GetText());
 		}
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Borland.Vcl;
 using Borland.Delphi;
-using Interop.ErrorEng;
+
 using LraProgress;
 
 namespace ErrorsEngHelper
@@ -65,7 +65,7 @@ public class TErrorsEngHelper : IExposesProgress, global::System.IDisposable
       string ReasonUnvailable = null;
       // An empty or null path means the database can't be opened, and ReasonUnvailable then holds
       // the reason shown to the user.
-      string MdbPath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.TOpenMode._omReadUnicode, ref ReasonUnvailable);
+      string MdbPath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.jc.Instance, ref ReasonUnvailable);
       
       if (string.IsNullOrEmpty(MdbPath)) {
         throw new System.Exception("The error database is unavailable. The specified reason is:"+Environment.NewLine+ReasonUnvailable);
@@ -194,20 +194,25 @@ public class TErrorsEngHelper : IExposesProgress, global::System.IDisposable
   /// <summary>
   /// Delegate adding methods to the event source
   /// </summary>
-  [System.Runtime.CompilerServices.SpecialName]
-  public void add_ProgressUpdated(global::LraProgress.ProgressUpdatedEventHandler Value)
+  public event global::LraProgress.ProgressUpdatedEventHandler ProgressUpdated
   {
+  add
+  {
+    global::LraProgress.ProgressUpdatedEventHandler Value = value;
     // Delegate.Combine treats a null current value as empty, so the first subscriber just becomes
     // the handler.
     m_ProgressUpdated = (global::LraProgress.ProgressUpdatedEventHandler)Delegate.Combine((m_ProgressUpdated as Delegate), (Value as Delegate));
   }
-  /// <summary>
-  /// Delegate removing methods from the event source
-  /// </summary>
-  [System.Runtime.CompilerServices.SpecialName]
-  public void remove_ProgressUpdated(global::LraProgress.ProgressUpdatedEventHandler Value)
+  // Delegate removing methods from the event source
+  remove
   {
-    m_ProgressUpdated = (global::LraProgress.ProgressUpdatedEventHandler)Delegate.Remove((m_ProgressUpdated as Delegate), (Value as Delegate));
+    m_ProgressUpdated = (global::LraProgress.ProgressUpdatedEventHandler)Delegate.Remove((m_ProgressUpdated as Delegate), (value as Delegate));
+  }
+  }
+
+  public void Free()
+  {
+    Dispose();
   }
 }
 }

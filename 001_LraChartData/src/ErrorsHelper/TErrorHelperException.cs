@@ -21,3 +21,28 @@ namespace ErrorsHelper {
         }
     }
 }
+
+namespace ErrorsHelper
+{
+    public partial class TErrorsHelper
+    {
+        [System.CLSCompliant(false)]
+        public class jc : Borland.Delphi.TClass
+        {
+            public static readonly jc Instance = new jc();
+            public jc() { FInstanceTypeHandle = typeof(TErrorsHelper).TypeHandle; }
+        }
+    }
+}
+
+namespace ErrorsHelper.Units
+{
+    public sealed partial class ErrorsHelper
+    {
+        /// <summary>The unit's resource string of Key (lookups give back the key).</summary>
+        public static string GetString(string Key)
+        {
+            return Borland.Delphi.Units.System.LoadResString(typeof(ErrorsHelper), Key);
+        }
+    }
+}

@@ -2,7 +2,7 @@ using PCLoggerFactory;
 using RCW_PCLogger;
 using Lra_Functions;
 using LRTypes;
-using ParserTypes;
+
 using System;
 using System.IO;
 namespace ErrorsHelper
@@ -26,7 +26,7 @@ namespace ErrorsHelper
 			Exception vPreservException;
 			bool retval = false;
 			/* first log */
-			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
+			vLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsFilenameExistsAndValidOutputMdbPath was entered. OutputMdbPath = "
 				+ OutputMdbPath, "", -1);
 			try
@@ -85,7 +85,7 @@ namespace ErrorsHelper
 			PCLoggerFactory.TPCLoggerSingleton vLogger;
 			Exception vPreservException;
 			bool retval = false;
-			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
+			vLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.IsDBVersionCorrect was entered. OutputMdbPath = " + OutputMdbPath, "", -1);
 			LRTypes.DBConfigRec vTmpOutputDBrec = new LRTypes.DBConfigRec();
 			vTmpOutputDBrec.DBType = 1;
@@ -130,7 +130,7 @@ namespace ErrorsHelper
 		public static string GetErrorMdbFilePath(TErrorsHelper.jc Self, ref string ErrorMessage)
 		{
 			PCLoggerFactory.TPCLoggerSingleton vLogger;
-			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
+			vLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			string retval = "";
 			vLogger.Log(LogLevel.LogDebug, "TErrorsHelper.GetErrorMdbFilePath was entered.", "", -1);
 			//if we don't have any open results loaded, we can't know the working directory, we can't know which bins are loaded, etc, so just cancel the operation:
@@ -262,7 +262,7 @@ namespace ErrorsHelper
 		{
 			string ErrorMessage = "";
 			PCLoggerFactory.TPCLoggerSingleton vLogger;
-			vLogger = TPCLoggerSingleton.GetInstance("Analysis");
+			vLogger = TPCLoggerSingleton.GetInstance(TPCLoggerSingleton.MetaClass.Instance, "Analysis");
 			bool retval = false;
 			vLogger.Log(LogLevel.LogDebug, String.Format("TErrorsHelper.CopyErrorFileIfNeeded was entered. ToLoc = {0}, MBSizeThreshold = {1:d}", ToLoc, MBSizeThreshold), "", -1);
 			try

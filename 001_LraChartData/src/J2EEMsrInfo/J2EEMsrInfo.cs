@@ -5,9 +5,9 @@ using Borland.Delphi;
 namespace J2EEMsrInfo
 {
     using MsrInfo;
-    using GeneralConstants_TLB;
-    using Variants;
-    using GeneralConstants;
+    
+    
+    
 
     /// <summary>
     /// Tells which J2EE call layer a measurement value belongs to. NONE is the zero value for
@@ -25,6 +25,8 @@ namespace J2EEMsrInfo
         JDBC_METHOD = 6,
         JNDI_METHOD = 7,
         CUSTOM_LAYER_METHOD = 8,
+        j2emSrMethodTotExcl = SERVER_REQUEST,
+        j2emVal1 = SERVLET_METHOD,
     }
 
     /// <summary>

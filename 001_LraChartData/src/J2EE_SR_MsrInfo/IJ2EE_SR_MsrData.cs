@@ -6,7 +6,7 @@ namespace J2EE_SR_MsrInfo
 {
     using MsrInfo;
     using J2EEMsrInfo;
-    using Variants;
+    
 
     /// <summary>
     /// The same members as IJ2EEMsrData, with a fixed COM GUID so it can be resolved through COM.

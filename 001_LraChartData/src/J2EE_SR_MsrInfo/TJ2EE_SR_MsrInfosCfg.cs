@@ -805,7 +805,7 @@ namespace J2EE_SR_MsrInfo
                     J2EE_SR_Data.FPackageName = J2EE_Data.PackageName;
                     J2EE_SR_Data.FAppClassName = J2EE_Data.AppClassName;
                     J2EE_SR_Data.FAppMethodName = J2EE_Data.AppMethodName;
-                    J2EE_SR_Data.FArguments = J2EE_Data.ArgumentsID;
+                    J2EE_SR_Data.FArgumentsID = J2EE_Data.ArgumentsID;
                     J2EE_SR_Data.FVal = J2EE_Data.Val;
                     // MsrData2 is cleared before the new object is assigned.
                     inMsrTreeItem.MsrData2 = null;

@@ -4,21 +4,19 @@ namespace LRView
 	using System.ComponentModel;
 	using Borland.Delphi;
 	using Borland.Vcl;
-	using Analysis.GeneralUI;
 	using Borland.Delphi.Units;
 	using JPEGWorkarounds;
 	using Chart;
 	using LraBaseForm;
 	using PCLoggerFactory;
 	using LRTypes;
-	using Analysis.HelpConstants;
 	using Analysis.Services;
 	
 	/// <summary>
 	/// Tab view bound to a chart document. Subclasses implement GetData, which runs again each time
 	/// the document is set, cleared or refreshed.
 	/// </summary>
-	public abstract class TLra_ChartView : TLra_TabView
+	public abstract partial class TLra_ChartView : TLra_TabView
 	{
 		protected internal abstract void GetData();
 		
@@ -254,10 +252,11 @@ namespace LRView
 	/// Base tab view. Every query defaults to empty, null or false, so subclasses override only
 	/// what they support.
 	/// </summary>
-	public class TLra_TabView : TAForm
+	public partial class TLra_TabView : TAForm
 	{
 		
 		internal bool fLoadingSessionIsInProgress;
+		protected internal LraChart.TLra_Document m_Document;
 		protected internal TPCLoggerSingleton GetLogger()
 		{
 			TPCLoggerSingleton result = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
@@ -453,6 +452,12 @@ namespace LRView
 		
 		public TLra_TabView(Component AOwner) : 
 				base(AOwner)
+		{
+		}
+		
+		[TIdentifier("CreateNew")]
+		public TLra_TabView(Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 a) : 
+				base(AOwner, Dummy, a)
 		{
 		}
 	}

@@ -8,6 +8,14 @@ public partial class TRg_ItemRec
   public string Title;
   public string Template;
   public TLra_TabView TabView;
+
+  /// <summary>The class reference of TRg_ItemRec (name as written).</summary>
+  [System.CLSCompliant(false)]
+  public class iu : Borland.Delphi.TClass
+  {
+    public static readonly iu Instance = new iu();
+    public iu() : base(typeof(TRg_ItemRec)) { }
+  }
   /// <summary>
   /// Goes through the Delphi object helper, so the usual Delphi free semantics apply.
   /// </summary>

@@ -2,13 +2,7 @@ using Borland.Delphi;
 
 namespace Legend
 {
-    using LegendNotInTree;
-    using LTPathServices;
     using Borland.Vcl;
-    using Common;
-    using Windows;
-    using LrCriExprFrm;
-    using ExprBuilderServices;
 
     //------------------------------------------------------------------------------
     //------------------------------------------------------------------------------

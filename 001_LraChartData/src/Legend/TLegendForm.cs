@@ -34,7 +34,6 @@ namespace Legend
     using cxStyles;
     using cxTextEdit;
     using FrameMsrNameProps;
-    using Interop.gEditComp100;
     using LraBreakdownForm;
     using LraChart;
     using LraChartData;
@@ -54,27 +53,12 @@ namespace Legend
     using LegendColorsMgr;
     using MainUnitInf.Units;
     using LegendMatrix;
-    using LegendMatrixH.Units;
-    using LegendMatrixRCaesium;
-    using LegendMatrixV;
-    using QGridMemoryDataSourceLegend.Units;
     using UIInfoMsr.Units;
-    using TChartedMatrix.Units;
-    using ConfigConstants.Units;
-    using LcCaesium;
     using LRTypes;
     using Lra_Functions.Units;
-    using LraChart.LraCommon.Units;
     using LraChart.Units;
     using LraChartData.Units;
     using LraChartForm.Units;
-    using LraConstants.LraCommon.Units;
-    using LraConstants.LraConstantsData.Units;
-    using LraConstants.LraConstantsDLL.Units;
-    using LraCore.Units;
-    using LraMeasuementsUtils.Units;
-    using LraMeasuementsUtilsCommon.Units;
-    using LraMeasurements.Units;
     using LraSeries.Units;
     using Workarounds.Units;
 

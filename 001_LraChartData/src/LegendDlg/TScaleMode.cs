@@ -3,24 +3,8 @@ using Borland.Delphi;
 namespace LegendDlg
 {
     using Borland.Vcl;
-    using LegendDlgLegend;
-    using Classes;
-    using TreeViewEx;
     using TreeListWrapperLib;
-    using General;
-    using Windows;
-    using ResourceStrings;
-    using LegendCaption;
     using UIInfoMsr;
-    using FormStyleMsr;
-    using VCLWrapperTypes;
-    using LegendImgs;
-    using SortData;
-    using VirtualTrees;
-    using Consysts;
-    using SimplifiedMsrData_TLB;
-    using LegendNotInTree;
-    using Logger;
 
     /// <summary>
     /// MANUAL_SCALE_MODE keeps the user's scale. The other modes compute the scale themselves, and

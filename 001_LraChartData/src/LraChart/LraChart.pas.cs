@@ -112,13 +112,13 @@ namespace LraChart
 			string GridFileName = null;
 			if (!SysUtils.FileExists(DefFileName))
 			{
-				throw new LraConstants.EIniFileException("Missing graph definition file " + DefFileName);
+				throw new global::LraConstants.EIniFileException("Missing graph definition file " + DefFileName);
 			}
 		
 			m_AddInfo.OData = null;
 		
 			// The template name is the file name without its path and extension.
-			m_TemplateName = Workarounds.Units.Workarounds.AnsiStrRScan(DefFileName, '\\');
+			m_TemplateName = global::Workarounds.Units.Workarounds.AnsiStrRScan(DefFileName, '\\');
 			// When the scan finds no backslash, the name starts empty; otherwise Substring(1)
 			// drops the leading backslash the scan returns.
 			if (string.IsNullOrEmpty(m_TemplateName))
@@ -129,7 +129,7 @@ namespace LraChart
 			{
 				m_TemplateName = m_TemplateName.Substring(1);
 			}
-			string GraphExtension = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			string GraphExtension = Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
 			// Only the extension's length is removed; the code doesn't check that the name really
 			// ends with it. For example, a 10-character name and a 4-character extension leave the
 			// first 6 characters. global::System.Math.Max keeps a name shorter than the extension from giving a
@@ -143,17 +143,17 @@ namespace LraChart
 			{
 				if (IniFile.SectionExists("BasicInfo") == false)
 				{
-					throw new LraConstants.EIniFileException("Incorrect format for graph definition file " + DefFileName);
+					throw new global::LraConstants.EIniFileException("Incorrect format for graph definition file " + DefFileName);
 				}
 				// A TemplateName key in the file overrides the name taken from the file name.
 				m_TemplateName = IniFile.ReadString("BasicInfo", "TemplateName", m_TemplateName);
-				sValue = IniFile.ReadString("BasicInfo", "ChartType", LraConstants.Units.LraConstants.ChartTypeStrings[0]);
+				sValue = IniFile.ReadString("BasicInfo", "ChartType", global::LraConstants.Units.LraConstants.ChartTypeStrings[0]);
 				Done = false;
 				// The loop stops before ctNone, so ctNone can never be matched. A ChartType string
 				// not found in ChartTypeStrings leaves Done false and throws.
 				for (i = default(LRTypes.TLra_ChartType); i < LRTypes.TLra_ChartType.ctNone; i++)
 				{
-					if (sValue == LraConstants.Units.LraConstants.ChartTypeStrings[(int)i])
+					if (sValue == global::LraConstants.Units.LraConstants.ChartTypeStrings[(int)i])
 					{
 						m_ChartType = i;
 						Done = true;
@@ -162,7 +162,7 @@ namespace LraChart
 				}
 				if (Done == false)
 				{
-					throw new LraConstants.EIniFileException("Chart Type not set for " + DefFileName);
+					throw new global::LraConstants.EIniFileException("Chart Type not set for " + DefFileName);
 				}
 				m_Title = IniFile.ReadString("BasicInfo", "Title", "");
 				m_Description = IniFile.ReadString("BasicInfo", "Description", "");
@@ -202,7 +202,7 @@ namespace LraChart
 				sValue = IniFile.ReadString("Graph Definitions", "MainFactTableName", "");
 				// A monitor needs MONITOR_METER as the fact table, and an event type other than
 				// the three listed.
-				if ((Lra_Functions.Units.Lra_Functions.StrEqualUC(sValue, "MONITOR_METER")) && (m_EventType != "comp_interface") && (m_EventType != "ejb_class") && (m_EventType != "dotnet_class"))
+				if ((global::Lra_Functions.Units.Lra_Functions.StrEqualUC(sValue, "MONITOR_METER")) && (m_EventType != "comp_interface") && (m_EventType != "ejb_class") && (m_EventType != "dotnet_class"))
 				{
 					IsAMonitor = true;
 				}
@@ -255,7 +255,7 @@ namespace LraChart
 			IniFile.WriteBool("Graph Definitions", "IntLegendVisible", bInternalLegendVisible);
 			IniFile.WriteInteger("Graph Definitions", "Chart3dPercent", Chart3dPercent);
 			IniFile.WriteString("BasicInfo", "TemplateName", m_TemplateName);
-			IniFile.WriteString("BasicInfo", "ChartType", LraConstants.Units.LraConstants.ChartTypeStrings[(int)(m_ChartType)]);
+			IniFile.WriteString("BasicInfo", "ChartType", global::LraConstants.Units.LraConstants.ChartTypeStrings[(int)(m_ChartType)]);
 			IniFile.WriteString("BasicInfo", "Title", m_Title);
 			IniFile.WriteString("BasicInfo", "Description", m_Description);
 			IniFile.WriteInteger("BasicInfo", "HelpContext", m_HelpContext);
@@ -299,7 +299,7 @@ namespace LraChart
 			m_Description = Desc;
 		}
 		
-		public string GetTemplateName()
+		public override string GetTemplateName()
 		{
 			string __Result = null;
 			__Result = m_TemplateName;
@@ -311,7 +311,7 @@ namespace LraChart
 		}
 
 		[Browsable(false)]
-		public string EventType
+		public override string EventType
 		{
 			get { return m_EventType; }
 			set { m_EventType = value; }
@@ -379,7 +379,7 @@ namespace LraChart
 	
 	[Serializable()]
 	[TUnitName("LraChart")]
-	public partial class TLra_Document : System.MarshalByRefObject, ILra_Document, System.IDisposable, TPersistent
+	public partial class TLra_Document : System.MarshalByRefObject, ILra_Document, System.IDisposable, Borland.Vcl.IPersistentVirtuals
 	{
 		
 		#region Methods
@@ -392,19 +392,10 @@ namespace LraChart
 			__Result = m_bSaved;
 			return __Result;
 		}
-		bool ILra_Document.GetSaved()
-		{
-			bool tempRetVal = this.GetSaved();
-			return tempRetVal;
-		}
 		
 		protected internal void SetSaved([In()] bool Value)
 		{
 			m_bSaved = Value;
-		}
-		void ILra_Document.SetSaved(bool Value)
-		{
-			this.SetSaved(Value);
 		}
 		
 		/// <summary>
@@ -568,7 +559,7 @@ namespace LraChart
 		{
 			TPersistentHelper.AssignTo(this, Dest);
 		}
-		void TPersistent.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -577,7 +568,7 @@ namespace LraChart
 		{
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
-		void TPersistent.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -588,7 +579,7 @@ namespace LraChart
 			__Result = TPersistentHelper.GetOwner(this);
 			return __Result;
 		}
-		System.MarshalByRefObject TPersistent.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			MarshalByRefObject tempRetVal = this.GetOwner();
 			return tempRetVal;
@@ -621,7 +612,7 @@ namespace LraChart
 	}
 	
 	[TUnitName("LraChart")]
-	public class TLra_ChartPenTemplate : System.MarshalByRefObject, TPersistent
+	public partial class TLra_ChartPenTemplate : System.MarshalByRefObject, Borland.Vcl.IPersistentVirtuals
 	{
 		
 		#region Fields
@@ -648,7 +639,7 @@ namespace LraChart
 				apen.Color = Color;
 			}
 		}
-		void TPersistent.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -790,7 +781,7 @@ namespace LraChart
 		{
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
-		void TPersistent.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentVirtuals.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -801,7 +792,7 @@ namespace LraChart
 			__Result = TPersistentHelper.GetOwner(this);
 			return __Result;
 		}
-		System.MarshalByRefObject TPersistent.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentVirtuals.GetOwner()
 		{
 			MarshalByRefObject tempRetVal = this.GetOwner();
 			return tempRetVal;

@@ -27,7 +27,7 @@ namespace LraChart
 	/// saves to and loads from an ini-style settings file.
 	/// </summary>
 	[TUnitNameAttribute("LraChart")]
-	public class TLra_Chart : TLra_ChartTemplate
+	public partial class TLra_Chart : TLra_ChartTemplate
 	{
 		static TLra_Chart()
 		{
@@ -40,12 +40,13 @@ namespace LraChart
 			public TLra_ChartClass()
 			{
 				FInstanceTypeHandle = typeof(TLra_Chart).TypeHandle;
-				FClassParent = br.pu;
+				FClassParent = br.Instance;
 			}
 
+			public static new readonly TLra_ChartClass Instance;
 			static TLra_ChartClass()
 			{
-				ps = new TLra_Chart.TLra_ChartClass();
+				Instance = new TLra_Chart.TLra_ChartClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TLra_Chart).TypeHandle);
 			}
 
@@ -150,7 +151,7 @@ namespace LraChart
 			m_bSaved = false;
 			// Execution notes are loaded only for the VuserStateGraph template, and only when the
 			// file derived from the workspace path exists.
-			if (CompareStr(m_TemplateName, "VuserStateGraph") == 0)
+			if (Borland.Delphi.Units.System.CompareStr(m_TemplateName, "VuserStateGraph") == 0)
 			{
 				string FileName;
 				string WSPath = ChartData.GetResultObj().ResultWSPath;
@@ -428,8 +429,7 @@ namespace LraChart
 				}
 				// The new chart data is built from the runtime class of the source's data, so a
 				// subclass of TLra_ChartData is kept rather than reduced to its base type.
-				TLra_ChartData.ac DataClass = Classes.FindClass(TLra_ChartData.ClassName(__nef0726f7190bd53527b35cfc(Src.m_ChartData) as TLra_ChartData.ac)) as TLra_ChartData.ac;
-				m_ChartData = DataClass.Create(Src.m_ChartData) as TLra_ChartData;
+				m_ChartData = System.Activator.CreateInstance(Src.m_ChartData.GetType(), new object[] { Src.m_ChartData }) as TLra_ChartData;
 				// Legend columns are deep-copied, so the two charts never share TLegendColumn
 				// objects.
 				AssignLegendColumns(Src.LegendColumns, ref m_LegendColumns);
@@ -495,7 +495,7 @@ namespace LraChart
 			{
 				// A non-empty old table name means the underlying data changed, so the chart is
 				// marked unsaved before refreshing.
-				if (CompareStr(m_ChartData.OldGraphTableName, "") != 0)
+				if (Borland.Delphi.Units.System.CompareStr(m_ChartData.OldGraphTableName, "") != 0)
 				{
 					m_bSaved = false;
 				}
@@ -782,7 +782,7 @@ namespace LraChart
 			DispTypeStr = IniFile.ReadString(LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_DISPLAY_SECTION"), LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:INI_CHART_SUB_GRAPHS_DISPLAY_TYPES"), "");
 			// The sub-graph types are stored as one comma-separated list, for example "A,B,C"
 			// becomes three entries. When the key is empty, DisplayTypesArray is left unchanged.
-			if (CompareStr(DispTypeStr, "") != 0)
+			if (Borland.Delphi.Units.System.CompareStr(DispTypeStr, "") != 0)
 			{
 				TStringList SL;
 				SL = new TStringList();

@@ -289,3 +289,62 @@ namespace LraChartData
         }
     }
 }
+
+namespace LraChartData
+{
+    public partial class TLra_ColumnsInfo
+    {
+        public void Free()
+        {
+            Dispose();
+        }
+    }
+
+    public partial class TLra_CorrelateData
+    {
+        [System.CLSCompliant(false)]
+        public class MetaTLra_CorrelateData : TLra_MultiChartData.bb
+        {
+            public static new readonly MetaTLra_CorrelateData Instance = new MetaTLra_CorrelateData();
+            public MetaTLra_CorrelateData()
+            {
+                FInstanceTypeHandle = typeof(TLra_CorrelateData).TypeHandle;
+                FClassParent = TLra_MultiChartData.bb.Instance;
+            }
+            public override object Create() { return new TLra_CorrelateData(); }
+            public override object Create(LraResult.TLra_Result Result, string DefFileName, bool AApplyGlobalFilter) { return new TLra_CorrelateData(Result, DefFileName, AApplyGlobalFilter); }
+            public override object Create(TLra_ChartData SourceChartData) { return new TLra_CorrelateData(SourceChartData); }
+            public override object Create(TLra_ChartData[] ChartArray) { return new TLra_CorrelateData(ChartArray); }
+        }
+    }
+}
+
+namespace BreakdownMgr
+{
+    public partial class TBreakdownMgrTool
+    {
+        public void Free()
+        {
+            Dispose();
+        }
+    }
+}
+
+namespace LraChartFactory
+{
+    public partial class TLra_ChartFactory
+    {
+        protected internal bool Disposed_;
+    }
+}
+
+namespace LraChartViewFactory
+{
+    public partial class TLra_ChartViewFactory
+    {
+        protected internal LraChartFactory.TLra_ChartFactory m_ChartFactory;
+        protected internal PCLoggerFactory.TPCLoggerSingleton m_pLogger;
+        protected internal bool m_ForceChartFilterDialog;
+        protected internal bool Disposed_;
+    }
+}

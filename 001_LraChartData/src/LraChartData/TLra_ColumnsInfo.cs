@@ -7,7 +7,7 @@ using analysis_server_driver;
 namespace LraChartData
 {
     [TUnitNameAttribute("LraChartData")]
-    public class TLra_ColumnsInfo : System.IDisposable
+    public partial class TLra_ColumnsInfo : System.IDisposable
     {
         internal TMyMemIniFile DefFile;
         internal int Index;

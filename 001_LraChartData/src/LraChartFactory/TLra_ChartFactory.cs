@@ -25,7 +25,7 @@ namespace LraChartFactory
 			int I;
 			int count;
 			LraChartData.TLra_ChartData[ ] claChartDataObjects;
-			LraChartData.TLra_ChartData.ac clss;
+			LraChartData.TLra_ChartData.MetaTLra_ChartData clss;
 			// This will create a new chart Data of the requested class
 			// This new object is new for all the results
 			// If a template form is submitted then it is loaded as well
@@ -43,7 +43,7 @@ namespace LraChartFactory
 
 			// The name is resolved through the registered class list, so a class that was never
 			// registered gives null here and the first loop pass fails.
-			clss = Borland.Vcl.Units.Classes.FindClass(ClassName) as LraChartData.TLra_ChartData.ac;
+			clss = Borland.Delphi.TClass.Of(Borland.Vcl.Units.Classes.FindClass(ClassName)) as LraChartData.TLra_ChartData.MetaTLra_ChartData;
 
 			for (I = 0; I <= count - 1; I++)
 			{

@@ -4,34 +4,14 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using TeeProcs;
-using Graph_Messages;
-using Graph_Types;
-using Graph_Functions;
 using MainUnitInf;
 using Lra_Colors;
 using Lra_MsrsGroup;
 using Lra_Functions;
-using Lra_FormState;
-using Lra_Languages;
-using Lra_LegalUtils;
 using LraConstants;
-using LraDM;
-using DataUtilsInf;
-using AnalysisUtils;
-using LraUtils;
-using AnalysisUtilsInf;
 using LraChartData;
-using LraChartCollectors;
-using ChartPage;
-using Lra_Cursor;
-using Lra_CursorInf;
-using Lra_CorrTbls;
-using LraScale;
-using LraWebInf;
 using UIGeneralClasses;
 using UIInfoMsr;
-using UIInfoMsrInf;
-using AnalyzerSettingsInf;
 
 namespace LraChartForm
 {

@@ -18,17 +18,14 @@ using TeeProcs;
 using TeeProcs.Units;
 using TeeTools;
 using static Lra_ComFunctions.Units.Lra_ComFunctions;
-using LraChartInterfaces;
 using Lra_Functions.Units;
 using static Lra_Functions.Units.Lra_Functions;
 using JPEGWorkarounds;
 using static LraGTFunctions.Units.LraGTFunctions;
-using LraGTs;
 using Lra_MsrsGroup;
 using UIGeneralClasses.Units;
 using static UIGeneralClasses.Units.UIGeneralClasses;
 using GeneralClasses;
-using LTEvent;
 using System.Runtime.CompilerServices;
 using BreakdownMgr;
 

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi;
-using ListViewEx;
 
 using System.Drawing;
 using Analysis.Caesium;

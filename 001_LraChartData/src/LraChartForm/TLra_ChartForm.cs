@@ -1,40 +1,17 @@
 namespace LraChartForm {
 	using BreakdownMgr;
 	using Chart;
-	using ChartForm;
-	using CorrSettings;
-	using ErrorCategorization;
-	using FindingSpecFrame;
-	using Functions;
 	using GeneralClasses;
-	using Grids;
-	using Gsindex;
-	using LineID;
-	using LineLib;
-	using Logger;
 	using LraBaseForm;
-	using LraChartSeriesLoader;
 	using LraConstants;
-	using LraDBActions;
-	using LRDefs;
 	using MainUnitInf;
-	using MnuIniObjs;
 	using MsrInfo;
 	using MsrsGroups;
 	using MsrsTreeForm;
-	using MultipleSelectableSeries;
-	using ResDlg;
-	using SmartFltrs;
 	using System;
-	using Systemutils;
 	using System.Windows.Forms;
 	using TeeTools;
 	using ValuesData;
-	using ZoomControl;
-	using ChartToolEventsUnit;
-	using LineNotesListEditorForm;
-	using LineDblm;	
-	using CallGraph;
 	using SessionMgr;
 
 	public abstract partial class TLra_ChartForm : LRView.TLra_TabChartView

@@ -251,9 +251,9 @@ namespace LraChartViewFactory
                     if (ChartType == LRTypes.TLra_ChartType.TC_OVERLAY || ChartType == LRTypes.TLra_ChartType.TC_OVERLAY_EX) {
                         Result = new LraOverlayForm.TLra_OverlayChartForm((Component)Borland.Vcl.Units.Forms.Application.MainForm);
                     } else if (ChartType == LRTypes.TLra_ChartType.TC_BREAKDOWNPLOT) {
-                        Result = new LraBreakdownForm.TLra_BreakdownForm((Component)Borland.Vcl.Units.Forms.Application.MainForm);
+                        Result = new LraBreakdownForm.TLra_BreakdownForm((Borland.Vcl.TComponent)Borland.Vcl.Units.Forms.Application.MainForm);
                     } else if (ChartType == LRTypes.TLra_ChartType.TC_DYNAMICPLOT) {
-                        Result = new LraDynamicForm.TLra_DynamicForm((Component)Borland.Vcl.Units.Forms.Application.MainForm);
+                        Result = new LraDynamicForm.TLra_DynamicForm((Borland.Vcl.TComponent)Borland.Vcl.Units.Forms.Application.MainForm);
                     } else if (ChartType == LRTypes.TLra_ChartType.TC_MULTIDISP) {
                         Result = new LraMultiDispFrm.TLra_MultiDispForm((Component)Borland.Vcl.Units.Forms.Application.MainForm);
                     } else {
@@ -434,8 +434,10 @@ namespace LraChartViewFactory
             /// Creates the single metaclass instance and then runs the outer class's static
             /// constructor, so that unit setup is done before class references are used.
             /// </summary>
+            public static new readonly MetaClass Instance;
+
             static MetaClass() {
-                px = new TLra_ChartViewFactory.MetaClass();
+                Instance = new TLra_ChartViewFactory.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TLra_ChartViewFactory).TypeHandle);
             }
         }

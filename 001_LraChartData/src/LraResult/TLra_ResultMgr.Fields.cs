@@ -1,6 +1,6 @@
 namespace LraResult
 {
-    public delegate void TLra_ResultMgr_ConnectionStateChangedEvent(System.Object Sender, System.Data.Common.DbConnection aConnection);
+    public delegate void TLra_ResultMgr_ConnectionStateChangedEvent(TLra_ResultMgr Sender, System.Data.Common.DbConnection aConnection);
 
     // The fields of TLra_ResultMgr (the class's other file reads and writes them).
     public partial class TLra_ResultMgr

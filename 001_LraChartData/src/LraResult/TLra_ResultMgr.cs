@@ -89,7 +89,7 @@ namespace LraResult
 			}
 			else
 			{
-				SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager.ReadConfigFiles((int)TAlertConfigFiles.AR_RULES, m_AlertsPath);
+				SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager.ReadConfigFiles((int)DiagAlerts.TAlertConfigFiles.AR_RULES, m_AlertsPath);
 			}
 		}
 
@@ -2640,84 +2640,34 @@ namespace LraResult
 		/// </summary>
 		internal void InternalConnectionOpen(database.TLra_AdoNet_DatabaseDataModule Sender, System.Data.Common.DbConnection aConnection)
 		{
-			if ((get_OnConnectionOpened() as System.MulticastDelegate) != null)
+			if ((OnConnectionOpened as System.MulticastDelegate) != null)
 			{
-				get_OnConnectionOpened()(this, aConnection);
+				OnConnectionOpened(this, aConnection);
 			}
 		}
 
 		internal void InternalConnectionClose(database.TLra_AdoNet_DatabaseDataModule Sender, System.Data.Common.DbConnection aConnection)
 		{
-			if ((get_OnConnectionClosed() as System.MulticastDelegate) != null)
+			if ((OnConnectionClosed as System.MulticastDelegate) != null)
 			{
-				get_OnConnectionClosed()(this, aConnection);
+				OnConnectionClosed(this, aConnection);
 			}
-		}
-
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public TLra_ResultMgr_ConnectionStateChangedEvent get_OnConnectionOpened()
-		{
-			TLra_ResultMgr_ConnectionStateChangedEvent Result = FOnConnectionOpened;
-			return Result;
-		}
-
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnConnectionOpened(TLra_ResultMgr_ConnectionStateChangedEvent Value)
-		{
-			FOnConnectionOpened = Value;
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public event TLra_ResultMgr_ConnectionStateChangedEvent OnConnectionOpened
+		public TLra_ResultMgr_ConnectionStateChangedEvent OnConnectionOpened
 		{
-			// Single-handler event: add replaces any existing handler.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add
-			{
-				set_OnConnectionOpened(value);
-			}
-			// Remove clears the handler only when the same delegate is given.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove
-			{
-				if (get_OnConnectionOpened() == value)
-				{
-					set_OnConnectionOpened(null);
-				}
-			}
-		}
-
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public TLra_ResultMgr_ConnectionStateChangedEvent get_OnConnectionClosed()
-		{
-			TLra_ResultMgr_ConnectionStateChangedEvent Result = FOnConnectionClosed;
-			return Result;
-		}
-
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnConnectionClosed(TLra_ResultMgr_ConnectionStateChangedEvent Value)
-		{
-			FOnConnectionClosed = Value;
+			// Single-handler property (a Delphi method property): setting it replaces the handler.
+			get { return FOnConnectionOpened; }
+			set { FOnConnectionOpened = value; }
 		}
 
 		[System.ComponentModel.Browsable(false)]
-		public event TLra_ResultMgr_ConnectionStateChangedEvent OnConnectionClosed
+		public TLra_ResultMgr_ConnectionStateChangedEvent OnConnectionClosed
 		{
-			// Single-handler event: add replaces any existing handler.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add
-			{
-				set_OnConnectionClosed(value);
-			}
-			// Remove clears the handler only when the same delegate is given.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove
-			{
-				if (get_OnConnectionClosed() == value)
-				{
-					set_OnConnectionClosed(null);
-				}
-			}
+			// Single-handler property (a Delphi method property): setting it replaces the handler.
+			get { return FOnConnectionClosed; }
+			set { FOnConnectionClosed = value; }
 		}
 		protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
 		{

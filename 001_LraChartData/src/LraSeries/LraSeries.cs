@@ -9,7 +9,6 @@ using Borland.Vcl;
 using Analysis.CommonUI;
 
 using Borland.Delphi;
-using dtoLra = Analysis.Business.Dto.Lra;
 using TString = System.String;
 using Int8 = System.SByte;
 using UInt8 = System.Byte;
@@ -40,7 +39,6 @@ namespace LraSeries
 	
 
 	
-	using LraForm = LraFormUnit.TLra_Form;
 	[Borland.Delphi.TUnitNameAttribute("LraSeries")]
 	public partial class TLra_SeriesInfosGroup : System.IDisposable
 	{

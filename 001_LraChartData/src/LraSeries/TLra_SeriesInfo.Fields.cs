@@ -78,3 +78,16 @@ namespace LraSeries
         }
     }
 }
+
+namespace LraSeries
+{
+    public partial class TLra_Series
+    {
+        /// <summary>The index of the first value (values are kept from index 0).</summary>
+        [System.ComponentModel.Browsable(false)]
+        public int First
+        {
+            get { return 0; }
+        }
+    }
+}

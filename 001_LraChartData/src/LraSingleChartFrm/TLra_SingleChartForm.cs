@@ -20,7 +20,6 @@ namespace LraSingleChartFrm
     using LraSeries;
     using TelraVia;
     using LraChartForm;
-    using CommonUI;
     using MainUnitInf;
     using Lra_Functions;
     using LRTypes;

@@ -347,12 +347,14 @@ namespace LraSummaryData
                 // The type handle ties the metaclass to the class it creates. The parent links it
                 // to the base field metaclass.
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_MetaDataField).TypeHandle;
-                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.SummaryFieldMeta;
+                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.Instance;
             }
+            public static new readonly TMetaDataFieldMetaClass Instance;
+
             static TMetaDataFieldMetaClass()
             {
                 // The shared metaclass instance is created when the metaclass is first touched.
-                MetaDataFieldMeta = new LraSummaryData.TLra_MetaDataField.TMetaDataFieldMetaClass();
+                Instance = new LraSummaryData.TLra_MetaDataField.TMetaDataFieldMetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_MetaDataField).TypeHandle);
             }
             // create an instance of the class
@@ -580,13 +582,15 @@ namespace LraSummaryData
                 : base()
             {
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_HeaderField).TypeHandle;
-                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.SummaryFieldMeta;
+                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.Instance;
             }
+            public static new readonly THeaderFieldMetaClass Instance;
+
             static THeaderFieldMetaClass()
             {
                 // The shared header metaclass instance is created when the metaclass is first
                 // touched.
-                HeaderFieldMeta = new LraSummaryData.TLra_HeaderField.THeaderFieldMetaClass();
+                Instance = new LraSummaryData.TLra_HeaderField.THeaderFieldMetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_HeaderField).TypeHandle);
             }
             // create an instance of the class
@@ -740,13 +744,15 @@ namespace LraSummaryData
                 : base()
             {
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_ImageField).TypeHandle;
-                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.SummaryFieldMeta;
+                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.Instance;
             }
+            public static new readonly TImageFieldMetaClass Instance;
+
             static TImageFieldMetaClass()
             {
                 // The shared image metaclass instance is created when the metaclass is first
                 // touched.
-                ImageFieldMeta = new LraSummaryData.TLra_ImageField.TImageFieldMetaClass();
+                Instance = new LraSummaryData.TLra_ImageField.TImageFieldMetaClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_ImageField).TypeHandle);
             }
             // create an instance of the class

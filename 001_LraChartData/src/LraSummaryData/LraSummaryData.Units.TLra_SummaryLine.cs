@@ -1242,11 +1242,13 @@ namespace LraSummaryData
             {
                 FInstanceTypeHandle = typeof(TLra_SummaryLine).TypeHandle;
             }
+            public static new readonly TLra_SummaryLineMeta Instance;
+
             static TLra_SummaryLineMeta()
             {
                 // The single metaclass instance is created before the instance type's class
                 // constructor is run.
-                vi = new TLra_SummaryLineMeta();
+                Instance = new TLra_SummaryLineMeta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_SummaryLine).TypeHandle);
             }
         }

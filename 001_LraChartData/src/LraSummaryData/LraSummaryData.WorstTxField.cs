@@ -14,15 +14,17 @@ namespace LraSummaryData
 {
     public partial class TLra_WorstTxField: TLra_SummaryField
     {
-        public partial class il : TLra_SummaryField.hi
+        public partial class il : TLra_SummaryField.TFieldMetaClass
         {
             /// <summary>
             /// Runs once per process. It creates the shared instance held in wj, then forces the
             /// outer class's static constructor to run, so both are ready before the first use.
             /// </summary>
+            public static new readonly il Instance;
+
             static il()
             {
-                wj = new LraSummaryData.TLra_WorstTxField.il();
+                Instance = new LraSummaryData.TLra_WorstTxField.il();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_WorstTxField).TypeHandle);
             }
             /// <summary>
@@ -32,7 +34,7 @@ namespace LraSummaryData
             public il()
             {
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_WorstTxField).TypeHandle;
-                FClassParent = LraSummaryData.TLra_SummaryField.hi.vh;
+                FClassParent = LraSummaryData.TLra_SummaryField.TFieldMetaClass.Instance;
             }
             /// <summary>
             /// Factory overloads. Each one forwards to the matching TLra_WorstTxField constructor,

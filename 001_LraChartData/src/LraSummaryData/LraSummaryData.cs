@@ -3,8 +3,8 @@ using Borland.Delphi;
 namespace LraSummaryData
 {
     using Borland.Vcl;
-    using ShellAPI;
-    using Windows;
+    
+    
 
     /// <summary>
     /// Holds a result string as a field so it can be passed around and filled in by reference.
@@ -45,5 +45,6 @@ namespace LraSummaryData
         ghfSum = 1,
         ghfMin = 2,
         ghfMax = 3,
+        ghfNone = ghfSkip,
     }
 }

@@ -8,7 +8,7 @@ using Borland.Delphi.Units;
 namespace LraSummaryData
 {
     [Borland.Delphi.TUnitName("LraSummaryData")]
-    public class TLra_SummaryFieldList : Borland.Vcl.TObjectList
+    public partial class TLra_SummaryFieldList : Borland.Vcl.TObjectList
     {
         internal bool FHideEntireLine;
 
@@ -86,7 +86,7 @@ namespace LraSummaryData
     }
 
     [Borland.Delphi.TUnitName("LraSummaryData")]
-    public class TLra_SummaryFieldListForAllResults : Borland.Vcl.TObjectList
+    public partial class TLra_SummaryFieldListForAllResults : Borland.Vcl.TObjectList
     {
         public TLra_SummaryFieldListForAllResults()
         {
@@ -205,7 +205,7 @@ namespace LraSummaryData
     }
 
     [Borland.Delphi.TUnitName("LraSummaryData")]
-    public class TLra_MultyGraphGroupHeaderFunctions : Borland.Vcl.TList
+    public partial class TLra_MultyGraphGroupHeaderFunctions : Borland.Vcl.TList
     {
         internal TLra_MultyGraphGroupHeaderFunction GetItems(int index)
         {

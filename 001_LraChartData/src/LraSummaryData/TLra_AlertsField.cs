@@ -1,81 +1,81 @@
 namespace LraSummaryData
 {
 	using WebBrowserWrapperLib.Controls;
-	using ListViewEx;
-	using SHDocVw;
+	
+	
 	using mshtml;
 	using Borland.Vcl;
-	using AxSQLSynEditProj1;
+	
 	using ADODB;
 	using Borland.Delphi;
-	using Borland.Delphi.Imports.cxDataUtils;
-	using SHDocVw_TLB;
-	using Borland.Delphi.Imports.cxClasses;
-	using Borland.Delphi.Imports.cxCustomData;
+	
+	
+	
+	
 	using TeeSeriesTypes;
-	using Borland.Delphi.Imports.cxDBData;
-	using Borland.Vcl.TeCanvas;
-	using Borland.Vcl.TeePenDlg;
-	using cxCustomData_TLB;
+	
+	
+	
+	
 	using cxGridLevel;
 	using cxGridCardView;
-	using Borland.Vcl.cxDBData;
-	using Borland.Vcl.cxCurrencyEdit;
-	using Borland.Vcl.cxCustomData;
-	using DColorGrd;
-	using Amount;
-	using PCLogger_TLB;
-	using Borland.Vcl.cxControls;
+	
+	
+	
+	
+	
+	
+	
 	using LraConstants;
-	using cxClasses_TLB;
-	using Borland.Vcl.cxGraphics;
-	using Borland.Vcl.cxGridTableView;
+	
+	
+	
 	using DiagAlertsCalculator;
-	using Borland.Vcl.cxGridLevel;
-	using cxDBData_TLB;
-	using Borland.Vcl.cxGridCardView;
-	using Borland.Vcl.cxGrid;
-	using Borland.Vcl.cxGridBandedTableView;
-	using Borland.Vcl.cxGridCustomLayoutView;
-	using Financial;
+	
+	
+	
+	
+	
+	
+	
 	using GeneralClasses;
 	using LraSummaryData;
-	using Borland.Vcl.cxGridCustomView;
-	using Borland.Vcl.cxGridBIDSView;
-	using LraFile;
-	using Borland.Vcl.cxGridCustomTableView;
+	
+	
+	
+	
 	using LraResult;
-	using Borland.Vcl.cxGridGCOView;
-	using LraUserConv;
-	using cxGridBandedTableView_TLB;
-	using Borland.Vcl.cxEditConsts;
+	
+	
+	
+	
 	using LraChartFactory;
 	using SLARulesInf;
-	using Borland.Vcl.cxEdit;
-	using Borland.Vcl.cxLookAndFeels;
-	using cxGrid_TLB;
+	
+	
+	
 	using cxGridBandedTableView;
-	using Borland.Vcl.cxEditRepositoryItems;
-	using Costs;
-	using Borland.Vcl.cxGridCustomPopupMenu;
-	using LraReport;
+	
+	
+	
+	
 	using MyIniFiles;
-	using Borland.Vcl.cxNavigator;
+	
 	using cxGridDBCardView;
 	using cxGridDBData;
 	using System.Runtime.InteropServices;
-	using Borland.Vcl.cxDropDownEdit;
+	
 	using SLASupervisorInf;
-	using cxGridCardView_TLB;
-	using Borland.Vcl.cxVariants;
+	
+	
 	using Lra_Functions;
 	using cxGridDBBandedTableView;
-	using LraNoGui;
-	using cxGridBIDSView_TLB;
-	using LraUserConvNoGui;
-	using cxGridCustomView_TLB;
-	using cxGridCustomTableView_TLB;
-	using cxGridTableView_TLB;
+	
+	
+	
+	
+	
+	
 	using SessionMgr;
 	using LRTypes;
 
@@ -456,17 +456,19 @@ namespace LraSummaryData
 
 
 		[ComVisible(false), global::System.CLSCompliant(false)]
-		public partial class id : TLra_SummaryField.hi
+		public partial class id : TLra_SummaryField.TFieldMetaClass
 		{
 			public id()
 			{
 				FInstanceTypeHandle = typeof(TLra_AlertsField).TypeHandle;
-				FClassParent = global::LraSummaryData.TLra_SummaryField.hi.vh;
+				FClassParent = global::LraSummaryData.TLra_SummaryField.TFieldMetaClass.Instance;
 			}
+
+			public static new readonly id Instance;
 
 			static id()
 			{
-				wc = new TLra_AlertsField.id();
+				Instance = new TLra_AlertsField.id();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::LraSummaryData.TLra_AlertsField).TypeHandle);
 			}
 

@@ -14,28 +14,30 @@ namespace LraSummaryData
 	using System.Runtime.CompilerServices;
 
 	[TUnitNameAttribute("LraSummaryData")]
-	public class TLra_GraphSQLField :
+	public partial class TLra_GraphSQLField :
 		TLra_SummaryField,
 		IDisposable
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public new class hh : TLra_SummaryField.hi
+		public new class hh : TLra_SummaryField.TFieldMetaClass
 		{
 			/// <summary>
 			/// Builds the shared metaclass instance and then forces the field class's own static
 			/// initialisation.
 			/// </summary>
+			public static new readonly hh Instance;
+
 			static hh()
 			{
-				vg = new TLra_GraphSQLField.hh();
+				Instance = new TLra_GraphSQLField.hh();
 				RuntimeHelpers.RunClassConstructor(typeof(TLra_GraphSQLField).TypeHandle);
 			}
 			public hh() : 
 				base()
 			{
 				FInstanceTypeHandle = typeof(TLra_GraphSQLField).TypeHandle;
-				FClassParent = TLra_SummaryField.hi.vh;
+				FClassParent = TLra_SummaryField.TFieldMetaClass.Instance;
 			}
 			#region Virtual methods.
 			/// <summary>

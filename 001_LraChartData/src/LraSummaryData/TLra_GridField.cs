@@ -8,7 +8,7 @@ namespace LraSummaryData
     /// them.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("LraSummaryData")]
-    public class TLra_GridField : TLra_SummaryField, System.IDisposable
+    public partial class TLra_GridField : TLra_SummaryField, System.IDisposable
     {
         protected internal override void Initialize(TLra_SummaryLine AOwner)
         {
@@ -245,17 +245,19 @@ namespace LraSummaryData
         /// </summary>
         [ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class TLra_GridFieldMeta : TLra_SummaryField.hi
+        public class TLra_GridFieldMeta : TLra_SummaryField.TFieldMetaClass
         {
             public TLra_GridFieldMeta() : base()
             {
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_GridField).TypeHandle;
-                FClassParent = TLra_SummaryField.hi.vh;
+                FClassParent = TLra_SummaryField.TFieldMetaClass.Instance;
             }
+
+            public static new readonly TLra_GridFieldMeta Instance;
 
             static TLra_GridFieldMeta()
             {
-                vr = new TLra_GridField.TLra_GridFieldMeta();
+                Instance = new TLra_GridField.TLra_GridFieldMeta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_GridField).TypeHandle);
             }
 

@@ -8,7 +8,7 @@ namespace LraSummaryData
     /// its own to fetch.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("LraSummaryData")]
-    public class TLra_LinkField : TLra_SummaryField
+    public partial class TLra_LinkField : TLra_SummaryField
     {
         protected internal override void Initialize(TLra_SummaryLine AOwner)
         {
@@ -242,18 +242,20 @@ namespace LraSummaryData
         /// </summary>
         [ComVisible(false)]
         [System.CLSCompliant(false)]
-        public class TLra_LinkFieldMeta : TLra_SummaryField.hi
+        public class TLra_LinkFieldMeta : TLra_SummaryField.TFieldMetaClass
         {
             public TLra_LinkFieldMeta() : base()
             {
                 FInstanceTypeHandle = typeof(LraSummaryData.TLra_LinkField).TypeHandle;
-                FClassParent = TLra_SummaryField.hi.vh;
+                FClassParent = TLra_SummaryField.TFieldMetaClass.Instance;
             }
+
+            public static new readonly TLra_LinkFieldMeta Instance;
 
             static TLra_LinkFieldMeta()
             {
                 // The single shared instance of this class reference.
-                vq = new TLra_LinkField.TLra_LinkFieldMeta();
+                Instance = new TLra_LinkField.TLra_LinkFieldMeta();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.TLra_LinkField).TypeHandle);
             }
 

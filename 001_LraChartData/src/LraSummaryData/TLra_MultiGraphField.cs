@@ -197,7 +197,7 @@ namespace LraSummaryData
 		{
 			base.Initialize(AOwner);
 			this.m_GroupByResultHeaderFunctions = new TLra_MultyGraphGroupHeaderFunctions();
-			this.m_Type = TLra_SumFieldType.Lra_MultiGraph;
+			this.m_Type = (int)TLra_SummaryFieldType.Lra_MultiGraph;
 			this.m_TemplateNames = new TStringList();
 			this.m_TemporaraySelects = new TStringList();
 			this.m_GraphsTableNames = new TStringList();
@@ -218,7 +218,7 @@ namespace LraSummaryData
 		{
 			string a = "colspan=\"\"";
 			string b = string.Concat("colspan=\"", SysUtils.IntToStr(num), "\"");
-			this.m_TableEndingLine = SysUtils.StringReplace(this.m_TableEndingLine, a, b, (TReplaceFlags)((1 << (int)TReplaceFlag.rfReplaceAll) | (1 << (int)TReplaceFlag.rfIgnoreCase)));
+			this.m_TableEndingLine = SysUtils.StringReplace(this.m_TableEndingLine, a, b, TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
 		}
 
 		protected internal void ClearDataObjects()
@@ -369,7 +369,7 @@ namespace LraSummaryData
 								// Thousand separators are stripped before parsing, because
 								// StrToFloatDef would otherwise fall back to 0 for values like
 								// "1,234".
-								s = SysUtils.StringReplace(this.m_SelectData[e][a], SysUtils.ThousandSeparator, "", (TReplaceFlags)(1 << (int)TReplaceFlag.rfReplaceAll));
+								s = SysUtils.StringReplace(this.m_SelectData[e][a], SysUtils.ThousandSeparator.ToString(), "", TReplaceFlags.rfReplaceAll);
 								// Text that does not parse counts as 0, so it adds nothing to a
 								// sum but can still become the min or max.
 								i = SysUtils.StrToFloatDef(s, 0.0);
@@ -1252,7 +1252,7 @@ namespace LraSummaryData
 			TReplaceFlags rflags;
 			LRTypes.TReturnCodes __result = LRTypes.TReturnCodes.OK;
 			this.m_bHasData = true;
-			rflags = (TReplaceFlags)(1 << (int)TReplaceFlag.rfReplaceAll);
+			rflags = TReplaceFlags.rfReplaceAll;
 			string joinedSelect = this.m_SelectString;
 			string selectString = null;
 			string tabPlaceHolder, tabReal, tempTable, tempTableSQL;
@@ -1832,7 +1832,7 @@ namespace LraSummaryData
 			{
 				// Separators are stripped and the text parsed to NaN when invalid, before the
 				// value is formatted like the grouped totals.
-				string cellValue = SysUtils.StringReplace(this.SelectData[Row][Col], SysUtils.ThousandSeparator, "", (TReplaceFlags)(1 << (int)TReplaceFlag.rfReplaceAll));
+				string cellValue = SysUtils.StringReplace(this.SelectData[Row][Col], SysUtils.ThousandSeparator.ToString(), "", TReplaceFlags.rfReplaceAll);
 				result = this.FormatFloatAsString(Lra_Functions.Units.Lra_Functions.MyStrToFloat(cellValue, double.NaN));
 			}
 			return result;

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 namespace LraSummaryData
 {
     [TUnitName("LraSummaryData")]
-    public class TLra_MultiGraphSpanBarsField : TLra_MultiGraphSpanField
+    public partial class TLra_MultiGraphSpanBarsField : TLra_MultiGraphSpanField
     {
         protected internal override void Initialize(TLra_SummaryLine AOwner)
         {
@@ -429,14 +429,16 @@ namespace LraSummaryData
             public ic() : base()
             {
                 FInstanceTypeHandle = typeof(TLra_MultiGraphSpanBarsField).TypeHandle;
-                FClassParent = TLra_MultiGraphSpanField.hv.vu;
+                FClassParent = TLra_MultiGraphSpanField.hv.Instance;
             }
+
+            public static new readonly ic Instance;
 
             static ic()
             {
                 // Sets up the shared wb instance and then makes sure the outer class's static
                 // constructor has run.
-                wb = new TLra_MultiGraphSpanBarsField.ic();
+                Instance = new TLra_MultiGraphSpanBarsField.ic();
                 RuntimeHelpers.RunClassConstructor(typeof(TLra_MultiGraphSpanBarsField).TypeHandle);
             }
 

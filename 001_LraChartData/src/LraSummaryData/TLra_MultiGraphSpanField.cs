@@ -13,7 +13,7 @@ using metadata;
 using database;
 using Analysis.ApiDL;
 using dimension;
-using orderss;
+
 using LRTypes;
 using static LraSummaryData.Units.LraSummaryData;
 using static Lra_Functions.Units.Lra_Functions;
@@ -21,7 +21,7 @@ using static Lra_Functions.Units.Lra_Functions;
 namespace LraSummaryData
 {
     [TUnitNameAttribute("LraSummaryData")]
-    public class TLra_MultiGraphSpanField : TLra_MultiGraphField
+    public partial class TLra_MultiGraphSpanField : TLra_MultiGraphField
     {
         /// <summary>
         /// Forces the unit class's static initializer to run before this type is used, so

@@ -8,7 +8,7 @@ using SLAState = SLARulesInf.TRulesStatusEnum;
 namespace LraSummaryData
 {
 	[Borland.Delphi.TUnitNameAttribute("LraSummaryData")]
-	public class TLra_SLAMultiGraphField : TLra_MultiGraphField
+	public partial class TLra_SLAMultiGraphField : TLra_MultiGraphField
 	{
 
 		/// <summary>
@@ -219,7 +219,7 @@ namespace LraSummaryData
 						}
 						else
 						{
-							string v = SysUtils.StringReplace(SelectData[Row][Col - 1], SysUtils.ThousandSeparator, "", (Borland.Vcl.TReplaceFlags)1);
+							string v = SysUtils.StringReplace(SelectData[Row][Col - 1], SysUtils.ThousandSeparator.ToString(), "", (Borland.Vcl.TReplaceFlags)1);
 							result = FormatFloatAsString(Lra_Functions.Units.Lra_Functions.MyStrToFloat(v, Double.NaN));
 						}
 					}
@@ -231,7 +231,7 @@ namespace LraSummaryData
 						}
 						else
 						{
-							string s = SysUtils.StringReplace(SelectData[Row][Col], SysUtils.ThousandSeparator, "", (Borland.Vcl.TReplaceFlags)1);
+							string s = SysUtils.StringReplace(SelectData[Row][Col], SysUtils.ThousandSeparator.ToString(), "", (Borland.Vcl.TReplaceFlags)1);
 							result = FormatFloatAsString(Lra_Functions.Units.Lra_Functions.MyStrToFloat(s, Double.NaN));
 						}
 					}
@@ -356,15 +356,17 @@ namespace LraSummaryData
 		public class ib : TLra_MultiGraphField.ht
 		{
 
+			public static new readonly ib Instance;
+
 			static ib()
 			{
-				wa = new TLra_SLAMultiGraphField.ib();
+				Instance = new TLra_SLAMultiGraphField.ib();
 			}
 
 			public ib()
 			{
 				this.FInstanceTypeHandle = typeof(LraSummaryData.TLra_SLAMultiGraphField).TypeHandle;
-				this.FClassParent = TLra_MultiGraphField.ht.vs;
+				this.FClassParent = TLra_MultiGraphField.ht.Instance;
 			}
 
 			public override object Create(TLra_SummaryLine AOwner)

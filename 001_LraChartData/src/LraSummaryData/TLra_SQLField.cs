@@ -6,7 +6,7 @@ using Borland.Vcl;
 namespace LraSummaryData
 {
     [TUnitNameAttribute("LraSummaryData")]
-    public class TLra_SQLField: TLra_SummaryField, System.IDisposable
+    public partial class TLra_SQLField: TLra_SummaryField, System.IDisposable
     {
         protected internal override void Initialize(TLra_SummaryLine AOwner)
         {
@@ -161,7 +161,7 @@ namespace LraSummaryData
                 s = Section + " " + "Granularity";
                 if (IniFile.ValueExists(s, "Granularity"))
                 {
-                    m_Lra_Data.GranularityObj.AdditionalGranularity.ReadFromFile(IniFile, s);
+                    m_Lra_Data.GranularityObj.AdditionalGranularity.ReadFromFile((MyIniFiles.TMyMemIniFile)IniFile, s);
                 }
                 else
                 {
@@ -303,7 +303,7 @@ namespace LraSummaryData
             m_Lra_Data.DatabaseDataModule = Result.GetDatabaseHandle();
             // The names map is looked up by the ChartGroup read from the settings file. An empty
             // group name is passed through as it is.
-            m_Lra_Data.NamesMapObj.Assign(Result.GlobalMetadata.get_NamesMap(m_GroupName));
+            m_Lra_Data.NamesMapObj.Assign(Result.GlobalMetadata.GetNamesMap(m_GroupName));
         }
         public override bool CheckValueType()
         {
@@ -484,16 +484,18 @@ namespace LraSummaryData
                 this.Disposed_ = true;
             }
         }
-        public class hn : TLra_SummaryField.hi
+        public class hn : TLra_SummaryField.TFieldMetaClass
         {
             public hn()
             {
                 FInstanceTypeHandle = typeof(TLra_SQLField).TypeHandle;
-                FClassParent = TLra_SummaryField.hi.vh;
+                FClassParent = TLra_SummaryField.TFieldMetaClass.Instance;
             }
+            public static new readonly hn Instance;
+
             static hn()
             {
-                vm = new TLra_SQLField.hn();
+                Instance = new TLra_SQLField.hn();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_SQLField).TypeHandle);
             }
             public override object Create(TLra_SummaryLine AOwner)

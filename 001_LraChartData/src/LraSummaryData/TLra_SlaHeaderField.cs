@@ -12,12 +12,12 @@ namespace LraSummaryData
 	/// Header field whose whole line is hidden when the service-level data has no SLA-type content.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("LraSummaryData")]
-	public class TLra_SlaHeaderField : TLra_HeaderField
+	public partial class TLra_SlaHeaderField : TLra_HeaderField
 	{
 		protected internal override void Initialize(TLra_SummaryLine AOwner)
 		{
 			base.Initialize(AOwner);
-			m_Type = TLra_SummaryFieldType.eSummaryFieldType_SLAHeader;
+			m_Type = (int)TLra_SummaryFieldType.eSummaryFieldType_SLAHeader;
 		}
 		
 		/// <summary>

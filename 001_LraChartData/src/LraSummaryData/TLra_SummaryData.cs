@@ -11,14 +11,14 @@ using filterdata;
 using dimension;
 using MyIniFiles;
 using LraSummaryData.Units;
-using LraSummaryField.Units;
-using LraSummaryLine.Units;
+
+
 using LraChart.Units;
-using errorsdata;
-using ErrorsDataInf;
+
+
 using LraChartFactory.Units;
 using LogUtils;
-using SQLUtils;
+
 using UIGeneralClasses.Units;
 namespace LraSummaryData
 {
@@ -27,36 +27,36 @@ namespace LraSummaryData
 	using Borland.Vcl;
 	using Borland.Vcl.Units;
 	using LraResult.Units;
-	using EVBProtocol.Units;
+	
 	using graphmetadatainfo;
-	using CommonInf;
-	using LraSummaryField.Units;
-	using LraSummaryLine.Units;
-	using GraphMetadata.Units;
-	using GraphMetadataInf;
+	
+	
+	
+	
+	
 	using filterdata;
 	using LraChart;
 	using LraChart.Units;
-	using PackageHandlingDefs;
-	using ErrorCodesDefinitions;
+	
+	
 	using MyIniFiles;
-	using errorsdata;
-	using ErrorsDataInf;
+	
+	
 	using SQLSynEditWrapperLib.Controls;
 	using LraChartFactory;
 	using LraChartFactory.Units;
-	using LraDataSourceFactory.Units;
-	using SQLEngineInf;
-	using LraSourceDataSourceSupplier.Units;
-	using AlertsDefs;
-	using DBManagerInf;
-	using EVBRecordType.Units;
-	using DBConnectorInf;
-	using LraExecutableUnits.Units;
-	using Transport_Definitions.Units;
-	using LraAppUtils.Units;
-	using EVBFilterFactory.Units;
-	using DimensionFunction.Units;
+	
+	
+	
+	
+	
+	
+	
+	
+	
+	
+	
+	
 	using Lra_Functions.Units;
 	using LraConstants.Units;
 	[TUnitNameAttribute("LraSummaryData")]
@@ -623,7 +623,7 @@ namespace LraSummaryData
 				string copyingFile = GetTemplateCrossSummaryASCFile(null);
 				if (Windows.CopyFile(copyingFile, aASCFileName, true) == false)
 				{
-					throw ExceptionHelper.CreateFmt(typeof(System.Exception), "Can't copy <%s> file to <%s>." + " Summary page template for cross results is unavailable.", new object[] {copyingFile, aASCFileName});
+					throw ExceptionHelper.CreateFmt(Borland.Delphi.TClass.Of(typeof(System.Exception)), "Can't copy <%s> file to <%s>." + " Summary page template for cross results is unavailable.", new object[] {copyingFile, aASCFileName});
 				}
 			}
 		}
@@ -1157,7 +1157,7 @@ namespace LraSummaryData
 		/// </summary>
 		public override void ApplyGlobalFilter()
 		{
-			this.m_SummaryFilter.Assign((System.MarshalByRefObject)this.m_DefaultResult.GlobalFilter);
+			this.m_SummaryFilter.Assign(this.m_DefaultResult.GlobalFilter);
 			ClearEmptyDimensions();
 			ApplyFilter();
 		}
@@ -1482,7 +1482,7 @@ namespace LraSummaryData
 			public hg()
 			{
 				this.FInstanceTypeHandle = typeof(TLra_SummaryData).TypeHandle;
-				this.FClassParent = TLra_Document.bs.pv;
+				this.FClassParent = TLra_Document.bs.Instance;
 			}
 			public static readonly hg Instance;
 			static hg()

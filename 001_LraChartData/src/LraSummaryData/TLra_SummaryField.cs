@@ -11,19 +11,19 @@ using dimension;
 using LraChartFactory;
 using LraChartData;
 using LraConstants;
-using LraLazyLoadData;
+
 using analysis_server_driver;
 using LRTypes;
-using LRData;
-using query_handler;
-using languagetable;
-using connection;
-using langidinf;
+
+
+
+
+
 using SLARulesInf;
 
 namespace LraSummaryData
 {
-	public abstract class TLra_SummaryField : MarshalByRefObject
+	public abstract partial class TLra_SummaryField : MarshalByRefObject
 	{
 		protected TLra_SummaryLine m_Owner;
 		protected int m_Type;

@@ -16,7 +16,7 @@ namespace LraSummaryData
     /// service-level rules are defined.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("LraSummaryData")]
-    public class TLra_TeasersGeneratorField : TLra_SummaryField
+    public partial class TLra_TeasersGeneratorField : TLra_SummaryField
     {
     	/// <summary>
     	/// Builds one table cell holding the prefix, a space, then a link whose target is url.

@@ -4,7 +4,7 @@ using Borland.Delphi;
 
 namespace LraSummaryInf
 {
-    using LrSummary_Intf;
+    
     using Borland.Vcl;
     using MyIniFiles;
 
@@ -27,5 +27,8 @@ namespace LraSummaryInf
         }
 
         TStringList GetTabUserNotes();
+
+        /// <summary>The summary's data (fields, lines, filter).</summary>
+        LraSummaryData.TLra_SummaryData GetSummaryData();
     }
 }

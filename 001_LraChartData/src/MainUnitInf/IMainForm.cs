@@ -6,20 +6,20 @@ using Borland.Delphi;
 
 namespace MainUnitInf
 {
-    using Analysis.Caesium;
-    using Analysis.Caesium.UI;
+    
+    
     using LRView;
     using MyIniFiles;
     using LraChartData;
     using LraChart;
     using LraChartForm;
     using UIInfoMsr;
-    using GeneralConstants;
-    using GeneralConstants_TLB;
+    
+    
     using LraSummaryData;
     using LraSummaryInf;
     using LraSeries;
-    using Logger;
+    
 
     /// <summary>
     /// Contract the main window exposes to chart, legend and summary code, so they can reach it
@@ -257,6 +257,30 @@ namespace MainUnitInf
             [param: In]
             set;
         }
+
+        //// Function: ResultManager
+        /// The session's results.
+        [BrowsableAttribute(false)]
+        LraResult.TLra_ResultMgr ResultManager {
+            get;
+        }
+
+        //// Function: ChartViewFactory
+        [BrowsableAttribute(false)]
+        LraChartViewFactory.TLra_ChartViewFactory ChartViewFactory {
+            get;
+        }
+
+        //// Function: GetResultArrayForCreateView
+        /// The results a new graph is created for.
+        LraResult.TLra_Result[] GetResultArrayForCreateView();
+
+        //// Function: CreateView
+        /// Creates a graph window of Template for the results.
+        void CreateView(LraChart.TLra_ChartTemplate Template, LraResult.TLra_Result[] ResultList);
+
+        //// Function: GetActiveGraph
+        DockContentWrapper.TDockContentWrapper GetActiveGraph();
 
         //// Function: ActiveGraph
 

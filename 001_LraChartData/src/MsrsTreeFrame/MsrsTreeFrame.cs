@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList.Nodes;
 using FieldChooserForm.Units;
 using MsrInfo;
 using MsrsTreeFrame.Units;
-using StatusBar;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

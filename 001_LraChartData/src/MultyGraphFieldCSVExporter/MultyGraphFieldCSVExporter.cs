@@ -197,7 +197,7 @@ namespace MultyGraphFieldCSVExporter
                             str3 = FData[loopStart][FDataColumnInfoList[i].ColumnIndex];
                             // Commas are deleted rather than quoted. Values are written unquoted,
                             // and an embedded comma would shift every following cell.
-                            str3 = RemoveChars(Borland.Delphi.Units.System.GetMethodOwner(this) as MetaClass, str3, ',');
+                            str3 = RemoveChars(MetaClass.Instance, str3, ',');
                             // When two records share a transaction and a result, the later record
                             // overwrites the earlier value.
                             cc.SetValue(iTransIndex, str3);
@@ -228,7 +228,7 @@ namespace MultyGraphFieldCSVExporter
                         // underscore, for example "Avg_run". Commas are removed so the header
                         // keeps the same cell count as the data rows.
                         str3 = $"{FData[0][FCSVColumns[i].SourceColIndex]}_{FCSVColumns[i].ResultName}";
-                        str3 = RemoveChars(Borland.Delphi.Units.System.GetMethodOwner(this) as MetaClass, str3, ',');
+                        str3 = RemoveChars(MetaClass.Instance, str3, ',');
                         sb.Append(str3);
                         i++;
                     } while (i != loopStart3);
@@ -371,11 +371,11 @@ namespace MultyGraphFieldCSVExporter
         }
     }
     [TUnitName("MultyGraphFieldCSVExporter")]
-    public class TCSVColumnList : TObjectList
+    public partial class TCSVColumnList : TObjectList
     {
         internal TCSVColumn GetItems(int index)
         {
-            TCSVColumn result = (TCSVColumn) Get(index);
+            TCSVColumn result = (TCSVColumn) this[index];
             return result;
         }
 
@@ -449,7 +449,7 @@ namespace MultyGraphFieldCSVExporter
         }
         public void SortByColIndex()
         {
-            Sort(new TListSortCompare(MultyGraphFieldCSVExporter.Units.MultyGraphFieldCSVExporter.__Compare));
+            Sort(MultyGraphFieldCSVExporter.Units.MultyGraphFieldCSVExporter.__Compare);
         }
         static TCSVColumnList()
         {
@@ -607,7 +607,7 @@ namespace MultyGraphFieldCSVExporter
     {
         public TCSVColumnInfo GetItems(int index)
         {
-            TCSVColumnInfo result = (TCSVColumnInfo) Get(index);
+            TCSVColumnInfo result = (TCSVColumnInfo) this[index];
             return result;
         }
 
@@ -699,6 +699,39 @@ namespace MultyGraphFieldCSVExporter
         static TCSVColumnInfo()
         {
             RuntimeHelpers.RunClassConstructor(typeof(MultyGraphFieldCSVExporter.Units.MultyGraphFieldCSVExporter).TypeHandle);
+        }
+    }
+}
+
+namespace MultyGraphFieldCSVExporter
+{
+    public partial class TMultyGraphFieldCSVExporter
+    {
+        [System.CLSCompliant(false)]
+        public class MetaClass : Borland.Delphi.TClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TMultyGraphFieldCSVExporter).TypeHandle; }
+        }
+    }
+
+    public partial class TCSVColumn
+    {
+        [System.CLSCompliant(false)]
+        public class MetaClass : Borland.Delphi.TClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TCSVColumn).TypeHandle; }
+        }
+    }
+
+    public partial class TCSVColumnInfo
+    {
+        [System.CLSCompliant(false)]
+        public class MetaClass : Borland.Delphi.TClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TCSVColumnInfo).TypeHandle; }
         }
     }
 }

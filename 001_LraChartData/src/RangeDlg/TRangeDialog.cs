@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Borland.Delphi;
 using Borland.Vcl;
-using GalratraBaseForm;
 using LraTime;
 using Lra_Functions;
 using LraConstants;

@@ -11,7 +11,6 @@ namespace RelatedDimGridForm
     using LRTypes;
     using metadata;
     using Microsoft.Win32;
-    using mshtml_TLB;
     using RelatedDimGridForm.Units;
     using System;
     using System.ComponentModel;

@@ -8,6 +8,7 @@ namespace ScenarioDoc
 {
     public partial class TLra_ScenarioDoc
     {
+        internal LraResult.TLra_ResultMgr m_ResultMgr;
         internal database.TLra_DatabaseDataModule m_DBModule;
         internal metadata.TLra_MetadataDataModule m_Metadata;
         internal Analysis.Caesium.AnalysisQcIntegrationSession m_QcSession;
@@ -93,7 +94,7 @@ namespace ScenarioDoc
         {
             int I;
             bool IsNewItem = false;
-            Borland.Vcl.TReplaceFlags ReplaceFlags = TReplaceFlags.RfReplaceAll | TReplaceFlags.RfIgnoreCase;
+            Borland.Vcl.TReplaceFlags ReplaceFlags = TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase;
             // The previous tree is freed before a new empty root is created. References to old
             // nodes become invalid after this call.
             object OldItems = m_ScenarioItems;
@@ -261,7 +262,7 @@ namespace ScenarioDoc
         {
             TObjectHelper.Free(this);
         }
-        public Type ClassType()
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -273,7 +274,7 @@ namespace ScenarioDoc
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        public static Type ClassParent(Type Self)
+        public static Borland.Delphi.TClass ClassParent(Type Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -283,7 +284,7 @@ namespace ScenarioDoc
         }
         public static bool InheritsFrom(Type Self, Type AClass)
         {
-            return TObjectHelper.InheritsFrom(Self, AClass);
+            return TObjectHelper.InheritsFrom(Self, Borland.Delphi.TClass.Of(AClass));
         }
         public static System.Reflection.MemberInfo MethodAddress(Type Self, in string AName)
         {
@@ -420,7 +421,7 @@ namespace ScenarioDoc
         {
             TObjectHelper.Free(this);
         }
-        public Type ClassType()
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -432,7 +433,7 @@ namespace ScenarioDoc
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        public static Type ClassParent(Type Self)
+        public static Borland.Delphi.TClass ClassParent(Type Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -442,7 +443,7 @@ namespace ScenarioDoc
         }
         public static bool InheritsFrom(Type Self, Type AClass)
         {
-            return TObjectHelper.InheritsFrom(Self, AClass);
+            return TObjectHelper.InheritsFrom(Self, Borland.Delphi.TClass.Of(AClass));
         }
         public static System.Reflection.MemberInfo MethodAddress(Type Self, in string AName)
         {

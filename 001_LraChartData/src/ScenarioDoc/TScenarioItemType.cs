@@ -2,14 +2,14 @@ using Borland.Delphi;
 
 namespace ScenarioDoc
 {
-    using LRDataInf;
-    using ScriptRepositoryInf;
-    using Cyber_TLB;
-    using LRDataMgr;
-    using GeneralConstants;
-    using LCAutoDispatchInf;
-    using NLRUtils;
-    using Logger;
+    
+    
+    
+    
+    
+    
+    
+    
 
     /// <p align="left">
     /// <b>Enumerator</b><br>

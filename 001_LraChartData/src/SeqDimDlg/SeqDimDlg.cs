@@ -3,9 +3,6 @@ using Borland.Delphi;
 namespace SeqDimDlg
 {
     using Borland.Vcl;
-    using General;
-    using ResourceStrings;
-    using RRVirtualUsers;
 
     /// <summary>
     /// Tracks whether all, none or some of the virtual users in a sequence exist in the graph.

@@ -6,7 +6,7 @@ namespace SessionDocument
   /// Summary description for SessionDocument.
   /// </summary>
   [Borland.Delphi.TUnitName("SessionDocument")]
-  public class TSessionDocument : LraChart.TLra_Document
+  public partial class TSessionDocument : LraChart.TLra_Document
   {
     [System.ComponentModel.Browsable(false)]
     public string ResultName

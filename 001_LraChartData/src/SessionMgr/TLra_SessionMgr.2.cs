@@ -9,5 +9,6 @@ namespace SessionMgr
     [Borland.Delphi.TUnitName("SessionMgr")]
     public partial class TLra_SessionMgr : System.IDisposable
     {
+        internal LraResult.TLra_ResultMgr FResultMgr = null;
     }
 }

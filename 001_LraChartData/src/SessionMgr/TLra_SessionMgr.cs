@@ -6,17 +6,17 @@ using Borland.Delphi;
 using Borland.Vcl;
 using GeneralClasses;
 using Analysis.ApiDL;
-using ChartInfra;
+
 using database;
 using MsrsTree;
 using MsrsGroupsData;
 using MsrsGroupsDataModule;
 using DiagAlertsExceptions;
-using BreakdownMgrBase;
-using DrillDownBase;
+
+
 using LraResult;
 using LraConstants;
-using LraIniParams;
+
 
 
 	#region Imports

@@ -6,13 +6,13 @@ namespace SmartAnalysisDocument {
   using LRTypes;
   using StatisticClasses;
   using ValuesData;
-  using MeasurementsExstraData;
+  
   using SmartConstants;
   using SmartDocument;
   using LraChartData;
   using LraSeries;
 
-  public class TSmartAnalysisDoc : SmartDocument.TSmartDoc {
+  public partial class TSmartAnalysisDoc : SmartDocument.TSmartDoc {
     public TLra_CorrRate[][] OutCorrMat;
 
     public TSmartAnalysisDoc()

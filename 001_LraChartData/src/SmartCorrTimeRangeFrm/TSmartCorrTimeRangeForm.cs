@@ -8,17 +8,11 @@ using Borland.Delphi;
 using Borland.Vcl;
 
 using TreeListWrapperLib.Controls;
-using TreeListWrapperLib.Controls.Events;
 using SQLSynEditWrapperLib.Controls;
-using ListViewExlLib.Controls;
 using WebBrowserWrapperLib.Controls;
-using WebBrowserWrapperLib.Controls.Events;
-using TreeViewExLib.Controls;
 using LraBaseForm;
-using LraFunctions;
 using LraConstants;
 using UIGeneralClasses;
-using GlobalDefs;
 using SmartCorrInputFrm;
 using StatisticClasses;
 using LraTime;

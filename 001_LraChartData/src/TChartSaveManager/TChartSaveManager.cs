@@ -246,7 +246,7 @@ namespace TChartSaveManager
 				MemoryStream.Free();
 			}
 			
-			(Borland.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(ToComponent, typeof(Borland.Vcl.TComponentHelper)) as Borland.Vcl.IComponentVirtuals).Name = "x" + Guid.NewGuid().ToString("N");
+			(ToComponent as Borland.Vcl.TComponent).Name = "x" + Guid.NewGuid().ToString("N");
 		}
 		
 		internal void ClearTChart(Chart.TCustomChart ToChart)
@@ -308,7 +308,7 @@ namespace TChartSaveManager
 				// The stored stream was left at its end by the save, so it has to be rewound
 				// before every load; the same stream may be read many times.
 				ChartStream.Position = 0;
-				uChartStreamSaver.TChartStreamSaver.LoadFromStream(uChartStreamSaver.TChartStreamSaver.co.qq, ChartStream, (Chart.TChart) AChart);
+				uChartStreamSaver.TChartStreamSaver.LoadFromStream(uChartStreamSaver.TChartStreamSaver.co.Instance, ChartStream, (Chart.TChart) AChart);
 			}
 			finally
 			{
@@ -391,7 +391,7 @@ namespace TChartSaveManager
 						LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"   Loading chart " + AName);
 						// LoadFromFile returns false when the file is not in the newer format; the
 						// older reader is then tried on the same file.
-						if (uChartStreamSaver.TChartStreamSaver.LoadFromFile(uChartStreamSaver.TChartStreamSaver.co.qq, AName, (Chart.TChart) AChart))
+						if (uChartStreamSaver.TChartStreamSaver.LoadFromFile(uChartStreamSaver.TChartStreamSaver.co.Instance, AName, (Chart.TChart) AChart))
 						{
 							LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"   New 9.5 chart file format was used");
 						}
@@ -430,12 +430,12 @@ namespace TChartSaveManager
 				// memory under AName and the file is not touched.
 				if (bForcedSave)
 				{
-					uChartStreamSaver.TChartStreamSaver.SaveToFile(uChartStreamSaver.TChartStreamSaver.co.qq, AName, (Chart.TChart) AChart);
+					uChartStreamSaver.TChartStreamSaver.SaveToFile(uChartStreamSaver.TChartStreamSaver.co.Instance, AName, (Chart.TChart) AChart);
 				}
 				else
 				{
 					MemoryStream = new Borland.Vcl.TMemoryStream();
-					uChartStreamSaver.TChartStreamSaver.SaveToStream(uChartStreamSaver.TChartStreamSaver.co.qq, MemoryStream, (Chart.TChart) AChart);
+					uChartStreamSaver.TChartStreamSaver.SaveToStream(uChartStreamSaver.TChartStreamSaver.co.Instance, MemoryStream, (Chart.TChart) AChart);
 					
 					// Saving again under the same name puts the new stream in place of the old one
 					// in the table.
@@ -584,7 +584,7 @@ Borland.Delphi.TObjectHelper.Dispatch(this, ref Message);
 }
 namespace TChartSaveManager.Units
 {
-	public static class TChartSaveManager
+	public sealed partial class TChartSaveManager
 	{
 	}
 }

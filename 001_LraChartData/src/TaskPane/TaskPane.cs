@@ -5,7 +5,6 @@ using Borland.Delphi;
 using Borland.Vcl.Units;
 using Borland.Vcl;
 using TaskPaneDataSupplierInterface;
-using TaskPaneContrlLib;
 
 namespace TaskPane
 {

@@ -7,16 +7,11 @@ namespace TaskPane
   using Borland.Delphi;
   using Borland.Vcl;
   using Borland.Vcl.Units;
-  using AnalysisUtilsLib;
   using Analysis.Caesium;
-  using CommonUI.Units;
-  using ChartUI;
   using LRTypes;
   using TimeRangeFunction;
 
 
-  using CliUti;
-  using Loader.Units;
 
 
       /// <summary>
@@ -769,10 +764,6 @@ namespace SecLegendForm
   using System.ComponentModel;
   using System.Windows.Forms;
   using Borland.Vcl;
-  using Analysis.Units;
-  using CommonUI.Units;
-  using ChartUI;
-  using CliUti;
 
 
   // TfrmSmallLegend

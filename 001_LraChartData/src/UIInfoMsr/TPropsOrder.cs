@@ -45,7 +45,7 @@ namespace UIInfoMsr
         {
             TObjectHelper.Free(this);
         }
-        public Type ClassType()
+        public Borland.Delphi.TClass ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -57,7 +57,7 @@ namespace UIInfoMsr
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
-        public static Type ClassParent(Type Self)
+        public static Borland.Delphi.TClass ClassParent(Type Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -67,7 +67,7 @@ namespace UIInfoMsr
         }
         public static bool InheritsFrom(Type Self, Type AClass)
         {
-            return TObjectHelper.InheritsFrom(Self, AClass);
+            return TObjectHelper.InheritsFrom(Self, Borland.Delphi.TClass.Of(AClass));
         }
         public static System.Reflection.MemberInfo MethodAddress(Type Self, in string AName)
         {

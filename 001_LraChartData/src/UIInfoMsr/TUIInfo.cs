@@ -6,7 +6,7 @@ namespace UIInfoMsr
   /// Monitoring UI info type; it declares no members here.
   /// </summary>
   [Borland.Delphi.TUnitName("UIInfoMsr")]
-  public class TUIInfo
+  public partial class TUIInfo
   {
 
   }

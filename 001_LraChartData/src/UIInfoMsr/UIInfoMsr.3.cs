@@ -3,11 +3,11 @@ using Borland.Delphi;
 
 namespace UIInfoMsr
 {
-    using GraphMgrServices_TLB;
-    using LRDataMgr;
+    
+    
     using LegendDlg;
-    using LRCFUtil;
-    using GraphMgrServices;
+    
+    
     using Borland.Vcl;
 
     /// <summary>

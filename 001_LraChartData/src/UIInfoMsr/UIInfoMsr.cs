@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using DelphiToCS;
+
 using Borland.Vcl;
 using System.ComponentModel;
 using Borland.Delphi;
@@ -9,15 +9,15 @@ using TeEngine;
 using GeneralClasses;
 using Analysis.Services;
 using LraSeries;
-using MSChartHelpers;
-using SLASortersWrapper;
-using Analysis.Caesium;
+
+
+
 
 namespace UIInfoMsr
 {
 	//========================= Data Structures ======================
 	[TUnitNameAttribute("UIInfoMsr")]
-	public class TUIInfo
+	public partial class TUIInfo
 	{
 		public TUIInfoState State;
 		public String Title;

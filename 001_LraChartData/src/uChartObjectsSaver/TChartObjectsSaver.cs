@@ -15,7 +15,7 @@ namespace uChartObjectsSaver
 		/// every value read after it.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartPen([In] cr Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartPen([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aPen.EndStyle = (TeCanvas.TPenEndStyle)aStream.ReadByte();
 			aPen.SmallDots = aStream.ReadBoolean();
@@ -32,7 +32,7 @@ namespace uChartObjectsSaver
 		/// the layout of every saved object that contains a pen.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartPen([In] cr Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartPen([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TChartPen aPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aPen.EndStyle);
 			aStream.WriteBoolean(aPen.SmallDots);
@@ -49,7 +49,7 @@ namespace uChartObjectsSaver
 		/// colour is assigned last, so it replaces the colour read from the pen block.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartDarkGrayPen([In] cr Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartDarkGrayPen([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartPen(Self, aDarkGrayPen, aStream);
 			aDarkGrayPen.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -60,7 +60,7 @@ namespace uChartObjectsSaver
 		/// because ReadChartDarkGrayPen always consumes it.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartDarkGrayPen([In] cr Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartDarkGrayPen([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TDarkGrayPen aDarkGrayPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartPen(Self, aDarkGrayPen, aStream);
 			aStream.WriteInteger((int)aDarkGrayPen.Color);
@@ -70,7 +70,7 @@ namespace uChartObjectsSaver
 		/// An axis pen is a chart pen followed by one byte for LineMode.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartAxisPen([In] cr Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartAxisPen([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartPen(Self, aChartAxisPen, aStream);
 			aChartAxisPen.LineMode = (TeEngine.TPenLineMode)aStream.ReadByte();
@@ -80,7 +80,7 @@ namespace uChartObjectsSaver
 		/// The chart pen block comes first, then LineMode as a byte, matching ReadChartAxisPen.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartAxisPen([In] cr Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartAxisPen([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxisPen aChartAxisPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartPen(Self, aChartAxisPen, aStream);
 			aStream.WriteByte((byte)aChartAxisPen.LineMode);
@@ -91,7 +91,7 @@ namespace uChartObjectsSaver
 		/// vertical size.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartTeeShadow([In] cr Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartTeeShadow([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aShadow.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
 			aShadow.HorizSize = aStream.ReadInteger();
@@ -104,7 +104,7 @@ namespace uChartObjectsSaver
 		/// Transparency is narrowed to a byte here, and ReadChartTeeShadow reads it back as a byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartTeeShadow([In] cr Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartTeeShadow([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeShadow aShadow, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aShadow.Color);
 			aStream.WriteInteger(aShadow.HorizSize);
@@ -120,7 +120,7 @@ namespace uChartObjectsSaver
 		/// with this block.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeCustomShape([In] cr Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeCustomShape([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShapeBrushPen(Self, aTeeCustomShape, aStream);
 			aTeeCustomShape.ShadowColor = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -143,7 +143,7 @@ namespace uChartObjectsSaver
 		/// inherits this layout as its prefix.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeCustomShape([In] cr Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeCustomShape([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeCustomShape aTeeCustomShape, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShapeBrushPen(Self, aTeeCustomShape, aStream);
 			aStream.WriteInteger((int)aTeeCustomShape.ShadowColor);
@@ -166,7 +166,7 @@ namespace uChartObjectsSaver
 		/// first.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeCustomShapeBrushPen([In] cr Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeCustomShapeBrushPen([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadChartBrush(Self, aTeeCustomShapeBrushPen.Brush, aStream);
 			ReadChartPen(Self, aTeeCustomShapeBrushPen.Frame, aStream);
@@ -178,7 +178,7 @@ namespace uChartObjectsSaver
 		/// This block is the common prefix of custom shapes and series pointers.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeCustomShapeBrushPen([In] cr Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeCustomShapeBrushPen([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeCustomShapeBrushPen aTeeCustomShapeBrushPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteChartBrush(Self, aTeeCustomShapeBrushPen.Brush, aStream);
 			WriteChartPen(Self, aTeeCustomShapeBrushPen.Frame, aStream);
@@ -191,7 +191,7 @@ namespace uChartObjectsSaver
 		/// matching WriteSeriesPointer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadSeriesPointer([In] cr Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadSeriesPointer([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShapeBrushPen(Self, aPointer, aStream);
 			aPointer.Dark3D = aStream.ReadBoolean();
@@ -209,7 +209,7 @@ namespace uChartObjectsSaver
 		/// block ahead of their own fields.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteSeriesPointer([In] cr Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteSeriesPointer([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesPointer aPointer, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShapeBrushPen(Self, aPointer, aStream);
 			aStream.WriteBoolean(aPointer.Dark3D);
@@ -226,7 +226,7 @@ namespace uChartObjectsSaver
 		/// A marks symbol is a custom shape followed by Transparency stored as an integer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadSeriesMarksSymbol([In] cr Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadSeriesMarksSymbol([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aSeriesMarksSymbol, aStream);
 			aSeriesMarksSymbol.Transparency = (TeCanvas.TTeeTransparency)aStream.ReadInteger();
@@ -236,7 +236,7 @@ namespace uChartObjectsSaver
 		/// The custom shape block comes first, then Transparency as an integer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteSeriesMarksSymbol([In] cr Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteSeriesMarksSymbol([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesMarksSymbol aSeriesMarksSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aSeriesMarksSymbol, aStream);
 			aStream.WriteInteger((int)aSeriesMarksSymbol.Transparency);
@@ -248,7 +248,7 @@ namespace uChartObjectsSaver
 		/// shadow and symbol blocks appear in the writer's order.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadSeriesMarks([In] cr Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadSeriesMarks([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aMarks.Angle = aStream.ReadInteger();
 			ReadChartPen(Self, aMarks.Arrow, aStream);
@@ -257,7 +257,7 @@ namespace uChartObjectsSaver
 			aMarks.BackColor = (Borland.Vcl.TColor)aStream.ReadInteger();
 			aMarks.Bevel = (Borland.Vcl.TBevelCut)aStream.ReadByte();
 			aMarks.BevelWidth = (Borland.Vcl.TBevelWidth)aStream.ReadInteger();
-			ReadChartBrush(cr.qt, aMarks.Brush, aStream);
+			ReadChartBrush(MetaTChartObjectsSaver.Instance, aMarks.Brush, aStream);
 			aMarks.Clip = aStream.ReadBoolean();
 			aMarks.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
 			aMarks.DrawEvery = aStream.ReadInteger();
@@ -265,7 +265,7 @@ namespace uChartObjectsSaver
 			ReadChartPen(Self, aMarks.Frame, aStream);
 			ReadTeeGradient(Self, aMarks.Gradient, aStream);
 			aMarks.MultiLine = aStream.ReadBoolean();
-			ReadChartTeeShadow(cr.qt, aMarks.Shadow, aStream);
+			ReadChartTeeShadow(MetaTChartObjectsSaver.Instance, aMarks.Shadow, aStream);
 			aMarks.ShapeStyle = (TeeProcs.TChartObjectShapeStyle)aStream.ReadByte();
 			aMarks.Style = (TeEngine.TSeriesMarksStyle)aStream.ReadByte();
 			ReadTeeCustomShape(Self, aMarks.Symbol, aStream);
@@ -279,7 +279,7 @@ namespace uChartObjectsSaver
 		/// ReadSeriesMarks reads it at that same spot.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteSeriesMarks([In] cr Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteSeriesMarks([In] MetaTChartObjectsSaver Self, [In] TeEngine.TSeriesMarks aMarks, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aMarks.Angle);
 			WriteChartPen(Self, aMarks.Arrow, aStream);
@@ -310,10 +310,10 @@ namespace uChartObjectsSaver
 		/// byte, head size and distance.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadCallout([In] cr Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadCallout([In] MetaTChartObjectsSaver Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
-			ReadSeriesPointer(cr.qt, aCallout, aStream);
-			ReadChartPen(cr.qt, aCallout.Arrow, aStream);
+			ReadSeriesPointer(MetaTChartObjectsSaver.Instance, aCallout, aStream);
+			ReadChartPen(MetaTChartObjectsSaver.Instance, aCallout.Arrow, aStream);
 			aCallout.ArrowHead = (TeEngine.TArrowHeadStyle)aStream.ReadByte();
 			aCallout.ArrowHeadSize = aStream.ReadInteger();
 			aCallout.Distance = aStream.ReadInteger();
@@ -324,10 +324,10 @@ namespace uChartObjectsSaver
 		/// this layout.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteCallout([In] cr Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteCallout([In] MetaTChartObjectsSaver Self, [In] TeEngine.TCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
-			WriteSeriesPointer(cr.qt, aCallout, aStream);
-			WriteChartPen(cr.qt, aCallout.Arrow, aStream);
+			WriteSeriesPointer(MetaTChartObjectsSaver.Instance, aCallout, aStream);
+			WriteChartPen(MetaTChartObjectsSaver.Instance, aCallout.Arrow, aStream);
 			aStream.WriteByte((byte)aCallout.ArrowHead);
 			aStream.WriteInteger(aCallout.ArrowHeadSize);
 			aStream.WriteInteger(aCallout.Distance);
@@ -337,9 +337,9 @@ namespace uChartObjectsSaver
 		/// An annotation callout is a callout followed by X, Y and Z positions as integers.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadAnnotationCallout([In] cr Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadAnnotationCallout([In] MetaTChartObjectsSaver Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
-			ReadCallout(cr.qt, aAnnotationCallout, aStream);
+			ReadCallout(MetaTChartObjectsSaver.Instance, aAnnotationCallout, aStream);
 			aAnnotationCallout.XPosition = aStream.ReadInteger();
 			aAnnotationCallout.YPosition = aStream.ReadInteger();
 			aAnnotationCallout.ZPosition = aStream.ReadInteger();
@@ -349,9 +349,9 @@ namespace uChartObjectsSaver
 		/// Writes the callout block and then the three position integers.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteAnnotationCallout([In] cr Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteAnnotationCallout([In] MetaTChartObjectsSaver Self, [In] TeeTools.TAnnotationCallout aAnnotationCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
-			WriteCallout(cr.qt, aAnnotationCallout, aStream);
+			WriteCallout(MetaTChartObjectsSaver.Instance, aAnnotationCallout, aStream);
 			aStream.WriteInteger(aAnnotationCallout.XPosition);
 			aStream.WriteInteger(aAnnotationCallout.YPosition);
 			aStream.WriteInteger(aAnnotationCallout.ZPosition);
@@ -361,7 +361,7 @@ namespace uChartObjectsSaver
 		/// A marks callout is a callout followed by Length.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadMarksCallout([In] cr Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadMarksCallout([In] MetaTChartObjectsSaver Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadCallout(Self, aCallout, aStream);
 			aCallout.Length = aStream.ReadInteger();
@@ -371,7 +371,7 @@ namespace uChartObjectsSaver
 		/// Length is written after the callout block, matching ReadMarksCallout.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteMarksCallout([In] cr Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteMarksCallout([In] MetaTChartObjectsSaver Self, [In] TeEngine.TMarksCallout aCallout, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteCallout(Self, aCallout, aStream);
 			aStream.WriteInteger(aCallout.Length);
@@ -383,7 +383,7 @@ namespace uChartObjectsSaver
 		/// survive the round trip. Size is read last, after Height.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadFont([In] cr Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadFont([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aFont.Charset = (Borland.Vcl.TFontCharset)aStream.ReadByte();
 			aFont.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
@@ -404,7 +404,7 @@ namespace uChartObjectsSaver
 		/// depends on the stream writer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteFont([In] cr Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteFont([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeFont aFont, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aFont.Charset);
 			aStream.WriteInteger((int)aFont.Color);
@@ -425,7 +425,7 @@ namespace uChartObjectsSaver
 		/// ReadCustomTeeGradient, so the two gradient readers cannot be swapped.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeGradient([In] cr Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeGradient.Balance = aStream.ReadInteger();
 			aTeeGradient.Direction = (TeCanvas.TGradientDirection)aStream.ReadByte();
@@ -442,7 +442,7 @@ namespace uChartObjectsSaver
 		/// paired only with its own reader.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeGradient([In] cr Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeGradient aTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aTeeGradient.Balance);
 			aStream.WriteByte((byte)aTeeGradient.Direction);
@@ -458,7 +458,7 @@ namespace uChartObjectsSaver
 		/// A font gradient is a full gradient block followed by the Outline flag.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeFontGradient([In] cr Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeFontGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeGradient(Self, aFontGradient, aStream);
 			aFontGradient.Outline = aStream.ReadBoolean();
@@ -468,7 +468,7 @@ namespace uChartObjectsSaver
 		/// The gradient block comes first, then Outline as a boolean.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeFontGradient([In] cr Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeFontGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TTeeFontGradient aFontGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeGradient(Self, aFontGradient, aStream);
 			aStream.WriteBoolean(aFontGradient.Outline);
@@ -481,7 +481,7 @@ namespace uChartObjectsSaver
 		/// automatic flag is false. The number of bytes consumed therefore depends on those flags.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartAxis([In] cr Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartAxis([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aChartAxis.DateTimeFormat = aStream.ReadString();
 			aChartAxis.Automatic = aStream.ReadBoolean();
@@ -586,7 +586,7 @@ namespace uChartObjectsSaver
 		/// the doubles follow.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartAxis([In] cr Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartAxis([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxis aChartAxis, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteString(aChartAxis.DateTimeFormat);
 			aStream.WriteBoolean(aChartAxis.Automatic);
@@ -655,7 +655,7 @@ namespace uChartObjectsSaver
 		/// Reads a brush as a colour integer and a style byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartBrush([In] cr Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartBrush([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aChartBrush.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
 			aChartBrush.Style = (Borland.Vcl.TBrushStyle)aStream.ReadByte();
@@ -665,7 +665,7 @@ namespace uChartObjectsSaver
 		/// Writes a brush colour as an integer and its style as a byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartBrush([In] cr Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartBrush([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TChartBrush aChartBrush, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aChartBrush.Color);
 			aStream.WriteByte((byte)aChartBrush.Style);
@@ -676,7 +676,7 @@ namespace uChartObjectsSaver
 		/// WriteCustomTeeGradient only.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadCustomTeeGradient([In] cr Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadCustomTeeGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aCustomTeeGradient.Balance = aStream.ReadInteger();
 			aCustomTeeGradient.Direction = (TeCanvas.TGradientDirection)aStream.ReadByte();
@@ -693,7 +693,7 @@ namespace uChartObjectsSaver
 		/// gradients.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteCustomTeeGradient([In] cr Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteCustomTeeGradient([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TCustomTeeGradient aCustomTeeGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aCustomTeeGradient.Balance);
 			aStream.WriteByte((byte)aCustomTeeGradient.Direction);
@@ -709,7 +709,7 @@ namespace uChartObjectsSaver
 		/// A bar series gradient is a custom gradient followed by the Relative flag.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadBarSeriesGradient([In] cr Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadBarSeriesGradient([In] MetaTChartObjectsSaver Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadCustomTeeGradient(Self, aBarSeriesGradient, aStream);
 			aBarSeriesGradient.Relative = aStream.ReadBoolean();
@@ -719,7 +719,7 @@ namespace uChartObjectsSaver
 		/// The custom gradient block comes first, then Relative.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteBarSeriesGradient([In] cr Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteBarSeriesGradient([In] MetaTChartObjectsSaver Self, [In] Series.TBarSeriesGradient aBarSeriesGradient, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteCustomTeeGradient(Self, aBarSeriesGradient, aStream);
 			aStream.WriteBoolean(aBarSeriesGradient.Relative);
@@ -729,7 +729,7 @@ namespace uChartObjectsSaver
 		/// Reads the "other" pie slice, which embeds a whole legend block between Color and Style.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadPieOtherSlice([In] cr Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadPieOtherSlice([In] MetaTChartObjectsSaver Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aPieOtherSlice.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
 			ReadChartLegend(Self, aPieOtherSlice.Legend, aStream);
@@ -743,7 +743,7 @@ namespace uChartObjectsSaver
 		/// since the legend may include a custom position.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WritePieOtherSlice([In] cr Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WritePieOtherSlice([In] MetaTChartObjectsSaver Self, [In] Series.TPieOtherSlice aPieOtherSlice, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger((int)aPieOtherSlice.Color);
 			WriteChartLegend(Self, aPieOtherSlice.Legend, aStream);
@@ -757,7 +757,7 @@ namespace uChartObjectsSaver
 		/// in the order WriteAxisGridPen uses.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadAxisGridPen([In] cr Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadAxisGridPen([In] MetaTChartObjectsSaver Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			// ZPosition, Color and Style are read before the general pen block. ReadChartPen then
 			// assigns Color and Style again, so the values stored inside the pen block are the
@@ -773,7 +773,7 @@ namespace uChartObjectsSaver
 		/// reader expects exactly this order.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteAxisGridPen([In] cr Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteAxisGridPen([In] MetaTChartObjectsSaver Self, [In] TeEngine.TAxisGridPen aAxisGridPen, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteDouble(aAxisGridPen.ZPosition);
 			aStream.WriteInteger((int)aAxisGridPen.Color);
@@ -785,7 +785,7 @@ namespace uChartObjectsSaver
 		/// An axis title is a custom shape followed by its angle and caption.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartAxisTitle([In] cr Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartAxisTitle([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartAxisTitle, aStream);
 			aChartAxisTitle.Angle = aStream.ReadInteger();
@@ -796,7 +796,7 @@ namespace uChartObjectsSaver
 		/// The custom shape block comes first, then Angle and Caption.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartAxisTitle([In] cr Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartAxisTitle([In] MetaTChartObjectsSaver Self, [In] TeEngine.TChartAxisTitle aChartAxisTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartAxisTitle, aStream);
 			aStream.WriteInteger(aChartAxisTitle.Angle);
@@ -807,7 +807,7 @@ namespace uChartObjectsSaver
 		/// Reads zoom settings. KeyShift is a shift-state set packed into one byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeZoom([In] cr Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeZoom([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeZoom.Allow = aStream.ReadBoolean();
 			aTeeZoom.Animated = aStream.ReadBoolean();
@@ -826,7 +826,7 @@ namespace uChartObjectsSaver
 		/// Writes zoom settings in the order ReadTeeZoom expects.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeZoom([In] cr Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeZoom([In] MetaTChartObjectsSaver Self, [In] TeeProcs.TTeeZoom aTeeZoom, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteBoolean(aTeeZoom.Allow);
 			aStream.WriteBoolean(aTeeZoom.Animated);
@@ -845,7 +845,7 @@ namespace uChartObjectsSaver
 		/// byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartWall([In] cr Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartWall([In] MetaTChartObjectsSaver Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartWall, aStream);
 			aChartWall.AutoHide = aStream.ReadBoolean();
@@ -859,7 +859,7 @@ namespace uChartObjectsSaver
 		/// Writes the custom shape block, then the wall-specific fields.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartWall([In] cr Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartWall([In] MetaTChartObjectsSaver Self, [In] Chart.TChartWall aChartWall, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartWall, aStream);
 			aStream.WriteBoolean(aChartWall.AutoHide);
@@ -874,7 +874,7 @@ namespace uChartObjectsSaver
 		/// flag must be read before them.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartTitle([In] cr Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartTitle([In] MetaTChartObjectsSaver Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartTitle, aStream);
 			aChartTitle.AdjustFrame = aStream.ReadBoolean();
@@ -899,7 +899,7 @@ namespace uChartObjectsSaver
 		/// matching the conditional read.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartTitle([In] cr Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartTitle([In] MetaTChartObjectsSaver Self, [In] Chart.TChartTitle aChartTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartTitle, aStream);
 			aStream.WriteBoolean(aChartTitle.AdjustFrame);
@@ -919,7 +919,7 @@ namespace uChartObjectsSaver
 		/// Reads 3D view options as integers and flags in writer order.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadView3DOptions([In] cr Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadView3DOptions([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aView3DOptions.Elevation = aStream.ReadInteger();
 			aView3DOptions.FontZoom = aStream.ReadInteger();
@@ -938,7 +938,7 @@ namespace uChartObjectsSaver
 		/// Writes 3D view options, with the two booleans at fixed positions among the integers.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteView3DOptions([In] cr Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteView3DOptions([In] MetaTChartObjectsSaver Self, [In] TeCanvas.TView3DOptions aView3DOptions, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteInteger(aView3DOptions.Elevation);
 			aStream.WriteInteger(aView3DOptions.FontZoom);
@@ -957,7 +957,7 @@ namespace uChartObjectsSaver
 		/// Reads a legend symbol, including a nested gradient and pen.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadLegendSymbol([In] cr Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadLegendSymbol([In] MetaTChartObjectsSaver Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aLegendSymbol.Continuous = aStream.ReadBoolean();
 			aLegendSymbol.DefaultPen = aStream.ReadBoolean();
@@ -974,7 +974,7 @@ namespace uChartObjectsSaver
 		/// Writes a legend symbol in the order ReadLegendSymbol reads it.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteLegendSymbol([In] cr Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteLegendSymbol([In] MetaTChartObjectsSaver Self, [In] Chart.TLegendSymbol aLegendSymbol, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteBoolean(aLegendSymbol.Continuous);
 			aStream.WriteBoolean(aLegendSymbol.DefaultPen);
@@ -992,7 +992,7 @@ namespace uChartObjectsSaver
 		/// title are nested blocks, and Transparency is an integer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadChartLegend([In] cr Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadChartLegend([In] MetaTChartObjectsSaver Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aChartLegend, aStream);
 			aChartLegend.Alignment = (Chart.TLegendAlignment)aStream.ReadByte();
@@ -1034,7 +1034,7 @@ namespace uChartObjectsSaver
 		/// conditional.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteChartLegend([In] cr Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteChartLegend([In] MetaTChartObjectsSaver Self, [In] Chart.TChartLegend aChartLegend, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aChartLegend, aStream);
 			aStream.WriteByte((byte)aChartLegend.Alignment);
@@ -1073,7 +1073,7 @@ namespace uChartObjectsSaver
 		/// A legend title is a custom shape followed by its text and an alignment byte.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadLegendTitle([In] cr Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadLegendTitle([In] MetaTChartObjectsSaver Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			ReadTeeCustomShape(Self, aLegendTitle, aStream);
 			aLegendTitle.Text.Text = aStream.ReadString();
@@ -1084,7 +1084,7 @@ namespace uChartObjectsSaver
 		/// The custom shape block comes first, then Text and TextAlignment.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteLegendTitle([In] cr Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteLegendTitle([In] MetaTChartObjectsSaver Self, [In] Chart.TLegendTitle aLegendTitle, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			WriteTeeCustomShape(Self, aLegendTitle, aStream);
 			aStream.WriteString(aLegendTitle.Text.Text);
@@ -1096,18 +1096,18 @@ namespace uChartObjectsSaver
 		/// whatever CustomPosition holds.
 		/// </summary>
 		[TMethod(4u)]
-		public static void ReadTeeShapePosition([In] cr Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void ReadTeeShapePosition([In] MetaTChartObjectsSaver Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aTeeShapePosition.Bevel = (Borland.Vcl.TBevelCut)aStream.ReadByte();
 			aTeeShapePosition.BevelWidth = (Borland.Vcl.TBevelWidth)aStream.ReadInteger();
-			ReadChartBrush(cr.qt, aTeeShapePosition.Brush, aStream);
+			ReadChartBrush(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Brush, aStream);
 			aTeeShapePosition.Color = (Borland.Vcl.TColor)aStream.ReadInteger();
 			aTeeShapePosition.CustomPosition = aStream.ReadBoolean();
-			ReadFont(cr.qt, aTeeShapePosition.Font, aStream);
-			ReadChartPen(cr.qt, aTeeShapePosition.Frame, aStream);
-			ReadCustomTeeGradient(cr.qt, aTeeShapePosition.Gradient, aStream);
+			ReadFont(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Font, aStream);
+			ReadChartPen(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Frame, aStream);
+			ReadCustomTeeGradient(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Gradient, aStream);
 			aTeeShapePosition.Left = aStream.ReadInteger();
-			ReadChartTeeShadow(cr.qt, aTeeShapePosition.Shadow, aStream);
+			ReadChartTeeShadow(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Shadow, aStream);
 			aTeeShapePosition.ShapeStyle = (TeeProcs.TChartObjectShapeStyle)aStream.ReadByte();
 			aTeeShapePosition.Top = aStream.ReadInteger();
 			aTeeShapePosition.Transparency = (TeCanvas.TTeeTransparency)aStream.ReadInteger();
@@ -1120,18 +1120,18 @@ namespace uChartObjectsSaver
 		/// written as an integer.
 		/// </summary>
 		[TMethod(4u)]
-		public static void WriteTeeShapePosition([In] cr Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
+		public static void WriteTeeShapePosition([In] MetaTChartObjectsSaver Self, [In] TeeTools.TTeeShapePosition aTeeShapePosition, [In] uStreamReaderWriter.TStreamReaderWriter aStream)
 		{
 			aStream.WriteByte((byte)aTeeShapePosition.Bevel);
 			aStream.WriteInteger((int)aTeeShapePosition.BevelWidth);
-			WriteChartBrush(cr.qt, aTeeShapePosition.Brush, aStream);
+			WriteChartBrush(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Brush, aStream);
 			aStream.WriteInteger((int)aTeeShapePosition.Color);
 			aStream.WriteBoolean(aTeeShapePosition.CustomPosition);
-			WriteFont(cr.qt, aTeeShapePosition.Font, aStream);
-			WriteChartPen(cr.qt, aTeeShapePosition.Frame, aStream);
-			WriteCustomTeeGradient(cr.qt, aTeeShapePosition.Gradient, aStream);
+			WriteFont(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Font, aStream);
+			WriteChartPen(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Frame, aStream);
+			WriteCustomTeeGradient(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Gradient, aStream);
 			aStream.WriteInteger(aTeeShapePosition.Left);
-			WriteChartTeeShadow(cr.qt, aTeeShapePosition.Shadow, aStream);
+			WriteChartTeeShadow(MetaTChartObjectsSaver.Instance, aTeeShapePosition.Shadow, aStream);
 			aStream.WriteByte((byte)aTeeShapePosition.ShapeStyle);
 			aStream.WriteInteger(aTeeShapePosition.Top);
 			aStream.WriteInteger((int)aTeeShapePosition.Transparency);

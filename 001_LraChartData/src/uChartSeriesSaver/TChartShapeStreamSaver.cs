@@ -7,7 +7,7 @@ using Borland.Vcl;
 using TeeShape;
 using uChartObjectsSaver;
 using uChartSeriesSaver;
-using uChartTypesSaver;
+
 using uStreamReaderWriter;
 using TeEngine;
 

@@ -95,8 +95,8 @@ namespace uChartSeriesSaver
       Series.TCustomBarSeries _self;
       base.ReadSeries(aSeries, aStreamVersion, aStream);
       _self = (Series.TCustomBarSeries)aSeries;
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartBrush(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.BarBrush, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.BarPen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartBrush(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.BarBrush, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.BarPen, aStream);
       _self.BevelSize = aStream.ReadInteger();
       _self.AutoBarSize = aStream.ReadBoolean();
       _self.AutoMarkPosition = aStream.ReadBoolean();
@@ -107,12 +107,12 @@ namespace uChartSeriesSaver
       _self.DepthPercent = aStream.ReadInteger();
       // The gradient is read as a bar-series gradient, which is a different helper from the one
       // the pie saver uses for its gradient.
-      uChartObjectsSaver.TChartObjectsSaver.ReadBarSeriesGradient(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Gradient, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadBarSeriesGradient(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Gradient, aStream);
       _self.MultiBar = (Series.TMultiBar)aStream.ReadByte();
       _self.OffsetPercent = aStream.ReadInteger();
       _self.SideMargins = aStream.ReadBoolean();
       _self.StackGroup = aStream.ReadInteger();
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.TickLines, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.TickLines, aStream);
       _self.UseYOrigin = aStream.ReadBoolean();
       // YOrigin is stored as a double, unlike the integer fields around it.
       _self.YOrigin = aStream.ReadDouble();
@@ -126,8 +126,8 @@ namespace uChartSeriesSaver
       Series.TCustomBarSeries _self;
       base.WriteSeries(aSeries, aStreamVersion, aStream);
       _self = (Series.TCustomBarSeries)aSeries;
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartBrush(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.BarBrush, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.BarPen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartBrush(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.BarBrush, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.BarPen, aStream);
       aStream.WriteInteger(_self.BevelSize);
       aStream.WriteBoolean(_self.AutoBarSize);
       aStream.WriteBoolean(_self.AutoMarkPosition);
@@ -136,12 +136,12 @@ namespace uChartSeriesSaver
       aStream.WriteInteger(_self.BarWidthPercent);
       aStream.WriteBoolean(_self.Dark3D);
       aStream.WriteInteger(_self.DepthPercent);
-      uChartObjectsSaver.TChartObjectsSaver.WriteBarSeriesGradient(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Gradient, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteBarSeriesGradient(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Gradient, aStream);
       aStream.WriteByte((byte)_self.MultiBar);
       aStream.WriteInteger(_self.OffsetPercent);
       aStream.WriteBoolean(_self.SideMargins);
       aStream.WriteInteger(_self.StackGroup);
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.TickLines, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.TickLines, aStream);
       aStream.WriteBoolean(_self.UseYOrigin);
       aStream.WriteDouble(_self.YOrigin);
     }
@@ -342,12 +342,12 @@ namespace uChartSeriesSaver
       _self.ExplodeBiggest = aStream.ReadInteger();
       // The pie gradient goes through the custom gradient helper, not the bar-series gradient
       // helper, so the two formats are not interchangeable.
-      uChartObjectsSaver.TChartObjectsSaver.ReadCustomTeeGradient(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Gradient, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadCustomTeeGradient(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Gradient, aStream);
       // The enum was stored as one byte.
       _self.MultiPie = (Series.TMultiPie)aStream.ReadByte();
-      uChartObjectsSaver.TChartObjectsSaver.ReadPieOtherSlice(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.OtherSlice, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.PiePen, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartTeeShadow(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Shadow, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadPieOtherSlice(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.OtherSlice, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.PiePen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartTeeShadow(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Shadow, aStream);
       _self.UsePatterns = aStream.ReadBoolean();
     }
 
@@ -364,11 +364,11 @@ namespace uChartSeriesSaver
       aStream.WriteBoolean(_self.Dark3D);
       aStream.WriteInteger(_self.DarkPen);
       aStream.WriteInteger(_self.ExplodeBiggest);
-      uChartObjectsSaver.TChartObjectsSaver.WriteCustomTeeGradient(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Gradient, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteCustomTeeGradient(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Gradient, aStream);
       aStream.WriteByte((byte)_self.MultiPie);
-      uChartObjectsSaver.TChartObjectsSaver.WritePieOtherSlice(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.OtherSlice, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.PiePen, aStream);
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartTeeShadow(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.Shadow, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WritePieOtherSlice(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.OtherSlice, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.PiePen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartTeeShadow(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.Shadow, aStream);
       aStream.WriteBoolean(_self.UsePatterns);
     }
 
@@ -766,7 +766,7 @@ namespace uChartSeriesSaver
       GanttCh.TGanttSeries _self;
       base.ReadSeries(aSeries, aStreamVersion, aStream);
       _self = (GanttCh.TGanttSeries)aSeries;
-      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.ConnectingPen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.ReadChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.ConnectingPen, aStream);
     }
 
     /// <summary>
@@ -777,7 +777,7 @@ namespace uChartSeriesSaver
       GanttCh.TGanttSeries _self;
       base.WriteSeries(aSeries, aStreamVersion, aStream);
       _self = (GanttCh.TGanttSeries)aSeries;
-      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.cr.qt, _self.ConnectingPen, aStream);
+      uChartObjectsSaver.TChartObjectsSaver.WriteChartPen(uChartObjectsSaver.TChartObjectsSaver.MetaTChartObjectsSaver.Instance, _self.ConnectingPen, aStream);
     }
 
     /// <summary>

@@ -45,7 +45,7 @@ namespace uChartSeriesSaver{
 			aSeries.Cursor = ((TCursor)(aStream.ReadByte()));
 			aSeries.Depth = ((int)(aStream.ReadInteger()));
 			aSeries.HorizAxis = ((THorizAxis)(aStream.ReadByte()));
-			TChartObjectsSaver.ReadSeriesMarks(TChartObjectsSaver.cr.qt, aSeries.Marks, aStream);
+			TChartObjectsSaver.ReadSeriesMarks(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, aSeries.Marks, aStream);
 			aSeries.PercentFormat = ((string)(aStream.ReadString()));
 			aSeries.SeriesColor = ((TColor)(aStream.ReadInteger()));
 			aSeries.ShowInLegend = Convert.ToBoolean(aStream.ReadBoolean());
@@ -53,7 +53,7 @@ namespace uChartSeriesSaver{
 			aSeries.ValueFormat = ((string)(aStream.ReadString()));
 			aSeries.VertAxis = ((TVertAxis)(aStream.ReadByte()));
 			aSeries.XLabelsSource = ((string)(aStream.ReadString()));
-			TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.cr.qt, ((TCustomChartElement)(aSeries)).Brush, aStream);
+			TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((TCustomChartElement)(aSeries)).Brush, aStream);
 			// Streams at version 1 end after the brush. The value lists and pen were added from
 			// version 2 on.
 			if ((aStreamVersion > 1)) {
@@ -63,7 +63,7 @@ namespace uChartSeriesSaver{
 				aSeries.YValues.DateTime = Convert.ToBoolean(aStream.ReadBoolean());
 				aSeries.YValues.Name = ((string)(aStream.ReadString()));
 				aSeries.YValues.Order = ((TChartListOrder)(aStream.ReadByte()));
-				TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, ((TCustomChartElement)(aSeries)).Pen, aStream);
+				TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((TCustomChartElement)(aSeries)).Pen, aStream);
 				// Versions 2 and 3 carry the points inline here. From version 4 on they go through
 				// a separate ReadSeriesPoints call.
 				if ((aStreamVersion < 4)) {
@@ -84,7 +84,7 @@ namespace uChartSeriesSaver{
 			aStream.WriteByte(((byte)(aSeries.Cursor)));
 			aStream.WriteInteger(aSeries.Depth);
 			aStream.WriteByte(((byte)(aSeries.HorizAxis)));
-			TChartObjectsSaver.WriteSeriesMarks(TChartObjectsSaver.cr.qt, aSeries.Marks, aStream);
+			TChartObjectsSaver.WriteSeriesMarks(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, aSeries.Marks, aStream);
 			aStream.WriteString(aSeries.PercentFormat);
 			aStream.WriteInteger(((int)(aSeries.SeriesColor)));
 			aStream.WriteBoolean(aSeries.ShowInLegend);
@@ -92,14 +92,14 @@ namespace uChartSeriesSaver{
 			aStream.WriteString(aSeries.ValueFormat);
 			aStream.WriteByte(((byte)(aSeries.VertAxis)));
 			aStream.WriteString(aSeries.XLabelsSource);
-			TChartObjectsSaver.WriteChartBrush(TChartObjectsSaver.cr.qt, ((TCustomChartElement)(aSeries)).Brush, aStream);
+			TChartObjectsSaver.WriteChartBrush(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((TCustomChartElement)(aSeries)).Brush, aStream);
 			aStream.WriteBoolean(aSeries.XValues.DateTime);
 			aStream.WriteString(aSeries.XValues.Name);
 			aStream.WriteByte(((byte)(aSeries.XValues.Order)));
 			aStream.WriteBoolean(aSeries.YValues.DateTime);
 			aStream.WriteString(aSeries.YValues.Name);
 			aStream.WriteByte(((byte)(aSeries.YValues.Order)));
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, ((TCustomChartElement)(aSeries)).Pen, aStream);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((TCustomChartElement)(aSeries)).Pen, aStream);
 		}
 		
 		/// <summary>
@@ -265,9 +265,9 @@ namespace uChartSeriesSaver{
 			// then fail.
 			S = aSeries as Series.TCustomSeries;
 			S.AreaBrush = ((TBrushStyle)(aStream.ReadByte()));
-			TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.cr.qt, S.AreaChartBrush, aStream);
+			TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.AreaChartBrush, aStream);
 			S.AreaColor = ((TColor)(aStream.ReadInteger()));
-			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, S.AreaLinesPen, aStream);
+			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.AreaLinesPen, aStream);
 			S.ClickableLine = Convert.ToBoolean(aStream.ReadBoolean());
 			S.ColorEachLine = Convert.ToBoolean(aStream.ReadBoolean());
 			S.Dark3D = Convert.ToBoolean(aStream.ReadBoolean());
@@ -276,12 +276,12 @@ namespace uChartSeriesSaver{
 			S.LineBrush = ((TBrushStyle)(aStream.ReadByte()));
 			S.LineHeight = ((int)(aStream.ReadInteger()));
 			S.OutLine.Visible = Convert.ToBoolean(aStream.ReadBoolean());
-			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.cr.qt, S.Shadow, aStream);
+			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Shadow, aStream);
 			S.Stairs = Convert.ToBoolean(aStream.ReadBoolean());
-			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, ((Series.TCustomLineSeries)(S)).LinePen, aStream);
-			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, S.OutLine, aStream);
-			TChartObjectsSaver.ReadSeriesPointer(TChartObjectsSaver.cr.qt, S.Pointer, aStream);
-			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.cr.qt, S.Shadow, aStream);
+			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((Series.TCustomLineSeries)(S)).LinePen, aStream);
+			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.OutLine, aStream);
+			TChartObjectsSaver.ReadSeriesPointer(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Pointer, aStream);
+			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Shadow, aStream);
 		}
 		
 		public override void WriteSeries(TeEngine.TChartSeries aSeries, int aStreamVersion, uStreamReaderWriter.TStreamReaderWriter aStream) {
@@ -289,9 +289,9 @@ namespace uChartSeriesSaver{
 			base.WriteSeries(aSeries, aStreamVersion, aStream);
 			S = aSeries as Series.TCustomSeries;
 			aStream.WriteByte(((byte)(S.AreaBrush)));
-			TChartObjectsSaver.WriteChartBrush(TChartObjectsSaver.cr.qt, S.AreaChartBrush, aStream);
+			TChartObjectsSaver.WriteChartBrush(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.AreaChartBrush, aStream);
 			aStream.WriteInteger(((int)(S.AreaColor)));
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, S.AreaLinesPen, aStream);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.AreaLinesPen, aStream);
 			aStream.WriteBoolean(S.ClickableLine);
 			aStream.WriteBoolean(S.ColorEachLine);
 			aStream.WriteBoolean(S.Dark3D);
@@ -300,12 +300,12 @@ namespace uChartSeriesSaver{
 			aStream.WriteByte(((byte)(S.LineBrush)));
 			aStream.WriteInteger(S.LineHeight);
 			aStream.WriteBoolean(S.OutLine.Visible);
-			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.cr.qt, S.Shadow, aStream);
+			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Shadow, aStream);
 			aStream.WriteBoolean(S.Stairs);
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, ((Series.TCustomLineSeries)(S)).LinePen, aStream);
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, S.OutLine, aStream);
-			TChartObjectsSaver.WriteSeriesPointer(TChartObjectsSaver.cr.qt, S.Pointer, aStream);
-			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.cr.qt, S.Shadow, aStream);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((Series.TCustomLineSeries)(S)).LinePen, aStream);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.OutLine, aStream);
+			TChartObjectsSaver.WriteSeriesPointer(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Pointer, aStream);
+			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, S.Shadow, aStream);
 		}
 		
 		public TChartCustomSeriesStreamSaver() {

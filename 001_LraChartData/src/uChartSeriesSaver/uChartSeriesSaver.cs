@@ -6,12 +6,9 @@ namespace uChartSeriesSaver
 	namespace Units
 	{
 		[TUnitNameAttribute("uChartSeriesSaver")]
-		public class uChartSeriesSaver
+		public sealed partial class uChartSeriesSaver
 		{
 			//------------------------------------------------------------------------------
-			static uChartSeriesSaver()
-			{
-			}
 			//------------------------------------------------------------------------------
 		}
 		

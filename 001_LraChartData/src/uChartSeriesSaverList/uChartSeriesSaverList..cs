@@ -95,7 +95,7 @@ namespace uChartSeriesSaverList {
         
         public TChartSeriesStreamSaver GetItems(int index) {
             TChartSeriesStreamSaver Result = default(TChartSeriesStreamSaver);
-            Result = base.Get(index) as TChartSeriesStreamSaver;
+            Result = base[index] as TChartSeriesStreamSaver;
             return Result;
         }
         

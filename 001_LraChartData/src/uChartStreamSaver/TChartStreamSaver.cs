@@ -52,22 +52,22 @@ namespace uChartStreamSaver
 			// Enumerations are stored as a single byte, so an enumeration with more than 256
 			// members would not round-trip.
 			WRow.WriteByte((byte) ((int) this.FChart.AllowPanning));
-			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.cr.qt, this.FChart.BackWall, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartLegend(TChartObjectsSaver.cr.qt, this.FChart.Legend, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BackWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartLegend(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Legend, this.FStreamReaderWriter);
 			WRow.WriteInteger(this.FChart.MarginBottom);
 			WRow.WriteInteger(this.FChart.MarginLeft);
 			WRow.WriteInteger(this.FChart.MarginRight);
 			WRow.WriteInteger(this.FChart.MarginTop);
-			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.cr.qt, this.FChart.Title, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.BottomAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.LeftAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.RightAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Title, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BottomAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.LeftAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.RightAxis, this.FStreamReaderWriter);
 			WRow.WriteInteger(this.FChart.Chart3DPercent);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.DepthAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, this.FChart.Frame, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.TopAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.DepthAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Frame, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.TopAxis, this.FStreamReaderWriter);
 			WRow.WriteBoolean(this.FChart.View3D);
-			TChartObjectsSaver.WriteTeeZoom(TChartObjectsSaver.cr.qt, this.FChart.Zoom, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteTeeZoom(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Zoom, this.FStreamReaderWriter);
 			WRow.WriteByte((byte) ((int) this.FChart.Align));
 			WRow.WriteByte((byte) ((int) this.FChart.BevelOuter));
 			// TabOrder is written as a full integer, while LoadProps narrows it back to a 16-bit
@@ -81,28 +81,28 @@ namespace uChartStreamSaver
 			WRow.WriteBoolean(this.FChart.BackImageInside);
 			WRow.WriteByte((byte) ((int) this.FChart.BackImageMode));
 			WRow.WriteBoolean(this.FChart.BackImageTransp);
-			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.cr.qt, this.FChart.Border, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Border, this.FStreamReaderWriter);
 			WRow.WriteInteger(this.FChart.BorderRound);
-			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.cr.qt, this.FChart.BottomWall, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.cr.qt, this.FChart.Foot, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteCustomTeeGradient(TChartObjectsSaver.cr.qt, this.FChart.Gradient, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.cr.qt, this.FChart.LeftWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BottomWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Foot, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteCustomTeeGradient(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Gradient, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.LeftWall, this.FStreamReaderWriter);
 			WRow.WriteByte((byte) ((int) this.FChart.MarginUnits));
 			WRow.WriteBoolean(this.FChart.PrintProportional);
-			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.cr.qt, this.FChart.RightWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.RightWall, this.FStreamReaderWriter);
 			WRow.WriteByte((byte) ((int) this.FChart.ScrollMouseButton));
-			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.cr.qt, this.FChart.SubFoot, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.cr.qt, this.FChart.SubTitle, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.SubFoot, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.SubTitle, this.FStreamReaderWriter);
 			WRow.WriteBoolean(this.FChart.AxisBehind);
 			WRow.WriteBoolean(this.FChart.AxisVisible);
 			WRow.WriteBoolean(this.FChart.ClipPoints);
-			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, this.FChart.DepthTopAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.DepthTopAxis, this.FStreamReaderWriter);
 			WRow.WriteInteger(this.FChart.MaxPointsPerPage);
 			WRow.WriteBoolean(this.FChart.Monochrome);
 			WRow.WriteInteger(this.FChart.Page);
 			WRow.WriteBoolean(this.FChart.ScaleLastPage);
-			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.cr.qt, this.FChart.Shadow, this.FStreamReaderWriter);
-			TChartObjectsSaver.WriteView3DOptions(TChartObjectsSaver.cr.qt, this.FChart.View3DOptions, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Shadow, this.FStreamReaderWriter);
+			TChartObjectsSaver.WriteView3DOptions(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.View3DOptions, this.FStreamReaderWriter);
 			WRow.WriteBoolean(this.FChart.View3DWalls);
 			WRow.WriteByte((byte) ((int) this.FChart.BevelInner));
 			WRow.WriteInteger((int) this.FChart.BevelWidth);
@@ -157,22 +157,22 @@ namespace uChartStreamSaver
 		{
 			TStreamReaderWriter WRow = this.FStreamReaderWriter;
 			this.FChart.AllowPanning = (TPanningMode) ((int) WRow.ReadByte());
-			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.cr.qt, this.FChart.BackWall, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartLegend(TChartObjectsSaver.cr.qt, this.FChart.Legend, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BackWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartLegend(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Legend, this.FStreamReaderWriter);
 			this.FChart.MarginBottom = WRow.ReadInteger();
 			this.FChart.MarginLeft = WRow.ReadInteger();
 			this.FChart.MarginRight = WRow.ReadInteger();
 			this.FChart.MarginTop = WRow.ReadInteger();
-			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.cr.qt, this.FChart.Title, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.BottomAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.LeftAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.RightAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Title, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BottomAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.LeftAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.RightAxis, this.FStreamReaderWriter);
 			this.FChart.Chart3DPercent = WRow.ReadInteger();
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.DepthAxis, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, this.FChart.Frame, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.TopAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.DepthAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Frame, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.TopAxis, this.FStreamReaderWriter);
 			this.FChart.View3D = WRow.ReadBoolean();
-			TChartObjectsSaver.ReadTeeZoom(TChartObjectsSaver.cr.qt, this.FChart.Zoom, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadTeeZoom(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Zoom, this.FStreamReaderWriter);
 			this.FChart.Align = (TAlign) ((int) WRow.ReadByte());
 			this.FChart.BevelOuter = (TBevelCut) ((int) WRow.ReadByte());
 			// Narrowed to 16 bits because the integer was widened from TabOrder when it was
@@ -186,28 +186,28 @@ namespace uChartStreamSaver
 			this.FChart.BackImageInside = WRow.ReadBoolean();
 			this.FChart.BackImageMode = (TTeeBackImageMode) ((int) WRow.ReadByte());
 			this.FChart.BackImageTransp = WRow.ReadBoolean();
-			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.cr.qt, this.FChart.Border, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartPen(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Border, this.FStreamReaderWriter);
 			this.FChart.BorderRound = WRow.ReadInteger();
-			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.cr.qt, this.FChart.BottomWall, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.cr.qt, this.FChart.Foot, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadCustomTeeGradient(TChartObjectsSaver.cr.qt, this.FChart.Gradient, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.cr.qt, this.FChart.LeftWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.BottomWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Foot, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadCustomTeeGradient(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Gradient, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.LeftWall, this.FStreamReaderWriter);
 			this.FChart.MarginUnits = (TTeeUnits) ((int) WRow.ReadByte());
 			this.FChart.PrintProportional = WRow.ReadBoolean();
-			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.cr.qt, this.FChart.RightWall, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartWall(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.RightWall, this.FStreamReaderWriter);
 			this.FChart.ScrollMouseButton = (TMouseButton) ((int) WRow.ReadByte());
-			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.cr.qt, this.FChart.SubFoot, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.cr.qt, this.FChart.SubTitle, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.SubFoot, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartTitle(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.SubTitle, this.FStreamReaderWriter);
 			this.FChart.AxisBehind = WRow.ReadBoolean();
 			this.FChart.AxisVisible = WRow.ReadBoolean();
 			this.FChart.ClipPoints = WRow.ReadBoolean();
-			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, this.FChart.DepthTopAxis, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.DepthTopAxis, this.FStreamReaderWriter);
 			this.FChart.MaxPointsPerPage = WRow.ReadInteger();
 			this.FChart.Monochrome = WRow.ReadBoolean();
 			this.FChart.Page = WRow.ReadInteger();
 			this.FChart.ScaleLastPage = WRow.ReadBoolean();
-			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.cr.qt, this.FChart.Shadow, this.FStreamReaderWriter);
-			TChartObjectsSaver.ReadView3DOptions(TChartObjectsSaver.cr.qt, this.FChart.View3DOptions, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadChartTeeShadow(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.Shadow, this.FStreamReaderWriter);
+			TChartObjectsSaver.ReadView3DOptions(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, this.FChart.View3DOptions, this.FStreamReaderWriter);
 			this.FChart.View3DWalls = WRow.ReadBoolean();
 			this.FChart.BevelInner = (TBevelCut) ((int) WRow.ReadByte());
 			this.FChart.BevelWidth = (TBevelWidth) WRow.ReadInteger();
@@ -254,7 +254,7 @@ namespace uChartStreamSaver
 				{
 					// The handler is looked up by the tool's runtime class name. The same name is
 					// the key that LoadTools uses to find the handler again.
-					TChartToolsHandler TCHH = TChartToolsHandlerList.Global(TChartToolsHandlerList.dr.rq)[TObjectHelper.ClassName(TObjectHelper.ClassType(this.FChart.Tools.get_Items(_for)))];
+					TChartToolsHandler TCHH = TChartToolsHandlerList.Global(TChartToolsHandlerList.MetaTChartToolsHandlerList.Instance)[TObjectHelper.ClassName(TObjectHelper.ClassType(this.FChart.Tools.get_Items(_for)))];
 					if (TCHH != null)
 					{
 						this.FStreamReaderWriter.WriteString(TObjectHelper.ClassName(TObjectHelper.ClassType(this.FChart.Tools.get_Items(_for))));
@@ -282,7 +282,7 @@ namespace uChartStreamSaver
 					string ClassName_ = this.FStreamReaderWriter.ReadString();
 					// A class name with no registered handler produces no tool, and nothing
 					// further is read for it.
-					TChartToolsHandler TCHH = TChartToolsHandlerList.Global(TChartToolsHandlerList.dr.rq)[ClassName_];
+					TChartToolsHandler TCHH = TChartToolsHandlerList.Global(TChartToolsHandlerList.MetaTChartToolsHandlerList.Instance)[ClassName_];
 					if (TCHH != null)
 					{
 						TTeeCustomTool CT = TCHH.ToolClass.Create(this.FChart) as TTeeCustomTool;
@@ -305,7 +305,7 @@ namespace uChartStreamSaver
 			TChartSeries CS;
 			TStreamReaderWriter WRow = this.FStreamReaderWriter;
 			string ClassName_ = WRow.ReadString();
-			CS = TChartSeriesStreamSaverList.Global(TChartSeriesStreamSaverList.cs.qu).CreateSeries(ClassName_, this.FChart);
+			CS = TChartSeriesStreamSaverList.Global().CreateSeries(ClassName_, this.FChart);
 			if (object.ReferenceEquals(CS, null) == false)
 			{
 				// The series is added to the chart before its properties and points are read into
@@ -317,7 +317,7 @@ namespace uChartStreamSaver
 				{
 					CS.Cursor = (TCursor) ((int) WRow.ReadByte());
 					// Assumes the marks callout is a TSeriesPointer, and reads its brush into it.
-					TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.cr.qt, ((TSeriesPointer) CS.Marks.Callout).Brush, this.FStreamReaderWriter);
+					TChartObjectsSaver.ReadChartBrush(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, ((TSeriesPointer) CS.Marks.Callout).Brush, this.FStreamReaderWriter);
 					CS.Marks.Visible = WRow.ReadBoolean();
 					CS.SeriesColor = (TColor) WRow.ReadInteger();
 					CS.Title = WRow.ReadString();
@@ -326,24 +326,24 @@ namespace uChartStreamSaver
 					CS.XValues.Order = (TChartListOrder) ((int) WRow.ReadByte());
 					CS.YValues.Name = WRow.ReadString();
 					CS.YValues.Order = (TChartListOrder) ((int) WRow.ReadByte());
-					TChartSeriesStreamSaverList TCSSL = TChartSeriesStreamSaverList.Global(TChartSeriesStreamSaverList.cs.qu);
+					TChartSeriesStreamSaverList TCSSL = TChartSeriesStreamSaverList.Global();
 					TCSSL.ReadSeries(CS, this.CurrentVersion, this.FStreamReaderWriter);
 					TCSSL.ReadSeriesPoints(CS, this.CurrentVersion, this.FStreamReaderWriter);
 				}
 				else
 				{
-					TChartSeriesStreamSaverList.Global(TChartSeriesStreamSaverList.cs.qu).ReadSeries(CS, this.CurrentVersion, this.FStreamReaderWriter);
+					TChartSeriesStreamSaverList.Global().ReadSeries(CS, this.CurrentVersion, this.FStreamReaderWriter);
 					// Versions 2 and 3 hold no point data, so those series load without points.
 					// Points are present only from version 4 on.
 					if (this.CurrentVersion >= 4)
 					{
-						TChartSeriesStreamSaverList.Global(TChartSeriesStreamSaverList.cs.qu).ReadSeriesPoints(CS, this.CurrentVersion, this.FStreamReaderWriter);
+						TChartSeriesStreamSaverList.Global().ReadSeriesPoints(CS, this.CurrentVersion, this.FStreamReaderWriter);
 					}
 				}
 			}
 			else
 			{
-				throw EChartStreamSaver.CreateFmt(EChartStreamSaver.dp.ro, "uChartStreamSaver: series class \"%s\" is not supported!", new object[]{ClassName_});
+				throw new EChartStreamSaver(Borland.Vcl.Units.SysUtils.Format("uChartStreamSaver: series class \"%s\" is not supported!", new object[]{ClassName_}));
 			}
 		}
 		/// <summary>
@@ -354,7 +354,7 @@ namespace uChartStreamSaver
 		{
 			TStreamReaderWriter WRow = this.FStreamReaderWriter;
 			WRow.WriteString(TObjectHelper.ClassName(TObjectHelper.ClassType(aObj)));
-			TChartSeriesStreamSaverList TCSSL = TChartSeriesStreamSaverList.Global(TChartSeriesStreamSaverList.cs.qu);
+			TChartSeriesStreamSaverList TCSSL = TChartSeriesStreamSaverList.Global();
 			TCSSL.WriteSeries(aObj, this.CurrentVersion, this.FStreamReaderWriter);
 			TCSSL.WriteSeriesPoints(aObj, this.CurrentVersion, this.FStreamReaderWriter);
 		}

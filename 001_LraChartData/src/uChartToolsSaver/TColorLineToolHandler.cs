@@ -11,12 +11,12 @@ namespace uChartToolsSaver
     public class TColorLineToolHandler : TChartToolsHandler
     {
         #region TColorLineToolHandler impl
-        [return: TAliasTypeAttribute(typeof(TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc))]
-        protected internal override TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc GetToolClass()
+        [return: TAliasTypeAttribute(typeof(TTeeCustomTool.MetaTTeeCustomTool))]
+        protected internal override TTeeCustomTool.MetaTTeeCustomTool GetToolClass()
         {
             // The handler serves only tools of this class, so LoadTool and SaveTool can cast the
             // tool to TColorLineTool without a check.
-            TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc toolClass = TColorLineTool.__nd486f6f29ec837ef35e234ce.Instance;
+            TTeeCustomTool.MetaTTeeCustomTool toolClass = TColorLineTool.__nd486f6f29ec837ef35e234ce.Instance;
             return toolClass;
         }
 
@@ -36,7 +36,7 @@ namespace uChartToolsSaver
             // The fields are read in exactly the order SaveTool writes them: axis, five booleans,
             // style byte, value. Adding, removing or reordering a field on one side alone breaks
             // every stream written before.
-            TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.cr.qt, colorLineTool.Axis, aStreamReaderWriter);
+            TChartObjectsSaver.ReadChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, colorLineTool.Axis, aStreamReaderWriter);
             colorLineTool.AllowDrag = aStreamReaderWriter.ReadBoolean();
             colorLineTool.DragRepaint = aStreamReaderWriter.ReadBoolean();
             colorLineTool.Draw3D = aStreamReaderWriter.ReadBoolean();
@@ -55,7 +55,7 @@ namespace uChartToolsSaver
             base.SaveTool(aTool, aStreamVersion, aStreamReaderWriter);
             TColorLineTool colorLineTool;
             colorLineTool = (TColorLineTool)aTool;
-            TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.cr.qt, colorLineTool.Axis, aStreamReaderWriter);
+            TChartObjectsSaver.WriteChartAxis(TChartObjectsSaver.MetaTChartObjectsSaver.Instance, colorLineTool.Axis, aStreamReaderWriter);
             aStreamReaderWriter.WriteBoolean(colorLineTool.AllowDrag);
             aStreamReaderWriter.WriteBoolean(colorLineTool.DragRepaint);
             aStreamReaderWriter.WriteBoolean(colorLineTool.Draw3D);

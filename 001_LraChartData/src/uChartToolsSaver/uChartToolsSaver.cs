@@ -65,7 +65,7 @@ public abstract partial class TChartToolsHandler
     TObjectHelper.Free(this);
    }
 
-  public TClass_ ClassType()
+  public Borland.Delphi.TClass ClassType()
    {
     return TObjectHelper.ClassType(this);
    }
@@ -80,7 +80,7 @@ public abstract partial class TChartToolsHandler
     return TObjectHelper.ClassNameIs(Self, Name);
    }
 
-  public static TClass_ ClassParent(TChartToolsHandler.MetaTChartToolsHandler Self)
+  public static Borland.Delphi.TClass ClassParent(TChartToolsHandler.MetaTChartToolsHandler Self)
    {
     return TObjectHelper.ClassParent(Self);
    }
@@ -90,7 +90,7 @@ public abstract partial class TChartToolsHandler
     return TObjectHelper.ClassInfo(Self);
    }
 
-  public static bool InheritsFrom(TChartToolsHandler.MetaTChartToolsHandler Self, TClass_ AClass)
+  public static bool InheritsFrom(TChartToolsHandler.MetaTChartToolsHandler Self, Borland.Delphi.TClass AClass)
    {
     return TObjectHelper.InheritsFrom(Self, AClass);
    }
@@ -122,7 +122,7 @@ public abstract partial class TChartToolsHandler
 /// the handlers and frees them in ClearTools.
 /// </summary>
 [TUnitName("uChartToolsSaver")]
-public class TChartToolsHandlerList : IDisposable
+public partial class TChartToolsHandlerList : IDisposable
  {
   internal Borland.Vcl.TStringList FList;
   
@@ -139,7 +139,7 @@ public class TChartToolsHandlerList : IDisposable
     int lIndex = 0;
     // Find does a binary search, which relies on FList being sorted. The constructor sets Sorted
     // before any handler is added.
-    if (FList.Find(aName, ref lIndex))
+    if (FList.Find(aName, out lIndex))
      {
       result = (TChartToolsHandler)(FList.get_Objects(lIndex));
      }
@@ -234,7 +234,7 @@ public class TChartToolsHandlerList : IDisposable
     TObjectHelper.Free(this);
    }
 
-  public TClass_ ClassType()
+  public Borland.Delphi.TClass ClassType()
    {
     return TObjectHelper.ClassType(this);
    }
@@ -249,7 +249,7 @@ public class TChartToolsHandlerList : IDisposable
     return TObjectHelper.ClassNameIs(Self, Name);
    }
 
-  public static TClass_ ClassParent(TChartToolsHandlerList.MetaTChartToolsHandlerList Self)
+  public static Borland.Delphi.TClass ClassParent(TChartToolsHandlerList.MetaTChartToolsHandlerList Self)
    {
     return TObjectHelper.ClassParent(Self);
    }
@@ -259,7 +259,7 @@ public class TChartToolsHandlerList : IDisposable
     return TObjectHelper.ClassInfo(Self);
    }
 
-  public static bool InheritsFrom(TChartToolsHandlerList.MetaTChartToolsHandlerList Self, TClass_ AClass)
+  public static bool InheritsFrom(TChartToolsHandlerList.MetaTChartToolsHandlerList Self, Borland.Delphi.TClass AClass)
    {
     return TObjectHelper.InheritsFrom(Self, AClass);
    }

@@ -132,9 +132,9 @@ namespace uStreamReaderWriter
 			string Result = "";
 			ushort vLLen;
 			int vLRes;
-			ushort tempVar = 0;
-			vLRes = FStream.Read(ref tempVar, 2);
-			vLLen = tempVar;
+			short tempVar;
+			vLRes = FStream.Read(out tempVar, 2);
+			vLLen = (ushort)tempVar;
 			byte[] vLData;
 			byte[] tempVar1 = new byte[0];
 			vLData = tempVar1;
@@ -155,7 +155,7 @@ namespace uStreamReaderWriter
 				{
 					int vSize = (int)vLLen;
 					vLData = new byte[vSize];
-					vLRes = FStream.Read(ref vLData, (int)vLLen);
+					vLRes = FStream.Read(vLData, (int)vLLen);
 					if (vLRes != vLLen)
 					{
 						throw new EStreamReaderWriter(SysUtils.Format("TStreamReaderWriter.ReadString: Cannot read %d bytes from stream from position %d", new Object[]{vLLen, (long) (FStream.Position - vLRes)}));
@@ -180,21 +180,21 @@ namespace uStreamReaderWriter
 		public int ReadInteger()
 		{
 			int Result = 0;
-			FStream.Read(ref Result, 4);
+			FStream.Read(out Result, 4);
 			return Result;
 		}
 
 		public byte ReadByte()
 		{
 			byte Result = 0;
-			FStream.Read(ref Result, 1);
+			FStream.Read(out Result, 1);
 			return Result;
 		}
 
 		public double ReadDouble()
 		{
 			double Result = 0.0;
-			FStream.Read(ref Result, 8);
+			FStream.Read(out Result, 8);
 			return Result;
 		}
 
@@ -208,7 +208,7 @@ namespace uStreamReaderWriter
 		public bool ReadBoolean()
 		{
 			bool Result = false;
-			FStream.Read(ref Result, 1);
+			FStream.Read(out Result, 1);
 			return Result;
 		}
 
@@ -218,7 +218,7 @@ namespace uStreamReaderWriter
 		/// </summary>
 		public void ReadBuffer(ref byte[] aBuf)
 		{
-			FStream.Read(ref aBuf, aBuf != null ? aBuf.Length : 0);
+			FStream.Read(aBuf, aBuf != null ? aBuf.Length : 0);
 		}
 
 		#region CREATE & FREE

@@ -6,7 +6,6 @@ namespace AddCustMonFrm
     using Borland.Vcl.Units;
     using LraConstants.Units;
     using Lra_Functions.Units;
-    using AddCustMonFrm.Units;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
 
@@ -43,9 +42,9 @@ namespace AddCustMonFrm
             }
             else
             {
-                Lra_Functions.Units.Lra_Functions.MyMessageDlg(SysUtils.Format(LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE_FMT,
-                                                               new object[] { LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE1,
-                                                       SysUtils.Trim(edMonName.Text),LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE2,sExistingGraphTitle,LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE3}),
+                global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(SysUtils.Format(global::LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE_FMT,
+                                                               new object[] { global::LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE1,
+                                                       SysUtils.Trim(edMonName.Text),global::LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE2,sExistingGraphTitle,global::LraConstants.Units.LraConstants.MSG_EXT_MON_NAME_IS_NOT_UNIQUE3}),
                                                          TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                 ModalResult = TModalResult.mrNone;
             }
@@ -53,8 +52,8 @@ namespace AddCustMonFrm
 
         public void FormCreate(object Sender)
         {
-            edMonName.Text = LraConstants.Units.LraConstants.CUST_DEF_MON_UI_NAME;
-            meMonDesc.Lines.Add(LraConstants.Units.LraConstants.DESC_EXT_MON);
+            edMonName.Text = global::LraConstants.Units.LraConstants.CUST_DEF_MON_UI_NAME;
+            meMonDesc.Lines.Add(global::LraConstants.Units.LraConstants.DESC_EXT_MON);
         }
 
         public void edMonNameChange(object Sender)
@@ -66,7 +65,7 @@ namespace AddCustMonFrm
             SelPos = edMonName.SelStart;
 
             // A name made only of digits is rejected outright by clearing the field.
-            if (Lra_Functions.Units.Lra_Functions.CheckIfOnlyNumberString(edMonName.Text))
+            if (global::Lra_Functions.Units.Lra_Functions.CheckIfOnlyNumberString(edMonName.Text))
             {
                 edMonName.Text = "";
             }
@@ -132,8 +131,8 @@ namespace AddCustMonFrm
             // The title is mapped to the template file name, so an existing file whose stored
             // title differs means the name is taken.
             string sGraphFileName = BuildTemplateName(this, sGrapTitle);
-            sDataDirectory = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
-            sGraphPath = sDataDirectory + sGraphFileName + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+            sDataDirectory = global::Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+            sGraphPath = sDataDirectory + sGraphFileName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
             if (Borland.Vcl.Units.SysUtils.FileExists(sGraphPath))
             {
                 tmpChartIni = new MyIniFiles.TMyMemIniFile(sGraphPath, false);
@@ -153,13 +152,13 @@ namespace AddCustMonFrm
             string sLocName = SysUtils.Trim(edMonName.Text);
             // Empty or digit-only input falls back to the default monitor name rather than
             // returning an unusable one.
-            if (sLocName != "" && !Lra_Functions.Units.Lra_Functions.CheckIfOnlyNumberString(sLocName))
+            if (sLocName != "" && !global::Lra_Functions.Units.Lra_Functions.CheckIfOnlyNumberString(sLocName))
             {
                 result = sLocName;
             }
             else
             {
-                result = LraConstants.Units.LraConstants.CUST_DEF_MON_UI_NAME;
+                result = global::LraConstants.Units.LraConstants.CUST_DEF_MON_UI_NAME;
             }
 
             return result;
@@ -173,13 +172,13 @@ namespace AddCustMonFrm
         {
             // Line breaks and tabs are stripped so the description stays on one line, for example
             // "a\r\nb" becomes "ab".
-            sDesc = Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\r');
-            sDesc = Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\n');
-            result = Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\t');
+            sDesc = global::Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\r');
+            sDesc = global::Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\n');
+            result = global::Lra_Functions.Units.Lra_Functions.RemoveChar(sDesc, '\t');
         }
         else
         {
-            result = LraConstants.Units.LraConstants.DESC_EXT_MON;
+            result = global::LraConstants.Units.LraConstants.DESC_EXT_MON;
         }
         return result;
     }
@@ -193,7 +192,7 @@ namespace AddCustMonFrm
         public static string BuildTemplateName(TAddCustMonDlg Self, string sGrapTitle)
         {
             string result;
-            result = Lra_Functions.Units.Lra_Functions.MakeFileNameValid(SysUtils.Trim(sGrapTitle));
+            result = global::Lra_Functions.Units.Lra_Functions.MakeFileNameValid(SysUtils.Trim(sGrapTitle));
             return result;
         }
     }

@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AdwAdvCustDlg
 {
    [Borland.Delphi.TUnitName("AdwAdvCustDlg")]
@@ -31,6 +30,7 @@ namespace AdwAdvCustDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTCustAdvCustTab : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTCustAdvCustTab Instance;
          /// <summary>
          /// The stored type handle must remain TCustAdvCustTab, since the framework builds exactly
          /// that type.
@@ -43,7 +43,7 @@ namespace AdwAdvCustDlg
          }
          static MetaTCustAdvCustTab()
          {
-            mn = new TCustAdvCustTab.MetaTCustAdvCustTab();
+            Instance = new TCustAdvCustTab.MetaTCustAdvCustTab();
             // Runs TCustAdvCustTab's type initializer before any instance is requested. Later
             // calls do nothing.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustAdvCustTab).TypeHandle);

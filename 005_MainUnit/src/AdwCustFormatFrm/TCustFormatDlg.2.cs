@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AdwCustFormatFrm
 {
    [Borland.Delphi.TUnitName("AdwCustFormatFrm")]
@@ -31,6 +30,7 @@ namespace AdwCustFormatFrm
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTCustFormatDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTCustFormatDlg Instance;
          /// <summary>
          /// This handle selects the concrete form. Keep it TCustFormatDlg, or another dialog is
          /// built.
@@ -43,7 +43,7 @@ namespace AdwCustFormatFrm
          }
          static MetaTCustFormatDlg()
          {
-            mk = new TCustFormatDlg.MetaTCustFormatDlg();
+            Instance = new TCustFormatDlg.MetaTCustFormatDlg();
             // Ensures TCustFormatDlg's static initialization happens before any instance exists.
             // The runtime runs it once only.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustFormatDlg).TypeHandle);

@@ -35,7 +35,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
         }
         else
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
         }
     }
     
@@ -45,7 +45,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
         // Save is enabled only while changes may be unsaved, so the question is asked only then.
         if (this.btnSave.Enabled)
         {
-            if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SV_CHANGE"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgBtn.mbYes, TMsgDlgBtn.mbNo), -1) == System.Convert.ToInt32(System.Windows.Forms.DialogResult.Yes))
+            if (Borland.Vcl.Units.Dialogs.MessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:SV_CHANGE"), TMsgDlgType.mtConfirmation, (Borland.Vcl.TMsgDlgButtons.mbYes | Borland.Vcl.TMsgDlgButtons.mbNo), -1) == System.Convert.ToInt32(System.Windows.Forms.DialogResult.Yes))
             {
                 sErrorMsg = CheckValidInputs();
                 if (Borland.Delphi.Units.System.CompareStr(sErrorMsg, "") == 0)
@@ -54,14 +54,14 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
                 }
                 else
                 {
-                    Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
+                    Borland.Vcl.Units.Dialogs.MessageDlg(sErrorMsg, TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
                     // An invalid entry keeps the dialog open so it can be corrected; answering No
                     // closes without saving.
                     return;
                 }
             }
         }
-        this.ModalResult = System.Convert.ToInt32(System.Windows.Forms.DialogResult.OK);
+        this.ModalResult = Borland.Vcl.TModalResult.mrOk;
     }
     
     public void FormCreate(System.Object Sender)
@@ -76,7 +76,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
         m_CustAdvCustTab.SetBtn(btnSave);
         m_CustManFmtTab.SetBtn(btnSave);
         // AddTab makes each new tab active, so the first tab is chosen again here.
-        this.pcSubject.ActivePage = this.pcSubject.Pages[0];
+        this.pcSubject.ActivePage = this.pcSubject.get_Pages(0);
         sFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MyFormats.ini";
         AddCustFormats(sFileName);
         this.cmbFmtNames.ItemIndex = 0;
@@ -154,7 +154,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
         ErrorMsg = CheckValidInputs();
         if (Borland.Delphi.Units.System.CompareStr(ErrorMsg, "") != 0)
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
             // An invalid entry keeps the user on the current format by putting the combo selection
             // back, so the bad data is not stored over another entry.
             this.cmbFmtNames.ItemIndex = m_CurrentIndex;
@@ -176,7 +176,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
         ErrorMsg = CheckValidInputs();
         if (Borland.Delphi.Units.System.CompareStr(ErrorMsg, "") != 0)
         {
-            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, new TMsgDlgButtons(TMsgDlgBtn.mbOK), -1);
+            Borland.Vcl.Units.Dialogs.MessageDlg(ErrorMsg, TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
             return ;
         }
         sFmtName = "";
@@ -221,7 +221,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
     
     public void btnDeleteClick(System.Object Sender)
     {
-        if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DEL_C_FMT"), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(TMsgDlgBtn.mbOK, TMsgDlgBtn.mbCancel), -1) == 1)
+        if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:DEL_C_FMT"), TMsgDlgType.mtConfirmation, (Borland.Vcl.TMsgDlgButtons.mbOK | Borland.Vcl.TMsgDlgButtons.mbCancel), -1) == 1)
         {
             // Entries after the deleted one move down one place, then the array shrinks by one.
             // For example, deleting index 2 of 5 copies 3 into 2 and 4 into 3, leaves length 4 and
@@ -418,7 +418,7 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
             // disk.
             bCanceld = true;
             SaveToFile();
-            this.ModalResult = System.Convert.ToInt32(System.Windows.Forms.DialogResult.OK);
+            this.ModalResult = Borland.Vcl.TModalResult.mrOk;
         }
     }
     
@@ -499,7 +499,6 @@ public partial class TCustFormatDlg : LraBaseForm.TAForm
 
     static TCustFormatDlg()
     {
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AdwCustFormatFrm.Units.AdwCustFormatFrm).TypeHandle);
     }
 
     //*****************************************************

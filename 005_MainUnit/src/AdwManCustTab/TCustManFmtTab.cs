@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AdwManCustTab
 {
    [Borland.Delphi.TUnitName("AdwManCustTab")]
@@ -31,6 +30,7 @@ namespace AdwManCustTab
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTCustManFmtTab : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTCustManFmtTab Instance;
          /// <summary>
          /// The framework builds the type this handle names, so it must stay TCustManFmtTab.
          /// </summary>
@@ -42,7 +42,7 @@ namespace AdwManCustTab
          }
          static MetaTCustManFmtTab()
          {
-            ml = new TCustManFmtTab.MetaTCustManFmtTab();
+            Instance = new TCustManFmtTab.MetaTCustManFmtTab();
             // Triggers TCustManFmtTab's type initializer before first use. Only the first call
             // does any work.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustManFmtTab).TypeHandle);

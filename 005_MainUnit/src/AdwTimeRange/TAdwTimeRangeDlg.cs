@@ -14,12 +14,10 @@ using Borland.Vcl;
 using LraBaseForm;
 using LraGlobals;
 using Microsoft.Win32;
-using Analysis.Graphing;
 using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AdwTimeRange
 {
    [Borland.Delphi.TUnitName("AdwTimeRange")]
@@ -32,6 +30,7 @@ namespace AdwTimeRange
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTAdwTimeRangeDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTAdwTimeRangeDlg Instance;
          /// <summary>
          /// The framework instantiates whatever this handle names. Keep it TAdwTimeRangeDlg.
          /// </summary>
@@ -43,7 +42,7 @@ namespace AdwTimeRange
          }
          static MetaTAdwTimeRangeDlg()
          {
-            mo = new TAdwTimeRangeDlg.MetaTAdwTimeRangeDlg();
+            Instance = new TAdwTimeRangeDlg.MetaTAdwTimeRangeDlg();
             // Ensures TAdwTimeRangeDlg's static initialization has run before first use. The
             // runtime performs it only once.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAdwTimeRangeDlg).TypeHandle);

@@ -5,12 +5,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using Analysis.AggregationManager;
 using Analysis.SLA;
 using Analysis.Logger;
 using Analysis.Reporting;
 using Analysis.Services;
-using Analysis.Globalization.Settings.Common;
 using ADODB;
 using Borland.Vcl;
 using LraBaseForm;
@@ -20,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AggCfgDlg
 {
    [Borland.Delphi.TUnitName("AggCfgDlg")]
@@ -33,6 +30,7 @@ namespace AggCfgDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTAggConfigDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTAggConfigDlg Instance;
          /// <summary>
          /// The framework instantiates whatever type this handle names, so it must stay
          /// TAggConfigDlg.
@@ -46,7 +44,7 @@ namespace AggCfgDlg
          }
          static MetaTAggConfigDlg()
          {
-            ly = new TAggConfigDlg.MetaTAggConfigDlg();
+            Instance = new TAggConfigDlg.MetaTAggConfigDlg();
             // Triggers TAggConfigDlg's static initialization up front. It runs only once per
             // application domain, so repeats are no-ops.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAggConfigDlg).TypeHandle);

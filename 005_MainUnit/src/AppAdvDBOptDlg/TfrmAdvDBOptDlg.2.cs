@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AppAdvDBOptDlg
 {
    [Borland.Delphi.TUnitName("AppAdvDBOptDlg")]
@@ -31,6 +30,7 @@ namespace AppAdvDBOptDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTfrmAdvDBOptDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTfrmAdvDBOptDlg Instance;
          /// <summary>
          /// The framework instantiates the type this handle names, so it must be TfrmAdvDBOptDlg.
          /// </summary>
@@ -42,7 +42,7 @@ namespace AppAdvDBOptDlg
          }
          static MetaTfrmAdvDBOptDlg()
          {
-            mc = new TfrmAdvDBOptDlg.MetaTfrmAdvDBOptDlg();
+            Instance = new TfrmAdvDBOptDlg.MetaTfrmAdvDBOptDlg();
             // Runs TfrmAdvDBOptDlg's static initialization before any instance exists. The runtime
             // does this only once.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAdvDBOptDlg).TypeHandle);

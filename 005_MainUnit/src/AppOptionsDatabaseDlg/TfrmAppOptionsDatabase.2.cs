@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AppOptionsDatabaseDlg
 {
    [Borland.Delphi.TUnitName("AppOptionsDatabaseDlg")]
@@ -31,6 +30,7 @@ namespace AppOptionsDatabaseDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTfrmAppOptionsDatabase : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTfrmAppOptionsDatabase Instance;
          /// <summary>
          /// The type handle selects the form to build. A wrong handle would silently open another
          /// dialog.
@@ -44,7 +44,7 @@ namespace AppOptionsDatabaseDlg
          }
          static MetaTfrmAppOptionsDatabase()
          {
-            lz = new TfrmAppOptionsDatabase.MetaTfrmAppOptionsDatabase();
+            Instance = new TfrmAppOptionsDatabase.MetaTfrmAppOptionsDatabase();
             // Runs TfrmAppOptionsDatabase's type initializer before first use. Later calls do
             // nothing because the runtime runs it only once.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAppOptionsDatabase).TypeHandle);

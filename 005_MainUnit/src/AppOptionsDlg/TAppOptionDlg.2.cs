@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 using System.Web;
 using System.Windows.Forms.VisualStyles;
 namespace AppOptionsDlg
@@ -33,6 +32,7 @@ namespace AppOptionsDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTAppOptionDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTAppOptionDlg Instance;
          /// <summary>
          /// The type handle stored here decides which form type the framework builds. If it is
          /// copied from another stub and not changed, the wrong dialog opens.
@@ -46,7 +46,7 @@ namespace AppOptionsDlg
          }
          static MetaTAppOptionDlg()
          {
-            lv = new TAppOptionDlg.MetaTAppOptionDlg();
+            Instance = new TAppOptionDlg.MetaTAppOptionDlg();
             // Runs TAppOptionDlg's type initializer now, before any instance is requested. The
             // runtime does this at most once, so a repeat call does nothing.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAppOptionDlg).TypeHandle);

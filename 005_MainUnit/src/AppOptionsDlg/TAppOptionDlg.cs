@@ -6,21 +6,14 @@ namespace AppOptionsDlg
 	using HelpAbout100;
 	using Lra_Functions.Units;
 	using LraBaseForm;
-	using MyLogFile.Units;
-	using DeskTop_Form.Units;
-	using DataObjects.Units;
-	using LraXML.Units;
 	using LraConstants.Units;
 	using AppOptionsGeneralDlg;
 	using AppOptionsResultCollectionDlg;
 	using AppOptionsDatabaseDlg;
 	using AppOptionsWebPageBreakdownDlg;
 	using LraResult.Units;
-	using HelpSupport.Units;
-	using Utils_Unit.Units;
 	using FlowSettings;
 	using FlowAdvancedForm;
-	using CommonTypes.Units;
 	
 	[TUnitNameAttribute("AppOptionsDlg")]
 	public partial class TAppOptionDlg : LraBaseForm.TAForm
@@ -104,7 +97,7 @@ namespace AppOptionsDlg
 			string S = this.m_AppOptionsDatabaseDlg.CheckData();
 			if (!string.IsNullOrEmpty(S))
 			{
-				Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
+				global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
 				// Setting ModalResult to 0 keeps the dialog open after the failed check.
 				base.ModalResult = (Borland.Vcl.TModalResult) 0;
 			}
@@ -113,7 +106,7 @@ namespace AppOptionsDlg
 				S = this.m_AppOptionsResultCollectionDlg.CheckData();
 				if (!string.IsNullOrEmpty(S))
 				{
-					Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
+					global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
 					base.ModalResult = (Borland.Vcl.TModalResult) 0;
 				}
 				else
@@ -121,7 +114,7 @@ namespace AppOptionsDlg
 					S = this.m_AppOptionsGeneralDlg.CheckData();
 					if (!string.IsNullOrEmpty(S))
 					{
-						Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
+						global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(S, Borland.Vcl.TMsgDlgType.mtError, (Borland.Vcl.TMsgDlgButtons) 4, -1);
 						base.ModalResult = (Borland.Vcl.TModalResult) 0;
 					}
 					else
@@ -213,24 +206,24 @@ namespace AppOptionsDlg
 			((Borland.Vcl.TCustomForm) SubjectForm).Show();
 		}
 		
-		public TAppOptionDlg(System.ComponentModel.Component aOwner) : base(aOwner)
+		public TAppOptionDlg(global::System.ComponentModel.Component aOwner) : base(aOwner)
 		{
 			// Stays false unless ApplayNowCalled runs, so callers can tell the Apply Now close
 			// from a plain OK.
 			this.bApplayNow = false;
-			this.m_AppOptionsGeneralDlg = new AppOptionsGeneralDlg.TfrmAppOptionsGeneral((System.ComponentModel.Component) null);
-			this.m_AppOptionsResultCollectionDlg = new AppOptionsResultCollectionDlg.TfrmAppOptionsResultCollection((System.ComponentModel.Component) null);
-			this.m_AppOptionsDatabaseDlg = new AppOptionsDatabaseDlg.TfrmAppOptionsDatabase((System.ComponentModel.Component) null);
-			this.m_AppOptionsWebPageBreakdownDlg = new AppOptionsWebPageBreakdownDlg.TfrmAppOptionsWebPageBreakdown((System.ComponentModel.Component) null);
-			this.m_AppOptionsFlowSettings = new FlowAdvancedForm.TFlowAdvancedForm((System.ComponentModel.Component) null);
+			this.m_AppOptionsGeneralDlg = new AppOptionsGeneralDlg.TfrmAppOptionsGeneral((global::System.ComponentModel.Component) null);
+			this.m_AppOptionsResultCollectionDlg = new AppOptionsResultCollectionDlg.TfrmAppOptionsResultCollection((global::System.ComponentModel.Component) null);
+			this.m_AppOptionsDatabaseDlg = new AppOptionsDatabaseDlg.TfrmAppOptionsDatabase((global::System.ComponentModel.Component) null);
+			this.m_AppOptionsWebPageBreakdownDlg = new AppOptionsWebPageBreakdownDlg.TfrmAppOptionsWebPageBreakdown((global::System.ComponentModel.Component) null);
+			this.m_AppOptionsFlowSettings = new FlowAdvancedForm.TFlowAdvancedForm((global::System.ComponentModel.Component) null);
 			// The flow form's own buttons are hidden because this dialog supplies OK, Cancel, Help
 			// and defaults.
 			this.m_AppOptionsFlowSettings.ShowHideButtons(false);
-			AddTab(m_AppOptionsGeneralDlg, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_GENERAL_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobGeneral);
-			AddTab(m_AppOptionsResultCollectionDlg, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_RESULT_COLLECTION_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobResultCollection);
-			AddTab(m_AppOptionsDatabaseDlg, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_DATABASE_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobDataBases);
-			AddTab(m_AppOptionsWebPageBreakdownDlg, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_TBD_TAB_TITLE"), LRTypes.TToolsOptionsTab.ftbTrafficBrakown);
-			AddTab(m_AppOptionsFlowSettings, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_FLOW_SETTINGS_TITLE"), LRTypes.TToolsOptionsTab.tobFlowSettings);
+			AddTab(m_AppOptionsGeneralDlg, Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_GENERAL_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobGeneral);
+			AddTab(m_AppOptionsResultCollectionDlg, Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_RESULT_COLLECTION_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobResultCollection);
+			AddTab(m_AppOptionsDatabaseDlg, Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_DATABASE_TAB_TITLE"), LRTypes.TToolsOptionsTab.tobDataBases);
+			AddTab(m_AppOptionsWebPageBreakdownDlg, Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_TBD_TAB_TITLE"), LRTypes.TToolsOptionsTab.ftbTrafficBrakown);
+			AddTab(m_AppOptionsFlowSettings, Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:TOOLS_OPTIONS_FLOW_SETTINGS_TITLE"), LRTypes.TToolsOptionsTab.tobFlowSettings);
 			// The General tab, added first, is the one shown when the dialog opens.
 			this.SubjectControl.ActivePageIndex = 0;
 		}
@@ -239,7 +232,7 @@ namespace AppOptionsDlg
 		/// Must be called before the dialog is shown, because OkClick and UpdateMasterData read
 		/// from the tab forms filled here.
 		/// </summary>
-		public void SetDataSource(LraResult.TLra_ResultMgr InResultMgr, LRTypes.DataCollectionCfgRec DataCollCfg, LRTypes.DBConfigRec DBCfgData, LRTypes.TGenTabAppDataRec GenTabAppDataRec, LRTypes.TTBDCfgInfo BDCfgInfo, FlowSettings.TFlowSettings FlowSettings, bool bIsConnToTD)
+		public void SetDataSource(global::LraResult.TLra_ResultMgr InResultMgr, LRTypes.DataCollectionCfgRec DataCollCfg, LRTypes.DBConfigRec DBCfgData, LRTypes.TGenTabAppDataRec GenTabAppDataRec, LRTypes.TTBDCfgInfo BDCfgInfo, FlowSettings.TFlowSettings FlowSettings, bool bIsConnToTD)
 		{
 			this.m_AppOptionsGeneralDlg.SetData(GenTabAppDataRec);
 			this.m_AppOptionsResultCollectionDlg.SetData(DataCollCfg);
@@ -281,11 +274,11 @@ namespace AppOptionsDlg
 		}
 		static TAppOptionDlg()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AppOptionsDlg.Units.AppOptionsDlg).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AppOptionsDlg.Units.AppOptionsDlg).TypeHandle);
 		}
 		
 		[TIdentifierAttribute("CreateNew")]
-		public TAppOptionDlg(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
+		public TAppOptionDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
 		{
 		}
 	}

@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AppOptionsGeneralDlg
 {
    [Borland.Delphi.TUnitName("AppOptionsGeneralDlg")]
@@ -31,6 +30,7 @@ namespace AppOptionsGeneralDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTfrmAppOptionsGeneral : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTfrmAppOptionsGeneral Instance;
          /// <summary>
          /// The type handle must name TfrmAppOptionsGeneral. A handle copied from another stub
          /// would make the framework build a different form.
@@ -43,7 +43,7 @@ namespace AppOptionsGeneralDlg
          }
          static MetaTfrmAppOptionsGeneral()
          {
-            lw = new TfrmAppOptionsGeneral.MetaTfrmAppOptionsGeneral();
+            Instance = new TfrmAppOptionsGeneral.MetaTfrmAppOptionsGeneral();
             // Forces TfrmAppOptionsGeneral's static initialization before the first instance is
             // created. The runtime runs it only once, so repeat calls are harmless.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAppOptionsGeneral).TypeHandle);

@@ -18,8 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
-using Analysis.ResultCacheInfra;
 namespace AppOptionsResultCollectionDlg
 {
    [Borland.Delphi.TUnitName("AppOptionsResultCollectionDlg")]
@@ -32,6 +30,7 @@ namespace AppOptionsResultCollectionDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTfrmAppOptionsResultCollection : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTfrmAppOptionsResultCollection Instance;
          /// <summary>
          /// The stored type handle is what the framework instantiates. Keep it pointing at
          /// TfrmAppOptionsResultCollection.
@@ -45,7 +44,7 @@ namespace AppOptionsResultCollectionDlg
          }
          static MetaTfrmAppOptionsResultCollection()
          {
-            lx = new TfrmAppOptionsResultCollection.MetaTfrmAppOptionsResultCollection();
+            Instance = new TfrmAppOptionsResultCollection.MetaTfrmAppOptionsResultCollection();
             // Ensures TfrmAppOptionsResultCollection's type initializer has run before any
             // instance exists. Calling it again after the first run has no effect.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAppOptionsResultCollection).TypeHandle);

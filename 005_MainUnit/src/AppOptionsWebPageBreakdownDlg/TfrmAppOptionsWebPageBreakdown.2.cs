@@ -21,7 +21,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace AppOptionsWebPageBreakdownDlg
 {
    [Borland.Delphi.TUnitName("AppOptionsWebPageBreakdownDlg")]
@@ -34,6 +33,7 @@ namespace AppOptionsWebPageBreakdownDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTfrmAppOptionsWebPageBreakdown : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTfrmAppOptionsWebPageBreakdown Instance;
          /// <summary>
          /// The stored handle decides which form is built. A handle copied unchanged from another
          /// stub would open the wrong page.
@@ -47,7 +47,7 @@ namespace AppOptionsWebPageBreakdownDlg
          }
          static MetaTfrmAppOptionsWebPageBreakdown()
          {
-            md = new TfrmAppOptionsWebPageBreakdown.MetaTfrmAppOptionsWebPageBreakdown();
+            Instance = new TfrmAppOptionsWebPageBreakdown.MetaTfrmAppOptionsWebPageBreakdown();
             // Ensures TfrmAppOptionsWebPageBreakdown's type initializer has completed before the
             // first instance is requested. Repeat calls have no effect.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TfrmAppOptionsWebPageBreakdown).TypeHandle);

@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace BuildSepDlg
 {
    [Borland.Delphi.TUnitName("BuildSepDlg")]
@@ -30,6 +29,7 @@ namespace BuildSepDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTBuildDelDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTBuildDelDlg Instance;
          /// <summary>
          /// This handle decides which form is instantiated. It must name TBuildDelDlg.
          /// </summary>
@@ -41,7 +41,7 @@ namespace BuildSepDlg
          }
          static MetaTBuildDelDlg()
          {
-            mm = new TBuildDelDlg.MetaTBuildDelDlg();
+            Instance = new TBuildDelDlg.MetaTBuildDelDlg();
             // Forces TBuildDelDlg's static initialization up front. It runs once per application
             // domain, so repeats are no-ops.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBuildDelDlg).TypeHandle);

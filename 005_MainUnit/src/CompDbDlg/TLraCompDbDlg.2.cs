@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace CompDbDlg
 {
    [Borland.Delphi.TUnitName("CompDbDlg")]
@@ -31,6 +30,7 @@ namespace CompDbDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTLraCompDbDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTLraCompDbDlg Instance;
          /// <summary>
          /// The handle here determines the concrete type built. It has to stay TLraCompDbDlg.
          /// </summary>
@@ -42,7 +42,7 @@ namespace CompDbDlg
          }
          static MetaTLraCompDbDlg()
          {
-            mb = new TLraCompDbDlg.MetaTLraCompDbDlg();
+            Instance = new TLraCompDbDlg.MetaTLraCompDbDlg();
             // Forces TLraCompDbDlg's type initializer to run now, not on first instance creation.
             // Only the first call does work.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLraCompDbDlg).TypeHandle);

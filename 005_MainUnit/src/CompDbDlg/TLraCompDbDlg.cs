@@ -10,7 +10,6 @@ namespace CompDbDlg
 
 	using LraResult;
 
-	using CustomUtils;
 
 
 	

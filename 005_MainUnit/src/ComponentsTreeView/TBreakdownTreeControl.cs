@@ -316,7 +316,7 @@ using TreeViewFix;
 				// together.
 				if (((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Component Breakdown") &&
 					((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Transaction Breakdown")) {
-					menuBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateBreakdownMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.BREAK_DOWN_STR, ' ', m_BreakdownTreeView.Selected.Text});
+					menuBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateBreakdownMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.BREAK_DOWN_STR, ' ', m_BreakdownTreeView.Selected.Text});
 				}
 				else
 					menuBreakdown.Caption = LraConstants.Units.LraConstants.BREAK_DOWN_FROM_HIGHEST_LEVEL_STR;
@@ -338,7 +338,7 @@ using TreeViewFix;
 			if (m_LastSelected != null) {
 				if (((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Component Breakdown") &&
 					((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Transaction Breakdown")) {
-					menuShowOnlySelected.Caption = Borland.Vcl.Units.SysUtils.Format(ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateShowOnlySelectedMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.SHOW_ONLY_STR, ' ', m_BreakdownTreeView.Selected.Text});
+					menuShowOnlySelected.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateShowOnlySelectedMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.SHOW_ONLY_STR, ' ', m_BreakdownTreeView.Selected.Text});
 				}
 				else return;
 				if (!(m_Chart.GetChartDataObject() is TLra_BreakdownData)) {
@@ -384,7 +384,7 @@ using TreeViewFix;
 				// The page-download item applies only to transaction breakdown graphs or to
 				// breakdown data, and only to nodes flagged TrxWithPages.
 				if (m_Chart.GetChartDataObject().TransactionBreakdownGraph || (m_Chart.GetChartDataObject() is TLra_BreakdownData)) {
-					menuGotoWebPageDownloadBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateWebPagesBreakdownForTransactionMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.WEB_PAGES_BREAKDOWN_FOR, ("\"" + m_LastSelected.Text) + "\""});
+					menuGotoWebPageDownloadBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateWebPagesBreakdownForTransactionMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.WEB_PAGES_BREAKDOWN_FOR, ("\"" + m_LastSelected.Text) + "\""});
 					TBreakdownComponent Node = m_LastSelected.Data as TBreakdownComponent;
 					if (Node.TrxWithPages)
 						menuGotoWebPageDownloadBreakdown.Visible = true;

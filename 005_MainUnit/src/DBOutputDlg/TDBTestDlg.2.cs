@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace DBOutputDlg
 {
    [Borland.Delphi.TUnitName("DBOutputDlg")]
@@ -31,6 +30,7 @@ namespace DBOutputDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTDBTestDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTDBTestDlg Instance;
          /// <summary>
          /// Must name TDBTestDlg. The framework builds whatever form this handle identifies.
          /// </summary>
@@ -42,7 +42,7 @@ namespace DBOutputDlg
          }
          static MetaTDBTestDlg()
          {
-            ma = new TDBTestDlg.MetaTDBTestDlg();
+            Instance = new TDBTestDlg.MetaTDBTestDlg();
             // Makes sure TDBTestDlg's static setup has run before any instance is made. It is
             // idempotent after the first call.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBTestDlg).TypeHandle);

@@ -8,7 +8,6 @@ namespace DBOutputDlg
 
 	using Borland.Vcl.Units;
 
-	using CustomUtils;
 
 	
 	/// <summary>

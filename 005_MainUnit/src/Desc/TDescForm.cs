@@ -11,8 +11,6 @@ using SLAResultsData;
 using FlowDocument;
 using MainUnitInf;
 using FlowReportForm;
-using Mercury.LoadRunner.Analysis.PropertiesAdapterLayer.Constants;
-using Mercury.LoadRunner.Analysis.PropertiesAdapterLayer;
 using LraChart;
 using LraChartData;
 using LraChartForm;

@@ -21,7 +21,7 @@ namespace DockContentWrapperCollection
     /// Implementation of Pascal unit DockContentWrapperCollection in file DockContentWrapperCollection.pas.
     /// </summary>
     [TUnitName("DockContentWrapperCollection")]
-    public partial class TDockContentWrapperCollection : System.Collections.CollectionBase
+    public partial class TDockContentWrapperCollection : global::System.Collections.CollectionBase
     {
         public TDockContentWrapperCollection()
         {

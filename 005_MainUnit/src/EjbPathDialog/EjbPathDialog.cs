@@ -12,7 +12,6 @@ namespace EjbPathDialog
     using Borland.Vcl.Units;
     using LraBaseForm;
     using LraConfigUtils;
-    using LRAConstants;
     using LraConstants.Units;
     using Lra_Functions;
     using MyIniFiles;
@@ -70,7 +69,7 @@ namespace EjbPathDialog
         {
             string dir = default;
 
-            if (FileCtrl.SelectDirectory(LraConstants.Units.LraConstants.SELECT_EJB_SRC_ROOT_DIR, "", ref dir,
+            if (FileCtrl.SelectDirectory(global::LraConstants.Units.LraConstants.SELECT_EJB_SRC_ROOT_DIR, "", ref dir,
                 TSelectDirExtOpts.sdNewUI, null))
             {
                 // Paths are compared with a trailing backslash, matching how AddPath stores them,
@@ -80,7 +79,7 @@ namespace EjbPathDialog
                 {
                     if (dir == (List1.Items.get_Objects(i) as TPathObj).Path)
                     {
-                        Lra_Functions.Units.Lra_Functions.MyShowMessage(LraConstants.Units.LraConstants.PATH_EXISTS + dir);
+                        Lra_Functions.Units.Lra_Functions.MyShowMessage(global::LraConstants.Units.LraConstants.PATH_EXISTS + dir);
                         return;
                     }
                 }

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Borland.Delphi;
 using Borland.Vcl;
-using Analysis.CommonUI.Controls;
 using System.Resources;
 
 namespace GlobalFilterForm
@@ -113,7 +112,6 @@ namespace GlobalFilterForm
 		/// </summary>
 		static EGlobalFilterException()
 		{
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GlobalFilterForm.Units.GlobalFilterForm).TypeHandle);
 		}
 
 		/// <summary>

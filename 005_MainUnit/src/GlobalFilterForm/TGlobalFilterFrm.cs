@@ -1,4 +1,3 @@
-using GlobalFilterForm.Units;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -386,7 +385,6 @@ namespace GlobalFilterForm
 
 		static TGlobalFilterFrm()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(GlobalFilterForm.Units.GlobalFilterForm).TypeHandle);
 		}
 
 		public TGlobalFilterFrm(Component AOwner)

@@ -48,14 +48,14 @@ namespace HelpAbout100
 		{
 			// Runs the class constructor of the unit type first, so that unit-level initialisation
 			// has happened before any form of this class is used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(HelpAbout100.Units.HelpAbout100).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(HelpAbout100.Units.HelpAbout100).TypeHandle);
 		}
 		
 		/// <summary>
 		/// Standard owner constructor; the components are filled from the form resource by the base
 		/// class, so the fields start as null until then.
 		/// </summary>
-		public TFormHelpAbout100(System.ComponentModel.Component AOwner) : base(AOwner)
+		public TFormHelpAbout100(global::System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
 		
@@ -64,7 +64,7 @@ namespace HelpAbout100
 		/// and have no other use here.
 		/// </summary>
 		[TIdentifierAttribute("CreateNew")]
-		public TFormHelpAbout100(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
+		public TFormHelpAbout100(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In] [global::System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
 		{
 		}
 	}

@@ -76,7 +76,7 @@ namespace ImpAdvOpDlg
 			}
 			else
 			{
-				if (m_AdwOptionsDlg.ShowModal() == TModalResult.mrOk)
+				if (m_AdwOptionsDlg.ShowModal() == (int)TModalResult.mrOk)
 				{
 					m_bSaveSSS = true;
 				}

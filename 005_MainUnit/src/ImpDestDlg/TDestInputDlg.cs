@@ -128,7 +128,7 @@ namespace ImpDestDlg
 					{
 						int i;
 						AddCustMonFrm.TAddCustMonDlg dlg = new AddCustMonFrm.TAddCustMonDlg(this);
-						if (dlg.ShowModal() == TModalResult.mrOk)
+						if (dlg.ShowModal() == (int)TModalResult.mrOk)
 						{
 							edMonType.Text = dlg.GetMonitorName();
 							m_MonitorDescription = dlg.GetMonitorDescription();
@@ -171,7 +171,7 @@ namespace ImpDestDlg
 									MonTemplateOnj = new LraChart.TLra_ChartTemplate(MonTemplateFp);
 									MonTemplateOnj.ChartTitle = edMonType.Text;
 									MonTemplateOnj.EventType = Lra_Functions.Units.Lra_Functions.BuildEventTypeFromTitle(MonTemplateOnj.ChartTitle);
-									string TemplateName = AddCustMonFrm.TAddCustMonDlg.BuildTemplateName(AddCustMonFrm.TAddCustMonDlg.dr.ms, edMonType.Text);
+									string TemplateName = AddCustMonFrm.TAddCustMonDlg.BuildTemplateName(AddCustMonFrm.null, edMonType.Text);
 									MonTemplateOnj.SetTemplateName(TemplateName);
 									MonTemplateOnj.SetDescription(dlg.GetMonitorDescription());
 									MonNode = tvMonitors.Items.AddChildObject(CustGroupNode, edMonType.Text, MonTemplateOnj);
@@ -284,7 +284,7 @@ namespace ImpDestDlg
 					THTemplateOnj = N.Data as LraChart.TLra_ChartTemplate;
 					AddCustMonFrm.TAddCustMonDlg dlg = new AddCustMonFrm.TAddCustMonDlg(this);
 					dlg.SetMonData(THTemplateOnj.ChartTitle, THTemplateOnj.GetDescription());
-					if (dlg.ShowModal() == TModalResult.mrOk)
+					if (dlg.ShowModal() == (int)TModalResult.mrOk)
 					{
 						N.Text = dlg.GetMonitorName();
 						// Node text and chart title are updated together because

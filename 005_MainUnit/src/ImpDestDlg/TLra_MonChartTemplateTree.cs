@@ -28,13 +28,13 @@ namespace ImpDestDlg
             string sGraphPath;
             MyIniFiles.TMyMemIniFile MyIniFile;
             m_CategoryList = new TStringList();
-            sDataDirectory = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+            sDataDirectory = global::Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
             string sGeneralSettingsPath = sDataDirectory + "GeneralSettings.txt";
             MyIniFile = new MyIniFiles.TMyMemIniFile(sGeneralSettingsPath, false);
             try
             {
                 sCategoryList = MyIniFile.ReadString("UIGroups", "GroupNames", "");
-                Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(sCategoryList, m_CategoryList, false);
+                global::Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(sCategoryList, m_CategoryList, false);
                 TLra_ChartTemplate[][] tmpm_TemplateList = m_TemplateList;
                 // Sized Count + 1 so the custom monitors row can be filled below without another
                 // resize; when that group is already listed, the last row stays unassigned.
@@ -56,7 +56,7 @@ namespace ImpDestDlg
                         // the resulting path then fails the existence check and leaves a null
                         // slot.
                         sGraphName = MyIniFile.ReadString(m_CategoryList[i1], "Graph" + SysUtils.IntToStr(j1), "");
-                        sGraphPath = sDataDirectory + sGraphName + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+                        sGraphPath = sDataDirectory + sGraphName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                         if (Borland.Vcl.Units.SysUtils.FileExists(sGraphPath))
                         {
                             LraChart.TLra_ChartTemplate tmpChartTemplate = new LraChart.TLra_ChartTemplate(sGraphPath);
@@ -89,7 +89,7 @@ namespace ImpDestDlg
             }
             // The "add custom monitor" entry must exist once under the custom monitors group,
             // whether that group was configured or not.
-            i = m_CategoryList.IndexOf(LraConstants.Units.LraConstants.CUST_MONS_GROUP);
+            i = m_CategoryList.IndexOf(global::LraConstants.Units.LraConstants.CUST_MONS_GROUP);
             if (i == -1)
             {
                 // Fills the spare row reserved above and only then appends the group name, so the
@@ -99,9 +99,9 @@ namespace ImpDestDlg
                 if (tmpm_TemplateList != null)
                     Array.Copy(tmpm_TemplateList, m_TemplateList[m_CategoryList.Count], global::System.Math.Min(tmpm_TemplateList.Length, 1));
                 m_TemplateList[m_CategoryList.Count][0] = new LraChart.TLra_ChartTemplate();
-                m_TemplateList[m_CategoryList.Count][0].ChartTitle = LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT;
+                m_TemplateList[m_CategoryList.Count][0].ChartTitle = global::LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT;
                 m_TemplateList[m_CategoryList.Count][0].EventType = "Cust1Mon";
-                m_CategoryList.Add(LraConstants.Units.LraConstants.CUST_MONS_GROUP);
+                m_CategoryList.Add(global::LraConstants.Units.LraConstants.CUST_MONS_GROUP);
             }
             else
             {
@@ -117,7 +117,7 @@ namespace ImpDestDlg
                     m_TemplateList[i][j] = m_TemplateList[i][j - 1];
                 }
                 m_TemplateList[i][0] = new LraChart.TLra_ChartTemplate();
-                m_TemplateList[i][0].ChartTitle = LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT;
+                m_TemplateList[i][0].ChartTitle = global::LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT;
                 m_TemplateList[i][0].EventType = "Cust1Mon";
             }
         }

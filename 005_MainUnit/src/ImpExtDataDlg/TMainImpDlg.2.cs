@@ -18,18 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
-using Analysis.Services.ScriptViewer.Script.Data;
-using Analysis.Services.ScriptViewer.Script.Data.Action;
-using Analysis.Services.ScriptViewer.Script.Data.Common;
-using Analysis.Services.ScriptViewer.Script.Data.Event;
-using Analysis.Services.ScriptViewer.Script.Data.Function;
-using Analysis.Services.ScriptViewer.Script.Data.LineComment;
-using Analysis.Services.ScriptViewer.Script.Data.LRThinkTime;
-using Analysis.Services.ScriptViewer.Script.Data.Segment;
-using Analysis.Services.ScriptViewer.Script.Data.Transaction;
-using Analysis.Services.ScriptViewer.Script.Data.XmlComment;
-using Analysis.CppParser;
 namespace ImpExtDataDlg
 {
    [Borland.Delphi.TUnitName("ImpExtDataDlg")]
@@ -42,6 +30,7 @@ namespace ImpExtDataDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTMainImpDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTMainImpDlg Instance;
          /// <summary>
          /// The stored type handle decides which form the framework builds. It must stay
          /// TMainImpDlg, or the import entry point would open a different dialog.
@@ -55,7 +44,7 @@ namespace ImpExtDataDlg
          }
          static MetaTMainImpDlg()
          {
-            mi = new TMainImpDlg.MetaTMainImpDlg();
+            Instance = new TMainImpDlg.MetaTMainImpDlg();
             // Forces TMainImpDlg's static initialization before any instance is created. The
             // runtime runs a type initializer at most once per application domain, so this call is
             // a no-op if it already ran.

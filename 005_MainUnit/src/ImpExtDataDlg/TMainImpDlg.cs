@@ -5,9 +5,7 @@ namespace ImpExtDataDlg
 	using Lra_Functions;
 	using MainUnit;
 	using LraChart;
-	using IMPINITypes;
 	using LRTypes;
-	using NtbTypes;
 	using Borland.Delphi;
 	using Borland.Delphi.Units;
 	using Borland.Vcl.Units;
@@ -32,10 +30,10 @@ namespace ImpExtDataDlg
 		internal Borland.Vcl.TIdleEvent m_OldIdleEvent; // (Application.OnIdle)
 		internal LRTypes.TExtFileData[] m_XTFileDataArray;
 		internal bool m_bNoQuestions;
-		public void FormCreate(System.Object Sender)
+		public void FormCreate(global::System.Object Sender)
 		{
-			this.m_SrcInputDlg = new ImpSrcDlg.TSrcInputDlg((System.ComponentModel.Component) this.pnlMain);
-			this.m_DestInputDlg = new ImpDestDlg.TDestInputDlg((System.ComponentModel.Component) this.pnlMain);
+			this.m_SrcInputDlg = new ImpSrcDlg.TSrcInputDlg((global::System.ComponentModel.Component) this.pnlMain);
+			this.m_DestInputDlg = new ImpDestDlg.TDestInputDlg((global::System.ComponentModel.Component) this.pnlMain);
 			this.m_SrcInputDlg.Parent = this.pnlMain;
 			this.m_SrcInputDlg.Align = Borland.Vcl.TAlign.alClient;
 			this.m_SrcInputDlg.Visible = true;
@@ -46,7 +44,7 @@ namespace ImpExtDataDlg
 			Borland.Vcl.Units.Forms.Application.OnIdle = new Borland.Vcl.TIdleEvent(this.ApplicationIdleHandler);
 			this.m_bNoQuestions = false;
 		}
-		public void FormDestroy(System.Object Sender)
+		public void FormDestroy(global::System.Object Sender)
 		{
 			try
 			{
@@ -60,7 +58,7 @@ namespace ImpExtDataDlg
 				Borland.Vcl.Units.Forms.Application.OnIdle = this.m_OldIdleEvent;
 			}
 		}
-		public void btnNextClick(System.Object Sender)
+		public void btnNextClick(global::System.Object Sender)
 		{
 			switch (m_PageNumber)
 			{
@@ -96,7 +94,7 @@ namespace ImpExtDataDlg
 			return;
 		}
 
-		public void btnBackClick(System.Object Sender)
+		public void btnBackClick(global::System.Object Sender)
 		{
 			switch (m_PageNumber)
 			{
@@ -119,7 +117,7 @@ namespace ImpExtDataDlg
 			return;
 		}
 
-		public void btnCancelClick(System.Object Sender)
+		public void btnCancelClick(global::System.Object Sender)
 		{
 			// mrNone keeps the dialog open when the user answers No. Once m_bNoQuestions is set,
 			// cancel closes the form directly.
@@ -139,7 +137,7 @@ namespace ImpExtDataDlg
 				this.ModalResult = Borland.Vcl.TModalResult.mrCancel;
 			}
 		}
-		public void btnHelpClick(System.Object Sender)
+		public void btnHelpClick(global::System.Object Sender)
 		{
 			if (m_PageNumber == 0)
 			{
@@ -155,7 +153,7 @@ namespace ImpExtDataDlg
 		/// Button enabling is recomputed on every idle pass, not in change events, so any edit to
 		/// the page controls is picked up.
 		/// </summary>
-		internal void ApplicationIdleHandler(System.Object Sender, ref System.Boolean Done)
+		internal void ApplicationIdleHandler(global::System.Object Sender, ref global::System.Boolean Done)
 		{
 			switch (m_PageNumber)
 			{
@@ -238,7 +236,7 @@ namespace ImpExtDataDlg
 				// B and C give "A,B,C". An empty array writes an empty string.
 				for (i = 0; i < ((tempLra_ChartArray != null) ? tempLra_ChartArray.Length : 0); i++)
 				{
-					if (System.String.IsNullOrEmpty(ChartsStr))
+					if (global::System.String.IsNullOrEmpty(ChartsStr))
 					{
 						ChartsStr = tempLra_ChartArray[i].EventType;
 					}
@@ -258,7 +256,7 @@ namespace ImpExtDataDlg
 				ChartsGroupIniFile = new MyIniFiles.TMyMemIniFile(CurTemplateName, false);
 				for (i = 0; i < ((tempLra_ChartArray != null) ? tempLra_ChartArray.Length : 0); i++)
 				{
-					ChartsNames.AddObject(((LraChart.TLra_Document) tempLra_ChartArray[i]).GetTemplateName(), (System.Object) tempLra_ChartArray[i]);
+					ChartsNames.AddObject(((LraChart.TLra_Document) tempLra_ChartArray[i]).GetTemplateName(), (global::System.Object) tempLra_ChartArray[i]);
 				}
 				k = ((Borland.Vcl.TCustomIniFile) ChartsGroupIniFile).ReadInteger(Borland.Delphi.Units.System.StringToLocalStr(LraConstants.Units.LraConstants.CUST_MONS_GROUP, typeof(LraConstants.Units.LraConstants)), "NumGraphs", 0);
 				for (i = 0; i < k; i++)
@@ -291,7 +289,7 @@ namespace ImpExtDataDlg
 				{
 					for (k = 0; k < ((tempLra_ChartArray != null) ? tempLra_ChartArray.Length : 0); k++)
 					{
-						if (System.String.CompareOrdinal(ChartsNames.get_Strings(i), tempLra_ChartArray[k].GetTemplateName()) == 0)
+						if (global::System.String.CompareOrdinal(ChartsNames.get_Strings(i), tempLra_ChartArray[k].GetTemplateName()) == 0)
 						{
 							Lra_Functions.Units.Lra_Functions.CreateCustomeMonitor(((LraChart.TLra_Document) tempLra_ChartArray[k]).ChartTitle, ((LraChart.TLra_Document) tempLra_ChartArray[k]).GetDescription(), ((LraChart.TLra_Document) tempLra_ChartArray[k]).GetTemplateName(), ((LraChart.TLra_Document) tempLra_ChartArray[k]).EventType);
 							WasFileModified = true;
@@ -337,7 +335,7 @@ namespace ImpExtDataDlg
 			DestInputDlg = this.m_DestInputDlg;
 			if ((-1 < SrcInputDlg.GetExternaFileType()) && 0 != SrcInputDlg.clbFilesList.Items.Count)
 			{
-				System.Array.Resize(ref this.m_XTFileDataArray, SrcInputDlg.clbFilesList.Items.Count);
+				global::System.Array.Resize(ref this.m_XTFileDataArray, SrcInputDlg.clbFilesList.Items.Count);
 				// This counts down from Count-1 to 0, so every index written is within the array
 				// just resized to Count.
 				for (i = (SrcInputDlg.clbFilesList.Items.Count); 0 <= --i; )
@@ -404,7 +402,7 @@ namespace ImpExtDataDlg
 			this.m_SrcInputDlg.GetSettings(ref SrcImputSettings);
 		}
 
-		[System.ComponentModel.Browsable(false)]
+		[global::System.ComponentModel.Browsable(false)]
 		public LRTypes.TExtFileData[] XTFileDataArray
 		{
 			get
@@ -416,15 +414,14 @@ namespace ImpExtDataDlg
 		}
 		static TMainImpDlg()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ImpExtDataDlg.Units.ImpExtDataDlg).TypeHandle);
 		}
 		
-		public TMainImpDlg(System.ComponentModel.Component AOwner) : base(AOwner)
+		public TMainImpDlg(global::System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
 		
 		[Borland.Delphi.TIdentifier("CreateNew")]
-		public TMainImpDlg(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] System.Int32 Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
+		public TMainImpDlg(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] global::System.Int32 Dummy, [global::System.Runtime.InteropServices.In, global::System.Runtime.InteropServices.DefaultParameterValue((Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310) 0)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : base(AOwner, Dummy, e)
 		{
 		}
 	}

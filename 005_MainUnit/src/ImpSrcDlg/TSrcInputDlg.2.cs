@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace ImpSrcDlg
 {
    [Borland.Delphi.TUnitName("ImpSrcDlg")]
@@ -30,6 +29,7 @@ namespace ImpSrcDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTSrcInputDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTSrcInputDlg Instance;
          /// <summary>
          /// The framework instantiates the type this handle names, so it must be TSrcInputDlg.
          /// </summary>
@@ -41,7 +41,7 @@ namespace ImpSrcDlg
          }
          static MetaTSrcInputDlg()
          {
-            mj = new TSrcInputDlg.MetaTSrcInputDlg();
+            Instance = new TSrcInputDlg.MetaTSrcInputDlg();
             // Runs TSrcInputDlg's type initializer ahead of first instantiation. Repeat calls have
             // no effect.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSrcInputDlg).TypeHandle);

@@ -212,11 +212,11 @@ namespace ImpSrcDlg
 				
 				// Horizontal extent is recomputed from the widest remaining path so the scrollbar
 				// matches the list; 5 pixels of padding keep the last character visible.
-				clbFilesList.Perform(LB_SETHORIZONTALEXTENT, new global::System.IntPtr(MaxWidthFile + 5), global::System.IntPtr.Zero);
+				clbFilesList.Perform((int)LB_SETHORIZONTALEXTENT, new global::System.IntPtr(MaxWidthFile + 5), global::System.IntPtr.Zero);
 				
 				if (clbFilesList.Items.Count > 0)
 				{
-					clbFilesList.Perform(LB_SETCURSEL, new global::System.IntPtr(clbFilesList.Items.Count - 1), global::System.IntPtr.Zero);
+					clbFilesList.Perform((int)LB_SETCURSEL, new global::System.IntPtr(clbFilesList.Items.Count - 1), global::System.IntPtr.Zero);
 					
 					clbFilesList.SetFocus();
 				}
@@ -756,9 +756,9 @@ namespace ImpSrcDlg
 				
 				LS.Canvas.Font = LS.Font;
 				
-				LS.Perform(LB_SETHORIZONTALEXTENT, new global::System.IntPtr(MaxWidthFile + 5), global::System.IntPtr.Zero);
+				LS.Perform((int)LB_SETHORIZONTALEXTENT, new global::System.IntPtr(MaxWidthFile + 5), global::System.IntPtr.Zero);
 				
-				LS.Perform(LB_SETCURSEL, new global::System.IntPtr(clbFilesList.Items.Count - 1), global::System.IntPtr.Zero);
+				LS.Perform((int)LB_SETCURSEL, new global::System.IntPtr(clbFilesList.Items.Count - 1), global::System.IntPtr.Zero);
 				
 				LS.SetFocus();
 				
@@ -982,7 +982,6 @@ namespace ImpSrcDlg
 		
 		static TSrcInputDlg()
 		{
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ImpSrcDlg.Units.ImpSrcDlg).TypeHandle);
 		}
 	}
 }

@@ -6,9 +6,6 @@ namespace ImportWrapper
     using Borland.Delphi.Units;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using diagram.Units;
-    using aExtOpenDLG.Units;
-    using anaextimp_Interface.Units;
     using anaextimp_main.Units;
     using dimension.Units;
     using LraResult;
@@ -17,7 +14,6 @@ namespace ImportWrapper
     using LraConstants.Units;
     using Lra_Functions.Units;
     using UIGeneralClasses.Units;
-    using ImportWrapper.Units;
     using System.ComponentModel;
 
     /// <summary>
@@ -44,22 +40,22 @@ namespace ImportWrapper
             // calls CreateImportObject again.
             if (m_bNeedInit)
             {
-                m_pCrImportObject = new TCreateImportObjProc(anaextimp_main.Units.anaextimp_main.CreateImportObject);
-                m_pFreeImportObject = new TFreeImportObjProc(anaextimp_main.Units.anaextimp_main.FreeImportObject);
-                m_pImportExtDataFunc = new TImpExtDataFunc(anaextimp_main.Units.anaextimp_main.ImportExternalData);
-                m_pGetImpProgFunc = new TGetImpProgFunc(anaextimp_main.Units.anaextimp_main.GetImpProgress);
-                m_pGetErrPerFileFunc = new TGetFileErrorsFunc(anaextimp_main.Units.anaextimp_main.GetFileErrors);
+                m_pCrImportObject = new TCreateImportObjProc(global::anaextimp_main.Units.anaextimp_main.CreateImportObject);
+                m_pFreeImportObject = new TFreeImportObjProc(global::anaextimp_main.Units.anaextimp_main.FreeImportObject);
+                m_pImportExtDataFunc = new TImpExtDataFunc(global::anaextimp_main.Units.anaextimp_main.ImportExternalData);
+                m_pGetImpProgFunc = new TGetImpProgFunc(global::anaextimp_main.Units.anaextimp_main.GetImpProgress);
+                m_pGetErrPerFileFunc = new TGetFileErrorsFunc(global::anaextimp_main.Units.anaextimp_main.GetFileErrors);
                 m_pCrImportObject(true, Borland.Vcl.Units.Forms.Application.Handle);
             }
         }
 
-        public bool ImportExternalData(TLra_ResultMgr ResultMgr, LRTypes.TExtFileData[] XFileDataArray)
+        public bool ImportExternalData(TLra_ResultMgr ResultMgr, global::LRTypes.TExtFileData[] XFileDataArray)
         {
             Init();
             int i, j;
             bool bRes;
-            LRTypes.TSessionImportInfo sessionImportInfo = default;
-            dimension.TLra_RCDimensionData RCDimensionData;
+            global::LRTypes.TSessionImportInfo sessionImportInfo = default;
+            global::dimension.TLra_RCDimensionData RCDimensionData;
             // Session info carries the result's GMT time range, so imported samples are placed
             // against that range.
             sessionImportInfo.DataCollectionCfgRec = ResultMgr.DataBaseConfigInfo;
@@ -69,13 +65,13 @@ namespace ImportWrapper
             // The result database connection is closed while the importer runs and is reopened
             // afterwards, whether the import succeeded or not.
             ResultMgr.CloseDBConnection();
-            RCDimensionData = new dimension.TLra_RCDimensionData();
+            RCDimensionData = new global::dimension.TLra_RCDimensionData();
             // Pumps pending UI messages before the blocking import call so the window repaints.
             Borland.Vcl.Units.Forms.Application.ProcessMessages();
             bRes = m_pImportExtDataFunc(ref sessionImportInfo, ref XFileDataArray, false, ref RCDimensionData);
             if (bRes)
             {
-                UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(LraConstants.Units.LraConstants.REF_DATA_FROM_EXT, LraConstants.Units.LraConstants.PWAIT, "");
+                global::UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(global::LraConstants.Units.LraConstants.REF_DATA_FROM_EXT, global::LraConstants.Units.LraConstants.PWAIT, "");
             }
             Borland.Vcl.Units.Forms.Application.ProcessMessages();
             ResultMgr.OpenDBConnection();

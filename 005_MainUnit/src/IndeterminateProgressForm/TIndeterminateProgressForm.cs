@@ -1,3 +1,4 @@
+using RG_AnalysisInterfaces;
 namespace IndeterminateProgressForm
 {
 	using System;
@@ -10,8 +11,6 @@ namespace IndeterminateProgressForm
 	using Borland.Delphi;
 	using RG_AnalysisInjector;
 	using RCW_PCLogger;
-	using RG_AnalysisInterfaces;
-	using Analysis.Utils.Misc;
 	using RG_Constants;
 	using Lra_Functions.Units;
 	
@@ -84,7 +83,7 @@ namespace IndeterminateProgressForm
 			m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.CancelBtnClick has started.", "", ((int) ( -1) ));
 			// Only a Yes answer cancels. Answering No leaves the generation running with the form
 			// unchanged.
-			if (( (int) (global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(((string) ( global::Borland.Delphi.Units.System.LoadResString(typeof(global::RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgCancelMsg")) ), ((global::Borland.Vcl.TMsgDlgType) ( global::Borland.Vcl.TMsgDlgType.mtConfirmation) ), ((global::Borland.Vcl.TMsgDlgButtons) ( global::Borland.Vcl.TMsgDlgButtons.mbYes | global::Borland.Vcl.TMsgDlgButtons.mbNo) ), ((global::System.Int32) ( -1) ))) == (int) (global::Borland.Vcl.TModalResult.mrYes) )) 
+			if (( (int) (global::Lra_Functions.Units.Lra_Functions.MyMessageDlg(((string) ( global::Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgCancelMsg")) ), ((global::Borland.Vcl.TMsgDlgType) ( global::Borland.Vcl.TMsgDlgType.mtConfirmation) ), ((global::Borland.Vcl.TMsgDlgButtons) ( global::Borland.Vcl.TMsgDlgButtons.mbYes | global::Borland.Vcl.TMsgDlgButtons.mbNo) ), ((global::System.Int32) ( -1) ))) == (int) (global::Borland.Vcl.TModalResult.mrYes) )) 
 			{
 				m_pLogger.Log(global::RCW_PCLogger.LogLevel.LogDebug, "TIndeterminateProgressForm.CancelBtnClick: User confirmed cancelation.", "", ((int) ( -1) ));
 				// This only raises a flag for the injector to check. The dialog stays open until

@@ -4,8 +4,6 @@ namespace LRCrossForm {
     using LRTypes;
     using UIGeneralClasses;
     using System.ComponentModel;
-    using Analysis.Caesium;
-    using Analysis.Caesium.UI;
     using Borland.Delphi;
     using LraBaseForm;
     [TUnitName("LRCrossForm")]

@@ -37,6 +37,11 @@ namespace LraReportGen
 	[Borland.Delphi.TUnitName("LraReportGen")]
 	public partial class TLra_ReportGenObj
 	{
+		public void Free()
+		{
+			Borland.Delphi.TObjectHelper.Free(this);
+		}
+
 		/// <summary>
 		/// Metaclass for report generator objects. Each object is built for one tab view.
 		/// </summary>

@@ -42,7 +42,7 @@ namespace LraReportGen {
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[0]);
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<head>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<meta http-equiv=\"content-type\" content=\"text/html; charset=UTF-8\">" });
-                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<title>" + Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.WELCOME_STR) + "</title>" });
+                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<title>" + LraConstants.Units.LraConstants.WELCOME_STR + "</title>" });
                 stringList = new TStringList();
                 // Extra meta tags from an external source are inserted into the head. Nothing is
                 // written when the list is empty.
@@ -64,13 +64,13 @@ namespace LraReportGen {
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[0]);
                 // The heading is built from a resource format string filled with two resource
                 // strings around the application title.
-                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { ("<h1 align=\"center\">" + Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLClickStrFmt2), new object[] { Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLWelcomTo1), Borland.Vcl.Units.Forms.Application.Title, Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLWelcomTo2) })) + "</h1>" });
+                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { ("<h1 align=\"center\">" + Borland.Vcl.Units.SysUtils.Format(LraReportGen.Units.LraReportGen.HTMLClickStrFmt2, new object[] { LraReportGen.Units.LraReportGen.HTMLWelcomTo1, Borland.Vcl.Units.Forms.Application.Title, LraReportGen.Units.LraReportGen.HTMLWelcomTo2 })) + "</h1>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[0]);
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<p>&nbsp;</p>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[0]);
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "<p>&nbsp;</p>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[0]);
-                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { ("<p>" + Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLClickStrFmt1), new object[] { Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLClickStr1), Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLClickStr2), Borland.Vcl.Units.Forms.Application.Title, Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.HTMLClickStr3) })) + "</p>" });
+                Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { ("<p>" + Borland.Vcl.Units.SysUtils.Format(LraReportGen.Units.LraReportGen.HTMLClickStrFmt1, new object[] { LraReportGen.Units.LraReportGen.HTMLClickStr1, LraReportGen.Units.LraReportGen.HTMLClickStr2, Borland.Vcl.Units.Forms.Application.Title, LraReportGen.Units.LraReportGen.HTMLClickStr3 })) + "</p>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "</body>" });
                 Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref SummaryFile, new string[] { "</html>" });
             } finally {
@@ -210,9 +210,9 @@ namespace LraReportGen {
             LRProgressForm.TPRogressForm ProgressForm;
             try {
                 if (bShowProgress) {
-                    ProgressForm = new LRProgressForm.TPRogressForm(Borland.Vcl.TComponentHelper.get_Owner(Borland.Vcl.Units.Forms.Application));
+                    ProgressForm = new LRProgressForm.TPRogressForm((System.ComponentModel.Component)Borland.Vcl.TComponentHelper.get_Owner(Borland.Vcl.Units.Forms.Application));
                     ProgressForm.btnCancel.Visible = false;
-                    ProgressForm.SetBigText(Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.CREATE_HTML));
+                    ProgressForm.SetBigText(LraConstants.Units.LraConstants.CREATE_HTML);
                 } else { ProgressForm = null; }
                 // AnsiStrRScan returns the tail from the last backslash onward, and copying from
                 // position 2 drops that backslash. For "C:\R\Res.html" this gives "Res.html".
@@ -226,7 +226,7 @@ namespace LraReportGen {
                 if (!Borland.Vcl.Units.FileCtrl.DirectoryExists(sHtmlPath)) {
                     if (!Lra_Functions.Units.Lra_Functions.CreatePath(sHtmlPath)) {
                         m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, ("TLra_ReportGen.CreateReport: Can't create path: " + sHtmlPath), "", -1);
-                        throw new System.Exception(Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.CANT_CR_HTML_DIR));
+                        throw new System.Exception(LraConstants.Units.LraConstants.CANT_CR_HTML_DIR);
                     }
                 } else { Lra_Functions.Units.Lra_Functions.DeleteAllFilesInDir(sHtmlPath, false); }
                 if (string.IsNullOrEmpty(sDefBrowser)) {
@@ -241,7 +241,7 @@ namespace LraReportGen {
                     m_SummaryDoc.WriteToHTML(sHtmlPath + "\\summary.html", m_TemplateNamesList, sTmpBrowserPath, false);
                 }
             } catch (System.Exception E) {
-                string sError = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.ReportGenerationError), new object[] { E.GetType().Name, E.Message });
+                string sError = Borland.Vcl.Units.SysUtils.Format(LraReportGen.Units.LraReportGen.ReportGenerationError, new object[] { E.GetType().Name, E.Message });
                 Lra_Functions.Units.Lra_Functions.MyMessageBox(sError, Borland.Vcl.Units.Forms.Application.Title, 0x10);
                 throw;
             }
@@ -258,7 +258,7 @@ namespace LraReportGen {
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<?xml version=\"1.0\" encoding=\"utf-8\" ?>" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<HTML><HEAD>" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<meta http-equiv=\"content-type\" content=\"text/html; charset=UTF-8\">" });
-                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<TITLE>" + Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.ANALYSIS_SUMMARY_REPORT_TITLE) + "</TITLE>" });
+                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<TITLE>" + LraConstants.Units.LraConstants.ANALYSIS_SUMMARY_REPORT_TITLE + "</TITLE>" });
                     TStringList stringList = new TStringList();
                     try {
                         Lra_Functions.Units.Lra_Functions.GetExternalMETAtags(ref stringList, true);
@@ -281,11 +281,11 @@ namespace LraReportGen {
                     // The left column is 210 pixels wide and shows contents.html. The right column
                     // is split into a 25-pixel top bar (top.html) and the main frame, which opens
                     // summary.html.
-                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAMESET tilte=\"" + Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.FRAMESET_TITLE) + "\" border=\"0\" COLS=\"210,*\" frameborder=\"no\" framespacing=\"0\">" });
-                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAME SRC=\"", strHtmlPath, "contents.html\" NAME=\"Toc_frame\" title=\"" + Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.TOC_TITLE) + "\">" });
+                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAMESET tilte=\"" + LraConstants.Units.LraConstants.FRAMESET_TITLE + "\" border=\"0\" COLS=\"210,*\" frameborder=\"no\" framespacing=\"0\">" });
+                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAME SRC=\"", strHtmlPath, "contents.html\" NAME=\"Toc_frame\" title=\"" + LraConstants.Units.LraConstants.TOC_TITLE + "\">" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { " \t\t<frameset rows=\"25,*\">" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "        <FRAME scrolling=\"no\" SRC=\"", strHtmlPath, "top.html\" NAME=\"top_Frame\" title=\"Main Frame\">" });
-                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAME SRC=\"", strHtmlPath, "summary.html\" NAME=\"Main_Frame\" title=\"" + Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.MAIN_TITLE) + "\">" });
+                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAME SRC=\"", strHtmlPath, "summary.html\" NAME=\"Main_Frame\" title=\"" + LraConstants.Units.LraConstants.MAIN_TITLE + "\">" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "</FRAMESET></html>" });
                 } finally {
                     Borland.Delphi.Units.System.CloseFile(MainFile);
@@ -355,9 +355,9 @@ namespace LraReportGen {
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "\t\t\t<tr>" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "\t\t\t\t<td width=\"1%\"><p></p></td>" });
                     if (m_SummaryDoc != null){
-                        Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "     <td><p><a class=\"treelink\" href=\"summary.html\" target=\"Main_Frame\">", Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.SummaryStr), "</a></p></td>" });
+                        Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "     <td><p><a class=\"treelink\" href=\"summary.html\" target=\"Main_Frame\">", LraReportGen.Units.LraReportGen.SummaryStr, "</a></p></td>" });
                     } else {
-                        Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "     <td><p><a class=\"treelink\" href=\"summary.html\" target=\"Main_Frame\">", Borland.Delphi.Units.System.LoadResString(LraConstants.Units.LraConstants.WELCOME_STR), "</a></p></td>" });
+                        Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "     <td><p><a class=\"treelink\" href=\"summary.html\" target=\"Main_Frame\">", LraConstants.Units.LraConstants.WELCOME_STR, "</a></p></td>" });
                     }
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "\t\t\t</tr>" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "\t\t\t<tr>" });
@@ -370,7 +370,7 @@ namespace LraReportGen {
                             // The bar maximum is the last index, matching the SetPosition(i) calls
                             // for i from 0 to Length-1.
                             ProgressForm.UpdateMaxProgressBar((this.m_ReportGenObjsArray != null) ? (this.m_ReportGenObjsArray.Length - 1) : -1);
-                            ProgressForm.SetCaption(Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.CreatingReportMsg));
+                            ProgressForm.SetCaption(LraReportGen.Units.LraReportGen.CreatingReportMsg);
                             ProgressForm.Show();
                         }
                         if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
@@ -429,7 +429,7 @@ namespace LraReportGen {
                 // written.
                 Result = true;
             } catch (System.Exception E) {
-                string sLog = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(LraReportGen.Units.LraReportGen.ReportGenerationError), new object[] { E.GetType().Name, E.Message });
+                string sLog = Borland.Vcl.Units.SysUtils.Format(LraReportGen.Units.LraReportGen.ReportGenerationError, new object[] { E.GetType().Name, E.Message });
                 LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.llError, sLog);
                 Lra_Functions.Units.Lra_Functions.MyMessageBox(sLog, Borland.Vcl.Units.Forms.Application.Title, 0x10);
                 if (m_pLogger != null) {
@@ -448,7 +448,7 @@ namespace LraReportGen {
         /// index file, and its report folder is derived from its name.
         /// </summary>
         [TMethod(4u)]
-        public static int UpdateHtmlReportSummary(TMetaLra_ReportGen Self, [In] string HtmlReportFile, [In] string KeyName, [In] string KeyValue) {
+        public static int UpdateHtmlReportSummary(TLra_ReportGen.MetaTLra_ReportGen Self, [In] string HtmlReportFile, [In] string KeyName, [In] string KeyValue) {
             int returnValue;
             Text faIN = default(Text);
             Text faOUT = default(Text);
@@ -554,42 +554,42 @@ namespace LraReportGen {
             TObjectHelper.Free(this);
         }
 
-        public Type ClassType() {
+        public Borland.Delphi.TClass ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
         [TMethod(4u)]
-        public static string ClassName(TMetaLra_ReportGen Self) {
+        public static string ClassName(TLra_ReportGen.MetaTLra_ReportGen Self) {
             return TObjectHelper.ClassName(Self);
         }
 
         [TMethod(4u)]
-        public static bool ClassNameIs(TMetaLra_ReportGen Self, [In] string Name) {
+        public static bool ClassNameIs(TLra_ReportGen.MetaTLra_ReportGen Self, [In] string Name) {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4u)]
-        public static Type ClassParent(TMetaLra_ReportGen Self) {
+        public static Borland.Delphi.TClass ClassParent(TLra_ReportGen.MetaTLra_ReportGen Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
         [TMethod(4u)]
-        public static System.Type ClassInfo(TMetaLra_ReportGen Self) {
+        public static System.Type ClassInfo(TLra_ReportGen.MetaTLra_ReportGen Self) {
             return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(TMetaLra_ReportGen Self, Type AClass) {
+        public static bool InheritsFrom(TLra_ReportGen.MetaTLra_ReportGen Self, Borland.Delphi.TClass AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethod(4u)]
-        public static System.Reflection.MemberInfo MethodAddress(TMetaLra_ReportGen Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TLra_ReportGen.MetaTLra_ReportGen Self, [In] string AName) {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethod(4u)]
-        public static string MethodName(TMetaLra_ReportGen Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TLra_ReportGen.MetaTLra_ReportGen Self, System.Reflection.MemberInfo ACode) {
             return TObjectHelper.MethodName(Self, ACode);
         }
 
@@ -602,7 +602,6 @@ namespace LraReportGen {
         }
 
         static TLra_ReportGen() {
-            RuntimeHelpers.RunClassConstructor(typeof(LraReportGen.Units.LraReportGen).TypeHandle);
         }
     }
 }

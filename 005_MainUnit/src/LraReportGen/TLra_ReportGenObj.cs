@@ -129,7 +129,7 @@ namespace LraReportGen {
             // called further down.
             if (m_TabView.HasChartDocument() && m_TabView.HasLegend()) {
                 LraChart.TLra_Chart _Chart = m_TabView.GetChartDocument();
-                if (_Chart.GetChartDataObject().get_SeriesInfo(0).LegendNumOfColumns == 0) {
+                if (_Chart.GetChartDataObject()[0].LegendNumOfColumns == 0) {
                     _Chart.CopyColumnsToSeriesInfos();
                     {
                         int _Num = 0;
@@ -139,7 +139,7 @@ namespace LraReportGen {
                         if (_LastSeries >= _Num) {
                             int _EndSeries = _LastSeries + 1;
                             do {
-                                _Chart.GetChartDataObject().get_SeriesInfo(_Num).CreateLegendMatrix();
+                                _Chart.GetChartDataObject()[_Num].CreateLegendMatrix();
                                 _Num++;
                             }
                             while (_Num != _EndSeries);
@@ -757,7 +757,7 @@ namespace LraReportGen {
             // that base.
             NewFileName = System.IO.Path.ChangeExtension(fileName, S);
             try {
-                Persist.PersistAndFormatDocument(Doc, NewFileName, FindingsHTMLFormatter.TFlowFormatType.hft_Full);
+                Persist.PersistAndFormatDocument(Doc, NewFileName, FindingsHTMLFormatter.TFlowFormatType.HtmlReport);
             }
             finally {
             }

@@ -6,7 +6,6 @@ namespace OverlayDialog {
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using LRTypes;
-    using PCLogger;
     using System;
 
 
@@ -104,21 +103,21 @@ namespace OverlayDialog {
             Borland.Vcl.TStringList lGrToBeSearched;
             switch (ChartType) {
                 case  LRTypes.TLra_ChartType.ctCorrelate :
-                    MemoExplanation.Lines.Add(OverlayDialog.Units.OverlayDialog.OverlayDialog_CorrelateInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_CorrelateInfo);
                     // Correlate and tile offer only the filtered graphs; overlay offers the full
                     // list.
                     lGrToBeSearched = FilteredGraphList;
                     break;
                 case  LRTypes.TLra_ChartType.ctOverlay :
-                    MemoExplanation.Lines.Add(OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
                     lGrToBeSearched = FullGraphList;
                     break;
                 case  LRTypes.TLra_ChartType.ctTile :
-                    MemoExplanation.Lines.Add(OverlayDialog.Units.OverlayDialog.OverlayDialog_TileInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_TileInfo);
                     lGrToBeSearched = FilteredGraphList;
                     break;
                 default:
-                    MemoExplanation.Lines.Add(OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
                     lGrToBeSearched = FullGraphList;
                     ChartType =  LRTypes.TLra_ChartType.ctOverlay;
                     break;

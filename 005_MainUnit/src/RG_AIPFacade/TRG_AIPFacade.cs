@@ -1,10 +1,10 @@
+using RG_AnalysisInterfaces;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using RG_AnalysisInterfaces;
 
 namespace RG_AIPFacade
 {

@@ -6,7 +6,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Mercury.GenerateVugenReport;
 using PCLoggerFactory;
 namespace RG_AnalysisInjector
 {

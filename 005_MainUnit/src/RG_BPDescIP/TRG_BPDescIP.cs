@@ -1,10 +1,10 @@
+using RCW_ReportGeneratorLib;
+using RG_NetIntfIPs;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
-using RCW_ReportGeneratorLib;
 using Borland.Vcl;
-using Analysis.Utils;
 using PCLoggerFactory;
 using Borland.Delphi.Units;
 using RG_BPDescIP.Units;
@@ -14,7 +14,6 @@ using RG_IPBase;
 using Borland.Vcl.Units;
 using Lra_Functions.Units;
 using LraGlobals.Units;
-using RG_NetIntfIPs;
 
 namespace RG_BPDescIP
 {

@@ -1,20 +1,15 @@
+using RG_IPChartBase.Units;
+using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
 using System.Windows.Forms;
 using Borland.Vcl;
-using LraEventLogger.Units;
-using Lib_Templates.Units;
-using Analysis.LoggerPrms;
 using Borland.Vcl.Units;
 using Lra_Functions.Units;
 using LraGlobals.Units;
 using RG_XMLTree.Units;
 using System.Web.UI;
-using RG_IPChartBase.Units;
-using RCW_ReportGeneratorLib;
 using RefConverter.Units;
-using StdTitles_Lib.Units;
-using StrUtils.Units;
 
 namespace RG_ChartDetailsIP {
 [Borland.Delphi.TUnitNameAttribute("RG_ChartDetailsIP")]

@@ -1,3 +1,6 @@
+using RCW_ReportGeneratorLib;
+using RG_ChartDetailsIP.Units;
+using RG_NetIntfIPs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using PCLoggerFactory;
 using Borland.Delphi;
-using RCW_ReportGeneratorLib;
 using LRView;
 using Borland.Vcl;
 using Borland.Vcl.Units;
@@ -14,11 +16,9 @@ using StrUtils = Borland.Vcl.Units.StrUtils;
 using Lra_Functions.Units;
 using LraConstants.Units;
 using LraGlobals.Units;
-using RG_ChartDetailsIP.Units;
 using RG_IPBase;
 using RG_XMLTree;
 using Workarounds.Units;
-using RG_NetIntfIPs;
 
 namespace RG_ChartDetailsIP
 {   
@@ -179,7 +179,6 @@ namespace RG_ChartDetailsIP
 
         static TRG_ChartDetailsXResIP()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(RG_ChartDetailsIP.Units.RG_ChartDetailsIP).TypeHandle);
         }
 
     }

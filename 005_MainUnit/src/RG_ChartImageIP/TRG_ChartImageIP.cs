@@ -1,22 +1,17 @@
+using RG_IPChartBase.Units;
+using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
 using System.Windows.Forms;
 using Borland.Vcl;
-using Lib_Templates.Units;
-using LraEventLogger.Units;
-using Analysis.LoggerPrms;
 using Lra_Functions.Units;
 using LraGlobals.Units;
 using RG_XMLTree.Units;
 using Analysis.ChartUI;
 using System.Web.UI;
-using RG_IPChartBase.Units;
-using RCW_ReportGeneratorLib;
 using RefConverter.Units;
 using Borland.Vcl.Units;
-using RG_Preferences.Units;
 using JPEGWorkarounds.Units;
-using Analysis.LoggerPrm.Controls;
 
 namespace RG_ChartImageIP {
 [Borland.Delphi.TUnitNameAttribute("RG_ChartImageIP")]

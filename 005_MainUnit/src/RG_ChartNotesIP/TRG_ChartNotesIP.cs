@@ -1,17 +1,14 @@
+using RG_IPChartBase.Units;
+using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
 using System.Windows.Forms;
 using Borland.Vcl;
-using Lib_Templates.Units;
-using LraEventLogger.Units;
-using Analysis.LoggerPrms;
 using Lra_Functions.Units;
 using Borland.Vcl.Units;
 using LraGlobals.Units;
 using RG_XMLTree.Units;
 using System.Web.UI;
-using RG_IPChartBase.Units;
-using RCW_ReportGeneratorLib;
 using RefConverter.Units;
 
 namespace RG_ChartNotesIP {

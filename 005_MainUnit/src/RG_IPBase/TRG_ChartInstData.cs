@@ -1,7 +1,7 @@
 using RCW_ReportGeneratorLib;
+using RG_AnalysisInterfaces;
 
 using Borland.Delphi;
-using RG_AnalysisInterfaces;
 
 namespace RG_IPBase
 {

@@ -231,6 +231,7 @@ namespace RG_RunTimeSettingsIP
         /// </summary>
         public class MetaClass: RG_IPBase.TRG_IPBase.az
         {
+         public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_RunTimeSettingsIP).TypeHandle;
@@ -240,7 +241,7 @@ namespace RG_RunTimeSettingsIP
 
             static MetaClass()
             {
-                kl = new RG_RunTimeSettingsIP.TRG_RunTimeSettingsIP.MetaClass();
+                Instance = new RG_RunTimeSettingsIP.TRG_RunTimeSettingsIP.MetaClass();
             }
             public virtual object CreateInstance()
             {

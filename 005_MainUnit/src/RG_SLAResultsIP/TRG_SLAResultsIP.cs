@@ -1,8 +1,9 @@
+using RCW_ReportGeneratorLib;
+using RG_NetIntfIPs;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
-using RCW_ReportGeneratorLib;
 using Borland.Vcl.Units;
 using Lra_Functions.Units;
 using LraGlobals.Units;
@@ -14,7 +15,6 @@ using SLAResultsHTMLFormatterInf;
 using SLAEnginePersistencyInf;
 using System.IO;
 using MyIniFiles;
-using RG_NetIntfIPs;
 using LRView;
 using MainUnit.Units;
 using SLAResultsForm;

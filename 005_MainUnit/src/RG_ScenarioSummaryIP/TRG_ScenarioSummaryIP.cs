@@ -1,5 +1,5 @@
-using System.Runtime.InteropServices;
 using RCW_ReportGeneratorLib;
+using System.Runtime.InteropServices;
 using Borland.Vcl;
 using static LraGlobals.Units.LraGlobals;
 using static Lra_UINamesMap.Units.Lra_UINamesMap;

@@ -108,6 +108,7 @@ namespace RG_SchedulerInfoIP
 
         public class MetaClass: RG_IPBase.TRG_IPBase.az
         {
+         public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_SchedulerInfoIP).TypeHandle;
@@ -117,7 +118,7 @@ namespace RG_SchedulerInfoIP
 
             static MetaClass()
             {
-                ko = new RG_SchedulerInfoIP.TRG_SchedulerInfoIP.MetaClass();
+                Instance = new RG_SchedulerInfoIP.TRG_SchedulerInfoIP.MetaClass();
             }
             public virtual object CreateInstance()
             {

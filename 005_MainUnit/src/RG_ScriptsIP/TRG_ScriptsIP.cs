@@ -121,6 +121,7 @@ namespace RG_ScriptsIP
 
         public class MetaClass: RG_IPBase.TRG_IPBase.az
         {
+         public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_ScriptsIP).TypeHandle;
@@ -130,7 +131,7 @@ namespace RG_ScriptsIP
 
             static MetaClass()
             {
-                kp = new RG_ScriptsIP.TRG_ScriptsIP.MetaClass();
+                Instance = new RG_ScriptsIP.TRG_ScriptsIP.MetaClass();
             }
             public virtual object CreateInstance()
             {

@@ -1,6 +1,6 @@
+using RCW_ReportGeneratorLib;
 using System;
 using System.Runtime.InteropServices;
-using RCW_ReportGeneratorLib;
 using Borland.Vcl;
 using static LraGlobals.Units.LraGlobals;
 using RG_XMLTree;

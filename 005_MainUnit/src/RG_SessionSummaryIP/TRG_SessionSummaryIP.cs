@@ -1,7 +1,7 @@
+using RCW_ReportGeneratorLib;
 using System.Windows.Forms;
 
 using Borland.Vcl;
-using RCW_ReportGeneratorLib;
 
 namespace RG_SessionSummaryIP
 {
@@ -68,6 +68,7 @@ namespace RG_SessionSummaryIP
 
         public class MetaClass: RG_IPBase.TRG_IPBase.az
         {
+         public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_SessionSummaryIP).TypeHandle;
@@ -77,7 +78,7 @@ namespace RG_SessionSummaryIP
 
             static MetaClass()
             {
-                km = new RG_SessionSummaryIP.TRG_SessionSummaryIP.MetaClass();
+                Instance = new RG_SessionSummaryIP.TRG_SessionSummaryIP.MetaClass();
             }
             public virtual object CreateInstance()
             {

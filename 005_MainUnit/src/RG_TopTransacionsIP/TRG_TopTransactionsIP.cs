@@ -95,6 +95,7 @@ namespace RG_TopTransacionsIP
 
         public class MetaClass: RG_IPBase.TRG_IPBase.az
         {
+         public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_TopTransactionsIP).TypeHandle;
@@ -104,7 +105,7 @@ namespace RG_TopTransacionsIP
 
             static MetaClass()
             {
-                kr = new RG_TopTransacionsIP.TRG_TopTransactionsIP.MetaClass();
+                Instance = new RG_TopTransacionsIP.TRG_TopTransactionsIP.MetaClass();
             }
             public virtual object CreateInstance()
             {

@@ -1,16 +1,13 @@
+using RCW_ReportGeneratorLib;
+using Lra_UINamesMap.Units;
+using RG_IPBase.Units;
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi.Units;
-using RCW_ReportGeneratorLib;
 using RG_XMLTree;
-using Lra_UINamesMap.Units;
-using GLPIntf.Units;
 using LraResult;
 using LRView;
 using LRTreeForm.Units;
-using AnalysisReporting.Units;
-using CommonUtils.Units;
-using RG_IPBase.Units;
 using Lra_Functions.Units;
 using Borland.Delphi;
 
@@ -20,7 +17,7 @@ namespace RG_Wizard
     public class TLocalRec
     {
         public string Title;
-        public global::RG_AnalysisInterfaces.IRG_ChartInstData ChartInst;
+        public RG_AnalysisInterfaces.IRG_ChartInstData ChartInst;
 
         public TLocalRec()
         {

@@ -1,12 +1,12 @@
+using RG_AnalysisInterfaces;
+using RG_AnalysisInterfaces.Units;
+using RG_Interfaces;
 using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using RG_AnalysisInterfaces;
-using RG_AnalysisInterfaces.Units;
 using ReportsDlg;
 using RG_IPBase;
-using RG_Interfaces;
 using RG_Wizard.Units;
 
 namespace RG_Wizard

@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace SQSPropDlg
 {
    [Borland.Delphi.TUnitName("SQSPropDlg")]
@@ -31,6 +30,7 @@ namespace SQSPropDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTSQPropDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTSQPropDlg Instance;
          /// <summary>
          /// The framework builds whatever type this handle names, so keep it TSQPropDlg.
          /// </summary>
@@ -42,7 +42,7 @@ namespace SQSPropDlg
          }
          static MetaTSQPropDlg()
          {
-            mf = new TSQPropDlg.MetaTSQPropDlg();
+            Instance = new TSQPropDlg.MetaTSQPropDlg();
             // Forces TSQPropDlg's type initializer to run before any instance is built. Only the
             // first call does anything.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSQPropDlg).TypeHandle);

@@ -18,8 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
-using Analysis.Scheduling;
 namespace ScenarioForm
 {
    [Borland.Delphi.TUnitName("ScenarioForm")]
@@ -32,6 +30,7 @@ namespace ScenarioForm
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTTScenarioForm : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTTScenarioForm Instance;
          /// <summary>
          /// The type handle selects the form built. It must remain TTScenarioForm.
          /// </summary>
@@ -44,7 +43,7 @@ namespace ScenarioForm
          }
          static MetaTTScenarioForm()
          {
-            mg = new TTScenarioForm.MetaTTScenarioForm();
+            Instance = new TTScenarioForm.MetaTTScenarioForm();
             // Runs TTScenarioForm's static initialization now, not at first instance creation. The
             // runtime performs it only once.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTScenarioForm).TypeHandle);

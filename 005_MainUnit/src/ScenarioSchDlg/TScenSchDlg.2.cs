@@ -9,7 +9,6 @@ using Analysis.SLA;
 using Analysis.Logger;
 using Analysis.Reporting;
 using Analysis.Services;
-using Analysis.Scheduling;
 using Borland.Vcl;
 using LraBaseForm;
 using LraGlobals;
@@ -18,7 +17,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace ScenarioSchDlg
 {
    [Borland.Delphi.TUnitName("ScenarioSchDlg")]
@@ -31,6 +29,7 @@ namespace ScenarioSchDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTScenSchDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTScenSchDlg Instance;
          /// <summary>
          /// This handle must name TScenSchDlg, because the framework instantiates exactly what it
          /// names.
@@ -43,7 +42,7 @@ namespace ScenarioSchDlg
          }
          static MetaTScenSchDlg()
          {
-            mh = new TScenSchDlg.MetaTScenSchDlg();
+            Instance = new TScenSchDlg.MetaTScenSchDlg();
             // Ensures TScenSchDlg's type initializer has run before first use. Calls after the
             // first do nothing.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TScenSchDlg).TypeHandle);

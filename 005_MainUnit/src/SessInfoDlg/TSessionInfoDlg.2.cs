@@ -18,7 +18,6 @@ using Directory = System.IO.Directory;
 using Path = System.IO.Path;
 using StreamReader = System.IO.StreamReader;
 using DirectoryInfo = System.IO.DirectoryInfo;
-using reportManager = RCW_ReportGeneratorLib.report_manager;
 namespace SessInfoDlg
 {
    [Borland.Delphi.TUnitName("SessInfoDlg")]
@@ -31,6 +30,7 @@ namespace SessInfoDlg
       [System.CLSCompliant(false), ComVisible(false)]
       public class MetaTSessionInfoDlg : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
       {
+         public static new MetaTSessionInfoDlg Instance;
          /// <summary>
          /// This handle must name TSessionInfoDlg; the framework instantiates exactly that type.
          /// </summary>
@@ -42,7 +42,7 @@ namespace SessInfoDlg
          }
          static MetaTSessionInfoDlg()
          {
-            me = new TSessionInfoDlg.MetaTSessionInfoDlg();
+            Instance = new TSessionInfoDlg.MetaTSessionInfoDlg();
             // Triggers TSessionInfoDlg's static initialization ahead of first use. It runs once,
             // so later calls are no-ops.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSessionInfoDlg).TypeHandle);

@@ -49,7 +49,7 @@ namespace SiebelSQLCfg
                 tmpName = (Sender as cxTextEdit.TcxTextEdit).Text;
                 while (AppServerExists(tmpName, AppItemSelected))
                 {
-                    if (!Borland.Vcl.Units.Dialogs.InputQuery(LraConstants.Units.LraConstants.APP_ALREADY_EXISTS, LraConstants.Units.LraConstants.APP_SRV_NAME, ref tmpName))
+                    if (!Borland.Vcl.Units.Dialogs.InputQuery(global::LraConstants.Units.LraConstants.APP_ALREADY_EXISTS, global::LraConstants.Units.LraConstants.APP_SRV_NAME, ref tmpName))
                     {
                         AppServerListDataController.DeleteRecord(AppItemSelected);
                         return;
@@ -154,7 +154,7 @@ namespace SiebelSQLCfg
             {
                 if (j != RecordIndex)
                 {
-                    if (Lra_Functions.Units.Lra_Functions.StrEqualUC(Convert.ToString(AppServerListDataController.get_Values(j, 0)), sAppServerName))
+                    if (global::Lra_Functions.Units.Lra_Functions.StrEqualUC(Convert.ToString(AppServerListDataController.get_Values(j, 0)), sAppServerName))
                     {
                         result = true;
                         break;

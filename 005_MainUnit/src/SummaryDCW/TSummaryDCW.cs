@@ -7,7 +7,6 @@ namespace SummaryDCW
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using DockContentWrapper;
-    using SummaryForm;
     using WeifenLuo.WinFormsUI;
     #endregion Interface
 

@@ -21,8 +21,6 @@ namespace uAnalysisTemplateGridStorer
     using cxGridTableView;
     using cxTextEdit;
     using QGridMemoryDataSource;
-    using uAnalysisTemplateReports;
-    using uAnalysisTemplateReports.Units;
     using VCLHack.Units;
     #endregion Interface
 
@@ -290,7 +288,7 @@ namespace uAnalysisTemplateGridStorer
                 do
                 {
                     current = this[num2];
-                    if (VCLHack.Units.VCLHack.IsStringsEqu(current.TemplateName, aTemplateName))
+                    if (global::VCLHack.Units.VCLHack.IsStringsEqu(current.TemplateName, aTemplateName))
                     {
                         result = current;
                     }

@@ -283,6 +283,11 @@ namespace TelraVia
   /// restored, so the shared data object is left pointing where it was. Only the first call does
   /// anything.
   /// </summary>
+  public void Free()
+  {
+    Dispose();
+  }
+
   public virtual void Dispose()
   {
    if (!Disposed_)

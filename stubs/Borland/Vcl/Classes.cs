@@ -320,6 +320,15 @@ namespace Borland.Vcl
         {
             using (FileStream F = new FileStream(FileName, FileMode.Create, FileAccess.Write)) SaveToStream(F);
         }
+        /// <summary>Writes the lines in that encoding, with its preamble.</summary>
+        public void SaveToFile(string FileName, Encoding AEncoding)
+        {
+            using (FileStream F = new FileStream(FileName, FileMode.Create, FileAccess.Write))
+            {
+                byte[] P = AEncoding.GetPreamble(); F.Write(P, 0, P.Length);
+                byte[] B = AEncoding.GetBytes(Text); F.Write(B, 0, B.Length);
+            }
+        }
         public virtual void SaveToStream(Stream S)
         {
             byte[] B = Encoding.Default.GetBytes(Text);
@@ -475,6 +484,8 @@ namespace Borland.Vcl
         public override void Dispose() { if (OwnsObjects) Clear(); }
     }
 
+    public enum TListAssignOp { laCopy, laAnd, laOr, laXor, laSrcUnique, laDestUnique }
+
     /// <summary>A list of objects (Delphi's TList of pointers).</summary>
     public partial class TList : TPersistent, IEnumerable
     {
@@ -505,6 +516,28 @@ namespace Borland.Vcl
         public object Last() { return get_Items(FList.Count - 1); }
         public void Pack() { FList.RemoveAll(o => o == null); }
         public void Sort(Comparison<object> Compare) { FList.Sort(Compare); }
+        /// <summary>Set operations with ListA (and ListB: then this list is first set to ListA, and ListB is the operand).</summary>
+        public void Assign(TList ListA, TListAssignOp AOperator = TListAssignOp.laCopy, TList ListB = null)
+        {
+            TList Src = ListA;
+            if (ListB != null) { Assign(ListA); Src = ListB; }
+            if (Src == null) return;
+            switch (AOperator)
+            {
+                case TListAssignOp.laCopy: FList.Clear(); FList.AddRange(Src.FList); break;
+                case TListAssignOp.laAnd: FList.RemoveAll(o => Src.IndexOf(o) < 0); break;
+                case TListAssignOp.laOr: foreach (object O in Src.FList) if (IndexOf(O) < 0) FList.Add(O); break;
+                case TListAssignOp.laXor:
+                    {
+                        List<object> Add = Src.FList.FindAll(o => IndexOf(o) < 0);
+                        FList.RemoveAll(o => Src.IndexOf(o) >= 0);
+                        FList.AddRange(Add);
+                        break;
+                    }
+                case TListAssignOp.laSrcUnique: FList.RemoveAll(o => Src.IndexOf(o) >= 0); break;
+                case TListAssignOp.laDestUnique: { List<object> Keep = Src.FList.FindAll(o => IndexOf(o) < 0); FList.Clear(); FList.AddRange(Keep); break; }
+            }
+        }
         protected virtual void Notify(object Item, bool Added) { }
         public override void Dispose() { Clear(); }
         public IEnumerator GetEnumerator() { return FList.GetEnumerator(); }

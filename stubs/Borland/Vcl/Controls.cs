@@ -33,6 +33,11 @@ namespace Borland.Vcl
         public static implicit operator int(THelpContext V) { return V.Value; }
     }
 
+    /// <summary>Delphi's integer subrange types of control properties, as ints.</summary>
+    public partial struct TBevelWidth { public readonly int Value; public TBevelWidth(int V) { Value = V; } public static implicit operator TBevelWidth(int V) { return new TBevelWidth(V); } public static implicit operator int(TBevelWidth V) { return V.Value; } }
+    public partial struct TBorderWidth { public readonly int Value; public TBorderWidth(int V) { Value = V; } public static implicit operator TBorderWidth(int V) { return new TBorderWidth(V); } public static implicit operator int(TBorderWidth V) { return V.Value; } }
+    public partial struct TTabOrder { public readonly int Value; public TTabOrder(int V) { Value = V; } public static implicit operator TTabOrder(int V) { return new TTabOrder(V); } public static implicit operator int(TTabOrder V) { return V.Value; } }
+
     /// <summary>Minimum and maximum size of a control (0 = no limit).</summary>
     public partial class TSizeConstraints : TPersistent
     {
@@ -278,8 +283,8 @@ namespace Borland.Vcl
     {
         TCanvas FCanvas;
         public TCustomControl(Component AOwner) : base(AOwner) { }
-        /// <summary>Draws on (and measures text for) the control, in its font.</summary>
-        public TCanvas Canvas { get { if (FCanvas == null) FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); return FCanvas; } }
+        /// <summary>Draws on (and measures text for) the control; its font starts as the control's.</summary>
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
     public partial class TGraphicControl : TControl
     {
@@ -293,8 +298,8 @@ namespace Borland.Vcl
         /// <summary>Delphi's destructor: runs when the control is freed.</summary>
         public virtual void Destroy() { }
         protected override void Dispose(bool disposing) { if (disposing) Destroy(); base.Dispose(disposing); }
-        /// <summary>Draws on (and measures text for) the control, in its font.</summary>
-        public TCanvas Canvas { get { if (FCanvas == null) FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); return FCanvas; } }
+        /// <summary>Draws on (and measures text for) the control; its font starts as the control's.</summary>
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
 
     /// <summary>The mouse (cursor position).</summary>

@@ -150,6 +150,9 @@ namespace Borland.Vcl
             set { Form.WindowState = value == TWindowState.wsMaximized ? FormWindowState.Maximized : value == TWindowState.wsMinimized ? FormWindowState.Minimized : FormWindowState.Normal; }
         }
         public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
+        TCanvas FCanvas;
+        /// <summary>Draws on (and measures text for) the form; its font starts as the form's.</summary>
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
         /// <summary>The blank border inside the form's frame, in pixels.</summary>
         public int BorderWidth { get { return Form.Padding.Left; } set { Form.Padding = new Padding(value); } }
         public TBorderIcons BorderIcons

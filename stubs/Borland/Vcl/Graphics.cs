@@ -40,6 +40,7 @@ namespace Borland.Vcl
     {
         public int Left, Top, Right, Bottom;
         public TRect(int ALeft, int ATop, int ARight, int ABottom) { Left = ALeft; Top = ATop; Right = ARight; Bottom = ABottom; }
+        public static TRect Create(int ALeft, int ATop, int ARight, int ABottom) { return new TRect(ALeft, ATop, ARight, ABottom); }
         public int Width { get { return Right - Left; } }
         public int Height { get { return Bottom - Top; } }
         public static implicit operator Rectangle(TRect R) { return Rectangle.FromLTRB(R.Left, R.Top, R.Right, R.Bottom); }

@@ -251,7 +251,7 @@ namespace Borland.Vcl
         public bool Sorted { get { return ((ComboBox)FControl).Sorted; } set { ((ComboBox)FControl).Sorted = value; } }
         public void AddItem(string Item, object AObject) { Items.AddObject(Item, AObject); }
         TCanvas FCanvas;
-        public TCanvas Canvas { get { if (FCanvas == null) FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
         public int DropDownCount { get { return ((ComboBox)FControl).MaxDropDownItems; } set { ((ComboBox)FControl).MaxDropDownItems = Math.Max(1, value); } }
         public void Clear() { Items.Clear(); FControl.Text = ""; }
     }
@@ -278,7 +278,7 @@ namespace Borland.Vcl
         public int ScrollWidth { get { return Box.HorizontalExtent; } set { Box.HorizontalScrollbar = value > 0; Box.HorizontalExtent = value; } }
         public void AddItem(string Item, object AObject) { Items.AddObject(Item, AObject); }
         TCanvas FCanvas;
-        public TCanvas Canvas { get { if (FCanvas == null) FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
 
     public partial class TListBox : TCustomListBox

@@ -34,8 +34,11 @@ namespace Lra_Functions.Units
         public static int WinVersion = sys.Environment.OSVersion.Version.Major;
         /// <summary>Separator of the parts of a test-management result name.</summary>
         public const string SepSTR = "#";
-        /// <summary>Default delimiter of values stored in one ini string.</summary>
-        public const char IniCharDelimiter = '\u0001';
+        /// <summary>The delimiter of values stored in one ini string (GetIniDelimeterChar).</summary>
+        public static char IniCharDelimiter = '\u0001';
+        /// <summary>The delimiter old files were written with (no TemplateName key): a comma.</summary>
+        public const char INITIAL_INI_DELIMITER = ',';
+        private static char FSavedIniDelimiter = '\u0001';
         /// <summary>Names of the transaction dimension in all global metadata, sorted.</summary>
         public static TStringList G_AllGlobalTransDimNames = NewSortedList();
         private static MyIniFiles.TMyMemIniFile FGeneralSettingsFile, FChartGroupsFile;
@@ -480,6 +483,18 @@ namespace Lra_Functions.Units
         }
 
         public static char GetIniDelimeterChar() { return IniCharDelimiter; }
+
+        /// <summary>Reads old files: the ini delimiter becomes the initial one (',') until RestoreDelimeterChar.</summary>
+        public static void SetInitalIniDelimeterChar()
+        {
+            FSavedIniDelimiter = IniCharDelimiter;
+            IniCharDelimiter = INITIAL_INI_DELIMITER;
+        }
+
+        public static void RestoreDelimeterChar()
+        {
+            IniCharDelimiter = FSavedIniDelimiter;
+        }
 
         /// <summary>
         /// Smallest start time and largest end time of the session's results, read from the

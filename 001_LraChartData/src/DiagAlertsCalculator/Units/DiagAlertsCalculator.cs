@@ -11,9 +11,9 @@ using LraResult.Units;
 using LraConstants;
 using DiagAlerts.Units;
 
-using ComponentInfo.Units;
+
 using AlertsConstants.Units;
-using Dimension.Units;
+
 using Workarounds.Units;
 using Lra_Functions.Units;
 using LraTime.Units;

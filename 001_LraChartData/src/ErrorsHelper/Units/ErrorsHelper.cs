@@ -22,7 +22,7 @@ namespace ErrorsHelper.Units
     /// Every value here is a constant and is substituted where it is used. So reading one from
     /// another unit never runs the static constructor below; only a call to Initialize does.
     /// </summary>
-    public sealed class ErrorsHelper
+    public sealed partial class ErrorsHelper
     {
         /// <summary>
         /// A bare file name with no directory part.

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Analysis.Utils;
-using Analysis.GeneralUI;
 using Borland.Delphi.Units;
 
 namespace FieldChooserForm.Units {

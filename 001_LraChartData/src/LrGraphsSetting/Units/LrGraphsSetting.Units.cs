@@ -6,7 +6,6 @@ using Borland.Vcl.Units;
 using LraBaseForm.Units;
 using LraGraphSettings;
 using Borland.Vcl.Units;
-using LrHelpXext.Units;
 using LRView.Units;
 using LraGraphSettings.Units;
 using VCLHack.Units;

@@ -4,8 +4,6 @@ using Borland.Vcl.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;
-using StrMan;
-using SysLogger;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;
 using LraConstants.Units;

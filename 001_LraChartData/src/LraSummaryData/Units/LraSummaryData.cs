@@ -8,14 +8,14 @@ using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using LRTypes.Units;
 using LraConstants.Units;
-using LraSummaryData;
+
 using UIGeneralClasses.Units;
 using LraChart.Units;
 using metadata.Units;
 
 using LraBaseForm.Units;
-using Variants.Units;
-using Dialogs.Units;
+
+
 
     public sealed class LraSummaryData
     {

@@ -6,8 +6,6 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;
-using SysLogger;
-using MsgBox;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl.Units;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Analysis.Utils;
-using Analysis.GeneralUI;
 using Borland.Delphi.Units;
 using System.Runtime.InteropServices;
 using Borland.Vcl.Units;
@@ -19,7 +17,6 @@ using SessionMgr.Units;
 using VCLWinFormsWorkarounds.Units;
 
 namespace MsrsTreeFrame.Units {
-using Analysis.SmartAnalysis;
 public sealed class MsrsTreeFrame {
   public static TSavedColumn[] GSavedColumns;
 

@@ -8,7 +8,6 @@ using LraConstants.Units;
 using LRTypes.Units;
 using LraBaseForm.Units;
 using Workarounds.Units;
-using BoolValueUnit.Units;
 namespace MsrsTreeItemProps.Units
 {
 	/// <summary>

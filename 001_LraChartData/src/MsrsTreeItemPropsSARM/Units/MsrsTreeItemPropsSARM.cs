@@ -8,8 +8,7 @@ using MsrsTreeProps.Units;
 using Workarounds.Units;
 using LraResult.Units;
 using LraConstants.Units;
-using LraThreadedWork.Units;
-using Borland.Wrapper.TreeListWrapperlLib.Units;
+using Borland.Wrapper.TreeListWrapperLib.Units;
 using MsrsTreeItemProps.Units;
 namespace MsrsTreeItemPropsSARM.Units
 {

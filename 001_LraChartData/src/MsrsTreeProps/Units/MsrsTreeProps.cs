@@ -11,7 +11,6 @@ using LraResult.Units;
 using LRTypes.Units;
 namespace MsrsTreeProps.Units
 {
-	using LraThreadedWork.Units;
 	/// <summary>
 	/// Holds the resource keys for the measurement tree frame and picks the caption that names a
 	/// tree's call direction.

@@ -10,7 +10,7 @@ using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using LRTypes.Units;
 using LraConstants.Units;
-using MultyGraphFieldCSVExporter;
+
 
     public sealed class MultyGraphFieldCSVExporter
     {
@@ -29,7 +29,7 @@ using MultyGraphFieldCSVExporter;
          {
             // Breaks ties so the order stays the same for columns that share a source index. Name
             // comparison follows String.Compare with the current culture.
-            result = System.String.Compare(((TCSVColumn)(Item1)).ResultName, ((TCSVColumn)(Item2)).ResultName);
+            result = global::System.String.Compare(((TCSVColumn)(Item1)).ResultName, ((TCSVColumn)(Item2)).ResultName);
          }
          
          return result;

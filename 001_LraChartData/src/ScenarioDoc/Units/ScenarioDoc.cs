@@ -9,14 +9,14 @@ namespace ScenarioDoc.Units
     using metadata.Units;
     using metadata_info.Units;
     using LRTypes.Units;
-    using langDLL.Units;
+    
     using analysis_server_driver.Units;
     using Lra_Functions.Units;
     using LraResult.Units;
     using LraConstants.Units;
     using ADOWorkarounds.Units;
-    using trstxtfile.Units;
-    using mssssas_server_driver.Units;
+    
+    
 
 public sealed class ScenarioDoc
 {

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using GeneralClasses.Units;
 using Lra_Functions.Units;
 using MyIniFiles.Units;
-using LraProtocol;
-using LraNotifiWin;
+
+
 using PCLoggerFactory.Units;
 using Workarounds.Units;
 using LraConfigUtils.Units;

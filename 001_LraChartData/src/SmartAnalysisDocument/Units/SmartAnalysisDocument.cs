@@ -5,9 +5,9 @@ namespace SmartAnalysisDocument.Units
     using System.Windows.Forms;
     using TeEngine.Units;
     using SmartDocument.Units;
-    using ApplicationRequestHandler.Units;
+    
     using ValuesData.Units;
-    using MeasurementsExstraData.Units;
+    
     using StatisticClasses.Units;
     using SmartConstants.Units;
     using LraSeries.Units;

@@ -24,7 +24,7 @@ namespace TChartSaveManager.Units
     /// Unit wrapper for the chart save manager, which uses the INI-file and logging units as well
     /// as the stream saver.
     /// </summary>
-    public sealed class TChartSaveManager
+    public sealed partial class TChartSaveManager
     {
         private static class UnitTypes
         {

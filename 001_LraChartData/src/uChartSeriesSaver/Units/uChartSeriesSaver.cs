@@ -31,7 +31,7 @@ namespace uChartSeriesSaver.Units
     /// Unit wrapper for the per-series-type stream savers. It also holds the shared
     /// case-insensitive string comparison.
     /// </summary>
-    public sealed class uChartSeriesSaver
+    public sealed partial class uChartSeriesSaver
     {
         private static class UnitTypes
         {

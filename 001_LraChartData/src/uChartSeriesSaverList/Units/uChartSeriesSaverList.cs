@@ -61,20 +61,20 @@ namespace uChartSeriesSaverList.Units
         /// </summary>
         internal static void RegisterSeriesClasses()
         {
-            _Classes.RegisterClass(Series.TLineSeries.__ndfb1072fa2fd437686d75a17.Instance);
-            _Classes.RegisterClass(Series.TBarSeries.__ne8f550c14513d257ab6afa3e.Instance);
-            _Classes.RegisterClass(Series.THorizBarSeries.__n4e73517d2cf06058fce90fea.Instance);
-            _Classes.RegisterClass(Series.TAreaSeries.__nf155177d69e88f2a8c347533.Instance);
-            _Classes.RegisterClass(Series.TPointSeries.__n5f0b34e94db629e874a06be9.Instance);
-            _Classes.RegisterClass(Series.TPieSeries.__nb064e506c2619616907155ed.Instance);
-            _Classes.RegisterClass(Series.TFastLineSeries.__na3b86b78cefc219027cd37c0.Instance);
-            _Classes.RegisterClass(Series.THorizLineSeries.__n72cf77947b5ee7251662fc7e.Instance);
-            _Classes.RegisterClass(Series.THorizAreaSeries.__n84880dba66aa193513a97ebe.Instance);
-            _Classes.RegisterClass(ArrowCha.TArrowSeries.__n2b761bb94212cb5b67f5cebb.Instance);
-            _Classes.RegisterClass(GanttCh.TGanttSeries.__n3bbfb28aba96b3975fba9e12.Instance);
-            _Classes.RegisterClass(BubbleCh.TBubbleSeries.__n16525fb200e77ce55fa33145.Instance);
-            _Classes.RegisterClass(TeeShape.TChartShape.__ndbe9e7f99a28b4dce00fed41.Instance);
-            _Classes.RegisterClass(TeeTools.TColorLineTool.__nd486f6f29ec837ef35e234ce.Instance);
+            _Classes.RegisterClasses(typeof(Series.TLineSeries));
+            _Classes.RegisterClasses(typeof(Series.TBarSeries));
+            _Classes.RegisterClasses(typeof(Series.THorizBarSeries));
+            _Classes.RegisterClasses(typeof(Series.TAreaSeries));
+            _Classes.RegisterClasses(typeof(Series.TPointSeries));
+            _Classes.RegisterClasses(typeof(Series.TPieSeries));
+            _Classes.RegisterClasses(typeof(Series.TFastLineSeries));
+            _Classes.RegisterClasses(typeof(Series.THorizLineSeries));
+            _Classes.RegisterClasses(typeof(Series.THorizAreaSeries));
+            _Classes.RegisterClasses(typeof(ArrowCha.TArrowSeries));
+            _Classes.RegisterClasses(typeof(GanttCh.TGanttSeries));
+            _Classes.RegisterClasses(typeof(BubbleCh.TBubbleSeries));
+            _Classes.RegisterClasses(typeof(TeeShape.TChartShape));
+            _Classes.RegisterClasses(typeof(TeeTools.TColorLineTool));
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using MyIniFiles.Units;
 using UIGeneralClasses.Units;
 using LraBaseForm.Units;
 using LraConstants.Units;
-using LraNetworks.Units;
 using Lra_Functions.Units;
 using LRTypes.Units;
 using Borland.Vcl.Units;

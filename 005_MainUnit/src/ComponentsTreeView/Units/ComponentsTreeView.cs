@@ -65,7 +65,6 @@ namespace ComponentsTreeView.Units
             RuntimeHelpers.RunClassConstructor((typeof (Forms)).TypeHandle);
             RuntimeHelpers.RunClassConstructor((typeof (Clipbrd)).TypeHandle);
             RuntimeHelpers.RunClassConstructor((typeof (ActnList)).TypeHandle);
-            RuntimeHelpers.RunClassConstructor((typeof (LraChartForm.Units.LraChartForm)).TypeHandle);
             RuntimeHelpers.RunClassConstructor((typeof (LraChart.Units.LraChart)).TypeHandle);
             RuntimeHelpers.RunClassConstructor((typeof (LraChartData.Units.LraChartData)).TypeHandle);
             RuntimeHelpers.RunClassConstructor((typeof (LraConstants.Units.LraConstants)).TypeHandle);

@@ -46,7 +46,6 @@ namespace Desc.Units
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FlowReportForm.Units.FlowReportForm).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraChart.Units.LraChart).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MainUnitInf.Units.MainUnitInf).TypeHandle);
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraChartForm.Units.LraChartForm).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SessionDocument.Units.SessionDocument).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FlowDocument.Units.FlowDocument).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SLAResultsData.Units.SLAResultsData).TypeHandle);

@@ -4,7 +4,6 @@ using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
 using System.Drawing;
-using TreeViewEx;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace GraphsTreeViewForm.Units

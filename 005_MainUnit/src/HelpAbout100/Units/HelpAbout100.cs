@@ -12,7 +12,6 @@ using StdCtrls = Borland.Vcl.Units.StdCtrls;
 using ExtCtrls = Borland.Vcl.Units.ExtCtrls;
 using ComCtrls = Borland.Vcl.Units.ComCtrls;
 
-using Analysis.GUI.Unit1;
 namespace HelpAbout100.Units
 {
 	[System.Serializable]

@@ -13,7 +13,6 @@ using StdCtrls = Borland.Vcl.Units.StdCtrls;
 using ExtCtrls = Borland.Vcl.Units.ExtCtrls;
 
 using LraBaseForm.Units;
-using Analysis.GUI.Unit1;
 using Lra_Functions.Units;
 using LraConstants.Units;
 namespace LraSplash.Units

@@ -4,7 +4,6 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using LraBaseForm.Units;
-using LraChartForm.Units;
 using LRView.Units;
 using LraHelpDefs.Units;
 

@@ -66,7 +66,7 @@ namespace ReportsDlg.Units
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::FindScripts.Units.FindScripts).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::MainUnitInf.Units.MainUnitInf).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::SessionMgr.Units.SessionMgr).TypeHandle);
-      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces).TypeHandle);
+      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::RG_Wizard.Units.RG_Wizard).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Types).TypeHandle);
       // Runs last so this unit's initialisation sees every dependency above already initialised.

@@ -11,7 +11,6 @@ using SysUtils = Borland.Vcl.Units.SysUtils;
 using Dialogs = Borland.Vcl.Units.Dialogs;
 using StdCtrls = Borland.Vcl.Units.StdCtrls;
 
-using Analysis.GUI.Unit1;
 using LraBaseForm.Units;
 using LraResult.Units;
 using LraConstants.Units;

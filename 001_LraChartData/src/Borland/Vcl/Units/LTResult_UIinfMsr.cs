@@ -141,10 +141,6 @@ namespace Borland.Vcl.Units {
 
 
 namespace LoaderCallBacksImpl.Units {
-  /// <summary>The loader's dialog kinds, in the order of TMsgDlgType (cast below).</summary>
-  public enum DialogsType { dtWarning, dtError, dtInformation, dtConfirmation, dtCustom }
-  /// <summary>The loader's dialog buttons, in the order of TMsgDlgBtn (cast below).</summary>
-  public enum BtnType { btYes, btNo, btOK, btCancel, btAbort, btRetry, btIgnore, btAll, btNoToAll, btYesToAll, btHelp }
 
   using Borland.Delphi;
   using Borland.Vcl;
@@ -157,6 +153,11 @@ namespace LoaderCallBacksImpl.Units {
   /// <summary>
   /// Maps loader-side dialog enums onto the VCL message dialog enums.
   /// </summary>
+  /// <summary>The loader's dialog kinds, in the order of TMsgDlgType (cast below).</summary>
+  public enum DialogsType { dtWarning, dtError, dtInformation, dtConfirmation, dtCustom }
+  /// <summary>The loader's dialog buttons, in the order of TMsgDlgBtn (cast below).</summary>
+  public enum BtnType { btYes, btNo, btOK, btCancel, btAbort, btRetry, btIgnore, btAll, btNoToAll, btYesToAll, btHelp }
+
   public sealed class LoaderCallBacksImpl {
     static LoaderCallBacksImpl() {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LoaderCallBacksImpl).TypeHandle);
