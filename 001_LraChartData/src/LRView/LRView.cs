@@ -30,6 +30,12 @@ namespace LRView
 		/// A null document is rejected here, so a view built with this constructor always starts
 		/// with a document.
 		/// </summary>
+		[TIdentifier("CreateNew")]
+		public TLra_ChartView(Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 a) : 
+				base(AOwner, Dummy, a)
+		{
+		}
+		
 		public TLra_ChartView(Component AOwner, LraChart.TLra_Chart Document) : 
 				base(AOwner)
 		{
@@ -239,6 +245,12 @@ namespace LRView
 		
 		public TLra_TabChartView(Component AOwner) : 
 				base(AOwner)
+		{
+		}
+		
+		[TIdentifier("CreateNew")]
+		public TLra_TabChartView(Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [global::System.Runtime.InteropServices.In][global::System.Runtime.InteropServices.DefaultParameterValue(TCustomForm.__n0be0df517a220723ab663310.wpDefault)] TCustomForm.__n0be0df517a220723ab663310 a) : 
+				base(AOwner, Dummy, a)
 		{
 		}
 		

@@ -145,6 +145,8 @@ namespace Legend
         protected internal int m_NumOfColumns;
         protected internal TLegendColors m_LegendColors;
         protected internal TList m_LinesInfoList;
+        protected internal TLra_SeriesInfo[] m_LegendSeriesInfoArray;
+        protected internal TLegendColumn[] m_LegendColumns;
         protected internal int m_FirstCheckedLine;
         protected internal TColumnTypes m_SortColumnType;
         protected internal int[] m_OriginalWidthArray;
@@ -1083,7 +1085,7 @@ namespace Legend
                             break;
                     }
                     if (found)
-                        ChartForm.ChartSeriesClicked = LraChartForm.InitIndexToChartSeries(LegendIndex, -1);
+                        ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(LegendIndex, -1);
                 }
                 ChartForm.FindCorr(true);
             }
@@ -1598,7 +1600,7 @@ namespace Legend
                                 PIndexToMsr = LraSeries.GetPIndexToMsrFromChartSeries(ChartSeries);
                                 if (!(PIndexToMsr is null) && PIndexToMsr.SeriesInfoIndex == LineInfo.SeriesInfoNum && PIndexToMsr.SeriesIndex == LineInfo.SeriesNum)
                                 {
-                                    ChartForm.ChartSeriesClicked = LraChartForm.InitIndexToChartSeries(i, ChartSeriesIndex);
+                                    ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(i, ChartSeriesIndex);
                                     ChartForm.OnSelectSeries(ChartSeries.Title);
                                     Found = true;
                                     break;
@@ -1609,7 +1611,7 @@ namespace Legend
                     // Clears the chart's clicked-series marker when the focused row has no
                     // matching chart series.
                     if (!Found)
-                        ChartForm.ChartSeriesClicked = LraChartForm.InitIndexToChartSeries(-1, -1);
+                        ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(-1, -1);
                 }
             }
         }

@@ -272,7 +272,7 @@ namespace LraBreakdownForm {
 			}
 		}
 
-		public void ChartPopupMenuPopup(object Sender) {
+		public override void ChartPopupMenuPopup(object Sender) {
 			base.ChartPopupMenuPopup(Sender);
 			UpdateMenus();
 			if (!this.Chart.GetChartDataObject().NoData) {

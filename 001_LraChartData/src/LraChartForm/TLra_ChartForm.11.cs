@@ -748,7 +748,7 @@ namespace LraChartForm
             return;
         }
         [TMethod(4u)]
-        public static void InitializeSeriesPointer(TLra_ChartForm.TMetaClass Self, TeEngine.TSeriesPointer aPointer)
+        public static void InitializeSeriesPointer(object Self, TeEngine.TSeriesPointer aPointer)
         {
             // Gives the series pointer small 2x2 rectangles. A null pointer throws an exception.
             if (aPointer != null)
@@ -761,6 +761,10 @@ namespace LraChartForm
             {
                 throw new Exception("Invalid parameter: aPointer in TLra_ChartForm.InitializeSeriesPointer");
             }
+        }
+        public static void InitializeSeriesPointer(TeEngine.TSeriesPointer aPointer)
+        {
+            InitializeSeriesPointer(null, aPointer);
         }
         static TLra_ChartForm()
         {
@@ -777,7 +781,7 @@ namespace LraChartForm
         }
 
         [TIdentifier("CreateNew")]
-        public TLra_ChartForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(Borland.Vcl.TCustomForm.TCreateNewOption.nlCreateVisibleIfNotEmbedded)] Borland.Vcl.TCustomForm.TCreateNewOption CreateMode)
+        public TLra_ChartForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 CreateMode)
             : base(AOwner, Dummy, CreateMode)
         {
         }

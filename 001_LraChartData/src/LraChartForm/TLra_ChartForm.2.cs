@@ -21,7 +21,6 @@ using static Lra_ComFunctions.Units.Lra_ComFunctions;
 using Lra_Functions.Units;
 using static Lra_Functions.Units.Lra_Functions;
 using JPEGWorkarounds;
-using static LraGTFunctions.Units.LraGTFunctions;
 using Lra_MsrsGroup;
 using UIGeneralClasses.Units;
 using static UIGeneralClasses.Units.UIGeneralClasses;

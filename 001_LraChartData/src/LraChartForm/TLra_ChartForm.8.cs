@@ -8,7 +8,7 @@ namespace LraChartForm {
     using Borland.Vcl.Units;
     using Borland.Delphi.Units;
 
-    using Lra_Functions.Units.Lra_Functions;
+    using global::Lra_Functions.Units.Lra_Functions;
     using LraBaseForm;
     using LRView;
     using LraGraphSettings;
@@ -68,7 +68,7 @@ namespace LraChartForm {
             LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, "> Filter and GroupBy Initialization...");
             int NumBaseObjects = this.Chart.GetChartDataObject().GetNumBaseObjects();
             for (i = 0; i < NumBaseObjects; i++) {
-                LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, System.String.Concat(" Step #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
+                LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, global::System.String.Concat(" Step #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
                 // The chart data object acts as a cursor, so the current index must be set before
                 // any GetDataObject or GetGroupByObject call reads the right base object.
                 this.Chart.GetChartDataObject().SetCurrentIndex(i);
@@ -101,7 +101,7 @@ namespace LraChartForm {
                 // tab is shown.
                 o_GraphsSetting.PageControlGraphs.ActivePageIndex = LocalFocusedChart;
             }
-            if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+            if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                 MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(2);
             }
 
@@ -114,15 +114,15 @@ namespace LraChartForm {
                 this.Chart.GetChartDataObject().SetCurrentIndex(i);
                 // The arrays grow by one each step, so with N base objects they end up with length
                 // N. Zero base objects leaves both empty.
-                System.Array.Resize(ref aFilterArray, aFilterArray.Length + 1);
-                System.Array.Resize(ref aGroupByArray, aGroupByArray.Length + 1);
+                global::System.Array.Resize(ref aFilterArray, aFilterArray.Length + 1);
+                global::System.Array.Resize(ref aGroupByArray, aGroupByArray.Length + 1);
                 aFilterArray[aFilterArray.Length - 1] = new filterdata.TLra_FilterData(this.Chart.GetChartDataObject().GetDataObject().GetFilterObject());
                 aGroupByArray[aGroupByArray.Length - 1] = new groupbydata.TLra_GroupByData(this.Chart.GetChartDataObject().GetGroupByObject());
             }
 
             // This counter is decremented only after the finally block below. An exception
             // escaping the try would leave it incremented.
-            Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
+            global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
             if (filterOrGroupBy != TFilterGroupBy.FilterAndGroupBy) {
                 // o_GraphSettingsDlg is the last dialog created. With zero base objects it is
                 // still null here, and this line would fail.
@@ -178,7 +178,7 @@ namespace LraChartForm {
                     if (ModalRes == Borland.Vcl.TModalResult.mrCancel) {
                         LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, " Cancel Button was pressed");
                         for (i = 0; i < TabsList.Count; i++) {
-                            LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, System.String.Concat(" Cancelling #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
+                            LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, global::System.String.Concat(" Cancelling #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
                             this.Chart.GetChartDataObject().SetCurrentIndex(i);
                             (TabsList.get_Items(i) as LraGraphSettings.TLra_GraphSettingsDlg).CancelFilter();
                         }
@@ -191,8 +191,8 @@ namespace LraChartForm {
                     // and the restore path do this.
                     m_CountStamp++;
                     PrepareForThreadExec();
-                    UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(LraConstants.Units.LraConstants.APPLAY_FILTER, LraConstants.Units.LraConstants.PWAIT, "");
-                    if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+                    UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(global::LraConstants.Units.LraConstants.APPLAY_FILTER, global::LraConstants.Units.LraConstants.PWAIT, "");
+                    if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                         ((Borland.Vcl.TWinControl)((object)MainUnitInf.Units.MainUnitInf.MainFormObj as LraBaseForm.TAForm)).Repaint();
                     }
                     LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, " Refreshing charts...");
@@ -201,7 +201,7 @@ namespace LraChartForm {
                     // below.
                     if (!((object)this.Chart.GetChartDataObject() is LraChartData.TLra_BreakdownData)) {
                         for (i = 0; i < TabsList.Count; i++) {
-                            LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, System.String.Concat(" chart #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
+                            LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, global::System.String.Concat(" chart #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
                             this.Chart.GetChartDataObject().SetCurrentIndex(i);
                             (TabsList.get_Items(i) as LraGraphSettings.TLra_GraphSettingsDlg).ApplyFilter();
                             LraChartData.TLra_ChartData DataObject = this.Chart.GetChartDataObject().GetDataObject();
@@ -234,7 +234,7 @@ namespace LraChartForm {
                             // run and RetStatus stays NO_ERROR.
                             int NumBreakdownObjects = BreakdownObjects != null ? BreakdownObjects.Length : 0;
                             for (i = 1; i < NumBreakdownObjects; i++) {
-                                LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, System.String.Concat(" chart #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
+                                LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, global::System.String.Concat(" chart #", Borland.Vcl.Units.SysUtils.IntToStr(i)));
                                 this.Chart.GetChartDataObject().SetCurrentIndex(i);
                                 RetStatus = this.Chart.GetChartDataObject().BreakByPathID(aCx, true, "");
                                 if (RetStatus != LRTypes.TReturnCodes.NO_ERROR) {
@@ -255,9 +255,9 @@ namespace LraChartForm {
                         LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, " check if possible to build new corralation graph...");
                         int SavedIndex = this.Chart.GetChartDataObject().GetCurrentIndex();
                         this.Chart.GetChartDataObject().SetCurrentIndex(0);
-                        LraSeries.TLra_SeriesInfo seriesInfo = ((LraChartData.TLra_MultiChartData)((object)this.Chart.GetChartDataObject() as LraChartData.TLra_CorrelateData)).GetDataObject().UpdateSeriesInfo(LraConstants.Units.LraConstants.EmptyDisplayOptions);
+                        LraSeries.TLra_SeriesInfo seriesInfo = ((LraChartData.TLra_MultiChartData)((object)this.Chart.GetChartDataObject() as LraChartData.TLra_CorrelateData)).GetDataObject().UpdateSeriesInfo(global::LraConstants.Units.LraConstants.EmptyDisplayOptions);
                         if (!this.Chart.GetChartDataObject().IsOneSeriesPerResultInSeriesInfo(seriesInfo)) {
-                            Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.SET_FILTER_TO_ONE_LINE, System.String.Concat(LraConstants.Units.LraConstants.IN_THE_GRAPH, this.Chart.GetChartDataObject().GetDataObject().ChartTitle), 64);
+                            global::Lra_Functions.Units.Lra_Functions.MyMessageBox(global::LraConstants.Units.LraConstants.SET_FILTER_TO_ONE_LINE, global::System.String.Concat(global::LraConstants.Units.LraConstants.IN_THE_GRAPH, this.Chart.GetChartDataObject().GetDataObject().ChartTitle), 64);
                             for (i = 0; i < TabsList.Count; i++) {
                                 this.Chart.GetChartDataObject().SetCurrentIndex(i);
                                 (TabsList.get_Items(i) as LraGraphSettings.TLra_GraphSettingsDlg).CancelFilter();
@@ -277,12 +277,12 @@ namespace LraChartForm {
                     // user can adjust the settings.
                     if (RetStatus != LRTypes.TReturnCodes.NO_ERROR) {
                         LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.Info, " check if there fiter succeded...");
-                        string GraphMessage = System.String.Concat(LraConstants.Units.LraConstants.IN_THE_GRAPH, this.Chart.GetChartDataObject().GetDataObject().ChartTitle);
+                        string GraphMessage = global::System.String.Concat(global::LraConstants.Units.LraConstants.IN_THE_GRAPH, this.Chart.GetChartDataObject().GetDataObject().ChartTitle);
                         if (RetStatus == LRTypes.TReturnCodes.TOO_MANY_PIE_SLICES) {
-                            Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.MSG_TOO_MANY_PIE_SLC, GraphMessage, 64);
+                            global::Lra_Functions.Units.Lra_Functions.MyMessageBox(global::LraConstants.Units.LraConstants.MSG_TOO_MANY_PIE_SLC, GraphMessage, 64);
                         }
                         else {
-                            Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.NO_DATA, GraphMessage, 64);
+                            global::Lra_Functions.Units.Lra_Functions.MyMessageBox(global::LraConstants.Units.LraConstants.NO_DATA, GraphMessage, 64);
                         }
                         NumBaseObjects = this.Chart.GetChartDataObject().GetNumBaseObjects();
                         for (i = 0; i < NumBaseObjects; i++) {
@@ -298,7 +298,7 @@ namespace LraChartForm {
                         try {
                             this.Chart.GetChartDataObject().Refresh();
                             GetData();
-                            if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+                            if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                                 MainUnitInf.Units.MainUnitInf.MainFormObj.RefreshNodeViews();
                             }
                         }
@@ -328,7 +328,7 @@ namespace LraChartForm {
                     RemoveCursor();
                     MainChart.View3D = ChartView3D;
                     MainChart.Chart3DPercent = ChartActive3DPercent;
-                    if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+                    if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                         MainUnitInf.Units.MainUnitInf.MainFormObj.RefreshNodeViews();
                         MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
                     }
@@ -353,10 +353,10 @@ namespace LraChartForm {
                 UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
                 TabsList.Free();
             }
-            if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+            if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                 MainUnitInf.Units.MainUnitInf.MainFormObj.HandleBreakdownWindow(true);
             }
-            Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
+            global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
             int NumFilters = aFilterArray != null ? aFilterArray.Length : 0;
             // aGroupByArray has the same length as aFilterArray because both grow together, so one
             // count covers both.
@@ -419,7 +419,7 @@ namespace LraChartForm {
                     }
                 }
                 m_ActionList.Free();
-                if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
+                if (!global::Lra_Functions.Units.Lra_Functions.COMServerMode) {
                     // m_ChartConfigHold is freed only outside COM server mode, matching the other
                     // main-form-only work in this class.
                     m_ChartConfigHold.Free();
@@ -461,7 +461,7 @@ namespace LraChartForm {
             TeeShape.TChartShape aChartShape;
             aChartShape = new TeeShape.TChartShape(MainChart);
             aChartShape.ParentChart = (TeEngine.TCustomAxisPanel) MainChart;
-            aChartShape.Text.Add(LraConstants.Units.LraConstants.NO_DATA);
+            aChartShape.Text.Add(global::LraConstants.Units.LraConstants.NO_DATA);
             aChartShape.Font.Size = 14;
             aChartShape.Font.Color = Borland.Vcl.Units.Graphics.clBlue;
             aChartShape.Font.Style = new TFontStyles(TFontStyle.fsBold);
@@ -525,9 +525,9 @@ namespace LraChartForm {
             m_CurrentActionIndex = -1;
             AddToActionList((int)TActionType.atoriginalchart);
             mnuReDoAction.Enabled = false;
-            mnuReDoAction.Caption = LraConstants.Units.LraConstants.JREDO;
+            mnuReDoAction.Caption = global::LraConstants.Units.LraConstants.JREDO;
             mnuUnDoAction.Enabled = false;
-            mnuUnDoAction.Caption = LraConstants.Units.LraConstants.JUNDO;
+            mnuUnDoAction.Caption = global::LraConstants.Units.LraConstants.JUNDO;
         }
     }
 

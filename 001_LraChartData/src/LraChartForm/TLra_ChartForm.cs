@@ -341,6 +341,14 @@ namespace LraChartForm {
 			else MainChart.Legend.Symbol.Width=15;
 		}
 
+		/// <summary>
+		/// Popup handler of the chart menu; the derived forms set their own items after calling it
+		/// (the breakdown actions are already set when a series is clicked).
+		/// </summary>
+		public virtual void ChartPopupMenuPopup(Object Sender)
+		{
+		}
+
 		internal void SetChartSeriesClicked([System.Runtime.InteropServices.In]TIndexToChartSeries Value)
 		{
 			// Breakdown actions are rebuilt only when the clicked series or point actually

@@ -94,7 +94,7 @@ namespace LraDynamicForm
 			Lra_Functions.Units.Lra_Functions.MyMessageBox(LraConstants.Units.LraConstants.CANT_CHANGE_SETTINGS2, Borland.Vcl.Units.Forms.Application.Title, 64);
 		}
 		
-		public void ChartPopupMenuPopup(object Sender)
+		public override void ChartPopupMenuPopup(object Sender)
 		{
 			base.ChartPopupMenuPopup(Sender);
 		}

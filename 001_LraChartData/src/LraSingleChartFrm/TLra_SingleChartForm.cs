@@ -265,7 +265,7 @@ namespace LraSingleChartFrm
             }
         }
 
-        public void ChartPopupMenuPopup(object Sender)
+        public override void ChartPopupMenuPopup(object Sender)
         {
             base.ChartPopupMenuPopup(Sender);
             const bool True = true;
@@ -1089,7 +1089,7 @@ namespace LraSingleChartFrm
                 base(AOwner, Document)
         {
         }
-        [Identifier("CreateNew")]
+        [TIdentifier("CreateNew")]
         public TLra_SingleChartForm(Component AOwner, [DefaultParameterValue((System.Int32)0)] System.Int32 Dummy, [In,DefaultParameterValueAttribute((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 Reserved) : 
                 base(AOwner, Dummy, Reserved)
         {

@@ -8,6 +8,7 @@ using Lra_Functions;
 using LraConstants;
 using Borland.Vcl.Units;
 using Workarounds;
+using LraBaseForm;
 using System.Runtime.InteropServices;
 
 namespace RangeDlg

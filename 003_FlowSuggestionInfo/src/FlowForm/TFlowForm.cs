@@ -988,7 +988,7 @@ namespace FlowForm {
 				TransactionName = m_SelectedTransaction;
 			else
 				TransactionName = aTransactionName;
-			result = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(new LraChartData.TLra_ChartData.MetaTLra_ChartData(), TransactionName, null);
+			result = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(LraChartData.TLra_ChartData.MetaTLra_ChartData.Instance, TransactionName, null);
 			return result;
 		}
 		#endregion

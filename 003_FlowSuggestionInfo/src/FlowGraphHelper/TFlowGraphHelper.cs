@@ -47,7 +47,7 @@ namespace FlowGraphHelper
 			                      FlowConstants.Units.FlowConstants.FLOW_EXPECTED_SLA_TITLE_POSTFIX;
 			FlowSLASeries.LinePen.Width = 1;
 			
-			TLra_ChartForm.InitializeSeriesPointer(LraChartForm.TLra_ChartForm.GPointerStyles, FlowSLASeries.Pointer);
+			TLra_ChartForm.InitializeSeriesPointer(FlowSLASeries.Pointer);
 			FlowSLASeries.Pointer.Size = 1;
 			FlowSLASeries.Pointer.Visible = true;
 			FlowSLASeries.Color = TFlowFormattingHelper.SLASeriesColor;

@@ -140,7 +140,7 @@ namespace SilentSLAInputSupplier
 				Result.RelevantFlowSettings = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.FlowSettings.Clone();
 				// PopulateChart reads these fields, so every field must be set before it is
 				// called.
-				Result.TransactionDurationTimeRange = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(new LraChartData.TLra_ChartData.MetaTLra_ChartData(), Result.SelectedTransaction, null);
+				Result.TransactionDurationTimeRange = LraChartData.TLra_ChartData.GetAbsoluteTransactionDuration(LraChartData.TLra_ChartData.MetaTLra_ChartData.Instance, Result.SelectedTransaction, null);
 				PopulateChart(Result);
 				//+ ModelMaker runs for SupplyFlowInputs(0-9)
 				m_pLogger.Log((RCW_PCLogger.LogLevel) 2, Borland.Vcl.Units.SysUtils.Format("TSilentSLAInputSupplier.SupplyFlowInputs: Ready to analyze transaction: %s, between %d and %d seconds.", new object[]{(object)Result.SelectedTransaction, Convert.ToInt32(Result.SelectedTimeRange.min), Convert.ToInt32(Result.SelectedTimeRange.max)}), "", -1);

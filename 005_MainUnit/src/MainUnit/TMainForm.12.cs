@@ -5,7 +5,6 @@ namespace MainUnit
 	using System.Windows.Forms;
 	using Borland.Vcl;
 	using Borland.Vcl.Units;
-	using LraTypes;
 	using LRTypes;
 	using UserNotes;
 

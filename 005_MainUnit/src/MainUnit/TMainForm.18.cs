@@ -10,7 +10,6 @@ namespace MainUnit
   using DockContentWrapperCollection;
   using System.Runtime.InteropServices;
   using Analysis.FlowUI;
-  using Analysis.GeneralUI;
 
 
   public partial class TMainForm : LraBaseForm.TAForm, MainUnitInf.IMainForm

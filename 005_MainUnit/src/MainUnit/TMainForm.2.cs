@@ -4,12 +4,9 @@ namespace MainUnit {
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Analysis.GUI;
-    using Analysis.GUI.Dialogs;
-    using Analysis.GUI.Graph;
     using Analysis.SLA;
     using Borland.Delphi;
     using Borland.Vcl;
-    using GenerateVugenReport;
     using LRView;
     using MainUnitInf;
     using Forms = Borland.Vcl.Units.Forms;

@@ -12,24 +12,12 @@ namespace MainUnit
 	using Analysis.Caesium;
 	using Analysis.Caesium.UI;
 	using Analysis.Logger;
-	using CaesiumUtils.Units;
-	using ChartFilterFactory.Units;
-	using ClipbrdExSrv.Units;
-	using DCIntTypes.Units;
-	using DCOMInterfaces.Units;
-	using DebugExUnit.Units;
 	using GeneralClasses.Units;
-	using GlbFilter.Units;
 	using Lra_Functions.Units;
-	using LraCollationCommon.Units;
 	using LraConstants.Units;
-	using LraDefs.Units;
 	using LraProgress.Units;
-	using LraQualityCenterConstants.Units;
 	using PropertiesPanel.Units;
-	using QCConnectivity.Units;
 	using RG_AnalysisInterfaces.Units;
-	using TreeViewExtended.Units;
 
 	[Borland.Delphi.TUnitNameAttribute("MainUnit")]
 	public partial class TMainForm : LraBaseForm.TAForm, MainUnitInf.IMainForm

@@ -1,13 +1,9 @@
 using System;
 using System.IO;
-using Analysis.Chart;
 using Analysis.CommonUI;
-using Analysis.GeneralUI;
 using Borland.Delphi;
 using Borland.Vcl;
-using LRDataIntegration;
 using TeCanvas;
-using TreeViewEx;
 using Analysis.Caesium.UI.ResultManager;
 using Analysis.Caesium;
 using Analysis.Caesium.UI;

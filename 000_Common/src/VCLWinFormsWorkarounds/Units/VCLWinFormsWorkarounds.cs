@@ -31,6 +31,16 @@ namespace VCLWinFormsWorkarounds.Units
             return Result;
         }
 
+        /// <summary>A WinForms key event as the VCL gives it: the virtual key code and the shift state.</summary>
+        public static void KeyEventArgsToTKeyEvent(System.Windows.Forms.KeyEventArgs e, out ushort Key, out TShiftState Shift)
+        {
+            Key = (ushort)e.KeyCode;
+            Shift = TShiftState.Empty;
+            if (e.Shift) Shift |= TShiftState.ssShift;
+            if (e.Alt) Shift |= TShiftState.ssAlt;
+            if (e.Control) Shift |= TShiftState.ssCtrl;
+        }
+
         /// <summary>The WinForms image list that shows the VCL image list's images.</summary>
         public static System.Windows.Forms.ImageList TImageListToImageList(TImageList AList)
         {

@@ -1,0 +1,343 @@
+object Lra_ChartForm: TLra_ChartForm
+  Left = 0
+  Top = 0
+  Caption = ''
+  ClientWidth = 640
+  ClientHeight = 480
+  KeyPreview = True
+  Menu = GraphMainMenu
+  PopupMenu = ChartPopupMenu
+  OnClose = FormClose
+  OnCreate = FormCreate
+  OnDestroy = FormDestroy
+  OnKeyDown = FormKeyDown
+  OnShow = FormShow
+  object GraphToolBar: TToolBar
+    Align = alTop
+    Images = TBarImageList
+    object SettingsToolBtn: TToolButton
+      Action = ActionFilterGroupBy
+    end
+    object ClearToolBtn: TToolButton
+      Action = ActionClearFilter
+    end
+    object ToolButton2: TToolButton
+      Style = tbsSeparator
+    end
+    object ToolButton4: TToolButton
+      Action = ActionRawData
+    end
+    object ToolButton5: TToolButton
+      Action = ActionGranularity
+    end
+    object ToolButton6: TToolButton
+      Action = ActionGraphOptions
+    end
+    object btnMerge: TToolButton
+      Action = actionOverlay
+    end
+    object ToolButton3: TToolButton
+      Action = ActionShowMsrDescription
+    end
+    object ToolButton7: TToolButton
+      Style = tbsSeparator
+    end
+    object btnCrNote: TToolButton
+      OnClick = btnCrNoteClick
+    end
+    object btnArrow: TToolButton
+      OnClick = btnArrowClick
+    end
+    object ToolButtonBeginBD: TToolButton
+      Style = tbsSeparator
+    end
+    object ToolButtonEndBD: TToolButton
+      Style = tbsSeparator
+    end
+  end
+  object PanelBDMsr: TPanel
+    Align = alTop
+    Visible = False
+    object LabelBDMsr: TLabel
+      Align = alLeft
+      Caption = ''
+    end
+    object cxPopupEditBDMsr: TcxPopupEdit
+      Align = alClient
+    end
+  end
+  object SmartCorrPanel: TPanel
+    Align = alTop
+    Visible = False
+    object MeasurementLabel: TLabel
+      Align = alLeft
+      Caption = ''
+    end
+    object MeasurementCombo: TComboBox
+      Align = alClient
+      Style = csDropDownList
+      OnChange = MeasurementComboChange
+    end
+    object SettingsBtn: TButton
+      Align = alRight
+      Caption = ''
+      OnClick = SettingsBtnClick
+    end
+  end
+  object PanelTaskPane: TPanel
+    Align = alRight
+    Width = 200
+    Visible = False
+  end
+  object SplitterTaskPane: TSplitter
+    Align = alRight
+    Visible = False
+  end
+  object PanelMain: TPanel
+    Align = alClient
+    BevelOuter = bvNone
+    object HintLabel: TLabel
+      Visible = False
+      Caption = ''
+    end
+    object HorizontalScrollBar: TChartScrollBar
+      Align = alBottom
+      Chart = MainChart
+    end
+    object MainChart: TChart
+      Align = alClient
+      PopupMenu = ChartPopupMenu
+      OnAfterDraw = MainChartAfterDraw
+      OnBeforeDrawChart = MainChartBeforeDrawChart
+      OnClick = MainChartClick
+      OnMouseDown = MainChartMouseDown
+      OnMouseMove = MainChartMouseMove
+      OnMouseUp = MainChartMouseUp
+      OnResize = MainChartResize
+      OnUndoZoom = MainChartUndoZoom
+      OnZoom = MainChartZoom
+      object XSelectLineColor: TColorLineTool
+        Active = False
+      end
+    end
+  end
+  object FrmBDMsrProps: TFrmMsrNameProps
+    Visible = False
+  end
+  object ChartOptionEditor: TChartEditor
+    Chart = MainChart
+  end
+  object TBarImageList: TImageList
+  end
+  object HintTimer: TTimer
+    Enabled = False
+    OnTimer = HintTimerTimer
+  end
+  object DelayTimer: TTimer
+    Enabled = False
+    OnTimer = ShowHintAfterDelay
+  end
+  object ActionList1: TActionList
+    Images = TBarImageList
+    object ActionFilterGroupBy: TAction
+      OnExecute = ActionFilterGroupByExecute
+    end
+    object ActionClearFilter: TAction
+      OnExecute = ActionClearFilterExecute
+    end
+    object actionOverlay: TAction
+      OnExecute = mnuOverlayClick
+    end
+    object ActionUndoZoom: TAction
+      Enabled = False
+      OnExecute = UndoZoomClick
+    end
+    object ActionBackToFlow: TAction
+      Visible = False
+      OnExecute = ActionBackToFlowExecute
+    end
+    object ActionRawData: TAction
+    end
+    object ActionGranularity: TAction
+      OnExecute = ActionGranularityExecute
+    end
+    object ActionGraphOptions: TAction
+      OnExecute = ActionGraphOptionsExecute
+    end
+    object ActionConfigureMeasurements: TAction
+      OnExecute = ActionConfigureMeasurementsExecute
+    end
+    object ActionLegendColumns: TAction
+      OnExecute = ActionLegendColumnsExecute
+    end
+    object ActionFindCorr: TAction
+      OnExecute = ActionFindCorrExecute
+    end
+    object ActionStandardize: TAction
+      OnExecute = ActionStandardizeExecute
+    end
+    object ActionShowMsrDescription: TAction
+      OnExecute = ActionShowMsrDescriptionExecute
+      OnUpdate = ActionShowMsrDescriptionUpdate
+    end
+    object ActionShowCursor: TAction
+    end
+    object ActionWANOverlay: TAction
+      OnExecute = ActionWANOverlayExecute
+    end
+    object ActionShowProperties: TAction
+      OnExecute = ActionShowPropertiesExecute
+    end
+  end
+  object GraphMainMenu: TMainMenu
+    object Graph1: TMenuItem
+      Caption = ''
+      object FilterGroupByMenu: TMenuItem
+        Action = ActionFilterGroupBy
+      end
+      object mnuClearFilter: TMenuItem
+        Action = ActionClearFilter
+      end
+      object SetGranularity1: TMenuItem
+        Action = ActionGranularity
+      end
+      object DisplayOptionsMenu: TMenuItem
+        Action = ActionGraphOptions
+      end
+      object N2: TMenuItem
+        Caption = '-'
+      end
+      object mnuOverlay: TMenuItem
+        Action = actionOverlay
+      end
+      object mnuMergeGraphs: TMenuItem
+        Action = actionOverlay
+      end
+      object mnuWAN: TMenuItem
+        Action = ActionWANOverlay
+      end
+      object N4: TMenuItem
+        Caption = '-'
+      end
+      object ViewRawData1: TMenuItem
+        Action = ActionRawData
+      end
+      object ConfigureMeasurements1: TMenuItem
+        Action = ActionConfigureMeasurements
+      end
+      object LegendColumns1: TMenuItem
+        Action = ActionLegendColumns
+      end
+      object Showmeasurementdescription1: TMenuItem
+        Action = ActionShowMsrDescription
+      end
+      object FindCorrMenuItem: TMenuItem
+        Action = ActionFindCorr
+      end
+      object StandardizeMenuItem: TMenuItem
+        Action = ActionStandardize
+      end
+      object mnuViewcursor: TMenuItem
+        Action = ActionShowCursor
+      end
+      object N7: TMenuItem
+        Caption = '-'
+      end
+      object mnuUnDoAction: TMenuItem
+        OnClick = mnuUnDoActionClick
+      end
+      object mnuReDoAction: TMenuItem
+        OnClick = mnuRedoClick
+      end
+      object mnuUndoZoom: TMenuItem
+        Action = ActionUndoZoom
+      end
+      object mnuZoomOut: TMenuItem
+        Action = ActionUndoZoom
+      end
+      object N3: TMenuItem
+        Caption = '-'
+      end
+      object mnuMainNotes: TMenuItem
+        Caption = ''
+        object mnuNotesAdd: TMenuItem
+          OnClick = AddNote1Click
+        end
+        object mnuNotesEdit: TMenuItem
+          OnClick = pmnuNotesEditClick
+        end
+      end
+      object N6: TMenuItem
+        Caption = '-'
+      end
+      object mnuProperties: TMenuItem
+        Action = ActionShowProperties
+      end
+      object MenuItemBeginBD1: TMenuItem
+        Visible = False
+      end
+      object MenuItemEndBD1: TMenuItem
+        Visible = False
+      end
+    end
+  end
+  object ChartPopupMenu: TPopupMenu
+    object FilterGroupByPopUp: TMenuItem
+      Action = ActionFilterGroupBy
+    end
+    object mnuClearFilterandGroupBy: TMenuItem
+      Action = ActionClearFilter
+    end
+    object SetGranularity2: TMenuItem
+      Action = ActionGranularity
+    end
+    object DisplayOptionsPopUp: TMenuItem
+      Action = ActionGraphOptions
+    end
+    object N5: TMenuItem
+      Caption = '-'
+    end
+    object ViewRawData2: TMenuItem
+      Action = ActionRawData
+    end
+    object Showmeasurementdescription2: TMenuItem
+      Action = ActionShowMsrDescription
+    end
+    object LineCorrMenuItem: TMenuItem
+      Action = ActionFindCorr
+    end
+    object StandardizedMenuItem: TMenuItem
+      Action = ActionStandardize
+    end
+    object pmnuShowCursor: TMenuItem
+      Action = ActionShowCursor
+    end
+    object pmnuWAN: TMenuItem
+      Action = ActionWANOverlay
+    end
+    object N20: TMenuItem
+      Caption = '-'
+    end
+    object pmMainNotes: TMenuItem
+      Caption = ''
+      object pmNotesAdd: TMenuItem
+        OnClick = mnuAddNote2Click
+      end
+      object pmnuNotesEdit: TMenuItem
+        OnClick = pmnuNotesEditClick
+      end
+    end
+    object N21: TMenuItem
+      Caption = '-'
+    end
+    object N22: TMenuItem
+      Caption = '-'
+    end
+    object MenuItemBeginBD2: TMenuItem
+      Visible = False
+    end
+    object MenuItemEndBD2: TMenuItem
+      Visible = False
+    end
+  end
+end

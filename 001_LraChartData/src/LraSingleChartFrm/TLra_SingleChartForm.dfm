@@ -1,0 +1,44 @@
+inherited Lra_SingleChartForm: TLra_SingleChartForm
+  OnCreate = FormCreate
+  inherited ActionList1: TActionList
+    inherited ActionRawData: TAction
+      OnExecute = ActionRawDataExecute
+    end
+    object ActionShowTree: TAction
+      OnExecute = ActionShowTreeExecute
+    end
+    object ActionBreakdownInformation: TAction
+    end
+    object ActionWebPagesBreakdown: TAction
+      OnExecute = ActionWebPagesBreakdownExecute
+    end
+  end
+  inherited GraphMainMenu: TMainMenu
+    inherited Graph1: TMenuItem
+      object N8: TMenuItem
+        Caption = '-'
+      end
+      object DrillDown1: TMenuItem
+        OnClick = DrillDown1Click
+      end
+      object ShowTree1: TMenuItem
+        Action = ActionShowTree
+      end
+      object WebPagesBreakdown1: TMenuItem
+        Action = ActionWebPagesBreakdown
+      end
+    end
+  end
+  inherited ChartPopupMenu: TPopupMenu
+    OnPopup = ChartPopupMenuPopup
+    object N40: TMenuItem
+      Caption = '-'
+    end
+    object DrillDown2: TMenuItem
+      OnClick = DrillDown1Click
+    end
+    object ShowTransactionBreakdownTree1: TMenuItem
+      Action = ActionShowTree
+    end
+  end
+end
