@@ -300,6 +300,7 @@ namespace DevExpress.XtraTreeList
         public void ExpandAll() { foreach (TreeListNode N in Nodes) N.ExpandAll(); FView.ExpandAll(); }
         public void CollapseAll() { ForEach(Nodes, n => n.Expanded = false); FView.CollapseAll(); }
         public void BestFitColumns() { foreach (TreeListColumn C in VisibleColumns()) BestFit(C); }
+        public void BestFitColumns(bool ApplyAutoWidth) { BestFitColumns(); }
         internal void BestFit(TreeListColumn C)
         {
             using (Graphics G = CreateGraphics())
@@ -309,7 +310,22 @@ namespace DevExpress.XtraTreeList
                 C.Width = (int)W;
             }
         }
-        public void ColumnsCustomization() { }
+        /// <summary>Shows the column chooser (a form listing the columns, each to show or hide) at the screen point.</summary>
+        public void ColumnsCustomization(Point ALocation)
+        {
+            DestroyCustomization();
+            CustomizationForm = new Form { Text = "Customization", FormBorderStyle = FormBorderStyle.SizableToolWindow, StartPosition = FormStartPosition.Manual, Location = ALocation, Width = 200, Height = 250, ShowInTaskbar = false };
+            CheckedListBox L = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+            foreach (TreeListColumn C in Columns) if (C.OptionsColumn.ShowInCustomizationForm) L.Items.Add(C.Caption, C.Visible);
+            L.ItemCheck += (s, e) =>
+            {
+                int k = -1;
+                foreach (TreeListColumn C in Columns) if (C.OptionsColumn.ShowInCustomizationForm && ++k == e.Index) { C.Visible = e.NewValue == CheckState.Checked; ColumnChanged?.Invoke(this, new ColumnChangedEventArgs(C)); }
+            };
+            CustomizationForm.Controls.Add(L);
+            CustomizationForm.Show(FindForm());
+        }
+        public void ColumnsCustomization() { ColumnsCustomization(Cursor.Position); }
         public void DestroyCustomization() { if (CustomizationForm != null) { CustomizationForm.Close(); CustomizationForm = null; } }
 
         /// <summary>The text shown for a node's cell: its value, or what GetNodeDisplayValue gives.</summary>

@@ -279,7 +279,7 @@ namespace cxGridCustomTableView
         public int SortIndex = -1;
         public bool Focused { get { return FView != null && FView.Controller.FocusedItem == this; } set { if (value && FView != null) FView.Controller.FocusedItem = this; } }
         public object EditValue { get { return FView == null || FView.DataController.FocusedRecordIndex < 0 ? null : FView.DataController.GetValue(FView.DataController.FocusedRecordIndex, Index); } }
-        public void ApplyBestFit() { }
+        public void ApplyBestFit() { if (FView != null) FView.ApplyBestFit(this); }
         protected internal override void SetParentComponent(TComponent AParent) { TcxCustomGridTableView V = AParent as TcxCustomGridTableView; if (V != null) V.AddItem(this); }
         protected override void Dispose(bool disposing) { if (disposing && FView != null) FView.RemoveItem(this); base.Dispose(disposing); }
     }
@@ -411,7 +411,18 @@ namespace cxGridCustomTableView
             DataController.ItemDeleted(i);
             Changed();
         }
-        public void ApplyBestFit() { }
+        /// <summary>Sizes the item's column (every column when AItem is null) to its caption and texts.</summary>
+        public void ApplyBestFit(TcxCustomGridTableItem AItem = null, bool ACheckSizingAbility = false, bool AFireEvents = false)
+        {
+            if (FGrid == null) return;
+            foreach (TcxCustomGridTableItem I in FItems)
+            {
+                if (AItem != null && I != AItem) continue;
+                int W = TextRenderer.MeasureText(I.Caption, FGrid.GridControl.Font).Width + 12;
+                for (int r = 0; r < DataController.RecordCount && r < 1000; r++) W = Math.Max(W, TextRenderer.MeasureText(DataController.GetDisplayText(r, I.Index) ?? "", FGrid.GridControl.Font).Width + 12);
+                I.Width = W;
+            }
+        }
         public void ClearItems() { BeginUpdate(); try { while (FItems.Count > 0) RemoveItem(FItems[FItems.Count - 1]); } finally { EndUpdate(); } }
 
         public override void BeginUpdate() { FUpdate++; DataController.BeginUpdate(); }

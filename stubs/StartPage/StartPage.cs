@@ -1,6 +1,6 @@
 // Replaces the maker's StartPageImpl.dll (namespace StartPage): the start page manager that writes the
 // start page (recent sessions and the open/new/cross commands) as an HTML file and runs the command a
-// clicked link names. 001 LRStartPageView loads StartPage.StartPageManager from StartPageImpl.dll.
+// clicked link names. 001 LRStartPageView loads StartPage.StartPageManager from the assembly that holds this file (Stubs.dll).
 using System;
 using System.IO;
 using System.Text;

@@ -160,7 +160,7 @@ namespace TeCanvas
         object FLinked; string FProp;
         public TButtonColor(System.ComponentModel.Component AOwner) : base(AOwner) { }
         /// <summary>Clicking picks a new color for the linked property.</summary>
-        protected override void Click()
+        public override void Click()
         {
             if (FLinked != null)
                 using (System.Windows.Forms.ColorDialog D = new System.Windows.Forms.ColorDialog { Color = Units.TeCanvas.ToColor(SymbolColor) })

@@ -55,7 +55,17 @@ namespace TeEngine
 
         public static string ClassName(TClass AClass) { return TObjectHelper.ClassName(AClass); }
         public string ClassName() { return GetType().Name; }
-        public static string EditorClass(TClass AClass) { return AClass == null ? "" : AClass.InstanceType().Name + "Editor"; }
+        /// <summary>The class name of the element's editor form (annotations: TAnnotationToolEdit).</summary>
+        public static string EditorClass(TClass AClass)
+        {
+            if (AClass == null) return "";
+            if (typeof(TeeTools.TAnnotationTool).IsAssignableFrom(AClass.InstanceType()))
+            {
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeAnnToolEdit.Units.TeeAnnToolEdit).TypeHandle);
+                return "TAnnotationToolEdit";
+            }
+            return AClass.InstanceType().Name + "Editor";
+        }
         public static string Description(TClass AClass) { return AClass == null ? "" : AClass.InstanceType().Name.Substring(1); }
 
         /// <summary>The element's class reference: the static instance of its nested metaclass.</summary>
@@ -740,7 +750,7 @@ namespace TeEngine.Units
     {
         public static int TeeDefaultCapacity = 1000;
         public const Borland.Vcl.TColor clTeeColor = global::TeCanvas.Units.TeCanvas.clTeeColor;
-        public static string TeeLineSeparator = "\r";
+        public static char TeeLineSeparator = '\r';
         public static char TeeColumnSeparator = '\t';
     }
 }

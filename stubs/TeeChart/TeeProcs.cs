@@ -183,6 +183,8 @@ namespace TeeProcs
             return R;
         }
         public TBitmap TeeCreateBitmap() { return TeeCreateBitmap(Color, GetRectangle()); }
+        /// <summary>The chart as a bitmap (the pixel format is the screen's: 32 bits).</summary>
+        public TBitmap TeeCreateBitmap(TColor ABackColor, TRect Rect, TPixelFormat APixelFormat) { return TeeCreateBitmap(ABackColor, Rect); }
 
         /// <summary>The chart as an enhanced metafile.</summary>
         public TMetafile TeeCreateMetafile(bool Enhanced, TRect Rect)

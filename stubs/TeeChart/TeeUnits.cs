@@ -306,8 +306,31 @@ namespace TeePenDlg.Units
     }
 }
 
+namespace TeeAnnToolEdit
+{
+    /// <summary>The editor of an annotation tool (the tool is the form's Tag): its text in a memo.</summary>
+    public class TAnnotationToolEdit : TForm
+    {
+        public TMemo MemoText;
+        public TAnnotationToolEdit(Component AOwner) : base(AOwner)
+        {
+            MemoText = new TMemo(this); MemoText.Parent = this; MemoText.Align = TAlign.alClient;
+            MemoText.OnChange = s => { TeeTools.TAnnotationTool T = Tool; if (T != null && MemoText.Text != T.Text) { T.Text = MemoText.Text; T.Repaint(); } };
+            OnShow = s => { if (Tool != null) MemoText.Text = Tool.Text; };
+        }
+        public TeeTools.TAnnotationTool Tool { get { return Tag as TeeTools.TAnnotationTool; } }
+    }
+}
+namespace TeeAnnToolEdit.Units
+{
+    public static class TeeAnnToolEdit
+    {
+        /// <summary>The unit registers its editor form class, as TeeChart's does.</summary>
+        static TeeAnnToolEdit() { Borland.Vcl.Units.Classes.RegisterClasses(typeof(global::TeeAnnToolEdit.TAnnotationToolEdit)); }
+    }
+}
+
 // Units the program names in its uses clauses only: their unit classes.
-namespace TeeAnnToolEdit.Units { public static class TeeAnnToolEdit { } }
 namespace TeeTranslate.Units { public static class TeeTranslate { } }
 namespace TeeComma.Units { public static class TeeComma { } }
 namespace TeeLisB.Units { public static class TeeLisB { } }

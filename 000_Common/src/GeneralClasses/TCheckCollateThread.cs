@@ -31,6 +31,13 @@ namespace GeneralClasses
             }
         }
 
+        /// <summary>Stops waiting: the thread ends without the collation counting as done.</summary>
+        public void StopExecute()
+        {
+            Relevant = false;
+            Terminate();
+        }
+
         public void Free() { Dispose(); }
     }
 }

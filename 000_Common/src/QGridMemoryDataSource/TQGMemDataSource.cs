@@ -63,11 +63,11 @@ namespace QGridMemoryDataSource
 		{
 			return GetRecordCount();
 		}
-		protected override int GetRecordCount()
+		protected internal override int GetRecordCount()
 		{
 			return 0;
 		}
-		protected override object GetValue(object ARecordHandle, object AItemHandle)
+		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
 		{
 			return null;
 		}
@@ -199,11 +199,11 @@ namespace QGridMemoryDataSource
 					if (r != null) n = Math.Max(n, r.Length);
 			return n;
 		}
-		protected override int GetRecordCount()
+		protected internal override int GetRecordCount()
 		{
 			return FMatrix == null ? 0 : FMatrix.Length;
 		}
-		protected override object GetValue(object ARecordHandle, object AItemHandle)
+		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
 		{
 			string[] row = FMatrix[(int)ARecordHandle];
 			int col = (AItemHandle as cxGridCustomTableView.TcxGridItemDataBinding).Item.ID;

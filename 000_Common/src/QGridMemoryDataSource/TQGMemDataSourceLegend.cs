@@ -74,14 +74,14 @@ namespace QGridMemoryDataSource
 				n = Math.Max(n, m.GetColCount());
 			return n;
 		}
-		protected override int GetRecordCount()
+		protected internal override int GetRecordCount()
 		{
 			int n = 0;
 			foreach (LegendMatrix.TCustomLegendMatrix m in FMatrices)
 				n += m.GetRowCount();
 			return n;
 		}
-		protected override object GetValue(object ARecordHandle, object AItemHandle)
+		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
 		{
 			int col = (AItemHandle as cxGridCustomTableView.TcxGridItemDataBinding).Item.ID;
 			if (HasCheckBoxes && col == 0)

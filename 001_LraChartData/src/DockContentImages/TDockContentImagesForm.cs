@@ -177,6 +177,8 @@ namespace DockContentImages
 
         public void SetIcon(DockContentWrapper.TDockContentWrapper dcwObject, int Index)
         {
+            // The image list's pictures are not in the .dfm: a missing index keeps the pane's own icon (as VCL's GetBitmap draws nothing).
+            if (Index >= m_ImageList.Images.Count) return;
             dcwObject.Icon = ImageToIcon(m_ImageList.Images[Index]);
         }
 

@@ -4,6 +4,7 @@ using Borland.Vcl;
 using Borland.Delphi;
 
 using LraProgress;
+using Interop.ErrorEng;
 
 namespace ErrorsEngHelper
 {

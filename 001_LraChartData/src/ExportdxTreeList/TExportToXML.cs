@@ -25,6 +25,11 @@ namespace ExportdxTreeList
 		internal IXMLDocument m_XMLDocument;
 		internal IXMLNode m_XMLRoot;
 
+		public void Free()
+		{
+			Borland.Delphi.TObjectHelper.Free(this);
+		}
+
 		internal void SetdxTreeList([In] TreeList Value)
 		{
 			this.m_dxTreeList = Value;

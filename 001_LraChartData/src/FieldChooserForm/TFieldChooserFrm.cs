@@ -74,7 +74,7 @@ namespace FieldChooserForm
 		{
 			this.m_AllMsrProps = All;
 			this.m_SelectedMsrProps = Selected;
-			int tempVar = this.m_AllMsrProps.Count() - 1;
+			int tempVar = this.m_AllMsrProps.Count - 1;
 			int i = 0;
 			if (tempVar >= i) {
 				tempVar = tempVar + 1;

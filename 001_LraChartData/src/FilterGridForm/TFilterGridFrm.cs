@@ -56,7 +56,7 @@ namespace FilterGridForm
 		{
 		}
 
-		public TFilterGridFrm(System.ComponentModel.Component AOwner, int Dummy) : base(AOwner, Dummy)
+		public TFilterGridFrm(System.ComponentModel.Component AOwner, int Dummy) : base(AOwner, Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)
 		{
 		}
 
@@ -297,7 +297,7 @@ namespace FilterGridForm
 						// The horizontal extent set by AddScb decides the layout. When the longest
 						// text is wider than the panel, the list is widened to the grid width plus
 						// 30 pixels.
-						int extent = DimValueChkLst.Perform(LB_GETHORIZONTALEXTENT, IntPtr.Zero, IntPtr.Zero).ToInt32();
+						int extent = DimValueChkLst.Perform(LB_GETHORIZONTALEXTENT, IntPtr.Zero, IntPtr.Zero);
 						if (extent > cmbCheckListPanel.Width)
 						{
 							checkList.Left = FilterGrid.Left;
@@ -1141,6 +1141,24 @@ namespace FilterGridForm
 			return result;
 		}
 
+		/// <summary>
+		/// A like comparison text (dimension LIKE_COMPARISON_TEXT) gives its like mode and false;
+		/// any other text is a plain =/<> comparison: its equality flag and true.
+		/// </summary>
+		internal bool GetComparisonFromString(string aComparison, ref dimension.TEqualType equalFlag, ref dimension.TLikeComparison likeMode)
+		{
+			for (int i = (int)dimension.TLikeComparison.Like; i < dimension.Units.dimension.LIKE_COMPARISON_TEXT.Length; i++)
+			{
+				if (StrEquals(aComparison, dimension.Units.dimension.LIKE_COMPARISON_TEXT[i]))
+				{
+					likeMode = (dimension.TLikeComparison)i;
+					return false;
+				}
+			}
+			equalFlag = EqualFlagFromString(aComparison);
+			return true;
+		}
+
 		internal dimension.TEqualType EqualFlagFromString(string Str)
 		{
 			dimension.TEqualType result;
@@ -1245,7 +1263,7 @@ namespace FilterGridForm
 			(FilterGrid.get_Objects(0, FilterGrid.Row) as dimension.TLra_DiscreteDimension).ISequential = true;
 			dialog = new SeqDimDlg.TSequentialDimDlg(this);
 			dialog.Caption = FilterGrid.get_Cells(0, FilterGrid.Row);
-			LRTypes.TMyVarRec addInfo = default(LRTypes.TMyVarRec);
+			bool addInfo = false;
 			string value = null;
 			string text;
 			bool[] vusers = null;
@@ -1284,7 +1302,7 @@ namespace FilterGridForm
 					// AddInfo.AsBoolean marks range mode. Only the first and last values are
 					// shown, with the 5-character prefix stripped; for example, "Vuser12" gives
 					// "12".
-					if (addInfo.AsBoolean)
+					if (addInfo)
 					{
 						filterDim.GetDimensionValue(0, ref value);
 						dialog.edFrom.Text = CopyStr(value, 6, (value?.Length ?? 0) - 5);
@@ -1310,7 +1328,7 @@ namespace FilterGridForm
 				{
 					dimension.TLra_Dimension targetDim = FilterGrid.get_Objects(0, FilterGrid.Row) as dimension.TLra_Dimension;
 					targetDim.ClearAll();
-					addInfo.AsBoolean = dialog.rbRange.Checked;
+					addInfo = dialog.rbRange.Checked;
 					targetDim.SetAddInfo(addInfo);
 					if (dialog.rbVlaues.Checked)
 					{
@@ -1700,7 +1718,7 @@ namespace FilterGridForm
 				filterDim = (dimension.TLra_DiscreteDimension)FilterGrid.get_Objects(0, FilterGrid.Row);
 			}
 			string value = null;
-			if (FilterLikeItemsForm.TFormFilterLikeItems.EditDimensionValues(FilterLikeItemsForm.TFormFilterLikeItems.eh.sg, filterDim))
+			if (FilterLikeItemsForm.TFormFilterLikeItems.EditDimensionValues(filterDim))
 			{
 				string text = "";
 				int count = filterDim.DimensionValuesCount;

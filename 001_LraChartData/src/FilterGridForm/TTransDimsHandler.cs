@@ -12,6 +12,14 @@ namespace FilterGridForm
     [TUnitName("FilterGridForm")]
     public partial class TTransDimsHandler : System.IDisposable
     {
+        /// <summary>The class reference of TTransDimsHandler (name as written).</summary>
+        [System.CLSCompliant(false)]
+        public class eb : Borland.Delphi.TClass
+        {
+            public static readonly eb Instance = new eb();
+            public eb() : base(typeof(TTransDimsHandler)) { }
+        }
+
         internal string m_sTransDimNameUIString;
         internal TLra_Dimension[] m_AllCurrentTransDims; // the transdims currently used in the form
         protected internal bool Disposed_;

@@ -60,7 +60,7 @@ namespace FrameKeyVals
 		/// Check the grid rows whose ids are in the given set, uncheck all others
 		/// </summary>
 		/// <param name="Value">ids to check</param>
-		public void SetCheckedIds(TSetOfIds Value)
+		public void SetCheckedIds(System.Collections.Generic.List<int> Value)
 		{
 			// BeginFullUpdate and EndFullUpdate wrap the loop so that every row changes in one
 			// batch. The finally block makes sure updates start again even if a lookup throws.
@@ -72,7 +72,7 @@ namespace FrameKeyVals
 					// recordsDataCollection must hold an id for every record index. A missing
 					// index gives null, and the unboxing cast fails.
 					int k = (int)recordsDataCollection[i];
-					if (Value.get_Exists(k))
+					if (Value.Contains(k))
 					{
 						// Column 0 holds the tick value. Every row is set to true or false, so
 						// earlier ticks are never kept.
@@ -88,6 +88,46 @@ namespace FrameKeyVals
 			{
 				keyValsDataController.EndFullUpdate();
 			}
+		}
+
+		/// <summary>
+		/// One unchecked grid row for each id of the map (its name, and its SQL text when the row holds one)
+		/// </summary>
+		private void SetAllVals(TMapIdToVars Value)
+		{
+			FAllVals = Value;
+			keyValsDataController.BeginFullUpdate();
+			try
+			{
+				keyValsDataController.RecordCount = 0;
+				recordsDataCollection.Clear();
+				for (THashTableIter It = Value.ItBegin(); !Value.ItIsEnd(It); It = Value.ItNext(It))
+				{
+					object[] Vars = Value.ItVars(It);
+					int i = keyValsDataController.AppendRecord();
+					recordsDataCollection[i] = Value.ItInd(It);
+					keyValsDataController.set_Values(i, 0, VariantHelper.op_Implicit(false));
+					keyValsDataController.set_Values(i, 1, Vars.Length > 1 ? Vars[1] : null);
+					if (Vars.Length > 2)
+						keyValsDataController.set_Values(i, 2, TruncMemo(Convert.ToString(Vars[2])));
+				}
+			}
+			finally
+			{
+				keyValsDataController.EndFullUpdate();
+			}
+			AdjustColumns();
+		}
+
+		/// <summary>
+		/// Fill the given set with the ids of the checked grid rows
+		/// </summary>
+		public void GetCheckedIds(System.Collections.Generic.List<int> Value)
+		{
+			Value.Clear();
+			for (int i = 0; i < keyValsDataController.RecordCount; i++)
+				if ((bool)VariantHelper.op_Implicit(keyValsDataController.get_Values(i, 0)))
+					Value.Add((int)recordsDataCollection[i]);
 		}
 
 		[Browsable(false)]

@@ -11,6 +11,7 @@ namespace FrameMsrNameProps
     {
         public Borland.Vcl.TValueListEditor TreeListMsrName;
         internal LraSeries.TLra_Series m_Series;
+        internal LraSeries.TLra_SeriesInfo m_SeriesInfo;
         internal int m_ValueIndex;
         internal int m_maxKeyColWidth;
         internal int m_maxValueColWidth;

@@ -102,7 +102,7 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
     m_Logger = TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
     System.Reflection.Assembly DllAssembly;
     // The implementation DLL is looked up next to the executing assembly, not on the probing path.
-    string DllPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "StartPageImpl.dll");
+    string DllPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Stubs.dll"); // StartPageImpl.dll's stand-in (stubs/StartPage)
     
     DllAssembly = System.Reflection.Assembly.LoadFrom(DllPath);
     System.Diagnostics.Debug.Assert(DllAssembly != null);

@@ -12,7 +12,6 @@ namespace Legend
     using System.Windows.Forms;
     using Analysis.Caesium;
     using Borland.Vcl;
-    using Analysis.Caesium.Units;
     using LogUtils;
     using cxClasses;
     using cxCheckBox;
@@ -203,7 +202,7 @@ namespace Legend
             m_GridViewStateSaver = null;
             InitLegend();
 
-            ActionList.Images = BreakdownMgrDataModule.ImageListForActions;
+            ActionList.Images = global::BreakdownMgrData.Units.BreakdownMgrData.BreakdownMgrDataModule.ImageListForActions;
             PopupMenu.Images = ActionList.Images;
             ToolBar.Images = ActionList.Images;
             EnableDisableButtons();
@@ -327,7 +326,7 @@ namespace Legend
 
         public void CopyRowsToClipboard(bool selectAllItems)
         {
-            string sCsv = this.BuildRowsExport(selectAllItems, TAB);
+            string sCsv = this.BuildRowsExport(selectAllItems, LegendConstants.TAB);
             // Trimmed so the last row's trailing tab and newline are not copied.
             Clipboard.SetDataObject(sCsv.Trim(), true);
         }
@@ -1085,7 +1084,7 @@ namespace Legend
                             break;
                     }
                     if (found)
-                        ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(LegendIndex, -1);
+                        ChartForm.ChartSeriesClicked = global::LraChartForm.Units.LraChartForm.InitIndexToChartSeries(LegendIndex, -1);
                 }
                 ChartForm.FindCorr(true);
             }
@@ -1600,7 +1599,7 @@ namespace Legend
                                 PIndexToMsr = LraSeries.GetPIndexToMsrFromChartSeries(ChartSeries);
                                 if (!(PIndexToMsr is null) && PIndexToMsr.SeriesInfoIndex == LineInfo.SeriesInfoNum && PIndexToMsr.SeriesIndex == LineInfo.SeriesNum)
                                 {
-                                    ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(i, ChartSeriesIndex);
+                                    ChartForm.ChartSeriesClicked = global::LraChartForm.Units.LraChartForm.InitIndexToChartSeries(i, ChartSeriesIndex);
                                     ChartForm.OnSelectSeries(ChartSeries.Title);
                                     Found = true;
                                     break;
@@ -1611,7 +1610,7 @@ namespace Legend
                     // Clears the chart's clicked-series marker when the focused row has no
                     // matching chart series.
                     if (!Found)
-                        ChartForm.ChartSeriesClicked = LraChartForm.Units.LraChartForm.InitIndexToChartSeries(-1, -1);
+                        ChartForm.ChartSeriesClicked = global::LraChartForm.Units.LraChartForm.InitIndexToChartSeries(-1, -1);
                 }
             }
         }
@@ -2537,7 +2536,7 @@ namespace Legend
             {
                 m_LegendMatrixDS.Clear(m_LegendUpdateCounter <= 0);
                 for (int i = 0; i < m_LinesInfoList.Count; i++)
-                    (m_LinesInfoList.get_Items(i) as TLineInfo).Free();
+                    Borland.Delphi.TObjectHelper.Free(m_LinesInfoList.get_Items(i) as TLineInfo);
                 m_LinesInfoList.Clear();
                 m_NumOfRows = 0;
             }

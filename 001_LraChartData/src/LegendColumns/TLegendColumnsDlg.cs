@@ -22,6 +22,7 @@ namespace LegendColumns {
 		public TListView ColumnsList;
 		public TLabel UseLabel;
 		public TButton btnHelp;
+		internal TLegendColumn[] m_LegendColumns;
 		internal bool[] m_CheckedArray;
 		internal string tmpColorHeader;
 		internal string tmpScaleHeader;
@@ -34,7 +35,7 @@ namespace LegendColumns {
 			m_LegendColumns = new TLegendColumn[0];
 			m_CheckedArray = new bool[0];
 			a = ColumnsList.Columns.Add();
-			a.Width = (TWidth)180;
+			a.Width = 180;
 			tmpColorHeader = "";
 			tmpScaleHeader = "";
 			tmpMeasurementHeader = "";

@@ -17,5 +17,6 @@ namespace LegendDlg
         AUTO_MODE = 1,
         SCALE_1_MODE = 2,
         STANDARDIZED_MODE = 3,
+        MIN_MAX_MODE = 4,
     }
 }

@@ -1529,7 +1529,7 @@ namespace LraBreakdownForm {
 					aChartAxis = sChart.TopAxis;
 				}
 				if (System.String.CompareOrdinal(aChartAxis.Title.Caption, "") == 0) {
-					aChartAxis.LabelsFont.Charset = TFontCharset.fcDefault;
+					aChartAxis.LabelsFont.Charset = TFontCharset.DEFAULT_CHARSET;
 					aChartAxis.Title.Caption = SeriesInfo.GetAxisTitle(TAxes.XAxis);
 					if (SeriesInfo.HasContinuousAxis == aRetVal) {
 						curChartData.GetGranularity(ref TimeSeriesGranularity, ref TimeSeriesGranularityType);
@@ -1569,7 +1569,7 @@ namespace LraBreakdownForm {
 						}
 					}
 				}
-				aChartAxis.LabelsFont.Charset = TFontCharset.fcDefault;
+				aChartAxis.LabelsFont.Charset = TFontCharset.DEFAULT_CHARSET;
 				if (System.String.CompareOrdinal(YAxis.Title.Caption, "") == 0) {
 					YAxis.Title.Caption = SeriesInfo.GetAxisTitle(TAxes.LeftAxis);
 				}

@@ -193,7 +193,7 @@ namespace LraChartForm
 				// 90 is the Z key code. Without Ctrl held, Z does nothing here.
 				case 90:
 					{
-						if (Borland.Vcl.Units.Classes.TShiftStateEnum.ssCtrl.IsIn(Shift))
+						if ((Shift & Borland.Vcl.TShiftState.ssCtrl) != 0)
 						{
 							if (mnuUnDoAction.Enabled)
 							{
@@ -207,7 +207,7 @@ namespace LraChartForm
 				// 89 is the Y key code.
 				case 89:
 					{
-						if (Borland.Vcl.Units.Classes.TShiftStateEnum.ssCtrl.IsIn(Shift))
+						if ((Shift & Borland.Vcl.TShiftState.ssCtrl) != 0)
 						{
 							if (mnuReDoAction.Enabled)
 							{
@@ -228,7 +228,7 @@ namespace LraChartForm
 
 		public void ActionFilterGroupByExecute(Object Sender)
 		{
-			FilterGroupBySet(Sender, default(Borland.Vcl.TObject), TFilterGroupBy.FilterAndGroupBy);
+			FilterGroupBySet(Sender, default(Object), TFilterGroupBy.FilterAndGroupBy);
 		}
 
 		/// <summary>
@@ -440,7 +440,7 @@ namespace LraChartForm
 				MainChart.Zoom.Pen.Color = Borland.Vcl.Units.Graphics.clRed;
 				ActionFindCorr.Visible = Lra_Functions.Units.Lra_Functions.bEnableSmartAnalysis;
 				MainChart.Legend.Symbol.Width = 15;
-				MainChart.Legend.Symbol.WidthUnits = Chart.TLegendSymbolSize.lcsPixels;
+				MainChart.Legend.Symbol.WidthUnits = global::Chart.TLegendSymbolSize.lcsPixels;
 				ColorTChartByMsWindows(MainChart);
 				// Falls back to 0xFF000005 when the Display/DefBackColor key is missing.
 				MainChart.BackColor = (Borland.Vcl.TColor) ((Borland.Vcl.TCustomIniFile) Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile).ReadInteger("Display", "DefBackColor", unchecked((int) 0xFF000005));
@@ -548,7 +548,7 @@ namespace LraChartForm
 			{
 				Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal += 1;
 				LogUtils.TLog.Log(LogUtils.TLog.TLogLevel.llInfo, " Show Granularity dialog...");
-				mResult = form.ShowModal();
+				mResult = (Borland.Vcl.TModalResult)form.ShowModal();
 			}
 			finally
 			{
@@ -633,7 +633,7 @@ namespace LraChartForm
 				Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal += 1;
 				try
 				{
-					if (displayDlg.ShowModal() == Borland.Vcl.TModalResult.mrYes)
+					if (displayDlg.ShowModal() == (int)Borland.Vcl.TModalResult.mrYes)
 					{
 						if (! Lra_Functions.Units.Lra_Functions.COMServerMode)
 						{

@@ -27,6 +27,7 @@ namespace LraChartForm
         internal string m_GraphTitle;
         internal TLra_AutomaticAxisAttr[] m_AutomaticAxes;
         internal bool m_UsePenTemplate;
+        internal LraChart.TLra_ChartPenTemplate m_PenTemplate;
         protected internal bool Disposed_;
         internal filterdata.TLra_FilterData GetFilter(int Index)
         {
@@ -354,7 +355,7 @@ namespace LraChartForm
             // The new list is created first and then filled by Assign in the next step, so the
             // action owns a separate copy that Dispose frees.
             m_SelectStrsActiveTitles[(((m_SelectStrsActiveTitles != null) ? m_SelectStrsActiveTitles.Length : 0) - 1)] = new TStringList();
-            m_SelectStrsActiveTitles[(((m_SelectStrsActiveTitles != null) ? m_SelectStrsActiveTitles.Length : 0) - 1)].Assign((MarshalByRefObject)ActiveSelects);
+            m_SelectStrsActiveTitles[(((m_SelectStrsActiveTitles != null) ? m_SelectStrsActiveTitles.Length : 0) - 1)].Assign(ActiveSelects);
         }
         
         public void AddTemplateName([System.Runtime.InteropServices.In] string sTemplateName)

@@ -160,7 +160,7 @@ namespace LraChartForm {
 			this.Chart.GetChartDataObject().Standardize();
 			this.Chart.SetStandardizeColumnsInLegend();
 			SyncChartAndLraSeriesInfo(false, true);
-			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((Lra_Functions.TMainFormUpdateMode)(
+			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)(Lra_Functions.TMainFormUpdateMode)(
 			Lra_Functions.TMainFormUpdateMode.muLegend));
 			UpdateMinMaxValues();
 			MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
@@ -187,7 +187,7 @@ namespace LraChartForm {
 			}
 
 			SyncChartAndLraSeriesInfo(false, true);
-			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((Lra_Functions.TMainFormUpdateMode)(
+			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)(Lra_Functions.TMainFormUpdateMode)(
 			Lra_Functions.TMainFormUpdateMode.muLegend));
 			UpdateMinMaxValues();
 			MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
@@ -513,7 +513,7 @@ namespace LraChartForm {
 		int I, LastSeries;
 		Chart.TChart EditedChart;
 		if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {
-			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((Lra_Functions.TMainFormUpdateMode)
+			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)(Lra_Functions.TMainFormUpdateMode)
 			Lra_Functions.TMainFormUpdateMode.muChartEditorPrepare);
 			if (Chart != null) {
 				EditedChart = Chart;
@@ -527,7 +527,7 @@ namespace LraChartForm {
 				for (I = 0; I <= LastSeries; I++) {
 					OldSeriesList[I] = (object) EditedChart.SeriesList[I];
 				}
-				MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((Lra_Functions.TMainFormUpdateMode)
+				MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)(Lra_Functions.TMainFormUpdateMode)
 				Lra_Functions.TMainFormUpdateMode.muChartEditorShow);
 				Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
 				try {
@@ -535,7 +535,7 @@ namespace LraChartForm {
 				} finally {
 					Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal--;
 				}
-				MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((Lra_Functions.TMainFormUpdateMode)
+				MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode((int)(Lra_Functions.TMainFormUpdateMode)
 				Lra_Functions.TMainFormUpdateMode.muChartEditorDone);
 				// If the undo step reports true, the chart is marked unchanged. Otherwise a chart
 				// action is recorded and the chart is marked changed.

@@ -518,7 +518,7 @@ namespace LraChartForm
             {
                 // The helper is only used to add the menus. The menu items it creates stay alive
                 // in m_BDControls after it is freed.
-                aUiCtrlForAction.Free();
+                Borland.Delphi.TObjectHelper.Free(aUiCtrlForAction);
             }
             Local_SetButtonsBar(this, ref Self);
         }

@@ -215,7 +215,7 @@ namespace LraChartForm
             }
             finally
             {
-                AIControl.Free();
+                Borland.Delphi.TObjectHelper.Free(AIControl);
             }
             // The side panel is updated outside the try block, so it does not run when an
             // exception leaves the block above.

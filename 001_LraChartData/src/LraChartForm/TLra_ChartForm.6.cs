@@ -185,6 +185,20 @@ using System.Runtime.InteropServices;
             }
         }
         
+        /// <summary>
+        /// Frees the chart's cursor tools (the cursor the "show cursor" action puts on the graph).
+        /// </summary>
+        protected internal void RemoveCursor()
+        {
+            for (int i = this.MainChart.Tools.Count - 1; i >= 0; i--)
+            {
+                if (this.MainChart.Tools.get_Items(i) is TeeTools.TCursorTool)
+                {
+                    ((TeEngine.TCustomChartElement) this.MainChart.Tools.get_Items(i)).Free();
+                }
+            }
+        }
+
         protected internal bool CanOverlayWithWAN()
         {
             int i;

@@ -7,6 +7,7 @@ using Borland.Delphi;
 using System.Drawing;
 using Analysis.Caesium;
 using Chart;
+using SysUtils = Borland.Vcl.Units.SysUtils;
 
 namespace LraChartForm
 {
@@ -124,9 +125,9 @@ namespace LraChartForm
                             case 4:
                             case 12:
                                 {
-                                    TLra_FilterObject FilterObj = ChartData.GetFilterObject();
+                                    filterdata.TLra_FilterData FilterObj = ChartData.GetFilterObject();
                                     FilterObj.Assign(NewActionData[i]);
-                                    GroupBy.TGroupBy GroupByObj = ChartData.GetGroupByObject();
+                                    groupbydata.TLra_GroupByData GroupByObj = ChartData.GetGroupByObject();
                                     GroupByObj.Assign(NewActionData.get_GroupBy(i));
 
                                     ChartData.SetActiveTitles(NewActionData.get_SelectStrsActiveTitles(i));
@@ -195,7 +196,7 @@ namespace LraChartForm
                 this.MainChart.View3D = NewActionData.m_3D;
                 this.MainChart.Chart3DPercent = NewActionData.m_3DPrecent;
                 TeeTools.TDrawLineTool DrawLine = TLra_TeeChartTools.FindDrawLineTool(
-                  TLra_TeeChartTools.TLra_PenFindStruct.defaultPenFind, MainChart);
+                  TLra_TeeChartTools.dw.rv, MainChart);
                 if (DrawLine != null && NewActionData.m_UsePenTemplate)
                     NewActionData.m_PenTemplate.WriteToPen(DrawLine.Pen);
             }

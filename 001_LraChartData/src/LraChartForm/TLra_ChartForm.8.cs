@@ -8,12 +8,12 @@ namespace LraChartForm {
     using Borland.Vcl.Units;
     using Borland.Delphi.Units;
 
-    using global::Lra_Functions.Units.Lra_Functions;
+    using static global::Lra_Functions.Units.Lra_Functions;
     using LraBaseForm;
     using LRView;
     using LraGraphSettings;
     using UIInfoMsr;
-    using MainUnitInf.Units.MainUnitInf;
+    using static MainUnitInf.Units.MainUnitInf;
     using LraConstants.Units;
     using TeeBaseControl;
     using Chart;
@@ -24,8 +24,8 @@ namespace LraChartForm {
     using TeeProcs;
     using LRTypes;
     using TeeShape;
-    using Lra_Colors.Units.Lra_Colors;
-    using LraDataUtils.Units.LraDataUtils;
+    using static Lra_Colors.Units.Lra_Colors;
+    using static LraDataUtils.Units.LraDataUtils;
     using TeeJPEG;
     using System.Data;
     using ADODB;
@@ -74,7 +74,7 @@ namespace LraChartForm {
                 this.Chart.GetChartDataObject().SetCurrentIndex(i);
                 o_GraphSettingsDlg = new LraGraphSettings.TLra_GraphSettingsDlg(Borland.Vcl.Units.Forms.Application, this.Chart);
                 if (filterOrGroupBy != TFilterGroupBy.FilterAndGroupBy) {
-                    if (filterOrGroupBy == TFilterGroupBy.FilterOnly) {
+                    if (filterOrGroupBy == TFilterGroupBy.FilterSet) {
                         o_GraphSettingsDlg.ViewFilterOnly();
                     }
                     if (filterOrGroupBy == TFilterGroupBy.GroupBySet) {
@@ -412,7 +412,7 @@ namespace LraChartForm {
                     if (a >= b) {
                         a++;
                         do {
-                            (((m_ActionList.get_Items(b)) as TLra_ActionData).Free());
+                            ((m_ActionList.get_Items(b)) as TLra_ActionData).Free();
                             b++;
                         }
                         while (b != a);
@@ -464,7 +464,7 @@ namespace LraChartForm {
             aChartShape.Text.Add(global::LraConstants.Units.LraConstants.NO_DATA);
             aChartShape.Font.Size = 14;
             aChartShape.Font.Color = Borland.Vcl.Units.Graphics.clBlue;
-            aChartShape.Font.Style = new TFontStyles(TFontStyle.fsBold);
+            aChartShape.Font.Style = TFontStyles.fsBold;
             // The shape bounds are given as 20 to 80 on both axes, which places the text block in
             // the middle of the chart.
             aChartShape.X0 = 20.0;
@@ -499,7 +499,7 @@ namespace LraChartForm {
         //---------------------------------------------------------------------------
         public void ReleaseActionListTail(int From) {
             while (From < m_ActionList.Count) {
-                (((m_ActionList.get_Items(From)) as TLra_ActionData).Free());
+                ((m_ActionList.get_Items(From)) as TLra_ActionData).Free();
                 // Delete shifts the later entries down, so From stays fixed until the list is
                 // shorter than it.
                 m_ActionList.Delete(From);
@@ -514,7 +514,7 @@ namespace LraChartForm {
             if (a >= b) {
                 a++;
                 do {
-                    (((m_ActionList.get_Items(b)) as TLra_ActionData).Free());
+                    ((m_ActionList.get_Items(b)) as TLra_ActionData).Free();
                     b++;
                 }
                 while (b != a);

@@ -277,7 +277,7 @@ namespace LraChartForm {
 				Result=Borland.Vcl.Units.SysUtils.FloatToStrF(ChSeries.XValues[ValueIndex],Borland.Vcl.TFloatFormat.ffGeneral,6,2);
 
 			 if(ElapsedTime)
-			   Result=" " + typeof(LraConstants.Units.LraConstants).Import<string>("LraConstants:ELAPSED_SCENARIO_TIME")+ Borland.Vcl.Units.SysUtils.StringReplace(Format, "n", "m", Borland.Vcl.TReplaceFlags.rfReplaceAll) + " = " + Result + "\r";
+			   Result=" " + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:ELAPSED_SCENARIO_TIME")+ Borland.Vcl.Units.SysUtils.StringReplace(Format, "n", "m", Borland.Vcl.TReplaceFlags.rfReplaceAll) + " = " + Result + "\r";
 			 else
 			   Result=" " + MainChart.BottomAxis.Title.Caption + " = " + Result + "\r";
 

@@ -9,8 +9,16 @@ namespace LraChartForm
     [TUnitNameAttribute("LraChartForm")]
     public partial class TLra_TeeChartTools
     {
+        /// <summary>The class reference of TLra_TeeChartTools (names as written); rv is its instance.</summary>
+        [System.CLSCompliant(false)]
+        public class dw : Borland.Delphi.TClass
+        {
+            public static readonly dw rv = new dw();
+            public dw() : base(typeof(TLra_TeeChartTools)) { }
+        }
+
         [TMethodAttribute(4u)]
-        public static TTeeCustomTool FindToolOfClass(dw Self, TChart aChart, [TAliasTypeAttribute(typeof(TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc))] TTeeCustomTool.__n7d7b902e8efb648b6bdf71fc aToolClass)
+        public static TTeeCustomTool FindToolOfClass(dw Self, TChart aChart, [TAliasTypeAttribute(typeof(TTeeCustomTool.MetaTTeeCustomTool))] TTeeCustomTool.MetaTTeeCustomTool aToolClass)
         {
             TTeeCustomTool result;
 
@@ -37,7 +45,7 @@ namespace LraChartForm
             TDrawLineTool result;
             // The cast is safe because FindToolOfClass only returns a tool of the requested class
             // or null, so the result is null when the chart has no draw-line tool.
-            result = (TDrawLineTool)FindToolOfClass(Self, aChart, TDrawLineTool.__n2a22a354f6d97c56f0882f5d.Instance);
+            result = (TDrawLineTool)FindToolOfClass(Self, aChart, TDrawLineTool.MetaTDrawLineTool.Instance);
             return result;
         }
 

@@ -1434,7 +1434,7 @@ namespace LraDynamicForm
 			}
 		}
 		
-		public override void SetBarInfo(Series.TBarSeries BarSeries)
+		protected internal override void SetBarInfo(Series.TBarSeries BarSeries)
 		{
 			BarSeries.BarStyle = Series.TBarStyle.bsRectangle;
 			BarSeries.MultiBar = Series.TMultiBar.mbSide;
@@ -1451,7 +1451,7 @@ namespace LraDynamicForm
 		}
 		// SetBarInfo
 		
-		public override void SetAreaInfo(Series.TAreaSeries AreaSeries)
+		protected internal override void SetAreaInfo(Series.TAreaSeries AreaSeries)
 		{
 			AreaSeries.Pointer.Style = TeEngine.TSeriesPointerStyle.psCircle;
 			// A single-point area has no visible fill, so its pointer is shown to keep the point
@@ -1468,14 +1468,14 @@ namespace LraDynamicForm
 		}
 		// SetAreaInfo
 		
-		public override void SetLineInfo(Series.TLineSeries LineSeries)
+		protected internal override void SetLineInfo(Series.TLineSeries LineSeries)
 		{
 			LineSeries.LinePen.Color = LineSeries.SeriesColor;
 			LraChartForm.TLra_ChartForm.InitializeSeriesPointer(LineSeries.Pointer);
 			LineSeries.Pointer.Visible = true;
 		}
 		
-		public override void RestoreSettingsAfterThreadExec()
+		protected internal override void RestoreSettingsAfterThreadExec()
 		{
 			// m_PreparedCalled is set by PrepareForThreadExec, so the restore runs once per
 			// prepare even though ApplyChanges can reach it on two paths.
@@ -1818,7 +1818,7 @@ namespace LraDynamicForm
 				(int) 0x0001), ((ushort) helpContext));
 		}
 		
-		public override void UpdateMinMaxValues()
+		protected internal override void UpdateMinMaxValues()
 		{
 			bool bIsEmpty = false;
 			double nMinX = 0;

@@ -323,7 +323,7 @@ namespace LraGraphSettings
                     {
                         msgToShow = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG1") + aggFldLst + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:MSG_DRILL_TO_AGG2_S");
                     }
-                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(msgToShow, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.mbOk, 524);
+                    Lra_Functions.Units.Lra_Functions.MyMessageDlg(msgToShow, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.mbOK, 524);
                 }
             }
             // Group-by items are rebuilt in list-box order, so the order on screen is the grouping

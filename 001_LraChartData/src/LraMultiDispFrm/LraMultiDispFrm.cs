@@ -13,6 +13,14 @@ namespace LraMultiDispFrm
         [Borland.Delphi.TUnitNameAttribute("LraMultiDispFrm")]
         public partial class TEjbLine
         {
+            /// <summary>The class reference of TEjbLine (name as written).</summary>
+            [System.CLSCompliant(false)]
+            public class gw : Borland.Delphi.TClass
+            {
+                public static readonly gw Instance = new gw();
+                public gw() : base(typeof(TEjbLine)) { }
+            }
+
             protected internal string DispName;
             protected internal double Avg;
             protected internal int Calls;

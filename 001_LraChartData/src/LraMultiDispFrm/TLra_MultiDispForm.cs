@@ -1311,6 +1311,72 @@ namespace LraMultiDispFrm
 			m_NoDataLabel.Visible = true;
 		}
 
+		/// <summary>
+		/// Makes line AbsLine (index into m_Lines) the tab's selected line: its labels are
+		/// highlighted and the info box shows it; -1 selects nothing.
+		/// </summary>
+		internal void SelectLine(int Ind, int AbsLine)
+		{
+			DeSelectLine(Ind);
+			m_Selected[Ind] = AbsLine;
+			SetInfo(Ind, AbsLine);
+			PaintSelectedLine(Ind, true);
+		}
+
+		/// <summary>
+		/// Removes the highlight from the tab's selected line; the info box keeps its text.
+		/// </summary>
+		internal void DeSelectLine(int Ind)
+		{
+			PaintSelectedLine(Ind, false);
+			m_Selected[Ind] = -1;
+		}
+
+		/// <summary>
+		/// Colours the labels of the selected line: a row is 7 labels (name, then bar and value
+		/// for each stat column); selected bars get their column colour reversed.
+		/// </summary>
+		internal void PaintSelectedLine(int Ind, bool Selected)
+		{
+			int Tab, Col, Line, AbsLine;
+			if (m_Selected[Ind] == -1 || m_Labels[Ind] == null)
+				return;
+			for (int i = 0; i < m_Labels[Ind].Count; i++) {
+				TLabel L = m_Labels[Ind].get_Items(i) as TLabel;
+				DecodeTag(Convert.ToInt32(L.Tag), out Tab, out Col, out Line, out AbsLine);
+				if (AbsLine != m_Selected[Ind])
+					continue;
+				if (i % 7 > 0 && (i % 7 - 1) % 2 == 0) {
+					L.Color = GetColorForColumn(Ind, Col, Selected);
+				} else {
+					L.Color = Selected ? Graphics.clHighlight : Graphics.clWindow;
+					L.Font.Color = Selected ? Graphics.clHighlightText : GetFontColorForObj(m_Lines[Ind].get_Items(AbsLine) as TEjbLine);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Moves the active tab's selection one shown line up (Direction 0) or down (1).
+		/// </summary>
+		internal void MoveSelection(int Direction)
+		{
+			int Tab, Col, Line, AbsLine;
+			int Ind = PageControl1.ActivePageIndex;
+			if (m_Labels[Ind] == null)
+				return;
+			for (int i = 0; i < m_Labels[Ind].Count; i += 7) {
+				DecodeTag(Convert.ToInt32((m_Labels[Ind].get_Items(i) as TLabel).Tag), out Tab, out Col, out Line, out AbsLine);
+				if (AbsLine != m_Selected[Ind])
+					continue;
+				int Next = Direction == 0 ? i - 7 : i + 7;
+				if (Next < 0 || Next >= m_Labels[Ind].Count || Convert.ToInt32((m_Labels[Ind].get_Items(Next) as TLabel).Tag) == -1)
+					return;
+				DecodeTag(Convert.ToInt32((m_Labels[Ind].get_Items(Next) as TLabel).Tag), out Tab, out Col, out Line, out AbsLine);
+				SelectLine(Ind, AbsLine);
+				return;
+			}
+		}
+
 		internal TColor GetColorForColumn(int ind, int col, bool bReversed = false)
 		{
 			TColor Result;
@@ -1782,7 +1848,7 @@ namespace LraMultiDispFrm
 		#region Internal Constructors
 
 		[TIdentifierAttribute("CreateNew")]
-		public TLra_MultiDispForm(Component AOwner, int Dummy = 0) : base(AOwner, Dummy)
+		public TLra_MultiDispForm(Component AOwner, int Dummy = 0) : base(AOwner, Dummy, TCustomForm.__n0be0df517a220723ab663310.wpDefault)
 		{
 		}
 

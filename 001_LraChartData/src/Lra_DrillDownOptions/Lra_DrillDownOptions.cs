@@ -152,17 +152,17 @@ namespace Lra_DrillDownOptions {
       }
       // This must run after all objects exist, because items are matched to objects by title.
       FillMeasurementsListBox(DimValues);
-      ((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex = 0;
+      MeasurementsListBox.ItemIndex = 0;
       ((Borland.Vcl.TStrings)DimValues).Free();
       // After sorting, list indexes no longer follow series order. Only the LineDimensionIndex -1
       // branch matches by text. The other branches select by series or value index, within range.
       if (string.IsNullOrEmpty(SelectedSeriesTitle)) {
-        ((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex = 0;
+        MeasurementsListBox.ItemIndex = 0;
       } else if (SeriesInfo.LineDimensionIndex == -1) {
         int itemCount = ((Borland.Vcl.TCustomListBox)MeasurementsListBox).Count;
         for (int itemIndex = 0; itemIndex < itemCount; itemIndex++) {
           if (SameStr(MeasurementsListBox.Items.get_Strings(itemIndex), selectedDimValue)) {
-            ((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex = itemIndex;
+            MeasurementsListBox.ItemIndex = itemIndex;
             break;
           }
         }
@@ -172,13 +172,13 @@ namespace Lra_DrillDownOptions {
           series = SeriesInfo.GetSeries(seriesIndex);
           if (((object)series != null) && SameStr(((ValuesData.TLra_Values)series).Title, SelectedSeriesTitle)) {
             if (seriesIndex < MeasurementsListBox.Items.Count) {
-              ((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex = seriesIndex;
+              MeasurementsListBox.ItemIndex = seriesIndex;
             }
             break;
           }
         }
       } else if ((SelectedValueIndex >= 0) && (SelectedValueIndex < MeasurementsListBox.Items.Count)) {
-        ((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex = SelectedValueIndex;
+        MeasurementsListBox.ItemIndex = SelectedValueIndex;
       }
     }
 
@@ -244,7 +244,7 @@ namespace Lra_DrillDownOptions {
     /// Needs a valid ItemIndex; SetSeriesData sets it to 0 or a match.
     /// </summary>
     public tDrillDown GetSelectedMeasurement() {
-      tDrillDown result = MeasurementsListBox.Items.get_Objects(((Borland.Vcl.TCustomListControl)MeasurementsListBox).ItemIndex) as tDrillDown;
+      tDrillDown result = MeasurementsListBox.Items.get_Objects(MeasurementsListBox.ItemIndex) as tDrillDown;
       return result;
     }
 

@@ -220,14 +220,14 @@ namespace MainUnitInf
         //// Function: QcSession
 
         [BrowsableAttribute(false)]
-        AnalysisQcIntegrationSession QcSession {
+        Analysis.Caesium.AnalysisQcIntegrationSession QcSession {
             get;
         }
 
         //// Function: UiManager
 
         [BrowsableAttribute(false)]
-        AnalysisQcUiManager UiManager {
+        Analysis.Caesium.UI.AnalysisQcUiManager UiManager {
             get;
         }
 

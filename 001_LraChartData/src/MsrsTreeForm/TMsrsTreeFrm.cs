@@ -80,8 +80,8 @@ namespace MsrsTreeForm
 			Image1.Picture.Icon.Handle = Windows.LoadIcon(IntPtr.Zero, IDI_INFORMATION);
 			m_LastActivePageProps = null;
 			OnlineMsrsTree.NewFormOwnerWnd = m_OwnerWnd;
-			OnlineMsrsTree.OnMsrInfosCfgSet = OnlineMsrsTreeMsrInfosCfgSet;
-			OnlineMsrsTree.OnChangeNode = OnlineMsrsTreedxTreeListChangeNode;
+			OnlineMsrsTree.OnMsrInfosCfgSet += OnlineMsrsTreeMsrInfosCfgSet;
+			OnlineMsrsTree.OnChangeNode += OnlineMsrsTreedxTreeListChangeNode;
 			// Runs before the SQL editor exists; SetVisibleItemProps only touches layout and never
 			// the editor.
 			SetVisibleItemProps(true);
@@ -134,7 +134,7 @@ namespace MsrsTreeForm
 			m_FrmFloat.HasCaption = true;
 			m_FrmFloat.BorderStyle = TFormBorderStyle.bsToolWindow;
 			// Only the system menu and help buttons appear; the bit shifts build the set value.
-			m_FrmFloat.BorderIcons = (TBorderIcons)((1 << (int)TBorderIcon.biSystemMenu) | (1 << (int)TBorderIcon.biHelp));
+			m_FrmFloat.BorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biHelp;
 			m_FrmFloat.AutoClose = true;
 			m_FrmFloat.Caption = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(MsrsTreeForm.Units.MsrsTreeForm), "MsrsTreeForm:VALS_TREE_INFO_CAPTION"), new object[]{Caption});
 			PanelMsrsTreeProps.BevelOuter = TBevelCut.bvNone;

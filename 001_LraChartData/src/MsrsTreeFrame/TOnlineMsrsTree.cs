@@ -345,7 +345,7 @@ namespace MsrsTreeFrame
 			int Index;
 			// Every known property gets a column, hidden at first with VisibleIndex -1. Setting
 			// VisibleIndex to Columns.Count places a column after all columns already shown.
-			for(Index = 0; Index <= m_AllMsrProps.Count() - 1; Index++)
+			for(Index = 0; Index <= m_AllMsrProps.Count - 1; Index++)
 			{
 				TreeListColumn TreeListColumn = dxTreeList.Columns.Add();
 				TreeListColumn.Name = "C" + SysUtils.IntToStr(m_AllMsrProps.GetPropId(Index));
@@ -634,7 +634,7 @@ namespace MsrsTreeFrame
 			Node.SelectImageIndex = Node.ImageIndex;
 			// Index is the column position, which matches MsrProps only because
 			// UpdateColumnCaptions builds MsrProps one entry per column.
-			for(Index = 0; Index <= MsrProps.Count() - 1; Index++)
+			for(Index = 0; Index <= MsrProps.Count - 1; Index++)
 			{
 				Node[Index] = MsrInfo.GetPropFmt(MsrProps.GetPropId(Index));
 			}

@@ -38,6 +38,7 @@ namespace SeriesDescribeUI
       public  cxDropDownEdit.TcxPopupEdit dxPopupEditMsrName;
       internal bool m_StayOnTop;
       internal LraSeries.TLra_Series m_SelectedSeries;
+      internal LraSeries.TLra_SeriesInfo[] m_SeriesInfos;
       internal LraSeries.TIndexToMsr m_SelectedMsrIndex;
       internal  Borland.Vcl.TNotifyEvent m_OnItemChanged;
       internal  Borland.Vcl.TList m_SQLDims;
@@ -475,7 +476,7 @@ namespace SeriesDescribeUI
         ShowOnlyIfData();
       }
 
-      public override void CreateParams(ref Borland.Vcl.TCreateParams Params)
+      protected override void CreateParams(ref Borland.Vcl.TCreateParams Params)
       {
         base.CreateParams(ref Params);
         // Only when it has no popup style is the owning control's window made this form's parent

@@ -314,7 +314,6 @@ namespace SmartCorrInputFrm
 
 		static TSmartCorrInputForm()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(global::SmartCorrInputFrm.Units.SmartCorrInputFrm).TypeHandle);
 		}
 
 		public TSmartCorrInputForm(global::System.ComponentModel.Component AOwner)

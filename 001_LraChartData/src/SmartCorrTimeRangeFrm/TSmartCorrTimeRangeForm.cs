@@ -26,6 +26,19 @@ using TeeProcs;
 using Chart;
 using Series;
 
+using LraFunctionsUnit = Lra_Functions.Units.Lra_Functions;
+using ApplicationUnit = Borland.Vcl.Units.Forms;
+using FormsUnit = Borland.Vcl.Units.Forms;
+using LraTimeUnit = LraTime.Units.LraTime;
+using ColorConstants = Borland.Vcl.TColor;
+using CursorConst = Borland.Vcl.TCursor;
+using ControlsConsts = Borland.Vcl.TCursor;
+using WindowsUnit = Borland.Vcl.Units.Windows;
+using UIGeneralClassesUnit = UIGeneralClasses.Units.UIGeneralClasses;
+using SystemUnit = Borland.Delphi.Units.System;
+using LraConstantsUnit = LraConstants.Units.LraConstants;
+using SmartCorrTimeRangeFrmUnit = SmartCorrTimeRangeFrm.Units.SmartCorrTimeRangeFrm;
+
 namespace SmartCorrTimeRangeFrm
 {
   /// <summary>
@@ -333,7 +346,7 @@ namespace SmartCorrTimeRangeFrm
         FormsUnit.Screen.Cursor = CursorConst.crHourGlass;
         try
         {
-          UIGeneralClassesUnit.ShowWaitDialog(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:PWAIT"), "", "");
+          UIGeneralClassesUnit.ShowWaitDialog(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:PWAIT"), "", "");
           try
           {
             (m_SmartCorrInputForm as TSmartCorrInputForm).ShowFullRange();
@@ -441,7 +454,7 @@ namespace SmartCorrTimeRangeFrm
       
       try
       {
-        p = Mouse.CursorPos;
+        p = Borland.Vcl.Units.Controls.Mouse.CursorPos;
         p = ScreenToClient(p);
         
         TRect cr = ClientRect;
@@ -452,51 +465,51 @@ namespace SmartCorrTimeRangeFrm
             
             componentRect = ShowFullRangeBtn.BoundsRect;
             if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-              HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_DISPLAY_ALL_TIME"));
+              HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_DISPLAY_ALL_TIME"));
             }
             else
             {
               componentRect = Chart1.BoundsRect;
               if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-                HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_CHART"));
+                HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_CHART"));
               }
               else
               {
                 componentRect = ComboSuggestBy.BoundsRect;
                 ctlRect = LabelSuggestBy.BoundsRect;
                 if (0 != WindowsUnit.PtInRect(ref componentRect, p) || 0 != WindowsUnit.PtInRect(ref ctlRect, p)) {
-                  HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_SUGGEST_BY"));
+                  HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_SUGGEST_BY"));
                 }
                 else
                 {
                   componentRect = FromEdit.BoundsRect;
                   ctlRect = ToEdit.BoundsRect;
                   if (0 != WindowsUnit.PtInRect(ref componentRect, p) || 0 != WindowsUnit.PtInRect(ref ctlRect, p)) {
-                    HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_FROM_TO_TIME"));
+                    HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_FROM_TO_TIME"));
                   }
                   else
                   {
                     componentRect = btnSuggestBest.BoundsRect;
                     if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-                      HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_BEST_SUGGEST"));
+                      HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_BEST_SUGGEST"));
                     }
                     else
                     {
                       componentRect = btnSuggestPrev.BoundsRect;
                       if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-                        HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_PREVIOUS_SUGGEST"));
+                        HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_PREVIOUS_SUGGEST"));
                       }
                       else
                       {
                         componentRect = btnSuggestNext.BoundsRect;
                         if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-                          HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_NEXT_SUGGEST"));
+                          HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_NEXT_SUGGEST"));
                         }
                         else
                         {
                           componentRect = CheckboxAutoSuggest.BoundsRect;
                           if (0 != WindowsUnit.PtInRect(ref componentRect, p)) {
-                            HintMemo.Lines.Add(typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:TIME_RANGE_HINT_NEW_MSR_AUTO_SUGGEST"));
+                            HintMemo.Lines.Add(Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:TIME_RANGE_HINT_NEW_MSR_AUTO_SUGGEST"));
                           }
                         }
                       }
@@ -844,11 +857,11 @@ namespace SmartCorrTimeRangeFrm
           // With more than one Vusers series, each title keeps its own name in brackets so the
           // legend entries stay distinct.
           if (RunningVUsersSeriesList.Count > 1) {
-            NewSeries.Title = typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:RUNNING_VUSRS_STR") + "(" + NewSeries.Title + ")";
+            NewSeries.Title = Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:RUNNING_VUSRS_STR") + "(" + NewSeries.Title + ")";
           }
           else
           {
-            NewSeries.Title = typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:RUNNING_VUSRS_STR");
+            NewSeries.Title = Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:RUNNING_VUSRS_STR");
           }
           NewSeries.LinePen.Width = 2;
           NewSeries.Active = true;
@@ -864,7 +877,7 @@ namespace SmartCorrTimeRangeFrm
           
           Chart1.AddSeries(NewSeries);
         }
-        Chart1.RightAxis.Title.Caption = typeof(LraConstantsUnit).GetFieldValue<string>("LraConstants:RUNNING_VUSRS_STR");
+        Chart1.RightAxis.Title.Caption = Borland.Delphi.Units.System.LoadResString(typeof(LraConstantsUnit), "LraConstants:RUNNING_VUSRS_STR");
       }
       
       m_TimeFilterMin = inTimeFilterMin;
@@ -932,7 +945,7 @@ namespace SmartCorrTimeRangeFrm
     {
     }
     [TIdentifier("CreateNew")]
-    public TSmartCorrTimeRangeForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(TCreateMode.cmNormal)] TCreateMode A) : base(AOwner, Dummy, A)
+    public TSmartCorrTimeRangeForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault)] Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 A) : base(AOwner, Dummy, A)
     {
     }
   }

@@ -2,7 +2,6 @@ using Borland.Delphi;
 
 namespace SmartCorrTimeRangeFrm
 {
-    using Consts;
     using TeCanvas;
     using Series;
     using Chart;

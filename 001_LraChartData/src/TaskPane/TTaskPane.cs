@@ -15,6 +15,14 @@ namespace TaskPane
     [TUnitNameAttribute("TaskPane")]
     public partial class TTaskPane : IDisposable
     {
+        /// <summary>The class reference of TTaskPane (name as written).</summary>
+        [System.CLSCompliant(false)]
+        public class fw : Borland.Delphi.TClass
+        {
+            public static readonly fw Instance = new fw();
+            public fw() : base(typeof(TTaskPane)) { }
+        }
+
         internal TTaskPaneForm mTaskPaneForm = null;
         internal bool mInitialized;
         internal TaskPaneDataSupplierInterface.ITaskPaneDataSupplier mDataSupplier = null;

@@ -83,7 +83,7 @@ namespace Alerts
 		/// Rebuilds the grid from the document's alert records. Setting the record count to zero
 		/// first drops the previous rows, so calling this again doesn't leave duplicates.
 		/// </summary>
-		public override void GetData()
+		protected internal override void GetData()
 		{
 			this.alertsDataController.RecordCount = 0;
 			TLra_ChartData chartDataObj;
@@ -191,14 +191,14 @@ namespace Alerts
 			global::Borland.Vcl.TStream stream;
 			bitmap = new global::Borland.Vcl.TBitmap();
 			stream = new global::Borland.Vcl.TStringStream("");
-			((TCustomImageList)this.ImageList1).GetBitmap(0, bitmap);
+			this.ImageList1.GetBitmap(0, bitmap);
 			bitmap.SaveToStream(stream);
 			this.regularAlertString = ((TStringStream)stream).DataString;
 			stream.Free();
 			bitmap.Free();
 			bitmap = new global::Borland.Vcl.TBitmap();
 			stream = new global::Borland.Vcl.TStringStream("");
-			((TCustomImageList)this.ImageList1).GetBitmap(1, bitmap);
+			this.ImageList1.GetBitmap(1, bitmap);
 			bitmap.SaveToStream(stream);
 			this.specialAlertString = ((TStringStream)stream).DataString;
 			stream.Free();

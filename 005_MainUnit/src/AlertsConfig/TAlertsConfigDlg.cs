@@ -192,7 +192,7 @@ namespace AlertsConfig {
             initializeLabel(ref lblCondition);
             lblCondition.Caption = strTextBefore;
             lblCondition.Left = lineVerticalSeparator.Left + 6;
-            lblCondition.Constraints.MaxWidth = (Borland.Vcl.TConstraintSize)(lineVerticalSeparatorThreashold.Left - 6 - lblCondition.Left);
+            lblCondition.Constraints.MaxWidth = (int)(lineVerticalSeparatorThreashold.Left - 6 - lblCondition.Left);
             // Word wrap is turned on only when the text is wider than the column between the two
             // vertical separators. The width is measured with NoteDesc's canvas font.
             lblCondition.WordWrap = NoteDesc.Canvas.TextWidth(strTextBefore) > lblCondition.Constraints.MaxWidth;
@@ -207,7 +207,7 @@ namespace AlertsConfig {
                 txt.Width = 40;
                 // XML stores '.' as the decimal point; it is shown with the locale's separator.
                 // updateValuesFromEdits reverses this.
-                txt.Text = Borland.Vcl.Units.SysUtils.StringReplace(strTextEdit, ".", Borland.Vcl.Units.SysUtils.DecimalSeparator, Borland.Vcl.TReplaceFlags.rfReplaceAll | Borland.Vcl.TReplaceFlags.rfIgnoreCase);
+                txt.Text = Borland.Vcl.Units.SysUtils.StringReplace(strTextEdit, ".", Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString(), Borland.Vcl.TReplaceFlags.rfReplaceAll | Borland.Vcl.TReplaceFlags.rfIgnoreCase);
                 txt.Left = dataLeft;
                 dataWidth = txt.Width;
                 dataHeight = txt.Height + 2;
@@ -263,7 +263,7 @@ namespace AlertsConfig {
                 if ((AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].xmlValueNode != null) && (AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].txtEdit != null)) {
                     // Converts the locale decimal separator back to '.' before storing, mirroring
                     // the conversion done when the row was built.
-                    AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].xmlValueNode.SetNodeValue(Borland.Vcl.Units.SysUtils.StringReplace(AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].txtEdit.Text, Borland.Vcl.Units.SysUtils.DecimalSeparator, ".", Borland.Vcl.TReplaceFlags.rfReplaceAll | Borland.Vcl.TReplaceFlags.rfIgnoreCase));
+                    AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].xmlValueNode.SetNodeValue(Borland.Vcl.Units.SysUtils.StringReplace(AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].txtEdit.Text, Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString(), ".", Borland.Vcl.TReplaceFlags.rfReplaceAll | Borland.Vcl.TReplaceFlags.rfIgnoreCase));
                 }
                 if ((AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].xmlEnabledNode != null) && (AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].chkEnabled != null)) {
                     if (AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].chkEnabled.Checked)
@@ -314,7 +314,7 @@ namespace AlertsConfig {
             }
             else
             {
-                m_XMLFileName = LrDatDir + "Diagnostics\\Alerts" + "\\" + "SAP_Rules.xml";
+                m_XMLFileName = System.IO.Path.Combine(LrDatDir, "Diagnostics", "Alerts", "SAP_Rules.xml");
                 cmdSave.Visible = true;
             }
         }

@@ -16,7 +16,7 @@ namespace BreakdownUITreeForm
 		[ComVisible(false)]
 		public new class MetaTBreakdownUITreeForm : LRView.TLra_TabView.__n26522600a820134e5e6bb0c6
 		{
-			internal static MetaTBreakdownUITreeForm FFactory;
+			public static new MetaTBreakdownUITreeForm Instance;
 			
 			public MetaTBreakdownUITreeForm()
 			{
@@ -27,7 +27,7 @@ namespace BreakdownUITreeForm
 			
 			static MetaTBreakdownUITreeForm()
 			{
-				FFactory = new TBreakdownUITreeForm.MetaTBreakdownUITreeForm();
+				Instance = new TBreakdownUITreeForm.MetaTBreakdownUITreeForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBreakdownUITreeForm).TypeHandle);
 			} //_cctor
 			

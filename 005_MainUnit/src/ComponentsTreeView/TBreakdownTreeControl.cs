@@ -16,7 +16,7 @@ using PCLoggerFactory;
 using TreeViewFix;
 
 	[Borland.Delphi.TUnitNameAttribute("ComponentsTreeView")]
-	public partial class TBreakdownTreeControl : System.MarshalByRefObject, System.IDisposable, TPersistent {
+	public partial class TBreakdownTreeControl : System.MarshalByRefObject, System.IDisposable, IPersistentVirtuals {
 		/// <summary>
 		/// HideLabel stops the timer together with the hint, so CheckLabel does not keep firing
 		/// while no hint is shown.
@@ -292,7 +292,7 @@ using TreeViewFix;
 						LRChartForm.BreakByPathID(PathID, m_LastSelected.HasChildren);
 						((TLra_ChartView)LRChartForm).Refresh();
 						GetData();
-						LRChartForm.AddToActionList(TLra_ActionType.action_BreakDown);
+						LRChartForm.AddToActionList(3);
 						MainUnit.Units.MainUnit.MainForm.UpdateViews(LRChartForm);
 					}
 					catch(Exception E_var) {
@@ -316,7 +316,7 @@ using TreeViewFix;
 				// together.
 				if (((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Component Breakdown") &&
 					((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Transaction Breakdown")) {
-					menuBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateBreakdownMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.BREAK_DOWN_STR, ' ', m_BreakdownTreeView.Selected.Text});
+					menuBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.UpdateBreakdownMenuItemFormat, new Object[]{LraConstants.Units.LraConstants.BREAK_DOWN_STR, ' ', m_BreakdownTreeView.Selected.Text});
 				}
 				else
 					menuBreakdown.Caption = LraConstants.Units.LraConstants.BREAK_DOWN_FROM_HIGHEST_LEVEL_STR;
@@ -338,7 +338,7 @@ using TreeViewFix;
 			if (m_LastSelected != null) {
 				if (((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Component Breakdown") &&
 					((m_BreakdownTreeView.Selected.Data as TBreakdownComponent).Get_Type != "Transaction Breakdown")) {
-					menuShowOnlySelected.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateShowOnlySelectedMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.SHOW_ONLY_STR, ' ', m_BreakdownTreeView.Selected.Text});
+					menuShowOnlySelected.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.UpdateShowOnlySelectedFormat, new Object[]{LraConstants.Units.LraConstants.SHOW_ONLY_STR, ' ', m_BreakdownTreeView.Selected.Text});
 				}
 				else return;
 				if (!(m_Chart.GetChartDataObject() is TLra_BreakdownData)) {
@@ -368,7 +368,7 @@ using TreeViewFix;
 					// Passing false shows only the selected item rather than its children.
 					LRChartForm.BreakByPathID(PathID, false);
 					((TLra_ChartView)LRChartForm).Refresh();
-					LRChartForm.AddToActionList(TLra_ActionType.action_BreakDown);
+					LRChartForm.AddToActionList(3);
 					GetData();
 					MainUnit.Units.MainUnit.MainForm.UpdateViews(LRChartForm);
 				}
@@ -384,7 +384,7 @@ using TreeViewFix;
 				// The page-download item applies only to transaction breakdown graphs or to
 				// breakdown data, and only to nodes flagged TrxWithPages.
 				if (m_Chart.GetChartDataObject().TransactionBreakdownGraph || (m_Chart.GetChartDataObject() is TLra_BreakdownData)) {
-					menuGotoWebPageDownloadBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.TBreakdownTreeControl__UpdateWebPagesBreakdownForTransactionMenuItem__FormatStr, new Object[]{LraConstants.Units.LraConstants.WEB_PAGES_BREAKDOWN_FOR, ("\"" + m_LastSelected.Text) + "\""});
+					menuGotoWebPageDownloadBreakdown.Caption = Borland.Vcl.Units.SysUtils.Format(global::ComponentsTreeView.Units.ComponentsTreeView.UpdateWebPagesBreakdownFormat, new Object[]{LraConstants.Units.LraConstants.WEB_PAGES_BREAKDOWN_FOR, ("\"" + m_LastSelected.Text) + "\""});
 					TBreakdownComponent Node = m_LastSelected.Data as TBreakdownComponent;
 					if (Node.TrxWithPages)
 						menuGotoWebPageDownloadBreakdown.Visible = true;
@@ -625,21 +625,21 @@ using TreeViewFix;
 		protected internal virtual void AssignTo(System.MarshalByRefObject Dest) {
 			Borland.Vcl.TPersistentHelper.AssignTo((System.MarshalByRefObject)this, Dest);
 		}
-		void TPersistent.AssignTo(System.MarshalByRefObject Dest) {
+		void IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest) {
 			this.AssignTo(Dest);
 		}
 		
 		protected internal virtual void DefineProperties(TFiler Filer) {
 			Borland.Vcl.TPersistentHelper.DefineProperties((System.MarshalByRefObject)this, Filer);
 		}
-		void TPersistent.DefineProperties(TFiler Filer) {
+		void IPersistentVirtuals.DefineProperties(TFiler Filer) {
 			this.DefineProperties(Filer);
 		}
 		
 		protected internal virtual System.MarshalByRefObject GetOwner() {
 			return Borland.Vcl.TPersistentHelper.GetOwner((System.MarshalByRefObject)this);
 		}
-		System.MarshalByRefObject TPersistent.GetOwner() {
+		System.MarshalByRefObject IPersistentVirtuals.GetOwner() {
 			return this.GetOwner();
 		}
 		
@@ -706,6 +706,7 @@ using TreeViewFix;
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class ag : Borland.Delphi.TClass {
+			public static ag Instance;
 			public ag() {
 				FInstanceTypeHandle = typeof(TBreakdownTreeControl).TypeHandle;
 			}

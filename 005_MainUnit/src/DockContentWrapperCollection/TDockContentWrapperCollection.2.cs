@@ -15,7 +15,7 @@ namespace DockContentWrapperCollection
 		[ComVisible(false)]
 		public new class MetaTDockContentWrapperCollection : Borland.Delphi.TClass
 		{
-			internal static MetaTDockContentWrapperCollection FFactory;
+			public static new MetaTDockContentWrapperCollection Instance;
 			
 			public MetaTDockContentWrapperCollection()
 			{
@@ -24,7 +24,7 @@ namespace DockContentWrapperCollection
 			
 			static MetaTDockContentWrapperCollection()
 			{
-				FFactory = new TDockContentWrapperCollection.MetaTDockContentWrapperCollection();
+				Instance = new TDockContentWrapperCollection.MetaTDockContentWrapperCollection();
 				// Forces the collection's static constructor to run once the factory exists,
 				// instead of waiting for first use.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDockContentWrapperCollection).TypeHandle);

@@ -83,7 +83,7 @@ namespace ErrorsOcxHelper
           pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Exception occurred while trying to clear time filter. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", Exception.Message }), "");
           // The failure is logged with its message first, then wrapped with the original exception
           // kept as the inner one, so the caller sees a resource message and the cause.
-          throw new TErrorsOcxHelperException(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_CLEAR_FILTER"), Exception);
+          throw new TErrorsOcxHelperException(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_CLEAR_FILTER"), Exception);
         }
       }
       else
@@ -112,7 +112,7 @@ namespace ErrorsOcxHelper
             System.Exception Exception;
             Exception = exc;
             pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Exception occurred while trying to set time filter. Start time : %.7f; End Time %.7f. Inner message: %s", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime), Exception.Message }), "");
-            throw new TErrorsOcxHelperException(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_SET_FILTER"), Exception);
+            throw new TErrorsOcxHelperException(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_WHILE_TRYING_TO_SET_FILTER"), Exception);
           }
         }
         else
@@ -120,7 +120,7 @@ namespace ErrorsOcxHelper
           pLogger.Log(RCW_PCLogger.LogLevel.LogError, SysUtils.Format("%s: Encountered problems with Start Time and End Time. Start time : %.7f; End Time %.7f.", new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }), "");
           // The formatted resource message gets the method name, the start and the end, in that
           // order.
-          throw new TErrorsOcxHelperException(SysUtils.Format(Global.GetResourceString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_IN_TIME_RANGE"), new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }));
+          throw new TErrorsOcxHelperException(SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(ErrorsOcxHelper.Units.ErrorsOcxHelper),"ErrorsOcxHelper:ERROR_IN_TIME_RANGE"), new object[] { "TErrorsOcxHelper.SetTimeFilter", (double)(startTime), (double)(endTime) }));
         }
         pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TErrorsOcxHelper.SetTimeFilter ended.", "");
       }
@@ -140,42 +140,42 @@ namespace ErrorsOcxHelper
     {
       TObjectHelper.Free(this);
     }
-    public __StaticType ClassType()
+    public Borland.Delphi.TClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
     [TMethodAttribute(4u)]
-    public static string ClassName(SelfType Self)
+    public static string ClassName(TErrorsOcxHelper.MetaTErrorsOcxHelper Self)
     {
       return TObjectHelper.ClassName(Self);
     }
     [TMethodAttribute(4u)]
-    public static bool ClassNameIs(SelfType Self, string Name)
+    public static bool ClassNameIs(TErrorsOcxHelper.MetaTErrorsOcxHelper Self, string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
     [TMethodAttribute(4u)]
-    public static __StaticType ClassParent(SelfType Self)
+    public static Borland.Delphi.TClass ClassParent(TErrorsOcxHelper.MetaTErrorsOcxHelper Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
     [TMethodAttribute(4u)]
-    public static System.Type ClassInfo(SelfType Self)
+    public static System.Type ClassInfo(TErrorsOcxHelper.MetaTErrorsOcxHelper Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
     [TMethodAttribute(4u)]
-    public static bool InheritsFrom(SelfType Self, __StaticType AClass)
+    public static bool InheritsFrom(TErrorsOcxHelper.MetaTErrorsOcxHelper Self, Borland.Delphi.TClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     [TMethodAttribute(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(SelfType Self, string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TErrorsOcxHelper.MetaTErrorsOcxHelper Self, string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
     [TMethodAttribute(4u)]
-    public static string MethodName(SelfType Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TErrorsOcxHelper.MetaTErrorsOcxHelper Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
     }
@@ -235,8 +235,8 @@ namespace ErrorsOcxHelper
       // The thread frees itself when Execute returns, so the creating code must not keep or free
       // it after Resume.
       this.FreeOnTerminate = true;
-      m_StartTimeFilter = -1;
-      m_EndTimeFilter = -1;
+      m_StartTimeFilter = (Borland.Delphi.TDateTime)(-1.0);
+      m_EndTimeFilter = (Borland.Delphi.TDateTime)(-1.0);
       m_pLogger = PCLoggerFactory.TPCLoggerSingleton.GetInstance(PCLoggerFactory.TPCLoggerSingleton.MetaClass.Instance, "Analysis");
       m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread was created.", "");
     }

@@ -15,7 +15,7 @@ namespace ErrorsOcxHelper
 		[ComVisible(false)]
 		public new class MetaTErrorLoadingThread : Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a
 		{
-			internal static MetaTErrorLoadingThread FFactory;
+			public static new MetaTErrorLoadingThread Instance;
 			
 			public MetaTErrorLoadingThread()
 			{
@@ -26,7 +26,7 @@ namespace ErrorsOcxHelper
 			
 			static MetaTErrorLoadingThread()
 			{
-				FFactory = new TErrorLoadingThread.MetaTErrorLoadingThread();
+				Instance = new TErrorLoadingThread.MetaTErrorLoadingThread();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TErrorLoadingThread).TypeHandle);
 			} //_cctor
 			

@@ -14,7 +14,7 @@ namespace ErrorsOcxHelper
 		[ComVisible(false)]
 		public new class MetaTErrorsOcxHelper : Borland.Delphi.TClass
 		{
-			internal static MetaTErrorsOcxHelper FFactory;
+			public static new MetaTErrorsOcxHelper Instance;
 			
 			public MetaTErrorsOcxHelper()
 			{
@@ -23,7 +23,7 @@ namespace ErrorsOcxHelper
 			
 			static MetaTErrorsOcxHelper()
 			{
-				FFactory = new TErrorsOcxHelper.MetaTErrorsOcxHelper();
+				Instance = new TErrorsOcxHelper.MetaTErrorsOcxHelper();
 				// Runs the helper's static constructor once the factory instance exists.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TErrorsOcxHelper).TypeHandle);
 			} //_cctor

@@ -15,7 +15,7 @@ namespace ErrorsOcxHelper
 		[ComVisible(false)]
 		public new class MetaTErrorsOcxHelperException : Borland.Delphi.TClass
 		{
-			internal static MetaTErrorsOcxHelperException FFactory;
+			public static new MetaTErrorsOcxHelperException Instance;
 			
 			public MetaTErrorsOcxHelperException()
 			{
@@ -24,8 +24,8 @@ namespace ErrorsOcxHelper
 			
 			static MetaTErrorsOcxHelperException()
 			{
-				FFactory = new TErrorsOcxHelperException.MetaTErrorsOcxHelperException();
-				// The exception's static constructor runs after FFactory is assigned.
+				Instance = new TErrorsOcxHelperException.MetaTErrorsOcxHelperException();
+				// The exception's static constructor runs after Instance is assigned.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TErrorsOcxHelperException).TypeHandle);
 			} //_cctor
 			

@@ -16,7 +16,7 @@ namespace ErrorsViewForm
 		[ComVisible(false)]
 		public new class MetaTErrorsViewForm : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
 		{
-			internal static MetaTErrorsViewForm FFactory;
+			public static new MetaTErrorsViewForm Instance;
 			
 			public MetaTErrorsViewForm()
 			{
@@ -27,7 +27,7 @@ namespace ErrorsViewForm
 			
 			static MetaTErrorsViewForm()
 			{
-				FFactory = new TErrorsViewForm.MetaTErrorsViewForm();
+				Instance = new TErrorsViewForm.MetaTErrorsViewForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TErrorsViewForm).TypeHandle);
 			} //_cctor
 			

@@ -118,7 +118,7 @@ namespace ErrorsViewForm {
 				this.m_Helper = new global::ErrorsOcxHelper.TErrorsOcxHelper();
 				string strMdbFilePath;
 				string strError = default(string);
-				strMdbFilePath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.__nb510a553a48b882cb97ec7fe.Instance, ref strError);
+				strMdbFilePath = ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.jc.Instance, ref strError);
 				
 				// An empty path means the database was not found; strError then carries the reason
 				// shown to the user.
@@ -254,7 +254,7 @@ namespace ErrorsViewForm {
 		}
 		
 		[global::Borland.Delphi.TIdentifierAttribute("CreateNew")]
-		public TErrorsViewForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] [global::System.Runtime.InteropServices.InAttribute()] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : 
+		public TErrorsViewForm(global::System.ComponentModel.Component AOwner, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [global::System.Runtime.InteropServices.InAttribute()] global::Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : 
 				base(AOwner, Dummy, e) {
 		}
 	}

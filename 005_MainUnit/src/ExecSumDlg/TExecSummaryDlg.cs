@@ -157,7 +157,7 @@ public class TExecSummaryDlg : TAForm
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ExecSumDlg.Units.ExecSumDlg).TypeHandle);
 	}
 	[TIdentifier("CreateNew")]
-	public TExecSummaryDlg(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] TPosition dwPosition = TPosition.poDesigned) : base(AOwner, Dummy, dwPosition) {}
+	public TExecSummaryDlg(System.ComponentModel.Component AOwner, int Dummy = 0, TPosition dwPosition = TPosition.poDesigned) : base(AOwner, Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault) {}
 	public TExecSummaryDlg(System.ComponentModel.Component AOwner) : base (AOwner) {}
 }
 

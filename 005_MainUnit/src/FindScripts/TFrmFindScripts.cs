@@ -288,7 +288,7 @@ public class TFrmFindScripts : TForm
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FindScripts.Units.FindScripts).TypeHandle);
 	}
 	[TIdentifier("CreateNew")]
-	public TFrmFindScripts(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] TPosition dwPosition = TPosition.poDesigned) : base(AOwner, Dummy, dwPosition) {}
+	public TFrmFindScripts(System.ComponentModel.Component AOwner, int Dummy = 0, TPosition dwPosition = TPosition.poDesigned) : base(AOwner, Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault) {}
 	public TFrmFindScripts(System.ComponentModel.Component AOwner) : base (AOwner) {}
 }
 

@@ -20,7 +20,7 @@ using MyIniFiles;
 
 namespace GlobalFilterForm
 {
-	[TUnitName("GlobalFilterForm")]
+	[Borland.Delphi.TUnitName("GlobalFilterForm")]
 	public class TGlobalFilterFrm : TAForm
 	{
 		public TPanel FilterPanel;
@@ -392,7 +392,7 @@ namespace GlobalFilterForm
 		{
 		}
 
-		[TIdentifier("CreateNew")]
+		[Borland.Delphi.TIdentifier("CreateNew")]
 		public TGlobalFilterFrm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 Reserved)
 			: base(AOwner, Dummy, Reserved)
 		{

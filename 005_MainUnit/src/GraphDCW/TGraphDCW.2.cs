@@ -14,7 +14,7 @@ namespace GraphDCW
 		[ComVisible(false)]
 		public new class MetaTGraphDCW : DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f
 		{
-			internal static MetaTGraphDCW FFactory;
+			public static new MetaTGraphDCW Instance;
 			
 			public MetaTGraphDCW()
 			{
@@ -25,7 +25,7 @@ namespace GraphDCW
 			
 			static MetaTGraphDCW()
 			{
-				FFactory = new TGraphDCW.MetaTGraphDCW();
+				Instance = new TGraphDCW.MetaTGraphDCW();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGraphDCW).TypeHandle);
 			} //_cctor
 			

@@ -46,7 +46,7 @@ namespace GraphDCW
             : base(WrappedControl)
         {
             // The wrapper can float, dock to any edge or sit as a document tab.
-            DockableAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom | WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             GraphDCW.Units.GraphDCW.TGraphDCW_Count++;
             TLog.Log(TLog.MetaTLog.Instance, "create TGraphDCW, count = " + SysUtils.IntToStr(GraphDCW.Units.GraphDCW.TGraphDCW_Count));
         }

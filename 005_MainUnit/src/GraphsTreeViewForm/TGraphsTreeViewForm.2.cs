@@ -16,7 +16,7 @@ namespace GraphsTreeViewForm
 		[ComVisible(false)]
 		public new class MetaTGraphsTreeViewForm : LRView.TLra_TabView.__n26522600a820134e5e6bb0c6
 		{
-			internal static MetaTGraphsTreeViewForm FFactory;
+			public static new MetaTGraphsTreeViewForm Instance;
 			
 			public MetaTGraphsTreeViewForm()
 			{
@@ -27,7 +27,7 @@ namespace GraphsTreeViewForm
 			
 			static MetaTGraphsTreeViewForm()
 			{
-				FFactory = new TGraphsTreeViewForm.MetaTGraphsTreeViewForm();
+				Instance = new TGraphsTreeViewForm.MetaTGraphsTreeViewForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGraphsTreeViewForm).TypeHandle);
 			} //_cctor
 			

@@ -114,22 +114,22 @@ namespace GraphsTreeViewForm
 
         public TTreeNode AddNodeEx(TTreeNode Node, TTreeNode Relative, string S, object Ptr, TNodeAttachMode Method)
         {
-            return ((TTreeNodesFix)GraphsTreeView.Items).AddNodeEx(Node, Relative, S, Ptr, Method);
+            return GraphsTreeView.Items.AddNode(Node, Relative, S, Ptr, Method);
         }
 
         public TTreeNode AddChildObjectEx(TTreeNode Parent, string S, object Ptr)
         {
-            return ((TTreeNodesFix)GraphsTreeView.Items).AddChildObjectEx(Parent, S, Ptr);
+            return GraphsTreeView.Items.AddChildObject(Parent, S, Ptr);
         }
 
         public TTreeNode AddChildObjectFirstEx(TTreeNode Parent, string S, object Ptr)
         {
-            return ((TTreeNodesFix)GraphsTreeView.Items).AddChildObjectFirstEx(Parent, S, Ptr);
+            return GraphsTreeView.Items.AddChildObjectFirst(Parent, S, Ptr);
         }
 
         public TTreeNode AddEx(TTreeNode Sibling, string S)
         {
-            return ((TTreeNodesFix)GraphsTreeView.Items).AddEx(Sibling, S);
+            return GraphsTreeView.Items.Add(Sibling, S);
         }
 
         public TGraphsTreeViewForm(Component AOwner)

@@ -16,7 +16,7 @@ namespace GridViewFrm
 		[ComVisible(false)]
 		public new class MetaTGridViewForm : LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d
 		{
-			internal static MetaTGridViewForm FFactory;
+			public static new MetaTGridViewForm Instance;
 			
 			public MetaTGridViewForm()
 			{
@@ -27,7 +27,7 @@ namespace GridViewFrm
 			
 			static MetaTGridViewForm()
 			{
-				FFactory = new TGridViewForm.MetaTGridViewForm();
+				Instance = new TGridViewForm.MetaTGridViewForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGridViewForm).TypeHandle);
 			} //_cctor
 			
@@ -36,7 +36,7 @@ namespace GridViewFrm
 				return new TGridViewForm(AOwner);
 			} //Create
 			
-			public override object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
+			public virtual object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
 			{
 				return new TGridViewForm(AOwner, Document);
 			} //Create
@@ -74,7 +74,7 @@ namespace Desc
 		[ComVisible(false)]
 		public new class MetaTDescForm : LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d
 		{
-			internal static MetaTDescForm FFactory;
+			public static new MetaTDescForm Instance;
 			
 			public MetaTDescForm()
 			{
@@ -85,7 +85,7 @@ namespace Desc
 			
 			static MetaTDescForm()
 			{
-				FFactory = new TDescForm.MetaTDescForm();
+				Instance = new TDescForm.MetaTDescForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDescForm).TypeHandle);
 			} //_cctor
 			
@@ -94,7 +94,7 @@ namespace Desc
 				return new TDescForm(AOwner);
 			} //Create
 			
-			public override object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
+			public virtual object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
 			{
 				// Document is passed to the form's constructor unchanged.
 				return new TDescForm(AOwner, Document);

@@ -202,7 +202,7 @@ namespace GridViewFrm
                     Array.Resize(ref m_SeriesInfoArray, 1);
                     try
                     {
-                        m_SeriesInfoArray[0] = m_Document.GetChartDataObject().get_SeriesInfo(0);
+                        m_SeriesInfoArray[0] = m_Document.GetChartDataObject()[0];
                     }
                     catch (Exception)
                     {
@@ -218,7 +218,7 @@ namespace GridViewFrm
                     Array.Resize(ref m_SeriesInfoArray, 1);
                     try
                     {
-                        m_SeriesInfoArray[0] = m_Document.GetChartDataObject().get_SeriesInfo(1);
+                        m_SeriesInfoArray[0] = m_Document.GetChartDataObject()[1];
                     }
                     catch (Exception)
                     {
@@ -329,13 +329,13 @@ namespace GridViewFrm
                 W = m_SeriesInfoArray[0];
             else
                 W = null;
-            X = m_SeriesList.get_Items(0).Count;
+            X = ((LraSeries.TLra_Series)m_SeriesList.get_Items(0)).Count;
             K = m_SeriesList.Count;
             Z = K + 1;
             m_Matrix.SetSize(X, Z);
             for (I = 0; I <= K - 1; I++)
             {
-                V = m_SeriesList.get_Items(I);
+                V = ((LraSeries.TLra_Series)m_SeriesList.get_Items(I));
                 // With a single series the time axis title, if set, is used as the caption instead
                 // of the series title.
                 U = m_SeriesInfoArray[0].GetAxisTitle(LRTypes.TAxes.axTime);
@@ -388,7 +388,7 @@ namespace GridViewFrm
                 {
                     if (m_SeriesList.Count >= 1)
                     {
-                        if (m_SeriesList.get_Items(0).XLabel.Count >= 1)
+                        if (((LraSeries.TLra_Series)m_SeriesList.get_Items(0)).XLabel.Count >= 1)
                         {
                             ChartData = MultiDispData.DataObjects[1] as LraChartData.TLra_SingleChartData;
                             Strings = new TStringList();
@@ -397,10 +397,10 @@ namespace GridViewFrm
                                 // The dimension names of point 0 decide the leading columns, and
                                 // each row then re-reads its own values. Rows are assumed to have
                                 // the same dimension list as point 0.
-                                ChartData.GetDimensionValueList(m_SeriesList.get_Items(0), 0, Strings, false, true);
+                                ChartData.GetDimensionValueList(((LraSeries.TLra_Series)m_SeriesList.get_Items(0)), 0, Strings, false, true);
                                 N1 = Strings.Count;
                                 K1 = N1 - 1;
-                                K = m_SeriesList.get_Items(0).XLabel.Count + 1;
+                                K = ((LraSeries.TLra_Series)m_SeriesList.get_Items(0)).XLabel.Count + 1;
                                 L = N1 + m_SeriesList.Count;
                                 m_Matrix.SetSize(K, L);
                                 for (I = 0; I <= K1; I++)
@@ -409,13 +409,13 @@ namespace GridViewFrm
                                 }
                                 for (I = 0; I <= m_SeriesList.Count - 1; I++)
                                 {
-                                    AddGridColumn(m_SeriesList.get_Items(I).Title);
+                                    AddGridColumn(((LraSeries.TLra_Series)m_SeriesList.get_Items(I)).Title);
                                 }
-                                N = m_SeriesList.get_Items(0).XLabel.Count;
+                                N = ((LraSeries.TLra_Series)m_SeriesList.get_Items(0)).XLabel.Count;
                                 for (I = 0; I <= N - 1; I++)
                                 {
                                     Strings.Clear();
-                                    ChartData.GetDimensionValueList(m_SeriesList.get_Items(0), I, Strings, false, true);
+                                    ChartData.GetDimensionValueList(((LraSeries.TLra_Series)m_SeriesList.get_Items(0)), I, Strings, false, true);
                                     N1 = Strings.Count;
                                     K1 = N1 - 1;
                                     for (J = 0; J <= K1; J++)
@@ -424,7 +424,7 @@ namespace GridViewFrm
                                     }
                                     for (J = 0; J <= m_SeriesList.Count - 1; J++)
                                     {
-                                        this[I + 1, N1 + J] = Lra_Functions.Units.Lra_Functions.FormatFloatAsString(m_SeriesList.get_Items(J).YValues[I], 6, 3);
+                                        this[I + 1, N1 + J] = Lra_Functions.Units.Lra_Functions.FormatFloatAsString(((LraSeries.TLra_Series)m_SeriesList.get_Items(J)).YValues[I], 6, 3);
                                     }
                                 }
                             }
@@ -457,7 +457,7 @@ namespace GridViewFrm
             AddGridColumn(m_SeriesInfoArray[0].GetAxisTitle(LRTypes.TAxes.axLeftChart));
             for (J = 0; J <= M - 1; J++)
             {
-                V = m_SeriesList.get_Items(J);
+                V = ((LraSeries.TLra_Series)m_SeriesList.get_Items(J));
                 S = V.Title;
                 if (m_Document.GetChartDataObject().StandardizedBool)
                     S = S + " (" + LraConstants.Units.LraConstants.STANDARDIZED_VALUES_STR + ")";
@@ -546,9 +546,9 @@ namespace GridViewFrm
             for (J = 0; J <= O - 2; J++)
             {
                 if (Y)
-                    CaptionStr = X.GraphName + ":" + X.GetMeasurementTitle(m_SeriesList.get_Items(J), -1);
+                    CaptionStr = X.GraphName + ":" + X.GetMeasurementTitle(((LraSeries.TLra_Series)m_SeriesList.get_Items(J)), -1);
                 else
-                    CaptionStr = X.GetMeasurementTitle(m_SeriesList.get_Items(J), -1);
+                    CaptionStr = X.GetMeasurementTitle(((LraSeries.TLra_Series)m_SeriesList.get_Items(J)), -1);
                 if (ChartData.StandardizedBool)
                     CaptionStr = CaptionStr + " (" + LraConstants.Units.LraConstants.STANDARDIZED_VALUES_STR + ")";
                 AddGridColumn(CaptionStr);
@@ -579,7 +579,7 @@ namespace GridViewFrm
             for (J = 0; J <= m_SeriesList.Count - 1; J++)
             {
                 N = 0;
-                V = m_SeriesList.get_Items(J);
+                V = ((LraSeries.TLra_Series)m_SeriesList.get_Items(J));
                 for (I = 0; I <= V.Count - 1; I++)
                 {
                     if (!(m_SeriesInfoArray[0].HasTimeBasedXAxis))

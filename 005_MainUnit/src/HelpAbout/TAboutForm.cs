@@ -17,7 +17,7 @@ using MyIniFiles;
 
 namespace HelpAbout
 {
-	[TUnitName("HelpAbout")]
+	[Borland.Delphi.TUnitName("HelpAbout")]
 	public class TAboutForm : TAForm
 	{
 		public TButton FOkButton;
@@ -180,7 +180,7 @@ namespace HelpAbout
 		{
 		}
 
-		[TIdentifier("CreateNew")]
+		[Borland.Delphi.TIdentifier("CreateNew")]
 		public TAboutForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 Reserved)
 			: base(AOwner, Dummy, Reserved)
 		{

@@ -161,15 +161,15 @@ namespace ImpAdvOpDlg
 			// the record never carries an empty value for these three fields.
 			if (SrcImputSettings.sDateSep == "")
 			{
-				SrcImputSettings.sDateSep = SysUtils.DateSeparator;
+				SrcImputSettings.sDateSep = SysUtils.DateSeparator.ToString();
 			}
 			if (SrcImputSettings.sTimeSep == "")
 			{
-				SrcImputSettings.sTimeSep = SysUtils.TimeSeparator;
+				SrcImputSettings.sTimeSep = SysUtils.TimeSeparator.ToString();
 			}
 			if (SrcImputSettings.sDecimalPoint == "")
 			{
-				SrcImputSettings.sDecimalPoint = SysUtils.DecimalSeparator;
+				SrcImputSettings.sDecimalPoint = SysUtils.DecimalSeparator.ToString();
 			}
 			// Date modes 0 and 3 build a month-first pattern and every other mode builds a
 			// day-first one, with "/" as separator giving "mm/dd/yy" or "dd/mm/yy". The untrimmed

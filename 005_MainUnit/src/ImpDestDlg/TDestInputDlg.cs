@@ -171,7 +171,7 @@ namespace ImpDestDlg
 									MonTemplateOnj = new LraChart.TLra_ChartTemplate(MonTemplateFp);
 									MonTemplateOnj.ChartTitle = edMonType.Text;
 									MonTemplateOnj.EventType = Lra_Functions.Units.Lra_Functions.BuildEventTypeFromTitle(MonTemplateOnj.ChartTitle);
-									string TemplateName = AddCustMonFrm.TAddCustMonDlg.BuildTemplateName(AddCustMonFrm.null, edMonType.Text);
+									string TemplateName = AddCustMonFrm.TAddCustMonDlg.BuildTemplateName(null, edMonType.Text);
 									MonTemplateOnj.SetTemplateName(TemplateName);
 									MonTemplateOnj.SetDescription(dlg.GetMonitorDescription());
 									MonNode = tvMonitors.Items.AddChildObject(CustGroupNode, edMonType.Text, MonTemplateOnj);

@@ -596,8 +596,7 @@ namespace ImpSrcDlg
 							m_CustInfoArray[iIndex].iTimeCol = IniFile.ReadInteger(SectionsList.get_Strings(Index), "Time_Col_Num", 0);
 							m_CustInfoArray[iIndex].iDateCol = IniFile.ReadInteger(SectionsList.get_Strings(Index), "Date_Col_Num", 1);
 							
-							// Overwrites the value read from Date_Col_Num just above.
-							m_CustInfoArray[iIndex].iDateCol = IniFile.ReadInteger(SectionsList.get_Strings(Index), "Master_Col_Num", -1);
+							m_CustInfoArray[iIndex].iMasterCol = IniFile.ReadInteger(SectionsList.get_Strings(Index), "Master_Col_Num", -1);
 							
 							
 							

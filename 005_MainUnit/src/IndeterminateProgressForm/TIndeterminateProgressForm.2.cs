@@ -16,7 +16,7 @@ namespace IndeterminateProgressForm
 		[ComVisible(false)]
 		public new class MetaTIndeterminateProgressForm : LraBaseForm.TAForm.__n04db1b7e743ef8a0956531cb
 		{
-			internal static MetaTIndeterminateProgressForm FFactory;
+			public static new MetaTIndeterminateProgressForm Instance;
 			
 			public MetaTIndeterminateProgressForm()
 			{
@@ -27,8 +27,8 @@ namespace IndeterminateProgressForm
 			
 			static MetaTIndeterminateProgressForm()
 			{
-				FFactory = new TIndeterminateProgressForm.MetaTIndeterminateProgressForm();
-				// The form's static constructor is forced to run only after FFactory is assigned.
+				Instance = new TIndeterminateProgressForm.MetaTIndeterminateProgressForm();
+				// The form's static constructor is forced to run only after Instance is assigned.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TIndeterminateProgressForm).TypeHandle);
 			} //_cctor
 			

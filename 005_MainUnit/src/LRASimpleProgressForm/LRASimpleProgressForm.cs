@@ -23,7 +23,7 @@ namespace LRASimpleProgressForm {
         
         [TIdentifier("CreateNew")]
         public TSimpleProgressForm(Component AOwner, int Dummy) : 
-                base(AOwner, Dummy) {
+                base(AOwner, Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault) {
         }
         
         /// <summary>

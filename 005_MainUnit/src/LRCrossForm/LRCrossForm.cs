@@ -1,3 +1,5 @@
+using Analysis.Caesium;
+using Analysis.Caesium.UI;
 namespace LRCrossForm {
     using Borland.Vcl;
     using LraResult;
@@ -396,7 +398,7 @@ namespace LRCrossForm {
         
         [TIdentifier("CreateNew")]
         public TCrossForm(Component AOwner, int Dummy) : 
-                base(AOwner, Dummy) {
+                base(AOwner, Dummy, Borland.Vcl.TCustomForm.__n0be0df517a220723ab663310.wpDefault) {
             // Gives this constructor path its own fresh 101-slot record array.
             this.m_ResultsData = new LRTypes.TResultDataRec[101];
         }

@@ -14,7 +14,7 @@ namespace LraReportGen
 		[ComVisible(false)]
 		public new class MetaTLra_ReportGen : Borland.Delphi.TClass
 		{
-			internal static MetaTLra_ReportGen FFactory;
+			public static new MetaTLra_ReportGen Instance;
 			
 			public MetaTLra_ReportGen()
 			{
@@ -23,7 +23,7 @@ namespace LraReportGen
 			
 			static MetaTLra_ReportGen()
 			{
-				FFactory = new TLra_ReportGen.MetaTLra_ReportGen();
+				Instance = new TLra_ReportGen.MetaTLra_ReportGen();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_ReportGen).TypeHandle);
 			} //_cctor
 			
@@ -49,7 +49,7 @@ namespace LraReportGen
 		[ComVisible(false)]
 		public new class MetaTLra_ReportGenObj : Borland.Delphi.TClass
 		{
-			internal static MetaTLra_ReportGenObj FFactory;
+			public static new MetaTLra_ReportGenObj Instance;
 			
 			public MetaTLra_ReportGenObj()
 			{
@@ -58,7 +58,7 @@ namespace LraReportGen
 			
 			static MetaTLra_ReportGenObj()
 			{
-				FFactory = new TLra_ReportGenObj.MetaTLra_ReportGenObj();
+				Instance = new TLra_ReportGenObj.MetaTLra_ReportGenObj();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_ReportGenObj).TypeHandle);
 			} //_cctor
 			

@@ -16,7 +16,7 @@ namespace LraSummary
 		[ComVisible(false)]
 		public new class MetaTLrSummaryForm : LRView.TLra_TabView.__n26522600a820134e5e6bb0c6
 		{
-			internal static MetaTLrSummaryForm FFactory;
+			public static new MetaTLrSummaryForm Instance;
 			
 			public MetaTLrSummaryForm()
 			{
@@ -27,7 +27,7 @@ namespace LraSummary
 			
 			static MetaTLrSummaryForm()
 			{
-				FFactory = new TLrSummaryForm.MetaTLrSummaryForm();
+				Instance = new TLrSummaryForm.MetaTLrSummaryForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLrSummaryForm).TypeHandle);
 			} //_cctor
 			

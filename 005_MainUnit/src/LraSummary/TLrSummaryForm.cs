@@ -131,7 +131,7 @@ namespace LraSummary
 				catch(System.Exception re)
 				{
 					System.Exception e = re;
-					Borland.Vcl.Units.Dialogs.MessageDlg(string.Concat("GetWebBrowser error: \r",e.Message),(Borland.Vcl.TMsgDlgType.mtError),((Borland.Vcl.TMsgDlgButtonsField.mbOK)),0);
+					Borland.Vcl.Units.Dialogs.MessageDlg(string.Concat("GetWebBrowser error: \r",e.Message),(Borland.Vcl.TMsgDlgType.mtError),Borland.Vcl.TMsgDlgButtons.mbOK,0);
 				}
 				// If GetWebBrowser failed, the error is shown and SummaryBrowser stays null. Setup
 				// of the wrapper continues, and event wiring is skipped.
@@ -277,7 +277,7 @@ namespace LraSummary
 				SaveDialog.Filter = "Excel files|*.xls";
 				SaveDialog.InitialDir = Lra_Functions.Units.Lra_Functions.GetTempDir();
 				SaveDialog.Title = LraConstants.Units.LraConstants.SELECT_RAW_DATA;
-				SaveDialog.Options = (((Borland.Vcl.TOpenOption.ofOverwritePrompt)|(Borland.Vcl.TOpenOption.ofHideReadOnly)));
+				SaveDialog.Options = Borland.Vcl.TOpenOptions.ofOverwritePrompt | Borland.Vcl.TOpenOptions.ofHideReadOnly;
 				if ( !SaveDialog.Execute() )
 				{
 					return;
@@ -411,7 +411,7 @@ namespace LraSummary
 				catch(System.Exception re)
 				{
 					System.Exception e = re;
-					Lra_Functions.Units.Lra_Functions.MyMessageDlg(e.GetBaseException().Message,(Borland.Vcl.TMsgDlgType.mtError),(Borland.Vcl.TMsgDlgButtonsField.mbOK),-1);
+					Lra_Functions.Units.Lra_Functions.MyMessageDlg(e.GetBaseException().Message,(Borland.Vcl.TMsgDlgType.mtError),Borland.Vcl.TMsgDlgButtons.mbOK,-1);
 				}
 				finally
 				{
@@ -484,7 +484,7 @@ namespace LraSummary
 			// locals named InDays still hold seconds until this point, and AdjustRangeToSLA works
 			// on those same values.
 			inputSupplier = analysisHelper.GetInputSupplierForTransactionAndTimeRange(analyzeTxNameTemp, (analyzeStartTimeInDays / 86400), (analyzeEndTimeInDays / 86400));
-			chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ChartFlow);
+			chartSupplier = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance);
 			inputSupplier.TransactionsChart = chartSupplier.GetChartWithTransactionsSLAGranularity(inputSupplier.ActiveFilter);
 			flowClient = new FlowClient.TFlowClient();
 			flowClient.InputSupplier = inputSupplier;
@@ -498,7 +498,7 @@ namespace LraSummary
 			catch(System.Exception re)
 			{
 				System.Exception e = re;
-				Lra_Functions.Units.Lra_Functions.MyMessageDlg(e.GetBaseException().Message,(Borland.Vcl.TMsgDlgType.mtError),(Borland.Vcl.TMsgDlgButtonsField.mbOK),-1);
+				Lra_Functions.Units.Lra_Functions.MyMessageDlg(e.GetBaseException().Message,(Borland.Vcl.TMsgDlgType.mtError),Borland.Vcl.TMsgDlgButtons.mbOK,-1);
 			}
 			finally
 			{
@@ -602,7 +602,7 @@ namespace LraSummary
 			// argument refuses to overwrite an existing file.
 			if ( ( aCrossMode ) && ( !Borland.Vcl.Units.SysUtils.FileExists(Result) ) )
 			{
-				Borland.Vcl.Units.Windows.CopyFile(LraSummaryData.TLra_SummaryData.GetTemplateCrossSummaryASCFile(LraSummaryData.TLra_SummaryData.Cross_Summary_ID), Result, true);
+				Borland.Vcl.Units.Windows.CopyFile(LraSummaryData.TLra_SummaryData.GetTemplateCrossSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance), Result, true);
 			}
 			return Result;
 		}
@@ -620,9 +620,9 @@ namespace LraSummary
 			tmpStop2 = TmpSummaryLine.FieldsCount - 1;
 			for ( i = 0; i <= tmpStop2; i++ )
 			{
-				if ( TmpSummaryLine.Fields[i] is LraSummaryData.TLra_MultiGraphField )
+				if ( TmpSummaryLine[i] is LraSummaryData.TLra_MultiGraphField )
 				{
-					TmpMultiGraphField = (LraSummaryData.TLra_MultiGraphField) TmpSummaryLine.Fields[i];
+					TmpMultiGraphField = (LraSummaryData.TLra_MultiGraphField) TmpSummaryLine[i];
 					break;
 				}
 			}
@@ -634,7 +634,7 @@ namespace LraSummary
 				SaveDialog.FileName = string.Concat("Summary-",aLineTableID);
 				SaveDialog.Filter = "CSV files|*.csv|All files|*.*";
 				SaveDialog.Title = "Export Summary Data to CSV file";
-				SaveDialog.Options = (((Borland.Vcl.TOpenOption.ofOverwritePrompt)|(Borland.Vcl.TOpenOption.ofHideReadOnly)|(Borland.Vcl.TOpenOption.ofNoChangeDir)|(Borland.Vcl.TOpenOption.ofPathMustExist)|(Borland.Vcl.TOpenOption.ofEnableSizing)));
+				SaveDialog.Options = Borland.Vcl.TOpenOptions.ofOverwritePrompt | Borland.Vcl.TOpenOptions.ofHideReadOnly | Borland.Vcl.TOpenOptions.ofNoChangeDir | Borland.Vcl.TOpenOptions.ofPathMustExist | Borland.Vcl.TOpenOptions.ofEnableSizing;
 				if ( SaveDialog.Execute() )
 				{
 					TmpMultiGraphField.ExportToCSVFile(SaveDialog.FileName);
@@ -676,7 +676,7 @@ namespace LraSummary
 			{
 				if ( string.IsNullOrEmpty(TemplateName) )
 				{
-					SummaryFile = LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.Cross_Summary_ID, (LraResult.TLra_ResultMgr) ResultObj.Father);
+					SummaryFile = LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, (LraResult.TLra_ResultMgr) ResultObj.Father);
 				}
 				else
 				{
@@ -1099,7 +1099,7 @@ namespace LraSummary
 		{
 			m_Document.Free();
 			m_Document = null;
-			m_Document = new LraSummaryData.TLra_SummaryData(SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResult(0), LraSummaryData.TLra_SummaryData.GetTemplateCrossSummaryASCFile(LraSummaryData.TLra_SummaryData.Cross_Summary_ID));
+			m_Document = new LraSummaryData.TLra_SummaryData(SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GetResult(0), LraSummaryData.TLra_SummaryData.GetTemplateCrossSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance));
 			GetSummaryData().ChartFactory = m_SChartFactory;
 			GetSummaryData().SetDataSource();
 			GetSummaryData().Refresh();

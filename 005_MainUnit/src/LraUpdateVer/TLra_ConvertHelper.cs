@@ -492,6 +492,7 @@ public partial class TLra_ConvertHelper : System.ComponentModel.Component, IComp
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
   public partial class ap : TClass {
+      public static new ap Instance;
     public ap() {
       FInstanceTypeHandle = typeof(TLra_ConvertHelper).TypeHandle;
     }
@@ -501,12 +502,12 @@ public partial class TLra_ConvertHelper : System.ComponentModel.Component, IComp
     /// metaclass is used.
     /// </summary>
     static ap() {
-      ju = new TLra_ConvertHelper.ap();
+      Instance = new TLra_ConvertHelper.ap();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_ConvertHelper).TypeHandle);
     }
     
     protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In] string ClassID, [System.Runtime.InteropServices.In] string ProgID) {
-      Borland.Vcl.TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
+      Borland.Vcl.TComponentHelper.UpdateRegistry((System.ComponentModel.Component)null, Register, ClassID, ProgID);
     }
     
     /// <summary>

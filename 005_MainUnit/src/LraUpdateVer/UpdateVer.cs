@@ -16,7 +16,7 @@ namespace LraUpdateVer
 		[ComVisible(false)]
 		public new class MetaTLra_ConvertVersion : Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a
 		{
-			internal static MetaTLra_ConvertVersion FFactory;
+			public static new MetaTLra_ConvertVersion Instance;
 			
 			public MetaTLra_ConvertVersion()
 			{
@@ -27,7 +27,7 @@ namespace LraUpdateVer
 			
 			static MetaTLra_ConvertVersion()
 			{
-				FFactory = new TLra_ConvertVersion.MetaTLra_ConvertVersion();
+				Instance = new TLra_ConvertVersion.MetaTLra_ConvertVersion();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TLra_ConvertVersion).TypeHandle);
 			} //_cctor
 			
@@ -60,7 +60,7 @@ namespace LraUpdateVer
 		[ComVisible(false)]
 		public new class MetaTConvertDimToIdsRec : Borland.Delphi.TClass
 		{
-			internal static MetaTConvertDimToIdsRec FFactory;
+			public static new MetaTConvertDimToIdsRec Instance;
 			
 			public MetaTConvertDimToIdsRec()
 			{
@@ -69,7 +69,7 @@ namespace LraUpdateVer
 			
 			static MetaTConvertDimToIdsRec()
 			{
-				FFactory = new TConvertDimToIdsRec.MetaTConvertDimToIdsRec();
+				Instance = new TConvertDimToIdsRec.MetaTConvertDimToIdsRec();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConvertDimToIdsRec).TypeHandle);
 			} //_cctor
 			
@@ -91,7 +91,7 @@ namespace LraUpdateVer
 		[ComVisible(false)]
 		public new class MetaTPathStringToMsrPathInfo : GeneralClasses.TMapStrToData.__nd057406996e76e82b27f1b6d
 		{
-			internal static MetaTPathStringToMsrPathInfo FFactory;
+			public static new MetaTPathStringToMsrPathInfo Instance;
 			
 			public MetaTPathStringToMsrPathInfo()
 			{
@@ -102,7 +102,7 @@ namespace LraUpdateVer
 			
 			static MetaTPathStringToMsrPathInfo()
 			{
-				FFactory = new TPathStringToMsrPathInfo.MetaTPathStringToMsrPathInfo();
+				Instance = new TPathStringToMsrPathInfo.MetaTPathStringToMsrPathInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPathStringToMsrPathInfo).TypeHandle);
 			} //_cctor
 			
@@ -123,7 +123,7 @@ namespace LraUpdateVer
 		[ComVisible(false)]
 		public new class MetaTMsrPathInfo : Borland.Delphi.TClass
 		{
-			internal static MetaTMsrPathInfo FFactory;
+			public static new MetaTMsrPathInfo Instance;
 			
 			public MetaTMsrPathInfo()
 			{
@@ -132,7 +132,7 @@ namespace LraUpdateVer
 			
 			static MetaTMsrPathInfo()
 			{
-				FFactory = new TMsrPathInfo.MetaTMsrPathInfo();
+				Instance = new TMsrPathInfo.MetaTMsrPathInfo();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMsrPathInfo).TypeHandle);
 			} //_cctor
 			

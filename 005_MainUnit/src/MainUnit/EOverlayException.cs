@@ -117,6 +117,14 @@ namespace MainUnit
     public EOverlayException(): base() {}
     public EOverlayException(string message): base(message) {}
     public EOverlayException(string message,  System.Exception innerException): base(message, innerException) {}
+
+    /// <summary>The class reference of EOverlayException (what the class-level helpers take as Self).</summary>
+    [System.CLSCompliant(false)]
+    public class OverlayExceptionClass : Borland.Delphi.TClass
+    {
+      public static readonly OverlayExceptionClass Instance = new OverlayExceptionClass();
+      public OverlayExceptionClass() { FInstanceTypeHandle = typeof(EOverlayException).TypeHandle; }
+    }
   }
 
 } 

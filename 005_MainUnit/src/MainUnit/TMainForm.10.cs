@@ -229,9 +229,9 @@ namespace MainUnit
 
 		internal void DeleteTemporaryFiles()
 		{
-			hv(m_TempDBlocation);
-			hv(SysUtils.ChangeFileExt(m_TempDBlocation, ".lra"));
-			hv(SysUtils.ChangeFileExt(m_TempDBlocation, ".mtd"));
+			DeleteFileIfExists(m_TempDBlocation);
+			DeleteFileIfExists(SysUtils.ChangeFileExt(m_TempDBlocation, ".lra"));
+			DeleteFileIfExists(SysUtils.ChangeFileExt(m_TempDBlocation, ".mtd"));
 		}
 
 		// Report generation methods
@@ -354,7 +354,7 @@ namespace MainUnit
 			UIGeneralClasses.Units.UIGeneralClasses.ShowProgress();
 		}
 
-		public DockContentWrapper.TDockContentWrapper InserTab(TLra_TabView ChartViewForm, [DefaultParameterValue(true)] bool TabVisible, [DefaultParameterValue(true)] bool bUpdateViews, [DefaultParameterValue(null)] TTreeNode PreviousNode, [DefaultParameterValue(true)] bool addTabToWorkspace)
+		public DockContentWrapper.TDockContentWrapper InserTab(TLra_TabView ChartViewForm, bool TabVisible = true, bool bUpdateViews = true, TTreeNode PreviousNode = null, bool addTabToWorkspace = true)
 		{
 			DockContentWrapper.TDockContentWrapper result;
 			int I;
@@ -382,7 +382,7 @@ namespace MainUnit
 				{
 					ActiveGraph = TabSheet;
 
-					TabSheet.VCLShow(this.m_MainDockPanel, DockState.Document);
+					TabSheet.VCLShow(this.m_MainDockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
 				}
 				finally
 				{

@@ -22,7 +22,7 @@ namespace MainUnit
 			{
 				if (m_DockContentImages.dcwBreakdownUITreeForm != null)
 				{
-					((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Hide();
+					((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Hide();
 				}
 				if (m_BreakdownTree != null)
 				{
@@ -32,7 +32,7 @@ namespace MainUnit
 			}
 			if (m_DockContentImages.dcwBreakdownUITreeForm != null)
 			{
-				((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Show();
+				((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Show();
 			}
 			((Control)ActiveGraph).Focus();
 			// When BuildTree is false, the tree keeps the document it already holds and is only
@@ -47,7 +47,7 @@ namespace MainUnit
 			{
 				if (m_DockContentImages.dcwBreakdownUITreeForm != null)
 				{
-					((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Hide();
+					((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwBreakdownUITreeForm).Hide();
 				}
 				if (m_BreakdownTree != null)
 				{
@@ -272,7 +272,7 @@ namespace MainUnit
 		{
 			// The raw-data pane is refreshed first and then brought to the front.
 			frmRawData.Refresh();
-			((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwRawData).Activate();
+			((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwRawData).Activate();
 		}
 
 		public override void Destroy()

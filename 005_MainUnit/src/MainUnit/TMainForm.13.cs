@@ -815,7 +815,7 @@ namespace MainUnit
         m_SummaryTag = (m_DockContentImages.dcwSummary as Control).Tag;
 
         // Build the form 
-        m_DockContentImages.dcwSummary.VCLShow(m_MainDockPanel, WeifenLuo.WinFormsUI.DockState.Document);
+        m_DockContentImages.dcwSummary.VCLShow(m_MainDockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
         ActiveGraph = m_DockContentImages.dcwSummary;
         ParentNode = this.GraphsTreeViewForm.GetSpecificRoot(TGraphsTreeViewParts.REPORT);
         // Without a report root, a default session root with image 103 is created and the session

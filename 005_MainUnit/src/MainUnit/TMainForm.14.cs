@@ -270,7 +270,7 @@ namespace MainUnit
 		{
 			if (ActiveGraph != null && IsChartForm(((Control)ActiveGraph).Tag))
 			{
-				((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwLegendView).Activate();
+				((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwLegendView).Activate();
 				frmLegendView.SetSelectedMeasurement(Name);
 				try
 				{
@@ -298,7 +298,7 @@ namespace MainUnit
 		{
 			if (ActiveGraph != null && IsChartForm(((Control)ActiveGraph).Tag))
 			{
-				((WeifenLuo.WinFormsUI.DockContent)m_DockContentImages.dcwLegendView).Activate();
+				((WeifenLuo.WinFormsUI.Docking.DockContent)m_DockContentImages.dcwLegendView).Activate();
 				frmLegendView.SortDirection = inSortDirection;
 				frmLegendView.SortByColumnType(ColumnType, CheckedLinesFirst);
 				try
@@ -355,7 +355,7 @@ namespace MainUnit
 					string text = LraConstants.Units.LraConstants.COLLATE_FIRST;
 					// For this kind of multi result, the message names the console instead of the
 					// controller.
-					if (LraResult.TLra_Result.IsResultProTune(LraResult.TLra_Result.TMultiMode.mmMulti, ResultManager.FirstResultObj().ResultName))
+					if (LraResult.TLra_Result.IsResultProTune(LraResult.TLra_Result.TLra_ResultClass.Instance, ResultManager.FirstResultObj().ResultName))
 					{
 						text = Borland.Vcl.Units.SysUtils.StringReplace(text, LraConstants.Units.LraConstants.CONTROLLER_STR, LraConstants.Units.LraConstants.CONSOLE_STR, (Borland.Vcl.TReplaceFlags)3);
 					}
@@ -395,7 +395,7 @@ namespace MainUnit
 			}
 			// The last argument is nonzero, so an existing temp summary file is not overwritten.
 			// The filter is then saved into that file.
-			Borland.Vcl.Units.Windows.CopyFile(LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.TMode.mUDB, ResultManager), GetTempSummaryFileName(), unchecked((Borland.Delphi.LongBool)(-1)));
+			Borland.Vcl.Units.Windows.CopyFile(LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, ResultManager), GetTempSummaryFileName(), unchecked((Borland.Delphi.LongBool)(-1)));
 			m_SummaryReport.GetSummaryData().SaveFilterToFile(GetTempSummaryFileName());
 			ResultManager.CreateFullData(threadDataExecRec);
 			return true;

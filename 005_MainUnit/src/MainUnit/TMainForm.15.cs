@@ -100,13 +100,13 @@ namespace MainUnit
 				if (m_DataCollectionInfo.ErrCopyMode == 0)
 				{
 					// Copy all errors
-					ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.MetaTErrorsHelper.Instance, DestDir, -1);
+					ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, DestDir, -1);
 				}
 
-				if (m_DataCollectionInfo.ErrCopyMode == 1)
+				if ((int)m_DataCollectionInfo.ErrCopyMode == 1)
 				{
 					// IF: Copy only < 1000 errors .err files.
-					ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.MetaTErrorsHelper.Instance, DestDir, m_DataCollectionInfo.iErrCopyThereshold);
+					ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, DestDir, m_DataCollectionInfo.iErrCopyThereshold);
 				}
 
 				// Update workspace path & name in ResultMgr data
@@ -269,7 +269,7 @@ namespace MainUnit
 								try
 								{
 									strNotComplete = LraConstants.Units.LraConstants.WAITING_FOR_FULL_DATA;
-									if (LraResult.TLra_Result.IsResultProTune(LraResult.TLra_Result.MetaTLra_Result.Instance, ResultFileName)) 
+									if (LraResult.TLra_Result.IsResultProTune(LraResult.TLra_Result.TLra_ResultClass.Instance, ResultFileName)) 
 									{
 										strNotComplete = SysUtils.StringReplace(strNotComplete, LraConstants.Units.LraConstants.CONTROLLER_STR, LraConstants.Units.LraConstants.CONSOLE_STR, TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
 									}

@@ -135,14 +135,14 @@ public void  RefreshAfterLoadTemplate()
 							// captured counts, so new extra series keep their fresh colours.
 							for (k = 0; k <= (ChartData.SeriesInfoArray != null ? ChartData.SeriesInfoArray.Length : 0) - 1; k++)
 							{
-								l = ChartData.get_SeriesInfo(k).GetSeriesCount() - 1;
+								l = ChartData[k].GetSeriesCount() - 1;
 								for (s = 0; s <= l; s++)
 								{
 									if (i < vColors.Length)
 									{
 										if (i < vMarksVisible.Length)
 										{
-											ChartData.get_SeriesInfo(k).SetSeriesColor(s,vColors[i]);
+											ChartData[k].SetSeriesColor(s,vColors[i]);
 											ChartForm.MainChart.SeriesList.get_Items(i).SeriesColor = vColors[i];
 											ChartForm.MainChart.SeriesList.get_Items(i).Marks.Visible = vMarksVisible[i];
 											if (i < vSeriesPointerStyle.Length && ChartForm.MainChart.SeriesList.get_Items(i) is TLineSeries)
@@ -159,12 +159,12 @@ public void  RefreshAfterLoadTemplate()
 							// vSeriesPointerStyle.Length series.
 							for (k = 0; k <= (ChartData.SeriesInfoArray != null ? ChartData.SeriesInfoArray.Length : 0) - 1; k++)
 							{
-								l = ChartData.get_SeriesInfo(k).GetSeriesCount() - 1;
+								l = ChartData[k].GetSeriesCount() - 1;
 								for (s = 0; s <= l; s++)
 								{
 									if (i < vSeriesPointerStyle.Length)
 									{
-										ChartData.get_SeriesInfo(k).SetSeriesColor(s,vColors[i]);
+										ChartData[k].SetSeriesColor(s,vColors[i]);
 										ChartForm.MainChart.SeriesList.get_Items(i).SeriesColor = vColors[i];
 										ChartForm.MainChart.SeriesList.get_Items(i).Marks.Visible = vMarksVisible[i];
 										i++;
@@ -416,9 +416,9 @@ public void BuildLegendColumnsForAllGraphs()
 			var SeriesInfoArray = ALra_chart.GetChartDataObject().SeriesInfoArray;
 			for (i = 0; i <= (SeriesInfoArray != null ? SeriesInfoArray.Length : 0) - 1; i++)
 			{
-				if (ALra_chart.GetChartDataObject().get_SeriesInfo(i) != null)
+				if (ALra_chart.GetChartDataObject()[i] != null)
 				{
-					ALra_chart.GetChartDataObject().get_SeriesInfo(i).CreateLegendMatrix();
+					ALra_chart.GetChartDataObject()[i].CreateLegendMatrix();
 				}
 			}
 		}
@@ -431,7 +431,7 @@ public void BuildLegendColumnsForAllGraphs()
 public virtual void  ThreadFullDataDone(object Sender)
 {
 	UIGeneralClasses.SyncProgressFromSilentMode();
-	UIGeneralClasses.SetProgressObjectType(TProgressObjectType.potUnknown);
+	UIGeneralClasses.SetProgressObjectType(0);
 	UIGeneralClasses.CloseProgress();
 	ResultManager.DataBaseBuilder.EndExecPart();
 	ResultManager.DataBaseBuilder.RestoreDefaultSettings();

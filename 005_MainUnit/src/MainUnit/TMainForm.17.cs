@@ -37,7 +37,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
         Object injectorObj;
         Object appInfoObj;
 
-        UpdateByMode(LRView.Units.LRView.TMode.mdReporting);
+        UpdateByMode((int)global::Lra_Functions.TMainFormUpdateMode.mumImportDr);
         try
         {
             try
@@ -143,7 +143,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
 
                 visibleCharts = (GetVisibleCharts());
 
-                AWizard = RG_Wizard.TRG_WizardFactory.CreateWizard(RG_Wizard.TRG_WizardFactory.rtReportTypes.rtNormalReport, visibleCharts, ResultManager);
+                AWizard = RG_Wizard.TRG_WizardFactory.CreateWizard(RG_Wizard.TRG_WizardFactory.MetaClass.Instance, visibleCharts, ResultManager);
 
                 AWizard.SetAnaRepPreferences(this.AnaRepPreferences);
                 AWizard.SetReportTree(reportTree);
@@ -161,7 +161,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                 while (Lra_Functions.Units.Lra_Functions.IsFileInUse(ReportPreferences.OutputDir + ReportPreferences.RepFileName))
                 {
                     fileInUseMsg = Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgFileInUse"), new object[] { ReportPreferences.RepFileName });
-                    if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(fileInUseMsg, Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbOK), (int)(Borland.Vcl.TMsgDlgBtn.mbCancel)), -1) != Borland.Vcl.TModalResult.mrOk)
+                    if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(fileInUseMsg, Borland.Vcl.TMsgDlgType.mtInformation, (Borland.Vcl.TMsgDlgButtons)((1 << (int)Borland.Vcl.TMsgDlgBtn.mbOK) | (1 << (int)Borland.Vcl.TMsgDlgBtn.mbCancel)), -1) != (ushort)Borland.Vcl.TModalResult.mrOk)
                     {
                         return createWordReportRet;
                     }
@@ -185,7 +185,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
 
                 // Busy mode starts only after every user-facing dialog is done. Earlier exits
                 // leave the form in reporting mode until the finally block sets offline.
-                UpdateByMode(LRView.Units.LRView.TMode.mdBusy);
+                UpdateByMode((int)global::LRView.TEnm_ProgressExclusive.epe_Correlations);
 
                 SaveLastRepSettings(AnaRepPreferences);
 
@@ -299,7 +299,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                     Lra_Functions.Units.Lra_Functions.DeleteAllFilesInDir(ReportPreferences.ImagesDir, true);
 
                     //Auto Delete Images
-                    Borland.Vcl.Units.SysUtils.RemoveDir(ReportPreferences.ImagesDir, false);
+                    Borland.Vcl.Units.SysUtils.RemoveDir(ReportPreferences.ImagesDir);
                 }
 
                 transformer = null;
@@ -318,13 +318,13 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                 visibleCharts = null;
 
                 UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
-                UpdateByMode(LRView.Units.LRView.TMode.mdOffline);
+                UpdateByMode((int)global::LRView.TEnm_ProgressExclusive.epe_None);
                 if (indeterminateProgBar != null)
                 {
                     indeterminateProgBar.UnregisterEventHandlers();
                 }
 
-                if (analysisInjector != null && analysisInjector.NotifyGeneralFailure != null)
+                if (analysisInjector != null)
                 {
                     // This detaches the handler attached before ShowModal, so the injector keeps
                     // no reference to this form once it is freed just below.
@@ -337,7 +337,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
                     // The Word-specific HTML copy is derived by replacing ".html" with
                     // "_Word.html" in the workspace location. For example, "run.html" becomes
                     // "run_Word.html".
-                    htmlRepName = Borland.Vcl.Units.SysUtils.StringReplace(SummaryReport.WorkSpaceLocation, ".html", "_Word.html", Borland.Vcl.TReplaceFlags.Set.Create((int)(Borland.Vcl.TReplaceFlag.rfReplaceAll)));
+                    htmlRepName = Borland.Vcl.Units.SysUtils.StringReplace(SummaryReport.WorkSpaceLocation, ".html", "_Word.html", Borland.Vcl.TReplaceFlags.rfReplaceAll);
                     Lra_Functions.Units.Lra_Functions.SafeDeleteFile(htmlRepName);
                 }
 
@@ -404,7 +404,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
             }
 
             // Here "No" on the remove-file prompt deletes the output document; "Yes" keeps it.
-            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbNo), (int)(Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
+            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, (Borland.Vcl.TMsgDlgButtons)((1 << (int)Borland.Vcl.TMsgDlgBtn.mbNo) | (1 << (int)Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == (ushort)Borland.Vcl.TModalResult.mrNo)
             {
                 m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TMainForm.CreateWordReport: deleting OutputFile.");
                 Borland.Vcl.Units.SysUtils.DeleteFile(fullName);
@@ -415,7 +415,7 @@ public bool CreateWordReport(string inFileName = "", bool bShowProgress = true)
             Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgLimitation") + "\r" + e.Message, Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
             // The same prompt is used as in the thumbnail handler: "No" deletes the partly written
             // report.
-            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, Borland.Vcl.TMsgDlgButtons.Set.Create((int)(Borland.Vcl.TMsgDlgBtn.mbNo), (int)(Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == Borland.Vcl.TModalResult.mrNo)
+            if (Borland.Vcl.Units.SysUtils.FileExists(fullName) && Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgRemoveFile"), Borland.Vcl.TMsgDlgType.mtInformation, (Borland.Vcl.TMsgDlgButtons)((1 << (int)Borland.Vcl.TMsgDlgBtn.mbNo) | (1 << (int)Borland.Vcl.TMsgDlgBtn.mbYes)), -1) == (ushort)Borland.Vcl.TModalResult.mrNo)
             {
                 Borland.Vcl.Units.SysUtils.DeleteFile(fullName);
             }
@@ -443,7 +443,7 @@ public void TemplateOptions()
                 TemplatesOptionsDlg.TTemplateListItem selTemplate = dlg.TemplateListItemSelected;
                 if (selTemplate != null)
                 {
-                    LoadTemplate(TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemplatesOptionsDlg.TTemplateOptionsDlg.TTemplatesFilterOptions.tfoReport, (selTemplate.TemplatePath + selTemplate.TemplateName), selTemplate.TemplateName), false, true);
+                    LoadTemplate(TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName((selTemplate.TemplatePath + selTemplate.TemplateName), selTemplate.TemplateName), false, true);
                 }
             }
         }
@@ -602,7 +602,7 @@ public SeriesDescribeUI.TSeriesDescribeForm GetSeriesDescFrom()
         // from NodeViewList, so the next call creates a new one.
         SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm.FreeOnClose = true;
         SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm.OnDestroy = this.SeriesDescFormDestroyed;
-        SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm.OnItemChanged = this.SeriesDescChanged;
+        SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm.OnItemChanged += this.SeriesDescChanged;
         NodeViewList.Add(SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm);
         SeriesDescribeUI.Units.SeriesDescribeUI.SeriesDescribeForm.Show();
     }

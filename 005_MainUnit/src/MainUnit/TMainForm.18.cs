@@ -245,7 +245,7 @@ namespace MainUnit
         {
           fAppOptionDlg.DisableApplayNow();
         }
-        fAppOptionDlg.SetTabIndex(ToolsOptionsTab);
+        fAppOptionDlg.SetTabIndex((int)ToolsOptionsTab);
         if (fAppOptionDlg.ShowModal() == 1)
         {
           fAppOptionDlg.UpdateMasterData(ref m_DataBaseInfo, ref m_DataCollectionInfo, ref m_GenTabData, ref m_TBDCfgInfo);
@@ -316,12 +316,12 @@ namespace MainUnit
      }
     #endregion
     #endregion
-    public LraSummaryInf.ILrSummaryForm get_SummaryReport()
-    {
+    public LraSummaryInf.ILrSummaryForm SummaryReport
+    { get {
       LraSummaryInf.ILrSummaryForm Result;
       Result = m_SummaryReport;
       return Result;
-     }
+     } }
 
     public void CheckClearWorkSpaceOnCancel()
     {
@@ -329,7 +329,7 @@ namespace MainUnit
       
       {
         LraSummaryData.TLra_SummaryData LrSummaryData = m_SummaryReport.GetSummaryData();
-        if (LrSummaryData.iCrStatus != LrTestCreationStage.crNothing )
+        if (LrSummaryData.iCrStatus != 0 )
         
         {
           // Clearing is done without re-creating the empty workspace, and the flags are reset so
@@ -769,7 +769,7 @@ namespace MainUnit
                   m_LastTDTestId = -1;
                   m_LastTDRunId = -1;
                   S = Borland.Vcl.Units.SysUtils.Format(LraConstants.Units.LraConstants.MSG_TD_RUN_NOT_COMPLETE_FMT, new object[] { LraConstants.Units.LraConstants.MSG_TD_RUN_NOT_COMPLETE1, sRunName, LraConstants.Units.LraConstants.MSG_TD_RUN_NOT_COMPLETE2 });
-                  Borland.Vcl.Units.Dialogs.MessageDlg(S, Borland.Vcl.TMsgDlgType.mtWarning, new Borland.Vcl.TMsgDlgButtons(Borland.Vcl.Units.Dialogs.mbOK), -1);
+                  Borland.Vcl.Units.Dialogs.MessageDlg(S, Borland.Vcl.TMsgDlgType.mtWarning, Borland.Vcl.Units.Dialogs.mbOK, -1);
                   return;
                   
                 }
@@ -788,7 +788,7 @@ namespace MainUnit
               if ( ! string.IsNullOrEmpty(ErrorMsg) )
               {
                 UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
-                Borland.Vcl.Units.Dialogs.MessageDlg(LraConstants.Units.LraConstants.MSG_FAILED_TD_PATH + LraConstants.Units.LraConstants.GEM_INTERNAL2 + ErrorMsg + ")", Borland.Vcl.TMsgDlgType.mtError, new Borland.Vcl.TMsgDlgButtons(Borland.Vcl.Units.Dialogs.mbOK), -1);
+                Borland.Vcl.Units.Dialogs.MessageDlg(LraConstants.Units.LraConstants.MSG_FAILED_TD_PATH + LraConstants.Units.LraConstants.GEM_INTERNAL2 + ErrorMsg + ")", Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.Units.Dialogs.mbOK, -1);
                 ResultPath = "";
                 m_LastTDTestId = -1;
                 m_LastTDRunId = -1;
@@ -921,7 +921,7 @@ namespace MainUnit
       } 
       catch (System.Exception E1)
       {
-        Borland.Vcl.Units.Dialogs.MessageDlg("Parse command line error:\r" + E1.Message, Borland.Vcl.TMsgDlgType.mtError, new Borland.Vcl.TMsgDlgButtons(Borland.Vcl.Units.Dialogs.mbOK), 0);
+        Borland.Vcl.Units.Dialogs.MessageDlg("Parse command line error:\r" + E1.Message, Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.Units.Dialogs.mbOK, 0);
       } 
     
     }

@@ -296,7 +296,7 @@ namespace MainUnit
         internal void DoConnectionOpen(TLra_ResultMgr Sender, DbConnection aConnection)
         {
             TLra_AdoNet_DatabaseDataModule DataModule = (TLra_AdoNet_DatabaseDataModule)Sender.DBHandle;
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Attach(Sender.WorkSpacePath, DataModule.DBType, Sender.SStartTime.RelativeTime, Sender.SEndTime.RelativeTime, DataModule.Connection);
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.TClass.Instance).Attach(Sender.WorkSpacePath, DataModule.DBType, Sender.SStartTime.RelativeTime, Sender.SEndTime.RelativeTime, DataModule.Connection);
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace MainUnit
         /// </summary>
         internal void DoConnectionClose(TLra_ResultMgr Sender, DbConnection aConnection)
         {
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Detach();
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.TClass.Instance).Detach();
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace MainUnit
         internal void ReattachAnalysisAPI()
         {
             TLra_AdoNet_DatabaseDataModule DataModule = (TLra_AdoNet_DatabaseDataModule)ResultManager.DBHandle;
-            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.__n3e1210c84575c4d941cf9201.Instance).Attach(ResultManager.WorkSpacePath, DataModule.DBType, ResultManager.SStartTime.RelativeTime, ResultManager.SEndTime.RelativeTime, DataModule.Connection);
+            TCommonAnalysisAPI.Global(TCommonAnalysisAPI.TClass.Instance).Attach(ResultManager.WorkSpacePath, DataModule.DBType, ResultManager.SStartTime.RelativeTime, ResultManager.SEndTime.RelativeTime, DataModule.Connection);
         }
 
         internal TMenuItem[] RcFileArr = new TMenuItem[4];

@@ -50,7 +50,7 @@ namespace MainUnit {
                 }
                 StatusBar.ProgressBar.Smooth = true;
                 m_DockContentImages.dcwBreakdownUITreeForm.Hide();
-                BreakdownUITree.HelpContext = (THelpContext)IDH_VUG.IDH_VUG_OVERVIEW_BREAKDOWN_TREE;
+                BreakdownUITree.HelpContext = (THelpContext)(int)IDH_VUG.IDH_VUG_OVERVIEW_BREAKDOWN_TREE;
                 Lra_Functions.CheckGGeneralSettingsFile(false);
                 // The title is replaced here, so the two message boxes above show the title that
                 // was in effect before the settings file was read.
@@ -286,7 +286,7 @@ namespace MainUnit {
         public void UpdateViewsdxBar(TLra_TabView CurrentView) {
             dxBarsMerge(null);
             if (CurrentView is LraChartForm.TLra_ChartForm) {
-                (CurrentView as LraChartForm.TLra_ChartForm).OndxBarChanged = dxBarChartFormChanged;
+                (CurrentView as LraChartForm.TLra_ChartForm).OndxBarChanged += dxBarChartFormChanged;
             }
         }
 

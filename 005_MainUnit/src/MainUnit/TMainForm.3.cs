@@ -503,7 +503,7 @@ namespace MainUnit
 				{
 					try
 					{
-						this.UpdateByMode(LraMainForm.UpdateSummaryControls.PREPARE_FOR_PRINTING);
+						this.UpdateByMode((int)global::Lra_Functions.TMainFormUpdateMode.mumImportDr);
 						// Printing waits for the summary browser to be idle before and after the
 						// print command. The controls are restored in the finally block whether or
 						// not printing succeeds.
@@ -523,7 +523,7 @@ namespace MainUnit
 					}
 					finally
 					{
-						this.UpdateByMode(LraMainForm.UpdateSummaryControls.ENABLE_ADD_REMOVE_CONTROLS);
+						this.UpdateByMode((int)global::Lra_Functions.TMainFormUpdateMode.mumOpenFile);
 					}
 				}
 				PrintGraph.TPrintGraph LPrintGraph = new PrintGraph.TPrintGraph(this.ActiveGraph.Tag as LRView.TLra_TabView, false, false);
@@ -583,7 +583,7 @@ namespace MainUnit
 			{
 				ActiveGraphTag = (this.ActiveGraph.Tag as LRView.TLra_TabView);
 			}
-			PrintConfig.Units.PrintConfig.PrintConfiguration = new PrintConfig.TPrintConfiguration(null, AllGraphsArray, ActiveGraphTag, PrintConfig.TPrintConfiguration.eReportType.PREDIFINED_REPORT);
+			PrintConfig.Units.PrintConfig.PrintConfiguration = new PrintConfig.TPrintConfiguration(null, AllGraphsArray, ActiveGraphTag, PrintConfig.TPrintConfiguration.TPrintFormCreateTag.Default);
 			try
 			{
 				Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
@@ -654,7 +654,7 @@ namespace MainUnit
 												}
 												catch (Exception)
 												{
-													SysUtils.Sleep(2500u);
+													SysUtils.Sleep(2500);
 													continue;
 												}
 												break;

@@ -58,11 +58,11 @@ namespace MainUnit
                     // For results identified by IsResultProTune, every occurrence of the
                     // controller wording in the message is replaced with the console wording,
                     // ignoring case.
-                    if (TLra_Result.IsResultProTune(TLra_Result.MetaTLra_Result.Instance, ResultManager.GetResult(0).ResultName))
+                    if (TLra_Result.IsResultProTune(TLra_Result.TLra_ResultClass.Instance, ResultManager.GetResult(0).ResultName))
                         Caption = SysUtils.StringReplace(Caption,
                             DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONTROLLER_STR"),
                             DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CONSOLE_STR"),
-                            (TReplaceFlags)((1 << (int)TReplaceFlag.rfReplaceAll) | (1 << (int)TReplaceFlag.rfIgnoreCase)));
+                            TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
                     Dialogs.MessageDlg(Caption, TMsgDlgType.mtWarning, (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK), -1);
                 }
             }

@@ -349,11 +349,11 @@ namespace MainUnit
             }
         }
 
-        public TStringList get_MruFilesList()
-        {
+        public TStringList MruFilesList
+        { get {
             TStringList result = m_RecentFiles;
             return result;
-        }
+        } }
 
         public void mnuHelpApiReferenceClick(object Sender)
         {
@@ -600,7 +600,7 @@ namespace MainUnit
                         // Every BeforeResultsChanged is paired with an AfterResultChanged on both
                         // the success and the failure path.
                         m_SessionMgr.BeforeResultsChanged();
-                        UpdateByMode((int)TUpdateMode.mumImportDr);
+                        UpdateByMode((int)global::Lra_Functions.TMainFormUpdateMode.mumImportDr);
 
                         bModalResOK = CTmpForm.BuildExternalFilesData();
                         if (bModalResOK)
@@ -642,7 +642,7 @@ namespace MainUnit
             {
                 // The update mode is always returned to mumOpenFile, even on cancel or exception.
                 // The wait dialog is closed again in case an exception skipped the earlier close.
-                UpdateByMode((int)TUpdateMode.mumOpenFile);
+                UpdateByMode((int)global::Lra_Functions.TMainFormUpdateMode.mumOpenFile);
                 UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
                 CTmpForm.Free();
                 ExternalData.Free();
@@ -666,7 +666,7 @@ namespace MainUnit
                 }
                 else
                 {
-                    Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.LoadResString(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgWordNotInstalled), Forms.Application.Title, MB_ICONINFORMATION);
+                    Lra_Functions.Units.Lra_Functions.MyMessageBox(Borland.Delphi.Units.System.LoadResString(typeof(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces), "RG_AnalysisInterfaces:rgWordNotInstalled"), Forms.Application.Title, MB_ICONINFORMATION);
                 }
             }
         }

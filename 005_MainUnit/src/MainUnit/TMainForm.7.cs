@@ -215,7 +215,7 @@ namespace MainUnit
 			// only every fourth sleep, i.e. about every 8 global sleep intervals.
 			while (!CheckDiskSpace.Done)
 			{
-				SysUtils.Sleep((uint)(2 * Lra_Functions.Units.Lra_Functions.GetGlobalSleepTime()));
+				SysUtils.Sleep((int)(2 * Lra_Functions.Units.Lra_Functions.GetGlobalSleepTime()));
 				waitCounter++;
 				
 				if  ( waitCounter == 4 )
@@ -278,8 +278,8 @@ namespace MainUnit
 			TImage ImageLegend = null;
 			frmCopyFactory = null;
 			ushort AFormat = 0;
-			IntPtr AData = IntPtr.Zero;
-			IntPtr APaletteData = IntPtr.Zero;
+			int AData = 0;
+			int APaletteData = 0;
 			Chart.TChart ChGraph;
 			int Difference = -1;
 			

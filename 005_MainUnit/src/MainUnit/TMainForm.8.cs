@@ -13,8 +13,17 @@ namespace MainUnit
 			/// </summary>
 			internal bool LayoutLocked
 			{
-				set;
-				get;
+				set
+				{
+					// A locked layout keeps its panes where they are; the menu item shows the state.
+					m_LayoutLocked = value;
+					mnuLayoutLocked.Checked = value;
+					m_MainDockPanel.AllowEndUserDocking = !value;
+				}
+				get
+				{
+					return m_LayoutLocked;
+				}
 			}
 		
 		#endregion
@@ -279,7 +288,7 @@ namespace MainUnit
 						m_DataCollectionInfo.bUseAutoWebGranu = PresistantSettings.ReadBool("General", "AutoGranularity", true);
 						m_DataCollectionInfo.bAutoLoadConfigure = PresistantSettings.ReadBool("Data Config", "AutoLoadConfig", true);
 						m_DataCollectionInfo.bUseAggregation = PresistantSettings.ReadBool("Data Config", "UseAggregation", true);
-						m_DataCollectionInfo.ErrCopyMode = PresistantSettings.ReadInteger("Data Config", "CopyErrFileMode", 1);
+						m_DataCollectionInfo.ErrCopyMode = (LRTypes.TConsolidationMode)PresistantSettings.ReadInteger("Data Config", "CopyErrFileMode", 1);
 						m_DataCollectionInfo.iErrCopyThereshold = PresistantSettings.ReadInteger("Data Config", "CopyErrFileThreshold", 150);
 						// The final creation mode is worked out from the stored mode and
 						// UseAggregation. Stored 0 becomes 1, stored 2 with aggregation on becomes
@@ -311,11 +320,11 @@ namespace MainUnit
 						m_ImportSettings.iDateMode = PresistantSettings.ReadInteger("DataImport", "DateFormat", 0);
 						m_ImportSettings.iFortmatMode = PresistantSettings.ReadInteger("DataImport", "FMTIndex", 0);
 						m_ImportSettings.sMachineName = PresistantSettings.ReadString("DataImport", "MachineName", "");
-						m_ImportSettings.sDateSep = PresistantSettings.ReadString("DataImport", "FDSep", global::Borland.Vcl.Units.SysUtils.DateSeparator);
-						m_ImportSettings.sTimeSep = PresistantSettings.ReadString("DataImport", "FTSep", global::Borland.Vcl.Units.SysUtils.TimeSeparator);
+						m_ImportSettings.sDateSep = PresistantSettings.ReadString("DataImport", "FDSep", global::Borland.Vcl.Units.SysUtils.DateSeparator.ToString());
+						m_ImportSettings.sTimeSep = PresistantSettings.ReadString("DataImport", "FTSep", global::Borland.Vcl.Units.SysUtils.TimeSeparator.ToString());
 						m_ImportSettings.sAMSymbol = PresistantSettings.ReadString("DataImport", "AMSymbol", global::Borland.Vcl.Units.SysUtils.TimeAMString);
 						m_ImportSettings.sPMSymbol = PresistantSettings.ReadString("DataImport", "PMSymbol", global::Borland.Vcl.Units.SysUtils.TimePMString);
-						m_ImportSettings.sDecimalPoint = PresistantSettings.ReadString("DataImport", "DecSep", global::Borland.Vcl.Units.SysUtils.DecimalSeparator);
+						m_ImportSettings.sDecimalPoint = PresistantSettings.ReadString("DataImport", "DecSep", global::Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString());
 						m_ImportSettings.bUseOSOverrides = PresistantSettings.ReadBool("DataImport", "UseOSOvrd", false);
 						m_ImportSettings.bNeedTruncate = PresistantSettings.ReadBool("DataImport", "NeedTruncate", true);
 
@@ -394,7 +403,7 @@ namespace MainUnit
 					m_DataCollectionInfo.bAutoLoadConfigure = true;
 					m_DataCollectionInfo.bUseAggregation = true;
 					m_DataCollectionInfo.bNoAggOnFailedVu = false;
-					m_DataCollectionInfo.ErrCopyMode = 1;
+					m_DataCollectionInfo.ErrCopyMode = (LRTypes.TConsolidationMode)1;
 					m_DataCollectionInfo.iErrCopyThereshold = 150;
 
 					// Data Import Default Values.
@@ -402,17 +411,17 @@ namespace MainUnit
 					m_ImportSettings.iDateMode = 0;
 					m_ImportSettings.iFortmatMode = 0;
 					m_ImportSettings.sMachineName = "";
-					m_ImportSettings.sDateSep = global::Borland.Vcl.Units.SysUtils.DateSeparator;
-					m_ImportSettings.sTimeSep = global::Borland.Vcl.Units.SysUtils.TimeSeparator;
+					m_ImportSettings.sDateSep = global::Borland.Vcl.Units.SysUtils.DateSeparator.ToString();
+					m_ImportSettings.sTimeSep = global::Borland.Vcl.Units.SysUtils.TimeSeparator.ToString();
 					m_ImportSettings.sAMSymbol = global::Borland.Vcl.Units.SysUtils.TimeAMString;
 					m_ImportSettings.sPMSymbol = global::Borland.Vcl.Units.SysUtils.TimePMString;
-					m_ImportSettings.sDecimalPoint = global::Borland.Vcl.Units.SysUtils.DecimalSeparator;
+					m_ImportSettings.sDecimalPoint = global::Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString();
 					m_ImportSettings.bNeedTruncate = true;
 
 					// TBD Cfg Default Values.
 					m_TBDCfgInfo.bUseURLLogicalName = true;
 
-					ResultManager.FlowSettings = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.TFlowSettingsCreationMode.fsUseDefaultValues);
+					ResultManager.FlowSettings = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
 					
 					m_SLASettings = new SLASettings.TSLASettings();
 					m_SLASettings.IsEnabled = true;
@@ -484,7 +493,7 @@ namespace MainUnit
 				PersistantSettings.WriteBool("Data Config", "AutoLoadConfig", m_DataCollectionInfo.bAutoLoadConfigure);
 				PersistantSettings.WriteBool("Data Config", "UseAggregation", m_DataCollectionInfo.bUseAggregation);
 				PersistantSettings.WriteBool("Data Config", "NoAggOnFailedVu", m_DataCollectionInfo.bNoAggOnFailedVu);
-				PersistantSettings.WriteInteger("Data Config", "CopyErrFileMode", m_DataCollectionInfo.ErrCopyMode);
+				PersistantSettings.WriteInteger("Data Config", "CopyErrFileMode", (int)m_DataCollectionInfo.ErrCopyMode);
 				PersistantSettings.WriteInteger("Data Config", "CopyErrFileThreshold", m_DataCollectionInfo.iErrCopyThereshold);
 
 				//Temp Session directory

@@ -16,7 +16,6 @@ namespace MainUnit
 	using Lra_Functions.Units;
 	using LraConstants.Units;
 	using LraProgress.Units;
-	using PropertiesPanel.Units;
 	using RG_AnalysisInterfaces.Units;
 
 	[Borland.Delphi.TUnitNameAttribute("MainUnit")]
@@ -229,7 +228,7 @@ namespace MainUnit
 		public void ActionConfigSLAExecute(object Sender)
 		{
 			if (ResultManager.GetResultCount() == 0)
-				Borland.Vcl.Units.Forms.Application.MessageBox(LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
+				Borland.Vcl.Units.Forms.Application.MessageBox(global::LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
 					 Borland.Vcl.Units.Forms.Application.Title, 
 					 Borland.Vcl.Units.Windows.MB_ICONINFORMATION);
 			else if (ResultManager.GetResultCount() > 1)
@@ -269,7 +268,7 @@ namespace MainUnit
 					dlg.TxList = txList;
 					// The modal-dialog counter goes up before Invoke and down in the finally
 					// block, so it returns to its old value even if the dialog throws.
-					++Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
+					++global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 					dlg.Invoke();
 					// Settings and session are touched only when the user changed the definitions,
 					// so cancelling leaves the workspace unmodified.
@@ -287,7 +286,7 @@ namespace MainUnit
 				}
 				finally
 				{
-					--Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
+					--global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 					dlg.Free();
 				}
 			}
@@ -305,7 +304,7 @@ namespace MainUnit
 		public void ActionStartSLAExecute(object Sender)
 		{
 			if (ResultManager.GetResultCount() == 0)
-				Borland.Vcl.Units.Forms.Application.MessageBox(LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
+				Borland.Vcl.Units.Forms.Application.MessageBox(global::LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
 															   Borland.Vcl.Units.Forms.Application.Title, 
 															   Borland.Vcl.Units.Windows.MB_ICONINFORMATION);
 			else if (ResultManager.GetResultCount() > 1)
@@ -332,7 +331,7 @@ namespace MainUnit
 		public void ActionStartFlowExecute(object Sender)
 		{
 			if (ResultManager.GetResultCount() == 0)
-				Borland.Vcl.Units.Forms.Application.MessageBox(LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
+				Borland.Vcl.Units.Forms.Application.MessageBox(global::LraConstants.Units.LraConstants.EMPTY_WORKSPACE_MESSAGE,
 															   Borland.Vcl.Units.Forms.Application.Title,
 															   Borland.Vcl.Units.Windows.MB_ICONINFORMATION);
 			else if (ResultManager.GetResultCount() > 1)
@@ -346,8 +345,8 @@ namespace MainUnit
 				FlowClient.TFlowClient flowClient = new FlowClient.TFlowClient();
 				// Progress from the flow client is routed to this form's handler while the
 				// analysis runs.
-				flowClient.ProgressUpdated += new LraProgress.ProgressUpdatedEventHandler(HandleFlowClientProgressUpdated);
-				++Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
+				flowClient.ProgressUpdated += new global::LraProgress.ProgressUpdatedEventHandler(HandleFlowClientProgressUpdated);
+				++global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 				try
 				{
 					// Entering flow mode before the analysis starts means the UI is already in
@@ -363,7 +362,7 @@ namespace MainUnit
 					object obj_0 = m_FlowProgressForm;
 					Borland.Vcl.Units.SysUtils.FreeAndNil(ref obj_0);
 					m_FlowProgressForm = obj_0 as LRASimpleProgressForm.TSimpleProgressForm;
-					--Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
+					--global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 					UpdateByMode((int)LRTypes.eOperationMode.SINGLE_TAB_MODE);
 				}
 
@@ -378,7 +377,7 @@ namespace MainUnit
 		public void mnuRestoreClassicLayoutClick(object Sender)
 		{
 			// The classic layout file is read from the application's data directory.
-			m_DockContentImages.LoadLayout(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "classiclayout.xml");
+			m_DockContentImages.LoadLayout(global::Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "classiclayout.xml");
 		}
 
 		#endregion
@@ -401,7 +400,7 @@ namespace MainUnit
 		internal BreakdownUITreeForm.TBreakdownUITreeForm BreakdownUITreeForm;
 		public LraCrystalReport.CReports MainReports;
 		internal Borland.Wrapper.DockPanelWrapperLib.TImpDockPanelOnForm ImpDockPanelOnForm1;
-		internal WeifenLuo.WinFormsUI.DockPanel m_MainDockPanel;
+		internal WeifenLuo.WinFormsUI.Docking.DockPanel m_MainDockPanel;
 
 		/// <summary>
 		/// Null means the dock-content host hasn't been created yet; the start-page check above
@@ -454,7 +453,7 @@ namespace MainUnit
 		internal LRTypes.DataCollectionCfgRec m_DataCollectionInfo;
 		internal LRTypes.TTBDCfgInfo m_TBDCfgInfo;
 		internal bool m_FullDataThreadActive = false;
-		internal GeneralClasses.TCheckCollateThread m_CollResultThread = null;
+		internal global::GeneralClasses.TCheckCollateThread m_CollResultThread = null;
 		internal int m_LastActionCode;
 		internal int m_MutexMode;
 		internal bool m_CanCallFullDataFunction;
@@ -466,7 +465,7 @@ namespace MainUnit
 		internal int m_LastTDRunId;
 		internal int m_LastTDTestId;
 		public RCW_ReportGeneratorLib.IRG_Preferences ReportPreferences;
-		public RG_AnalysisInterfaces.IRG_AnaRepPreferences AnaRepPreferences;
+		public global::RG_AnalysisInterfaces.IRG_AnaRepPreferences AnaRepPreferences;
 		internal LRTypes.TGenTabAppDataRec m_GenTabData;
 		internal int m_LastFileMenuIndex;
 		internal bool m_bRefreshSummaryFromTemplate = false;

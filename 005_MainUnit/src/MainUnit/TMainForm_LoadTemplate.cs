@@ -4,16 +4,8 @@ using Analysis.CommonUI;
 using Borland.Delphi;
 using Borland.Vcl;
 using TeCanvas;
-using Analysis.Caesium.UI.ResultManager;
 using Analysis.Caesium;
 using Analysis.Caesium.UI;
-using Analysis.Caesium.UI.ReoprtManagerUI;
-using Analysis.Caesium.UI.ChartManagerUI;
-using Analysis.Caesium.UI.DataManager;
-using Analysis.Caesium.UI.SummryTableUI;
-using Analysis.Caesium.UI.ProtocolUI;
-using Analysis.Caesium.UI.MonitorUI;
-using Analysis.Caesium.UI.ThreadsUI;
 
 using Borland.Vcl.Units;
 
@@ -523,7 +515,7 @@ namespace MainUnit {
                     Dialogs.MessageDlg(SysUtils.Format(aMessage, Args), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
                     return;
                 }
-                MyIniFiles.TMyMemIniFile TemplateFile = new MyIniFiles.TMyMemIniFile(TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemplatesOptionsDlg.TTemplateOptionsDlg.UserInterface, Path.Combine(ParentDir, FileName), FileName), false);
+                MyIniFiles.TMyMemIniFile TemplateFile = new MyIniFiles.TMyMemIniFile(TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(Path.Combine(ParentDir, FileName), FileName), false);
                 try {
                     // The last-applied options are written first, in the same ini that
                     // LoadTemplate reads them back from.

@@ -103,21 +103,21 @@ namespace OverlayDialog {
             Borland.Vcl.TStringList lGrToBeSearched;
             switch (ChartType) {
                 case  LRTypes.TLra_ChartType.ctCorrelate :
-                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_CorrelateInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.CorrelateInfo);
                     // Correlate and tile offer only the filtered graphs; overlay offers the full
                     // list.
                     lGrToBeSearched = FilteredGraphList;
                     break;
                 case  LRTypes.TLra_ChartType.ctOverlay :
-                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayInfo);
                     lGrToBeSearched = FullGraphList;
                     break;
                 case  LRTypes.TLra_ChartType.ctTile :
-                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_TileInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.TileInfo);
                     lGrToBeSearched = FilteredGraphList;
                     break;
                 default:
-                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayDialog_OverlayInfo);
+                    MemoExplanation.Lines.Add(global::OverlayDialog.Units.OverlayDialog.OverlayInfo);
                     lGrToBeSearched = FullGraphList;
                     ChartType =  LRTypes.TLra_ChartType.ctOverlay;
                     break;

@@ -85,44 +85,44 @@ namespace RG_AIPFacade
     }
 
     [TMethod(4u)]
-    public static string ClassName(TRG_AIPFacade.MetaClass Self)
+    public static string ClassName(TRG_AIPFacade.MetaTRG_AIPFacade Self)
     {
       return TObjectHelper.ClassName(Self);
     }
 
     [TMethod(4u)]
-    public static bool ClassNameIs(TRG_AIPFacade.MetaClass Self, [In]string Name)
+    public static bool ClassNameIs(TRG_AIPFacade.MetaTRG_AIPFacade Self, [In]string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [TMethod(4u)]
     [return: TAliasType(typeof(Borland.Delphi.TClass))]
-    public static Borland.Delphi.TClass ClassParent(TRG_AIPFacade.MetaClass Self)
+    public static Borland.Delphi.TClass ClassParent(TRG_AIPFacade.MetaTRG_AIPFacade Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
 
     [TMethod(4u)]
-    public static System.Type ClassInfo(TRG_AIPFacade.MetaClass Self)
+    public static System.Type ClassInfo(TRG_AIPFacade.MetaTRG_AIPFacade Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
 
     [TMethod(4u)]
-    public static bool InheritsFrom(TRG_AIPFacade.MetaClass Self, Borland.Delphi.TClass AClass)
+    public static bool InheritsFrom(TRG_AIPFacade.MetaTRG_AIPFacade Self, Borland.Delphi.TClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [TMethod(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(TRG_AIPFacade.MetaClass Self, [In]string AName)
+    public static System.Reflection.MemberInfo MethodAddress(TRG_AIPFacade.MetaTRG_AIPFacade Self, [In]string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
 
     [TMethod(4u)]
-    public static string MethodName(TRG_AIPFacade.MetaClass Self, System.Reflection.MemberInfo ACode)
+    public static string MethodName(TRG_AIPFacade.MetaTRG_AIPFacade Self, System.Reflection.MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
     }

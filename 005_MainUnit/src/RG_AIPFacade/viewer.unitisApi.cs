@@ -16,7 +16,7 @@ namespace RG_AIPFacade
 		[ComVisible(false)]
 		public new class MetaTRG_AIPFacade : Borland.Delphi.TClass
 		{
-			internal static MetaTRG_AIPFacade FFactory;
+			public static new MetaTRG_AIPFacade Instance;
 			
 			public MetaTRG_AIPFacade()
 			{
@@ -25,8 +25,8 @@ namespace RG_AIPFacade
 			
 			static MetaTRG_AIPFacade()
 			{
-				FFactory = new TRG_AIPFacade.MetaTRG_AIPFacade();
-				// Runs the facade's static constructor once FFactory is assigned.
+				Instance = new TRG_AIPFacade.MetaTRG_AIPFacade();
+				// Runs the facade's static constructor once Instance is assigned.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_AIPFacade).TypeHandle);
 			} //_cctor
 			

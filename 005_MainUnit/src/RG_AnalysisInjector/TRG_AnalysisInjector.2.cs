@@ -16,7 +16,7 @@ namespace RG_AnalysisInjector
 		[ComVisible(false)]
 		public new class MetaTRG_AnalysisInjector : Borland.Vcl.TThread.__n91075248e8f09c5a3bfe1d5a
 		{
-			internal static MetaTRG_AnalysisInjector FFactory;
+			public static new MetaTRG_AnalysisInjector Instance;
 			
 			public MetaTRG_AnalysisInjector()
 			{
@@ -27,7 +27,7 @@ namespace RG_AnalysisInjector
 			
 			static MetaTRG_AnalysisInjector()
 			{
-				FFactory = new TRG_AnalysisInjector.MetaTRG_AnalysisInjector();
+				Instance = new TRG_AnalysisInjector.MetaTRG_AnalysisInjector();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_AnalysisInjector).TypeHandle);
 			} //_cctor
 			

@@ -1,3 +1,4 @@
+using Mercury.GenerateVugenReport;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -114,7 +115,7 @@ namespace RG_AnalysisInjector
 		}
 		
 		
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			try
 			{

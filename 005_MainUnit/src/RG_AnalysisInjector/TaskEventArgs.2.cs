@@ -15,7 +15,7 @@ namespace RG_AnalysisInjector
 		[ComVisible(false)]
 		public new class MetaTaskEventArgs : Borland.Delphi.TClass
 		{
-			internal static MetaTaskEventArgs FFactory;
+			public static new MetaTaskEventArgs Instance;
 			
 			public MetaTaskEventArgs()
 			{
@@ -24,7 +24,7 @@ namespace RG_AnalysisInjector
 			
 			static MetaTaskEventArgs()
 			{
-				FFactory = new TaskEventArgs.MetaTaskEventArgs();
+				Instance = new TaskEventArgs.MetaTaskEventArgs();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TaskEventArgs).TypeHandle);
 			} //_cctor
 			

@@ -135,22 +135,23 @@ namespace RG_BPDescIP
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class br : TRG_IPBase.az
+        public partial class br : TRG_IPBase.MetaClass
         {
+      public static new br Instance;
             /// <summary>
             /// Creates the shared class-reference instance for this type and then forces the type's
             /// own static constructor to run.
             /// </summary>
             static br()
             {
-                kv = new TRG_BPDescIP.br();
+                Instance = new TRG_BPDescIP.br();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_BPDescIP).TypeHandle);
             }
 
             public br()
             {
                 this.FInstanceTypeHandle = typeof(TRG_BPDescIP).TypeHandle;
-                this.FClassParent = TRG_IPBase.az.kd;
+                this.FClassParent = TRG_IPBase.MetaClass.Instance;
             }
 
             /// <summary>

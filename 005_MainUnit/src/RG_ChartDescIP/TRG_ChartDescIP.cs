@@ -1,4 +1,3 @@
-using RG_IPChartBase.Units;
 using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
@@ -41,14 +40,15 @@ public partial class TRG_ChartDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGene
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class ax : RG_IPBase.TRG_IPChartBase.ay {
+  public partial class ax : RG_IPBase.TRG_IPChartBase.MetaClass {
+      public static new ax Instance;
     public ax() {
       FInstanceTypeHandle = typeof(TRG_ChartDescIP).TypeHandle;
-      FClassParent = RG_IPBase.TRG_IPChartBase.ay.kc;
+      FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
     }
     
     static ax() {
-      kb = new TRG_ChartDescIP.ax();
+      Instance = new TRG_ChartDescIP.ax();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartDescIP).TypeHandle);
     }
     

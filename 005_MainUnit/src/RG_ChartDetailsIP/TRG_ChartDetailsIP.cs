@@ -1,4 +1,3 @@
-using RG_IPChartBase.Units;
 using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
@@ -23,7 +22,7 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
   }
   
   protected internal void ProcessInst( object Node) {
-    c StrData = default;
+    ChartDetailsIPVector StrData = default;
     
     if (this.AssignNodeReturnErrorCode(Node) == 0) {
       System.Int32 i;
@@ -76,7 +75,7 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
   /// Writes the trimmed value in 50-character pieces; the first goes next to the name and each
   /// further piece goes on a new row whose first cell is left empty.
   /// </summary>
-  private static void WriteValueToDtl([System.Runtime.InteropServices.In] ref c StrData,  [System.Runtime.InteropServices.In] string Value) {
+  private static void WriteValueToDtl([System.Runtime.InteropServices.In] ref ChartDetailsIPVector StrData,  [System.Runtime.InteropServices.In] string Value) {
     int n;
     string s = Borland.Vcl.Units.SysUtils.Trim(Value);
     n = 1;
@@ -95,14 +94,15 @@ public partial class TRG_ChartDetailsIP : RG_IPBase.TRG_IPChartBase, RCW_ReportG
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class ba : RG_IPBase.TRG_IPChartBase.ay {
+  public partial class ba : RG_IPBase.TRG_IPChartBase.MetaClass {
+      public static new ba Instance;
     public ba() {
       FInstanceTypeHandle = typeof(TRG_ChartDetailsIP).TypeHandle;
-      FClassParent = RG_IPBase.TRG_IPChartBase.ay.kc;
+      FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
     }
     
     static ba() {
-      ke = new TRG_ChartDetailsIP.ba();
+      Instance = new TRG_ChartDetailsIP.ba();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartDetailsIP).TypeHandle);
     }
     

@@ -1,5 +1,4 @@
 using RCW_ReportGeneratorLib;
-using RG_ChartDetailsIP.Units;
 using RG_NetIntfIPs;
 using System;
 using System.Collections.Generic;
@@ -153,19 +152,20 @@ namespace RG_ChartDetailsIP
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class bu : TRG_IPChartBase.ay
+        public partial class bu : TRG_IPChartBase.MetaClass
         {
+      public static new bu Instance;
 
             static bu()
             {
-                ky = new TRG_ChartDetailsXResIP.bu();
+                Instance = new TRG_ChartDetailsXResIP.bu();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartDetailsXResIP).TypeHandle);
             }
 
             public bu()
             {
                 this.FInstanceTypeHandle = typeof(TRG_ChartDetailsXResIP).TypeHandle;
-                this.FClassParent = TRG_IPChartBase.ay.kc;
+                this.FClassParent = TRG_IPChartBase.MetaClass.Instance;
             }
 
             public virtual object Create()

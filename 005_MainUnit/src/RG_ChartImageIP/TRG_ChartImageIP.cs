@@ -1,4 +1,3 @@
-using RG_IPChartBase.Units;
 using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
@@ -70,14 +69,15 @@ public partial class TRG_ChartImageIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class bc : RG_IPBase.TRG_IPChartBase.ay {
+  public partial class bc : RG_IPBase.TRG_IPChartBase.MetaClass {
+      public static new bc Instance;
     public bc() {
       FInstanceTypeHandle = typeof(TRG_ChartImageIP).TypeHandle;
-      FClassParent = RG_IPBase.TRG_IPChartBase.ay.kc;
+      FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
     }
     
     static bc() {
-      kg = new TRG_ChartImageIP.bc();
+      Instance = new TRG_ChartImageIP.bc();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartImageIP).TypeHandle);
     }
     

@@ -44,7 +44,7 @@ public class TRG_ChartLegendIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGeneratorL
                 {
                     // A zero column count on the first series info is taken as a sign that no
                     // legend matrix exists yet, so one is built for every series before reading.
-                    if ((this.TabView.GetChartDocument().GetChartDataObject().get_SeriesInfo((Int32)(0)).LegendNumOfColumns == 0))
+                    if ((this.TabView.GetChartDocument().GetChartDataObject()[(Int32)(0)].LegendNumOfColumns == 0))
                     {
                         this.TabView.GetChartDocument().CopyColumnsToSeriesInfos();
 
@@ -52,7 +52,7 @@ public class TRG_ChartLegendIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGeneratorL
                         for (i = 0; (i <= ((seriesInfo != null) ?
                             (seriesInfo.Length - 1) : (Int32)(-1))); i++)
                         {
-                            this.TabView.GetChartDocument().GetChartDataObject().get_SeriesInfo((Int32)(i)).CreateLegendMatrix();
+                            this.TabView.GetChartDocument().GetChartDataObject()[(Int32)(i)].CreateLegendMatrix();
                         }
                     }
                     legend = this.TabView.GetChartDocument().GetChartDataObject().GetLegendArr(
@@ -160,17 +160,18 @@ public class TRG_ChartLegendIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGeneratorL
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class bd : RG_IPBase.TRG_IPChartBase.ay
+    public class bd : RG_IPBase.TRG_IPChartBase.MetaClass
     {
+      public static new bd Instance;
         public bd() :
             base()
         {
             this.FInstanceTypeHandle = typeof(TRG_ChartLegendIP).TypeHandle;
-            this.FClassParent = kc;
+            this.FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
         }
         static bd()
         {
-            kh = new TRG_ChartLegendIP.bd();
+            Instance = new TRG_ChartLegendIP.bd();
             RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartLegendIP).TypeHandle);
         }
 

@@ -1,4 +1,3 @@
-using RG_IPChartBase.Units;
 using RCW_ReportGeneratorLib;
 using System;
 using Borland.Delphi;
@@ -46,14 +45,15 @@ public partial class TRG_ChartNotesIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
   
   [System.CLSCompliant(false)]
   [System.Runtime.InteropServices.ComVisible(false)]
-  public partial class bb : RG_IPBase.TRG_IPChartBase.ay {
+  public partial class bb : RG_IPBase.TRG_IPChartBase.MetaClass {
+      public static new bb Instance;
     public bb() {
       FInstanceTypeHandle = typeof(TRG_ChartNotesIP).TypeHandle;
-      FClassParent = RG_IPBase.TRG_IPChartBase.ay.kc;
+      FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
     }
     
     static bb() {
-      kf = new TRG_ChartNotesIP.bb();
+      Instance = new TRG_ChartNotesIP.bb();
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRG_ChartNotesIP).TypeHandle);
     }
     

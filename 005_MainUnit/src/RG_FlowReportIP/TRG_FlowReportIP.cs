@@ -43,7 +43,7 @@ namespace RG_FlowReportIP
                     );
 
                     persistencyHelper = new FlowPersistency.TFlowPersistencyHelper();
-                    persistencyHelper.PersistAndFormatDocument(flowDocument, currentFileName, FindingsHTMLFormatter.TFlowFormatType.formatTypeFullDocument);
+                    persistencyHelper.PersistAndFormatDocument(flowDocument, currentFileName, FindingsHTMLFormatter.TFlowFormatType.WordReport);
                     RG_XMLTree.IXMLParaType paragraph;
                     paragraph = base.ParentSection.Para;
                     paragraph.Role = "FlowReport";
@@ -63,17 +63,18 @@ namespace RG_FlowReportIP
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class bf : RG_IPBase.TRG_IPChartBase.ay
+        public class bf : RG_IPBase.TRG_IPChartBase.MetaClass
         {
+      public static new bf Instance;
             public bf() :
                 base()
             {
                 this.FInstanceTypeHandle = typeof(TRG_FlowReportIP).TypeHandle;
-                this.FClassParent = kc;
+                this.FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
             }
             static bf()
             {
-                kj = new TRG_FlowReportIP.bf();
+                Instance = new TRG_FlowReportIP.bf();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_FlowReportIP).TypeHandle);
             }
 

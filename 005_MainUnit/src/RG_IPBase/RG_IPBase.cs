@@ -11,7 +11,7 @@ namespace RG_IPBase
   /// from the template when PData is 0, and then owns that view.
   /// </summary>
   [TUnitName("RG_IPBase")]
-  public class TRG_IPChartBase : TRG_IPBase
+  public partial class TRG_IPChartBase : TRG_IPBase
   {
     internal bool FLocalAlloc;
     internal LRView.TLra_TabView FTabView;

@@ -219,17 +219,18 @@ public class TRG_MeasurementDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGenera
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class be : RG_IPBase.TRG_IPChartBase.ay
+    public class be : RG_IPBase.TRG_IPChartBase.MetaClass
     {
+      public static new be Instance;
         public be() :
             base()
         {
             this.FInstanceTypeHandle = typeof(TRG_MeasurementDescIP).TypeHandle;
-            this.FClassParent = kc;
+            this.FClassParent = RG_IPBase.TRG_IPChartBase.MetaClass.Instance;
         }
         static be()
         {
-            ki = new TRG_MeasurementDescIP.be();
+            Instance = new TRG_MeasurementDescIP.be();
             RuntimeHelpers.RunClassConstructor(typeof(TRG_MeasurementDescIP).TypeHandle);
         }
 

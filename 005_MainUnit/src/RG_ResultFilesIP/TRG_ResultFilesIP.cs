@@ -21,7 +21,7 @@ public class TRG_ResultFilesIP : RG_IPBase.TRG_IPBase, RCW_ReportGeneratorLib.IR
 
   protected internal void ProcessInst(Object Node)
   {
-    d _r = default(d);
+    RG_ChartDetailsIP.ChartDetailsIPVector _r = default(RG_ChartDetailsIP.ChartDetailsIPVector);
     TStringList Names, allNames;
     Int32 i;
     String session;
@@ -124,7 +124,7 @@ public class TRG_ResultFilesIP : RG_IPBase.TRG_IPBase, RCW_ReportGeneratorLib.IR
    /// Writes Value into the value column in pieces of about 50 bytes, one row each, so long paths
    /// wrap.
    /// </summary>
-   static private void InsertCell(ref d _r, String Value)
+   static private void InsertCell(ref RG_ChartDetailsIP.ChartDetailsIPVector _r, String Value)
    {
        AnsiString Values;
        Int32 i, vIndex;
@@ -177,17 +177,18 @@ public class TRG_ResultFilesIP : RG_IPBase.TRG_IPBase, RCW_ReportGeneratorLib.IR
 
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public class bg : RG_IPBase.TRG_IPBase.az
+  public class bg : RG_IPBase.TRG_IPBase.MetaClass
   {
+      public static new bg Instance;
     public bg() :
       base()
     {
       this.FInstanceTypeHandle = typeof(TRG_ResultFilesIP).TypeHandle;
-      this.FClassParent = kd;
+      this.FClassParent = RG_IPBase.TRG_IPBase.MetaClass.Instance;
     }
     static bg()
     {
-      kk = new TRG_ResultFilesIP.bg();
+      Instance = new TRG_ResultFilesIP.bg();
       RuntimeHelpers.RunClassConstructor(typeof(TRG_ResultFilesIP).TypeHandle);
     }
 

@@ -87,7 +87,7 @@ namespace RG_RunTimeSettingsIP
                             // Descending resets the counter of the new depth, since IndArr is
                             // reused across branches.
                             ++Index; IndArr[Index] = 0;
-                            if (AScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.TestScript)
+                            if (AScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_SCRIPT)
                             {
                                 // The script type is the sort key and the item is kept as the
                                 // attached object, so sorting groups scripts of one type together.
@@ -229,13 +229,13 @@ namespace RG_RunTimeSettingsIP
         /// Class reference used by the base class to create this plug-in; the static constructor
         /// registers the single instance.
         /// </summary>
-        public class MetaClass: RG_IPBase.TRG_IPBase.az
+        public class MetaClass: RG_IPBase.TRG_IPBase.MetaClass
         {
          public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_RunTimeSettingsIP).TypeHandle;
-                this.FClassParent = RG_IPBase.TRG_IPBase.az.kd;
+                this.FClassParent = RG_IPBase.TRG_IPBase.MetaClass.Instance;
             }
 
 

@@ -1,6 +1,5 @@
 using RCW_ReportGeneratorLib;
 using RG_AnalysisInterfaces.Units;
-using RG_ChartDetailsIP.Units;
 using RG_NetIntfIPs;
 using System;
 using System.Linq;
@@ -111,7 +110,7 @@ namespace RG_RunTimeSettingsIP
 
 							 // Only script items are collected, keyed by script type so that
 							 // sorting groups them by type.
-							 if (ScenarioItem.ItemType == TScenarioItemType.Script)
+							 if (ScenarioItem.ItemType == TScenarioItemType.SCN_ITEM_SCRIPT)
 							     ScriptList.AddObject(ScenarioItem.ScriptTypeStr, ScenarioItem);
 						}
 		   
@@ -228,19 +227,20 @@ namespace RG_RunTimeSettingsIP
         
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class bv : TRG_IPBase.az
+        public partial class bv : TRG_IPBase.MetaClass
         {
+      public static new bv Instance;
 
             static bv()
             {
-                kz = new TRG_RunTimeSettingsXResIP.bv();
+                Instance = new TRG_RunTimeSettingsXResIP.bv();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_RunTimeSettingsXResIP).TypeHandle);
             }
 			
             public bv()
             {
                 this.FInstanceTypeHandle = typeof(TRG_RunTimeSettingsXResIP).TypeHandle;
-                this.FClassParent = TRG_IPBase.az.kd;
+                this.FClassParent = TRG_IPBase.MetaClass.Instance;
             }
 
             public virtual object Create()

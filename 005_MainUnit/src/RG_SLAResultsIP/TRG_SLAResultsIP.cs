@@ -90,19 +90,20 @@ namespace RG_SLAResultsIP
         
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class bs : TRG_IPBase.az
+        public partial class bs : TRG_IPBase.MetaClass
         {
+      public static new bs Instance;
 
             static bs()
             {
-                kw = new TRG_SLAResultsIP.bs();
+                Instance = new TRG_SLAResultsIP.bs();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_SLAResultsIP).TypeHandle);
             }
 			
             public bs()
             {
                 this.FInstanceTypeHandle = typeof(TRG_SLAResultsIP).TypeHandle;
-                this.FClassParent = TRG_IPBase.az.kd;
+                this.FClassParent = TRG_IPBase.MetaClass.Instance;
             }
 
             public virtual object Create()

@@ -5,7 +5,7 @@ namespace RG_SLAResultsNotesIP {
 [TUnitName("RG_SLAResultsNotesIP")]
 public class TRG_SLAResultsNotesIP : RG_IPBase.TRG_IPBase, RG_NetIntfIPs.IRG_SLAResultsNotesIP, RCW_ReportGeneratorLib.IRG_InstProcessor
 {
-	public override void InsertInst(object Parent, RCW_ReportGeneratorLib.IRG_InstData Data)
+	protected internal override void InsertInst(object Parent, RCW_ReportGeneratorLib.IRG_InstData Data)
 	{
 		InstId = "SLAResultsNotes";
 		base.InsertInst(Parent, Data);

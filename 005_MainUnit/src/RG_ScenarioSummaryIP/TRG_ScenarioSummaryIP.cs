@@ -43,55 +43,55 @@ namespace RG_ScenarioSummaryIP
 
                 // Lines and fields are scanned until get_Line or get_Fields returns null; a label
                 // field is matched by name, and its value is the field right after it.
-                for (K = 0; SummaryDoc.get_Line(K) != null; K++)
+                for (K = 0; SummaryDoc[K] != null; K++)
                 {
-                    for (J = 0; SummaryDoc.get_Line(K).get_Fields(J) != null; J++)
+                    for (J = 0; SummaryDoc[K][J] != null; J++)
                     {
                         // Duration is matched on the literal "Duration:", while the other labels
                         // use localised names.
-                        if (string.CompareOrdinal(SummaryDoc.get_Line(K).get_Fields(J).Name, "Duration:") == 0)
+                        if (string.CompareOrdinal(SummaryDoc[K][J].Name, "Duration:") == 0)
                         {
                             // The value is taken only if the next field has the expected type;
                             // otherwise the value stays not-available. In both cases the rest of
                             // the line is skipped.
-                            if (SummaryDoc.get_Line(K).get_Fields(J + 1) is LraSummaryData.TLra_MetaDataField)
+                            if (SummaryDoc[K][J + 1] is LraSummaryData.TLra_MetaDataField)
                             {
-                                Duration = ((SummaryDoc.get_Line(K).get_Fields(J + 1)) as LraSummaryData.TLra_MetaDataField).Value;
+                                Duration = ((SummaryDoc[K][J + 1]) as LraSummaryData.TLra_MetaDataField).Value;
                             }
 
                             break;
                         }
 
-                        if (string.CompareOrdinal(SummaryDoc.get_Line(K).get_Fields(J).Name, GLra_UINamesMap.GetName("ReportGenerator", "rgMaxVUsers")) == 0)
+                        if (string.CompareOrdinal(SummaryDoc[K][J].Name, GLra_UINamesMap.GetName("ReportGenerator", "rgMaxVUsers")) == 0)
                         {
-                            if (SummaryDoc.get_Line(K).get_Fields(J + 1) is LraSummaryData.TLra_GraphSQLField)
+                            if (SummaryDoc[K][J + 1] is LraSummaryData.TLra_GraphSQLField)
                             {
                                 // The numeric value becomes a string first, and the field's
                                 // FixFormat then shapes it for display.
-                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc.get_Line(K).get_Fields(J + 1) as LraSummaryData.TLra_GraphSQLField).Value);
-                                MaxVUsers = SummaryDoc.get_Line(K).get_Fields(J + 1).FixFormat(sMaxVUsers);
+                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc[K][J + 1] as LraSummaryData.TLra_GraphSQLField).Value);
+                                MaxVUsers = SummaryDoc[K][J + 1].FixFormat(sMaxVUsers);
                             }
 
                             break;
                         }
 
-                        if (string.CompareOrdinal(SummaryDoc.get_Line(K).get_Fields(J).Name, GLra_UINamesMap.GetName("ReportGenerator", "rgThroughput")) == 0)
+                        if (string.CompareOrdinal(SummaryDoc[K][J].Name, GLra_UINamesMap.GetName("ReportGenerator", "rgThroughput")) == 0)
                         {
-                            if (SummaryDoc.get_Line(K).get_Fields(J + 1) is LraSummaryData.TLra_GraphSQLField)
+                            if (SummaryDoc[K][J + 1] is LraSummaryData.TLra_GraphSQLField)
                             {
-                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc.get_Line(K).get_Fields(J + 1) as LraSummaryData.TLra_GraphSQLField).Value);
-                                Throughput = SummaryDoc.get_Line(K).get_Fields(J + 1).FixFormat(sMaxVUsers);
+                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc[K][J + 1] as LraSummaryData.TLra_GraphSQLField).Value);
+                                Throughput = SummaryDoc[K][J + 1].FixFormat(sMaxVUsers);
                             }
 
                             break;
                         }
 
-                        if (string.CompareOrdinal(SummaryDoc.get_Line(K).get_Fields(J).Name, GLra_UINamesMap.GetName("ReportGenerator", "rgHits")) == 0)
+                        if (string.CompareOrdinal(SummaryDoc[K][J].Name, GLra_UINamesMap.GetName("ReportGenerator", "rgHits")) == 0)
                         {
-                            if (SummaryDoc.get_Line(K).get_Fields(J + 1) is LraSummaryData.TLra_GraphSQLField)
+                            if (SummaryDoc[K][J + 1] is LraSummaryData.TLra_GraphSQLField)
                             {
-                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc.get_Line(K).get_Fields(J + 1) as LraSummaryData.TLra_GraphSQLField).Value);
-                                Hits = SummaryDoc.get_Line(K).get_Fields(J + 1).FixFormat(sMaxVUsers);
+                                sMaxVUsers = Borland.Vcl.Units.SysUtils.FloatToStr((SummaryDoc[K][J + 1] as LraSummaryData.TLra_GraphSQLField).Value);
+                                Hits = SummaryDoc[K][J + 1].FixFormat(sMaxVUsers);
                             }
 
                             break;

@@ -106,13 +106,13 @@ namespace RG_SchedulerInfoIP
         }
 
 
-        public class MetaClass: RG_IPBase.TRG_IPBase.az
+        public class MetaClass: RG_IPBase.TRG_IPBase.MetaClass
         {
          public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_SchedulerInfoIP).TypeHandle;
-                this.FClassParent = RG_IPBase.TRG_IPBase.az.kd;
+                this.FClassParent = RG_IPBase.TRG_IPBase.MetaClass.Instance;
             }
 
 

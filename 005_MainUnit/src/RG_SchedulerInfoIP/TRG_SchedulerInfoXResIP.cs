@@ -1,6 +1,5 @@
 using RCW_ReportGeneratorLib;
 using RG_AnalysisInterfaces.Units;
-using RG_ChartDetailsIP.Units;
 using RG_NetIntfIPs;
 using System;
 using System.Linq;
@@ -63,7 +62,7 @@ namespace RG_SchedulerInfoIP
 			{
 				// Day-first date order is used only for tfDDMM; every other code gives month-first
 				// dates.
-				if (LraGlobals.Units.LraGlobals.GLra_ResultManager.TimeFormatCode == (int) TTimeFormatCode.tfDDMM)
+				if (LraGlobals.Units.LraGlobals.GLra_ResultManager.TimeFormatCode == 0)
 				    dateFormat = "dd/mm/yyyy";
 				else      
 				    dateFormat = "mm/dd/yyyy";
@@ -135,18 +134,19 @@ namespace RG_SchedulerInfoIP
                 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class bw : TRG_IPBase.az
+        public partial class bw : TRG_IPBase.MetaClass
         {
+      public static new bw Instance;
             static bw()
             {
-                la = new TRG_SchedulerInfoXResIP.bw();
+                Instance = new TRG_SchedulerInfoXResIP.bw();
                 RuntimeHelpers.RunClassConstructor(typeof(TRG_SchedulerInfoXResIP).TypeHandle);
             }
 
             public bw()
             {
                 this.FInstanceTypeHandle = typeof(TRG_SchedulerInfoXResIP).TypeHandle;
-                this.FClassParent = TRG_IPBase.az.kd;
+                this.FClassParent = TRG_IPBase.MetaClass.Instance;
             }
 
             public virtual object Create()

@@ -86,7 +86,7 @@ namespace RG_ScriptsIP
                             ++Index; IndArr[Index] = 0;
                             // Scripts are deduplicated by path, so a script used by several groups
                             // appears once, in the order first met.
-                            if ((AScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.TestScript) && (FScriptNames.IndexOf(AScenarioItem.PathToScript) == -1))
+                            if ((AScenarioItem.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_SCRIPT) && (FScriptNames.IndexOf(AScenarioItem.PathToScript) == -1))
                             {
                                 FScriptNames.Add(AScenarioItem.PathToScript);
                                 Row = FTgroup.Tbody.Add();
@@ -119,13 +119,13 @@ namespace RG_ScriptsIP
         }
 
 
-        public class MetaClass: RG_IPBase.TRG_IPBase.az
+        public class MetaClass: RG_IPBase.TRG_IPBase.MetaClass
         {
          public static new MetaClass Instance;
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TRG_ScriptsIP).TypeHandle;
-                this.FClassParent = RG_IPBase.TRG_IPBase.az.kd;
+                this.FClassParent = RG_IPBase.TRG_IPBase.MetaClass.Instance;
             }
 
 

@@ -78,14 +78,14 @@ namespace RG_ScriptsIP
                             I++;
                             Level[I] = 0;
 
-                            if (Item.ItemType == ScenarioDoc.TScenarioItemType.SDT_LOAD_GENERATOR)
+                            if (Item.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_GROUP)
                             {
                                 // Duplicate script paths are dropped only within a single load
                                 // generator, so the same script shows once per generator.
                                 ProcessedFiles.Clear();
                             }
 
-                            if (Item.ItemType == ScenarioDoc.TScenarioItemType.SDT_SCRIPT && ProcessedFiles.IndexOf(Item.PathToScript) == -1)
+                            if (Item.ItemType == ScenarioDoc.TScenarioItemType.SCN_ITEM_SCRIPT && ProcessedFiles.IndexOf(Item.PathToScript) == -1)
                             {
                                 ProcessedFiles.Add(Item.PathToScript);
                                 Row = TG.Tbody.Add();

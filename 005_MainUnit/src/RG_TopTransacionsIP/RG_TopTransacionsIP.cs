@@ -167,9 +167,9 @@ public partial class TRG_TTData : IRG_TTData, IDisposable
 		return result;
 	}
 
-	string[][] IRG_TTData.GetRecordSet()
+	string[][] IRG_TTData.RecordSet
 	{
-		return GetRecordSet();
+		get { return GetRecordSet(); }
 	}
 
 	protected internal void GetTopTransactions(string QuerySection)

@@ -48,12 +48,12 @@ namespace RG_TopTransacionsIP
     /// <summary>
     /// The Disposed_ flag makes repeated Destroy calls free the list only once.
     /// </summary>
-    public override void Destroy()
+    public override void Dispose()
     {
       if (!Disposed_)
       {
         FTableCols.Free();
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }

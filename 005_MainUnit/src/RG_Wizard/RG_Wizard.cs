@@ -1,6 +1,5 @@
 using RCW_ReportGeneratorLib;
 using Lra_UINamesMap.Units;
-using RG_IPBase.Units;
 using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.Delphi.Units;

@@ -16,7 +16,7 @@ namespace RawDataFrm
 		[ComVisible(false)]
 		public new class MetaTRawDataForm : LRView.TLra_ChartView.__ndd848a3553c17a366bfa854d
 		{
-			internal static MetaTRawDataForm FFactory;
+			public static new MetaTRawDataForm Instance;
 			
 			public MetaTRawDataForm()
 			{
@@ -27,7 +27,7 @@ namespace RawDataFrm
 			
 			static MetaTRawDataForm()
 			{
-				FFactory = new TRawDataForm.MetaTRawDataForm();
+				Instance = new TRawDataForm.MetaTRawDataForm();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TRawDataForm).TypeHandle);
 			} //_cctor
 			
@@ -36,7 +36,7 @@ namespace RawDataFrm
 				return new TRawDataForm(AOwner);
 			} //Create
 			
-			public override object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
+			public virtual object Create(System.ComponentModel.Component AOwner, LraChart.TLra_Chart Document)
 			{
 				// Document is passed to the form's constructor unchanged.
 				return new TRawDataForm(AOwner, Document);

@@ -287,7 +287,7 @@ namespace ReportsDlg {
 				Lra_Functions.Units.Lra_Functions.MyMessageDlg(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileNotExists, Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
 				// MrNone keeps the dialog open. This branch does not return, so the checks below
 				// still run.
-				ModalResult =Borland.Vcl.TModalResult.MrNone;
+				ModalResult =Borland.Vcl.TModalResult.mrNone;
 			}
 			// The invalid-script warning and all output-file checks run only when cbBPDesc is
 			// checked.
@@ -314,7 +314,7 @@ namespace ReportsDlg {
 					// Cancel keeps the dialog open. OK accepts the invalid scripts and goes on to
 					// the file checks.
 					if(Lra_Functions.Units.Lra_Functions.MyMessageDlg(invalidScriptsStr, Borland.Vcl.TMsgDlgType.mtWarning, (Borland.Vcl.TMsgDlgButtons.mbOK | Borland.Vcl.TMsgDlgButtons.mbCancel), -1) == (int)System.Windows.Forms.DialogResult.Cancel) {
-						ModalResult = Borland.Vcl.TModalResult.MrNone;
+						ModalResult = Borland.Vcl.TModalResult.mrNone;
 						return;
 					}
 					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: invalidScriptsStr is --> " + invalidScriptsStr, "", -1);
@@ -324,7 +324,7 @@ namespace ReportsDlg {
 					// An existing file asks for overwrite confirmation. Cancel keeps the dialog
 					// open.
 					if(Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileExists, new object[] { edLocation.Text }), Borland.Vcl.TMsgDlgType.mtWarning, (Borland.Vcl.TMsgDlgButtons.mbOK | Borland.Vcl.TMsgDlgButtons.mbCancel), -1) == (int)System.Windows.Forms.DialogResult.Cancel) {
-						ModalResult = Borland.Vcl.TModalResult.MrNone;
+						ModalResult = Borland.Vcl.TModalResult.mrNone;
 					}
 				}
 				else {
@@ -333,14 +333,14 @@ namespace ReportsDlg {
 					if ((!Borland.Vcl.Units.SysUtils.DirectoryExists(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text)) &&
 						(!Lra_Functions.Units.Lra_Functions.CreatePath(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text))))) {
 						Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgDirectoryNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
-						ModalResult = Borland.Vcl.TModalResult.MrNone;
+						ModalResult = Borland.Vcl.TModalResult.mrNone;
 						return;
 					}
 					// Touch checks that the file name can actually be written before the dialog
 					// closes.
 					if (!Lra_Functions.Units.Lra_Functions.Touch(edLocation.Text)) {
 						Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileNameNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFileName(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
-						ModalResult = Borland.Vcl.TModalResult.MrNone;
+						ModalResult = Borland.Vcl.TModalResult.mrNone;
 						return;
 					}
 				}

@@ -139,15 +139,15 @@ namespace ScenarioForm
 		{
 			switch (ScnItem.ItemType)
 			{
-				case ScenarioDoc.TScenarioItemType.itResult: 
+				case ScenarioDoc.TScenarioItemType.SCN_ITEM_RESULT: 
 					Node.Text = LraConstants.Units.LraConstants.RTS_RESULT + ScnItem.ItemName;
 					Node.ImageIndex = 0;
 					break;
-				case ScenarioDoc.TScenarioItemType.itGroup: 
+				case ScenarioDoc.TScenarioItemType.SCN_ITEM_GROUP: 
 					Node.Text = LraConstants.Units.LraConstants.RTS_GROUP + ScnItem.ItemName;
 					Node.ImageIndex = 1;
 					break;
-				case ScenarioDoc.TScenarioItemType.itScript: 
+				case ScenarioDoc.TScenarioItemType.SCN_ITEM_SCRIPT: 
 					Node.Text = LraConstants.Units.LraConstants.RTS_SCRIPT + ScnItem.ItemName;
 					Node.ImageIndex = 2;
 					break;
@@ -218,10 +218,10 @@ namespace ScenarioForm
 			{
 				switch (vScnItem.ItemType)
 				{
-					case ScenarioDoc.TScenarioItemType.itResult: 
+					case ScenarioDoc.TScenarioItemType.SCN_ITEM_RESULT: 
 						UpdateResult(vScnItem);
 						break;
-					case ScenarioDoc.TScenarioItemType.itGroup: 
+					case ScenarioDoc.TScenarioItemType.SCN_ITEM_GROUP: 
 						lblGroup.Caption = vScnItem.ItemName;
 						break;
 				}
@@ -378,8 +378,6 @@ namespace ScenarioForm
 		{
 			// Runs the unit's class constructor so its initialisation happens before this form is
 			// used.
-			System.Type t = typeof(ScenarioForm.Units.ScenarioForm);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
 		}
 	}
 }

@@ -137,8 +137,6 @@ namespace ScenarioSchDlg
 		{
 			// Runs the unit's class constructor so its initialisation happens before this dialog
 			// is used.
-			System.Type t = typeof(ScenarioSchDlg.Units.ScenarioSchDlg);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
 		}
 	}
 }

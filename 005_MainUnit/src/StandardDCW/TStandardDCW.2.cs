@@ -8,14 +8,14 @@ namespace StandardDCW
 	public partial class TStandardDCW : DockContentWrapper.TDockContentWrapper
 	{
 		/// <summary>
-		/// Metaclass for TStandardDCW. FFactory holds its single instance, which makes and returns
+		/// Metaclass for TStandardDCW. Instance holds its single instance, which makes and returns
 		/// wrapper objects as plain object references.
 		/// </summary>
 		[System.CLSCompliant(false)]
 		[ComVisible(false)]
 		public new class MetaTStandardDCW : DockContentWrapper.TDockContentWrapper.__nc15036be08b5c569a0971d5f
 		{
-			internal static MetaTStandardDCW FFactory;
+			public static new MetaTStandardDCW Instance;
 			
 			public MetaTStandardDCW()
 			{
@@ -29,9 +29,9 @@ namespace StandardDCW
 			
 			static MetaTStandardDCW()
 			{
-				FFactory = new TStandardDCW.MetaTStandardDCW();
+				Instance = new TStandardDCW.MetaTStandardDCW();
 				// The metaclass is built before the class's own static constructor is forced to
-				// run, so FFactory is set by then.
+				// run, so Instance is set by then.
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TStandardDCW).TypeHandle);
 			} //_cctor
 			

@@ -21,8 +21,8 @@ namespace SummaryDCW
         public TSummaryDCW(TForm WrappedControl) : base(WrappedControl)
         {
             // Every dock position is allowed, including document tabs.
-            DockableAreas = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight |
-                DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight |
+                WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom | WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             // No close button, so the user cannot close this summary window.
             CloseButton = false;
         }

@@ -208,16 +208,16 @@ namespace TemplatesOptionsDlg {
                 if (lStatus != SysUtils.EmptyStr) {
                     Dialogs.ShowMessage(lStatus);
                     // ModalResult None keeps the modal dialog open after the click.
-                    ModalResult = TModalResult.None;
+                    ModalResult = TModalResult.mrNone;
                     FResultType = TResultType.rtNone;
                 }
                 else {
-                    ModalResult = TModalResult.Ok;
+                    ModalResult = TModalResult.mrOk;
                     FResultType = TResultType.rtApplyToSession;
                 }
             }
             else {
-                ModalResult = TModalResult.None;
+                ModalResult = TModalResult.mrNone;
             }
         }
         public void btnHelpClick(object Sender) {
@@ -441,20 +441,20 @@ namespace TemplatesOptionsDlg {
                 lStatus = SaveData();
                 if (lStatus != SysUtils.EmptyStr) {
                     Dialogs.ShowMessage(lStatus);
-                    ModalResult = TModalResult.None;
+                    ModalResult = TModalResult.mrNone;
                     FResultType = TResultType.rtNone;
                 }
                 else {
-                    ModalResult = TModalResult.Ok;
+                    ModalResult = TModalResult.mrOk;
                     FResultType = TResultType.rtSaveAndClose;
                 }
             }
             else {
-                ModalResult = TModalResult.None;
+                ModalResult = TModalResult.mrNone;
             }
         }
         public void btnCancelClick(object Sender) {
-            ModalResult = TModalResult.Cancel;
+            ModalResult = TModalResult.mrCancel;
             FResultType = TResultType.rtCancel;
         }
         public void lwTemplatesListSelectItem(object Sender, TListItem Item,

@@ -16,7 +16,7 @@ namespace TemplatesOptionsDlg
 		[ComVisible(false)]
 		public new class MetaTTemplateListItem : Borland.Delphi.TClass
 		{
-			internal static MetaTTemplateListItem FFactory;
+			public static new MetaTTemplateListItem Instance;
 			
 			public MetaTTemplateListItem()
 			{
@@ -25,7 +25,7 @@ namespace TemplatesOptionsDlg
 			
 			static MetaTTemplateListItem()
 			{
-				FFactory = new TTemplateListItem.MetaTTemplateListItem();
+				Instance = new TTemplateListItem.MetaTTemplateListItem();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TTemplateListItem).TypeHandle);
 			} //_cctor
 			
@@ -48,7 +48,7 @@ namespace TemplatesOptionsDlg
 		[ComVisible(false)]
 		public new class MetaTReportAndTemplatePairList : Borland.Delphi.TClass
 		{
-			internal static MetaTReportAndTemplatePairList FFactory;
+			public static new MetaTReportAndTemplatePairList Instance;
 			
 			public MetaTReportAndTemplatePairList()
 			{
@@ -57,7 +57,7 @@ namespace TemplatesOptionsDlg
 			
 			static MetaTReportAndTemplatePairList()
 			{
-				FFactory = new TReportAndTemplatePairList.MetaTReportAndTemplatePairList();
+				Instance = new TReportAndTemplatePairList.MetaTReportAndTemplatePairList();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TReportAndTemplatePairList).TypeHandle);
 			} //_cctor
 			
@@ -93,7 +93,7 @@ namespace TemplatesOptionsDlg
 		[System.CLSCompliant(false)]
 		public new class MetaTReportAndTemplatePair : Borland.Delphi.TClass
 		{
-			internal static MetaTReportAndTemplatePair FFactory;
+			public static new MetaTReportAndTemplatePair Instance;
 			
 			public MetaTReportAndTemplatePair()
 			{
@@ -102,7 +102,7 @@ namespace TemplatesOptionsDlg
 			
 			static MetaTReportAndTemplatePair()
 			{
-				FFactory = new TReportAndTemplatePair.MetaTReportAndTemplatePair();
+				Instance = new TReportAndTemplatePair.MetaTReportAndTemplatePair();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TReportAndTemplatePair).TypeHandle);
 			} //_cctor
 			

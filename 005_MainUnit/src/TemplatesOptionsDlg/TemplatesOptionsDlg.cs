@@ -289,7 +289,7 @@ namespace TemplatesOptionsDlg
             int i = default;
             // A graph whose name Find already locates is skipped, keeping the first description; a
             // second AddGraph with the same name never overwrites it.
-            if (!FGraphList.Find(aGraphName, ref i))
+            if (!FGraphList.Find(aGraphName, out i))
             {
                 FGraphList.AddObject(aGraphName, aDescr);
             }
@@ -416,7 +416,7 @@ namespace TemplatesOptionsDlg
                 FRichReportGridDataSource.Free();
             }
 
-            FRichReportGridDataSource = uAnalysisTemplateGridStorer.TRichReportGridDataSource.CreateDataSource(uAnalysisTemplateGridStorer.TRichReportGridDataSource.n.ir, aView, FAnalysisTemplateReports, aRichReportList);
+            FRichReportGridDataSource = uAnalysisTemplateGridStorer.TRichReportGridDataSource.CreateDataSource(aView, FAnalysisTemplateReports, aRichReportList);
         }
 
         /// <summary>
@@ -525,7 +525,7 @@ namespace TemplatesOptionsDlg
                                                 // apart from the item line already written above.
                                                 if (lTemplateList.TryGetValue(lAnalysisTemplateGridItem.TemplateName, ref lTemplate))
                                                 {
-                                                    StiReport lReport = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.__n99b6f4ffd0a14e35218ea874.Instance, lTemplate, aSessionGraphs, aResultMgr, aShowReportProgress);
+                                                    StiReport lReport = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, lTemplate, aSessionGraphs, aResultMgr, aShowReportProgress);
                                                     // The report is added to aReports before it is
                                                     // exported, so if the export throws, the report is
                                                     // still recorded for the caller.

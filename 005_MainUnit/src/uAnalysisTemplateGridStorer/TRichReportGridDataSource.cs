@@ -78,7 +78,7 @@ namespace uAnalysisTemplateGridStorer
         /// Rows come from the template list, not the settings list, so a template with no settings
         /// item still gets a row; a null template list gives zero rows.
         /// </summary>
-        protected internal override int GetRecordCount()
+        protected override int GetRecordCount()
         {
             int result;
             if (this.FRichReportList != null)
@@ -98,14 +98,14 @@ namespace uAnalysisTemplateGridStorer
         /// Column ids are 0 selected, 1 title, 2 Word, 3 Excel, 4 PDF, 5 HTML, and must match the
         /// order CustomizeColumns adds them.
         /// </summary>
-        [return: Variant]
-        protected internal override object GetValue(
+        // returns a Variant
+        protected override object GetValue(
             object ARecordHandle,
             object AItemHandle)
         {
             int num, index;
 
-            var result = Variants.Null();
+            var result = Variants.Null;
             if (this.FRichReportList != null)
             {
                 index = (int)ARecordHandle;
@@ -163,7 +163,7 @@ namespace uAnalysisTemplateGridStorer
                             return result;
                     }
 
-                    result = Variants.Null();
+                    result = Variants.Null;
                 }
 
                 else
@@ -180,26 +180,26 @@ namespace uAnalysisTemplateGridStorer
         /// The grid is read-only through the data source; changes go through InvertExportValue
         /// instead.
         /// </summary>
-        protected internal override void SetValue(
+        protected override void SetValue(
             object ARecordHandle,
             object AItemHandle,
-            [Variant, In] object AValue)
+            [In] object AValue)
         {
             throw new ERichReportGridDataSource("SetValue is not supported");
         }
 
-        protected internal override object AppendRecord()
+        protected override object AppendRecord()
         {
             throw new ERichReportGridDataSource("AppendRecord is not supported");
         }
 
-        protected internal override object InsertRecord(
+        protected override object InsertRecord(
             object ARecordHandle)
         {
             throw new ERichReportGridDataSource("InsertRecord is not supported");
         }
 
-        protected internal override void DeleteRecord(
+        protected override void DeleteRecord(
             object ARecordHandle)
         {
             throw new ERichReportGridDataSource("DeleteRecord is not supported");
@@ -332,7 +332,7 @@ namespace uAnalysisTemplateGridStorer
             }
 
             // The cast assumes CreateForView builds an instance of this class.
-            TRichReportGridDataSource Result = (TRichReportGridDataSource)CreateForView(aView, true);
+            TRichReportGridDataSource Result = (TRichReportGridDataSource)CreateForView(Borland.Delphi.TClass.Of(typeof(TRichReportGridDataSource)), aView, true);
             Result.FAnalysisReportList = aAnalysisTemplateReportsList;
             Result.FRichReportList = aRichReportList;
             return Result;
@@ -350,11 +350,11 @@ namespace uAnalysisTemplateGridStorer
                 {
                     aView.ClearItems();
                     this.AddColumn(aView, "", 15, true);
-                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.COL_TEMPLATE_TITLE, 200, false);
-                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.COL_TEMPLATE_WORD, 60, true);
-                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.COL_TEMPLATE_EXCEL, 60, true);
-                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.COL_TEMPLATE_PDF, 60, true);
-                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.COL_TEMPLATE_HTML, 60, true);
+                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.TemplateTitleColumn, 200, false);
+                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.TemplateWordColumn, 60, true);
+                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.TemplateExcelColumn, 60, true);
+                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.TemplatePdfColumn, 60, true);
+                    this.AddColumn(aView, Units.uAnalysisTemplateGridStorer.TemplateHtmlColumn, 60, true);
                 }
                 finally
                 {

@@ -165,6 +165,10 @@ namespace Borland.Delphi
         public static explicit operator LongBool(IntPtr I) { return new LongBool(I.ToInt64() != 0 ? 1 : 0); }
         public static bool operator ==(LongBool A, LongBool B) { return (A.Value != 0) == (B.Value != 0); }
         public static bool operator !=(LongBool A, LongBool B) { return !(A == B); }
+        public static bool operator ==(LongBool A, int B) { return A.Value == B; }
+        public static bool operator !=(LongBool A, int B) { return A.Value != B; }
+        public static bool operator ==(int A, LongBool B) { return A == B.Value; }
+        public static bool operator !=(int A, LongBool B) { return A != B.Value; }
         public override bool Equals(object obj) { return obj is LongBool && this == (LongBool)obj; }
         public override int GetHashCode() { return Value != 0 ? 1 : 0; }
     }
@@ -285,6 +289,10 @@ namespace Borland.Delphi.Units
         public static long Trunc(double X) { return (long)Math.Truncate(X); }
         public static int Length(string S) { return S == null ? 0 : S.Length; }
         public static double Sqrt(double X) { return Math.Sqrt(X); }
+        public static double Cos(double X) { return Math.Cos(X); }
+        public static double Sin(double X) { return Math.Sin(X); }
+        /// <summary>The last exception a handler stored.</summary>
+        public static object LastException;
         public static string __n52585a4b315c98648166f32b(char C) { return C.ToString(); }
         /// <summary>A string as AnsiString bytes.</summary>
         public static byte[] __nb13b4484d67b9c3774c37499(string S) { return string.IsNullOrEmpty(S) ? null : Encoding.Default.GetBytes(S); }

@@ -95,14 +95,18 @@ namespace Borland.Vcl
         protected internal virtual void SetParentComponent(TComponent AParent) { }
         internal void SetParentComponent_(TComponent AParent) { SetParentComponent(AParent); }
         protected internal virtual void Loaded() { FComponentState &= ~TComponentState.csLoading; }
+        protected internal bool Disposed_;
+        bool FDestroyed;
+        /// <summary>Delphi's destructor: frees the owned components and leaves the owner. Runs once, from Free/Dispose.</summary>
+        public virtual void Destroy()
+        {
+            FComponentState |= TComponentState.csDestroying;
+            DestroyComponents();
+            if (FOwner != null) FOwner.RemoveComponent(this);
+        }
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (FComponentState & TComponentState.csDestroying) == 0)
-            {
-                FComponentState |= TComponentState.csDestroying;
-                DestroyComponents();
-                if (FOwner != null) FOwner.RemoveComponent(this);
-            }
+            if (disposing && !FDestroyed) { FDestroyed = true; Destroy(); }
             base.Dispose(disposing);
         }
         public void Free() { Dispose(); }
@@ -126,6 +130,7 @@ namespace Borland.Vcl
         public char QuoteChar = '"';
         public char NameValueSeparator = '=';
         public bool StrictDelimiter;
+        public string LineBreak = "\r\n";
 
         public abstract int Count { get; }
         public abstract string get_Strings(int Index);
@@ -135,7 +140,7 @@ namespace Borland.Vcl
         public abstract void Insert(int Index, string S);
         public abstract void Delete(int Index);
         public abstract void Clear();
-        protected virtual void InsertObject(int Index, string S, object AObject) { Insert(Index, S); set_Objects(Index, AObject); }
+        public virtual void InsertObject(int Index, string S, object AObject) { Insert(Index, S); set_Objects(Index, AObject); }
 
         public string this[int Index] { get { return get_Strings(Index); } set { set_Strings(Index, value); } }
         public TStrings Strings { get { return this; } }
@@ -392,7 +397,7 @@ namespace Borland.Vcl
             if (FSorted) throw new EStringListError("Operation not allowed on sorted list");
             InsertItem(Index, S, null);
         }
-        protected override void InsertObject(int Index, string S, object AObject)
+        public override void InsertObject(int Index, string S, object AObject)
         {
             if (FSorted) throw new EStringListError("Operation not allowed on sorted list");
             InsertItem(Index, S, AObject);
@@ -541,6 +546,19 @@ namespace Borland.Vcl
         protected virtual void Notify(object Item, bool Added) { }
         public override void Dispose() { Clear(); }
         public IEnumerator GetEnumerator() { return FList.GetEnumerator(); }
+    }
+
+    /// <summary>A first-in first-out list of objects (Contnrs.TQueue).</summary>
+    public partial class TQueue : IDisposable
+    {
+        readonly Queue<object> FItems = new Queue<object>();
+        public int Count() { return FItems.Count; }
+        public bool AtLeast(int ACount) { return FItems.Count >= ACount; }
+        public object Push(object AItem) { FItems.Enqueue(AItem); return AItem; }
+        public object Pop() { return FItems.Count == 0 ? null : FItems.Dequeue(); }
+        public object Peek() { return FItems.Count == 0 ? null : FItems.Peek(); }
+        public void Dispose() { FItems.Clear(); }
+        public void Free() { Dispose(); }
     }
 
     /// <summary>A list that frees its objects on delete when OwnsObjects is set.</summary>

@@ -110,6 +110,7 @@ namespace Borland.Vcl
         public TImageList Images;
         public bool ShowCaptions, Flat;
         public int ButtonCount { get { int N = 0; for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is TToolButton) N++; return N; } }
+        public TToolButton get_Buttons(int Index) { int N = 0; for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is TToolButton && N++ == Index) return (TToolButton)get_Controls(i); return null; }
     }
 
     public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
@@ -120,6 +121,8 @@ namespace Borland.Vcl
         protected override Control CreateControl() { return new CheckBox { Appearance = Appearance.Button, AutoCheck = false, FlatStyle = FlatStyle.Flat, AutoSize = true }; }
         public int ImageIndex = -1;
         public TToolButtonStyle Style;
+        /// <summary>The button's position among its tool bar's buttons.</summary>
+        public int Index { get { TToolBar B = Parent as TToolBar; if (B == null) return -1; for (int i = 0; i < B.ButtonCount; i++) if (B.get_Buttons(i) == this) return i; return -1; } }
         public TPopupMenu DropdownMenu;
         public bool Down { get { return ((CheckBox)FControl).Checked; } set { ((CheckBox)FControl).Checked = value; } }
         public int Grouped, Indeterminate;
@@ -136,7 +139,7 @@ namespace Borland.Vcl
             }
         }
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Hint = A.Hint; Enabled = A.Enabled; Visible = A.Visible; Down = A.Checked; }
-        protected override void Click() { if (FAction != null) FAction.Execute(); else base.Click(); }
+        public override void Click() { if (FAction != null) FAction.Execute(); else base.Click(); }
     }
 
     public partial class TUpDown : TWinControl
@@ -167,5 +170,6 @@ namespace Borland.Vcl
             using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(Image.ToImage())) G.DrawImage(List.Images[Index], 0, 0);
         }
         public void Clear() { List.Images.Clear(); }
+        public void AddImages(TImageList Value) { if (Value != null) foreach (System.Drawing.Image I in Value.List.Images) List.Images.Add(I); }
     }
 }

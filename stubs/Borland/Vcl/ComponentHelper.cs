@@ -129,6 +129,17 @@ namespace Borland.Vcl
         public static void SetChildOrder(Component Self, Component Child, int Order) { }
         public static void SetParentComponent(Component Self, Component Value) { }
         public static void SetComponentParent(Component Instance, Component Parent) { }
+        public static int get_ComponentIndex(Component Self)
+        {
+            TComponent T = Self as TComponent; if (T != null) return T.ComponentIndex;
+            TInfo I = Info(Self); return I.Owner == null ? -1 : Info(I.Owner).Owned.IndexOf(Self);
+        }
+        public static void set_ComponentIndex(Component Self, int Value)
+        {
+            TComponent T = Self as TComponent; if (T != null) { T.ComponentIndex = Value; return; }
+            TInfo I = Info(Self); if (I.Owner == null) return;
+            List<Component> L = Info(I.Owner).Owned; L.Remove(Self); L.Insert(Math.Max(0, Math.Min(Value, L.Count)), Self);
+        }
         public static void UpdateRegistry(Component Self, bool Register, string ClassID, string ProgID) { }
         public static void ValidateContainer(Component Self, Component AComponent) { }
         public static void ValidateInsert(Component Self, Component AComponent) { }

@@ -24,6 +24,19 @@ namespace Borland.Vcl
     public delegate void TKeyPressEvent(object Sender, ref char Key);
     public delegate void TContextPopupEvent(object Sender, TPoint MousePos, ref bool Handled);
 
+    /// <summary>A window handle given as an int or an IntPtr.</summary>
+    public partial struct TWindowHandle
+    {
+        readonly IntPtr FValue;
+        public TWindowHandle(IntPtr V) { FValue = V; }
+        public static implicit operator TWindowHandle(int V) { return new TWindowHandle(new IntPtr(V)); }
+        public static implicit operator TWindowHandle(IntPtr V) { return new TWindowHandle(V); }
+        public static implicit operator IntPtr(TWindowHandle V) { return V.FValue; }
+        public static implicit operator int(TWindowHandle V) { return V.FValue.ToInt32(); }
+    }
+
+    public enum TAnchorKind { akLeft, akTop, akRight, akBottom }
+
     /// <summary>A help topic number.</summary>
     public partial struct THelpContext
     {
@@ -138,11 +151,13 @@ namespace Borland.Vcl
         }
         /// <summary>Makes the Win Forms control this VCL control shows.</summary>
         protected virtual Control CreateControl() { return new Control(); }
-        protected virtual void Click() { OnClick?.Invoke(this); }
+        public virtual void Click() { OnClick?.Invoke(this); }
 
         public override string Name { get { return base.Name; } set { base.Name = value; FControl.Name = value ?? ""; } }
         public virtual string Caption { get { return FControl.Text; } set { FControl.Text = value ?? ""; } }
         public virtual string Text { get { return FControl.Text; } set { FControl.Text = value ?? ""; } }
+        public string GetText() { return Caption; }
+        public void SetText(string Value) { Caption = Value; }
         public int Left { get { return FControl.Left; } set { FControl.Left = value; } }
         public int Top { get { return FControl.Top; } set { FControl.Top = value; } }
         public virtual int Width { get { return FControl.Width; } set { FControl.Width = value; } }
@@ -166,8 +181,21 @@ namespace Borland.Vcl
                 FAlign = value;
                 FControl.Dock = value == TAlign.alTop ? DockStyle.Top : value == TAlign.alBottom ? DockStyle.Bottom : value == TAlign.alLeft ? DockStyle.Left
                     : value == TAlign.alRight ? DockStyle.Right : value == TAlign.alClient ? DockStyle.Fill : DockStyle.None;
-                if (value == TAlign.alClient && FControl.Parent != null) FControl.BringToFront();
+                FixDockOrder();
             }
+        }
+        /// <summary>
+        /// VCL stacks alTop/alBottom/alLeft/alRight controls in creation order (the first is outermost)
+        /// and fills what is left with alClient; Win Forms docks from the back of the z-order, so each
+        /// docked control goes to the front, with the fill controls kept in front of it.
+        /// </summary>
+        void FixDockOrder()
+        {
+            Control P = FControl.Parent;
+            if (P == null || FAlign == TAlign.alNone || FAlign == TAlign.alCustom) return;
+            FControl.BringToFront();
+            if (FAlign != TAlign.alClient)
+                foreach (Control C in new System.Collections.ArrayList(P.Controls)) if (C.Dock == DockStyle.Fill) C.BringToFront();
         }
         public TAnchors Anchors
         {
@@ -204,12 +232,13 @@ namespace Borland.Vcl
                 FParent = value;
                 // A parented form becomes a child window, as VCL allows.
                 if (value != null && FControl is Form && ((Form)FControl).TopLevel) { ((Form)FControl).TopLevel = false; ((Form)FControl).FormBorderStyle = FormBorderStyle.None; }
-                if (value != null) { value.FControls.Add(this); FControl.Parent = value.ClientControl; if (FAlign == TAlign.alClient) FControl.BringToFront(); else if (FAlign != TAlign.alNone) FControl.SendToBack(); }
+                if (value != null) { value.FControls.Add(this); FControl.Parent = value.ClientControl; FixDockOrder(); }
             }
         }
         TSizeConstraints FConstraints;
         public TSizeConstraints Constraints { get { return FConstraints ?? (FConstraints = new TSizeConstraints(FControl)); } }
         /// <summary>Sends a message to the control itself: its message method for Msg runs (Dispatch); returns the message's Result.</summary>
+        public int Perform(uint Msg, IntPtr WParam, IntPtr LParam) { return Perform((int)Msg, WParam, LParam); }
         public int Perform(int Msg, IntPtr WParam, IntPtr LParam)
         {
             object M = new TMessage { Msg = Msg, WParam = WParam, LParam = LParam };
@@ -227,10 +256,11 @@ namespace Borland.Vcl
         public TPoint ScreenToClient(TPoint P) { System.Drawing.Point R = FControl.PointToClient(new System.Drawing.Point(P.X, P.Y)); return new TPoint(R.X, R.Y); }
         /// <summary>The Win Forms control this VCL control shows.</summary>
         public Control WinControl { get { return FControl; } }
-        protected override void Dispose(bool disposing)
+        public override void Destroy()
         {
-            if (disposing) { Parent = null; FControl.Dispose(); }
-            base.Dispose(disposing);
+            base.Destroy();
+            Parent = null;
+            FControl.Dispose();
         }
     }
 
@@ -242,6 +272,25 @@ namespace Borland.Vcl
         public TKeyEvent OnKeyDown, OnKeyUp;
         public TKeyPressEvent OnKeyPress;
         public bool DockSite;
+        TWindowHandle FParentWindow;
+        /// <summary>A native window to live in (VCL's ParentWindow): the control becomes a child of the window with that handle.</summary>
+        public TWindowHandle ParentWindow
+        {
+            get { return FParentWindow; }
+            set
+            {
+                FParentWindow = value;
+                Control P = Control.FromHandle(value);
+                if (P == null) return;
+                if (FControl is Form) { ((Form)FControl).TopLevel = false; ((Form)FControl).FormBorderStyle = FormBorderStyle.None; }
+                FControl.Parent = P;
+                FControl.Dock = DockStyle.Fill;
+                FControl.Show();
+            }
+        }
+        public void Realign() { FControl.PerformLayout(); }
+        /// <summary>Makes the control's window anew.</summary>
+        public void RecreateWnd() { typeof(Control).GetMethod("RecreateHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(FControl, null); }
         bool FDoubleBuffered;
         /// <summary>Paints through an off-screen buffer (no flicker).</summary>
         public bool DoubleBuffered
@@ -284,7 +333,7 @@ namespace Borland.Vcl
         TCanvas FCanvas;
         public TCustomControl(Component AOwner) : base(AOwner) { }
         /// <summary>Draws on (and measures text for) the control; its font starts as the control's.</summary>
-        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
     public partial class TGraphicControl : TControl
     {
@@ -295,11 +344,8 @@ namespace Borland.Vcl
         }
         /// <summary>Draws the control on Canvas; runs on each repaint.</summary>
         protected virtual void Paint() { }
-        /// <summary>Delphi's destructor: runs when the control is freed.</summary>
-        public virtual void Destroy() { }
-        protected override void Dispose(bool disposing) { if (disposing) Destroy(); base.Dispose(disposing); }
         /// <summary>Draws on (and measures text for) the control; its font starts as the control's.</summary>
-        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
 
     /// <summary>The mouse (cursor position).</summary>

@@ -183,9 +183,27 @@ namespace Borland.Vcl
                 if (C == '{') { int E = S.IndexOf('}', P); P = E < 0 ? S.Length : E + 1; return null; }
                 if (C == '<')
                 {
-                    int Depth = 0;
-                    do { if (S[P] == '<') Depth++; else if (S[P] == '>') Depth--; P++; } while (P < S.Length && Depth > 0);
-                    return null;
+                    // A collection: <item Prop = Value ... end item ... end>
+                    P++;
+                    TItems Items = new TItems();
+                    while (P < S.Length && !Peek('>'))
+                    {
+                        if (!PeekWord("item")) { P++; continue; }
+                        Ident();
+                        if (Peek('[')) { while (P < S.Length && S[P] != ']') P++; P++; }
+                        var Props = new List<KeyValuePair<string, object>>();
+                        while (P < S.Length && !PeekWord("end"))
+                        {
+                            string Name = Ident();
+                            if (Name == "") { P++; continue; }
+                            Expect('=');
+                            Props.Add(new KeyValuePair<string, object>(Name, ReadValue()));
+                        }
+                        Ident();
+                        Items.Add(Props);
+                    }
+                    Expect('>');
+                    return Items;
                 }
                 if (C == '-' || C == '+' || char.IsDigit(C))
                 {
@@ -203,6 +221,7 @@ namespace Borland.Vcl
         }
 
         sealed class TIdent { public readonly string Name; public TIdent(string N) { Name = N; } }
+        sealed class TItems : List<List<KeyValuePair<string, object>>> { }
 
         /// <summary>Sets a property; false when it names a component that does not exist yet.</summary>
         static bool SetProp(TComponent Root, object Obj, string Path, object Value)
@@ -215,6 +234,19 @@ namespace Borland.Vcl
                 if (Obj == null) return true;
             }
             string Name = Parts.Length == 2 && Parts[1] == "Strings" ? Parts[0] : Parts[Parts.Length - 1];
+            if (Value is TItems)
+            {
+                // A collection property: Add() one item per entry, then set its properties.
+                object Coll = GetMember(Obj, Name);
+                MethodInfo Add = Coll?.GetType().GetMethod("Add", BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                if (Add == null) return true;
+                foreach (var Props in (TItems)Value)
+                {
+                    object Item = Add.Invoke(Coll, null);
+                    if (Item != null) foreach (var KV in Props) try { SetProp(Root, Item, KV.Key, KV.Value); } catch (Exception) { }
+                }
+                return true;
+            }
             if (Parts.Length == 2 && Parts[1] == "Strings")
             {
                 TStrings L = GetMember(Obj, Name) as TStrings;

@@ -19,6 +19,8 @@ namespace Borland.Vcl
     /// <summary>A set of TOpenOption: bit 1 shl ord(option).</summary>
     [Flags] public enum TOpenOptions { ofReadOnly = 1, ofOverwritePrompt = 2, ofHideReadOnly = 4, ofNoChangeDir = 8, ofAllowMultiSelect = 64, ofPathMustExist = 256, ofFileMustExist = 512, ofEnableSizing = 1 << 19 }
 
+    [Flags] public enum TSelectDirExtOpts { sdNewFolder = 1, sdShowEdit = 2, sdShowShares = 4, sdNewUI = 8, sdShowFiles = 16, sdValidateDir = 32 }
+
     public partial class TCommonDialog : TComponent
     {
         public TCommonDialog(Component AOwner) : base(AOwner) { }
@@ -113,9 +115,9 @@ namespace Borland.Vcl.Units
     public sealed partial class FileCtrl
     {
         /// <summary>Asks for a folder; true (and Directory set) on OK.</summary>
-        public static bool SelectDirectory(string Caption, string Root, ref string Directory)
+        public static bool SelectDirectory(string Caption, string Root, ref string Directory, TSelectDirExtOpts Options = 0, TWinControl Parent = null)
         {
-            using (FolderBrowserDialog D = new FolderBrowserDialog { Description = Caption, SelectedPath = Directory })
+            using (FolderBrowserDialog D = new FolderBrowserDialog { Description = Caption, SelectedPath = Directory, ShowNewFolderButton = (Options & TSelectDirExtOpts.sdNewFolder) != 0 || Options == 0 })
             {
                 if (D.ShowDialog() != DialogResult.OK) return false;
                 Directory = D.SelectedPath;

@@ -70,9 +70,9 @@ namespace Borland.Vcl
         public TNotifyEvent OnTimer;
         public TTimer(Component AOwner) : base(AOwner) { FTimer.Tick += (s, e) => OnTimer?.Invoke(this); }
         public bool Enabled { get { return FEnabled; } set { FEnabled = value; FTimer.Enabled = value && (FComponentState & TComponentState.csLoading) == 0; } }
-        public int Interval { get { return FTimer.Interval; } set { FTimer.Interval = Math.Max(1, value); } }
+        public uint Interval { get { return (uint)FTimer.Interval; } set { FTimer.Interval = (int)Math.Max(1u, Math.Min(value, int.MaxValue)); } }
         protected internal override void Loaded() { base.Loaded(); FTimer.Enabled = FEnabled; }
-        protected override void Dispose(bool disposing) { if (disposing) FTimer.Dispose(); base.Dispose(disposing); }
+        public override void Destroy() { FTimer.Dispose(); base.Destroy(); }
     }
 
     public partial class TSplitter : TGraphicControl

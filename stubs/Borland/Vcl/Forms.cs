@@ -150,9 +150,11 @@ namespace Borland.Vcl
             set { Form.WindowState = value == TWindowState.wsMaximized ? FormWindowState.Maximized : value == TWindowState.wsMinimized ? FormWindowState.Minimized : FormWindowState.Normal; }
         }
         public bool KeyPreview { get { return Form.KeyPreview; } set { Form.KeyPreview = value; } }
+        /// <summary>Whether this is the active form.</summary>
+        public bool Active { get { return Form.ActiveForm == Form; } }
         TCanvas FCanvas;
         /// <summary>Draws on (and measures text for) the form; its font starts as the form's.</summary>
-        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
         /// <summary>The blank border inside the form's frame, in pixels.</summary>
         public int BorderWidth { get { return Form.Padding.Left; } set { Form.Padding = new Padding(value); } }
         public TBorderIcons BorderIcons
@@ -172,14 +174,28 @@ namespace Borland.Vcl
             }
             return B;
         }
-        public TMainMenu Menu { set { if (value != null) Form.MainMenuStrip = value.Strip; if (value != null && !Form.Controls.Contains(value.Strip)) Form.Controls.Add(value.Strip); } }
+        TMainMenu FMenu;
+        public TMainMenu Menu
+        {
+            get { return FMenu; }
+            set { FMenu = value; if (value != null) { Form.MainMenuStrip = value.Strip; if (!Form.Controls.Contains(value.Strip)) Form.Controls.Add(value.Strip); } }
+        }
         public TWinControl ActiveControl
         {
             get { Control C = Form.ActiveControl; foreach (TComponent T in FComponents) if (T is TWinControl && ((TWinControl)T).FControl == C) return (TWinControl)T; return null; }
             set { if (value != null) Form.ActiveControl = value.FControl; }
         }
+        /// <summary>Lets the form adjust its window parameters; a WndParent set here makes the form owned by that window's form.</summary>
+        protected virtual void CreateParams(ref TCreateParams Params) { }
         void ApplyPosition()
         {
+            TCreateParams P = new TCreateParams();
+            CreateParams(ref P);
+            if (P.WndParent != IntPtr.Zero && Form.TopLevel)
+            {
+                Form O = Control.FromHandle(P.WndParent)?.FindForm();
+                if (O != null && O != Form) Form.Owner = O;
+            }
             if (FPosition == TPosition.poScreenCenter || FPosition == TPosition.poDesktopCenter) Form.StartPosition = FormStartPosition.CenterScreen;
             else if (FPosition == TPosition.poMainFormCenter || FPosition == TPosition.poOwnerFormCenter) Form.StartPosition = FormStartPosition.CenterParent;
             else Form.StartPosition = FormStartPosition.Manual;
@@ -206,10 +222,10 @@ namespace Borland.Vcl
             else Form.Close();
         }
         public void Release() { Form.BeginInvoke(new Action(Dispose)); }
-        protected override void Dispose(bool disposing)
+        public override void Destroy()
         {
-            if (disposing && (FComponentState & TComponentState.csDestroying) == 0) OnDestroy?.Invoke(this);
-            base.Dispose(disposing);
+            OnDestroy?.Invoke(this);
+            base.Destroy();
         }
     }
 
@@ -263,6 +279,8 @@ namespace Borland.Vcl
         public string HelpFile = "";
         public TCustomForm MainForm;
         public bool ShowMainForm = true;
+        public int HintHidePause = 2500;
+        public TColor HintColor = TColor.clInfoBk;
         public TIdleEvent OnIdle;
         public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; OnIdle?.Invoke(this, ref Done); }; }
         public string ExeName { get { return Application.ExecutablePath; } }

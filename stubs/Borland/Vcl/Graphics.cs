@@ -28,6 +28,7 @@ namespace Borland.Vcl
     public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
     public enum TFontPitch { fpDefault, fpVariable, fpFixed }
     public enum TBitmap_transparentMode { tmAuto, tmFixed }
+    public enum TPixelFormat { pfDevice, pf1bit, pf4bit, pf8bit, pf15bit, pf16bit, pf24bit, pf32bit, pfCustom }
     public enum TPenMode { pmBlack, pmWhite, pmNop, pmNot, pmCopy, pmNotCopy, pmMergePenNot, pmMaskPenNot, pmMergeNotPen, pmMaskNotPen, pmMerge, pmNotMerge, pmMask, pmNotMask, pmXor, pmNotXor }
     public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
 
@@ -35,6 +36,7 @@ namespace Borland.Vcl
     {
         public int X, Y;
         public TPoint(int AX, int AY) { X = AX; Y = AY; }
+        public static TPoint Create(int AX, int AY) { return new TPoint(AX, AY); }
     }
     public partial struct TRect
     {
@@ -231,6 +233,12 @@ namespace Borland.Vcl
         }
     }
 
+    /// <summary>The canvas of a control.</summary>
+    public partial class TControlCanvas : TCanvas
+    {
+        public TControlCanvas(Func<Graphics> AGetGraphics) : base(AGetGraphics) { }
+    }
+
     /// <summary>An image held as a System.Drawing.Image.</summary>
     public partial class TGraphic : TPersistent
     {
@@ -270,6 +278,15 @@ namespace Borland.Vcl
         public TBitmap_transparentMode TransparentMode;
         public TColor TransparentColor;
         public TBitmap() { }
+        internal static readonly System.Collections.Generic.Dictionary<int, Image> FClipData = new System.Collections.Generic.Dictionary<int, Image>();
+        /// <summary>Makes clipboard data of the bitmap (format CF_BITMAP); TClipboard.SetAsHandle puts it on the clipboard.</summary>
+        public void SaveToClipboardFormat(ref ushort AFormat, ref int AData, ref int APalette)
+        {
+            AFormat = 2; APalette = 0;
+            lock (FClipData) { AData = FClipData.Count + 1; FClipData[AData] = FImage == null ? null : (Image)FImage.Clone(); }
+        }
+        /// <summary>Drops the picture (the bitmap becomes empty).</summary>
+        public void FreeImage() { FImage?.Dispose(); FImage = null; }
         /// <summary>Copies the picture of a Win Forms bitmap.</summary>
         public void LoadFromBitmap(Bitmap ABitmap) { FImage = ABitmap == null ? null : new Bitmap(ABitmap); OnChange?.Invoke(this); }
         /// <summary>Writes the bitmap as a .bmp file's bytes.</summary>
@@ -295,7 +312,15 @@ namespace Borland.Vcl
         }
     }
 
-    public partial class TIcon : TGraphic { }
+    public partial class TIcon : TGraphic
+    {
+        /// <summary>The icon's Win32 handle (HICON).</summary>
+        public IntPtr Handle
+        {
+            get { return FImage == null ? IntPtr.Zero : ((Bitmap)FImage).GetHicon(); }
+            set { FImage = value == IntPtr.Zero ? null : Icon.FromHandle(value).ToBitmap(); OnChange?.Invoke(this); }
+        }
+    }
     public partial class TMetafile : TGraphic { }
 
     public partial class TPicture : TPersistent
@@ -308,7 +333,7 @@ namespace Borland.Vcl
             get { if (!(FGraphic is TBitmap)) { TBitmap B = new TBitmap(); if (FGraphic != null) B.Assign(FGraphic); FGraphic = B; } return (TBitmap)FGraphic; }
             set { Graphic = value; }
         }
-        public TIcon Icon { get { if (!(FGraphic is TIcon)) FGraphic = new TIcon(); return (TIcon)FGraphic; } }
+        public TIcon Icon { get { if (!(FGraphic is TIcon)) FGraphic = new TIcon(); return (TIcon)FGraphic; } set { TIcon I = new TIcon(); if (value != null) I.Assign(value); Graphic = I; } }
         public int Width { get { return FGraphic == null ? 0 : FGraphic.Width; } }
         public int Height { get { return FGraphic == null ? 0 : FGraphic.Height; } }
         void Changed() { OnChange?.Invoke(this); }

@@ -110,6 +110,34 @@ namespace Borland.Vcl
     public partial class TMainMenu : TMenu
     {
         internal readonly MenuStrip Strip = new MenuStrip();
+        readonly List<TMainMenu> FMerged = new List<TMainMenu>();
+        /// <summary>Shows another menu's items in this one: an item replaces this menu's items of the same GroupIndex, the rest go in GroupIndex order.</summary>
+        public void Merge(TMainMenu Menu)
+        {
+            if (Menu == null || Menu == this || FMerged.Contains(Menu)) return;
+            FMerged.Add(Menu);
+            Rebuild();
+        }
+        public void Unmerge(TMainMenu Menu)
+        {
+            if (Menu == null || !FMerged.Remove(Menu)) return;
+            foreach (TMenuItem I in Menu.Items.FItems) Menu.Strip.Items.Add(I.View);
+            Rebuild();
+        }
+        void Rebuild()
+        {
+            List<TMenuItem> L = new List<TMenuItem>(Items.FItems);
+            foreach (TMainMenu M in FMerged)
+            {
+                List<TMenuItem> Other = M.Items.FItems;
+                L.RemoveAll(i => Other.Exists(o => o.GroupIndex == i.GroupIndex));
+                L.AddRange(Other);
+            }
+            List<TMenuItem> Sorted = new List<TMenuItem>();
+            foreach (TMenuItem I in L) { int K = Sorted.FindIndex(x => x.GroupIndex > I.GroupIndex); if (K < 0) Sorted.Add(I); else Sorted.Insert(K, I); }
+            Strip.Items.Clear();
+            foreach (TMenuItem I in Sorted) Strip.Items.Add(I.View);
+        }
         public TMainMenu(Component AOwner) : base(AOwner)
         {
             Items = new TMenuRoot(Strip.Items);

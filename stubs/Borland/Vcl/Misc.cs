@@ -98,10 +98,25 @@ namespace Borland.Vcl
             set { if (string.IsNullOrEmpty(value)) Clipboard.Clear(); else Clipboard.SetText(value); }
         }
         public void Clear() { Clipboard.Clear(); }
+        /// <summary>Puts data made by TBitmap.SaveToClipboardFormat on the clipboard.</summary>
+        public void SetAsHandle(ushort Format, int Handle)
+        {
+            Image I;
+            lock (TBitmap.FClipData) { if (!TBitmap.FClipData.TryGetValue(Handle, out I)) return; TBitmap.FClipData.Remove(Handle); }
+            if (I != null) Clipboard.SetImage(I);
+        }
+    }
+
+    /// <summary>A grid drawn cell by cell (the base of TStringGrid).</summary>
+    public abstract partial class TCustomDrawGrid : TCustomControl
+    {
+        protected TCustomDrawGrid(Component AOwner) : base(AOwner) { }
+        public abstract int get_ColWidths(int Index);
+        public abstract void set_ColWidths(int Index, int Value);
     }
 
     /// <summary>A grid of strings (each cell with an object) on a DataGridView; fixed rows and columns are headers.</summary>
-    public partial class TStringGrid : TCustomControl
+    public partial class TStringGrid : TCustomDrawGrid
     {
         readonly List<string[]> FCells = new List<string[]>();
         readonly List<object[]> FObjects = new List<object[]>();
@@ -129,8 +144,9 @@ namespace Borland.Vcl
         public void set_Cells(int ACol, int ARow, string Value) { FCells[ARow][ACol] = Value; View[ACol, ARow].Value = Value; }
         public object get_Objects(int ACol, int ARow) { return FObjects[ARow][ACol]; }
         public void set_Objects(int ACol, int ARow, object Value) { FObjects[ARow][ACol] = Value; }
-        public int get_ColWidths(int Index) { return View.Columns[Index].Width; }
-        public void set_ColWidths(int Index, int Value) { View.Columns[Index].Width = Math.Max(1, Value); }
+        public override int get_ColWidths(int Index) { return View.Columns[Index].Width; }
+        public override void set_ColWidths(int Index, int Value) { View.Columns[Index].Width = Math.Max(1, Value); }
+        public TScrollStyle ScrollBars { get { return (TScrollStyle)(int)View.ScrollBars; } set { View.ScrollBars = (System.Windows.Forms.ScrollBars)(int)value; } }
         public int get_RowHeights(int Index) { return View.Rows[Index].Height; }
         public void set_RowHeights(int Index, int Value) { View.Rows[Index].Height = Math.Max(2, Value); }
         /// <summary>The current row; setting it selects that row's cell in the current column.</summary>

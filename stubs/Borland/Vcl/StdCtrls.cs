@@ -154,7 +154,7 @@ namespace Borland.Vcl
             }
         }
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Enabled = A.Enabled; Visible = A.Visible; if (A.Hint != "") Hint = A.Hint; }
-        protected override void Click()
+        public override void Click()
         {
             if (FAction != null) FAction.Execute(); else base.Click();
             if (FModalResult != TModalResult.mrNone)
@@ -203,7 +203,7 @@ namespace Borland.Vcl
         public TCheckBox(Component AOwner) : base(AOwner) { ((CheckBox)FControl).CheckedChanged += (s, e) => base.Click(); }
         protected override Control CreateControl() { return new CheckBox(); }
         /// <summary>OnClick runs when Checked changes (by the user or from code), as in VCL.</summary>
-        protected override void Click() { }
+        public override void Click() { }
         /// <summary>Setting Checked from code also runs OnClick, as in VCL.</summary>
         public bool Checked { get { return ((CheckBox)FControl).Checked; } set { ((CheckBox)FControl).Checked = value; } }
         public TCheckBoxState State { get { return (TCheckBoxState)(int)((CheckBox)FControl).CheckState; } set { ((CheckBox)FControl).CheckState = (CheckState)(int)value; } }
@@ -220,7 +220,7 @@ namespace Borland.Vcl
         }
         public TRadioButton(Component AOwner) : base(AOwner) { ((RadioButton)FControl).CheckedChanged += (s, e) => { if (Checked) base.Click(); }; }
         protected override Control CreateControl() { return new RadioButton(); }
-        protected override void Click() { }
+        public override void Click() { }
         public bool Checked { get { return ((RadioButton)FControl).Checked; } set { ((RadioButton)FControl).Checked = value; } }
     }
 
@@ -251,12 +251,17 @@ namespace Borland.Vcl
         public bool Sorted { get { return ((ComboBox)FControl).Sorted; } set { ((ComboBox)FControl).Sorted = value; } }
         public void AddItem(string Item, object AObject) { Items.AddObject(Item, AObject); }
         TCanvas FCanvas;
-        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
         public int DropDownCount { get { return ((ComboBox)FControl).MaxDropDownItems; } set { ((ComboBox)FControl).MaxDropDownItems = Math.Max(1, value); } }
         public void Clear() { Items.Clear(); FControl.Text = ""; }
     }
 
-    public partial class TCustomListBox : TWinControl
+    public partial class TCustomListControl : TWinControl
+    {
+        public TCustomListControl(Component AOwner) : base(AOwner) { }
+    }
+
+    public partial class TCustomListBox : TCustomListControl
     {
         TStrings FItems;
         public TCustomListBox(Component AOwner) : base(AOwner) { }
@@ -278,7 +283,7 @@ namespace Borland.Vcl
         public int ScrollWidth { get { return Box.HorizontalExtent; } set { Box.HorizontalScrollbar = value > 0; Box.HorizontalExtent = value; } }
         public void AddItem(string Item, object AObject) { Items.AddObject(Item, AObject); }
         TCanvas FCanvas;
-        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
     }
 
     public partial class TListBox : TCustomListBox

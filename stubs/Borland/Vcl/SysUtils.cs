@@ -444,6 +444,8 @@ namespace Borland.Vcl.Units
         public static int Ceil(double X) { return (int)System.Math.Ceiling(X); }
         public static int Floor(double X) { return (int)System.Math.Floor(X); }
         public static int Sign(double X) { return System.Math.Sign(X); }
+        public static double DegToRad(double Degrees) { return Degrees * System.Math.PI / 180.0; }
+        public static double ArcTan2(double Y, double X) { return System.Math.Atan2(Y, X); }
     }
 
     public sealed partial class DateUtils

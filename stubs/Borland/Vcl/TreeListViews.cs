@@ -10,7 +10,16 @@ namespace Borland.Vcl
     public enum TNodeAttachMode { naAdd, naAddFirst, naAddChild, naAddChildFirst, naInsert }
     public enum TViewStyle { vsIcon, vsSmallIcon, vsList, vsReport }
     public delegate void TTVChangedEvent(object Sender, TTreeNode Node);
+    public delegate void TTVExpandedEvent(object Sender, TTreeNode Node);
+    public delegate void TTVCustomDrawItemEvent(TCustomTreeView Sender, TTreeNode Node, TCustomDrawState State, ref bool DefaultDraw);
+    public delegate void TTVEditingEvent(object Sender, TTreeNode Node, ref bool AllowEdit);
+    public delegate void TTVEditedEvent(object Sender, TTreeNode Node, ref string S);
+    public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
+    public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, TDragState State, ref bool Accept);
     public delegate void TLVSelectItemEvent(object Sender, TListItem Item, bool Selected);
+
+    /// <summary>What a VCL drag carries: the control dragged.</summary>
+    public sealed class TDragSource { public object Source; }
 
     public partial class TTreeNode : TPersistent
     {
@@ -31,6 +40,8 @@ namespace Borland.Vcl
         public int Level { get { return FNode.Level; } }
         public int Index { get { return FNode.Index; } }
         public IntPtr Handle { get { return FNode.TreeView == null ? IntPtr.Zero : FNode.TreeView.Handle; } }
+        /// <summary>The node's own handle (HTREEITEM).</summary>
+        public IntPtr ItemId { get { return FNode.Handle; } }
         public TTreeNode get_Item(int Index) { return Of(FNode.Nodes[Index]); }
         [System.Runtime.CompilerServices.IndexerName("ItemAt")] public TTreeNode this[int Index] { get { return get_Item(Index); } }
         public TTreeNode getFirstChild() { return FNode.Nodes.Count == 0 ? null : Of(FNode.Nodes[0]); }
@@ -59,12 +70,18 @@ namespace Borland.Vcl
         public void Collapse(bool Recurse = false) { if (Recurse) FNode.Collapse(false); else FNode.Collapse(); }
         public void MakeVisible() { FNode.EnsureVisible(); }
         public void EditText() { FNode.BeginEdit(); }
+        /// <summary>The node's rectangle in the tree (TextOnly: just its text).</summary>
+        public TRect DisplayRect(bool TextOnly)
+        {
+            System.Drawing.Rectangle R = FNode.Bounds;
+            return TextOnly || FNode.TreeView == null ? new TRect(R.Left, R.Top, R.Right, R.Bottom) : new TRect(0, R.Top, FNode.TreeView.ClientSize.Width, R.Bottom);
+        }
         public void EndEdit(bool Cancel) { FNode.EndEdit(Cancel); }
-        public void Delete() { FNode.Remove(); }
-        public void DeleteChildren() { FNode.Nodes.Clear(); }
+        public void Delete() { FOwner.Deleting(FNode); FNode.Remove(); }
+        public void DeleteChildren() { foreach (TreeNode N in FNode.Nodes) FOwner.Deleting(N); FNode.Nodes.Clear(); }
         public void MoveTo(TTreeNode Destination, TNodeAttachMode Mode)
         {
-            FNode.Remove();
+            if (FNode.TreeView != null || FNode.Parent != null) FNode.Remove();
             if (Destination == null) { FOwner.View.Nodes.Add(FNode); return; }
             TreeNodeCollection Sib = Destination.FNode.Parent == null ? FOwner.View.Nodes : Destination.FNode.Parent.Nodes;
             switch (Mode)
@@ -81,7 +98,15 @@ namespace Borland.Vcl
     public partial class TTreeNodes : TPersistent
     {
         internal readonly TreeView View;
+        internal TCustomTreeView FTree;
         internal TTreeNodes(TreeView AView) { View = AView; }
+        /// <summary>Tells the tree (OnDeletion) about a node going away and all nodes under it.</summary>
+        internal void Deleting(TreeNode N)
+        {
+            if (FTree?.OnDeletion == null) return;
+            foreach (TreeNode C in N.Nodes) Deleting(C);
+            FTree.OnDeletion(FTree, TTreeNode.Of(N));
+        }
         IEnumerable<TreeNode> All(TreeNodeCollection C) { foreach (TreeNode N in C) { yield return N; foreach (TreeNode M in All(N.Nodes)) yield return M; } }
         public int Count { get { int N = 0; foreach (TreeNode T in All(View.Nodes)) N++; return N; } }
         /// <summary>The node at this position in depth-first order.</summary>
@@ -100,6 +125,16 @@ namespace Borland.Vcl
             return N;
         }
         public TTreeNode AddChildFirst(TTreeNode Parent, string S) { TTreeNode N = new TTreeNode(this, S); (Parent == null ? View.Nodes : Parent.FNode.Nodes).Insert(0, N.FNode); return N; }
+        public TTreeNode AddChildObjectFirst(TTreeNode Parent, string S, object Ptr) { TTreeNode N = AddChildFirst(Parent, S); N.Data = Ptr; return N; }
+        /// <summary>Puts Node (a new one when null) with text S and data Ptr where Method says, relative to Relative.</summary>
+        public TTreeNode AddNode(TTreeNode Node, TTreeNode Relative, string S, object Ptr, TNodeAttachMode Method)
+        {
+            if (Node == null) Node = new TTreeNode(this, S);
+            else Node.Text = S;
+            Node.Data = Ptr;
+            Node.MoveTo(Relative, Method);
+            return Node;
+        }
         public TTreeNode Insert(TTreeNode Sibling, string S) { return InsertObject(Sibling, S, null); }
         public TTreeNode InsertObject(TTreeNode Sibling, string S, object Ptr)
         {
@@ -108,7 +143,7 @@ namespace Borland.Vcl
             return N;
         }
         public void Delete(TTreeNode Node) { Node?.Delete(); }
-        public void Clear() { View.Nodes.Clear(); }
+        public void Clear() { foreach (TreeNode N in View.Nodes) Deleting(N); View.Nodes.Clear(); }
         public void BeginUpdate() { View.BeginUpdate(); }
         public void EndUpdate() { View.EndUpdate(); }
     }
@@ -117,11 +152,77 @@ namespace Borland.Vcl
     {
         TTreeNodes FItems;
         public TTVChangedEvent OnChange;
+        public TTVExpandedEvent OnDeletion;
+        public TTVEditingEvent OnEditing;
+        public TTVEditedEvent OnEdited;
+        public TDragDropEvent OnDragDrop;
+        public TDragOverEvent OnDragOver;
         public TImageList Images;
-        public TCustomTreeView(Component AOwner) : base(AOwner) { Tree.AfterSelect += (s, e) => OnChange?.Invoke(this, TTreeNode.Of(e.Node)); }
+        bool FEditing;
+        public TCustomTreeView(Component AOwner) : base(AOwner)
+        {
+            TreeView T = Tree;
+            T.AfterSelect += (s, e) => OnChange?.Invoke(this, TTreeNode.Of(e.Node));
+            T.DrawNode += DrawNode;
+            T.BeforeLabelEdit += (s, e) => { bool Allow = true; OnEditing?.Invoke(this, TTreeNode.Of(e.Node), ref Allow); e.CancelEdit = !Allow; FEditing = Allow; };
+            T.AfterLabelEdit += (s, e) =>
+            {
+                FEditing = false;
+                if (e.Label == null) return;
+                string S = e.Label;
+                OnEdited?.Invoke(this, TTreeNode.Of(e.Node), ref S);
+                if (S != e.Label) { e.CancelEdit = true; e.Node.Text = S; }
+            };
+            T.AllowDrop = true;
+            T.DragOver += (s, e) =>
+            {
+                System.Drawing.Point P = T.PointToClient(new System.Drawing.Point(e.X, e.Y));
+                bool Accept = false;
+                object Src = e.Data.GetData(typeof(TDragSource))?.GetType() == typeof(TDragSource) ? ((TDragSource)e.Data.GetData(typeof(TDragSource))).Source : null;
+                OnDragOver?.Invoke(this, Src, P.X, P.Y, TDragState.dsDragMove, ref Accept);
+                e.Effect = Accept ? DragDropEffects.Move : DragDropEffects.None;
+            };
+            T.DragDrop += (s, e) =>
+            {
+                System.Drawing.Point P = T.PointToClient(new System.Drawing.Point(e.X, e.Y));
+                TDragSource D = e.Data.GetData(typeof(TDragSource)) as TDragSource;
+                OnDragDrop?.Invoke(this, D?.Source, P.X, P.Y);
+            };
+        }
+        public bool IsEditing() { return FEditing; }
+        TControlCanvas FCanvas;
+        /// <summary>The tree's canvas; while OnCustomDrawItem runs it draws the node being painted.</summary>
+        public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }
+        TTVCustomDrawItemEvent FOnCustomDrawItem;
+        /// <summary>Runs before each node is drawn; the node is then drawn with the canvas font and colours it leaves (DefaultDraw).</summary>
+        public TTVCustomDrawItemEvent OnCustomDrawItem
+        {
+            get { return FOnCustomDrawItem; }
+            set { FOnCustomDrawItem = value; Tree.DrawMode = value == null ? TreeViewDrawMode.Normal : TreeViewDrawMode.OwnerDrawText; }
+        }
+        void DrawNode(object Sender, DrawTreeNodeEventArgs e)
+        {
+            if (FOnCustomDrawItem == null) { e.DrawDefault = true; return; }
+            TCanvas C = Canvas;
+            C.Font.Assign(Font);
+            TCustomDrawState St = 0;
+            if ((e.State & TreeNodeStates.Selected) != 0) St |= TCustomDrawState.cdsSelected;
+            if ((e.State & TreeNodeStates.Focused) != 0) St |= TCustomDrawState.cdsFocused;
+            if ((e.State & TreeNodeStates.Hot) != 0) St |= TCustomDrawState.cdsHot;
+            bool Default = true;
+            C.Graphics = e.Graphics;
+            try { FOnCustomDrawItem(this, TTreeNode.Of(e.Node), St, ref Default); } finally { C.Graphics = null; }
+            if (!Default) return;
+            bool Sel = (e.State & TreeNodeStates.Selected) != 0;
+            if (Sel) e.Graphics.FillRectangle(System.Drawing.SystemBrushes.Highlight, e.Bounds);
+            using (System.Drawing.Font F = C.Font.ToFont())
+                TextRenderer.DrawText(e.Graphics, e.Node.Text, F, e.Bounds, Sel && C.Font.Color == Font.Color ? System.Drawing.SystemColors.HighlightText : TColorHelper.ToColor(C.Font.Color), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+        }
+        /// <summary>Starts dragging this control (the drop target's events get it as Source).</summary>
+        public void BeginDrag(bool Immediate, int Threshold = -1) { Tree.DoDragDrop(new TDragSource { Source = this }, DragDropEffects.Move | DragDropEffects.Copy); }
         protected override Control CreateControl() { return new TreeView { HideSelection = false }; }
         protected TreeView Tree { get { return (TreeView)FControl; } }
-        public TTreeNodes Items { get { return FItems ?? (FItems = new TTreeNodes(Tree)); } }
+        public TTreeNodes Items { get { return FItems ?? (FItems = new TTreeNodes(Tree) { FTree = this }); } }
         public TTreeNode Selected { get { return TTreeNode.Of(Tree.SelectedNode); } set { Tree.SelectedNode = value?.FNode; } }
         public TTreeNode TopItem { get { return TTreeNode.Of(Tree.TopNode); } set { if (value != null) Tree.TopNode = value.FNode; } }
         public TTreeNode GetNodeAt(int X, int Y) { return TTreeNode.Of(Tree.GetNodeAt(X, Y)); }
@@ -170,6 +271,8 @@ namespace Borland.Vcl
         public TStrings SubItems { get { return FSubItems ?? (FSubItems = new TSubItemStrings(FItem)); } set { SubItems.Assign(value); } }
         public void Delete() { FItem.Remove(); }
         public void MakeVisible(bool PartialOK) { FItem.EnsureVisible(); }
+        /// <summary>Starts editing the caption in place.</summary>
+        public bool EditCaption() { if (FItem.ListView == null) return false; FItem.ListView.LabelEdit = true; FItem.BeginEdit(); return true; }
     }
 
     internal sealed class TSubItemStrings : TStrings

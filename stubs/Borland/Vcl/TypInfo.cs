@@ -1,6 +1,7 @@
 // Stand-in for Delphi's TypInfo unit (Borland.Vcl.TypInfo / Borland.Vcl.Units.TypInfo): published-property
 // lookup by name, through .NET reflection.
 using System;
+using System.Linq;
 using System.Reflection;
 
 namespace Borland.Vcl
@@ -8,6 +9,18 @@ namespace Borland.Vcl
     public enum TTypeKind { tkUnknown, tkInteger, tkChar, tkEnumeration, tkFloat, tkString, tkSet, tkClass, tkMethod, tkWChar, tkLString, tkWString, tkVariant, tkArray, tkRecord, tkInterface, tkInt64, tkDynArray }
     /// <summary>A set of type kinds; empty (default) means any kind.</summary>
     [Flags] public enum TTypeKinds : long { }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>Type data of an ordinal type: its lowest and highest value.</summary>
+    public partial class TTypeData
+    {
+        readonly Type FType;
+        internal TTypeData(Type AType) { FType = AType; }
+        public long MinValue() { return FType.IsEnum ? System.Linq.Enumerable.Min(Enum.GetValues(FType).Cast<object>().Select(Convert.ToInt64)) : Convert.ToInt64(FType.GetField("MinValue").GetValue(null)); }
+        public long MaxValue() { return FType.IsEnum ? System.Linq.Enumerable.Max(Enum.GetValues(FType).Cast<object>().Select(Convert.ToInt64)) : Convert.ToInt64(FType.GetField("MaxValue").GetValue(null)); }
+    }
 }
 
 namespace Borland.Vcl.Units
@@ -38,6 +51,7 @@ namespace Borland.Vcl.Units
             if (T.IsClass) return TTypeKind.tkClass;
             return TTypeKind.tkRecord;
         }
+        public static TTypeData GetTypeData(Type AType) { return new TTypeData(AType); }
         /// <summary>The value of the object's class-typed property of that name.</summary>
         public static object GetObjectProp(object Instance, string PropName)
         {

@@ -72,7 +72,6 @@ namespace Legend.Units
             RunClassConstructor(typeof(LraChartData.Units.LraChartData).TypeHandle);
             RunClassConstructor(typeof(FrameMsrNameProps.Units.FrameMsrNameProps).TypeHandle);
             RunClassConstructor(typeof(LegendColorsMgr.Units.LegendColorsMgr).TypeHandle);
-            RunClassConstructor(typeof(ListViewExUnit.Units.ListViewExUnit).TypeHandle);
             RunClassConstructor(typeof(BreakdownMgrData.Units.BreakdownMgrData).TypeHandle);
             RunClassConstructor(typeof(cxControls.Units.cxControls).TypeHandle);
             RunClassConstructor(typeof(cxContainer.Units.cxContainer).TypeHandle);

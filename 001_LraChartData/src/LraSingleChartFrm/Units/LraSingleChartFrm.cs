@@ -264,7 +264,7 @@ namespace LegendDlg.Units
 
 namespace LegendColumns.Units
 {
-    public sealed class LegendColumns
+    public sealed partial class LegendColumns
     {
         static LegendColumns()
         {

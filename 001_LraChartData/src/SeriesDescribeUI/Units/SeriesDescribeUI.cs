@@ -46,7 +46,7 @@ static SeriesDescribeUI()
         /// reference so the caller's own variable is changed. The values are stored as given, with
         /// no range check.
         /// </summary>
-        internal static void InitIndexToMeasure(ref LraSeries.TIndexToMsr IndexToMeasure, int InSeriesInfoIndex, int InSeriesIndex, int InValueIndex)
+        internal static void InitIndexToMeasure(ref global::LraSeries.TIndexToMsr IndexToMeasure, int InSeriesInfoIndex, int InSeriesIndex, int InValueIndex)
         {
          IndexToMeasure.SeriesInfoIndex = InSeriesInfoIndex;
          IndexToMeasure.SeriesIndex = InSeriesIndex;

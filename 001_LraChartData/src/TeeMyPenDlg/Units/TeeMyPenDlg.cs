@@ -93,7 +93,7 @@ namespace TeeMyPenDlg.Units
 		/// <summary>
 		/// Embeds AForm borderless inside AParent and stores ATag on it.
 		/// </summary>
-		public static void AddFormTo(TForm AForm, TWinControl AParent, [Variant] object ATag)
+		public static void AddFormTo(TForm AForm, TWinControl AParent, object ATag)
 		{
 			bool ParentWasVisible;
 			

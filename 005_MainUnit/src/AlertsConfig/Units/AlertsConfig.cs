@@ -43,7 +43,6 @@ namespace AlertsConfig.Units
       // The XML units are initialised before AlertsConstants and DiagAlerts, so xmlDocument
       // handling can rely on them.
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.XmlDoc).TypeHandle);
-      global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.XmlIntf).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::AlertsConstants.Units.AlertsConstants).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.StrUtils).TypeHandle);
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::LraBaseForm.Units.LraBaseForm).TypeHandle);

@@ -34,7 +34,6 @@ namespace Desc.Units
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ExtCtrls).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Grids).TypeHandle);
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LraSummaryData.Units.LraSummaryData).TypeHandle);
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ValEdit).TypeHandle);
 		// The NetControl units are initialized before PropertiesPanel and the report types further
 		// down, so their static state exists by the time those units initialize.
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(NetControlContainer).TypeHandle);

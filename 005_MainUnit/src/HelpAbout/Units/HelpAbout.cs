@@ -35,7 +35,7 @@ namespace HelpAbout.Units
 		/// </summary>
 		private static class AboutFormHolder
 		{
-			private static Analysis.GUI.Unit1.TAboutForm TAboutForm;
+			private static global::HelpAbout.TAboutForm TAboutForm;
 		}
 		/// <summary>
 		/// The body is empty, so calling this any number of times changes no state.

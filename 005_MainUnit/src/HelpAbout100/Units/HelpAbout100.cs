@@ -23,7 +23,7 @@ namespace HelpAbout100.Units
 		/// </summary>
 		private static class FormHolder
 		{
-			private static Analysis.GUI.Unit1.TFormHelpAbout100 TFormHelpAbout100;
+			private static global::HelpAbout100.TFormHelpAbout100 TFormHelpAbout100;
 		}
 		public static void InitHelpAbout100Units()
 		{

@@ -30,11 +30,11 @@ namespace LraSplash.Units
 		/// Public and static, so any code can replace or clear the shared splash form; null until
 		/// assigned.
 		/// </summary>
-		public static Analysis.GUI.Unit1.TLraSplashForm SplashScreen;
+		public static global::LraSplash.TLraSplashForm SplashScreen;
 
 		private static class SplashFormHolder
 		{
-			private static Analysis.GUI.Unit1.TLraSplashForm TLraSplashForm;
+			private static global::LraSplash.TLraSplashForm TLraSplashForm;
 		}
 		public static void InitLraSplashUnits()
 		{

@@ -18,7 +18,6 @@ namespace RG_FlowReportIP.Units {
                 typeof(Borland.Vcl.Units.Classes),
                 typeof(RG_NetIntfIPs.Units.RG_NetIntfIPs),
                 typeof(FindingsHTMLFormatter.Units.FindingsHTMLFormatter),
-                typeof(RG_IPBase.Units.RG_IPBase),
                 typeof(RG_XMLTree.Units.RG_XMLTree),
                 typeof(JPEGWorkarounds.Units.JPEGWorkarounds),
                 typeof(RefConverter.Units.RefConverter),

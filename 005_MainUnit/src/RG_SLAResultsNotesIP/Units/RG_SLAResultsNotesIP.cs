@@ -13,8 +13,6 @@ namespace RG_SLAResultsNotesIP.Units {
                 typeof(Borland.Vcl.Units.ActiveX),
                 typeof(Borland.Vcl.Units.Classes),
                 typeof(RG_XMLTree.Units.RG_XMLTree),
-                typeof(Borland.Vcl.Units.XmlIntf),
-                typeof(RG_IPBase.Units.RG_IPBase),
                 typeof(RG_NetIntfIPs.Units.RG_NetIntfIPs),
                 typeof(Lra_Functions.Units.Lra_Functions),
                 typeof(MainUnit.Units.MainUnit),

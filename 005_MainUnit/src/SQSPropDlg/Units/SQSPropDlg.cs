@@ -28,7 +28,7 @@ namespace SQSPropDlg.Units
 		public const byte MODE_AGG_PROP = 0x1;
 		private static class SqsPropFormHolder
 		{
-			private static Analysis.GUI.Unit1.TSQPropDlg TSQPropDlg;
+			private static global::SQSPropDlg.TSQPropDlg TSQPropDlg;
 		}
 		public static void InitSqsPropDlgUnits()
 		{

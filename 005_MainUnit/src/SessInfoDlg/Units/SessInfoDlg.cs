@@ -31,7 +31,7 @@ namespace SessInfoDlg.Units
 		/// </summary>
 		private static class SessionInfoFormHolder
 		{
-			private static Analysis.GUI.Unit1.TSessionInfoDlg TSessionInfoDlg;
+			private static global::SessInfoDlg.TSessionInfoDlg TSessionInfoDlg;
 		}
 		public static void InitSessInfoDlgUnits()
 		{

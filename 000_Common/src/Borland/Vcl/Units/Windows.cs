@@ -157,6 +157,9 @@ namespace Borland.Vcl.Units
 			MB_ICONWARNING = 0x30, MB_ICONEXCLAMATION = 0x30, MB_ICONINFORMATION = 0x40, MB_DEFBUTTON = 0x0, MB_DEFBUTTON2 = 0x100;
 		internal const int IDOK = 1, IDYES = 6;
 		internal const int SW_SHOWMAXIMIZED = 3;
+		internal const int DEFAULT_CHARSET = 1;
+		internal const int HELP_CONTEXT = 1;
+		internal const int FILE_ATTRIBUTE_READONLY = 1;
 
 		/// <summary>
 		/// The local time zone. Without kernel32 it is read from TimeZoneInfo.Local as Windows

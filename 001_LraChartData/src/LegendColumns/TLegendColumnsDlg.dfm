@@ -1,0 +1,78 @@
+object LegendColumnsDlg: TLegendColumnsDlg
+  Left = 0
+  Top = 0
+  BorderStyle = bsDialog
+  Caption = ''
+  ClientWidth = 330
+  ClientHeight = 300
+  Position = poScreenCenter
+  OnCreate = FormCreate
+  OnDestroy = FormDestroy
+  OnShow = FormShow
+  object ColumnsGroupBox: TGroupBox
+    Left = 8
+    Top = 8
+    Width = 230
+    Height = 284
+    Caption = ''
+    object UseLabel: TLabel
+      Left = 8
+      Top = 16
+      Caption = ''
+    end
+    object ColumnsList: TListView
+      Left = 8
+      Top = 36
+      Width = 180
+      Height = 240
+      Checkboxes = True
+      ReadOnly = True
+      RowSelect = True
+      ShowColumnHeaders = False
+      ViewStyle = vsReport
+      OnClick = ColumnsListClick
+      OnDblClick = ColumnsListDblClick
+      OnSelectItem = ColumnsListSelectItem
+    end
+    object Upbtn: TBitBtn
+      Left = 194
+      Top = 100
+      Width = 28
+      Height = 28
+      OnClick = UpbtnClick
+    end
+    object DownBtn: TBitBtn
+      Left = 194
+      Top = 136
+      Width = 28
+      Height = 28
+      OnClick = DownBtnClick
+    end
+  end
+  object OkBtn: TButton
+    Left = 246
+    Top = 16
+    Width = 75
+    Height = 25
+    Caption = ''
+    Default = True
+    ModalResult = 1
+  end
+  object CancelBtn: TButton
+    Left = 246
+    Top = 48
+    Width = 75
+    Height = 25
+    Cancel = True
+    Caption = ''
+    ModalResult = 2
+  end
+  object btnHelp: TButton
+    Left = 246
+    Top = 80
+    Width = 75
+    Height = 25
+    Caption = ''
+    OnClick = HelpClick
+  end
+end

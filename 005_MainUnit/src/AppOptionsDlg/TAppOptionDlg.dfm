@@ -1,0 +1,31 @@
+object AppOptionDlg: TAppOptionDlg
+  Caption = ''
+  ClientHeight = 480
+  ClientWidth = 640
+  OnDestroy = FormDestroy
+  object SubjectControl: TPageControl
+    Left = 8
+    Top = 8
+    Width = 300
+    Height = 120
+  end
+  object btnOk: TButton
+    Left = 8
+    Top = 136
+    ModalResult = 1
+  end
+  object btnCancel: TButton
+    Left = 8
+    Top = 164
+    ModalResult = 2
+  end
+  object btnHelp: TButton
+    Left = 8
+    Top = 192
+  end
+  object btnUseDef: TButton
+    Left = 8
+    Top = 220
+    OnClick = btnUseDefClick
+  end
+end

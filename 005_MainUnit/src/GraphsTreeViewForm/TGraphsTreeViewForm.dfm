@@ -1,0 +1,33 @@
+object GraphsTreeViewForm: TGraphsTreeViewForm
+  Caption = ''
+  ClientHeight = 480
+  ClientWidth = 640
+  object GraphsTreeView: TTreeViewFix
+    OnCollapsed = GraphsTreeViewCollapsed
+    OnExpanded = GraphsTreeViewExpanded
+  end
+  object ToolBar1: TToolBar
+    object btnAddNewItem: TToolButton
+    end
+    object btnDeleteGraph: TToolButton
+    end
+    object btnRenameGraph: TToolButton
+    end
+    object btnDuplicateGraph: TToolButton
+    end
+    object btnMoveGraphUp: TToolButton
+    end
+    object btnMoveGraphDown: TToolButton
+    end
+  end
+  object AddPopupMenu: TPopupMenu
+    object btnAddNewGraph: TMenuItem
+    end
+    object btnAddNewFlow: TMenuItem
+    end
+    object AddSLA1: TMenuItem
+    end
+    object miNewReport: TMenuItem
+    end
+  end
+end

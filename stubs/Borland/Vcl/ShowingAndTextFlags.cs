@@ -1,0 +1,17 @@
+// Part of the VCL for .NET stand-in (Controls, Graphics): TWinControl.Showing and TCanvas.UpdateTextFlags,
+// used by 001's pen dialog (TeeMyPenDlg).
+namespace Borland.Vcl
+{
+    public partial class TWinControl
+    {
+        /// <summary>The control is on screen: it and all its parents are visible (a form once shown).</summary>
+        public bool Showing { get { return FControl.Visible; } }
+    }
+
+    public partial class TCanvas
+    {
+        /// <summary>VCL sets the Win32 text-out flags from the bidi mode here; text drawn through
+        /// Windows Forms takes no such flags, so there is nothing to update.</summary>
+        public void UpdateTextFlags() { }
+    }
+}

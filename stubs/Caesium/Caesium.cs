@@ -1,0 +1,83 @@
+// Replaces the test-management (Quality Center / Performance Center) connectivity library
+// "Caesium" (Analysis.Caesium, Analysis.Caesium.UI, Analysis.Caesium.Ota), written from its callers
+// in 005 (TMainForm, TCrossForm). The server is a host that is never connected here: Connect and
+// AutoConnect leave the manager disconnected, the session knows no tests or runs (downloads and
+// uploads fail with LastError), the open/save/upload dialogs have nothing to show. Reading the
+// command line's "Name=Value" parameters does its real work.
+namespace Analysis.Caesium
+{
+    public class AnalysisQcIntegrationSession
+    {
+        public bool IsConnected { get { return false; } }
+        public string LastError { get { return "Not connected to the test-management server."; } }
+        public int GetTestID(int RunID) { return -1; }
+        public string GetRunName(int TestID, int RunID) { return ""; }
+        public bool IsRunCompleted(int TestID, int RunID) { return false; }
+        public string GetTestPath(int TestID) { return ""; }
+        public string GetTestName(int TestID) { return ""; }
+        public bool DownloadTestResult(int TestID, int RunID, string Filter, ref string DownloadDir) { return false; }
+        public bool UploadTestResult(int TestID, int RunID, string RunLocation) { return false; }
+    }
+}
+
+namespace Analysis.Caesium.Ota
+{
+    public class OtaSession : Analysis.Caesium.AnalysisQcIntegrationSession
+    {
+        public string GetTempPath(string RunName) { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), RunName ?? ""); }
+        public bool UploadRunResultFiles(object RunResult, string Directory, bool Overwrite) { return false; }
+    }
+}
+
+namespace Analysis.Caesium.UI
+{
+    public class AnalysisQcUiManager
+    {
+        public string QcServerPath { get { return ""; } }
+        public string FileSystemPath { get { return ""; } }
+        public int TestID { get { return -1; } }
+        public int ResultID { get { return -1; } }
+        // Not connected: there is nothing to browse, so each dialog returns without a choice.
+        public bool ShowOpenSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        public bool ShowOpenResultDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        public bool ShowSaveSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        public bool ShowUploadReportDialog(int ParentHandle, string InitialDir) { return false; }
+    }
+
+    public class OtaUiManager : AnalysisQcUiManager
+    {
+        public object LastSelectedRunResult { get { return null; } }
+    }
+
+    public class QcConnectivityUiManager
+    {
+        public QcConnectivityUiManager(string HelpFile, string SettingsFile)
+        {
+            this.HelpFile = HelpFile;
+            this.SettingsFile = SettingsFile;
+        }
+        public string HelpFile { get; }
+        public string SettingsFile { get; }
+        public string TempDirectory { get; set; } = "";
+        public Analysis.Caesium.AnalysisQcIntegrationSession QcSession { get; } = new Analysis.Caesium.AnalysisQcIntegrationSession();
+        public AnalysisQcUiManager UiManager { get; } = new AnalysisQcUiManager();
+        public bool IsConnected { get { return false; } }
+        public bool IsPcIntegrationActive { get { return false; } }
+        public void Connect(int ParentHandle) { }
+        public void AutoConnect(string CommandLine, int ParentHandle) { }
+        public void Disconnect() { }
+        public void CloseProject() { }
+
+        /// <summary>Value of "Name=Value" (case-insensitive name; the value ends at the next blank
+        /// unless quoted) in the command line; false when the parameter is not there.</summary>
+        public bool TryGetCommandLineParameterValue(string CommandLine, string Name, ref string Value)
+        {
+            System.Text.RegularExpressions.Match M = System.Text.RegularExpressions.Regex.Match(CommandLine ?? "",
+                @"(?:^|[\s\-/])" + System.Text.RegularExpressions.Regex.Escape(Name) + @"=(?:""([^""]*)""|(\S*))",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (!M.Success) return false;
+            Value = M.Groups[1].Success ? M.Groups[1].Value : M.Groups[2].Value;
+            return true;
+        }
+    }
+}
