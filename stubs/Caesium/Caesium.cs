@@ -25,7 +25,20 @@ namespace Analysis.Caesium.Ota
     public class OtaSession : Analysis.Caesium.AnalysisQcIntegrationSession
     {
         public string GetTempPath(string RunName) { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), RunName ?? ""); }
+        /// <summary>The session's temp folder.</summary>
+        public string GetTempPath() { return System.IO.Path.GetTempPath(); }
+        /// <summary>Not connected: nothing to download.</summary>
+        public bool DownloadRunResultAndUnpack(object RunResult, ref string Path) { return false; }
         public bool UploadRunResultFiles(object RunResult, string Directory, bool Overwrite) { return false; }
+    }
+}
+
+namespace Analysis.Caesium.CsDataTypes
+{
+    /// <summary>An item of the server (a run result the user picked).</summary>
+    public class CsDataItem
+    {
+        public string Name { get; set; } = "";
     }
 }
 

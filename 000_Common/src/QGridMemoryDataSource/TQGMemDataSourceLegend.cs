@@ -102,9 +102,15 @@ namespace QGridMemoryDataSource
 		}
 		public void SetChecked(int aRecord, bool aChecked)
 		{
+			SetChecked(aRecord, aChecked, true);
+		}
+		/// <summary>Sets the record's check mark; aRefresh redraws the grid.</summary>
+		public void SetChecked(int aRecord, bool aChecked, bool aRefresh)
+		{
 			int row;
 			Locate(aRecord, out row).SetChecked(row, aChecked);
-			DataChanged();
+			if (aRefresh)
+				DataChanged();
 		}
 		/// <summary>Turns the record's check mark over; aRefresh redraws the grid.</summary>
 		public void InvertChecked(int aRecord, bool aRefresh)

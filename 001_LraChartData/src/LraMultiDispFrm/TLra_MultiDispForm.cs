@@ -1349,8 +1349,8 @@ namespace LraMultiDispFrm
 				if (i % 7 > 0 && (i % 7 - 1) % 2 == 0) {
 					L.Color = GetColorForColumn(Ind, Col, Selected);
 				} else {
-					L.Color = Selected ? Graphics.clHighlight : Graphics.clWindow;
-					L.Font.Color = Selected ? Graphics.clHighlightText : GetFontColorForObj(m_Lines[Ind].get_Items(AbsLine) as TEjbLine);
+					L.Color = Selected ? TColor.clHighlight : Graphics.clWindow;
+					L.Font.Color = Selected ? TColor.clHighlightText : GetFontColorForObj(m_Lines[Ind].get_Items(AbsLine) as TEjbLine);
 				}
 			}
 		}

@@ -136,7 +136,7 @@ namespace MsrsTreeItemProps {
         /// Until a sub-frame is created, this frame itself counts as the one showing, so resize
         /// handling and FrameShowing have a value.
         /// </summary>
-        protected override void Loaded() {
+        protected internal override void Loaded() {
             base.Loaded();
             FFrameShowing = this;
         }

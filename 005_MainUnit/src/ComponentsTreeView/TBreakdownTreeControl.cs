@@ -216,8 +216,8 @@ using TreeViewFix;
 			int i, ImageType;
 			int _para = DocNode.NumOfSons - 1;
 			for (i = index; i <= _para; i++) {
-				NewUINode = m_BreakdownTreeView.Items.AddChildObject(UINode, DocNode.get_Son(i).Name, DocNode.get_Son(i));
-				NewUINode.Data = DocNode.get_Son(i);
+				NewUINode = m_BreakdownTreeView.Items.AddChildObject(UINode, DocNode[i].Name, DocNode[i]);
+				NewUINode.Data = DocNode[i];
 				// Unknown types fall back to icon 84, the same icon as "Transaction".
 				ImageType = 84;
 				string temp_0 = (NewUINode.Data as TBreakdownComponent).Get_Type;
@@ -233,7 +233,7 @@ using TreeViewFix;
 				else if (VCLHack.Units.VCLHack.IsStringsEqu(temp_0, "Resource")) ImageType = 36;
 				NewUINode.ImageIndex = ImageType;
 				NewUINode.SelectedIndex = ImageType;
-				FillUIBranchFromDoc(NewUINode, DocNode.get_Son(i));
+				FillUIBranchFromDoc(NewUINode, DocNode[i]);
 			}
 		}
 
@@ -442,7 +442,7 @@ using TreeViewFix;
 			var index = 0;
 			var _para = DocNode.NumOfSons - 1;
 			for (i = index; i <= _para; i++) {
-				NamesArray = GetNodeNames(DocNode.get_Son(i), NamesArray);
+				NamesArray = GetNodeNames(DocNode[i], NamesArray);
 			}
 			Result = NamesArray;
 			return Result;
