@@ -55,6 +55,7 @@ namespace Analysis.Caesium.UI
         public bool ShowOpenResultDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
         public bool ShowSaveSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
         public bool ShowUploadReportDialog(int ParentHandle, string InitialDir) { return false; }
+        public bool ShowScriptsDialog(int ParentHandle, int[] Filter) { return false; }
     }
 
     public class OtaUiManager : AnalysisQcUiManager

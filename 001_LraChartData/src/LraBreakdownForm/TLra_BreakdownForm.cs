@@ -95,7 +95,7 @@ namespace LraBreakdownForm {
 		}
 
 		public void ChartSettingsExecute(object Sender) {
-			Lra_Functions.MyMessageBox(LraConstants.CANT_CHANGE_SETTINGS2, Application.Title, 64);
+			Lra_Functions.MyMessageBox(LraConstants.CANT_CHANGE_SETTINGS2, Borland.Vcl.Units.Forms.Application.Title, 64);
 		}
 
 		public void Memo1Click(object Sender) {
@@ -615,7 +615,7 @@ namespace LraBreakdownForm {
 						m_LegendLabels[i].AutoSize = true;
 						m_LegendLabels[i].Caption = m_SecChart.SeriesList.get_Items(i / 2).Title;
 						if (System.String.CompareOrdinal(m_LegendLabels[i].Caption, "") != 0) {
-							m_LegendLabels[i].Caption = Borland.Vcl.Units.SysUtils.StringReplace(m_LegendLabels[i].Caption, " " + LraConstants.TIME_STR, "", new TReplaceFlags(TReplaceFlag.rfReplaceAll));
+							m_LegendLabels[i].Caption = Borland.Vcl.Units.SysUtils.StringReplace(m_LegendLabels[i].Caption, " " + LraConstants.TIME_STR, "", TReplaceFlags.rfReplaceAll);
 						}
 						m_LegendLabels[i].Color = TColor.clBtnFace;
 						iPos += (m_LegendLabels[i].Width + 5);
@@ -894,7 +894,7 @@ namespace LraBreakdownForm {
 							} else {
 								m_LegendLabels[i].Caption = m_TCharts[1].SeriesList.get_Items(i / 2).Title;
 								if (System.String.CompareOrdinal(m_LegendLabels[i].Caption, "") != 0) {
-									m_LegendLabels[i].Caption = Borland.Vcl.Units.SysUtils.StringReplace(m_LegendLabels[i].Caption, " " + LraConstants.TIME_STR, "", new TReplaceFlags(TReplaceFlag.rfReplaceAll));
+									m_LegendLabels[i].Caption = Borland.Vcl.Units.SysUtils.StringReplace(m_LegendLabels[i].Caption, " " + LraConstants.TIME_STR, "", TReplaceFlags.rfReplaceAll);
 								}
 								m_LegendLabels[i].Font.Size = 8;
 							}
@@ -1250,7 +1250,7 @@ namespace LraBreakdownForm {
 			filterdata.TLra_FilterData[] aFilterCopies = default;
 			if (Index >= 0 && Index < this.Chart.GetChartDataObject().BDTree.PagesCount()) {
 				sMes = LraConstants.BREAKING_STR + " " + PageComboBox.Items.get_Strings(Index);
-				sMes = Borland.Vcl.Units.SysUtils.StringReplace(sMes, LraConstants.HIGHEST_LEVEL, LraConstants.HIGHEST_LEVEL_STR, new TReplaceFlags(TReplaceFlag.rfReplaceAll));
+				sMes = Borland.Vcl.Units.SysUtils.StringReplace(sMes, LraConstants.HIGHEST_LEVEL, LraConstants.HIGHEST_LEVEL_STR, TReplaceFlags.rfReplaceAll);
 				// The count stamp is bumped before the threaded work starts. PrepareForThreadExec
 				// is paired with RestoreSettingsAfterThreadExec in the finally block.
 				m_CountStamp++;
@@ -1383,7 +1383,7 @@ namespace LraBreakdownForm {
 					k = m_TCharts[j].SeriesCount();
 					for (i = 0; i <= k - 1; i++) {
 						if (m_TCharts[j].get_Series(i) is TCustomSeries) {
-							LraChartForm.TLra_ChartForm.InitializeSeriesPointer(ClassType(), (m_TCharts[j].get_Series(i) as TCustomSeries).Pointer);
+							LraChartForm.TLra_ChartForm.InitializeSeriesPointer((m_TCharts[j].get_Series(i) as TCustomSeries).Pointer);
 						}
 					}
 					if (j > 0) {
@@ -1671,7 +1671,7 @@ namespace LraBreakdownForm {
 		protected internal override void SetLineInfo(TLineSeries LineSeries) {
 			if (LineSeries != null) {
 				LineSeries.LinePen.Color = LineSeries.SeriesColor;
-				LraChartForm.TLra_ChartForm.InitializeSeriesPointer(ClassType(), LineSeries.Pointer);
+				LraChartForm.TLra_ChartForm.InitializeSeriesPointer(LineSeries.Pointer);
 			}
 		}
 

@@ -881,10 +881,13 @@ namespace LraDynamicForm
 			SetDisplayOptions(dispOptions);
 		}
 		
-		protected internal void ApplyChanges(string sTemplateName=LraConstants.Units.LraConstants.EMPTY_STR, TStringList DiscFilters = null, double nFromTime=-1, 
-			double nToTime=-1, bool bAutoTimeRangeGranularity=true, string sSeriesNameFilter=LraConstants.Units.LraConstants.EMPTY_STR, TStringList AddGroupBys = null, 
+		protected internal void ApplyChanges(string sTemplateName=null, TStringList DiscFilters = null, double nFromTime=-1, 
+			double nToTime=-1, bool bAutoTimeRangeGranularity=true, string sSeriesNameFilter=null, TStringList AddGroupBys = null, 
 			TStringList CancelGroupBys = null)
 		{
+			// The defaults are the resource string EMPTY_STR, which is not a constant.
+			if (sTemplateName == null) sTemplateName = LraConstants.Units.LraConstants.EMPTY_STR;
+			if (sSeriesNameFilter == null) sSeriesNameFilter = LraConstants.Units.LraConstants.EMPTY_STR;
 			string origTemplateName = null;
 			filterdata.TLra_FilterData[] origFilters = null;
 			groupbydata.TLra_GroupByData[] origGroupBys = null;

@@ -28,6 +28,7 @@ namespace TaskPane
         SysBDEdit = 15,
         InterfaceBDEdit = 16,
         GroupedViewEdit = 17,
+        tsatNone = 18,
     }
 
     /// <summary>

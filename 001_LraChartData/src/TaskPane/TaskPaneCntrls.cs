@@ -48,6 +48,28 @@ namespace TaskPane
                 LraConstants.Units.LraConstants.SAP_TASKPANE_GROUP_BY_LR_TX);
         }
 
+        /// <summary>
+        /// A rule of a rules ini file section: BaseString (the format), DefaultFormatStr and
+        /// NonDefaultStates (comma-separated step names), the values writeToFile dumps.
+        /// </summary>
+        public TGroupStringRule(TCustomIniFile IniFile, string Section,
+            TaskPaneDataSupplierInterface.ITaskPaneDataSupplier inDataSupplier)
+            : this(IniFile.ReadString(Section, "BaseString", ""), IniFile.ReadString(Section, "DefaultFormatStr", ""),
+                  StepNamesToSet(IniFile.ReadString(Section, "NonDefaultStates", "")), inDataSupplier)
+        {
+        }
+
+        private static TSapTaskPaneStepsSet StepNamesToSet(string Names)
+        {
+            ulong Steps = 0;
+            foreach (string Name in Names.Split(','))
+            {
+                int i = Array.IndexOf(TaskPane.Units.TaskPane.SapTaskPaneStepNames, Name.Trim());
+                if (i >= 0) Steps |= 1ul << i;
+            }
+            return (TSapTaskPaneStepsSet)Steps;
+        }
+
 
 
         // IDisposable Members

@@ -23,7 +23,7 @@ namespace TaskPane
 	    /// inNextStep is the step reached when this rule's entry is chosen; it defaults to
 	    /// VirTxView.
 	    /// </summary>
-	    public TDataRule(/* [In] */ string inStringVal, [DefaultParameterValue("")] /* [In] */ string inExtraData, [DefaultParameterValue(TSapTaskPaneSteps.VirTxView)] /* [In] */ TSapTaskPaneSteps inNextStep, [DefaultParameterValue(null)] /* [In] */ TaskPaneDataSupplierInterface.ITaskPaneDataSupplier inDataSupplier) 
+	    public TDataRule(/* [In] */ string inStringVal, /* [In] */ string inExtraData = "", /* [In] */ TSapTaskPaneSteps inNextStep = TSapTaskPaneSteps.VirTxView, /* [In] */ TaskPaneDataSupplierInterface.ITaskPaneDataSupplier inDataSupplier = null) 
 	    {
 	        mBaseString = inStringVal;
 	        mExtraData = inExtraData;
@@ -32,6 +32,16 @@ namespace TaskPane
 	    }
 
 	    public TDataRule()
+	    {
+	    }
+
+	    /// <summary>
+	    /// A rule of a rules ini file section: BaseString, ExtraData and NextStep (a step name),
+	    /// the values writeToFile dumps.
+	    /// </summary>
+	    public TDataRule(TCustomIniFile IniFile, string Section, TaskPaneDataSupplierInterface.ITaskPaneDataSupplier inDataSupplier = null)
+	        : this(IniFile.ReadString(Section, "BaseString", ""), IniFile.ReadString(Section, "ExtraData", ""),
+	              (TSapTaskPaneSteps)Math.Max(0, Array.IndexOf(TaskPane.Units.TaskPane.SapTaskPaneStepNames, IniFile.ReadString(Section, "NextStep", ""))), inDataSupplier)
 	    {
 	    }
 

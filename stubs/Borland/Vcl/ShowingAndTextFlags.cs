@@ -1,5 +1,5 @@
-// Part of the VCL for .NET stand-in (Controls, Graphics): TWinControl.Showing and TCanvas.UpdateTextFlags,
-// used by 001's pen dialog (TeeMyPenDlg).
+// Part of the VCL for .NET stand-in (Controls, Graphics, System): TWinControl.Showing and TCanvas.UpdateTextFlags,
+// used by 001's pen dialog (TeeMyPenDlg), and Text.WriteWideChar (001 TaskPane's rule dump).
 namespace Borland.Vcl
 {
     public partial class TWinControl
@@ -13,5 +13,13 @@ namespace Borland.Vcl
         /// <summary>VCL sets the Win32 text-out flags from the bidi mode here; text drawn through
         /// Windows Forms takes no such flags, so there is nothing to update.</summary>
         public void UpdateTextFlags() { }
+    }
+}
+
+namespace Borland.Delphi
+{
+    public partial class Text
+    {
+        public Text WriteWideChar(char C, int Width) { return WriteWideString(C.ToString(), Width); }
     }
 }

@@ -164,6 +164,7 @@ namespace Borland.Vcl
             TreeView T = Tree;
             T.AfterSelect += (s, e) => OnChange?.Invoke(this, TTreeNode.Of(e.Node));
             T.DrawNode += DrawNode;
+            T.NodeMouseClick += (s, e) => { if (RightClickSelect && e.Button == MouseButtons.Right) T.SelectedNode = e.Node; };
             T.BeforeLabelEdit += (s, e) => { bool Allow = true; OnEditing?.Invoke(this, TTreeNode.Of(e.Node), ref Allow); e.CancelEdit = !Allow; FEditing = Allow; };
             T.AfterLabelEdit += (s, e) =>
             {
@@ -190,6 +191,8 @@ namespace Borland.Vcl
             };
         }
         public bool IsEditing() { return FEditing; }
+        /// <summary>A right click selects the node under the mouse.</summary>
+        public bool RightClickSelect;
         TControlCanvas FCanvas;
         /// <summary>The tree's canvas; while OnCustomDrawItem runs it draws the node being painted.</summary>
         public TCanvas Canvas { get { if (FCanvas == null) { FCanvas = new TControlCanvas(() => FControl.CreateGraphics()); FCanvas.Font.Assign(Font); } return FCanvas; } }

@@ -17,6 +17,29 @@ namespace Borland.Vcl
 	public interface IDOMNode
 	{
 		XmlNode XmlNode { get; }
+		bool hasChildNodes();
+		IDOMNodeList childNodes { get; }
+		string nodeValue { get; }
+	}
+
+	/// <summary>
+	/// A list of DOM nodes (as XPath selections give them).
+	/// </summary>
+	public interface IDOMNodeList
+	{
+		int length { get; }
+		IDOMNode get_item(int Index);
+	}
+
+	/// <summary>
+	/// A System.Xml node list seen as an IDOMNodeList.
+	/// </summary>
+	public sealed class TDOMNodeList : IDOMNodeList
+	{
+		readonly XmlNodeList FList;
+		public TDOMNodeList(XmlNodeList AList) { FList = AList; }
+		public int length { get { return FList == null ? 0 : FList.Count; } }
+		public IDOMNode get_item(int Index) { return new TDOMNode(FList[Index]); }
 	}
 	public interface IDOMProcessingInstruction : IDOMNode
 	{
@@ -107,6 +130,9 @@ namespace Borland.Vcl
 		readonly XmlNode FNode;
 		internal TDOMNode(XmlNode ANode) { FNode = ANode; }
 		public XmlNode XmlNode { get { return FNode; } }
+		public bool hasChildNodes() { return FNode.HasChildNodes; }
+		public IDOMNodeList childNodes { get { return new TDOMNodeList(FNode.ChildNodes); } }
+		public string nodeValue { get { return FNode.Value; } }
 		public IDOMProcessingInstruction createProcessingInstruction(string target, string data)
 		{
 			XmlDocument D = FNode as XmlDocument ?? FNode.OwnerDocument;
