@@ -249,7 +249,7 @@ namespace TeeProcs
 
 namespace TeeProcs.Units
 {
-    public static class TeeProcs
+    public static partial class TeeProcs
     {
         /// <summary>Translates the control's texts to the chart's language: the texts are English already.</summary>
         public static void TeeTranslateControl(object AControl) { }

@@ -222,7 +222,7 @@ namespace TeeToolsGallery
         public TTeeCustomTool.MetaTTeeCustomTool SelectedTool() { return FList.ItemIndex >= 0 ? Tools[FList.ItemIndex] : null; }
     }
 }
-namespace TeeToolsGallery.Units { public static class TeeToolsGallery { } }
+namespace TeeToolsGallery.Units { public static partial class TeeToolsGallery { } }
 
 namespace TeeEdit
 {

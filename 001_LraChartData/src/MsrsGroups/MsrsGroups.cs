@@ -16,6 +16,8 @@ namespace MsrsGroups
     public class TUIItem
     {
         public string Caption = "";
+        public string Category = "";
+        public int ImageIndex;
     }
 
     public class TUseTemplate

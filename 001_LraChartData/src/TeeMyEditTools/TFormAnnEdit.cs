@@ -51,12 +51,12 @@ namespace TeeMyEditTools
 			DeleteForm();
 			// Looks up the editor form class registered for the selected tool's class. If none is
 			// registered, the panel stays empty.
-			TClass EditorFormClass = Borland.Vcl.Units.Classes.GetClass(TCustomChartElement.EditorClass(TObjectHelper.ClassType(CurrentTool()) as TTeeCustomToolClass));
+			TClass EditorFormClass = TClass.Of(Borland.Vcl.Units.Classes.GetClass(TCustomChartElement.EditorClass(TObjectHelper.ClassType(CurrentTool()))));
 			if (EditorFormClass != null)
 			{
-				TForm b = (EditorFormClass as TFormClass).Create(this) as TForm;
+				TForm b = EditorFormClass.Create(this) as TForm;
 				b.Align = TAlign.alClient;
-				AddFormTo(b, Panel1, CurrentTool());
+				TeeMyPenDlg.Units.TeeMyPenDlg.AddFormTo(b, Panel1, CurrentTool());
 				if (bInAddNewMode)
 				{
 					// The cast assumes that in add-new mode the selected tool is an annotation, so
@@ -79,7 +79,7 @@ namespace TeeMyEditTools
 			// deleting.
 			if (bInAddNewMode)
 			{
-				base.ModalResult = Controls.mrOk;
+				base.ModalResult = (TModalResult)Controls.mrOk;
 			}
 			else if (CurrentTool() != null)
 			{
@@ -87,7 +87,7 @@ namespace TeeMyEditTools
 				if (TeeYesNoDelete(Msg, (TControl)null))
 				{
 					// Capture the index before FillTools clears the list and resets ItemIndex.
-					int ItemIndex = LBTools.ItemIndex;
+					int ItemIndex = this.LBTools.ItemIndex;
 					CurrentTool().Free();
 					// The hosted editor refers to the tool just freed, so it is removed before the
 					// list is rebuilt.
@@ -123,7 +123,7 @@ namespace TeeMyEditTools
 					// New tools default to the chart's owner. They are owned by the chart itself
 					// if any existing tool is, so all tools share one owner and TeeGetUniqueName
 					// checks the right scope.
-					Component Owner = TComponentHelper.get_Owner(Chart);
+					Component Owner = (Component)TComponentHelper.get_Owner(Chart);
 					for (int i = 0; i < Chart.Tools.Count; i++)
 					{
 						if (object.Equals(TComponentHelper.get_Owner(Chart.Tools.get_Items(i)), Chart))
@@ -220,18 +220,18 @@ namespace TeeMyEditTools
 			{
 				if (Borland.Vcl.Units.Dialogs.MessageDlg(LraConstants.MSG_CAN_COMMENT, TMsgDlgType.mtConfirmation, Borland.Vcl.Units.Dialogs.mbYesNo, 0) == Controls.mrYes)
 				{
-					base.ModalResult = Controls.mrCancel;
+					base.ModalResult = (TModalResult)Controls.mrCancel;
 				}
 				else
 				{
 					// mrNone keeps the modal dialog open when the user declines to discard the new
 					// note.
-					base.ModalResult = Controls.mrNone;
+					base.ModalResult = (TModalResult)Controls.mrNone;
 				}
 			}
 			else
 			{
-				base.ModalResult = Controls.mrCancel;
+				base.ModalResult = (TModalResult)Controls.mrCancel;
 			}
 		}
 		public void LBToolsDrawItem(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State)

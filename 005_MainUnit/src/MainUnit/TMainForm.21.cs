@@ -420,7 +420,8 @@ namespace MainUnit
 				m_FlowProgressForm = F as LRASimpleProgressForm.TSimpleProgressForm;
 			}
 		}
-			/// <summary>The index of the analysis template of that name in the application ini, or -1.</summary>
+
+		/// <summary>The index of the analysis template of that name in the application ini, or -1.</summary>
 		internal int GetTemplateIndex(MyIniFiles.TMyMemIniFile AppIni, string sTemplateName)
 		{
 			int NumOfTems = AppIni.ReadInteger("AvailableTemplates", "NumOfTemplates", 0);
@@ -437,7 +438,8 @@ namespace MainUnit
 		{
 			return m_FullDataThreadActive || m_FullDataIsOnTheWay;
 		}
-			/// <summary>The graph to be dragged is the selected one while it is dragged.</summary>
+
+		/// <summary>The graph to be dragged is the selected one while it is dragged.</summary>
 		internal void SetNodeForDragging()
 		{
 			GraphsTreeView.Selected = m_DragTN;
@@ -492,12 +494,14 @@ namespace MainUnit
 			GraphsTreeView.ReadOnly = true;
 			Templates1.Enabled = false;
 		}
-			/// <summary>Status bar: the test-management server the session is connected to, if any.</summary>
+
+		/// <summary>Status bar: the test-management server the session is connected to, if any.</summary>
 		internal void UpdateConnectionStatusBar()
 		{
 			StatusBar.Panels[0].Text = IsConnectedToTD() ? m_QcManager.UiManager.QcServerPath : "";
 		}
-			/// <summary>
+
+		/// <summary>
 		/// Product 2 (Tuning Module) calls a scenario a step: the main menu's captions are
 		/// adapted the way the dialogs adapt theirs (ChangeScenarioToStepIfNeeded).
 		/// </summary>
@@ -556,6 +560,12 @@ namespace MainUnit
 		internal void AnalyzeProblematicTransactions()
 		{
 			ActionStartFlowExecute(this);
+		}
+
+		/// <summary>Creates the application information object the Word report's thumbnail pass needs.</summary>
+		internal void CreateTulipAppInfo()
+		{
+			m_spTulipAppInfo = new RCW_TulipAppInfo.InitInfoClass();
 		}
 	}
 }
