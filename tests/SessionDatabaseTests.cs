@@ -19,7 +19,7 @@ public class SessionDatabaseTests
 	}
 
 	/// A new session database holding CPU (t) and Memory (100 - t) on host1 for t = 0..59, written through loader_6.
-	static database.TLra_DatabaseDataModule NewSession(out metadata.TLra_MetadataDataModule Md)
+	internal static database.TLra_DatabaseDataModule NewSession(out metadata.TLra_MetadataDataModule Md)
 	{
 		var Rec = new DBConfigRec { DBType = 1, sDataBaseLocation = Path.Combine(NewDir(), "sess.lra") };
 		var Db = new database.TLra_DatabaseDataModule(Rec);
@@ -118,6 +118,42 @@ public class SessionDatabaseTests
 		Fd2.ReadFromFile(new MyIniFiles.TMyMemIniFile(IniFile, false), Fd.NotEmptyDimensionCount, "AdditionalFilter", "DimensionFunctions");
 		Assert.Equal(Fd.GetDimensionObj(0).GetFilterStatement(false, true).Statement, Fd2.GetDimensionObj(0).GetFilterStatement(false, true).Statement);
 		Assert.Equal(Fd.GetDimensionObj(1).GetFilterStatement(false, true).Statement, Fd2.GetDimensionObj(1).GetFilterStatement(false, true).Statement);
+		Db.Free();
+	}
+}
+
+// JOBS.md 12: the raw data view's rows, and the session's metadata cache (<ws>.mtd) saved and read back (007).
+[Collection("Import")]
+public class RawDataAndMetadataTests
+{
+	[Fact]
+	public void RawDataReadsTheRowsOfTheTimeRangeAndMetadataCacheLoadsBack()
+	{
+		metadata.TLra_MetadataDataModule Md;
+		var Db = SessionDatabaseTests.NewSession(out Md);
+		var Info = new metadata_info.TGalratra_MetadataInfo(Db);
+		var Mft = Info.GetMainFactTableInfoObj("Monitor_meter");
+		var Raw = new data.TLra_Data(Db);
+		foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+		Raw.InitGraphMetaDataInfoObj(Info, Mft, "Monitor");
+		foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+		Raw.RawDataDimension = Mft.GetDimensionObj("End Time");
+		var View = new TelraVia.TLra_RawData(Raw);
+		Assert.True(View.IsRawDataAvailable());
+		View.SetRawDataMinMax(10, 14);
+		string[][] Rows = View.GetRawData();
+		Assert.NotNull(Rows);
+		// Time 10..14 of CPU and Memory: ten rows of values under the header row.
+		int Count = Rows[0].Length - 1;
+		Assert.Equal(10, Count);
+
+		string Ws = Path.Combine(Path.GetDirectoryName(Db.GetPhysicalDBLocation()), "ws.lra");
+		Info.SaveToFile(Ws);
+		Assert.True(File.Exists(Path.ChangeExtension(Ws, ".mtd")));
+		var Info2 = new metadata_info.TGalratra_MetadataInfo(Ws, Db);
+		var Mft2 = Info2.GetMainFactTableInfoObj("Monitor_meter");
+		Assert.Equal(Mft.DimensionsCount, Mft2.DimensionsCount);
+		Assert.Equal(Mft.GetDimensionObj("Event Name").DimensionValuesCount, Mft2.GetDimensionObj("Event Name").DimensionValuesCount);
 		Db.Free();
 	}
 }

@@ -663,10 +663,10 @@ namespace MsrsTreeFrame
 		/// </summary>
 		internal Component GetFirstOwner()
 		{
-			Component TempOwner = TComponentHelper.get_Owner(this);
+			Component TempOwner = (Component)TComponentHelper.get_Owner(this);
 			while(TempOwner != null && TComponentHelper.get_Owner(TempOwner) != null)
 			{
-				TempOwner = TComponentHelper.get_Owner(TempOwner);
+				TempOwner = (Component)TComponentHelper.get_Owner(TempOwner);
 			}
 			return TempOwner;
 		}
