@@ -101,4 +101,27 @@ public class ImportTests
 		}
 		finally { File.Delete(Ini); }
 	}
+
+	[Fact]
+	public void CsvFileImportedIntoASessionBecomesMonitorRows()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "ImportTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		var Rec = new DBConfigRec { DBType = 1, sDataBaseLocation = Path.Combine(Dir, "s.mdb") };
+		var Db = new database.TLra_DatabaseDataModule(Rec);
+		Db.CreateNewDataBase();
+		Db.DisConnectFromeDataBase();
+		string File1 = Path.Combine(Dir, "mon.csv");
+		File.WriteAllText(File1, "Date,Time,CPU\r\n04/22/2005,10:00:00,12.5\r\n04/22/2005,10:00:05,13.5\r\n");
+		var Info = new TSessionImportInfo { iVersion = 10, sOutputLocation = Path.Combine(Dir, "s.lra"), iStartTime = 1114164000, iEndTime = 1114164060, DataCollectionCfgRec = Rec };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = File1, FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
+		dimension.TLra_RCDimensionData Dim = null;
+		Imp.CreateImportObject(false, IntPtr.Zero);
+		Assert.True(Imp.ImportExternalData(ref Info, ref Files, false, ref Dim));
+		Imp.FreeImportObject();
+		Db.ConnectToDataBase(true, true);
+		Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("SELECT count(*) FROM Monitor_meter T1, Event_map T2 WHERE T1.[Event ID] = T2.[Event ID] AND T2.[Event Name] = 'CPU'")));
+		Assert.Equal(13.5, Convert.ToDouble(Db.ExecuteScalar("SELECT max(T1.[Value]) FROM Monitor_meter T1")));
+		Db.Free();
+	}
 }

@@ -508,6 +508,10 @@ object MainForm: TMainForm
         Caption = 'Help Troubleshooting'
         OnClick = mnuHelpTroubleshootingClick
       end
+      object BooksOnline1: TMenuItem
+        Caption = 'Books Online'
+        OnClick = BooksOnline1Click
+      end
       object miBestPractices: TMenuItem
         Caption = 'Best Practices'
         OnClick = miBestPracticesClick

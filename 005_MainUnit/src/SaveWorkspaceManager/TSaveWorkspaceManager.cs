@@ -35,10 +35,12 @@ namespace SaveWorkspaceManager
 			{
 				string szPath = SysUtils.IncludeTrailingBackslash(SysUtils.ExtractFilePath(ResultManager.WorkSpacePath));
 				string ReportDir = Path.Combine(szPath, "Reports");
+				// Each report view writes itself under a new name, so the files of the last save go first.
 				if (Directory.Exists(ReportDir))
 					foreach (string F in Directory.GetFiles(ReportDir))
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(F);
-				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0.def");
+				// An SLA results view closed since the last save is not opened again.
+				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
 				// Charts and flows share one index, in tree order, as GetChartCounter counts them.
 				int iGraph = 0;
 				TTreeNode Node = MainForm.MainGraphsTreeView.Items.GetFirstNode();

@@ -78,7 +78,7 @@ namespace uAnalysisTemplateGridStorer
         /// Rows come from the template list, not the settings list, so a template with no settings
         /// item still gets a row; a null template list gives zero rows.
         /// </summary>
-        protected override int GetRecordCount()
+        protected internal override int GetRecordCount()
         {
             int result;
             if (this.FRichReportList != null)
@@ -99,7 +99,7 @@ namespace uAnalysisTemplateGridStorer
         /// order CustomizeColumns adds them.
         /// </summary>
         // returns a Variant
-        protected override object GetValue(
+        protected internal override object GetValue(
             object ARecordHandle,
             object AItemHandle)
         {
@@ -180,7 +180,7 @@ namespace uAnalysisTemplateGridStorer
         /// The grid is read-only through the data source; changes go through InvertExportValue
         /// instead.
         /// </summary>
-        protected override void SetValue(
+        protected internal override void SetValue(
             object ARecordHandle,
             object AItemHandle,
             [In] object AValue)
@@ -188,18 +188,18 @@ namespace uAnalysisTemplateGridStorer
             throw new ERichReportGridDataSource("SetValue is not supported");
         }
 
-        protected override object AppendRecord()
+        protected internal override object AppendRecord()
         {
             throw new ERichReportGridDataSource("AppendRecord is not supported");
         }
 
-        protected override object InsertRecord(
+        protected internal override object InsertRecord(
             object ARecordHandle)
         {
             throw new ERichReportGridDataSource("InsertRecord is not supported");
         }
 
-        protected override void DeleteRecord(
+        protected internal override void DeleteRecord(
             object ARecordHandle)
         {
             throw new ERichReportGridDataSource("DeleteRecord is not supported");
