@@ -98,7 +98,7 @@ public class TRtsInfo {
           else {
             // We didn't finish the items at this level, so we look from the next 
             lScnItem = lScnItem.GetItem(aIndexArr[iDepth]);
-            if (lScnItem.ItemType == TScenarioItemType.sitScript) {
+            if (lScnItem.ItemType == TScenarioItemType.SCN_ITEM_SCRIPT) {
               // If this is a script item then add it to the script list.
               aScnList.AddObject(lScnItem.ScriptTypeStr, lScnItem);
             }

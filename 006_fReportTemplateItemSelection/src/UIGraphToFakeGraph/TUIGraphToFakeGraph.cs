@@ -56,13 +56,13 @@ public class TUIGraphToFakeGraph {
         lChart = aUIGraph.GetChartDocument();
         // This is a fix that ensure the LeendInfo build exists, some problem
         // When session state doc is parsed
-        if (lChart.GetChartDataObject().get_SeriesInfo(0).LegendNumOfColumns == 0) {
+        if (lChart.GetChartDataObject()[0].LegendNumOfColumns == 0) {
           lChart.CopyColumnsToSeriesInfos();
           TLra_SeriesInfo[] lSeriesInfos;
           lSeriesInfos = lChart.GetChartDataObject().SeriesInfoArray;
           // A null series array gives a stop of -1, so the loop runs zero times.
           for (int stop = (lSeriesInfos != null ? lSeriesInfos.Length : 0)-1, iSeries = 0; iSeries <= stop; iSeries++) {
-            lChart.GetChartDataObject().get_SeriesInfo(iSeries).CreateLegendMatrix();
+            lChart.GetChartDataObject()[iSeries].CreateLegendMatrix();
           }
         }
         string[][] lLegendArr;

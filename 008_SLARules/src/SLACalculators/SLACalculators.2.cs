@@ -332,13 +332,13 @@ namespace SLACalculators
 		{
 			// Only the first series of the first series info is used. A missing chart, info or
 			// series throws a TSLAException with a specific code.
-			if ((loadChartData == null) || (loadChartData.get_SeriesInfo(0) == null) || (loadChartData.get_SeriesInfo(0).GetSeries(0) == null))
+			if ((loadChartData == null) || (loadChartData[0] == null) || (loadChartData[0].GetSeries(0) == null))
 			{
                 m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the LOAD measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_LOAD_MSR_SERIES_WAS_NOT_FOUND);
 			}
-			TLra_Series result = loadChartData.get_SeriesInfo(0).GetSeries(0);
+			TLra_Series result = loadChartData[0].GetSeries(0);
 			return result;
 		}
 
@@ -350,13 +350,13 @@ namespace SLACalculators
 		/// </summary>
 		protected internal LraSeries.TLra_Series GetExpectedSeries(LraChartData.TLra_ChartData expectedChartData)
 		{
-			if ((expectedChartData == null) || (expectedChartData.get_SeriesInfo(0) == null) || (expectedChartData.get_SeriesInfo(0).GetSeries(0) == null))
+			if ((expectedChartData == null) || (expectedChartData[0] == null) || (expectedChartData[0].GetSeries(0) == null))
 			{
                 m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the expected measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_EXPECTED_MSR_SERIES_WAS_NOT_FOUND);
 			}
-			TLra_Series result = expectedChartData.get_SeriesInfo(0).GetSeries(0);
+			TLra_Series result = expectedChartData[0].GetSeries(0);
 			return result;
 		}
 	
@@ -368,13 +368,13 @@ namespace SLACalculators
 		/// </summary>
         protected internal LraSeries.TLra_Series GetActualMsrSeries(LraChartData.TLra_ChartData actualMsrChartData)
 		{
-			if ((actualMsrChartData == null) || (actualMsrChartData.get_SeriesInfo(0) == null) || (actualMsrChartData.get_SeriesInfo(0).GetSeries(0) == null))
+			if ((actualMsrChartData == null) || (actualMsrChartData[0] == null) || (actualMsrChartData[0].GetSeries(0) == null))
 			{
                 m_pLogger.Log(LogLevel.LogError, "Raising Exception of type TSLAException from within SLASimpleLoadRuleCalculator.GetPreExpectedSeries routine, with the following message: "+
 						"Cannot Extract the actual measurement series. The chart data, seriesinfo or series objects may be empty.");
                 throw new SLAExceptions.TSLAException(SLAConstants.Units.SLAConstants.SLA_ACTUAL_MSR_SERIES_WAS_NOT_FOUND);
 			}
-			TLra_Series result = actualMsrChartData.get_SeriesInfo(0).GetSeries(0);
+			TLra_Series result = actualMsrChartData[0].GetSeries(0);
 			return result;
 		}
 

@@ -223,7 +223,7 @@ namespace SLADataProvider {
             TLra_SeriesInfo[] seriesInfoArray = ChartData.SeriesInfoArray;
             int seriesInfoCount = (seriesInfoArray == null) ? 0 : seriesInfoArray.Length;
             for (i = 0; (i <= (seriesInfoCount - 1)); i++) {
-                seriesInfo = ChartData.get_SeriesInfo(i);
+                seriesInfo = ChartData[i];
                 for (j = 0; (j <= (seriesInfo.GetSeriesCount() - 1)); j++) {
                     sourceSeries = seriesInfo.GetSeries(j);
                     toSeries = new TLra_Series();

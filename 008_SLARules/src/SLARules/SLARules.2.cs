@@ -69,7 +69,7 @@ namespace SLARules
                 try
                 {
                     // Get the first series
-                    l_SeriesInfo = l_SLAChartData.get_SeriesInfo(0);
+                    l_SeriesInfo = l_SLAChartData[0];
 
                     // Exactly one series is required; zero series and several matching
                     // transactions both end up in the error branch below.

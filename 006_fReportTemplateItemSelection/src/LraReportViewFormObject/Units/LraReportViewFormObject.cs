@@ -1,6 +1,7 @@
 using System;
 using Borland.Delphi;
 using Borland.Vcl;
+using LogUtils;
 using LogUtils.Units;
 
 namespace LraReportViewFormObject.Units
