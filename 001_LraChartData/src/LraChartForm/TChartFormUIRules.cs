@@ -56,7 +56,7 @@ namespace LraChartForm
         UIInfoMsr.TUIInfoState state = PUIInfo.State;
         if ((byte)state >= 8 || ((byte)m_NotUpdateStates & (1 << (byte)state)) == 0)
         {
-          if (PUIInfo.State == UIInfoMsr.TUIInfoState.infoUndefined)
+          if (PUIInfo.State == UIInfoMsr.TUIInfoState.infoNew)
           {
             InitUIInfo(PUIInfo);
           }

@@ -542,7 +542,7 @@ namespace LraChartForm {
 				if (UndoUnwantedChangesTroughChartOptionEditor(EditedChart, OldSeriesList)) {
 					MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(false);
 				} else {
-					AddToActionList((TActId) TActId.Chart);
+					AddToActionList(7); // 7: graph options (TLra_ActionData.GetActionName)
 					MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
 				}
 			}
@@ -579,14 +579,14 @@ namespace LraChartForm {
 
 				LineTool.DeleteSelected();
 				if (ArrowDeleted) {
-					AddToActionList((TActId) TActId.SaveArrow);
+					AddToActionList(11); // 11: drag arrow
 				}
 			}
 		}
 	}
 
 	public void NewArrow(object Sender) {
-		AddToActionList((TActId) TActId.NewArrow);
+		AddToActionList(10); // 10: add arrow
 		MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
 		// Drawing is switched off after each new arrow, so every arrow needs drawing to be enabled
 		// again.
@@ -594,7 +594,7 @@ namespace LraChartForm {
 	}
 
 	public void DragArrow(object Sender) {
-		AddToActionList((TActId) TActId.SaveArrow);
+		AddToActionList(11); // 11: drag arrow
 	}
 }
 }

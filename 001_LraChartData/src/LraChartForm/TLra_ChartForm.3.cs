@@ -704,7 +704,7 @@ namespace LraChartForm
             }
             if (m_DispFuncStrSubTitle)
             {
-                Str2 = this.Chart.GetChartDataObject().DataObj.FilterObj.AdditionalFilter.GetFuncsAsString(((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)this.Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).DimeFunc, true);
+                Str2 = this.Chart.GetChartDataObject().DataObj.FilterObj.AdditionalFilter.GetFuncsAsString(((graphmetadatainfo.TGalratra_DimensionMetaDataInfo)this.Chart.GetChartDataObject().DataObj.GraphMetaDataInfoObj).DimeFunc);
             }
             else
             {

@@ -63,7 +63,7 @@ namespace LraChartForm
         btnCrNote.Enabled = false;
         btnArrow.Enabled = false;
         if ( !Lra_Functions.Units.Lra_Functions.COMServerMode )
-          MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(eMainVisUpdateMode.vmChartThread);
+          MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(4); // 4: thread running, menus off (TMainForm.UpdateByMode)
       }
     }
 
@@ -101,7 +101,7 @@ namespace LraChartForm
         btnCrNote.Enabled = true;
         btnArrow.Enabled = true;
         if ( !Lra_Functions.Units.Lra_Functions.COMServerMode )
-          MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(eMainVisUpdateMode.vmChart);
+          MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(5); // 5: thread done, menus back
         m_PreparedCalled = false;
       }
     }
@@ -622,7 +622,7 @@ namespace LraChartForm
                     || ( ChartData is LraChartData.TLra_OverlayData ) ) )
           {
             if ( !Lra_Functions.Units.Lra_Functions.COMServerMode )
-              MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(eMainVisUpdateMode.vmSmartCorrHide);
+              MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(10); // 10: legend selection and line widths reset
             // The order matters. The base and its title are set first. The matrix is then copied
             // to the series infos, which is what the legend columns and standardization read.
             // Filtering comes last, so that it ranks against the new base.

@@ -27,7 +27,7 @@ namespace LraChartForm
             try
             {
                 if (!Lra_Functions.Units.Lra_Functions.COMServerMode)
-                    MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(MainUnitInf.TLra_Mode.CalcMode);
+                    MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(13); // 13: data changed (TMainForm.UpdateByMode)
 
                 // Fix ActionUndoZoom and ActionClearFilter according to NewActionData
                 ActionClearFilter.Enabled = NewActionData.FilterEnable;
@@ -216,7 +216,7 @@ namespace LraChartForm
                         this.ShowOnlyTopOrGoodCorrLines(null);
                     }
                     if (ChartTitleModified)
-                        MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(MainUnitInf.TLra_Mode.CalcEditMode);
+                        MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(18); // 18: graph title update
                 }
                 this.SyncChartAndLraSeriesInfo(true, true);
 

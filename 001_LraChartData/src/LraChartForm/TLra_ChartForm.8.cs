@@ -335,7 +335,7 @@ namespace LraChartForm {
                     m_ActionClFilterEn = true;
                     ActionClearFilter.Enabled = true;
                     // Adds a filter/group-by entry to the undo/redo history.
-                    AddToActionList((int)TActionType.atfiltergroupby);
+                    AddToActionList(2); // 2: filter/group-by (TLra_ActionData.GetActionName)
                     if (this.Chart.GetChartDataObject().SmartCorrBool) {
                         MainUnitInf.Units.MainUnitInf.MainFormObj.SelectMeasurementInLegend(this.Chart.GetChartDataObject().SmartCorrBaseTitle, true);
                     }
@@ -523,7 +523,7 @@ namespace LraChartForm {
             // The index is set to -1 before the seed entry is added. This assumes AddToActionList
             // advances it, so the seed ends up current.
             m_CurrentActionIndex = -1;
-            AddToActionList((int)TActionType.atoriginalchart);
+            AddToActionList(0); // 0: the whole chart
             mnuReDoAction.Enabled = false;
             mnuReDoAction.Caption = global::LraConstants.Units.LraConstants.JREDO;
             mnuUnDoAction.Enabled = false;

@@ -494,7 +494,7 @@ namespace LraChartForm {
 					}
 					ActionClearFilter.Enabled = true;
 					Chart.Saved = false;
-					AddToActionList(TActionListTypes.atlUpdate);
+					AddToActionList(2); // 2: filter/group-by (TLra_ActionData.GetActionName)
 					result = true;
 				}
 				if (!Lra_Functions.Units.Lra_Functions.COMServerMode) {

@@ -44,7 +44,7 @@ namespace LraChartForm {
 		}
 
 		public void ActionShowMsrDescriptionExecute(Object Sender){
-			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode (LraMainModes.ModeOptions.IMMeasurementDescription);
+			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode (15); // 15: measurement description (TMainForm.UpdateByMode)
 		}
 
 		public void ActionShowMsrDescriptionUpdate(Object Sender)
@@ -65,7 +65,7 @@ namespace LraChartForm {
 		    TeeMyEditTools.TFormAnnEdit FormAnnEdit__temp1 = new TeeMyEditTools.TFormAnnEdit(this);
 				FormAnnEdit__temp1.Tag = MainChart;
 				FormAnnEdit__temp1.ShowModal();
-				AddToActionList(LraMainModes4C.ModeOptions.ACStatSigMContextSensitive);
+				AddToActionList(9); // 9: edit notes (TLra_ActionData.GetActionName)
 				MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
 				FormAnnEdit__temp1.Free();
 			}
@@ -155,7 +155,7 @@ namespace LraChartForm {
 				FormAnnEdit1.iSelectedIndex = tt;
 				FormAnnEdit1.Tag = MainChart;
 				FormAnnEdit1.ShowModal();
-				AddToActionList(LraMainModes4C.ModeOptions.ACStatSigMContextSensitive);
+				AddToActionList(9); // 9: edit notes (TLra_ActionData.GetActionName)
 				MainUnitInf.Units.MainUnitInf.SetMainFormChartChanged(true);
 				FormAnnEdit1.Free();
 			  }
@@ -167,7 +167,7 @@ namespace LraChartForm {
 		}
 
 		public void ActionWANOverlayExecute(Object Sender){
-			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(LraMainModes.ModeOptions.Cm_MainFormChartDisplayOptions);
+			MainUnitInf.Units.MainUnitInf.MainFormObj.UpdateByMode(16); // 16: overlay with WAN emulation
 		}
 
 		public void MainChartClickBackground(Chart.TCustomChart Sender, Borland.Vcl.TMouseButton Button, Borland.Vcl.TShiftState Shift, int X, int Y)

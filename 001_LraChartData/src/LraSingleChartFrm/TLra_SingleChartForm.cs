@@ -1004,7 +1004,7 @@ namespace LraSingleChartFrm
                             // A successful drill-down marks the chart as unsaved and records the
                             // step in the action list.
                             this.Chart.Saved = false;
-                            this.AddToActionList((int)ActionsList.TActionsListItemsType.aiList);
+                            this.AddToActionList(3); // 3: breakdown (TLra_ActionData.GetActionName)
                         }
                         LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Update document and update view - done");
                     }
