@@ -981,6 +981,45 @@ namespace BreakdownMgr
                 (Dims2).Free();
             }
         }
+        /// <summary>
+        /// Builds the measurement-tree config for the selected series or point of MsrsTreeBuild.
+        /// The measurement type comes from the series' path in the session tree (walked up to the
+        /// first J2EE or SARM item); the source chart data is copied for the config, which owns
+        /// and frees it. Returns null when the source is not a single chart or no type applies.
+        /// </summary>
+        public MsrInfo.IMsrInfosCfg CreateMsrsTreeForm(LRView.TLra_ChartView FromView, int FromChartDataIndex, LraSeries.TLra_SeriesInfo SeriesInfo, LraSeries.TLra_Series Series, int ValueIndex, Lra_MsrsGroup.TLra_MsrsTreeBuild MsrsTreeBuild, ref MsrInfo.TTreeProps TreeProps)
+        {
+            LraChartData.TLra_SingleChartData FromChartData;
+            LraChartData.TLra_ChartData tempVar = FromView.GetChartDocument().GetChartDataObject();
+            MsrsTree.TMsrTreeItem TI = null;
+            if (tempVar is LraChartData.TLra_SingleChartData)
+                FromChartData = (tempVar as LraChartData.TLra_SingleChartData);
+            else if (tempVar is LraChartData.TLra_MultiChartData)
+                FromChartData = (tempVar.GetObjectByIndex(FromChartDataIndex) as LraChartData.TLra_SingleChartData);
+            else
+                return null;
+            if (FromChartData == null || Series == null)
+                return null;
+            if (MsrsTree.Units.MsrsTree.GMsrsTree != null)
+                TI = MsrsTree.Units.MsrsTree.GMsrsTree.PathIDToMsrTreeItem.get_MsrTreeItem(Series.GetValuePathId(ValueIndex));
+            while (TI != null && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode)
+                TI = TI.Parent;
+            if (TI == null)
+                return null;
+            TreeProps.OriginFilter = FromChartData.GetFilterObject();
+            TreeProps.OriginMsrDimVals.Clear();
+            FromChartData.GetDimensionValueList(Series, ValueIndex, TreeProps.OriginMsrDimVals, true, false);
+            if (MsrsTreeBuild != null)
+                TreeProps.TrxName = TreeProps.OriginMsrDimVals.get_Values(MsrsGroupsData.Units.MsrsGroupsData.TranslateDimName(MsrsTreeBuild.TrxDimName));
+            LraChartData.TLra_ChartData[] ChartDatas = { new LraChartData.TLra_SingleChartData(FromChartData) };
+            if (TI.MsrTypeCode == MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode)
+            {
+                TreeProps.MsrType = MsrInfo.TMsrType.MSRT_SARM;
+                return SARMMsrInfo.Units.SARMMsrInfo.CreateSARMMsrInfosCfg(TreeProps, ChartDatas);
+            }
+            TreeProps.MsrType = MsrInfo.TMsrType.MSRT_J2EE;
+            return J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(TreeProps, ChartDatas);
+        }
         [Browsable(false)]
         public TImageList UIItemsImageList
         {

@@ -27,6 +27,23 @@ namespace J2EEMsrInfo
         CUSTOM_LAYER_METHOD = 8,
         j2emSrMethodTotExcl = SERVER_REQUEST,
         j2emVal1 = SERVLET_METHOD,
+        // Meanings the tree frame and property frames test for (their values only tell them apart).
+        COMPONENT = 9, METHOD = 10, SQL = 11, ENTITY = 12, OTHER = 13,
+        EJB_BEAN_METHOD = 14, JDBC_API = 15, SQLJ_SQL = 16, JSP_METHOD = 17,
+        INTERNAL_METHOD_CALLER = 18, INTERNAL_METHOD_CALLED = 19, EXTERNAL_METHOD_CALLER = 20,
+        EXTERNAL_METHOD_CALLED = 21, UNKNOWN_METHOD_CALLS = 22,
+    }
+
+    /// <summary>
+    /// Property ids of a J2EE measurement, as the J2EE config numbers its tree columns
+    /// (mdIdPropNum, mdValPropNum, mdCountPropNum, mdCallerPercentPropNum, mdPercentPropNum,
+    /// mdCallerTotalValPropNum).
+    /// </summary>
+    [TUnitNameAttribute("J2EEMsrInfo")]
+    public enum TJ2EEProp
+    {
+        JEP_NAME = 0, JEP_APP_METHODNAME = 0, JEP_AVG = 2, JEP_COUNT = 3, JEP_PCT_CALLER = 7,
+        JEP_PCT_TRANS = 8, JEP_SUM = 9,
     }
 
     /// <summary>

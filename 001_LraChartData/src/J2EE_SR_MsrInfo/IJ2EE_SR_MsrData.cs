@@ -7,6 +7,17 @@ namespace J2EE_SR_MsrInfo
     using MsrInfo;
     using J2EEMsrInfo;
     
+    /// <summary>
+    /// Property ids of a J2EE server-request measurement: the TMsrProp ids its config gives its
+    /// tree columns. spTrx (the method name) is the measurement-name column, as no other is shown.
+    /// </summary>
+    [TUnitNameAttribute("J2EE_SR_MsrInfo")]
+    public enum TStatProperty
+    {
+        spName = TMsrProp.mpMsr, spTrx = TMsrProp.mpMsr, spVal = TMsrProp.mpAvgCallerValid,
+        spCount = TMsrProp.mpCountCallerValid, spSum = TMsrProp.mpTotalValCallerValid,
+        spAllPct = TMsrProp.mpPercentInValid, spWholeTreePct = TMsrProp.mpPercentInParentValid,
+    }
 
     /// <summary>
     /// The same members as IJ2EEMsrData, with a fixed COM GUID so it can be resolved through COM.

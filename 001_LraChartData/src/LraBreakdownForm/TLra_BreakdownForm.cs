@@ -1140,10 +1140,10 @@ namespace LraBreakdownForm {
 									// Display types from dtBar up to, but not including, dtStat
 									// are never auto-scaled. Other series auto-scale when they
 									// have no UI info, an undefined scale stat, or a stat in
-									// [SCALE_AVERAGE, SCALE_MINIMUM).
+									// [SCALE_AUTO, SCALE_STD).
 									if (aDiplayType >= TDisplayType.dtBar && aDiplayType < TDisplayType.dtStat) {
 										bDoAutoScale = false;
-									} else if (currSeries.PUIInfo == null || currSeries.PUIInfo.ScaleStat == TScaleStat.SCALE_UNDEFINED || (currSeries.PUIInfo.ScaleStat >= TScaleStat.SCALE_AVERAGE && currSeries.PUIInfo.ScaleStat < TScaleStat.SCALE_MINIMUM)) {
+									} else if (currSeries.PUIInfo == null || currSeries.PUIInfo.ScaleStat == TScaleStat.SCALE_UNDEFINED || (currSeries.PUIInfo.ScaleStat >= TScaleStat.SCALE_AUTO && currSeries.PUIInfo.ScaleStat < TScaleStat.SCALE_STD)) {
 										bDoAutoScale = true;
 									} else {
 										bDoAutoScale = false;

@@ -833,8 +833,7 @@ namespace LraDynamicForm
 											{
 												UIInfoMsr.TScaleStat scaleStat = lraSeries.PUIInfo.ScaleStat;
 												doAutoScale = (scaleStat == UIInfoMsr.TScaleStat.SCALE_UNDEFINED) 
-													|| (scaleStat == UIInfoMsr.TScaleStat.SCALE_M) 
-													|| (scaleStat == UIInfoMsr.TScaleStat.SCALE_K);
+													|| (scaleStat == UIInfoMsr.TScaleStat.SCALE_AUTO);
 											}
 											break;
 									}

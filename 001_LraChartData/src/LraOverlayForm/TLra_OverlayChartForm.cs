@@ -502,11 +502,11 @@ namespace LraOverlayForm
                                 {
                                     UIInfoMsr.TScaleStat sc = tmpLRASeries.PUIInfo.ScaleStat;
 
-                                    // An undefined scale state, or one from ORIG up to but not
-                                    // including LOG_ADDED, counts as not set by the user and is
+                                    // An undefined scale state, or one from SCALE_AUTO up to but not
+                                    // including SCALE_STD, counts as not set by the user and is
                                     // auto-scaled. Any later state keeps the stored PUIInfo.Scale.
                                     // This depends on the enum order of TScaleStat.
-                                    if ((sc == UIInfoMsr.TScaleStat.SCALE_UNDEFINED) || ((sc >= UIInfoMsr.TScaleStat.ORIG) && (sc < UIInfoMsr.TScaleStat.LOG_ADDED)))
+                                    if ((sc == UIInfoMsr.TScaleStat.SCALE_UNDEFINED) || ((sc >= UIInfoMsr.TScaleStat.SCALE_AUTO) && (sc < UIInfoMsr.TScaleStat.SCALE_STD)))
                                         tmpManual = true;
                                     else tmpManual = false;
                                 }

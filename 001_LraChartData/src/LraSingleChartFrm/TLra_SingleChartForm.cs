@@ -482,13 +482,13 @@ namespace LraSingleChartFrm
                             else if (NeedScaling)
                             {
                                 // Auto-scaling is skipped for utilization display types and for
-                                // series whose stored scale statistic lies outside the
-                                // throughput-to-failures-per-hour range. Those series keep their
+                                // series whose stored scale statistic is not the
+                                // auto-scaled state. Those series keep their
                                 // stored scale instead.
                                 bool IsScaling =
                                   !((m_SeriesInfo.DisplayType >= TDisplayType.dtQueueUtilization) && (m_SeriesInfo.DisplayType <= TDisplayType.dtWorkflowStepsUtilization)) &&
                                    ((ser.PUIInfo == null) || (ser.PUIInfo.ScaleStat == UIInfoMsr.TScaleStat.SCALE_UNDEFINED) ||
-                                    ((ser.PUIInfo.ScaleStat >= UIInfoMsr.TScaleStat.VALUE_THROUGHPUT) && (ser.PUIInfo.ScaleStat <= UIInfoMsr.TScaleStat.FAILURES_PER_HOUR)));
+                                    ((ser.PUIInfo.ScaleStat >= UIInfoMsr.TScaleStat.SCALE_AUTO) && (ser.PUIInfo.ScaleStat <= UIInfoMsr.TScaleStat.SCALE_AUTO)));
                                 if (IsScaling)
                                 {
                                     m_SeriesInfo.AutoScaleOneSeries(i);

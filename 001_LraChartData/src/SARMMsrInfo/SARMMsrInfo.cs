@@ -20,6 +20,8 @@ namespace SARMMsrInfo
         SERVER_METHOD = 5,
         WEBSERVER_METHOD = 6,
         INFRA_METHOD = 7,
+        // Meanings the tree frame and property frame test for (their values only tell them apart).
+        COMPONENT = 8, METHOD = 9, SQL = 10, ENTITY = 11, OTHER = 12,
     }
 
     /// <summary>

@@ -14,7 +14,6 @@ using ExtCtrls = Borland.Vcl.Units.ExtCtrls;
 
 using LraBaseForm.Units;
 using build_num.Units;
-using zForm.Units;
 using AssemblyInfoConstants.Units;
 using Borland.Wrapper.HelpAboutWrapperLib.Units;
 using ShellAPI = Borland.Vcl.Units.ShellAPI;
