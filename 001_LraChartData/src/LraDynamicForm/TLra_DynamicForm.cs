@@ -31,6 +31,8 @@ namespace LraDynamicForm
 		internal int m_PrevSecChartHintSeriesIndex ;
 		// m_PrevSecChartHintSeriesIndex - As the index of the previous seriesInfo in SeriesInfoArray
 		internal bool m_bTaskPaneInitialized ;
+		// m_MainViewData - The main view's data object (index 0 of the dynamic data).
+		internal LraChartData.TLra_SingleChartData m_MainViewData ;
 		
 		public TLra_DynamicForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
@@ -1074,6 +1076,85 @@ namespace LraDynamicForm
 				m_TaskPaneForm.DoUpdateFromDataSupplier();
 				UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
 			}
+		}
+		
+		protected internal override void GetData()
+		{
+			LraChartData.TLra_DynamicData dynData = 
+				((LraChartData.TLra_DynamicData) this.Chart.GetChartDataObject());
+			m_MainViewData = (LraChartData.TLra_SingleChartData) dynData.DataObjects[0];
+			dynData.NoData = false;
+			m_ChartFromFile = false;
+			InitForm();
+			this.InitChart();
+			dynData.DataChanged = true;
+			dynData.GetSeriesInfoArray(this.DisplayOptions);
+			// An empty main view is raised as a no-data exception, as in the single chart form.
+			if (m_SeriesInfoArray == null || m_SeriesInfoArray[0] == null || m_SeriesInfoArray[0].GetSeriesCount() == 0)
+			{
+				throw new LraChartData.ELra_NoDataException("No Data to display");
+			}
+			m_TimeBasedXAxis = m_SeriesInfoArray[0].HasTimeBasedXAxis;
+			m_UIInfos.FilterCount = m_SeriesInfoArray.Length;
+			for (int i = 0; i <= m_UIInfos.FilterCount - 1; i++)
+			{
+				if (m_UIInfos[i].UIInfosRules == null)
+				{
+					LraChartForm.TChartFormUIRules uiRules = new LraChartForm.TChartFormUIRules();
+					m_UIInfos[i].UIInfosRules = uiRules;
+					uiRules.ColorTable = m_ColorTable;
+				}
+			}
+			m_ColorTable.Init();
+			ApplyAllUIInfo();
+			
+			// One chart per data object: slot 0 is MainChart, the others are the secondary views.
+			m_TCharts = new TChart[dynData.GetNumOfDataObjects()];
+			m_TCharts[0] = MainChart;
+			for (int j = 0; j <= m_TCharts.Length - 1; j++)
+			{
+				if (j > 0)
+				{
+					m_TCharts[j] = new TChart(this);
+					m_TCharts[j].Visible = false;
+					m_TCharts[j].OnAfterDraw = m_SecChartAfterDraw;
+				}
+				if (j < m_SeriesInfoArray.Length && m_SeriesInfoArray[j] != null)
+				{
+					// SetBarInfo reads the data object at SecChartNum.
+					SetSecChartNum(j);
+					AddSeriesToChart(j, m_SeriesInfoArray[j], TeEngine.THorizAxis.aBottomAxis, 
+						TeEngine.TVertAxis.aLeftAxis, m_TCharts[j]);
+				}
+			}
+			UpdateMainChartTitles();
+			CustomizeMainChart();
+			for (int j = 1; j <= m_TCharts.Length - 1; j++)
+			{
+				CustomizeSecChart(j);
+			}
+			CreateRadioBtns();
+			if (m_SelectedChartNum < 1 || m_SelectedChartNum >= m_TCharts.Length)
+			{
+				m_SelectedChartNum = 1;
+			}
+			if (m_SelectedChartNum - 1 < (m_Radios != null?m_Radios.Length:0))
+			{
+				m_Radios[m_SelectedChartNum - 1].Checked = true;
+			}
+			ChangeSecChart(m_SelectedChartNum);
+			
+			if (!m_bTaskPaneInitialized)
+			{
+				string taskPaneFile = dynData.TaskPaneIniFileName;
+				if (taskPaneFile != "")
+				{
+					taskPaneFile = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + taskPaneFile;
+				}
+				m_TaskPaneForm.Init(this, taskPaneFile);
+				m_bTaskPaneInitialized = true;
+			}
+			m_TaskPaneForm.DoUpdateFromDataSupplier();
 		}
 		
 		protected internal void SecChartMouseMove(object Sender, TShiftState Shift, int X, int Y)

@@ -15,10 +15,10 @@ namespace MainUnit
 			{
 				set
 				{
-					// A locked layout keeps its panes where they are; the menu item shows the state.
+					// The menu item shows the state. The dock panel allows no end-user docking under Mono
+					// (DockPanelSuite refuses it there), so panes stay where they are either way.
 					m_LayoutLocked = value;
 					mnuLayoutLocked.Checked = value;
-					m_MainDockPanel.AllowEndUserDocking = !value;
 				}
 				get
 				{
