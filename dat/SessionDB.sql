@@ -17,7 +17,8 @@ CREATE TABLE BreakDown_meter ([Event Instance ID] DOUBLE, [Event ID] INTEGER, [E
   [Tree Path ID] INTEGER, [Group ID] INTEGER, [Vuser ID] INTEGER, [Host ID] INTEGER, [Script ID] INTEGER, [Father ID] INTEGER,
   [Result ID] INTEGER, [Think Time] DOUBLE, [Wasted Time] DOUBLE, [Father Instance ID] DOUBLE);
 CREATE TABLE VuserEvent_meter ([Event Instance ID] DOUBLE, [Vuser ID] INTEGER, [Group ID] INTEGER, [Host ID] INTEGER, [Vuser Status ID] INTEGER,
-  [Vuser End Status ID] INTEGER, [InOut Flag] INTEGER, [End Time] DOUBLE, [Result ID] INTEGER);
+  [Vuser End Status ID] INTEGER, [InOut Flag] INTEGER, [End Time] DOUBLE, [Result ID] INTEGER, [Script ID] INTEGER);
+CREATE TABLE Script ([Script ID] INTEGER, [Script Name] TEXT);
 CREATE TABLE VuserID ([Vuser ID] INTEGER, [VuserID] INTEGER);
 CREATE TABLE VuserGroup ([Group ID] INTEGER, [Group Name] TEXT);
 CREATE TABLE VuserStatus ([Vuser Status ID] INTEGER, [Vuser Status Name] TEXT);

@@ -83,8 +83,8 @@ namespace LoaderThread
 			m_LoaderMgr.Clear();
 			if (CeateOnlyDataBase) 
 			{
-				m_DBHandle.Free();
-				m_DirsCollection.Free();
+				m_DBHandle?.Free();
+				m_DirsCollection?.Free();
 			}
 			m_DBHandle = null;
 			m_DirsCollection = null;
