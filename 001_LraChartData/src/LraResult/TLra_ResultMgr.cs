@@ -1289,11 +1289,11 @@ namespace LraResult
 		/// </summary>
 		public void ReleasMetaDataObjects()
 		{
-			DBHandle.Free();
+			DBHandle?.Free();
 			m_DBHandle = null;
-			m_Metadata.Free();
+			m_Metadata?.Free();
 			m_Metadata = null;
-			m_GlobalMetadata.Free();
+			m_GlobalMetadata?.Free();
 			m_GlobalMetadata = null;
 			object tempobj = m_DirsCollection;
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref tempobj);

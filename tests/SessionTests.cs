@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using analysis_server_driver;
+using LRTypes;
+using Xunit;
+using Imp = anaextimp_main.Units.anaextimp_main;
+
+// JOBS.md 2, 3, 12 and issue 11: a result directory made by the import becomes a new session whose graphs and raw
+// data show its values; the session file is saved, closed and opened again with the same values.
+[Collection("Import")]
+public class SessionTests
+{
+	/// A result directory (.lrr) holding CPU of host1 at 10:00:00 (12.5) and 10:00:05 (13.5), imported by 007.
+	internal static string ImportedResult(out string Dir)
+	{
+		Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		string Lrr = Path.Combine(Dir, "res.lrr");
+		File.WriteAllText(Lrr, "[Scenario]\r\nStart_time=1114164000\r\nEnd_time=1114164060\r\nName=scen1\r\n");
+		string Csv = Path.Combine(Dir, "mon.csv");
+		File.WriteAllText(Csv, "Date,Time,CPU\r\n04/22/2005,10:00:00,12.5\r\n04/22/2005,10:00:05,13.5\r\n");
+		var Info = new TSessionImportInfo { sOutputLocation = Lrr };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = Csv, FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
+		dimension.TLra_RCDimensionData Dim = null;
+		Imp.CreateImportObject(false, IntPtr.Zero);
+		Assert.True(Imp.ImportExternalData(ref Info, ref Files, true, ref Dim));
+		Imp.FreeImportObject();
+		return Lrr;
+	}
+
+	/// A graph of the session as a chart's data asks for it: the average and the maximum of Value per event,
+	/// per 10 seconds of End Time, read back from the graph table as "event time avg max" rows.
+	static string Graph(LraResult.TLra_ResultMgr Mgr)
+	{
+		var Md = Mgr.GetMetadataHandle();
+		var D = new data.TLra_Data(Mgr.GetDatabaseHandle());
+		foreach (string N in new[] { "Event Name", "End Time", "Value", "Acount" }) D.NamesMapObj.AddStringPair(N, N);
+		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethAvg, "Acount", true, TAggResult.agResSum, "Average", selectstring.TSelectDefinedIn.sdByUser);
+		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethMaxVal, "", true, TAggResult.agResMax, "Maximum", selectstring.TSelectDefinedIn.sdByUser);
+		D.GroupByObj.BasicGroupBy.AddGroupByItem("Event Name");
+		D.GranularityObj.AdditionalGranularity.AddGranularityItem("End Time", "10", groupbydata.TTimeScaleType.tmUserSeconds);
+		D.SetTableName("Monitor", true);
+		Assert.True(D.GetData(true, null, false));
+		var T = D.DriverDataModule.GraphTable.Data;
+		string Rows = "";
+		for (T.First(); !T.Eof; T.Next())
+			Rows += T.AsString(3) + " " + T.AsDouble(2) + " " + T.AsDouble(0) + " " + T.AsDouble(1) + ";";
+		return Rows;
+	}
+
+	[Fact]
+	public void ImportedResultBecomesASessionThatSavesAndReadsBack()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		string Lra = Path.Combine(Dir, "s.lra");
+		try
+		{
+			var Mgr = new LraResult.TLra_ResultMgr(false);
+			Mgr.WorkSpacePath = Lra;
+			Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+			// The program hands on Windows paths (the session code splits them at backslashes); MONO_IOMAP maps them.
+			Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
+			string Rows = Graph(Mgr);
+			Assert.Equal("CPU 0 13 13.5;", Rows);
+			Mgr.SaveToSessionFile(0);
+			Mgr.Free();
+
+			var Mgr2 = new LraResult.TLra_ResultMgr(false);
+			Mgr2.WorkSpacePath = Lra;
+			var Ini = new MyIniFiles.TMyMemIniFile(Lra, false);
+			Mgr2.ReadFromFile(Ini);
+			var Res = Mgr2.AddResult(Ini, "Result0");
+			Assert.NotNull(Res);
+			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
+			Assert.Equal(Rows, Graph(Mgr2));
+			Mgr2.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+}
