@@ -11,14 +11,14 @@ using Imp = anaextimp_main.Units.anaextimp_main;
 public class SessionTests
 {
 	/// A result directory (.lrr) holding CPU of host1 at 10:00:00 (12.5) and 10:00:05 (13.5), imported by 007.
-	internal static string ImportedResult(out string Dir)
+	internal static string ImportedResult(out string Dir, string Name = "res", string V0 = "12.5", string V5 = "13.5")
 	{
 		Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
-		string Lrr = Path.Combine(Dir, "res.lrr");
+		string Lrr = Path.Combine(Dir, Name + ".lrr");
 		File.WriteAllText(Lrr, "[Scenario]\r\nStart_time=1114164000\r\nEnd_time=1114164060\r\nName=scen1\r\n");
 		string Csv = Path.Combine(Dir, "mon.csv");
-		File.WriteAllText(Csv, "Date,Time,CPU\r\n04/22/2005,10:00:00,12.5\r\n04/22/2005,10:00:05,13.5\r\n");
+		File.WriteAllText(Csv, "Date,Time,CPU\r\n04/22/2005,10:00:00," + V0 + "\r\n04/22/2005,10:00:05," + V5 + "\r\n");
 		var Info = new TSessionImportInfo { sOutputLocation = Lrr };
 		var Files = new TExtFileData[] { new TExtFileData { FileLocation = Csv, FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
 		dimension.TLra_RCDimensionData Dim = null;
@@ -77,7 +77,67 @@ public class SessionTests
 			Assert.NotNull(Res);
 			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
 			Assert.Equal(Rows, Graph(Mgr2));
+			// The raw data view of the reopened session: the two points as loaded.
+			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+			Raw.RawDataDimension = Raw.GraphMetaDataInfoObj.GetDimensionObj("End Time");
+			var View = new TelraVia.TLra_RawData(Raw);
+			View.SetRawDataMinMax(0, 60);
+			string[][] RawRows = View.GetRawData();
+			Assert.Equal(new[] { "Value", "12.5", "13.5" }, Array.Find(RawRows, r => r[0] == "Value"));
 			Mgr2.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	static LraResult.TLra_ResultMgr NewSession(string Dir)
+	{
+		var Mgr = new LraResult.TLra_ResultMgr(false);
+		Mgr.WorkSpacePath = Path.Combine(Dir, "s.lra");
+		Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+		return Mgr;
+	}
+
+	// A second result joins the session under its own Result ID, sharing the event and host rows; deleting it from
+	// the session removes its rows only.
+	[Fact]
+	public void SecondResultLoadsBesideTheFirstAndDeletesAlone()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir, Dir2;
+		string Lrr = ImportedResult(out Dir), Lrr2 = ImportedResult(out Dir2, "res2", "50", "70");
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			Mgr.AddResult(Lrr2.Replace('/', '\\'));
+			var Db = Mgr.GetDatabaseHandle();
+			Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("select count(distinct [Result ID]) from Result")));
+			Assert.Equal(1L, Convert.ToInt64(Db.ExecuteScalar("select count(*) from Event_map")));
+			Assert.Equal(120.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter where [Result ID] = " + Mgr.GetResultIdByResultName(Lrr2.Replace('/', '\\')))));
+			Mgr.DeleteResult(1, true);
+			Assert.Equal(26.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter")));
+			Assert.Equal(1, Mgr.GetResultCount());
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// A result that can't be read is refused with the result error, and the session keeps no trace of it.
+	[Fact]
+	public void UnreadableResultIsRefusedAndLeavesNoResult()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Assert.Throws<LraResult.ELra_ResultError>(() => Mgr.AddResult((Dir + "/missing/res.lrr").Replace('/', '\\')));
+			Assert.Equal(0, Mgr.GetResultCount());
+			Mgr.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}

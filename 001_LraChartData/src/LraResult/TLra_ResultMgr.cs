@@ -1187,9 +1187,9 @@ namespace LraResult
 						SaveMetaData();
 					}
 				}
-				m_Metadata.Free();
+				m_Metadata?.Free();
 				this.m_Metadata = null;
-				m_GlobalMetadata.Free();
+				m_GlobalMetadata?.Free();
 				this.m_GlobalMetadata = null;
 				m_SessionStartTime.RelativeTime = 0;
 				m_SessionEndTime.RelativeTime = -1;
