@@ -55,18 +55,18 @@ public class SessionTests
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		string Dir;
 		string Lrr = ImportedResult(out Dir);
-		string Lra = Path.Combine(Dir, "s.lra");
+		string Lra = Path.Combine(Dir, "saved", "s.lra");
+		Directory.CreateDirectory(Path.GetDirectoryName(Lra));
 		try
 		{
-			var Mgr = new LraResult.TLra_ResultMgr(false);
-			Mgr.WorkSpacePath = Lra;
-			Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+			// A new session lives at the temporary location until it is saved.
+			var Mgr = NewSession(Dir);
 			// The program hands on Windows paths (the session code splits them at backslashes); MONO_IOMAP maps them.
 			Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
 			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
 			string Rows = Graph(Mgr);
 			Assert.Equal("CPU 0 13 13.5;", Rows);
-			Mgr.SaveToSessionFile(0);
+			SaveAs(Mgr, Lra);
 			Mgr.Free();
 
 			var Mgr2 = new LraResult.TLra_ResultMgr(false);
@@ -85,11 +85,21 @@ public class SessionTests
 			Raw.RawDataDimension = Raw.GraphMetaDataInfoObj.GetDimensionObj("End Time");
 			var View = new TelraVia.TLra_RawData(Raw);
 			View.SetRawDataMinMax(0, 60);
-			string[][] RawRows = View.GetRawData();
-			Assert.Equal(new[] { "Value", "12.5", "13.5" }, Array.Find(RawRows, r => r[0] == "Value"));
+			Assert.Equal(new[] { "Value", "12.5", "13.5" }, Array.Find(View.GetRawData(), r => r[0] == "Value"));
 			Mgr2.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	/// Save As, as TMainForm.SaveWorkSpaceToLocation does it.
+	static void SaveAs(LraResult.TLra_ResultMgr Mgr, string Lra)
+	{
+		Assert.True(Mgr.ReplicateDataBase(Lra));
+		Mgr.ReplicateDirs(Lra, false);
+		Mgr.WorkSpacePath = Lra;
+		Mgr.SaveMetaData();
+		Mgr.ReConnectToDataBase();
+		Mgr.SaveToSessionFile(0);
 	}
 
 	static LraResult.TLra_ResultMgr NewSession(string Dir)
@@ -100,8 +110,8 @@ public class SessionTests
 		return Mgr;
 	}
 
-	// A second result joins the session under its own Result ID, sharing the event and host rows; deleting it from
-	// the session removes its rows only.
+	// A second result joins the saved session (its database now) under its own Result ID, sharing the event and host
+	// rows; deleting it from the session removes its rows only.
 	[Fact]
 	public void SecondResultLoadsBesideTheFirstAndDeletesAlone()
 	{
@@ -112,6 +122,7 @@ public class SessionTests
 		{
 			var Mgr = NewSession(Dir);
 			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			SaveAs(Mgr, Path.Combine(Dir2, "s.lra"));
 			Mgr.AddResult(Lrr2.Replace('/', '\\'));
 			var Db = Mgr.GetDatabaseHandle();
 			Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("select count(distinct [Result ID]) from Result")));

@@ -207,7 +207,7 @@ namespace database
 
         /// <summary>Copies the database file to NewLocation (a directory keeps the file name; a
         /// session or other file name gets the .mdb extension). With OldPath given, that file is
-        /// the one copied.</summary>
+        /// the one copied; else the session moves onto the copy (the program then works on it).</summary>
         public bool ReplicateDataBase(string NewLocation, string OldPath = "")
         {
             string src = string.IsNullOrEmpty(OldPath) ? GetPhysicalDBLocation() : OldPath;
@@ -220,6 +220,7 @@ namespace database
             try
             {
                 File.Copy(src, dest, true);
+                if (string.IsNullOrEmpty(OldPath)) m_ConfigData.sDataBaseLocation = dest;
                 return true;
             }
             catch (IOException)
