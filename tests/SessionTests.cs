@@ -152,4 +152,24 @@ public class SessionTests
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
+
+	// A line of the offline data that can't be read doesn't fail the load: the other points load and the line is
+	// named in the session's analysis log.
+	[Fact]
+	public void UnreadableDataLineIsLoggedAndTheOthersLoad()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		File.AppendAllText(Path.Combine(Dir, "offline1.dat"), "offline_datapoint_0 1114164010 abc\r\n");
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			Assert.Equal(2L, Convert.ToInt64(Mgr.GetDatabaseHandle().ExecuteScalar("select count(*) from Monitor_meter")));
+			Assert.Contains("1114164010 abc", File.ReadAllText(Mgr.LogFileName));
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
 }
