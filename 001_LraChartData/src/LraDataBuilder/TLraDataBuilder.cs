@@ -64,14 +64,33 @@ namespace LraDataBuilder
 
         /// <summary>
         /// Loads the result ResultName (its .lrr path) into the session database rDBCfgData names
-        /// (the database must exist) and keeps the load information in rLoadInfo.
+        /// (the database must exist) and keeps the load information in rLoadInfo. With progress
+        /// (outside COM server mode) the loader thread runs while the progress window waits, and
+        /// the window's cancel stops it; else the load runs on the calling thread.
         /// </summary>
         public void Load(string ResultName, bool bSummaryData, bool bShowProgress)
         {
             LoaderThread.TLoaderThread T = CreateLoader(ResultName, bSummaryData, true);
             try
             {
-                T.AnalyzeResult();
+                if (bShowProgress && !Lra_Functions.Units.Lra_Functions.COMServerMode)
+                {
+                    UIGeneralClasses.Units.UIGeneralClasses.UpdateProgress(0);
+                    T.bStartToLoad = true;
+                    T.Resume();
+                    UIGeneralClasses.Units.UIGeneralClasses.ShowAndWaitForModalResultSafe();
+                    T.FinishEvent.WaitFor(-1);
+                    UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+                    // The thread suspends itself after its job; it ends when resumed with bFinshExec set.
+                    T.bFinshExec = true;
+                    while ((T.Handle.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.Stopped)) == 0)
+                        System.Threading.Thread.Sleep(1);
+                    if (T.Handle.IsAlive) T.Resume();
+                }
+                else
+                {
+                    T.AnalyzeResult();
+                }
                 rLoadInfo = T.rLoadInfo;
                 rDBCfgData = T.rDBCfgData;
             }

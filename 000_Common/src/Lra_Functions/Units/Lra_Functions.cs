@@ -114,9 +114,10 @@ namespace Lra_Functions.Units
             }
         }
 
+        /// <summary>The full path in Windows form (backslashes), as the callers split it; MONO_IOMAP maps it.</summary>
         public static string GetLongPathName(string FileName)
         {
-            try { return Path.GetFullPath(FileName); } catch (sys.Exception) { return FileName; }
+            try { return Path.GetFullPath(FileName).Replace('/', '\\'); } catch (sys.Exception) { return FileName; }
         }
 
         public static string GetSQLServerDefaultDataDir()
