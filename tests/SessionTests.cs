@@ -172,4 +172,17 @@ public class SessionTests
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
+
+	// Outside COM server mode the loader thread runs behind the progress window, which closes when it ends.
+	[Fact]
+	public void ResultLoadsBehindTheProgressWindow()
+	{
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		var Mgr = NewSession(Dir);
+		Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+		Assert.Equal(26.0, Convert.ToDouble(Mgr.GetDatabaseHandle().ExecuteScalar("select sum([Value]) from Monitor_meter")));
+		Assert.Null(UIGeneralClasses.Units.UIGeneralClasses.GetProgressObject());
+		Mgr.Free();
+	}
 }

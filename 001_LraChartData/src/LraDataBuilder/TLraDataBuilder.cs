@@ -76,16 +76,21 @@ namespace LraDataBuilder
                 if (bShowProgress && !Lra_Functions.Units.Lra_Functions.COMServerMode)
                 {
                     UIGeneralClasses.Units.UIGeneralClasses.UpdateProgress(0);
+                    UIGeneralClasses.Units.UIGeneralClasses.ShowProgress();
                     T.bStartToLoad = true;
                     T.Resume();
-                    UIGeneralClasses.Units.UIGeneralClasses.ShowAndWaitForModalResultSafe();
-                    T.FinishEvent.WaitFor(-1);
-                    UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+                    // The window and the thread's Synchronize calls are served until the job ends.
+                    while (T.FinishEvent.WaitFor(50) != Borland.Vcl.TWaitResult.wrSignaled)
+                        Borland.Vcl.Units.Forms.Application.ProcessMessages();
                     // The thread suspends itself after its job; it ends when resumed with bFinshExec set.
                     T.bFinshExec = true;
                     while ((T.Handle.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.Stopped)) == 0)
+                    {
+                        Borland.Vcl.Units.Forms.Application.ProcessMessages();
                         System.Threading.Thread.Sleep(1);
+                    }
                     if (T.Handle.IsAlive) T.Resume();
+                    UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
                 }
                 else
                 {
