@@ -69,4 +69,44 @@ public class SlaRulesTests
 	{
 		Assert.ThrowsAny<Exception>(() => Load(Rules.Replace("Version=\"1.0\"", "Version=\"2.0\"")));
 	}
+
+	[Fact]
+	public void XmlFailingTheSchemaIsRefused()
+	{
+		// A SimpleRule without its Value, and a tracking period type the schema does not list.
+		var Ex = Assert.ThrowsAny<Exception>(() => Load(Rules.Replace("<Value>1000</Value>", "")));
+		Assert.Contains(SLAConstants.Units.SLAConstants.SLA_INVALID_SCHEMA, Ex.InnerException.Message);
+		Assert.ThrowsAny<Exception>(() => Load(Rules.Replace("tpPER_BUCKET", "tpHOURLY")));
+	}
+
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "SlaRulesTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		return Dir;
+	}
+
+	// JOBS.md 19: the results form writes .def, .xml and .html through the persistency helper; the document and the
+	// supervisor load back.
+	[Fact]
+	public void ResultsReportIsWrittenAndLoadsBack()
+	{
+		var Sup = Load(Rules);
+		var Form = new SLAResultsForm.TSLAResultsForm(Sup);
+		Form.Refresh();
+		string Html = Form.CurrentURL;
+		string Prefix = Path.ChangeExtension(Html, null);
+		Assert.True(File.Exists(Prefix + ".def") && File.Exists(Prefix + ".xml"));
+		Assert.Contains("transaction_response_time_Login", File.ReadAllText(Html));
+		var Helper = new SLAEnginePersistency.TSLAPersistencyHelper();
+		var Doc = (SLAResultsData.TSLAResultsDocument)Helper.DepersistSLAResultsDocument(Prefix);
+		Assert.Equal(4, Doc.GetNumberOfDefinedSLARules());
+		Assert.Equal(5, Doc.TrackingPeriod);
+
+		string SupFile = Path.Combine(NewDir(), "SLASupervisor0.xml");
+		Helper.PersistSupervisor(Sup, SupFile);
+		var Back = Helper.DepersistSupervisor(SupFile);
+		Assert.Equal(4, Back.GetNumOfDefinedRules());
+		Assert.NotNull(Back.GetRuleDefinitionByName("errors_per_second"));
+	}
 }

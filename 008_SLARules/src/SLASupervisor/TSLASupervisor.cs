@@ -515,11 +515,12 @@ namespace SLASupervisor
 				// target namespace.
 				schemaCol.Add("", xsdFile);
 				XmlTextReader xmlObj = new XmlTextReader(rulesDefinitionsStream);
-				// Both readers have their resolvers cleared, so only the local SLA.xsd is used for
-				// validation.
+				// Neither reader resolves anything external, so only the local SLA.xsd is used for
+				// validation (an empty preloaded resolver: Mono's validating reader skips the schema
+				// when its resolver is null).
 				xmlObj.XmlResolver = null;
 				XmlValidatingReader xmlReader = new XmlValidatingReader(xmlObj);
-				xmlReader.XmlResolver = null;
+				xmlReader.XmlResolver = new System.Xml.Resolvers.XmlPreloadedResolver(System.Xml.Resolvers.XmlKnownDtds.None);
 				xmlReader.ValidationType = ValidationType.Schema;
 				xmlReader.Schemas.Add(schemaCol);
 				ValidateSchema(xmlReader);
