@@ -91,13 +91,15 @@ public class SlaRulesTests
 	[Fact]
 	public void ResultsReportIsWrittenAndLoadsBack()
 	{
-		var Sup = Load(Rules);
+		var Sup = Evaluate();
 		var Form = new SLAResultsForm.TSLAResultsForm(Sup);
 		Form.Refresh();
 		string Html = Form.CurrentURL;
 		string Prefix = Path.ChangeExtension(Html, null);
 		Assert.True(File.Exists(Prefix + ".def") && File.Exists(Prefix + ".xml"));
-		Assert.Contains("transaction_response_time_Login", File.ReadAllText(Html));
+		string Page = File.ReadAllText(Html);
+		Assert.Contains("transaction_response_time_Login", Page);
+		Assert.Contains("led_error.gif", Page);
 		var Helper = new SLAEnginePersistency.TSLAPersistencyHelper();
 		var Doc = (SLAResultsData.TSLAResultsDocument)Helper.DepersistSLAResultsDocument(Prefix);
 		Assert.Equal(4, Doc.GetNumberOfDefinedSLARules());
@@ -108,5 +110,113 @@ public class SlaRulesTests
 		var Back = Helper.DepersistSupervisor(SupFile);
 		Assert.Equal(4, Back.GetNumOfDefinedRules());
 		Assert.NotNull(Back.GetRuleDefinitionByName("errors_per_second"));
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Back.GetRuleResultByName("transaction_response_time_Login").GetStatus());
+	}
+
+	/// One chart of the run: a single series, X in seconds (stored in days as the charts keep it) or percentiles.
+	class RunChart : LraChartData.TLra_SingleChartData
+	{
+		static database.TLra_DatabaseDataModule FSession;
+		static database.TLra_DatabaseDataModule Session
+		{
+			get { metadata.TLra_MetadataDataModule Md; return FSession ?? (FSession = SessionDatabaseTests.NewSession(out Md)); }
+		}
+		public RunChart(Func<int, double> Y, bool Percentiles = false)
+		{
+			var Si = new LraSeries.TLra_SeriesInfo();
+			var Ser = Si.CreateSeries(LRTypes.TDisplayType.dtLINE);
+			for (int x = 0; x <= 100; x += Percentiles ? 10 : 5) Ser.AddXY(Percentiles ? x : x / 86400.0, Y(x));
+			Si.AddSeries(Ser);
+			m_SIs.Count = 1;
+			m_SIs[0] = Si;
+			m_Lra_Data = new data.TLra_Data(Session);
+			m_GraphTableName = m_Lra_Data.SetTableName("SLA", true);
+			Session.ExecuteNonQuery("CREATE TABLE [" + m_GraphTableName + "] ([End Time] DOUBLE, [Value] DOUBLE)");
+			m_RawData = new TelraVia.TLra_RawData(m_Lra_Data);
+			m_Result = Result;
+		}
+		/// The run's result under a result manager, as the charts refer to it (the fields the loader sets).
+		static readonly LraResult.TLra_Result Result = NewResult();
+		static LraResult.TLra_Result NewResult()
+		{
+			var Mgr = new LraResult.TLra_ResultMgr(true);
+			var F = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			typeof(LraResult.TLra_ResultMgr).GetField("m_AggMTDGroups", F).SetValue(Mgr, new Borland.Vcl.TStringList());
+			var Res = new LraResult.TLra_Result();
+			typeof(LraResult.TLra_Result).GetField("m_Father", F).SetValue(Res, Mgr);
+			return Res;
+		}
+	}
+
+	/// The run's measurements as the session gives them to the rules (0..100 s): vusers t/5, Login 1 s below
+	/// 50 vusers-seconds and 3 s above, with a slow bucket at 20 s and at 90 s; Search's 90th percentile 4.5 s.
+	[Serializable]
+	class RunData : SLADataProviderInf.ISLADataProvider
+	{
+		public void Init(object resultObj) { }
+		public object GetChartDataByMsr(string msrName, object filter, int trackingPeriodInSec)
+		{
+			if (msrName == "running_vusers") return new RunChart(t => t / 5);
+			return new RunChart(t => 0);
+		}
+		public object GetChartDataForSubMsr(string msrName, object filter, int trackingPeriodInSec, string subMsr)
+		{
+			if (msrName == "transaction_response_time_percentile") return new RunChart(p => p / 20.0, true);
+			return new RunChart(t => t == 20 ? 3 : t == 90 ? 5 : t < 50 ? 1 : 3);
+		}
+		public double GetFixedValueByMsr(string msrName, object filter, object aggFunc) { return 1500; }
+		public System.Collections.ArrayList GetTxList() { return new System.Collections.ArrayList { "Login", "Search" }; }
+		public int GetMaxAggregation() { return 1; }
+		public void GetTimeBounderies(object filter, ref int startTime, ref int endTime) { startTime = 0; endTime = 100; }
+	}
+
+	static SLASupervisor.TSLASupervisor Evaluate()
+	{
+		var Sup = Load(Rules);
+		Sup.SetDataProvider(new RunData());
+		Sup.SetFilter(null);
+		Sup.SetRulesData();
+		Sup.CalculateSLAs();
+		return Sup;
+	}
+
+	// JOBS.md 18: whole-run and per-time-frame rules through the calculators SLAConfig.ini names; worst transactions;
+	// the aggregation engine's buckets.
+	[Fact]
+	public void RulesAreEvaluatedPerRunAndPerTimeFrame()
+	{
+		var Sup = Evaluate();
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("errors_per_second").GetStatus());
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("transaction_response_time_percentile_Search").GetStatus());
+		var Login = (SLARulesInf.ISLALoadRuleResult)Sup.GetRuleResultByName("transaction_response_time_Login");
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, ((SLARulesInf.ISLARuleResult)Login).GetStatus());
+		var Frames = Login.GetTimeRangeCollection();
+		Assert.Equal(21, Frames.Count);
+		string Failed = "";
+		foreach (SLARulesInf.ITimeRangeRecord F in Frames)
+			if (F.GetStatus() == SLARulesInf.TRulesStatusEnum.rsFail) Failed += F.GetPeriodStartInSec() + " ";
+		Assert.Equal("20 90 ", Failed);
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetTotalSLAResult());
+
+		var Worst = (SLAPerformanceSummaryInf.ISLATxPerformanceContainer)Sup.GetXMostProblematicTransactions(5);
+		Assert.Equal(2, Worst.TxSLADataCollection.Count);
+		// Worst first by failure ratio times exceeding: Search (100% x 50%) before Login (2/21 x avg(50%, 25%)).
+		Assert.Equal("Search", ((SLAPerformanceSummaryInf.ITxSLADataRecord)Worst.TxSLADataCollection[0]).GetTxName());
+
+		// 21 frames fold into 18 buckets (bucket k holds frames floor(k*21/18) .. floor((k+1)*21/18)-1); the frames
+		// failing at 20 s and 90 s fail buckets 4 and 16.
+		string FailedBuckets = null;
+		foreach (SLARulesInf.ISLARuleInfo R in Sup.GetAggregationEngine().GetAvailableAggregatedRules())
+			if (R.GetDefinition().GetRuleName() == "transaction_response_time_Login")
+			{
+				var Buckets = ((SLARulesInf.ISLALoadRuleResult)R.GetResult()).GetTimeRangeCollection();
+				Assert.Equal(18, Buckets.Count);
+				Assert.Equal(100, ((SLARulesInf.ITimeRangeRecord)Buckets[17]).GetPeriodEndInSec());
+				FailedBuckets = "";
+				for (int k = 0; k < Buckets.Count; k++)
+					if (((SLARulesInf.ITimeRangeRecord)Buckets[k]).GetStatus() == SLARulesInf.TRulesStatusEnum.rsFail) FailedBuckets += k + " ";
+			}
+		Assert.Equal("4 16 ", FailedBuckets);
 	}
 }

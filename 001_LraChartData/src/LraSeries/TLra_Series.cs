@@ -414,9 +414,9 @@ namespace LraSeries
 				m_PtDimVals.Free();
 				m_PtValTypeStr.Free();
 				m_Labels.Free();
-				if (m_OwnRefSeries) m_RefSeries.Free();
-				m_ValuePathIds.Free();
-				m_ValueSQLIds.Free();
+				if (m_OwnRefSeries) m_RefSeries?.Free();
+				m_ValuePathIds?.Free();
+				m_ValueSQLIds?.Free();
 				base.Destroy();
 				Disposed_ = true;
 			}
