@@ -219,4 +219,21 @@ public class SlaRulesTests
 			}
 		Assert.Equal("4 16 ", FailedBuckets);
 	}
+
+	// JOBS.md 17: the rules file made from the template gets the run's transactions; without a provider it is refused.
+	[Fact]
+	public void ConfigWriterPutsTheRunsTransactionsIntoTheRulesFile()
+	{
+		string File1 = Path.Combine(NewDir(), "SLAConfiguration.xml");
+		File.Copy(Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "SLAConfiguration.xml"), File1);
+		var Writer = new SLAConfigWriter.TSLAConfigWriter();
+		Assert.Throws<SLAExceptions.TSLAException>(() => Writer.InjectSessionTransactions(File1));
+		Writer.SetDataProvider(new RunData());
+		Writer.InjectSessionTransactions(File1);
+		var Doc = new System.Xml.XmlDocument();
+		Doc.Load(File1);
+		Assert.Equal("LoginSearch", Doc.DocumentElement["TxList"].InnerText);
+		// The file stays valid rules.
+		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
+	}
 }
