@@ -236,4 +236,38 @@ public class SlaRulesTests
 		// The file stays valid rules.
 		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
 	}
+
+	// JOBS.md 17: the rules editor opens with the session's rules and transactions and hands the edited rules back.
+	[Fact]
+	public void RulesDialogHandsTheEditedRulesBack()
+	{
+		var Dlg = new SLARulesConfig.TSLARulesConfigDlg();
+		Dlg.SLAConfigString = Rules;
+		Dlg.TxList = new RunData().GetTxList();
+		string Edited = Rules.Replace("<Value>1000</Value>", "<Value>2000</Value>");
+		int Listed = -1;
+		var Timer = new System.Windows.Forms.Timer { Interval = 50 };
+		Timer.Tick += delegate
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+			{
+				var Editor = F as SLAConfigNS.SLAConfigForm;
+				if (Editor == null) continue;
+				Timer.Stop();
+				Editor.ConfigControl.ActivateWizard();
+				foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+				{
+					if (C is System.Windows.Forms.TextBox) C.Text = Edited;
+					if (C is System.Windows.Forms.ListBox) Listed = ((System.Windows.Forms.ListBox)C).Items.Count;
+				}
+				((System.Windows.Forms.Button)Editor.AcceptButton).PerformClick();
+				return;
+			}
+		};
+		Timer.Start();
+		Dlg.Invoke();
+		Assert.Equal(2, Listed);
+		Assert.True(Dlg.DefinitionsChanged);
+		Assert.Equal(Edited, Dlg.SLAConfigString);
+	}
 }
