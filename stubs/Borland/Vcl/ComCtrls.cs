@@ -85,7 +85,7 @@ namespace Borland.Vcl
         {
             ((TabControl)FControl).SelectedIndexChanged += (s, e) => OnChange?.Invoke(this);
             ((TabControl)FControl).ControlAdded += (s, e) => Sync();
-            ((TabControl)FControl).ControlRemoved += (s, e) => FControl.BeginInvoke(new Action(Sync));
+            ((TabControl)FControl).ControlRemoved += (s, e) => { if (FControl.IsHandleCreated) FControl.BeginInvoke(new Action(Sync)); };
         }
         protected override Control CreateControl() { return new TabControl(); }
         void Sync()

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Analysis.Reporting;
+using Xunit;
+
+// JOBS.md 25: report templates - template manager, new report, template editor and item editors, report creator and
+// the report tab, session-state report and graph images.
+[Collection("Forms")]
+public class ReportTemplateTests
+{
+	/// Answers the modal windows a handler opens (message boxes, InputQuery, file dialogs), in order, from a timer
+	/// that runs in the dialog's own message loop.
+	sealed class Answers : IDisposable
+	{
+		readonly Queue<Action<Form>> FQueue = new Queue<Action<Form>>();
+		readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 30 };
+		readonly HashSet<Form> FDone = new HashSet<Form>();
+		public readonly List<string> Texts = new List<string>();
+		public Answers(params Action<Form>[] A)
+		{
+			foreach (var a in A) FQueue.Enqueue(a);
+			FTimer.Tick += (s, e) =>
+			{
+				foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
+					if (F.Modal && F.Visible && !FDone.Contains(F) && FQueue.Count > 0)
+					{
+						FDone.Add(F);
+						Texts.Add(string.Join("|", All(F).Select(c => c.Text)));
+						FQueue.Dequeue()(F);
+						return;
+					}
+			};
+			FTimer.Start();
+		}
+		public int Left { get { return FQueue.Count; } }
+		public void Dispose() { FTimer.Stop(); FTimer.Dispose(); }
+		static IEnumerable<Control> All(Control C) { foreach (Control c in C.Controls) { yield return c; foreach (var d in All(c)) yield return d; } }
+		/// Clicks the button of the given text (a message box's "Yes", "OK", ...).
+		public static Action<Form> Click(string Text) { return F => All(F).OfType<Button>().First(b => b.Text.Replace("&", "") == Text).PerformClick(); }
+		/// Types into the first text box (InputQuery) and presses OK.
+		public static Action<Form> Type(string Value) { return F => { All(F).OfType<TextBox>().First().Text = Value; Click("OK")(F); }; }
+		/// Enters a file name in a file dialog and presses its Open / Save button.
+		public static Action<Form> File(string Name)
+		{
+			return F =>
+			{
+				var Dlg = (FileDialog)F.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.FlattenHierarchy).GetValue(F);
+				var T = typeof(FileDialog);
+				var Bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				((ComboBox)T.GetField("fileNameComboBox", Bf).GetValue(Dlg)).Text = Name;
+				((Button)T.GetField("openSaveButton", Bf).GetValue(Dlg)).PerformClick();
+			};
+		}
+	}
+
+	/// Runs A with the report templates folder emptied (its files set aside and put back afterwards).
+	static void WithTemplatesFolder(Action<string> A)
+	{
+		string Dir = Lra_Functions.Units.Lra_Functions.GetReportTemplatesPath();
+		string Aside = Path.Combine(Path.GetTempPath(), "ReportTemplateTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		Directory.Move(Dir, Aside);
+		Directory.CreateDirectory(Dir);
+		try { A(Dir); }
+		finally { Directory.Delete(Dir, true); Directory.Move(Aside, Dir); }
+	}
+
+	static string[] Captions(Borland.Vcl.TListView L) { return Enumerable.Range(0, L.Items.Count).Select(i => L.Items[i].Caption).ToArray(); }
+	/// The user's click on a row of a list view.
+	static void Pick(Borland.Vcl.TListView L, int i) { L.ItemFocused = L.Items[i]; L.Items[i].Selected = true; }
+	/// The component of type T that Owner owns (an embedded form).
+	static T Owned<T>(Borland.Vcl.TComponent Owner) where T : class
+	{
+		for (int i = 0; i < Owner.ComponentCount; i++) if (Owner.get_Components(i) is T) return (T)(object)Owner.get_Components(i);
+		return null;
+	}
+
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "ReportTemplateTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		return Dir;
+	}
+
+	[Fact]
+	public void TemplateManagerAddsDuplicatesDeletesImportsAndExportsTemplatesOneFileEach()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			Form.GetData();
+			Assert.Equal(0, Form.lwList.Items.Count);
+			Form.actNewExecute(null);
+			Form.actNewExecute(null);
+			Assert.Equal(new[] { "ReportTemplate1", "ReportTemplate2" }, Captions(Form.lwList));
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			Bo.edTitle.Text = "Load";
+			Bo.memEditDescription.Lines.Text = "nightly";
+			Form.actDuplicateExecute(null);
+			Assert.Equal("ReportTemplate3", Form.GetCurrentReportTemplate().Title);
+			Assert.Equal("nightly", Form.GetCurrentReportTemplate().Description.Trim());
+			Assert.Equal("Load", Form.lwList.Items[1].Caption);
+			// Export the template titled "Load", then import it twice: the title clash proposes "Load (2)".
+			Pick(Form.lwList, 1);
+			string Exported = Path.Combine(NewDir(), "exp.xml");
+			using (var A = new Answers(Answers.File(Exported), Answers.Click("OK")))
+				Form.actExportExecute(null);
+			Assert.True(File.Exists(Exported));
+			using (var A = new Answers(Answers.File(Exported), Answers.Click("OK"), Answers.Click("OK")))
+			{
+				Form.actImportExecute(null);
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal("Load (2)", Form.lwList.Items[3].Caption);
+			// Delete ReportTemplate1 (confirmed), then OK saves one XML file per template.
+			Pick(Form.lwList, 0);
+			using (var A = new Answers(Answers.Click("Yes")))
+				Form.actDeleteExecute(null);
+			Assert.Equal(3, Form.lwList.Items.Count);
+			Form.btnOkClick(null);
+			Assert.Equal(Borland.Vcl.TModalResult.mrOk, Form.ModalResult);
+			Assert.Equal(new[] { "ReportTemplate2.XML", "ReportTemplate3.XML", "ReportTemplate4.XML" }, Directory.GetFiles(Dir).Select(f => Path.GetFileName(f)).OrderBy(s => s).ToArray());
+			var List = new ReportTemplateList(Dir);
+			List.Load();
+			Assert.Equal(new[] { "Load", "ReportTemplate3", "Load (2)" }, Enumerable.Range(0, List.Count).Select(i => List.GetByIndex(i).Title).ToArray());
+			Form.Free();
+		});
+	}
+}
