@@ -42,6 +42,8 @@ public class ReportTemplateTests
 		public static Action<Form> Click(string Text) { return F => All(F).OfType<Button>().First(b => b.Text.Replace("&", "") == Text).PerformClick(); }
 		/// Types into the first text box (InputQuery) and presses OK.
 		public static Action<Form> Type(string Value) { return F => { All(F).OfType<TextBox>().First().Text = Value; Click("OK")(F); }; }
+		/// Acts on the program's own form (the VCL form behind the window).
+		public static Action<Form> On<T>(Action<T> A) where T : class { return F => A((T)F.Tag); }
 		/// Enters a file name in a file dialog and presses its Open / Save button.
 		public static Action<Form> File(string Name)
 		{
@@ -128,5 +130,132 @@ public class ReportTemplateTests
 			Assert.Equal(new[] { "Load", "ReportTemplate3", "Load (2)" }, Enumerable.Range(0, List.Count).Select(i => List.GetByIndex(i).Title).ToArray());
 			Form.Free();
 		});
+	}
+
+	static void SaveTemplate(string Dir, string Name, string Title)
+	{
+		var T = new ReportTemplate { Name = Name, Title = Title };
+		Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, Name + ".XML"), T);
+	}
+
+	[Fact]
+	public void NewReportPicksATemplateSavesItsEditsAsANewTemplateAndGeneratesWithThem()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			SaveTemplate(Dir, "ReportTemplate1", "Basic");
+			SaveTemplate(Dir, "ReportTemplate2", "Detailed");
+			var Form = new eNewReportForm.TfrmNewReport(null);
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			Assert.Equal(2, Form.boxTemplateList.Properties.Items.Count);
+			Assert.Equal("Basic", Bo.edTitle.Text);
+			Form.boxTemplateList.ItemIndex = 1;
+			Assert.Equal("Detailed", Bo.edTitle.Text);
+			Assert.True(Form.btnGenerate.Enabled);
+			// Save as template under a title already taken: " 2" is proposed, then accepted.
+			Bo.edTitle.Text = "Basic";
+			Bo.edPrecision.Value = 4;
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				Form.btnSaveAsTemplateClick(null);
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal(Borland.Vcl.TModalResult.mrCancel, Form.ModalResult);
+			var List = new ReportTemplateList(Dir);
+			List.Load();
+			Assert.Equal(3, List.Count);
+			Assert.Equal("Basic 2", List.GetByIndex(2).Title);
+			Assert.Equal(4, List.GetByIndex(2).NumberPrecision);
+			Assert.Equal(2, List.GetByIndex(1).NumberPrecision);
+			// Generate pushes the editor's values into the picked template.
+			Form.boxTemplateList.ItemIndex = 0;
+			Bo.edGranularity.Value = 30;
+			Form.btnGenerateClick(null);
+			Assert.Equal(Borland.Vcl.TModalResult.mrOk, Form.ModalResult);
+			Assert.Equal("Basic", Form.GetCurrentReportTemplate().Title);
+			Assert.Equal(30, Form.GetCurrentReportTemplate().GlobalGranularity);
+			Form.Free();
+		});
+	}
+
+	/// The editor form shown in the template editor's item panel.
+	static RIForm.TRIEditForm ShownEditor(eReportTemplateBusinessObject.TfmReportTemplateBusinessObject Bo)
+	{
+		for (int i = 0; i < Bo.pnRIEditForm.ControlCount; i++)
+			if (Bo.pnRIEditForm.get_Controls(i).Visible) return Bo.pnRIEditForm.get_Controls(i) as RIForm.TRIEditForm;
+		return null;
+	}
+
+	/// Ticks the given rows of the item selection (focus a row, press Space) and presses OK.
+	static Action<Form> TickAndOk(params int[] Rows)
+	{
+		return Answers.On<fReportTemplateItemSelection.TfmReportTemplateItemSelection>(S =>
+		{
+			foreach (int r in Rows)
+			{
+				S.GridView.Controller.FocusedRecordIndex = r;
+				ushort Key = 32;
+				S.GridViewKeyUp(S.GridView, ref Key, default(Borland.Vcl.TShiftState));
+			}
+			S.ModalResult = Borland.Vcl.TModalResult.mrOk;
+		});
+	}
+
+	[Fact]
+	public void TemplateEditorAddsItemsThroughTheSelectionMovesAndRemovesThemAndOpensEachItemsEditor()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+		var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+		Form.Show();
+		Bo.GetData(T);
+		Bo.pcPages.ActivePage = Bo.tshContent;
+		// Every kind the selection offers is ticked: each gets its editor through the factory and the cache.
+		int Kinds = ReportItemFactory.GetInstance().Count - 1;
+		using (var A = new Answers(TickAndOk(Enumerable.Range(0, Kinds).ToArray())))
+			Bo.anAddExecute(null);
+		Assert.Equal(Kinds, T.Items.Count);
+		Assert.Equal(Kinds, Bo.lwReportItems.Items.Count);
+		Assert.NotNull(Bo.lwReportItems.ItemFocused);
+		Assert.Equal(Kinds - 1, Bo.lwReportItems.ItemFocused.Index);
+		var Editors = new List<Type>();
+		for (int i = 0; i < Kinds; i++)
+		{
+			Pick(Bo.lwReportItems, i);
+			Editors.Add(ShownEditor(Bo).GetType());
+		}
+		Assert.Equal(typeof(RIUserSectionForm.TRIFormUserSection), Editors[0]);
+		Assert.Equal(typeof(RIWorstTransactionsForm.TFormRIWorstTransactions), Editors[6]);
+		Assert.Equal(typeof(RIGraphForm.TFormRIGraph), Editors[14]);
+		Assert.Equal(typeof(RIEmptyForm.TFormRIEmpty), Editors[17]);
+		// An edit in the item's editor reaches the item when another item is picked.
+		Pick(Bo.lwReportItems, 6);
+		((RIWorstTransactionsForm.TFormRIWorstTransactions)ShownEditor(Bo)).boxCount.Value = 12;
+		Pick(Bo.lwReportItems, 5);
+		Assert.Equal(12, ((Analysis.Reporting.ReportItems.RIWorstTransactions)T.Items[6]).NumTransactions);
+		// A second add offers only the kinds a template may hold more than once.
+		using (var A = new Answers(TickAndOk(0)))
+		{
+			Bo.anAddExecute(null);
+			var S = fReportTemplateItemSelection.TfmReportTemplateItemSelection.GetInstance(fReportTemplateItemSelection.TfmReportTemplateItemSelection.MetaClass.Instance);
+			Assert.Equal(3, S.GridView.DataController.RecordCount);
+		}
+		Assert.Equal(Kinds + 1, T.Items.Count);
+		Assert.IsType<Analysis.Reporting.ReportItems.RITransactions>(T.Items[Kinds]);
+		// Move up, down, delete (confirmed): focus follows the item.
+		Pick(Bo.lwReportItems, 1);
+		Bo.anUpExecute(null);
+		Assert.Equal("General Details", Captions(Bo.lwReportItems)[0]);
+		Assert.Equal(0, Bo.lwReportItems.ItemFocused.Index);
+		Bo.anDownExecute(null);
+		Bo.anDownExecute(null);
+		Assert.Equal("General Details", Captions(Bo.lwReportItems)[2]);
+		Assert.IsType<Analysis.Reporting.ReportItems.RIGeneralDetails>(T.Items[2]);
+		using (var A = new Answers(Answers.Click("Yes")))
+			Bo.anDeleteExecute(null);
+		Assert.Equal(Kinds, T.Items.Count);
+		Assert.DoesNotContain(T.Items, i => i is Analysis.Reporting.ReportItems.RIGeneralDetails);
+		Assert.Equal(1, Bo.lwReportItems.ItemFocused.Index);
+		Form.Free();
 	}
 }

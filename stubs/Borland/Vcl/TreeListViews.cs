@@ -321,7 +321,7 @@ namespace Borland.Vcl
             View.ItemSelectionChanged += (s, e) => OnSelectItem?.Invoke(this, TListItem.Of(e.Item), e.IsSelected);
             View.ItemChecked += (s, e) => OnChange?.Invoke(this);
         }
-        protected override Control CreateControl() { return new ListView { View = System.Windows.Forms.View.Details, FullRowSelect = true, HideSelection = false }; }
+        protected override Control CreateControl() { return new ListView { View = System.Windows.Forms.View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false /* VCL default */ }; }
         ListView View { get { return (ListView)FControl; } }
         public TListItems Items { get { return FItems ?? (FItems = new TListItems(View)); } }
         public TListColumns Columns { get { return FColumns ?? (FColumns = new TListColumns(View)); } }
