@@ -258,4 +258,46 @@ public class ReportTemplateTests
 		Assert.Equal(1, Bo.lwReportItems.ItemFocused.Index);
 		Form.Free();
 	}
+
+	[Fact]
+	public void TemplateEditorDetailsKeepTheTimeFilterInsideTheScenarioLimitAndFormatIsWrittenBack()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+		var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+		var Ranges = T.GlobalFilter.EndTimeFilter.FilterValues.ContinuousValues;
+		// A stored bound beyond 999 hours is dropped on load: 600..open is an inverted range, refused as the whole time.
+		T.GlobalFilter.EndTimeFilter.AddContinuousValue(600, 4000000);
+		using (var A = new Answers(Answers.Click("OK")))
+		{
+			Bo.GetData(T);
+			Assert.Equal(0, A.Left);
+		}
+		Bo.SetData();
+		Assert.Empty(Ranges);
+		// The range dialog's 00:10:00 .. 01:40:00 becomes 600 .. 6000 s.
+		using (var A = new Answers(Answers.On<RangeDlg.TRangeDialog>(D => { D.FromEdit.Text = "000:10:00"; D.ToEdit.Text = "001:40:00"; D.btnOkClick(null); })))
+			Bo.edFilterPropertiesButtonClick(Bo.edFilter, 0);
+		Bo.chbIncludeThinkTime.Checked = true;
+		Bo.boxFormatTableOfContents.Checked = false;
+		Bo.boxFormatAuthorSurname.Text = "Smith";
+		Bo.SetData();
+		Assert.Equal(600, Ranges[0].Value.Min, 3);
+		Assert.Equal(6000, Ranges[0].Value.Max, 3);
+		Assert.True(T.GlobalFilter.IncludeThinkTime);
+		Assert.False(T.Format.TableOfContent);
+		Assert.Equal("Smith", T.Format.Author.LastName);
+		// The whole 0 .. 999 h span, and Del in the filter box, store no range.
+		using (var A = new Answers(Answers.On<RangeDlg.TRangeDialog>(D => { D.FromEdit.Text = "000:00:00"; D.ToEdit.Text = "999:00:00"; D.btnOkClick(null); })))
+			Bo.edFilterPropertiesButtonClick(Bo.edFilter, 0);
+		Bo.SetData();
+		Assert.Empty(Ranges);
+		T.GlobalFilter.EndTimeFilter.AddContinuousValue(60, 120);
+		Bo.GetData(T);
+		ushort Del = 46;
+		Bo.edFilterKeyDown(Bo.edFilter, ref Del, default(Borland.Vcl.TShiftState));
+		Bo.SetData();
+		Assert.Empty(Ranges);
+		Form.Free();
+	}
 }
