@@ -300,4 +300,67 @@ public class ReportTemplateTests
 		Assert.Empty(Ranges);
 		Form.Free();
 	}
+
+	/// A session database holding transactions "login" (passed 1, 2, 3 s, one failed) and "buy" (passed 5 s), ending at
+	/// 10 .. 50 s, attached to the analysis API as the main window attaches an opened session.
+	static database.TLra_DatabaseDataModule AttachedSession()
+	{
+		metadata.TLra_MetadataDataModule Md;
+		var Db = SessionDatabaseTests.NewSession(out Md);
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (101, 'Transaction', 'login', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (102, 'Transaction', 'buy', -1)");
+		int n = 0;
+		foreach (var R in new[] { new[] { 101, 10, 1, 1 }, new[] { 101, 20, 3, 1 }, new[] { 101, 30, 2, 1 }, new[] { 101, 40, 9, 0 }, new[] { 102, 50, 5, 1 } })
+			Db.ExecuteNonQuery(string.Format("INSERT INTO Event_meter ([Event Instance ID], [Event ID], [End Time], [Value], [Status1], [Think Time]) VALUES ({0}, {1}, {2}, {3}, {4}, 0)", ++n, R[0], R[1], R[2], R[3]));
+		uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Attach(1, 0, 60, Db.Connection);
+		return Db;
+	}
+
+	static string[][] Tables(Stimulsoft.Report.StiReport R)
+	{
+		return R.Pages.SelectMany(p => p.Components).OfType<Stimulsoft.Report.Components.StiTable>().SelectMany(t => t.Rows).ToArray();
+	}
+
+	[Fact]
+	public void ReportCreatorBuildsTheReportFromTheSessionAndTheReportTabSavesAndLoadsIt()
+	{
+		AttachedSession();
+		try
+		{
+			var T = new ReportTemplate { Name = "ReportTemplate7", Title = "Nightly" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			T.NumberPrecision = 1;
+			var Tx = (Analysis.Reporting.ReportItems.RITransactions)ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITransactions)).CreateInstance(T);
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorstTransactions)).CreateInstance(T);
+			var Mgr = new LraResult.TLra_ResultMgr(true);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new List<LRView.TLra_TabView>(), Mgr, false);
+			Assert.True(Report.IsRendered);
+			var Rows = Tables(Report);
+			// Transactions table: header, then buy and login (sorted by name) with min / avg / max of the passed ones.
+			Assert.Equal(new[] { "buy", "5.0", "5.0", "5.0" }, Rows[1].Take(4).ToArray());
+			Assert.Equal(new[] { "login", "1.0", "2.0", "3.0" }, Rows[2].Take(4).ToArray());
+			Assert.Equal(new[] { "3", "1", "0" }, Rows[2].Skip(8).ToArray());
+			// Worst transactions: highest average first.
+			Assert.Equal("buy", Rows[3][0]);
+			// The report tab: generate from the template, save into the session's Reports folder, load it back.
+			var View = new LraReportViewFormObject.TLra_ReportView(null);
+			View.AssignTemplateInstance(T);
+			View.GenerateReport(ReportCreator.TReportCreator.CreateTemplateDataSource(ReportCreator.TReportCreator.MetaTReportCreator.Instance, new List<LRView.TLra_TabView>(), Mgr));
+			View.TabCaption = "Nightly run";
+			string Ses = NewDir();
+			View.SaveToSession(Ses);
+			View.SaveToSession(Ses);
+			Assert.True(File.Exists(Path.Combine(Ses, "Reports", "Report1.XML")));
+			Assert.True(File.Exists(Path.Combine(Ses, "Reports", "Report2.ini")));
+			var Loaded = LraReportViewFormObject.TLra_ReportView.LoadFromFile(LraReportViewFormObject.TLra_ReportView.MetaTLra_ReportView.Instance, Path.Combine(Ses, "Reports", "Report2.XML"), null);
+			Assert.NotNull(Loaded);
+			Assert.Equal("Nightly run", Loaded.TabCaption);
+			Assert.Equal("ReportTemplate7", Loaded.GetTabTemplateName());
+			Loaded.ShowLoadedReport();
+			View.Free();
+			Loaded.Free();
+		}
+		finally { uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach(); }
+	}
 }

@@ -127,6 +127,7 @@ namespace LraReportViewFormObject
 			try
 			{
 				Ini.WriteString("Main", "TabCaption", FTabCaption);
+				Ini.UpdateFile();
 			}
 			finally
 			{
