@@ -525,7 +525,7 @@ namespace LraResult
 				m_ResultNames = null;
 				m_GlobalMetadata = null;
 				this.m_Metadata = null;
-				this.m_AggMTDGroups.Free();
+				this.m_AggMTDGroups?.Free();
 				this.m_AggDiagMTDGroups.Free();
 				this.Disposed_ = true;
 			}
@@ -1187,9 +1187,9 @@ namespace LraResult
 						SaveMetaData();
 					}
 				}
-				m_Metadata.Free();
+				m_Metadata?.Free();
 				this.m_Metadata = null;
-				m_GlobalMetadata.Free();
+				m_GlobalMetadata?.Free();
 				this.m_GlobalMetadata = null;
 				m_SessionStartTime.RelativeTime = 0;
 				m_SessionEndTime.RelativeTime = -1;
@@ -1289,11 +1289,11 @@ namespace LraResult
 		/// </summary>
 		public void ReleasMetaDataObjects()
 		{
-			DBHandle.Free();
+			DBHandle?.Free();
 			m_DBHandle = null;
-			m_Metadata.Free();
+			m_Metadata?.Free();
 			m_Metadata = null;
-			m_GlobalMetadata.Free();
+			m_GlobalMetadata?.Free();
 			m_GlobalMetadata = null;
 			object tempobj = m_DirsCollection;
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref tempobj);
