@@ -310,7 +310,7 @@ namespace LraChartData
 				AlertsDimValues.Free();
 				FilterDimValues.Free();
 				GroupByDimValues.Free();
-				IL_List.Free(); // TRIP 59395
+				IL_List?.Free(); // TRIP 59395
 			}
 		}
 
