@@ -126,6 +126,8 @@ object SmartCorrTimeRangeForm: TSmartCorrTimeRangeForm
   object ComboSuggestBy: TComboBox
     Left = 8
     Top = 708
+    Items.Strings = (
+      'AllSuggestsRelative')
     OnChange = ComboSuggestByChange
   end
   object LabelSuggestBy: TLabel

@@ -124,6 +124,8 @@ namespace Borland.Vcl
             {
                 FieldInfo F = Root.GetType().GetField(Name, Inst);
                 object Obj = F?.GetValue(Root);
+                // An inherited object keeps the place its base form's view gave it.
+                if (Obj is TMenuItem && ((TMenuItem)Obj).FParent != null || Obj is TControl && ((TControl)Obj).Parent != null) return Obj;
                 if (Obj == null)
                 {
                     Type T = FindType(ClassName);

@@ -63,10 +63,19 @@ namespace Borland.Vcl.Units {
       System.Threading.Thread.Sleep((int)dwMilliseconds);
     }
     
+    /// <summary>A stock icon (user32, else the runtime's system icon of that IDI_ number).</summary>
+    internal static System.IntPtr LoadIcon(System.IntPtr hInstance, int lpIconId) {
+      try { return Win32LoadIcon(hInstance, lpIconId); }
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) { }
+      System.Drawing.Icon I = lpIconId == 32513 ? System.Drawing.SystemIcons.Hand : lpIconId == 32514 ? System.Drawing.SystemIcons.Question
+        : lpIconId == 32515 ? System.Drawing.SystemIcons.Exclamation : lpIconId == 32516 ? System.Drawing.SystemIcons.Information : System.Drawing.SystemIcons.Application;
+      return I.Handle;
+    }
+
     [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="LoadIcon", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
     [return: Borland.Vcl.THandleAttribute()]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    internal extern static System.IntPtr LoadIcon(
+    internal extern static System.IntPtr Win32LoadIcon(
                 [Borland.Vcl.THandleAttribute()] System.IntPtr hInstance, 
                 int lpIconId) ;
     
