@@ -90,7 +90,12 @@ namespace Borland.Vcl
                 System.Reflection.MethodBase M = null;
                 try { M = C.Module.ResolveMethod(BitConverter.ToInt32(IL, i + 1)); } catch (Exception) { }
                 if (!(M is System.Reflection.ConstructorInfo) || (M.DeclaringType != C.DeclaringType.BaseType && M.DeclaringType != C.DeclaringType)) continue;
-                for (int j = i + 5; j < IL.Length; j++) if (IL[j] != 0x00 && IL[j] != 0x2A) return false;
+                for (int j = i + 5; j < IL.Length; j++)
+                {
+                    // A field set to null, false or 0 (ldarg.0; ldnull / ldc.i4.0; stfld) leaves a new object as it was.
+                    if (IL[j] == 0x02 && j + 6 < IL.Length && (IL[j + 1] == 0x14 || IL[j + 1] == 0x16) && IL[j + 2] == 0x7D) { j += 6; continue; }
+                    if (IL[j] != 0x00 && IL[j] != 0x2A) return false;
+                }
                 return true;
             }
             return false;
