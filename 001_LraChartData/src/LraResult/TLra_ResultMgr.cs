@@ -525,7 +525,7 @@ namespace LraResult
 				m_ResultNames = null;
 				m_GlobalMetadata = null;
 				this.m_Metadata = null;
-				this.m_AggMTDGroups.Free();
+				this.m_AggMTDGroups?.Free();
 				this.m_AggDiagMTDGroups.Free();
 				this.Disposed_ = true;
 			}
@@ -1289,11 +1289,11 @@ namespace LraResult
 		/// </summary>
 		public void ReleasMetaDataObjects()
 		{
-			DBHandle.Free();
+			DBHandle?.Free();
 			m_DBHandle = null;
-			m_Metadata.Free();
+			m_Metadata?.Free();
 			m_Metadata = null;
-			m_GlobalMetadata.Free();
+			m_GlobalMetadata?.Free();
 			m_GlobalMetadata = null;
 			object tempobj = m_DirsCollection;
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref tempobj);
