@@ -4,6 +4,11 @@ object frmAppOptionsGeneral: TfrmAppOptionsGeneral
   ClientWidth = 640
   OnShow = FormShow
   object rgTimeFormat: TRadioGroup
+    Items.Strings = (
+      ''
+      ''
+      ''
+      '')
     Left = 8
     Top = 8
     Width = 300
@@ -14,28 +19,29 @@ object frmAppOptionsGeneral: TfrmAppOptionsGeneral
     Top = 136
     Width = 300
     Height = 120
-  end
-  object rbMostrec: TRadioButton
-    Left = 8
-    Top = 264
-    OnClick = rbMostrecClick
-  end
-  object rbSpecDir: TRadioButton
-    Left = 8
-    Top = 292
-  end
-  object edDirs: TEdit
-    Left = 8
-    Top = 320
-  end
-  object lbDirLoc: TLabel
-    Left = 8
-    Top = 348
-  end
-  object btnSelectDir: TButton
-    Left = 8
-    Top = 376
-    OnClick = btnSelectDirClick
+    object rbMostrec: TRadioButton
+      Left = 8
+      Top = 264
+      OnClick = rbMostrecClick
+    end
+    object rbSpecDir: TRadioButton
+      OnClick = rbMostrecClick
+      Left = 8
+      Top = 292
+    end
+    object edDirs: TEdit
+      Left = 8
+      Top = 320
+    end
+    object lbDirLoc: TLabel
+      Left = 8
+      Top = 348
+    end
+    object btnSelectDir: TButton
+      Left = 8
+      Top = 376
+      OnClick = btnSelectDirClick
+    end
   end
   object gbLogCfg: TGroupBox
     Left = 8
@@ -52,27 +58,29 @@ object frmAppOptionsGeneral: TfrmAppOptionsGeneral
     Top = 560
     Width = 300
     Height = 120
-  end
-  object rbWinTempDir: TRadioButton
-    Left = 8
-    Top = 688
-  end
-  object rbUserTemDir: TRadioButton
-    Left = 8
-    Top = 716
-  end
-  object edUTempDir: TEdit
-    Left = 8
-    Top = 744
-  end
-  object btnSelectTempDir: TButton
-    Left = 8
-    Top = 772
-    OnClick = btnSelectTempDirClick
-  end
-  object lbTempDirLoc: TLabel
-    Left = 8
-    Top = 800
+    object rbWinTempDir: TRadioButton
+      OnClick = rbSelTempClick
+      Left = 8
+      Top = 688
+    end
+    object rbUserTemDir: TRadioButton
+      OnClick = rbSelTempClick
+      Left = 8
+      Top = 716
+    end
+    object edUTempDir: TEdit
+      Left = 8
+      Top = 744
+    end
+    object btnSelectTempDir: TButton
+      Left = 8
+      Top = 772
+      OnClick = btnSelectTempDirClick
+    end
+    object lbTempDirLoc: TLabel
+      Left = 8
+      Top = 800
+    end
   end
   object gbSummary: TGroupBox
     Left = 8
@@ -99,6 +107,7 @@ object frmAppOptionsGeneral: TfrmAppOptionsGeneral
     Top = 1040
   end
   object edWorstTrans: TEdit
+    OnChange = edMaxWorstChange
     Left = 8
     Top = 1068
   end

@@ -7,16 +7,17 @@ object frmAppOptionsWebPageBreakdown: TfrmAppOptionsWebPageBreakdown
     Top = 8
     Width = 300
     Height = 120
-  end
-  object rbPhyName: TRadioButton
-    Left = 8
-    Top = 136
-    OnMouseMove = rbPhyNameMouseMove
-  end
-  object rbLogName: TRadioButton
-    Left = 8
-    Top = 164
-    OnMouseMove = rbLogNameMouseMove
+    object rbPhyName: TRadioButton
+      Checked = True
+      Left = 8
+      Top = 136
+      OnMouseMove = rbPhyNameMouseMove
+    end
+    object rbLogName: TRadioButton
+      Left = 8
+      Top = 164
+      OnMouseMove = rbLogNameMouseMove
+    end
   end
   object gbHint: TGroupBox
     Left = 8

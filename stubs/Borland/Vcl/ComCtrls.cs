@@ -83,9 +83,10 @@ namespace Borland.Vcl
         public TNotifyEvent OnChange;
         public TPageControl(Component AOwner) : base(AOwner)
         {
-            ((TabControl)FControl).SelectedIndexChanged += (s, e) => OnChange?.Invoke(this);
+            // No OnChange while the page control or its form is being destroyed (pages going away), as in the VCL.
+            ((TabControl)FControl).SelectedIndexChanged += (s, e) => { if (((ComponentState | (Owner?.ComponentState ?? 0)) & TComponentState.csDestroying) == 0) OnChange?.Invoke(this); };
             ((TabControl)FControl).ControlAdded += (s, e) => Sync();
-            ((TabControl)FControl).ControlRemoved += (s, e) => FControl.BeginInvoke(new Action(Sync));
+            ((TabControl)FControl).ControlRemoved += (s, e) => { if (FControl.IsHandleCreated) FControl.BeginInvoke(new Action(Sync)); };
         }
         protected override Control CreateControl() { return new TabControl(); }
         void Sync()

@@ -130,7 +130,7 @@ namespace Borland.Vcl
         public TModalResult ModalResult
         {
             get { return FModalResult; }
-            set { FModalResult = value; if (FModal && value != TModalResult.mrNone) Form.DialogResult = (DialogResult)Math.Min((int)value, 7) == DialogResult.None ? DialogResult.OK : (DialogResult)Math.Min((int)value, 7); }
+            set { FModalResult = value; if (FModal) Form.DialogResult = value == TModalResult.mrNone ? DialogResult.None : (DialogResult)Math.Min((int)value, 7) == DialogResult.None ? DialogResult.OK : (DialogResult)Math.Min((int)value, 7); }
         }
         public TPosition Position { get { return FPosition; } set { FPosition = value; } }
         public TFormBorderStyle BorderStyle

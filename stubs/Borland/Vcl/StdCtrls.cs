@@ -156,10 +156,11 @@ namespace Borland.Vcl
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Enabled = A.Enabled; Visible = A.Visible; if (A.Hint != "") Hint = A.Hint; }
         public override void Click()
         {
-            if (FAction != null) FAction.Execute(); else base.Click();
+            // As the VCL: the form's modal result is set before OnClick, which may take it back (ModalResult := 0).
             if (FModalResult != TModalResult.mrNone)
                 for (TWinControl P = Parent; P != null; P = P.Parent)
                     if (P is TCustomForm) { ((TCustomForm)P).ModalResult = FModalResult; break; }
+            if (FAction != null) FAction.Execute(); else base.Click();
         }
         internal void HookForm()
         {
@@ -219,7 +220,12 @@ namespace Borland.Vcl
             public __neeb37b7ea3ee471d7c232c20() { FInstanceTypeHandle = typeof(TRadioButton).TypeHandle; }
         }
         public TRadioButton(Component AOwner) : base(AOwner) { ((RadioButton)FControl).CheckedChanged += (s, e) => { if (Checked) base.Click(); }; }
-        protected override Control CreateControl() { return new RadioButton(); }
+        protected override Control CreateControl() { return new FocusRadioButton(); }
+        /// <summary>Focus alone does not check a VCL radio button (WinForms checks one it enters).</summary>
+        sealed class FocusRadioButton : RadioButton
+        {
+            protected override void OnEnter(EventArgs e) { bool A = AutoCheck; AutoCheck = false; try { base.OnEnter(e); } finally { AutoCheck = A; } }
+        }
         public override void Click() { }
         public bool Checked { get { return ((RadioButton)FControl).Checked; } set { ((RadioButton)FControl).Checked = value; } }
     }
