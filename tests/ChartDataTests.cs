@@ -96,4 +96,38 @@ public class ChartDataTests
 		Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(1000).ToOADate(), SI.GetSeries(0).XValues[0], 6);
 	}
 
+	/// The charts of a template, each filtered to one measurement, as the factory makes them for the graph tree.
+	static LraChart.TLra_Chart[] MeasurementCharts(LraChartFactory.TLra_ChartFactory F, LraResult.TLra_Result Res, params string[] Names)
+	{
+		string Def = Template("ChartDataTests_Monitors", MonitorTemplate);
+		var Charts = new LraChart.TLra_Chart[Names.Length];
+		for (int i = 0; i < Names.Length; i++)
+		{
+			Charts[i] = F.CreateChart(Def, new[] { Res }, true);
+			Charts[i].GetChartDataObject().AddDiscreteFilter("Measurement", Names[i], true, false);
+			Assert.Equal(LRTypes.TReturnCodes.eOk, Charts[i].Refresh());
+		}
+		return Charts;
+	}
+
+	[Fact]
+	public void OverlayAndCorrelateBuildTheirDataFromTwoGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var Ov = F.CreateChart(LRTypes.TLra_ChartType.ctOverlay, MeasurementCharts(F, Res, "CPU", "Memory"), "ov");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Ov.Refresh());
+		var Od = (TLra_OverlayData)Ov.GetChartDataObject();
+		var SIs = Od.GetSeriesInfoArray(Od.BaseDisplayOptions);
+		Assert.Equal(2, SIs.Length);
+		Assert.Equal("CPU", SIs[0].GetSeries(0).Title);
+		Assert.Equal("Memory", SIs[1].GetSeries(0).Title);
+		// Correlation: Memory's values against CPU's at the same times (Memory = 100 - CPU).
+		var Co = F.CreateChart(LRTypes.TLra_ChartType.ctCorrelate, MeasurementCharts(F, Res, "CPU", "Memory"), "co");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Co.Refresh());
+		var S = Co.GetChartDataObject().BuildSeriesInfo().GetSeries(0);
+		Assert.Equal(60, S.Count);
+		for (int i = 0; i < S.Count; i++) Assert.Equal(100 - S.XValues[i], S.YValues[i], 6);
+	}
 }
