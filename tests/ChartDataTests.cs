@@ -14,7 +14,7 @@ public class ChartDataTests
 		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
 		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
 		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
-		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+		"[Granularity]\nDimension=End Time\n";
 
 	/// A session (SessionDatabaseTests' database, CPU t and Memory 100 - t at t = 0..59) opened as the main form does.
 	internal static LraResult.TLra_Result NewResult()
@@ -129,5 +129,51 @@ public class ChartDataTests
 		var S = Co.GetChartDataObject().BuildSeriesInfo().GetSeries(0);
 		Assert.Equal(60, S.Count);
 		for (int i = 0; i < S.Count; i++) Assert.Equal(100 - S.XValues[i], S.YValues[i], 6);
+	}
+	[Fact]
+	public void ChartLookSavesToACfgFileAndLoadsBack()
+	{
+		string Cfg = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".cfg");
+		var Src = new Chart.TChart(null);
+		Src.Title.Caption = "Look";
+		Src.View3D = false;
+		Src.Color = Borland.Vcl.TColor.clBlue;
+		var Line = new Series.TLineSeries(null);
+		Line.Title = "CPU";
+		Line.SeriesColor = Borland.Vcl.TColor.clGreen;
+		Src.AddSeries(Line);
+		var Mgr = new TChartSaveManager.TTChartSaveManager();
+		Mgr.SaveChart(Src, Cfg, true);
+		Assert.True(File.Exists(Cfg));
+		var Dst = new Chart.TChart(null);
+		new TChartSaveManager.TTChartSaveManager().LoadChart(Dst, Cfg);
+		Assert.Equal("Look", Dst.Title.Caption);
+		Assert.False(Dst.View3D);
+		Assert.Equal(Borland.Vcl.TColor.clBlue, Dst.Color);
+		Assert.Equal(1, Dst.SeriesCount());
+		Assert.IsType<Series.TLineSeries>(Dst[0]);
+		Assert.Equal(Borland.Vcl.TColor.clGreen, Dst[0].SeriesColor);
+	}
+	[Fact]
+	public void GraphSavedToTheSessionGraphFileOpensWithItsFilterAndGranularity()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var A = MeasurementCharts(F, Res, "Memory")[0];
+		A.GetChartDataObject().ChangeGranularity(20);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, A.Refresh());
+		// As the main form saves a session's graphs: Result0_Graph<i> beside the session.
+		string Graph = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "Result0_Graph0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		var Ini = new TMyMemIniFile(Graph, false);
+		A.SaveToFile(Ini, false);
+		Ini.UpdateFile();
+		var B = F.CreateChart(Graph, new[] { Res }, true);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, B.Refresh());
+		var SI = B.GetChartDataObject().UpdateSeriesInfo(B.GetChartDataObject().BaseDisplayOptions);
+		Assert.Equal(1, SI.GetSeriesCount());
+		Assert.Equal("Memory", SI.GetSeries(0).Title);
+		Assert.Equal(3, SI.GetSeries(0).Count);
+		Assert.Equal(100 - 9.5, SI.GetSeries(0).YValues[0], 6);
 	}
 }

@@ -268,7 +268,7 @@ namespace LraChartData
             Title = IniFile.ReadString(SelectStr, "Title", "");
             CountField = IniFile.ReadString(SelectStr, "CountField", "");
             tLra_SelectStringData = m_Lra_Data.SelectStringObj.BasicSelectString;
-            tLra_SelectStringData.AddSelectStringItem(Dimension, AggMethod, CountField, Check, AggResult, Title, selectstring.TSelectDefinedIn.sdByUser);
+            tLra_SelectStringData.AddSelectStringItem(Dimension, AggMethod, CountField, Check, AggResult, Title, selectstring.TSelectDefinedIn.sdiToQueryDLL);
         }
 
         /// <summary>

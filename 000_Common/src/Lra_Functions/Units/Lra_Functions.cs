@@ -19,7 +19,7 @@ namespace Lra_Functions.Units
         public static int NumOfOpenDialogsThroughShowModal = 0;
         public static bool bEnableCrystalReports = false;
         public static bool bEnableSmartAnalysis = false;
-        public static bool UseAutoGranularityWhenLoadingFromDefFile = true;
+        public static bool UseAutoGranularityWhenLoadingFromDefFile = false;
         public static bool g_bCanUseQueryMasters = true;
         public static bool g_IgnSizeOnGElemnts = false;
         public static int g_ImgWidth = 800;
