@@ -17,7 +17,7 @@ public class ChartDataTests
 		"[Granularity]\nDimension=End Time\n";
 
 	/// A session (SessionDatabaseTests' database, CPU t and Memory 100 - t at t = 0..59) opened as the main form does.
-	internal static LraResult.TLra_Result NewResult()
+	internal static LraResult.TLra_Result NewResult(string Rules = null)
 	{
 		metadata.TLra_MetadataDataModule Md;
 		var Db = SessionDatabaseTests.NewSession(out Md);
@@ -30,6 +30,8 @@ public class ChartDataTests
 		Ini.WriteInteger("Result0", "ScenarioStartTime", 1000);
 		Ini.WriteInteger("Result0", "ScenarioEndTime", 1060);
 		Ini.UpdateFile();
+		// The session's own alert rules, beside the session file (copied from dat when absent).
+		if (Rules != null) File.WriteAllText(Path.ChangeExtension(Ws, null) + "_SAP_Rules.xml", Rules);
 		var Mgr = new LraResult.TLra_ResultMgr(false);
 		var Ses = new SessionMgr.TLra_SessionMgr();
 		SessionMgr.Units.SessionMgr.GSessionMgr = Ses;
@@ -175,5 +177,22 @@ public class ChartDataTests
 		Assert.Equal("Memory", SI.GetSeries(0).Title);
 		Assert.Equal(3, SI.GetSeries(0).Count);
 		Assert.Equal(100 - 9.5, SI.GetSeries(0).YValues[0], 6);
+	}
+	[Fact]
+	public void AlertRuleOfTheSessionsRulesFileFiresWhereTheChartValuesMeetIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Path.GetFileName(Template("ChartDataTests_Monitors", MonitorTemplate));
+		var Res = NewResult("<alerts><rule><name>HighCpu</name><enabled>1</enabled><view>ChartDataTests_Monitors</view><series>All</series>" +
+			"<condition>[m] &gt; [c]</condition><major>1</major><context>1</context>" +
+			"<element><id>m</id><type>msr</type><name>CPU</name><defFileName>" + Def + "</defFileName><msrs>CPU</msrs></element>" +
+			"<element><id>c</id><type>const</type><value>45</value></element></rule></alerts>");
+		var Am = SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager;
+		Assert.NotNull(Am);
+		var Time = new DiagAlerts.TAlertTimePropertiesPackage { granu = 10, fromTimeStamp = 0, toTimeStamp = 60 };
+		var Buckets = Am.CheckAlerts("ChartDataTests_Monitors", "", new Borland.Vcl.TStringList(), null, null, Time, DiagAlerts.TAlertsMode.regularContext, null);
+		Assert.Equal(6, Buckets.Length);
+		// CPU's ten-second averages are 4.5, 14.5 ... 54.5: the last bucket only is above 45.
+		for (int i = 0; i < 6; i++) Assert.Equal(i == 5, Buckets[i].isAlertExistInBucket("HighCpu"));
 	}
 }
