@@ -195,4 +195,17 @@ public class ChartDataTests
 		// CPU's ten-second averages are 4.5, 14.5 ... 54.5: the last bucket only is above 45.
 		for (int i = 0; i < 6; i++) Assert.Equal(i == 5, Buckets[i].isAlertExistInBucket("HighCpu"));
 	}
+	[Fact]
+	public void MultiGraphTableExportsOneCsvRowATransactionAndOneColumnAResult()
+	{
+		string F = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".csv");
+		var Data = new[] { new[] { "Transaction", "Result", "Avg" }, new[] { "T1", "r1.lrr", "1" }, new[] { "T1", "r2.lrr", "2,5" }, new[] { "T2", "r1.lrr", "3" } };
+		new MultyGraphFieldCSVExporter.TMultyGraphFieldCSVExporter().SaveCSVToFile(F, Data, 0, 1);
+		string Sep = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+		string[] Lines = File.ReadAllLines(F);
+		Assert.Equal(string.Join(Sep, "Transaction", "Avg_r1", "Avg_r2"), Lines[0]);
+		// A comma inside a value is dropped; a missing value stays empty.
+		Assert.Equal(string.Join(Sep, "T1", "1", "25"), Lines[1]);
+		Assert.Equal(string.Join(Sep, "T2", "3", ""), Lines[2]);
+	}
 }

@@ -375,7 +375,7 @@ namespace MultyGraphFieldCSVExporter
     {
         internal TCSVColumn GetItems(int index)
         {
-            TCSVColumn result = (TCSVColumn) this[index];
+            TCSVColumn result = (TCSVColumn) base[index];
             return result;
         }
 
@@ -607,7 +607,7 @@ namespace MultyGraphFieldCSVExporter
     {
         public TCSVColumnInfo GetItems(int index)
         {
-            TCSVColumnInfo result = (TCSVColumnInfo) this[index];
+            TCSVColumnInfo result = (TCSVColumnInfo) base[index];
             return result;
         }
 
