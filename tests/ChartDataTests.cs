@@ -14,10 +14,10 @@ public class ChartDataTests
 		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
 		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
 		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
-		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+		"[Granularity]\nDimension=End Time\n";
 
 	/// A session (SessionDatabaseTests' database, CPU t and Memory 100 - t at t = 0..59) opened as the main form does.
-	internal static LraResult.TLra_Result NewResult()
+	internal static LraResult.TLra_Result NewResult(string Rules = null)
 	{
 		metadata.TLra_MetadataDataModule Md;
 		var Db = SessionDatabaseTests.NewSession(out Md);
@@ -30,6 +30,8 @@ public class ChartDataTests
 		Ini.WriteInteger("Result0", "ScenarioStartTime", 1000);
 		Ini.WriteInteger("Result0", "ScenarioEndTime", 1060);
 		Ini.UpdateFile();
+		// The session's own alert rules, beside the session file (copied from dat when absent).
+		if (Rules != null) File.WriteAllText(Path.ChangeExtension(Ws, null) + "_SAP_Rules.xml", Rules);
 		var Mgr = new LraResult.TLra_ResultMgr(false);
 		var Ses = new SessionMgr.TLra_SessionMgr();
 		SessionMgr.Units.SessionMgr.GSessionMgr = Ses;
@@ -96,4 +98,114 @@ public class ChartDataTests
 		Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(1000).ToOADate(), SI.GetSeries(0).XValues[0], 6);
 	}
 
+	/// The charts of a template, each filtered to one measurement, as the factory makes them for the graph tree.
+	static LraChart.TLra_Chart[] MeasurementCharts(LraChartFactory.TLra_ChartFactory F, LraResult.TLra_Result Res, params string[] Names)
+	{
+		string Def = Template("ChartDataTests_Monitors", MonitorTemplate);
+		var Charts = new LraChart.TLra_Chart[Names.Length];
+		for (int i = 0; i < Names.Length; i++)
+		{
+			Charts[i] = F.CreateChart(Def, new[] { Res }, true);
+			Charts[i].GetChartDataObject().AddDiscreteFilter("Measurement", Names[i], true, false);
+			Assert.Equal(LRTypes.TReturnCodes.eOk, Charts[i].Refresh());
+		}
+		return Charts;
+	}
+
+	[Fact]
+	public void OverlayAndCorrelateBuildTheirDataFromTwoGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var Ov = F.CreateChart(LRTypes.TLra_ChartType.ctOverlay, MeasurementCharts(F, Res, "CPU", "Memory"), "ov");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Ov.Refresh());
+		var Od = (TLra_OverlayData)Ov.GetChartDataObject();
+		var SIs = Od.GetSeriesInfoArray(Od.BaseDisplayOptions);
+		Assert.Equal(2, SIs.Length);
+		Assert.Equal("CPU", SIs[0].GetSeries(0).Title);
+		Assert.Equal("Memory", SIs[1].GetSeries(0).Title);
+		// Correlation: Memory's values against CPU's at the same times (Memory = 100 - CPU).
+		var Co = F.CreateChart(LRTypes.TLra_ChartType.ctCorrelate, MeasurementCharts(F, Res, "CPU", "Memory"), "co");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Co.Refresh());
+		var S = Co.GetChartDataObject().BuildSeriesInfo().GetSeries(0);
+		Assert.Equal(60, S.Count);
+		for (int i = 0; i < S.Count; i++) Assert.Equal(100 - S.XValues[i], S.YValues[i], 6);
+	}
+	[Fact]
+	public void ChartLookSavesToACfgFileAndLoadsBack()
+	{
+		string Cfg = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".cfg");
+		var Src = new Chart.TChart(null);
+		Src.Title.Caption = "Look";
+		Src.View3D = false;
+		Src.Color = Borland.Vcl.TColor.clBlue;
+		var Line = new Series.TLineSeries(null);
+		Line.Title = "CPU";
+		Line.SeriesColor = Borland.Vcl.TColor.clGreen;
+		Src.AddSeries(Line);
+		var Mgr = new TChartSaveManager.TTChartSaveManager();
+		Mgr.SaveChart(Src, Cfg, true);
+		Assert.True(File.Exists(Cfg));
+		var Dst = new Chart.TChart(null);
+		new TChartSaveManager.TTChartSaveManager().LoadChart(Dst, Cfg);
+		Assert.Equal("Look", Dst.Title.Caption);
+		Assert.False(Dst.View3D);
+		Assert.Equal(Borland.Vcl.TColor.clBlue, Dst.Color);
+		Assert.Equal(1, Dst.SeriesCount());
+		Assert.IsType<Series.TLineSeries>(Dst[0]);
+		Assert.Equal(Borland.Vcl.TColor.clGreen, Dst[0].SeriesColor);
+	}
+	[Fact]
+	public void GraphSavedToTheSessionGraphFileOpensWithItsFilterAndGranularity()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var A = MeasurementCharts(F, Res, "Memory")[0];
+		A.GetChartDataObject().ChangeGranularity(20);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, A.Refresh());
+		// As the main form saves a session's graphs: Result0_Graph<i> beside the session.
+		string Graph = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "Result0_Graph0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		var Ini = new TMyMemIniFile(Graph, false);
+		A.SaveToFile(Ini, false);
+		Ini.UpdateFile();
+		var B = F.CreateChart(Graph, new[] { Res }, true);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, B.Refresh());
+		var SI = B.GetChartDataObject().UpdateSeriesInfo(B.GetChartDataObject().BaseDisplayOptions);
+		Assert.Equal(1, SI.GetSeriesCount());
+		Assert.Equal("Memory", SI.GetSeries(0).Title);
+		Assert.Equal(3, SI.GetSeries(0).Count);
+		Assert.Equal(100 - 9.5, SI.GetSeries(0).YValues[0], 6);
+	}
+	[Fact]
+	public void AlertRuleOfTheSessionsRulesFileFiresWhereTheChartValuesMeetIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Path.GetFileName(Template("ChartDataTests_Monitors", MonitorTemplate));
+		var Res = NewResult("<alerts><rule><name>HighCpu</name><enabled>1</enabled><view>ChartDataTests_Monitors</view><series>All</series>" +
+			"<condition>[m] &gt; [c]</condition><major>1</major><context>1</context>" +
+			"<element><id>m</id><type>msr</type><name>CPU</name><defFileName>" + Def + "</defFileName><msrs>CPU</msrs></element>" +
+			"<element><id>c</id><type>const</type><value>45</value></element></rule></alerts>");
+		var Am = SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager;
+		Assert.NotNull(Am);
+		var Time = new DiagAlerts.TAlertTimePropertiesPackage { granu = 10, fromTimeStamp = 0, toTimeStamp = 60 };
+		var Buckets = Am.CheckAlerts("ChartDataTests_Monitors", "", new Borland.Vcl.TStringList(), null, null, Time, DiagAlerts.TAlertsMode.regularContext, null);
+		Assert.Equal(6, Buckets.Length);
+		// CPU's ten-second averages are 4.5, 14.5 ... 54.5: the last bucket only is above 45.
+		for (int i = 0; i < 6; i++) Assert.Equal(i == 5, Buckets[i].isAlertExistInBucket("HighCpu"));
+	}
+	[Fact]
+	public void MultiGraphTableExportsOneCsvRowATransactionAndOneColumnAResult()
+	{
+		string F = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".csv");
+		var Data = new[] { new[] { "Transaction", "Result", "Avg" }, new[] { "T1", "r1.lrr", "1" }, new[] { "T1", "r2.lrr", "2,5" }, new[] { "T2", "r1.lrr", "3" } };
+		new MultyGraphFieldCSVExporter.TMultyGraphFieldCSVExporter().SaveCSVToFile(F, Data, 0, 1);
+		string Sep = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+		string[] Lines = File.ReadAllLines(F);
+		Assert.Equal(string.Join(Sep, "Transaction", "Avg_r1", "Avg_r2"), Lines[0]);
+		// A comma inside a value is dropped; a missing value stays empty.
+		Assert.Equal(string.Join(Sep, "T1", "1", "25"), Lines[1]);
+		Assert.Equal(string.Join(Sep, "T2", "3", ""), Lines[2]);
+	}
 }
