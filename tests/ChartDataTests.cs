@@ -208,4 +208,41 @@ public class ChartDataTests
 		Assert.Equal(string.Join(Sep, "T1", "1", "25"), Lines[1]);
 		Assert.Equal(string.Join(Sep, "T2", "3", ""), Lines[2]);
 	}
+	[Fact]
+	public void SummaryOfTheShippedLayoutRefreshesItsFieldsAndSavesThemBesideItsPage()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		// As the loader thread builds a new result's summary: the dat layout, data sources, refresh, page and its layout.
+		var Sum = new LraSummaryData.TLra_SummaryData(Res, LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, Mgr));
+		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+		Assert.Equal(0, Sum.iCrStatus);
+		Assert.Equal(2, Sum.LinesCount);
+		Sum.SetDataSource();
+		Sum.Refresh();
+		string[][] Grid = null;
+		Sum.ExportToGridLayOut(ref Grid);
+		string Row = string.Join("|", Grid[Grid.Length - 2]);
+		Assert.StartsWith("Result:|" + Path.GetFileName(Res.ResultName) + "|Period:|", Row);
+		Assert.Contains("Duration:|", Row);
+		string Html = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "FD.html");
+		Sum.WriteToHTML(Html, null, "IE", false);
+		Assert.Contains("Analysis Summary", File.ReadAllText(Html));
+		Sum.SaveToFile(Html, true);
+		var Ini = new TMyMemIniFile(Path.ChangeExtension(Html, ".asc"), false);
+		Assert.Equal(Path.GetFileName(Res.ResultName), Ini.ReadString("Line1_Field0", "FValue", ""));
+	}
+	[Fact]
+	public void EveryMeasurementMeaningHasARowInItsIconTable()
+	{
+		// The tree frame looks up a node's icon by its meaning (COMPONENT for nodes without data).
+		var T = typeof(MsrsTreeFrame.Units.MsrsTreeFrame);
+		foreach (var Ty in new[] { typeof(J2EEMsrInfo.TJ2EEValMeaning), typeof(SARMMsrInfo.TSARMValMeaning) })
+		{
+			var M = T.GetMethod("GetIconIndexByMeaning", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { Ty, typeof(bool) }, null);
+			foreach (var V in Enum.GetValues(Ty))
+				if (V.ToString() != "j2emVal1") M.Invoke(null, new[] { V, (object)true });
+		}
+	}
 }

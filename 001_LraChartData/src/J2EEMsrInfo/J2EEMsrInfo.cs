@@ -26,12 +26,13 @@ namespace J2EEMsrInfo
         JNDI_METHOD = 7,
         CUSTOM_LAYER_METHOD = 8,
         j2emSrMethodTotExcl = SERVER_REQUEST,
-        j2emVal1 = SERVLET_METHOD,
-        // Meanings the tree frame and property frames test for (their values only tell them apart).
-        COMPONENT = 9, METHOD = 10, SQL = 11, ENTITY = 12, OTHER = 13,
-        EJB_BEAN_METHOD = 14, JDBC_API = 15, SQLJ_SQL = 16, JSP_METHOD = 17,
-        INTERNAL_METHOD_CALLER = 18, INTERNAL_METHOD_CALLED = 19, EXTERNAL_METHOD_CALLER = 20,
-        EXTERNAL_METHOD_CALLED = 21, UNKNOWN_METHOD_CALLS = 22,
+        j2emVal1 = CUSTOM_LAYER_METHOD + 1,
+        // The method meanings (4 to 8) under the names the tree frame and property frames test
+        // for: each switch's names are five method rows of the icon table, which ends at 8.
+        COMPONENT = 4, METHOD = 5, SQL = 6, ENTITY = 7, OTHER = 8,
+        EJB_BEAN_METHOD = 4, JDBC_API = 6, SQLJ_SQL = 7, JSP_METHOD = 8,
+        INTERNAL_METHOD_CALLER = 4, INTERNAL_METHOD_CALLED = 5, EXTERNAL_METHOD_CALLER = 6,
+        EXTERNAL_METHOD_CALLED = 7, UNKNOWN_METHOD_CALLS = 8,
     }
 
     /// <summary>

@@ -182,14 +182,14 @@ namespace LraSummaryData
 		}
 
 		/// <summary>
-		/// Loads Analysis.FlowUI.dll from the application folder on each call. If the created
+		/// Creates the flow summary helper (Analysis.FlowUI) on each call. If the created
 		/// object does not implement IFlowSummaryHelper, nothing is done.
 		/// </summary>
 		internal void CalculateFlow()
 		{
 			object obj;
-			System.Reflection.Assembly assembly = Assembly.LoadFrom(Lra_Functions.GetApplicationPath() + "Analysis.FlowUI" + ".dll");
-			obj = assembly.CreateInstance("FlowSummaryHelper.TFlowSummaryHelper");
+			// The flow part is built into the program: its class is found there when no separate assembly exists.
+			obj = Lra_Functions.CreateInstanceFromAssembly(Lra_Functions.GetApplicationPath() + "Analysis.FlowUI" + ".dll", "FlowSummaryHelper.TFlowSummaryHelper");
 			FlowSummaryHelperInf.IFlowSummaryHelper m = obj as FlowSummaryHelperInf.IFlowSummaryHelper;
 			if (m != null)
 			{

@@ -20,8 +20,9 @@ namespace SARMMsrInfo
         SERVER_METHOD = 5,
         WEBSERVER_METHOD = 6,
         INFRA_METHOD = 7,
-        // Meanings the tree frame and property frame test for (their values only tell them apart).
-        COMPONENT = 8, METHOD = 9, SQL = 10, ENTITY = 11, OTHER = 12,
+        // The method meanings (3 to 7) under the names the tree frame and property frame test for;
+        // the icon table ends at 7.
+        COMPONENT = 3, METHOD = 4, SQL = 5, ENTITY = 6, OTHER = 7,
     }
 
     /// <summary>
