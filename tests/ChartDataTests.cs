@@ -178,15 +178,20 @@ public class ChartDataTests
 		Assert.Equal(3, SI.GetSeries(0).Count);
 		Assert.Equal(100 - 9.5, SI.GetSeries(0).YValues[0], 6);
 	}
+	/// An alert rule on the monitors template: CPU above 45.
+	static string HighCpuRule()
+	{
+		string Def = Path.GetFileName(Template("ChartDataTests_Monitors", MonitorTemplate));
+		return "<alerts><rule><name>HighCpu</name><enabled>1</enabled><view>ChartDataTests_Monitors</view><series>All</series>" +
+			"<condition>[m] &gt; [c]</condition><major>1</major><context>1</context>" +
+			"<element><id>m</id><type>msr</type><name>CPU</name><defFileName>" + Def + "</defFileName><msrs>CPU</msrs></element>" +
+			"<element><id>c</id><type>const</type><value>45</value></element></rule></alerts>";
+	}
 	[Fact]
 	public void AlertRuleOfTheSessionsRulesFileFiresWhereTheChartValuesMeetIt()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		string Def = Path.GetFileName(Template("ChartDataTests_Monitors", MonitorTemplate));
-		var Res = NewResult("<alerts><rule><name>HighCpu</name><enabled>1</enabled><view>ChartDataTests_Monitors</view><series>All</series>" +
-			"<condition>[m] &gt; [c]</condition><major>1</major><context>1</context>" +
-			"<element><id>m</id><type>msr</type><name>CPU</name><defFileName>" + Def + "</defFileName><msrs>CPU</msrs></element>" +
-			"<element><id>c</id><type>const</type><value>45</value></element></rule></alerts>");
+		var Res = NewResult(HighCpuRule());
 		var Am = SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager;
 		Assert.NotNull(Am);
 		var Time = new DiagAlerts.TAlertTimePropertiesPackage { granu = 10, fromTimeStamp = 0, toTimeStamp = 60 };
@@ -244,5 +249,27 @@ public class ChartDataTests
 			foreach (var V in Enum.GetValues(Ty))
 				if (V.ToString() != "j2emVal1") M.Invoke(null, new[] { V, (object)true });
 		}
+	}
+	[Fact]
+	public void AlertsOfAGraphAreSavedWithItAndReadBack()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(HighCpuRule());
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var A = MeasurementCharts(F, Res, "CPU")[0];
+		A.GetChartDataObject().ChangeGranularity(10);
+		// The refresh checks the session's rules against the graph's series: CPU's last ten seconds only (54.5 > 45).
+		Assert.Equal(LRTypes.TReturnCodes.eOk, A.Refresh());
+		Assert.Equal(1, A.GetChartDataObject().AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection.Count);
+		string Graph = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "Result0_Graph0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		var Ini = new TMyMemIniFile(Graph, false);
+		A.SaveToFile(Ini, false);
+		Ini.UpdateFile();
+		var B = F.CreateChart(Graph, new[] { Res }, true);
+		var Back = (DiagAlerts.TFullAlertDataRec)B.GetChartDataObject().AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection[0];
+		Assert.Equal("CPU", Back.SeriesTitle);
+		Assert.Equal("HighCpu", Back.AlertReportInstance.name);
+		Assert.Equal(50, Back.BucketStartTime);
+		Assert.True(Back.AlertReportInstance.isMajorAlert);
 	}
 }
