@@ -17,10 +17,11 @@ public class ChartDataTests
 		"[Granularity]\nDimension=End Time\n";
 
 	/// A session (SessionDatabaseTests' database, CPU t and Memory 100 - t at t = 0..59) opened as the main form does.
-	internal static LraResult.TLra_Result NewResult(string Rules = null)
+	internal static LraResult.TLra_Result NewResult(string Rules = null, params string[] Sql)
 	{
 		metadata.TLra_MetadataDataModule Md;
 		var Db = SessionDatabaseTests.NewSession(out Md);
+		foreach (string Q in Sql) Db.ExecuteNonQuery(Q);
 		string Ws = Path.ChangeExtension(Db.GetPhysicalDBLocation(), ".lra");
 		Db.Free();
 		var Ini = new TMyMemIniFile(Ws, false);
@@ -271,5 +272,21 @@ public class ChartDataTests
 		Assert.Equal("HighCpu", Back.AlertReportInstance.name);
 		Assert.Equal(50, Back.BucketStartTime);
 		Assert.True(Back.AlertReportInstance.isMajorAlert);
+	}
+	[Fact]
+	public void TransactionBreakdownTreeFromTheSessionsMeasurementTreeShowsItsWebPages()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// T1 broken down into its main page, as the session's measurement tree paths join them.
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)",
+			"INSERT INTO Breakdown_map VALUES (200, 'Page', 'p1 (main URL)', 'http://h/p1')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 1, 200)");
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_Trx", MonitorTemplate.Replace("Monitor_meter", "Event_meter").Replace("Monitors", "Transactions")), true);
+		Assert.True(Cd.CheckWebPageBreakdownForTransaction("T1:host1"));
+		Assert.False(Cd.CheckWebPageBreakdownForTransaction("CPU"));
+		// The transaction tree holds the transactions only; T1 is marked as one with web pages.
+		Assert.Equal(1, Cd.BDTree.Root.NumOfSons);
+		Assert.Equal("T1", Cd.BDTree.Root.GetSon(0).Name);
+		Assert.True(Cd.BDTree.Root.GetSon(0).TrxWithPages);
 	}
 }
