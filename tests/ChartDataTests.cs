@@ -289,4 +289,31 @@ public class ChartDataTests
 		Assert.Equal("T1", Cd.BDTree.Root.GetSon(0).Name);
 		Assert.True(Cd.BDTree.Root.GetSon(0).TrxWithPages);
 	}
+	[Fact]
+	public void ErrorsViewReadsTheControllerErrorsDatabaseBesideTheSessionAndTheSavedSessionTakesACopy()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(null, "CREATE TABLE QERRORSUMMARY (x INTEGER)", "INSERT INTO ErrorMessage VALUES (1, 'Timeout')",
+			"INSERT INTO Error_meter ([Error Number], [Error ID], [End Time], [Vuser ID], [Result ID]) VALUES (27, 1, 5, 1, 1)",
+			"INSERT INTO Error_meter ([Error Number], [Error ID], [End Time], [Vuser ID], [Result ID]) VALUES (27, 1, 7, 2, 1)");
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		string Db = Mgr.GetDatabaseHandle().GetPhysicalDBLocation();
+		string Mdb = Path.Combine(Path.GetDirectoryName(Mgr.WorkSpacePath), "OUTPUT.MDB");
+		File.Copy(Db, Mdb);
+		string Why = null;
+		Assert.Equal(Mdb, ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.jc.Instance, ref Why));
+		// The errors view's engine: one summary row a code, over the session's time.
+		var Eng = new ErrorsEngHelper.TErrorsEngHelper();
+		var Sum = Eng.GetErrorsSummary(new int[0], new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime(), new DateTime(1970, 1, 1, 0, 1, 40, DateTimeKind.Utc).ToLocalTime(), -1, "Errors");
+		Eng.Dispose();
+		Assert.Equal(1, Sum.Count);
+		Assert.Equal(27, Sum[0].ErrorCode);
+		Assert.Equal(2, Sum[0].TotalMessages);
+		// Saving the session elsewhere copies the errors database once.
+		string To = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(To);
+		Assert.True(ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, Path.Combine(To, "s.lra"), -1));
+		Assert.True(File.Exists(Path.Combine(To, "OUTPUT.MDB")));
+		Assert.False(ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, Path.Combine(To, "s.lra"), -1));
+	}
 }
