@@ -316,4 +316,27 @@ public class ChartDataTests
 		Assert.True(File.Exists(Path.Combine(To, "OUTPUT.MDB")));
 		Assert.False(ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, Path.Combine(To, "s.lra"), -1));
 	}
+	[Fact]
+	public void SeriesLooksOfAGraphAreKeptPerFilterAndTheOldOnesAreNotSaved()
+	{
+		// As a graph form keeps its series' looks (one table a filter) and saves those of the current refresh.
+		var Ui = new UIInfoMsr.TMultiUIInfos();
+		Ui.FilterCount = 2;
+		bool IsNew = false;
+		var Cpu = Ui.FindOrCreate(0, "CPU", ref IsNew);
+		Assert.True(IsNew);
+		Cpu.Color = Borland.Vcl.TColor.clGreen; Cpu.Scale = 2.5; Cpu.ScaleStat = UIInfoMsr.TScaleStat.SCALE_USER; Cpu.UITitle = "CPU (host1)"; Cpu.CountStamp = 5;
+		Ui.FindOrCreate(1, "Memory", ref IsNew).CountStamp = 1;
+		var Ini = new TMyMemIniFile("", false);
+		Ui.SaveToFile(Ini, 3);
+		var Back = new UIInfoMsr.TMultiUIInfos();
+		Back.LoadFromFile(Ini);
+		Assert.Equal(2, Back.FilterCount);
+		var B = Back.Find(0, "CPU");
+		Assert.Equal(Borland.Vcl.TColor.clGreen, B.Color);
+		Assert.Equal(2.5, B.Scale);
+		Assert.Equal(UIInfoMsr.TScaleStat.SCALE_USER, B.ScaleStat);
+		Assert.Equal("CPU", Back.ConvertUITitleToMsrTitle(0, "CPU (host1)"));
+		Assert.Null(Back.Find(1, "Memory"));
+	}
 }
