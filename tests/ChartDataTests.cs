@@ -339,4 +339,32 @@ public class ChartDataTests
 		Assert.Equal("CPU", Back.ConvertUITitleToMsrTitle(0, "CPU (host1)"));
 		Assert.Null(Back.Find(1, "Memory"));
 	}
+	[Fact]
+	public void J2EEMeasurementTreeOfAGraphPointHoldsItsMethodsAndTheirValues()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// The J2EE unit registers its measurement kinds when the program starts (Delphi's unit initialization).
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(J2EEMsrInfo.Units.J2EEMsrInfo).TypeHandle);
+		// T1 calls Cart's method (tree path 2), measured twice: 2 s and 4 s.
+		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
+		string T = "[BasicInfo]\nTitle=J2EE\nTemplateName=ChartDataTests_J2EE\nChartGroup=Transactions\n" +
+			"[Graph Definitions]\nMainFactTableName=Event_meter\nDefaultDisplayType=dtBar\nNumSelectStrings=1\nBasicGroupBy=Tree Path ID\n" +
+			"HasGranularity=0\nTimeBasedXAxis=0\nRawDataDimension=End Time\n" +
+			"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n";
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_J2EE", T), true);
+		var S = Series(Cd).GetSeries(0);
+		Assert.Equal(2, S[0]);
+		// As the breakdown tool builds the tree of a clicked point: the graph's filter and the point's dimension values, a copy of the graph.
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject() };
+		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
+		var Msrs = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new TLra_ChartData[] { new TLra_SingleChartData(Cd) }).GetMsrInfos();
+		Assert.Equal(1, Msrs.GetCount());
+		Assert.Equal("T1", Msrs.GetMsr(0).GetPropFmt(0));
+		var Method = Msrs.GetMsr(0).GetChildMsr(0);
+		Assert.Equal("Cart", Method.GetPropFmt(0));
+		Assert.Equal(3, ((J2EEMsrInfo.IJ2EEMsrData)Method.GetMsrData()).Val.Val, 6);
+	}
 }

@@ -220,6 +220,8 @@ namespace MsrsTree
             Root = new TMsrTreeItem();
             Root.FTree = this;
             Root.Loaded = true;
+            // The root is found by its path ID too (the configs copying items climb to it).
+            PathIDToMsrTreeItem.set_MsrTreeItem(Root.PathId, Root);
         }
 
         /// <summary>The first item under the root (null for an empty tree).</summary>
@@ -232,6 +234,7 @@ namespace MsrsTree
         {
             Root.Clear();
             PathIDToMsrTreeItem.Clear();
+            PathIDToMsrTreeItem.set_MsrTreeItem(Root.PathId, Root);
         }
 
         /// <summary>Builds the tree from the rows of MsrsTreePath (parents come before their children's rows or after: both are joined).</summary>
