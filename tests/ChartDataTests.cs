@@ -365,6 +365,8 @@ public class ChartDataTests
 		Assert.Equal("T1", Msrs.GetMsr(0).GetPropFmt(0));
 		var Method = Msrs.GetMsr(0).GetChildMsr(0);
 		Assert.Equal("Cart", Method.GetPropFmt(0));
-		Assert.Equal(3, ((J2EEMsrInfo.IJ2EEMsrData)Method.GetMsrData()).Val.Val, 6);
+		// The property frame's and the tree's columns: the method's average time, its share of the transaction's.
+		Assert.Equal(3.0.ToString("0.000"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_AVG));
+		Assert.Equal(100.0.ToString("0.00"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_PCT_TRANS));
 	}
 }

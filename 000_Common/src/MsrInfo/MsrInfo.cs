@@ -24,8 +24,9 @@ namespace MsrInfo
     /// <summary>A column (property) a measurement tree can show for each measurement.</summary>
     public enum TMsrProp
     {
-        mpMsr = 0, mpAvgCallerValid, mpCountCallerValid, mpMinCallerValid, mpMaxCallerValid, mpStdCallerValid,
-        mpTotalValCallerValid, mpPercentInValid, mpPercentInParentValid
+        // The J2EE config's column numbers (mdIdPropNum 0, mdCallerValPropNum 2 ... mdCallerTotalValPropNum 9).
+        mpMsr = 0, mpAvgCallerValid = 2, mpCountCallerValid = 3, mpMinCallerValid = 4, mpMaxCallerValid = 5, mpStdCallerValid = 6,
+        mpTotalValCallerValid = 9, mpPercentInValid = 8, mpPercentInParentValid = 7
     }
 
     /// <summary>Creates the data object of a measurement of one registered kind.</summary>

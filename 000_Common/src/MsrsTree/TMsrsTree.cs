@@ -93,17 +93,17 @@ namespace MsrsTree
         public object GetData() { return Data; }
         public void SetData(object AData) { Data = AData; }
 
-        /// <summary>The measurement's property PropId (from its data; the name when the data gives no properties).</summary>
+        /// <summary>The measurement's property PropId (from its data; the name when its data gives no such property).</summary>
         public object GetProp(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return P != null ? P.GetProp(PropId) : (object)Name;
+            return (P != null ? P.GetProp(PropId) : null) ?? Name;
         }
 
         public string GetPropFmt(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return P != null ? P.GetPropFmt(PropId) : Name;
+            return (P != null ? P.GetPropFmt(PropId) : null) ?? Name;
         }
 
         /// <summary>The name shown for the item in a tree.</summary>

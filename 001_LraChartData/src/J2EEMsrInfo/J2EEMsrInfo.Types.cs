@@ -116,7 +116,7 @@ namespace SARMMsrInfo
     }
 
     /// <summary>The data of a SARM measurement: what it is (Meaning), its layer and area and its values.</summary>
-    public class TSARMMsrData : ISARMMsrData
+    public partial class TSARMMsrData : ISARMMsrData
     {
         public TSARMValMeaning FMeaning;
         public TSARMValMeaning Meaning { get { return FMeaning; } set { FMeaning = value; } }
