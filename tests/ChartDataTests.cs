@@ -343,8 +343,6 @@ public class ChartDataTests
 	public void J2EEMeasurementTreeOfAGraphPointHoldsItsMethodsAndTheirValues()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		// The J2EE unit registers its measurement kinds when the program starts (Delphi's unit initialization).
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(J2EEMsrInfo.Units.J2EEMsrInfo).TypeHandle);
 		// T1 calls Cart's method (tree path 2), measured twice: 2 s and 4 s.
 		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
 		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
