@@ -404,16 +404,16 @@ namespace LraSeries
 		{
 			if (!Disposed_)
 			{
-				m_RefSeriesList.Free();
+				m_RefSeriesList?.Free();
 				int I = 0;
 				int J = m_PtDimVals.Count-1;
 				for (int iter=I;iter<=J;iter++) 
 				{
 					m_PtDimVals.List[iter] = null;
 				}
-				m_PtDimVals.Free();
-				m_PtValTypeStr.Free();
-				m_Labels.Free();
+				m_PtDimVals?.Free();
+				m_PtValTypeStr?.Free();
+				m_Labels?.Free();
 				if (m_OwnRefSeries) m_RefSeries?.Free();
 				m_ValuePathIds?.Free();
 				m_ValueSQLIds?.Free();
