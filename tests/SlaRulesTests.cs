@@ -170,9 +170,9 @@ public class SlaRulesTests
 		public void GetTimeBounderies(object filter, ref int startTime, ref int endTime) { startTime = 0; endTime = 100; }
 	}
 
-	static SLASupervisor.TSLASupervisor Evaluate()
+	static SLASupervisor.TSLASupervisor Evaluate(string Xml = Rules)
 	{
-		var Sup = Load(Rules);
+		var Sup = Load(Xml);
 		Sup.SetDataProvider(new RunData());
 		Sup.SetFilter(null);
 		Sup.SetRulesData();
@@ -269,5 +269,22 @@ public class SlaRulesTests
 		Assert.Equal(2, Listed);
 		Assert.True(Dlg.DefinitionsChanged);
 		Assert.Equal(Edited, Dlg.SLAConfigString);
+	}
+
+	// Thresholds must cover every load once; a rule without a load criterion takes exactly one. A rule breaking
+	// this is set aside and the others still evaluate.
+	[Fact]
+	public void RuleWithBrokenThresholdsIsSetAsideAndTheRestEvaluate()
+	{
+		string Xml = Rules.Replace("<StartLoadValue>10</StartLoadValue>", "<StartLoadValue>12</StartLoadValue>")
+			.Replace("<EndLoadValue>PositiveInfinity</EndLoadValue><ThresholdValue>0.5</ThresholdValue></Threshold>",
+				"<EndLoadValue>1</EndLoadValue><ThresholdValue>0.5</ThresholdValue></Threshold><Threshold><StartLoadValue>1</StartLoadValue>" +
+				"<EndLoadValue>PositiveInfinity</EndLoadValue><ThresholdValue>0.7</ThresholdValue></Threshold>");
+		var Sup = Evaluate(Xml);
+		Assert.Equal(4, Sup.GetNumOfDefinedRules());
+		Assert.Null(Sup.GetRuleDefinitionByName("transaction_response_time_Login"));
+		Assert.Null(Sup.GetRuleDefinitionByName("errors_per_second"));
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("transaction_response_time_percentile_Search").GetStatus());
 	}
 }
