@@ -203,6 +203,9 @@ public class SlaRulesTests
 		Assert.Equal(2, Worst.TxSLADataCollection.Count);
 		// Worst first by failure ratio times exceeding: Search (100% x 50%) before Login (2/21 x avg(50%, 25%)).
 		Assert.Equal("Search", ((SLAPerformanceSummaryInf.ITxSLADataRecord)Worst.TxSLADataCollection[0]).GetTxName());
+		var LoginRec = (SLAPerformanceSummaryInf.ITxSLADataRecord)Worst.TxSLADataCollection[1];
+		Assert.Equal(37.5, LoginRec.GetFailureValue(), 6);
+		Assert.Equal(2, LoginRec.GetProblematicTimeFrames().Count);
 
 		// 21 frames fold into 18 buckets (bucket k holds frames floor(k*21/18) .. floor((k+1)*21/18)-1); the frames
 		// failing at 20 s and 90 s fail buckets 4 and 16.
