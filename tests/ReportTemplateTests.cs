@@ -363,4 +363,52 @@ public class ReportTemplateTests
 		}
 		finally { uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach(); }
 	}
+
+	// A title is unique in the manager (case aside): a clash is marked with "~"; an empty title is refused.
+	[Fact]
+	public void TemplateTitlesStayUniqueAndNonEmptyInTheManager()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			SaveTemplate(Dir, "ReportTemplate1", "Basic");
+			SaveTemplate(Dir, "ReportTemplate2", "Detailed");
+			var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			Form.GetData();
+			Pick(Form.lwList, 1);
+			Bo.edTitle.Text = "Daily";
+			Assert.Equal("Daily", Form.lwList.Items[1].Caption);
+			Bo.edTitle.Text = "BASIC";
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				Bo.edTitleExit(Bo.edTitle);
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal("BASIC~", Form.GetCurrentReportTemplate().Title);
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				Bo.edTitle.Text = "";
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal("BASIC~", Bo.edTitle.Text);
+			Assert.Equal("BASIC~", Form.GetCurrentReportTemplate().Title);
+			Form.Free();
+		});
+	}
+
+	// A report is loaded only from its template (.xml) beside a saved document; a template that can't be read gives no tab.
+	[Fact]
+	public void ReportTabLoadRefusesOtherFilesAMissingDocumentAndABrokenTemplate()
+	{
+		string Dir = NewDir();
+		var Meta = LraReportViewFormObject.TLra_ReportView.MetaTLra_ReportView.Instance;
+		string Xml = Path.Combine(Dir, "Reports", "Report1.XML");
+		LraReportViewFormObject.TLra_ReportView.SaveToSession(null, Dir, new Stimulsoft.Report.StiReport(), new ReportTemplate { Title = "x" });
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Path.ChangeExtension(Xml, ".mdz"), null));
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Path.Combine(Dir, "Reports", "Report2.XML"), null));
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.SaveToSession(null, Path.Combine(Dir, "none"), null, new ReportTemplate()));
+		Assert.NotNull(LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Xml, null));
+		File.WriteAllText(Xml, "<NotATemplate/>");
+		Assert.Null(LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Xml, null));
+	}
 }
