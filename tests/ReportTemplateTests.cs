@@ -411,4 +411,59 @@ public class ReportTemplateTests
 		File.WriteAllText(Xml, "<NotATemplate/>");
 		Assert.Null(LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Xml, null));
 	}
+
+	static T Child<T>(Borland.Vcl.TWinControl Parent) where T : class
+	{
+		for (int i = 0; i < Parent.ControlCount; i++) if (Parent.get_Controls(i) is T) return (T)(object)Parent.get_Controls(i);
+		return null;
+	}
+
+	// The transactions item's editor: title, columns (chosen and ordered), filter and percentile reach the report.
+	[Fact]
+	public void TransactionsEditorSettingsShapeTheGeneratedTable()
+	{
+		AttachedSession();
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITransactions)).CreateInstance(T);
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshContent;
+			var E = (RITransactionsForm.TRIFormTransactions)ShownEditor(Bo);
+			E.edTitle.Text = "Logins";
+			Assert.Equal("Logins", Bo.lwReportItems.Items[0].Caption);
+			var Cols = Child<eReportSelectedItemsForm.TfmReportSelectedItemsForm>(E.panTop);
+			Cols.btnRemoveAllClick(null);
+			foreach (string C in new[] { "Transaction", "Percentile 1", "Average" })
+			{
+				Cols.lbxAvailable.ItemIndex = Cols.lbxAvailable.Items.IndexOf(C);
+				Cols.btnAddSelectedClick(null);
+			}
+			Cols.lbxSelected.ItemIndex = 2;
+			Cols.btnMoveUpClick(null);
+			var Flt = Child<ReportItemFilterForm.TRIFilterForm>(E.tsFilter);
+			Flt.cbDimension.Text = "Event Name";
+			Flt.memValues.Lines.Text = "login";
+			E.edPercentile1.Value = 10;
+			Pick(Bo.lwReportItems, 1);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			Assert.Equal("Logins", Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiText>().First().Text);
+			var Rows = Tables(Report);
+			Assert.Equal(new[] { "Transaction", "Average", "Percentile 1" }, Rows[0]);
+			// Percentile 10 of the passed 1, 2, 3 s is 1 s; "buy" is filtered out.
+			Assert.Equal(new[] { "login", "2.00", "1.00" }, Rows[1]);
+			Assert.Equal(2, Rows.Length);
+		}
+		finally
+		{
+			Form.Free();
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		}
+	}
 }
