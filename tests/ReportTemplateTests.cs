@@ -466,4 +466,81 @@ public class ReportTemplateTests
 			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
 		}
 	}
+
+	const string GraphTemplate =
+		"[BasicInfo]\nTitle=Monitors\nTemplateName=ReportTemplateTests_Graph\nChartGroup=Monitors\n" +
+		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
+		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
+		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
+		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+
+	// The graphs of a report: an item's graph drawn from a graph template of the dat folder (the report item names it
+	// X, the program keeps it as X.def and as the chart factory's X + graph extension), and the graphs open in the
+	// session, in a report made from the main window's New Report.
+	[Fact]
+	public void ReportGraphsComeFromGraphTemplatesAndTheSessionsOpenGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		string[] Files = { Dat + "ReportTemplateTests_Graph.def", Dat + "ReportTemplateTests_Graph" + LraConstants.Units.LraConstants.GRAPH_EXTENSION };
+		foreach (string F in Files) File.WriteAllText(F, GraphTemplate.Replace("\n", "\r\n"));
+		try
+		{
+			WithTemplatesFolder(Dir =>
+			{
+				string ResDir;
+				string Lrr = SessionTests.ImportedResult(out ResDir);
+				var Main = new MainUnit.TMainForm(null);
+				try
+				{
+					Assert.True(Main.CreatNewWorkSpace(Lrr.Replace('/', '\\'), false));
+					Main.CreateView(new LraChart.TLra_ChartTemplate(Files[0]), Main.GetResultArrayForCreateView());
+					var Graphs = new List<LRView.TLra_TabView>();
+					Main.GetSessionGraphs(Graphs);
+					Assert.Single(Graphs);
+					// A graph image of the asked size, and the open graph as a report graph (title, details, legend).
+					var Src = new ReportGraphDataSource.TReportGraphDataSource(Graphs) { GraphName = "ReportTemplateTests_Graph", Granularity = 5 };
+					var Img = Src.DrawGraph(400, 300);
+					Assert.Equal(400, Img.ImageWidth);
+					Assert.Equal(300, Img.ImageHeight);
+					Assert.NotEmpty(Convert.FromBase64String(Img.ImageData));
+					Assert.Null(new ReportGraphDataSource.TReportGraphDataSource(Graphs) { GraphName = "NoSuchGraph" }.DrawGraph(400, 300));
+					var State = SessionStateRepGen.TSessionStateReportGenerator.Generate((ReportTemplate)null, Graphs);
+					var Fake = Assert.IsType<Analysis.Reporting.ReportItems.RIFakeGraph>(Assert.Single(State.Items));
+					Assert.Equal("Monitors", Fake.Title);
+					// The legend: a header row, then CPU's minimum, average and maximum of 12.5 and 13.5.
+					Assert.Equal(new[] { "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(3).Take(3).ToArray());
+					Assert.NotEqual("", Fake.DataObject.Picture.ImageData);
+					// New Report from the main window: a template with a graph item and the session's graphs.
+					var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Graphs" };
+					var G = (Analysis.Reporting.ReportItems.RIGraph)ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIGraph)).CreateInstance(T);
+					G.GraphName = "ReportTemplateTests_Graph";
+					G.GraphTitle = "CPU load";
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISessionGraphs)).CreateInstance(T);
+					Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, "ReportTemplate1.XML"), T);
+					int Tabs = Main.get_TabViewList().Count;
+					using (var A = new Answers(Answers.On<eNewReportForm.TfrmNewReport>(F => F.btnGenerateClick(null))))
+						Main.Action_NewReportExecute(null);
+					var View = (LraReportViewFormObject.TLra_ReportView)Main.get_TabViewList().get_Items(Tabs);
+					Assert.StartsWith("Graphs - ", View.TabCaption);
+					string Ses = NewDir();
+					View.SaveToSession(Ses);
+					var Saved = new Stimulsoft.Report.StiReport();
+					Saved.LoadPackedDocument(Path.Combine(Ses, "Reports", "Report1.mdz"));
+					var Parts = Saved.RenderedPages.SelectMany(p => p.Components).ToList();
+					var Texts = Parts.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
+					Assert.Contains("CPU load", Texts);
+					Assert.Contains("Monitors", Texts);
+					Assert.Equal(2, Parts.OfType<Stimulsoft.Report.Components.StiImage>().Count());
+				}
+				// The main window is let go as its window (its VCL destroy belongs to the main window's own jobs).
+				finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+			});
+		}
+		finally
+		{
+			foreach (string F in Files) File.Delete(F);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
 }

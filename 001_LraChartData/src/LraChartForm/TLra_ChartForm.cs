@@ -17,7 +17,7 @@ namespace LraChartForm {
 	public abstract partial class TLra_ChartForm : LRView.TLra_TabChartView
 	{
 		public void FormDestroy(Object Sender){
-			m_LinesForSmartCorr.Free ();
+			m_LinesForSmartCorr?.Free ();
 			ClearPIndexToMsrs ();
 			m_PIndexToMsrAndSeries.Free ();
 			FreeAndNilField (ref m_BDTool);				
