@@ -532,6 +532,12 @@ public class ReportTemplateTests
 					Assert.Contains("CPU load", Texts);
 					Assert.Contains("Monitors", Texts);
 					Assert.Equal(2, Parts.OfType<Stimulsoft.Report.Components.StiImage>().Count());
+					// The template manager's Generate Report, offered while the session has a result, adds another report tab.
+					bool Offered = false;
+					using (var A = new Answers(Answers.On<eRepTemplateManagerForm.TfRepTemplateManagerForm>(F => { Offered = F.Action_GenerateReport.Enabled; F.Action_GenerateReportExecute(null); })))
+						Main.Action_ReportTemplatesExecute(null);
+					Assert.True(Offered);
+					Assert.IsType<LraReportViewFormObject.TLra_ReportView>(Main.get_TabViewList().get_Items(Tabs + 1));
 				}
 				// The main window is let go as its window (its VCL destroy belongs to the main window's own jobs).
 				finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
