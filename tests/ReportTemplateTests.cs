@@ -549,4 +549,47 @@ public class ReportTemplateTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// The format pages: header text with macros put in through the toolbar, heading font, and the table rows' style.
+	[Fact]
+	public void TemplateFormatEditorsShapeThePagesHeaderHeadingsAndTables()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Nightly" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			T.Format.InsertPageBreaks = true;
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorstTransactions)).CreateInstance(T);
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshFormat;
+			Bo.boxFormatSections.ItemIndex = 1;
+			Bo.boxFormatSectionsClick(Bo.boxFormatSections);
+			var Header = Child<PageHeaderFooterForm.TFormPageHeaderFooter>(Bo.gbPageHeader);
+			var Bar = Child<ReportTemplateToolBarForm.TFormReportTemplateToolBar>(Header.pnToolbar);
+			Header.mmLeftColumn.SetFocus();
+			Bar.mnuReportTitleClick(null);
+			Header.mmLeftColumn.SelText = " page ";
+			Bar.mnuPageNumberClick(null);
+			Header.mmLeftColumn.SelText = " of ";
+			Bar.mnuTotalPageCountClick(null);
+			Bar.cbFontSize.ItemIndex = Bar.cbFontSize.Properties.Items.IndexOf("14");
+			Bo.boxFormatSections.ItemIndex = 3;
+			Bo.boxFormatSectionsClick(Bo.boxFormatSections);
+			var H1 = Child<ReportTemplateFontPreviewForm.TFormReportTemplateFontPreview>(Bo.gbHeading1);
+			H1.ToolBar.cbFontSize.ItemIndex = H1.ToolBar.cbFontSize.Properties.Items.IndexOf("20");
+			Bo.SetData();
+			Assert.Equal(14, T.Format.PageHeader.Style.Font.Size);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Headers = Report.Pages.Select(p => p.Components.OfType<Stimulsoft.Report.Components.StiText>().First(c => c.Name == "PageHeader")).ToList();
+			Assert.Equal(new[] { "Nightly page 1 of 2", "Nightly page 2 of 2" }, Headers.Select(h => h.Text.Trim()).ToArray());
+			Assert.Equal(14, Headers[0].FontSize);
+			Assert.Equal(20, Report.Pages[1].Components.OfType<Stimulsoft.Report.Components.StiText>().First(c => c.Name == "Heading1").FontSize);
+		}
+		finally { Form.Free(); }
+	}
 }
