@@ -363,4 +363,233 @@ public class ReportTemplateTests
 		}
 		finally { uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach(); }
 	}
+
+	// A title is unique in the manager (case aside): a clash is marked with "~"; an empty title is refused.
+	[Fact]
+	public void TemplateTitlesStayUniqueAndNonEmptyInTheManager()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			SaveTemplate(Dir, "ReportTemplate1", "Basic");
+			SaveTemplate(Dir, "ReportTemplate2", "Detailed");
+			var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			Form.GetData();
+			Pick(Form.lwList, 1);
+			Bo.edTitle.Text = "Daily";
+			Assert.Equal("Daily", Form.lwList.Items[1].Caption);
+			Bo.edTitle.Text = "BASIC";
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				Bo.edTitleExit(Bo.edTitle);
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal("BASIC~", Form.GetCurrentReportTemplate().Title);
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				Bo.edTitle.Text = "";
+				Assert.Equal(0, A.Left);
+			}
+			Assert.Equal("BASIC~", Bo.edTitle.Text);
+			Assert.Equal("BASIC~", Form.GetCurrentReportTemplate().Title);
+			Form.Free();
+		});
+	}
+
+	// A report is loaded only from its template (.xml) beside a saved document; a template that can't be read gives no tab.
+	[Fact]
+	public void ReportTabLoadRefusesOtherFilesAMissingDocumentAndABrokenTemplate()
+	{
+		string Dir = NewDir();
+		var Meta = LraReportViewFormObject.TLra_ReportView.MetaTLra_ReportView.Instance;
+		string Xml = Path.Combine(Dir, "Reports", "Report1.XML");
+		LraReportViewFormObject.TLra_ReportView.SaveToSession(null, Dir, new Stimulsoft.Report.StiReport(), new ReportTemplate { Title = "x" });
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Path.ChangeExtension(Xml, ".mdz"), null));
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Path.Combine(Dir, "Reports", "Report2.XML"), null));
+		Assert.Throws<LraReportViewFormObject.ELra_ReportView>(() => LraReportViewFormObject.TLra_ReportView.SaveToSession(null, Path.Combine(Dir, "none"), null, new ReportTemplate()));
+		Assert.NotNull(LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Xml, null));
+		File.WriteAllText(Xml, "<NotATemplate/>");
+		Assert.Null(LraReportViewFormObject.TLra_ReportView.LoadFromFile(Meta, Xml, null));
+	}
+
+	static T Child<T>(Borland.Vcl.TWinControl Parent) where T : class
+	{
+		for (int i = 0; i < Parent.ControlCount; i++) if (Parent.get_Controls(i) is T) return (T)(object)Parent.get_Controls(i);
+		return null;
+	}
+
+	// The transactions item's editor: title, columns (chosen and ordered), filter and percentile reach the report.
+	[Fact]
+	public void TransactionsEditorSettingsShapeTheGeneratedTable()
+	{
+		AttachedSession();
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITransactions)).CreateInstance(T);
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshContent;
+			var E = (RITransactionsForm.TRIFormTransactions)ShownEditor(Bo);
+			E.edTitle.Text = "Logins";
+			Assert.Equal("Logins", Bo.lwReportItems.Items[0].Caption);
+			var Cols = Child<eReportSelectedItemsForm.TfmReportSelectedItemsForm>(E.panTop);
+			Cols.btnRemoveAllClick(null);
+			foreach (string C in new[] { "Transaction", "Percentile 1", "Average" })
+			{
+				Cols.lbxAvailable.ItemIndex = Cols.lbxAvailable.Items.IndexOf(C);
+				Cols.btnAddSelectedClick(null);
+			}
+			Cols.lbxSelected.ItemIndex = 2;
+			Cols.btnMoveUpClick(null);
+			var Flt = Child<ReportItemFilterForm.TRIFilterForm>(E.tsFilter);
+			Flt.cbDimension.Text = "Event Name";
+			Flt.memValues.Lines.Text = "login";
+			E.edPercentile1.Value = 10;
+			Pick(Bo.lwReportItems, 1);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			Assert.Equal("Logins", Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiText>().First().Text);
+			var Rows = Tables(Report);
+			Assert.Equal(new[] { "Transaction", "Average", "Percentile 1" }, Rows[0]);
+			// Percentile 10 of the passed 1, 2, 3 s is 1 s; "buy" is filtered out.
+			Assert.Equal(new[] { "login", "2.00", "1.00" }, Rows[1]);
+			Assert.Equal(2, Rows.Length);
+		}
+		finally
+		{
+			Form.Free();
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		}
+	}
+
+	const string GraphTemplate =
+		"[BasicInfo]\nTitle=Monitors\nTemplateName=ReportTemplateTests_Graph\nChartGroup=Monitors\n" +
+		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
+		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
+		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
+		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+
+	// The graphs of a report: an item's graph drawn from a graph template of the dat folder (the report item names it
+	// X, the program keeps it as X.def and as the chart factory's X + graph extension), and the graphs open in the
+	// session, in a report made from the main window's New Report.
+	[Fact]
+	public void ReportGraphsComeFromGraphTemplatesAndTheSessionsOpenGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		string[] Files = { Dat + "ReportTemplateTests_Graph.def", Dat + "ReportTemplateTests_Graph" + LraConstants.Units.LraConstants.GRAPH_EXTENSION };
+		foreach (string F in Files) File.WriteAllText(F, GraphTemplate.Replace("\n", "\r\n"));
+		try
+		{
+			WithTemplatesFolder(Dir =>
+			{
+				string ResDir;
+				string Lrr = SessionTests.ImportedResult(out ResDir);
+				var Main = new MainUnit.TMainForm(null);
+				try
+				{
+					Assert.True(Main.CreatNewWorkSpace(Lrr.Replace('/', '\\'), false));
+					Main.CreateView(new LraChart.TLra_ChartTemplate(Files[0]), Main.GetResultArrayForCreateView());
+					var Graphs = new List<LRView.TLra_TabView>();
+					Main.GetSessionGraphs(Graphs);
+					Assert.Single(Graphs);
+					// A graph image of the asked size, and the open graph as a report graph (title, details, legend).
+					var Src = new ReportGraphDataSource.TReportGraphDataSource(Graphs) { GraphName = "ReportTemplateTests_Graph", Granularity = 5 };
+					var Img = Src.DrawGraph(400, 300);
+					Assert.Equal(400, Img.ImageWidth);
+					Assert.Equal(300, Img.ImageHeight);
+					Assert.NotEmpty(Convert.FromBase64String(Img.ImageData));
+					Assert.Null(new ReportGraphDataSource.TReportGraphDataSource(Graphs) { GraphName = "NoSuchGraph" }.DrawGraph(400, 300));
+					var State = SessionStateRepGen.TSessionStateReportGenerator.Generate((ReportTemplate)null, Graphs);
+					var Fake = Assert.IsType<Analysis.Reporting.ReportItems.RIFakeGraph>(Assert.Single(State.Items));
+					Assert.Equal("Monitors", Fake.Title);
+					// The legend: a header row, then CPU's minimum, average and maximum of 12.5 and 13.5.
+					Assert.Equal(new[] { "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(3).Take(3).ToArray());
+					Assert.NotEqual("", Fake.DataObject.Picture.ImageData);
+					// New Report from the main window: a template with a graph item and the session's graphs.
+					var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Graphs" };
+					var G = (Analysis.Reporting.ReportItems.RIGraph)ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIGraph)).CreateInstance(T);
+					G.GraphName = "ReportTemplateTests_Graph";
+					G.GraphTitle = "CPU load";
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISessionGraphs)).CreateInstance(T);
+					Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, "ReportTemplate1.XML"), T);
+					int Tabs = Main.get_TabViewList().Count;
+					using (var A = new Answers(Answers.On<eNewReportForm.TfrmNewReport>(F => F.btnGenerateClick(null))))
+						Main.Action_NewReportExecute(null);
+					var View = (LraReportViewFormObject.TLra_ReportView)Main.get_TabViewList().get_Items(Tabs);
+					Assert.StartsWith("Graphs - ", View.TabCaption);
+					string Ses = NewDir();
+					View.SaveToSession(Ses);
+					var Saved = new Stimulsoft.Report.StiReport();
+					Saved.LoadPackedDocument(Path.Combine(Ses, "Reports", "Report1.mdz"));
+					var Parts = Saved.RenderedPages.SelectMany(p => p.Components).ToList();
+					var Texts = Parts.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
+					Assert.Contains("CPU load", Texts);
+					Assert.Contains("Monitors", Texts);
+					Assert.Equal(2, Parts.OfType<Stimulsoft.Report.Components.StiImage>().Count());
+					// The template manager's Generate Report, offered while the session has a result, adds another report tab.
+					bool Offered = false;
+					using (var A = new Answers(Answers.On<eRepTemplateManagerForm.TfRepTemplateManagerForm>(F => { Offered = F.Action_GenerateReport.Enabled; F.Action_GenerateReportExecute(null); })))
+						Main.Action_ReportTemplatesExecute(null);
+					Assert.True(Offered);
+					Assert.IsType<LraReportViewFormObject.TLra_ReportView>(Main.get_TabViewList().get_Items(Tabs + 1));
+				}
+				// The main window is let go as its window (its VCL destroy belongs to the main window's own jobs).
+				finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+			});
+		}
+		finally
+		{
+			foreach (string F in Files) File.Delete(F);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// The format pages: header text with macros put in through the toolbar, heading font, and the table rows' style.
+	[Fact]
+	public void TemplateFormatEditorsShapeThePagesHeaderHeadingsAndTables()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Nightly" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			T.Format.InsertPageBreaks = true;
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorstTransactions)).CreateInstance(T);
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshFormat;
+			Bo.boxFormatSections.ItemIndex = 1;
+			Bo.boxFormatSectionsClick(Bo.boxFormatSections);
+			var Header = Child<PageHeaderFooterForm.TFormPageHeaderFooter>(Bo.gbPageHeader);
+			var Bar = Child<ReportTemplateToolBarForm.TFormReportTemplateToolBar>(Header.pnToolbar);
+			Header.mmLeftColumn.SetFocus();
+			Bar.mnuReportTitleClick(null);
+			Header.mmLeftColumn.SelText = " page ";
+			Bar.mnuPageNumberClick(null);
+			Header.mmLeftColumn.SelText = " of ";
+			Bar.mnuTotalPageCountClick(null);
+			Bar.cbFontSize.ItemIndex = Bar.cbFontSize.Properties.Items.IndexOf("14");
+			Bo.boxFormatSections.ItemIndex = 3;
+			Bo.boxFormatSectionsClick(Bo.boxFormatSections);
+			var H1 = Child<ReportTemplateFontPreviewForm.TFormReportTemplateFontPreview>(Bo.gbHeading1);
+			H1.ToolBar.cbFontSize.ItemIndex = H1.ToolBar.cbFontSize.Properties.Items.IndexOf("20");
+			Bo.SetData();
+			Assert.Equal(14, T.Format.PageHeader.Style.Font.Size);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Headers = Report.Pages.Select(p => p.Components.OfType<Stimulsoft.Report.Components.StiText>().First(c => c.Name == "PageHeader")).ToList();
+			Assert.Equal(new[] { "Nightly page 1 of 2", "Nightly page 2 of 2" }, Headers.Select(h => h.Text.Trim()).ToArray());
+			Assert.Equal(14, Headers[0].FontSize);
+			Assert.Equal(20, Report.Pages[1].Components.OfType<Stimulsoft.Report.Components.StiText>().First(c => c.Name == "Heading1").FontSize);
+		}
+		finally { Form.Free(); }
+	}
 }
