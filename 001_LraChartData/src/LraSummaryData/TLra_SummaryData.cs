@@ -182,13 +182,14 @@ namespace LraSummaryData
 		}
 
 		/// <summary>
-		/// Loads Analysis.FlowUI.dll from the application folder on each call. If the created
+		/// Creates the flow part's summary helper on each call. If the created
 		/// object does not implement IFlowSummaryHelper, nothing is done.
 		/// </summary>
 		internal void CalculateFlow()
 		{
 			object obj;
-			System.Reflection.Assembly assembly = Assembly.LoadFrom(Lra_Functions.GetApplicationPath() + "Analysis.FlowUI" + ".dll");
+			// The flow part (Analysis.FlowUI) is compiled into the program itself.
+			System.Reflection.Assembly assembly = typeof(FlowSummaryHelperInf.IFlowSummaryHelper).Assembly;
 			obj = assembly.CreateInstance("FlowSummaryHelper.TFlowSummaryHelper");
 			FlowSummaryHelperInf.IFlowSummaryHelper m = obj as FlowSummaryHelperInf.IFlowSummaryHelper;
 			if (m != null)

@@ -46,6 +46,10 @@ namespace ChartSupplier {
 			// Refresh runs after granularity and filter are set, so the chart is built from the
 			// data both settings produce.
 			ChartData.Refresh ();
+			// The suggestors read the series of SeriesInfoArray[0], which Refresh leaves to its caller.
+			if (!ChartData.NoData) {
+				ChartData.UpdateSeriesInfo (ChartData.BaseDisplayOptions);
+			}
 			
 			Chart = new LraChart.TLra_Chart (ChartData, ChartTemplate);
 			
