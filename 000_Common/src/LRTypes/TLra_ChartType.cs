@@ -7,7 +7,7 @@ namespace LRTypes
     /// </summary>
     public enum TLra_ChartType
     {
-        ctSingle, ctOverlay, ctTile, ctCorrelate, ctBreakdown, ctDynamic, ctExtDepend, ctMerged, ctOverlayHost, ctRawData, ctCustomData,
+        ctSingle, ctOverlay, ctTile, ctCorrelate, ctBreakdown, ctDynamic, ctExtDepend, ctOverlayHost, ctRawData, ctCustomData,
         CT_WEB_PAGE_BREAKDOWN, lrc_BREAKDOWN_BUILDING_BLOCK, lrc_HIDDEN, lrc_SUMMARY, CT_GRANULARITY,
         CT_OVERLAY_EQUAL_HEIGHT, CT_OVERLAY_EQUAL_WIDTH, CT_OVERLAY_FIXED_HEIGHT, CT_OVERLAY_FIXED_WIDTH, TC_OVERLAY_EX, TC_OVERLAY_SENSOR,
         enSQLChart, CTSCATTER, ctDataPointDisTimeClient, ctDataPointDisTimeServer, ctNetworkOverTimeMonitorClient, ctNetworkOverTimeMonitorServer,
@@ -17,7 +17,7 @@ namespace LRTypes
         pttLineTrend, pttIntervalTrend, pttMultiAreaTrend,
         ctNone,
 
-        ctUnknown = ctNone, lrc_SINGLE = ctSingle, ctSimpleGraph = ctSingle, ctChart = ctSingle, lrc_OVERLAY = ctOverlay, TC_OVERLAY = ctOverlay,
+        ctUnknown = ctNone, lrc_SINGLE = ctSingle, ctSimpleGraph = ctSingle, ctChart = ctSingle, lrc_OVERLAY = ctOverlay, TC_OVERLAY = ctOverlay, ctMerged = ctOverlay,
         lrc_TILE = ctTile, lrc_CORRELATE = ctCorrelate, CT_CORRELATION = ctCorrelate, ctCorrelation = ctCorrelate,
         lrc_BREAKDOWN = ctBreakdown, CT_BREAKDOWN = ctBreakdown, TC_BREAKDOWNPLOT = ctBreakdown, TC_MULTIDISP = ctMultiDisp, TC_DYNAMICPLOT = ctDynamic
     }

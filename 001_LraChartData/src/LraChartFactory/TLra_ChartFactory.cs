@@ -317,7 +317,6 @@ namespace LraChartFactory
 				// null, and the method then returns null.
 				switch (ChartType) {
 					case LRTypes.TLra_ChartType.ctOverlay:
-					case LRTypes.TLra_ChartType.ctMerged:
 						ChartData = new LraChartData.TLra_OverlayData(lclChartDataObjects);
 						break;
 					case LRTypes.TLra_ChartType.ctTile:

@@ -29,7 +29,7 @@ namespace UIInfoMsr
 		public bool Active;
 		public double Scale;
 		public TScaleStat ScaleStat;
-		internal String fUITitle;
+		internal String fUITitle = "";
 		internal TUIInfosByTitle fOwner;
 		internal int fCountStamp;
 

@@ -183,7 +183,7 @@ public class TErrorsHandler : FlowThread.TFlowThread, LraProgress.IExposesProgre
             }
             finally
             {
-                Engine.Free();
+                Engine?.Free(); // nil when its constructor threw
             }
         }
         finally
