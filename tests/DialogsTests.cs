@@ -18,6 +18,28 @@ public class DialogsTests
 		return Dir;
 	}
 
+	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it.
+	static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
+	{
+		var T = new System.Windows.Forms.Timer { Interval = 50 };
+		T.Tick += (s, e) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal) { T.Stop(); T.Dispose(); Act(F); return; }
+		};
+		T.Start();
+	}
+
+	static void AnswerPrompt(string Text)
+	{
+		AnswerNextModal(F =>
+		{
+			foreach (System.Windows.Forms.Control C in F.Controls)
+				if (C is System.Windows.Forms.TextBox) C.Text = Text;
+			F.DialogResult = System.Windows.Forms.DialogResult.OK;
+		});
+	}
+
 	static T Page<T>(AppOptionsDlg.TAppOptionDlg Dlg, int Index) where T : TControl
 	{
 		return (T)Dlg.SubjectControl.get_Pages(Index).get_Controls(0);
@@ -80,5 +102,77 @@ public class DialogsTests
 			Dlg.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// JOBS.md 29: a custom format added in TCustFormatDlg is saved in MyFormats.ini; the import wizard offers it after the
+	// built-in formats, and with a file and a monitor type picked builds the file list 007's import takes.
+	[Fact]
+	public void CustomFormatIsSavedAndTheImportWizardBuildsTheFileListWithIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string FormatsIni = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MyFormats.ini";
+		File.Delete(FormatsIni);
+		try
+		{
+			// No formats yet: the dialog asks for a name at once.
+			AnswerPrompt("Semicolons");
+			var Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
+			Assert.False(Fmt.bCanceld);
+			Assert.Equal("Semicolons", Fmt.cmbFmtNames.Text);
+			var Man = (AdwManCustTab.TCustManFmtTab)Fmt.pcSubject.get_Pages(0).get_Controls(0);
+			Man.cmbSep.Text = ";";
+			Man.edFileExt.Text = "txt";
+			Man.edDateCol.Text = "0";
+			Man.edTimeCol.Text = "0";
+			// Date column = time column is refused with a message box (not through MyMessageDlg).
+			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
+			Fmt.btnSaveClick(Fmt.btnSave);
+			Assert.False(File.Exists(FormatsIni));
+			Man.edTimeCol.Text = "1";
+			Man.cmbDateFormat.ItemIndex = 1;
+			Fmt.btnSaveClick(Fmt.btnSave);
+			var Ini = new MyIniFiles.TMyMemIniFile(FormatsIni, false);
+			Assert.Equal("@;@", Ini.ReadString("Semicolons", "FieldSep", ""));
+			Assert.Equal("txt", Ini.ReadString("Semicolons", "FileExt", ""));
+			Assert.Equal(1, Ini.ReadInteger("Semicolons", "Time_Col_Num", -1));
+			Assert.Equal(1, Ini.ReadInteger("Semicolons", "DateFormat", -1));
+			Fmt.btnCloseClick(Fmt.btnClose);
+			Assert.Equal(TModalResult.mrOk, Fmt.ModalResult);
+			Fmt.Free();
+
+			string Dir = NewDir();
+			string Data = Path.Combine(Dir, "mon.txt");
+			File.WriteAllText(Data, "Date;Time;CPU\r\n4/22/2005;10:00:00;5\r\n");
+			var Dlg = new ImpExtDataDlg.TMainImpDlg(App);
+			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
+			Assert.Equal(2, Src.GetExternaFileType());
+			Assert.Equal(1, Src.iTimeAttribMode);
+			Assert.Equal("Semicolons", Src.cmbFormats.Items[8]);
+			Src.cmbFormats.ItemIndex = 8;
+			Src.cmbFormatsClick(Src.cmbFormats);
+			Assert.Equal(1, Src.GetDateFormatCode());
+			Src.clbFilesList.Items.Add(Data);
+			Src.edMachine.Text = "host1";
+			Dlg.btnNextClick(Dlg.btnNext);
+			var Dest = (ImpDestDlg.TDestInputDlg)Dlg.pnlMain.get_Controls(0);
+			Dest.edMonType.Text = "My Monitor!";
+			Assert.True(Dlg.BuildExternalFilesData());
+			TExtFileData X = Dlg.XTFileDataArray[0];
+			Assert.Equal(Data, X.FileLocation);
+			Assert.Equal(8, X.FileType);
+			Assert.Equal("Semicolons", X.CustFormatName);
+			Assert.Equal("host1", X.MachineName);
+			Assert.Equal("My Monitor", X.MonitorType);
+			Assert.Equal("dd/mm/yy", X.sShortDateFmt);
+			Dlg.btnBackClick(Dlg.btnBack);
+			Assert.Same(Src, Dlg.pnlMain.get_Controls(0));
+			Dlg.Free();
+		}
+		finally
+		{
+			File.Delete(FormatsIni);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 }

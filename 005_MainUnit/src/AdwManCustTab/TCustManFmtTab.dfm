@@ -39,6 +39,11 @@ object CustManFmtTab: TCustManFmtTab
     OnChange = FieldChange
   end
   object cmbDateFormat: TComboBox
+    Items.Strings = (
+      ''
+      ''
+      ''
+      '')
     Left = 150
     Top = 160
     Width = 120

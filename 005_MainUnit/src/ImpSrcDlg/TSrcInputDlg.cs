@@ -626,16 +626,17 @@ namespace ImpSrcDlg
 			try
 			{
 				
-				RootKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\Time Zones", false);
-				
-				string[] TimeNames = RootKey.GetSubKeyNames();
-				
 				// These four fixed entries come first; the indexes 0 to 3 used elsewhere assume
-				// this order.
+				// this order. They are added before the registry is read, so
+				// they are there even where the time-zone key is missing (under Mono).
 				cmbTimeZone.Items.Add(global::LraConstants.Units.LraConstants.CAP_LOCAL);
 				cmbTimeZone.Items.Add(global::LraConstants.Units.LraConstants.CAP_SYNC);
 				cmbTimeZone.Items.Add(global::LraConstants.Units.LraConstants.CAP_GMT);
 				cmbTimeZone.Items.Add(global::LraConstants.Units.LraConstants.CAP_U_D);
+				RootKey = global::Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\Time Zones", false);
+				
+				string[] TimeNames = RootKey.GetSubKeyNames();
+				
 				
 				I = 0;
 				stop = TimeNames.Length - 1;

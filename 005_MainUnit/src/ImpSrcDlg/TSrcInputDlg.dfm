@@ -34,11 +34,25 @@ object SrcInputDlg: TSrcInputDlg
     Top = 348
   end
   object cmbFormats: TComboBox
+    Items.Strings = (
+      ''
+      ''
+      ''
+      ''
+      ''
+      ''
+      ''
+      '')
     Left = 8
     Top = 376
     OnClick = cmbFormatsClick
   end
   object cmbDateFmt: TComboBox
+    Items.Strings = (
+      ''
+      ''
+      ''
+      '')
     Left = 8
     Top = 404
   end

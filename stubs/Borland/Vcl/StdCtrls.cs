@@ -248,7 +248,8 @@ namespace Borland.Vcl
         }
         protected override Control CreateControl() { return new ComboBox(); }
         public TStrings Items { get { return FItems ?? (FItems = new TListStrings(((ComboBox)FControl).Items)); } set { Items.Assign(value); } }
-        public int ItemIndex { get { return ((ComboBox)FControl).SelectedIndex; } set { ((ComboBox)FControl).SelectedIndex = value; } }
+        /// <summary>As CB_SETCURSEL: an index out of range selects nothing.</summary>
+        public int ItemIndex { get { return ((ComboBox)FControl).SelectedIndex; } set { ComboBox C = (ComboBox)FControl; C.SelectedIndex = value >= 0 && value < C.Items.Count ? value : -1; } }
         public TComboBoxStyle Style
         {
             get { return ((ComboBox)FControl).DropDownStyle == ComboBoxStyle.DropDownList ? TComboBoxStyle.csDropDownList : ((ComboBox)FControl).DropDownStyle == ComboBoxStyle.Simple ? TComboBoxStyle.csSimple : TComboBoxStyle.csDropDown; }
