@@ -1,0 +1,175 @@
+using System;
+using System.IO;
+using analysis_server_driver;
+using LRTypes;
+using Xunit;
+using Imp = anaextimp_main.Units.anaextimp_main;
+
+// JOBS.md 2, 3, 12 and issue 11: a result directory made by the import becomes a new session whose graphs and raw
+// data show its values; the session file is saved, closed and opened again with the same values.
+[Collection("Import")]
+public class SessionTests
+{
+	/// A result directory (.lrr) holding CPU of host1 at 10:00:00 (12.5) and 10:00:05 (13.5), imported by 007.
+	internal static string ImportedResult(out string Dir, string Name = "res", string V0 = "12.5", string V5 = "13.5")
+	{
+		Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		string Lrr = Path.Combine(Dir, Name + ".lrr");
+		File.WriteAllText(Lrr, "[Scenario]\r\nStart_time=1114164000\r\nEnd_time=1114164060\r\nName=scen1\r\n");
+		string Csv = Path.Combine(Dir, "mon.csv");
+		File.WriteAllText(Csv, "Date,Time,CPU\r\n04/22/2005,10:00:00," + V0 + "\r\n04/22/2005,10:00:05," + V5 + "\r\n");
+		var Info = new TSessionImportInfo { sOutputLocation = Lrr };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = Csv, FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
+		dimension.TLra_RCDimensionData Dim = null;
+		Imp.CreateImportObject(false, IntPtr.Zero);
+		Assert.True(Imp.ImportExternalData(ref Info, ref Files, true, ref Dim));
+		Imp.FreeImportObject();
+		return Lrr;
+	}
+
+	/// A graph of the session as a chart's data asks for it: the average and the maximum of Value per event,
+	/// per 10 seconds of End Time, read back from the graph table as "event time avg max" rows.
+	static string Graph(LraResult.TLra_ResultMgr Mgr)
+	{
+		var Md = Mgr.GetMetadataHandle();
+		var D = new data.TLra_Data(Mgr.GetDatabaseHandle());
+		foreach (string N in new[] { "Event Name", "End Time", "Value", "Acount" }) D.NamesMapObj.AddStringPair(N, N);
+		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethAvg, "Acount", true, TAggResult.agResSum, "Average", selectstring.TSelectDefinedIn.sdByUser);
+		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethMaxVal, "", true, TAggResult.agResMax, "Maximum", selectstring.TSelectDefinedIn.sdByUser);
+		D.GroupByObj.BasicGroupBy.AddGroupByItem("Event Name");
+		D.GranularityObj.AdditionalGranularity.AddGranularityItem("End Time", "10", groupbydata.TTimeScaleType.tmUserSeconds);
+		D.SetTableName("Monitor", true);
+		Assert.True(D.GetData(true, null, false));
+		var T = D.DriverDataModule.GraphTable.Data;
+		string Rows = "";
+		for (T.First(); !T.Eof; T.Next())
+			Rows += T.AsString(3) + " " + T.AsDouble(2) + " " + T.AsDouble(0) + " " + T.AsDouble(1) + ";";
+		return Rows;
+	}
+
+	[Fact]
+	public void ImportedResultBecomesASessionThatSavesAndReadsBack()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		string Lra = Path.Combine(Dir, "saved", "s.lra");
+		Directory.CreateDirectory(Path.GetDirectoryName(Lra));
+		try
+		{
+			// A new session lives at the temporary location until it is saved.
+			var Mgr = NewSession(Dir);
+			// The program hands on Windows paths (the session code splits them at backslashes); MONO_IOMAP maps them.
+			Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
+			string Rows = Graph(Mgr);
+			Assert.Equal("CPU 0 13 13.5;", Rows);
+			SaveAs(Mgr, Lra);
+			Mgr.Free();
+
+			var Mgr2 = new LraResult.TLra_ResultMgr(false);
+			Mgr2.WorkSpacePath = Lra;
+			var Ini = new MyIniFiles.TMyMemIniFile(Lra, false);
+			Mgr2.ReadFromFile(Ini);
+			var Res = Mgr2.AddResult(Ini, "Result0");
+			Assert.NotNull(Res);
+			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
+			Assert.Equal(Rows, Graph(Mgr2));
+			// The raw data view of the reopened session: the two points as loaded.
+			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+			Raw.RawDataDimension = Raw.GraphMetaDataInfoObj.GetDimensionObj("End Time");
+			var View = new TelraVia.TLra_RawData(Raw);
+			View.SetRawDataMinMax(0, 60);
+			Assert.Equal(new[] { "Value", "12.5", "13.5" }, Array.Find(View.GetRawData(), r => r[0] == "Value"));
+			Mgr2.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	/// Save As, as TMainForm.SaveWorkSpaceToLocation does it.
+	static void SaveAs(LraResult.TLra_ResultMgr Mgr, string Lra)
+	{
+		Assert.True(Mgr.ReplicateDataBase(Lra));
+		Mgr.ReplicateDirs(Lra, false);
+		Mgr.WorkSpacePath = Lra;
+		Mgr.SaveMetaData();
+		Mgr.ReConnectToDataBase();
+		Mgr.SaveToSessionFile(0);
+	}
+
+	static LraResult.TLra_ResultMgr NewSession(string Dir)
+	{
+		var Mgr = new LraResult.TLra_ResultMgr(false);
+		Mgr.WorkSpacePath = Path.Combine(Dir, "s.lra");
+		Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+		return Mgr;
+	}
+
+	// A second result joins the saved session (its database now) under its own Result ID, sharing the event and host
+	// rows; deleting it from the session removes its rows only.
+	[Fact]
+	public void SecondResultLoadsBesideTheFirstAndDeletesAlone()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir, Dir2;
+		string Lrr = ImportedResult(out Dir), Lrr2 = ImportedResult(out Dir2, "res2", "50", "70");
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			SaveAs(Mgr, Path.Combine(Dir2, "s.lra"));
+			Mgr.AddResult(Lrr2.Replace('/', '\\'));
+			var Db = Mgr.GetDatabaseHandle();
+			Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("select count(distinct [Result ID]) from Result")));
+			Assert.Equal(1L, Convert.ToInt64(Db.ExecuteScalar("select count(*) from Event_map")));
+			Assert.Equal(120.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter where [Result ID] = " + Mgr.GetResultIdByResultName(Lrr2.Replace('/', '\\')))));
+			Mgr.DeleteResult(1, true);
+			Assert.Equal(26.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter")));
+			Assert.Equal(1, Mgr.GetResultCount());
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// A result that can't be read is refused with the result error, and the session keeps no trace of it.
+	[Fact]
+	public void UnreadableResultIsRefusedAndLeavesNoResult()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Assert.Throws<LraResult.ELra_ResultError>(() => Mgr.AddResult((Dir + "/missing/res.lrr").Replace('/', '\\')));
+			Assert.Equal(0, Mgr.GetResultCount());
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// A line of the offline data that can't be read doesn't fail the load: the other points load and the line is
+	// named in the session's analysis log.
+	[Fact]
+	public void UnreadableDataLineIsLoggedAndTheOthersLoad()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		File.AppendAllText(Path.Combine(Dir, "offline1.dat"), "offline_datapoint_0 1114164010 abc\r\n");
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			Assert.Equal(2L, Convert.ToInt64(Mgr.GetDatabaseHandle().ExecuteScalar("select count(*) from Monitor_meter")));
+			Assert.Contains("1114164010 abc", File.ReadAllText(Mgr.LogFileName));
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+}
