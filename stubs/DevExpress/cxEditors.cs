@@ -191,6 +191,8 @@ namespace cxDropDownEdit
         public int PopupWidth = 250, PopupHeight = 200;
         public bool PopupAutoSize = true, PopupSizeable = true;
         public TNotifyEvent OnInitPopup, OnPopup, OnCloseUp;
+        /// <summary>A popup edit has its drop-down button from the start.</summary>
+        public TcxPopupEditProperties() { Buttons.Add(); }
     }
 
     /// <summary>A text box with a drop-down button that shows Properties.PopupControl under it.</summary>
