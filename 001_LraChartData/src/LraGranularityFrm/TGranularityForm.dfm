@@ -7,6 +7,7 @@ object GranularityForm: TGranularityForm
   object BtnOk: TBitBtn
     Left = 8
     Top = 8
+    ModalResult = 1
     OnClick = BtnOkClick
   end
   object BtnCancel: TBitBtn
@@ -29,6 +30,11 @@ object GranularityForm: TGranularityForm
   object TimeCombo: TComboBox
     Left = 8
     Top = 148
+    Style = csDropDownList
+    Items.Strings = (
+      'Seconds'
+      'Minutes'
+      'Hours')
     OnChange = TimeComboChange
   end
 end

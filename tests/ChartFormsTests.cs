@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using Borland.Vcl;
+using Xunit;
+
+// JOBS.md 7-16 (issue 9): 001's chart forms, legend, filter dialogs and trees.
+[Collection("Import")]
+public class ChartFormsTests
+{
+	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
+
+	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
+	static LraResult.TLra_Result[] OpenSession()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
+			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
+			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
+		return new[] { ChartDataTests.NewResult() };
+	}
+
+	static LraChartForm.TLra_ChartForm OpenGraph(LraResult.TLra_Result[] Results)
+	{
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+	}
+
+	[Fact]
+	public void GraphShowsItsSeriesAndTheLegendListsCopiesAndExportsThem()
+	{
+		var View = OpenGraph(OpenSession());
+		Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(View);
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		Assert.True(View.MainChart.get_Series(0).Count() > 0);
+		var Legend = new Legend.TLegendForm(App);
+		Legend.SetDocument(View.GetDocument());
+		// Rows: the colour, scale, measurement, min, avg, max, median and deviation of each series (CPU 0..59,
+		// Memory 41..100 at the template's granularity).
+		string Rows = Legend.BuildRowsExport(true, ",");
+		string[] Lines = Rows.Trim().Split('\n');
+		Assert.Equal(3, Lines.Length);
+		Assert.Equal(8, Lines[0].Split(',').Length);
+		Assert.StartsWith("True,1,", Lines[1]);
+		Assert.Contains(",0,29.5,59,", Lines[1]);
+		Assert.Contains(",100,", Lines[2]);
+		Legend.CopyRowsToClipboard(true);
+		Assert.Equal(Rows.Replace(",", "\t").Trim(), System.Windows.Forms.Clipboard.GetText());
+		// Columns: the deviation column is unticked in the columns dialog.
+		OnModal<LegendColumns.TLegendColumnsDlg>(Dlg =>
+		{
+			Dlg.ColumnsList.Items[Dlg.ColumnsList.Items.Count - 1].Checked = false;
+			Dlg.ColumnsListClick(Dlg.ColumnsList);
+			Dlg.ModalResult = TModalResult.mrOk;
+		});
+		// The main window's View menu opens the legend's columns dialog.
+		Legend.ConfigureColumnsFromViewMenu();
+		Assert.Equal(7, Legend.BuildRowsExport(true, ",").Split('\n')[0].Split(',').Length);
+	}
+
+	[Fact]
+	public void GranularityDialogRegroupsTheGraph()
+	{
+		var View = OpenGraph(OpenSession());
+		OnModal<LraGranularityFrm.TGranularityForm>(Dlg =>
+		{
+			Dlg.TimeCombo.ItemIndex = 0;
+			Dlg.GranularityEdit.Text = "30";
+			Dlg.BtnOk.Click();
+		});
+		View.ActionGranularity.Execute();
+		// 60 seconds in buckets of 30: two points a series, CPU averaging 14.5 then 44.5.
+		Assert.Equal(2, View.MainChart.get_Series(0).Count());
+	}
+
+	/// Acts on the next modal form of class T once it shows.
+	static void OnModal<T>(Action<T> Act) where T : TCustomForm
+	{
+		var Tm = new System.Windows.Forms.Timer { Interval = 50 };
+		Tm.Tick += (s, e) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Tag is T && F.Visible) { Tm.Stop(); Tm.Dispose(); Act((T)F.Tag); return; }
+		};
+		Tm.Start();
+	}
+}
