@@ -19,7 +19,7 @@ public class ChartFormsTests
 			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
 			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
-			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
+			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
 		return new[] { ChartDataTests.NewResult() };
 	}
 

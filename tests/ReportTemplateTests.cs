@@ -472,7 +472,7 @@ public class ReportTemplateTests
 		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
 		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
 		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
-		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+		"[Granularity]\nDimension=End Time\nGranularity=1\nTimeScale=2\n";
 
 	// The graphs of a report: an item's graph drawn from a graph template of the dat folder (the report item names it
 	// X, the program keeps it as X.def and as the chart factory's X + graph extension), and the graphs open in the
