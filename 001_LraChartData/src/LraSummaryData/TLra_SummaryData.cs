@@ -182,14 +182,15 @@ namespace LraSummaryData
 		}
 
 		/// <summary>
-		/// Creates the flow summary helper (Analysis.FlowUI) on each call. If the created
+		/// Creates the flow part's summary helper on each call. If the created
 		/// object does not implement IFlowSummaryHelper, nothing is done.
 		/// </summary>
 		internal void CalculateFlow()
 		{
 			object obj;
-			// The flow part is built into the program: its class is found there when no separate assembly exists.
-			obj = Lra_Functions.CreateInstanceFromAssembly(Lra_Functions.GetApplicationPath() + "Analysis.FlowUI" + ".dll", "FlowSummaryHelper.TFlowSummaryHelper");
+			// The flow part (Analysis.FlowUI) is compiled into the program itself.
+			System.Reflection.Assembly assembly = typeof(FlowSummaryHelperInf.IFlowSummaryHelper).Assembly;
+			obj = assembly.CreateInstance("FlowSummaryHelper.TFlowSummaryHelper");
 			FlowSummaryHelperInf.IFlowSummaryHelper m = obj as FlowSummaryHelperInf.IFlowSummaryHelper;
 			if (m != null)
 			{
