@@ -34,8 +34,8 @@ public class SessionTests
 	{
 		var Md = Mgr.GetMetadataHandle();
 		var D = new data.TLra_Data(Mgr.GetDatabaseHandle());
-		foreach (string N in new[] { "Event Name", "End Time", "Value", "Acount" }) D.NamesMapObj.AddStringPair(N, N);
-		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+		D.NamesMapObj.Assign(Mgr.GlobalMetadata.GetNamesMap("Monitors"));
+		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitors");
 		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethAvg, "Acount", true, TAggResult.agResSum, "Average", selectstring.TSelectDefinedIn.sdByUser);
 		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethMaxVal, "", true, TAggResult.agResMax, "Maximum", selectstring.TSelectDefinedIn.sdByUser);
 		D.GroupByObj.BasicGroupBy.AddGroupByItem("Event Name");
@@ -79,8 +79,8 @@ public class SessionTests
 			Assert.Equal(Rows, Graph(Mgr2));
 			// The raw data view of the reopened session: the two points as loaded.
 			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
-			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
-			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+			Raw.NamesMapObj.Assign(Mgr2.GlobalMetadata.GetNamesMap("Monitors"));
+			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitors");
 			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
 			Raw.RawDataDimension = Raw.GraphMetaDataInfoObj.GetDimensionObj("End Time");
 			var View = new TelraVia.TLra_RawData(Raw);
