@@ -79,8 +79,8 @@ public class SessionTests
 			Assert.Equal(Rows, Graph(Mgr2));
 			// The raw data view of the reopened session: the two points as loaded.
 			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
-			Raw.NamesMapObj.Assign(Mgr2.GlobalMetadata.GetNamesMap("Monitors"));
-			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitors");
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			Raw.InitGraphMetaDataInfoObj(Mgr2.GetMetadataHandle(), Mgr2.GetMetadataHandle().GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
 			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
 			Raw.RawDataDimension = Raw.GraphMetaDataInfoObj.GetDimensionObj("End Time");
 			var View = new TelraVia.TLra_RawData(Raw);
