@@ -49,6 +49,18 @@ public class SessionTests
 		return Rows;
 	}
 
+	/// The summary's result, period and duration row, as the loader thread builds a result's summary from the dat layout.
+	static string Summary(LraResult.TLra_ResultMgr Mgr)
+	{
+		var Sum = new LraSummaryData.TLra_SummaryData(Mgr.GetResult(0), LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, Mgr));
+		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+		Sum.SetDataSource();
+		Sum.Refresh();
+		string[][] Grid = null;
+		Sum.ExportToGridLayOut(ref Grid);
+		return string.Join("|", Grid[Grid.Length - 2]);
+	}
+
 	[Fact]
 	public void ImportedResultBecomesASessionThatSavesAndReadsBack()
 	{
@@ -66,10 +78,14 @@ public class SessionTests
 			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
 			string Rows = Graph(Mgr);
 			Assert.Equal("CPU 0 13 13.5;", Rows);
+			// The summary shows the scenario's times from the result file (its end one second before End_time).
+			string SumRow = Summary(Mgr);
+			Assert.EndsWith("22/04/2005   10:00:00 - 22/04/2005   10:00:59|Duration:|59 seconds", SumRow);
 			SaveAs(Mgr, Lra);
 			Mgr.Free();
 
 			var Mgr2 = new LraResult.TLra_ResultMgr(false);
+			SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr = Mgr2;
 			Mgr2.WorkSpacePath = Lra;
 			var Ini = new MyIniFiles.TMyMemIniFile(Lra, false);
 			Mgr2.ReadFromFile(Ini);
@@ -77,6 +93,7 @@ public class SessionTests
 			Assert.NotNull(Res);
 			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
 			Assert.Equal(Rows, Graph(Mgr2));
+			Assert.Equal(SumRow, Summary(Mgr2));
 			// The raw data view of the reopened session: the two points as loaded.
 			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
 			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
@@ -102,9 +119,12 @@ public class SessionTests
 		Mgr.SaveToSessionFile(0);
 	}
 
+	/// The result and session managers as TMainForm.FormCreate makes them, the session at its temporary location.
 	static LraResult.TLra_ResultMgr NewSession(string Dir)
 	{
 		var Mgr = new LraResult.TLra_ResultMgr(false);
+		SessionMgr.Units.SessionMgr.GSessionMgr = new SessionMgr.TLra_SessionMgr();
+		SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr = Mgr;
 		Mgr.WorkSpacePath = Path.Combine(Dir, "s.lra");
 		Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
 		return Mgr;
