@@ -80,7 +80,7 @@ namespace LraDataBuilder
                     T.bStartToLoad = true;
                     T.Resume();
                     // The window and the thread's Synchronize calls are served until the job ends.
-                    while (T.FinishEvent.WaitFor(50) != Borland.Vcl.TWaitResult.wrSignaled)
+                    while (T.FinishEvent.WaitFor(50) != Borland.Vcl.TWaitResult.wrSignaled && !T.Finished)
                         Borland.Vcl.Units.Forms.Application.ProcessMessages();
                     // The thread suspends itself after its job; it ends when resumed with bFinshExec set.
                     T.bFinshExec = true;
@@ -91,6 +91,8 @@ namespace LraDataBuilder
                     }
                     if (T.Handle.IsAlive) T.Resume();
                     UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+                    // A load that failed in the thread fails here, as it would on the calling thread.
+                    if (T.FatalException != null) throw T.FatalException;
                 }
                 else
                 {
