@@ -73,8 +73,11 @@ public class SessionTests
 		{
 			// A new session lives at the temporary location until it is saved.
 			var Mgr = NewSession(Dir);
-			// The program hands on Windows paths (the session code splits them at backslashes); MONO_IOMAP maps them.
+			// As TMainForm.AddResult adds it. The program hands on Windows paths (the session code splits them at
+			// backslashes); MONO_IOMAP maps them.
+			SessionMgr.Units.SessionMgr.GSessionMgr.BeforeResultsChanged();
 			Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+			SessionMgr.Units.SessionMgr.GSessionMgr.AfterResultChanged();
 			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
 			string Rows = Graph(Mgr);
 			Assert.Equal("CPU 0 13 13.5;", Rows);
@@ -89,7 +92,10 @@ public class SessionTests
 			Mgr2.WorkSpacePath = Lra;
 			var Ini = new MyIniFiles.TMyMemIniFile(Lra, false);
 			Mgr2.ReadFromFile(Ini);
+			// As TMainForm.LoadResultManager adds the session file's results.
+			SessionMgr.Units.SessionMgr.GSessionMgr.BeforeResultsChanged();
 			var Res = Mgr2.AddResult(Ini, "Result0");
+			SessionMgr.Units.SessionMgr.GSessionMgr.AfterResultChanged();
 			Assert.NotNull(Res);
 			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
 			Assert.Equal(Rows, Graph(Mgr2));
