@@ -5,8 +5,8 @@ using LRTypes;
 using Xunit;
 using Imp = anaextimp_main.Units.anaextimp_main;
 
-// JOBS.md 2, 3, 12 and issue 11: a result directory made by the import becomes a new session whose graphs and raw
-// data show its values; the session file is saved, closed and opened again with the same values.
+// JOBS.md 2, 3, 4, 12, 14 and issue 11: a result directory made by the import becomes a new session whose graphs,
+// summary and raw data show its values; the session is saved, closed and opened again with the same values.
 [Collection("Import")]
 public class SessionTests
 {
