@@ -131,8 +131,9 @@ public class SessionTests
 		var Mgr = new LraResult.TLra_ResultMgr(false);
 		SessionMgr.Units.SessionMgr.GSessionMgr = new SessionMgr.TLra_SessionMgr();
 		SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr = Mgr;
-		Mgr.WorkSpacePath = Path.Combine(Dir, "s.lra");
-		Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+		Mgr.TempPath = Path.Combine(Dir, "uATWS.mdb");
+		Mgr.TempFDPath = Path.Combine(Dir, "uFD.mdb");
+		Mgr.WorkSpacePath = Mgr.TempPath;
 		return Mgr;
 	}
 
