@@ -27,7 +27,10 @@ public class ChartFormsTests
 	{
 		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
-		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		var View = (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		// The main window shows the view in its tab (InserTab).
+		View.Show();
+		return View;
 	}
 
 	[Fact]
@@ -75,6 +78,42 @@ public class ChartFormsTests
 		View.ActionGranularity.Execute();
 		// 60 seconds in buckets of 30: two points a series, CPU averaging 14.5 then 44.5.
 		Assert.Equal(2, View.MainChart.get_Series(0).Count());
+	}
+
+	static int Notes(LraChartForm.TLra_ChartForm View, string Text)
+	{
+		int N = 0;
+		for (int i = 0; i < View.MainChart.Tools.Count; i++)
+			if (View.MainChart.Tools.get_Items(i) is TeeTools.TAnnotationTool && ((TeeTools.TAnnotationTool)View.MainChart.Tools.get_Items(i)).Text == Text) N++;
+		return N;
+	}
+
+	[Fact]
+	public void NoteIsAddedUndoneAndRedoneAndTheGraphAndItsDataAreCopied()
+	{
+		var View = OpenGraph(OpenSession());
+		OnModal<TeeMyEditTools.TFormAnnEdit>(Dlg =>
+		{
+			((TeeAnnToolEdit.TAnnotationToolEdit)Dlg.Panel1.get_Controls(0)).MemoText.Text = "peak here";
+			Dlg.btnDelete.Click();
+		});
+		View.AddNote1Click(null);
+		Assert.Equal(1, Notes(View, "peak here"));
+		View.mnuUnDoActionClick(View.mnuUnDoAction);
+		Assert.Equal(0, Notes(View, "peak here"));
+		View.mnuRedoClick(View.mnuReDoAction);
+		Assert.Equal(1, Notes(View, "peak here"));
+		// Copy graph (the chart's picture) and copy graph data (the main window's graph data view of the same document).
+		View.CopyToClipBoard();
+		Assert.True(System.Windows.Forms.Clipboard.ContainsImage());
+		var Data = new GridViewFrm.TGridViewForm(App);
+		Data.SetDocument(View.GetDocument());
+		Data.labRetrieveGraphDataClick(Data.labRetrieveGraphData);
+		Data.CopyToClipBoard();
+		// A caption row, then one row a point: its time and the value of each series.
+		string[] Rows = System.Windows.Forms.Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
+		Assert.Equal(View.MainChart.get_Series(0).Count() + 1, Rows.Length);
+		Assert.Equal(3, Rows[1].Split('\t').Length);
 	}
 
 	/// Acts on the next modal form of class T once it shows.

@@ -544,6 +544,8 @@ namespace TeEngine
     public class TTeeCustomToolAxis : TTeeCustomTool
     {
         public TChartAxis Axis;
+        /// <summary>The axis by its place in the chart's axes (0 left, 1 top, 2 right, 3 bottom), as a form's view names it.</summary>
+        public int AxisID { get { for (int i = 0; ParentChart != null && i < 5; i++) if (ParentChart.get_Axes(i) == Axis) return i; return -1; } set { Axis = ParentChart?.get_Axes(value); } }
         public TTeeCustomToolAxis(Component AOwner) : base(AOwner) { }
     }
 

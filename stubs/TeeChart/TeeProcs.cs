@@ -229,8 +229,9 @@ namespace TeeProcs
         public void SaveToMetafileRect(bool Enhanced, string FileName, TRect Rect) { using (FileStream S = File.Create(FileName)) SaveMetafileTo(S, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top); }
         public void SaveToBitmapFile(string FileName) { using (Bitmap B = DrawBitmap(Width, Height)) B.Save(FileName, ImageFormat.Bmp); }
         public void SaveToBitmapFile(string FileName, TRect R) { using (Bitmap B = DrawBitmap(R.Right - R.Left, R.Bottom - R.Top)) B.Save(FileName, ImageFormat.Bmp); }
-        public void CopyToClipboardBitmap() { using (Bitmap B = DrawBitmap(Width, Height)) System.Windows.Forms.Clipboard.SetImage(B); }
-        public void CopyToClipboardBitmap(TRect R) { using (Bitmap B = DrawBitmap(R.Right - R.Left, R.Bottom - R.Top)) System.Windows.Forms.Clipboard.SetImage(B); }
+        /// <summary>The clipboard keeps the bitmap (Mono reads it when it is asked for), so it is not disposed here.</summary>
+        public void CopyToClipboardBitmap() { System.Windows.Forms.Clipboard.SetImage(DrawBitmap(Width, Height)); }
+        public void CopyToClipboardBitmap(TRect R) { System.Windows.Forms.Clipboard.SetImage(DrawBitmap(R.Right - R.Left, R.Bottom - R.Top)); }
         public void CopyToClipboardMetafile(bool Enhanced) { CopyToClipboardBitmap(); }
 
         /// <summary>Prints the chart on the default printer, one page.</summary>

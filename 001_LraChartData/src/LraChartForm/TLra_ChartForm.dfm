@@ -118,6 +118,7 @@ object Lra_ChartForm: TLra_ChartForm
       OnZoom = MainChartZoom
       object XSelectLineColor: TColorLineTool
         Active = False
+        AxisID = 3
       end
     end
   end

@@ -29,10 +29,12 @@ object FormAnnEdit: TFormAnnEdit
     OnClick = btnCloseClick
   end
   object btnDelete: TButton
+    OnClick = BDeleteClick
     Left = 8
     Top = 148
   end
   object btnAdd: TButton
+    OnClick = BAddClick
     Left = 8
     Top = 176
   end

@@ -599,7 +599,8 @@ namespace Borland.Vcl
         public void ReadBuffer(byte[] Buffer, int Count) { ReadN(0); if (FStream.Read(Buffer, 0, Count) != Count) throw new EndOfStreamException("Stream read error"); }
         public int Write(byte[] Buffer, int Count) { FStream.Write(Buffer, 0, Count); return Count; }
         public int Write(byte[] Buffer, int Offset, int Count) { FStream.Write(Buffer, Offset, Count); return Count; }
-        public int Write(int Value, int Count) { return Write(BitConverter.GetBytes(Value), 4); }
+        /// <summary>Count bytes of the value's memory (2 for a Word passed as an integer).</summary>
+        public int Write(int Value, int Count) { return Write(BitConverter.GetBytes(Value), Count > 0 && Count < 4 ? Count : 4); }
         public int Write(short Value, int Count) { return Write(BitConverter.GetBytes(Value), 2); }
         public int Write(long Value, int Count) { return Write(BitConverter.GetBytes(Value), 8); }
         public int Write(double Value, int Count) { return Write(BitConverter.GetBytes(Value), 8); }
