@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -106,5 +107,108 @@ public class FlowTests
 			Assert.Equal(0.35, Flow.ShowLinesWithAtLeastThisCorrRate, 6);
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	/// Writes a graph template into the dat directory (where the program keeps its original templates) under both
+	/// names the code opens it by: the flow's "<name>.def" and the chart data's "<name>" + GRAPH_EXTENSION.
+	static void Template(string Name, string MainFactTable, string Group)
+	{
+		string Text = "[BasicInfo]\r\nTitle=" + Name + "\r\nTemplateName=" + Name + "\r\nChartGroup=" + Group + "\r\n" +
+			"[Graph Definitions]\r\nMainFactTableName=" + MainFactTable + "\r\nDefaultDisplayType=dtLine\r\nNumSelectStrings=1\r\n" +
+			"BasicGroupBy=Event Name\r\nHasGranularity=1\r\nTimeBasedXAxis=1\r\nRawDataDimension=End Time\r\n" +
+			"[SelectString0]\r\nDimension=Value\r\nAggregateFunction=Avg\r\nResultSetAggregateFunction=Sum\r\nCountField=Acount\r\n" +
+			"[Granularity]\r\nDimension=End Time\r\nGranularity=10\r\nTimeScale=2\r\n";
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		File.WriteAllText(Dat + Name + ".def", Text);
+		File.WriteAllText(Dat + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION, Text);
+	}
+
+	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 300, 5 s after), transaction
+	/// trx2 (2 s) and host CPU (10 times trx), opened in a new main window as the -RESULTPATH switch opens an .lra.
+	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
+	/// the test's templates.
+	static MainUnit.TMainForm OpenSession()
+	{
+		string Dir = NewDir();
+		string Ws = Path.Combine(Dir, "s.lra");
+		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
+		Db.CreateNewDataBase();
+		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (2, 'DataPoint', 'CPU', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (3, 'Transaction', 'trx2', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
+		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,0,{3},{3},{4},1)";
+		for (int t = 0; t < 600; t += 5)
+		{
+			double V = t < 300 ? 1 : 5;
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, t, 1, t, V, V * V));
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 1000 + t, 3, t, 2, 4));
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, V * 10, V * V * 100));
+		}
+		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
+		Db.Free();
+		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
+			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+		Template("ResponseTime", "Event_meter", "Transactions");
+		Template("VuserStateGraph", "Monitor_meter", "Monitors");
+		object Form = null;
+		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
+		var Main = (MainUnit.TMainForm)Form;
+		MainUnit.Units.MainUnit.MainForm = Main;
+		string W = Ws.Replace('/', '\\');
+		Main.ResultManager.WorkSpacePath = W;
+		Main.OpenWorkspace(W, true);
+		return Main;
+	}
+
+	// JOBS.md 20: a transaction analysed from the summary page's link (time range 100-400 s), as the summary runs
+	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
+	// controller correlates the transaction with the configured graphs and collects the errors; the document is
+	// saved and formatted (.def, .png, .xml, .html) and loads back.
+	[Fact]
+	public void TransactionAnalyzedFromTheSummaryLinkShowsItsFindingsInAReportTab()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		int Win = Lra_Functions.Units.Lra_Functions.WinVersion;
+		try
+		{
+			var Main = OpenSession();
+			Assert.Equal(1, Main.ResultManager.GetResultCount());
+			Lra_Functions.Units.Lra_Functions.WinVersion = 7;
+			((LraSummary.TLrSummaryForm)Main.SummaryReport).NavigationComplete(Main,
+				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:100:400"));
+			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			var Clock = System.Diagnostics.Stopwatch.StartNew();
+			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			Assert.Null(Report.FlowFindingsControllerAsync);
+			var Doc = Report.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(100, Doc.Inputs.SelectedTimeRange.min, 6);
+			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.max, 6);
+			// CPU follows trx over the range: one observation from the first graph to correlate, r = 1.
+			Assert.Equal(1, Doc.Findings.Observations.Count);
+			var Obs = Doc.Findings.Observations[0];
+			Assert.Equal("CPU", Obs.SeriesTitle);
+			Assert.Equal("VuserStateGraph", Obs.ChartTemplate);
+			Assert.Equal(1, Obs.CorrRate, 6);
+			// The session has no errors database: the errors collection says why it is empty.
+			Assert.NotNull(Doc.Findings.Errors.ProblemCause);
+			string Prefix = Path.ChangeExtension(Report.CurrentURL, null);
+			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
+				Assert.True(File.Exists(Prefix + Ext), Ext);
+			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
+			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
+			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
+		}
+		finally
+		{
+			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 }

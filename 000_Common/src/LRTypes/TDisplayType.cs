@@ -10,10 +10,12 @@ namespace LRTypes
         dtNone = 0, dtLine = 1, dtPoint = 2, dtBar = 3, dtArea = 4, dt3D = 5, dtPie = 6, LINE_DIAGRAM = 7, dtHorizontalBars = 8,
         LraMixedBarChart = 9, dtMULTILINE = 10, dt2dMonitorBar = 11, dt3dMonitorBar = 12,
         dtCaption = 13,
+        // An XY-line series (the smart correlation leaves it out); its own kind, past dtCaption.
+        dot_dsXYLine = 14,
 
         dtNONE = dtNone, undefined = dtNone, Undefined = dtNone, dtUserDefined = dtNone, dtAllTypes = dtNone, StandardDisplay = dtNone, vdNormal = dtNone,
         dtLINE = dtLine, LraLineChart = dtLine, STANDARD_GRAPH = dtLine, NoSinceUnstable = dtLine, dtThroughput = dtLine, dtChart = dtLine,
-        dtSingleYAxis = dtLine, dtStateLine = dtLine, dot_dsXYLine = dtLine,
+        dtSingleYAxis = dtLine, dtStateLine = dtLine,
         dtPOINT = dtPoint, DPT_MEASUREMENT_POINTS = dtPoint, DTSCATTER = dtPoint, Severity = dtPoint, dtChop = dtPoint, dtBullet = dtPoint, LraErrorLineChart = dtPoint,
         dtBAR = dtBar, BAR_DIAGRAM = dtBar, LraBarChart = dtBar, r_Bullet = dtBar, dtResponseTime = dtBar,
         dtAREA = dtArea, DPT_AREA = dtArea, TYPE_AREA = dtArea, LraAreaChart = dtArea, dtConcurrency = dtArea,
