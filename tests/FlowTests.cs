@@ -171,9 +171,9 @@ public class FlowTests
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		int Win = Lra_Functions.Units.Lra_Functions.WinVersion;
+		var Main = OpenSession();
 		try
 		{
-			var Main = OpenSession();
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Lra_Functions.Units.Lra_Functions.WinVersion = 7;
 			((LraSummary.TLrSummaryForm)Main.SummaryReport).NavigationComplete(Main,
@@ -207,7 +207,48 @@ public class FlowTests
 		}
 		finally
 		{
+			Main.Form.Dispose();
 			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 20: the time ranges an analysis starts from, as TFlowClient.PrepareInputSupplier gathers them: the
+	// transaction handler takes the summary's filter and asks each configured suggestor (FlowConfig.ini: auto,
+	// then SLA) through TTimeRangeSuggestorHandler, one suggestion set a transaction, tagged with it.
+	[Fact]
+	public void TimeRangeSuggestionsComeFromEachConfiguredSuggestor()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		try
+		{
+			var Trx = new TrxHandler.TTrxHandler();
+			int LastProgress = -1;
+			Trx.ProgressUpdated += (S, E) => LastProgress = E.Progress;
+			var Ranges = Trx.TimeRanges;
+			Assert.Equal(100, LastProgress);
+			Assert.Equal(2, Ranges.Length);
+			Assert.Equal(StatisticClasses.SuggestionSource.LoadRunnerTransactionsSource, Ranges[0].Source);
+			Assert.Equal(StatisticClasses.SuggestionSource.SLA, Ranges[1].Source);
+			foreach (var Range in Ranges)
+			{
+				Assert.Equal(2, Range.Suggestions.Length);
+				Assert.Equal("trx", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[0].Tag).TransactionName);
+				Assert.Equal("trx2", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[1].Tag).TransactionName);
+			}
+			// Auto: trx2 is high against the load (the graph standing for the running vusers) before t = 300 s
+			// only; trx follows the load and gets no range. SLA: no rule fails, so no range.
+			Assert.Equal(0, Ranges[0].Suggestions[0].Count);
+			var Seg = default(StatisticClasses.TLra_SegSuggest);
+			Assert.Equal(1, Ranges[0].Suggestions[1].Count);
+			Ranges[0].Suggestions[1].Curr(ref Seg);
+			Assert.True(Seg.EndTime * 86400 < 300);
+			Assert.Equal(0, Ranges[1].Suggestions[0].Count);
+		}
+		finally
+		{
+			Main.Form.Dispose();
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}

@@ -14,14 +14,18 @@ namespace SmartDocument
     /// </summary>
     public class TSmartApplicationRequestHandler
     {
+        // X values (days) meet when they fall on the same millisecond: series resampled at a granularity and
+        // series read from the database reach the same time through different arithmetic.
+        private static long PointKey(double X) { return (long)Math.Round(X * 86400000.0); }
+
         private static void CommonPoints(TLra_Values A, TLra_Values B, List<double> X, List<double> YA, List<double> YB)
         {
-            Dictionary<double, double> BVals = new Dictionary<double, double>();
-            for (int i = 0; i < B.Count; i++) BVals[B.XValues[i]] = B.YValues[i];
+            Dictionary<long, double> BVals = new Dictionary<long, double>();
+            for (int i = 0; i < B.Count; i++) BVals[PointKey(B.XValues[i])] = B.YValues[i];
             for (int i = 0; i < A.Count; i++)
             {
                 double Y;
-                if (BVals.TryGetValue(A.XValues[i], out Y))
+                if (BVals.TryGetValue(PointKey(A.XValues[i]), out Y))
                 {
                     X.Add(A.XValues[i]);
                     YA.Add(A.YValues[i]);
