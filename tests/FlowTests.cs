@@ -123,8 +123,8 @@ public class FlowTests
 		File.WriteAllText(Dat + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION, Text);
 	}
 
-	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 300, 5 s after), transaction
-	/// trx2 (2 s) and host CPU (10 times trx), opened in a new main window as the -RESULTPATH switch opens an .lra.
+	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
+	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
 	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
 	/// the test's templates.
 	static MainUnit.TMainForm OpenSession()
@@ -141,10 +141,11 @@ public class FlowTests
 		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,0,{3},{3},{4},1)";
 		for (int t = 0; t < 600; t += 5)
 		{
-			double V = t < 300 ? 1 : 5;
+			double V = t < 400 ? 1 : 5;
 			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, t, 1, t, V, V * V));
 			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 1000 + t, 3, t, 2, 4));
-			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, V * 10, V * V * 100));
+			double C = t < 400 ? 10 : 20;
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, C, C * C));
 		}
 		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
 		Db.Free();
@@ -152,6 +153,9 @@ public class FlowTests
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
 		Template("ResponseTime", "Event_meter", "Transactions");
 		Template("VuserStateGraph", "Monitor_meter", "Monitors");
+		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
+			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
+			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [Event Name], Avg([Value]) FROM Table0 GROUP BY [Event Name]\r\n");
 		object Form = null;
 		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
 		var Main = (MainUnit.TMainForm)Form;
@@ -162,7 +166,7 @@ public class FlowTests
 		return Main;
 	}
 
-	// JOBS.md 20: a transaction analysed from the summary page's link (time range 100-400 s), as the summary runs
+	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
 	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
 	// controller correlates the transaction with the configured graphs and collects the errors; the document is
 	// saved and formatted (.def, .png, .xml, .html) and loads back.
@@ -177,7 +181,7 @@ public class FlowTests
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Lra_Functions.Units.Lra_Functions.WinVersion = 7;
 			((LraSummary.TLrSummaryForm)Main.SummaryReport).NavigationComplete(Main,
-				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:100:400"));
+				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:300:500"));
 			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 			var Clock = System.Diagnostics.Stopwatch.StartNew();
 			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
@@ -188,8 +192,8 @@ public class FlowTests
 			Assert.Null(Report.FlowFindingsControllerAsync);
 			var Doc = Report.FlowDocumentObject;
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
-			Assert.Equal(100, Doc.Inputs.SelectedTimeRange.min, 6);
-			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.max, 6);
+			Assert.Equal(300, Doc.Inputs.SelectedTimeRange.min, 6);
+			Assert.Equal(500, Doc.Inputs.SelectedTimeRange.max, 6);
 			// CPU follows trx over the range: one observation from the first graph to correlate, r = 1.
 			Assert.Equal(1, Doc.Findings.Observations.Count);
 			var Obs = Doc.Findings.Observations[0];
@@ -237,17 +241,65 @@ public class FlowTests
 				Assert.Equal("trx", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[0].Tag).TransactionName);
 				Assert.Equal("trx2", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[1].Tag).TransactionName);
 			}
-			// Auto: trx2 is high against the load (the graph standing for the running vusers) before t = 300 s
-			// only; trx follows the load and gets no range. SLA: no rule fails, so no range.
-			Assert.Equal(0, Ranges[0].Suggestions[0].Count);
+			// Auto: trx is high against the load (the graph standing for the running vusers) from t = 400 s on;
+			// trx2 does not stand out. SLA: no rule fails, so no range.
 			var Seg = default(StatisticClasses.TLra_SegSuggest);
-			Assert.Equal(1, Ranges[0].Suggestions[1].Count);
-			Ranges[0].Suggestions[1].Curr(ref Seg);
-			Assert.True(Seg.EndTime * 86400 < 300);
+			Assert.Equal(1, Ranges[0].Suggestions[0].Count);
+			Ranges[0].Suggestions[0].Curr(ref Seg);
+			Assert.Equal(400, Seg.StartTime * 86400, 3);
+			Assert.Equal(0, Ranges[0].Suggestions[1].Count);
 			Assert.Equal(0, Ranges[1].Suggestions[0].Count);
 		}
 		finally
 		{
+			Main.Form.Dispose();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 20: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
+	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
+	// report tab then fills with the findings of that range.
+	[Fact]
+	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowForm.TFlowForm Shown = null;
+		var Ok = new System.Windows.Forms.Timer { Interval = 100 };
+		Ok.Tick += (S, E) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal && F.Visible && F.Tag is FlowForm.TFlowForm)
+				{
+					Ok.Stop();
+					Shown = (FlowForm.TFlowForm)F.Tag;
+					Shown.btnOK.Click();
+					return;
+				}
+		};
+		try
+		{
+			Ok.Start();
+			Main.ActionStartFlowExecute(Main);
+			Assert.NotNull(Shown);
+			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			var Clock = System.Diagnostics.Stopwatch.StartNew();
+			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			var Doc = Report.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
+			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
+			Assert.NotNull(Doc.ChartSnapshot);
+			Assert.Equal(1, Doc.Findings.Observations.Count);
+		}
+		finally
+		{
+			Ok.Stop();
 			Main.Form.Dispose();
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}

@@ -21,7 +21,8 @@ namespace StatisticClasses
             FIndex = 0;
         }
 
-        public void InitIndex() { FIndex = 0; }
+        /// <summary>Puts the position before the first suggestion, so the next Next returns the first.</summary>
+        public void InitIndex() { FIndex = -1; }
 
         /// <summary>The current suggestion; false when there is none.</summary>
         public bool Curr(ref TLra_SegSuggest Sug)

@@ -243,7 +243,7 @@ namespace LraSummaryData
 								}
 							}
 						}
-						this.m_DataObjects[a].Free();
+						this.m_DataObjects[a]?.Free();
 						this.m_DataObjects[a] = null;
 						++a;
 					}

@@ -25,6 +25,19 @@ namespace Borland.Vcl.Units {
     [DllImport("user32.dll", EntryPoint = "SetFocus", CharSet = CharSet.Ansi, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [return: THandle()]
-    internal static extern IntPtr SetFocus([THandle()] IntPtr hWnd);
+    internal static extern IntPtr Win32SetFocus([THandle()] IntPtr hWnd);
+
+    /// <summary>
+    /// Without user32 (Mono) the control of the handle takes the focus; the window that had it is not
+    /// known, so none is returned.
+    /// </summary>
+    [return: THandle()]
+    internal static IntPtr SetFocus([THandle()] IntPtr hWnd) {
+      try { return Win32SetFocus(hWnd); }
+      catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) {
+        System.Windows.Forms.Control.FromHandle(hWnd)?.Focus();
+        return IntPtr.Zero;
+      }
+    }
   }
 }
