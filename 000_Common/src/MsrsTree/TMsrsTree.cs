@@ -93,17 +93,17 @@ namespace MsrsTree
         public object GetData() { return Data; }
         public void SetData(object AData) { Data = AData; }
 
-        /// <summary>The measurement's property PropId (from its data; the name when the data gives no properties).</summary>
+        /// <summary>The measurement's property PropId (from its data; the name when its data gives no such property).</summary>
         public object GetProp(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return P != null ? P.GetProp(PropId) : (object)Name;
+            return (P != null ? P.GetProp(PropId) : null) ?? Name;
         }
 
         public string GetPropFmt(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return P != null ? P.GetPropFmt(PropId) : Name;
+            return (P != null ? P.GetPropFmt(PropId) : null) ?? Name;
         }
 
         /// <summary>The name shown for the item in a tree.</summary>
@@ -220,6 +220,8 @@ namespace MsrsTree
             Root = new TMsrTreeItem();
             Root.FTree = this;
             Root.Loaded = true;
+            // The root is found by its path ID too (the configs copying items climb to it).
+            PathIDToMsrTreeItem.set_MsrTreeItem(Root.PathId, Root);
         }
 
         /// <summary>The first item under the root (null for an empty tree).</summary>
@@ -232,6 +234,7 @@ namespace MsrsTree
         {
             Root.Clear();
             PathIDToMsrTreeItem.Clear();
+            PathIDToMsrTreeItem.set_MsrTreeItem(Root.PathId, Root);
         }
 
         /// <summary>Builds the tree from the rows of MsrsTreePath (parents come before their children's rows or after: both are joined).</summary>

@@ -19,7 +19,7 @@ namespace Lra_Functions.Units
         public static int NumOfOpenDialogsThroughShowModal = 0;
         public static bool bEnableCrystalReports = false;
         public static bool bEnableSmartAnalysis = false;
-        public static bool UseAutoGranularityWhenLoadingFromDefFile = true;
+        public static bool UseAutoGranularityWhenLoadingFromDefFile = false;
         public static bool g_bCanUseQueryMasters = true;
         public static bool g_IgnSizeOnGElemnts = false;
         public static int g_ImgWidth = 800;
@@ -114,9 +114,10 @@ namespace Lra_Functions.Units
             }
         }
 
+        /// <summary>The full path in Windows form (backslashes), as the callers split it; MONO_IOMAP maps it.</summary>
         public static string GetLongPathName(string FileName)
         {
-            try { return Path.GetFullPath(FileName); } catch (sys.Exception) { return FileName; }
+            try { return Path.GetFullPath(FileName).Replace('/', '\\'); } catch (sys.Exception) { return FileName; }
         }
 
         public static string GetSQLServerDefaultDataDir()
