@@ -142,7 +142,7 @@ public class DialogsTests
 
 			string Dir = NewDir();
 			string Data = Path.Combine(Dir, "mon.txt");
-			File.WriteAllText(Data, "Date;Time;CPU\r\n4/22/2005;10:00:00;5\r\n");
+			File.WriteAllText(Data, "Date;Time;Disk\r\n22/04/2005;10:00:05;5\r\n");
 			var Dlg = new ImpExtDataDlg.TMainImpDlg(App);
 			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
 			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
@@ -165,8 +165,23 @@ public class DialogsTests
 			Assert.Equal("host1", X.MachineName);
 			Assert.Equal("My Monitor", X.MonitorType);
 			Assert.Equal("dd/mm/yy", X.sShortDateFmt);
-			Dlg.btnBackClick(Dlg.btnBack);
-			Assert.Same(Src, Dlg.pnlMain.get_Controls(0));
+
+			// Finish: the main window hands the list to 007's import through TImportWrapper, into the open session.
+			string ResDir;
+			string Lrr = SessionTests.ImportedResult(out ResDir);
+			var Mgr = new LraResult.TLra_ResultMgr(false);
+			Mgr.WorkSpacePath = Path.Combine(ResDir, "s.lra");
+			Mgr.TempPath = ResDir + Path.DirectorySeparatorChar;
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			var Wrapper = new ImportWrapper.TImportWrapper();
+			// The import's progress window stays up, modal, until the user closes it.
+			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
+			Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
+			Assert.Equal("My Monitor", Wrapper.EventType);
+			var Db = Mgr.GetDatabaseHandle();
+			Assert.Equal(5.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter m join Event_map e on m.[Event ID] = e.[Event ID] where e.[Event Name] = 'Disk'")));
+			Wrapper.Free();
+			Mgr.Free();
 			Dlg.Free();
 		}
 		finally
