@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Borland.Vcl;
 using LRTypes;
 using Xunit;
@@ -189,5 +190,46 @@ public class DialogsTests
 			File.Delete(FormatsIni);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
+	}
+
+	/// A graph of the session of ChartDataTests (CPU t and Memory 100 - t, t = 0..59) opened from a template through the
+	/// chart view factory, as CreateView does.
+	internal static LraChartForm.TLra_ChartForm OpenGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "DialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] {
+			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
+			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
+	}
+
+	// JOBS.md 22: the HTML report of a session's graphs (CreateHtmlReport's path): an index frameset, a page a graph and
+	// the graph's image in the report folder.
+	[Fact]
+	public void HtmlReportWritesItsPagesAndTheGraphImages()
+	{
+		try
+		{
+			var View = OpenGraph();
+			string Html = Path.Combine(NewDir(), "Rep.html");
+			var Gen = new LraReportGen.TLra_ReportGen();
+			Gen.AddReportGenObj(new LraReportGen.TLra_ReportGenObj(View));
+			Assert.True(Gen.CreateReport(LraReportGen.TReportType.rtHTML, Html.Replace('/', '\\'), false, ""));
+			Gen.Free();
+			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
+			Assert.Contains("Rep/", File.ReadAllText(Html));
+			string[] Pages = Directory.GetFiles(Folder, "Report*.html");
+			Assert.Single(Pages);
+			string Page = File.ReadAllText(Pages[0]);
+			string[] Images = Directory.GetFiles(Folder, "*.png").Concat(Directory.GetFiles(Folder, "*.jpg")).Where(f => Page.Contains(Path.GetFileName(f))).ToArray();
+			Assert.NotEmpty(Images);
+			Assert.True(new FileInfo(Images[0]).Length > 0);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 }

@@ -854,6 +854,8 @@ namespace GridViewFrm
         {
             m_SeriesList = new LraSeries.TLra_SeriesList(false);
             m_LoadDataAlways = aLoadDataAlways;
+            // Delphi set the flag before the inherited constructor, whose SetDocument loads the data.
+            if (m_LoadDataAlways) GetData();
         }
         /// <summary>
         /// Disposed_ makes a repeated call a no-op, so the series list is freed once only.

@@ -1,4 +1,5 @@
 object GridViewForm: TGridViewForm
+  OldCreateOrder = True
   Caption = ''
   ClientHeight = 480
   ClientWidth = 640
@@ -41,11 +42,13 @@ object GridViewForm: TGridViewForm
     object Action_AutoLoadData: TAction
     end
   end
-  object GridLevel: TcxGridLevel
-  end
   object Grid: TcxGrid
-  end
-  object GridView: TcxGridTableView
+    Align = alClient
+    object GridView: TcxGridTableView
+    end
+    object GridLevel: TcxGridLevel
+      GridView = GridView
+    end
   end
   object labRetrieveGraphData: TLabel
     Left = 8

@@ -433,7 +433,8 @@ namespace LraReportGen {
                                 // A failed save is logged here and rethrown. The outer catch then
                                 // turns it into a false result, after the finally blocks have
                                 // freed the image and closed the HTML file.
-                                SpecialImg.img.Save(_PngFilePath, System.Drawing.Imaging.ImageFormat.Png);
+                                // Through a file stream: a path given to the native encoder is not mapped (MONO_IOMAP).
+                                using (System.IO.FileStream S = new System.IO.FileStream(_PngFilePath, System.IO.FileMode.Create)) SpecialImg.img.Save(S, System.Drawing.Imaging.ImageFormat.Png);
                                 // The temporary bitmap is cleared only after a successful save.
                                 // Free in the finally block runs in both cases.
                                 SpecialImg.ClearTempBMP();

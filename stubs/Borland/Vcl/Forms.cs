@@ -41,7 +41,7 @@ namespace Borland.Vcl
             FComponentState |= TComponentState.csLoading;
             TDfmLoader.Load(this);
             Loaded();
-            AfterConstruction();
+            if (OldCreateOrder) OnCreate?.Invoke(this); else AfterConstruction();
         }
         /// <summary>CreateNew: an empty form, no .dfm.</summary>
         [TIdentifier("CreateNew")]
