@@ -592,4 +592,30 @@ public class ReportTemplateTests
 		}
 		finally { Form.Free(); }
 	}
+
+	// A file that is no template, or names an item kind the program doesn't know, is refused with a message.
+	[Fact]
+	public void TemplateManagerRefusesFilesThatAreNoTemplates()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			string Other = Path.Combine(NewDir(), "other.xml");
+			File.WriteAllText(Other, "<report><title/></report>");
+			var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			Form.GetData();
+			using (var A = new Answers(Answers.File(Other)))
+				Assert.Throws<Exception>(() => Form.actImportExecute(null));
+			Assert.Equal(0, Form.lwList.Items.Count);
+			Form.Free();
+			File.WriteAllText(Path.Combine(Dir, "ReportTemplate1.XML"), "<ReportTemplate Name=\"ReportTemplate1\" Title=\"x\"><Items><Item Class=\"RINoSuchItem\" /></Items></ReportTemplate>");
+			Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				var E = Assert.Throws<Exception>(() => Form.GetData());
+				Assert.Contains("RINoSuchItem", E.Message);
+				Assert.Equal(0, A.Left);
+			}
+			Form.Free();
+		});
+	}
 }
