@@ -517,6 +517,8 @@ public class ReportTemplateTests
 					G.GraphName = "ReportTemplateTests_Graph";
 					G.GraphTitle = "CPU load";
 					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISessionGraphs)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIGeneralDetails)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorkloadCharacteristics)).CreateInstance(T);
 					Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, "ReportTemplate1.XML"), T);
 					int Tabs = Main.get_TabViewList().Count;
 					using (var A = new Answers(Answers.On<eNewReportForm.TfrmNewReport>(F => F.btnGenerateClick(null))))
@@ -531,6 +533,9 @@ public class ReportTemplateTests
 					var Texts = Parts.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
 					Assert.Contains("CPU load", Texts);
 					Assert.Contains("Monitors", Texts);
+					// General details of the session: the result's one minute (10:00:00 .. 10:01:00).
+					var Rows = Parts.OfType<Stimulsoft.Report.Components.StiTable>().SelectMany(t => t.Rows).ToList();
+					Assert.Contains(Rows, r => r.SequenceEqual(new[] { "Duration", "00:01:00" }));
 					Assert.Equal(2, Parts.OfType<Stimulsoft.Report.Components.StiImage>().Count());
 					// The template manager's Generate Report, offered while the session has a result, adds another report tab.
 					bool Offered = false;
