@@ -623,4 +623,37 @@ public class ReportTemplateTests
 			Form.Free();
 		});
 	}
+
+	// A user section's text is kept as RTF: its editor shows the text, keeps the formatting, and the report prints it.
+	[Fact]
+	public void UserSectionEditorKeepsItsTextAsRtfAndTheReportPrintsIt()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			var U = (Analysis.Reporting.ReportItems.RIUserSection)ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIPlaceholderSection)).CreateInstance(T);
+			U.DataObject.Content = "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\f0 Load was \\b fine\\b0 .\\par}";
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshContent;
+			var E = (RIUserSectionForm.TRIFormUserSection)ShownEditor(Bo);
+			var Rtf = Child<eReportRTFTextForm.TfmRTFTextForm>(E.pnClient);
+			Assert.Equal("Load was fine.", Rtf.reText.Text.Trim());
+			E.edTitle.Text = "Notes";
+			Assert.Equal("Notes", Bo.lwReportItems.Items[0].Caption);
+			Rtf.reText.Text = "Load was fine, twice.";
+			Pick(Bo.lwReportItems, 1);
+			Assert.StartsWith("{\\rtf", U.DataObject.Content);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Texts = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
+			Assert.Equal("Notes", Texts[0]);
+			Assert.Equal("Load was fine, twice.", Texts[1]);
+		}
+		finally { Form.Free(); }
+	}
 }
