@@ -17,21 +17,22 @@ public class ReportTemplateTests
 	{
 		readonly Queue<Action<Form>> FQueue = new Queue<Action<Form>>();
 		readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 30 };
-		readonly HashSet<Form> FDone = new HashSet<Form>();
-		public readonly List<string> Texts = new List<string>();
+		Form FLast;
 		public Answers(params Action<Form>[] A)
 		{
 			foreach (var a in A) FQueue.Enqueue(a);
 			FTimer.Tick += (s, e) =>
 			{
-				foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
-					if (F.Modal && F.Visible && !FDone.Contains(F) && FQueue.Count > 0)
-					{
-						FDone.Add(F);
-						Texts.Add(string.Join("|", All(F).Select(c => c.Text)));
-						FQueue.Dequeue()(F);
-						return;
-					}
+				// The topmost modal window; one that stays open after its answer (a refused file) is answered again
+				// once another window was answered.
+				Form F = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+				if (F != null && F != FLast && FQueue.Count > 0)
+				{
+					FLast = F;
+					// Run after the tick, so a window the answer opens is answered by a later tick.
+					var A = FQueue.Dequeue();
+					F.BeginInvoke(new Action(() => A(F)));
+				}
 			};
 			FTimer.Start();
 		}
@@ -653,6 +654,38 @@ public class ReportTemplateTests
 			var Texts = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
 			Assert.Equal("Notes", Texts[0]);
 			Assert.Equal("Load was fine, twice.", Texts[1]);
+		}
+		finally { Form.Free(); }
+	}
+
+	// The logo: picked through the picture dialog (an empty file is refused), kept in the template, on the cover page.
+	[Fact]
+	public void LogoPickedForTheTemplateIsKeptAndPrintedOnTheCoverPage()
+	{
+		string Dir = NewDir(), Png = Path.Combine(Dir, "logo.bmp"), Empty = Path.Combine(Dir, "empty.bmp");
+		using (var B = new System.Drawing.Bitmap(40, 20)) B.Save(Png, System.Drawing.Imaging.ImageFormat.Bmp);
+		File.WriteAllBytes(Empty, new byte[0]);
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshFormat;
+			// Ticking the logo box asks for the picture.
+			using (var A = new Answers(Answers.File(Empty), Answers.Click("OK"), Answers.File(Png)))
+			{
+				Bo.boxFormatLogo.Checked = true;
+				Assert.Equal(0, A.Left);
+			}
+			Assert.True(Bo.boxFormatLogo.Checked);
+			Bo.SetData();
+			Assert.True(T.Format.Logo.IsActive);
+			Assert.Equal(40, T.Format.Logo.Image.Image.Width);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Logo = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiImage>().Single();
+			Assert.Equal(Convert.FromBase64String(T.Format.Logo.Image.ImageData), Logo.Data);
 		}
 		finally { Form.Free(); }
 	}
