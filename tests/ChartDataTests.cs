@@ -14,13 +14,14 @@ public class ChartDataTests
 		"[Graph Definitions]\nMainFactTableName=Monitor_meter\nDefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\n" +
 		"HasGranularity=1\nTimeBasedXAxis=1\nRawDataDimension=End Time\n" +
 		"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
-		"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n";
+		"[Granularity]\nDimension=End Time\n";
 
 	/// A session (SessionDatabaseTests' database, CPU t and Memory 100 - t at t = 0..59) opened as the main form does.
-	internal static LraResult.TLra_Result NewResult()
+	internal static LraResult.TLra_Result NewResult(string Rules = null, params string[] Sql)
 	{
 		metadata.TLra_MetadataDataModule Md;
 		var Db = SessionDatabaseTests.NewSession(out Md);
+		foreach (string Q in Sql) Db.ExecuteNonQuery(Q);
 		string Ws = Path.ChangeExtension(Db.GetPhysicalDBLocation(), ".lra");
 		Db.Free();
 		var Ini = new TMyMemIniFile(Ws, false);
@@ -30,6 +31,8 @@ public class ChartDataTests
 		Ini.WriteInteger("Result0", "ScenarioStartTime", 1000);
 		Ini.WriteInteger("Result0", "ScenarioEndTime", 1060);
 		Ini.UpdateFile();
+		// The session's own alert rules, beside the session file (copied from dat when absent).
+		if (Rules != null) File.WriteAllText(Path.ChangeExtension(Ws, null) + "_SAP_Rules.xml", Rules);
 		var Mgr = new LraResult.TLra_ResultMgr(false);
 		var Ses = new SessionMgr.TLra_SessionMgr();
 		SessionMgr.Units.SessionMgr.GSessionMgr = Ses;
@@ -96,4 +99,272 @@ public class ChartDataTests
 		Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(1000).ToOADate(), SI.GetSeries(0).XValues[0], 6);
 	}
 
+	/// The charts of a template, each filtered to one measurement, as the factory makes them for the graph tree.
+	static LraChart.TLra_Chart[] MeasurementCharts(LraChartFactory.TLra_ChartFactory F, LraResult.TLra_Result Res, params string[] Names)
+	{
+		string Def = Template("ChartDataTests_Monitors", MonitorTemplate);
+		var Charts = new LraChart.TLra_Chart[Names.Length];
+		for (int i = 0; i < Names.Length; i++)
+		{
+			Charts[i] = F.CreateChart(Def, new[] { Res }, true);
+			Charts[i].GetChartDataObject().AddDiscreteFilter("Measurement", Names[i], true, false);
+			Assert.Equal(LRTypes.TReturnCodes.eOk, Charts[i].Refresh());
+		}
+		return Charts;
+	}
+
+	[Fact]
+	public void OverlayAndCorrelateBuildTheirDataFromTwoGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var Ov = F.CreateChart(LRTypes.TLra_ChartType.ctOverlay, MeasurementCharts(F, Res, "CPU", "Memory"), "ov");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Ov.Refresh());
+		var Od = (TLra_OverlayData)Ov.GetChartDataObject();
+		var SIs = Od.GetSeriesInfoArray(Od.BaseDisplayOptions);
+		Assert.Equal(2, SIs.Length);
+		Assert.Equal("CPU", SIs[0].GetSeries(0).Title);
+		Assert.Equal("Memory", SIs[1].GetSeries(0).Title);
+		// Correlation: Memory's values against CPU's at the same times (Memory = 100 - CPU).
+		var Co = F.CreateChart(LRTypes.TLra_ChartType.ctCorrelate, MeasurementCharts(F, Res, "CPU", "Memory"), "co");
+		Assert.Equal(LRTypes.TReturnCodes.eOk, Co.Refresh());
+		var S = Co.GetChartDataObject().BuildSeriesInfo().GetSeries(0);
+		Assert.Equal(60, S.Count);
+		for (int i = 0; i < S.Count; i++) Assert.Equal(100 - S.XValues[i], S.YValues[i], 6);
+	}
+	[Fact]
+	public void ChartLookSavesToACfgFileAndLoadsBack()
+	{
+		string Cfg = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".cfg");
+		var Src = new Chart.TChart(null);
+		Src.Title.Caption = "Look";
+		Src.View3D = false;
+		Src.Color = Borland.Vcl.TColor.clBlue;
+		var Line = new Series.TLineSeries(null);
+		Line.Title = "CPU";
+		Line.SeriesColor = Borland.Vcl.TColor.clGreen;
+		Src.AddSeries(Line);
+		var Mgr = new TChartSaveManager.TTChartSaveManager();
+		Mgr.SaveChart(Src, Cfg, true);
+		Assert.True(File.Exists(Cfg));
+		var Dst = new Chart.TChart(null);
+		new TChartSaveManager.TTChartSaveManager().LoadChart(Dst, Cfg);
+		Assert.Equal("Look", Dst.Title.Caption);
+		Assert.False(Dst.View3D);
+		Assert.Equal(Borland.Vcl.TColor.clBlue, Dst.Color);
+		Assert.Equal(1, Dst.SeriesCount());
+		Assert.IsType<Series.TLineSeries>(Dst[0]);
+		Assert.Equal(Borland.Vcl.TColor.clGreen, Dst[0].SeriesColor);
+	}
+	[Fact]
+	public void GraphSavedToTheSessionGraphFileOpensWithItsFilterAndGranularity()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var A = MeasurementCharts(F, Res, "Memory")[0];
+		A.GetChartDataObject().ChangeGranularity(20);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, A.Refresh());
+		// As the main form saves a session's graphs: Result0_Graph<i> beside the session.
+		string Graph = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "Result0_Graph0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		var Ini = new TMyMemIniFile(Graph, false);
+		A.SaveToFile(Ini, false);
+		Ini.UpdateFile();
+		var B = F.CreateChart(Graph, new[] { Res }, true);
+		Assert.Equal(LRTypes.TReturnCodes.eOk, B.Refresh());
+		var SI = B.GetChartDataObject().UpdateSeriesInfo(B.GetChartDataObject().BaseDisplayOptions);
+		Assert.Equal(1, SI.GetSeriesCount());
+		Assert.Equal("Memory", SI.GetSeries(0).Title);
+		Assert.Equal(3, SI.GetSeries(0).Count);
+		Assert.Equal(100 - 9.5, SI.GetSeries(0).YValues[0], 6);
+	}
+	/// An alert rule on the monitors template: CPU above 45.
+	static string HighCpuRule()
+	{
+		string Def = Path.GetFileName(Template("ChartDataTests_Monitors", MonitorTemplate));
+		return "<alerts><rule><name>HighCpu</name><enabled>1</enabled><view>ChartDataTests_Monitors</view><series>All</series>" +
+			"<condition>[m] &gt; [c]</condition><major>1</major><context>1</context>" +
+			"<element><id>m</id><type>msr</type><name>CPU</name><defFileName>" + Def + "</defFileName><msrs>CPU</msrs></element>" +
+			"<element><id>c</id><type>const</type><value>45</value></element></rule></alerts>";
+	}
+	[Fact]
+	public void AlertRuleOfTheSessionsRulesFileFiresWhereTheChartValuesMeetIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(HighCpuRule());
+		var Am = SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager;
+		Assert.NotNull(Am);
+		var Time = new DiagAlerts.TAlertTimePropertiesPackage { granu = 10, fromTimeStamp = 0, toTimeStamp = 60 };
+		var Buckets = Am.CheckAlerts("ChartDataTests_Monitors", "", new Borland.Vcl.TStringList(), null, null, Time, DiagAlerts.TAlertsMode.regularContext, null);
+		Assert.Equal(6, Buckets.Length);
+		// CPU's ten-second averages are 4.5, 14.5 ... 54.5: the last bucket only is above 45.
+		for (int i = 0; i < 6; i++) Assert.Equal(i == 5, Buckets[i].isAlertExistInBucket("HighCpu"));
+	}
+	[Fact]
+	public void MultiGraphTableExportsOneCsvRowATransactionAndOneColumnAResult()
+	{
+		string F = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".csv");
+		var Data = new[] { new[] { "Transaction", "Result", "Avg" }, new[] { "T1", "r1.lrr", "1" }, new[] { "T1", "r2.lrr", "2,5" }, new[] { "T2", "r1.lrr", "3" } };
+		new MultyGraphFieldCSVExporter.TMultyGraphFieldCSVExporter().SaveCSVToFile(F, Data, 0, 1);
+		string Sep = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:COMM_CONST");
+		string[] Lines = File.ReadAllLines(F);
+		Assert.Equal(string.Join(Sep, "Transaction", "Avg_r1", "Avg_r2"), Lines[0]);
+		// A comma inside a value is dropped; a missing value stays empty.
+		Assert.Equal(string.Join(Sep, "T1", "1", "25"), Lines[1]);
+		Assert.Equal(string.Join(Sep, "T2", "3", ""), Lines[2]);
+	}
+	[Fact]
+	public void SummaryOfTheShippedLayoutRefreshesItsFieldsAndSavesThemBesideItsPage()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		// As the loader thread builds a new result's summary: the dat layout, data sources, refresh, page and its layout.
+		var Sum = new LraSummaryData.TLra_SummaryData(Res, LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, Mgr));
+		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+		Assert.Equal(0, Sum.iCrStatus);
+		Assert.Equal(2, Sum.LinesCount);
+		Sum.SetDataSource();
+		Sum.Refresh();
+		string[][] Grid = null;
+		Sum.ExportToGridLayOut(ref Grid);
+		string Row = string.Join("|", Grid[Grid.Length - 2]);
+		Assert.StartsWith("Result:|" + Path.GetFileName(Res.ResultName) + "|Period:|", Row);
+		Assert.Contains("Duration:|", Row);
+		string Html = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "FD.html");
+		Sum.WriteToHTML(Html, null, "IE", false);
+		Assert.Contains("Analysis Summary", File.ReadAllText(Html));
+		Sum.SaveToFile(Html, true);
+		var Ini = new TMyMemIniFile(Path.ChangeExtension(Html, ".asc"), false);
+		Assert.Equal(Path.GetFileName(Res.ResultName), Ini.ReadString("Line1_Field0", "FValue", ""));
+	}
+	[Fact]
+	public void EveryMeasurementMeaningHasARowInItsIconTable()
+	{
+		// The tree frame looks up a node's icon by its meaning (COMPONENT for nodes without data).
+		var T = typeof(MsrsTreeFrame.Units.MsrsTreeFrame);
+		foreach (var Ty in new[] { typeof(J2EEMsrInfo.TJ2EEValMeaning), typeof(SARMMsrInfo.TSARMValMeaning) })
+		{
+			var M = T.GetMethod("GetIconIndexByMeaning", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null, new[] { Ty, typeof(bool) }, null);
+			foreach (var V in Enum.GetValues(Ty))
+				if (V.ToString() != "j2emVal1") M.Invoke(null, new[] { V, (object)true });
+		}
+	}
+	[Fact]
+	public void AlertsOfAGraphAreSavedWithItAndReadBack()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(HighCpuRule());
+		var F = new LraChartFactory.TLra_ChartFactory();
+		var A = MeasurementCharts(F, Res, "CPU")[0];
+		A.GetChartDataObject().ChangeGranularity(10);
+		// The refresh checks the session's rules against the graph's series: CPU's last ten seconds only (54.5 > 45).
+		Assert.Equal(LRTypes.TReturnCodes.eOk, A.Refresh());
+		Assert.Equal(1, A.GetChartDataObject().AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection.Count);
+		string Graph = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "Result0_Graph0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		var Ini = new TMyMemIniFile(Graph, false);
+		A.SaveToFile(Ini, false);
+		Ini.UpdateFile();
+		var B = F.CreateChart(Graph, new[] { Res }, true);
+		var Back = (DiagAlerts.TFullAlertDataRec)B.GetChartDataObject().AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection[0];
+		Assert.Equal("CPU", Back.SeriesTitle);
+		Assert.Equal("HighCpu", Back.AlertReportInstance.name);
+		Assert.Equal(50, Back.BucketStartTime);
+		Assert.True(Back.AlertReportInstance.isMajorAlert);
+	}
+	[Fact]
+	public void TransactionBreakdownTreeFromTheSessionsMeasurementTreeShowsItsWebPages()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// T1 broken down into its main page, as the session's measurement tree paths join them.
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)",
+			"INSERT INTO Breakdown_map VALUES (200, 'Page', 'p1 (main URL)', 'http://h/p1')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 1, 200)");
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_Trx", MonitorTemplate.Replace("Monitor_meter", "Event_meter").Replace("Monitors", "Transactions")), true);
+		Assert.True(Cd.CheckWebPageBreakdownForTransaction("T1:host1"));
+		Assert.False(Cd.CheckWebPageBreakdownForTransaction("CPU"));
+		// The transaction tree holds the transactions only; T1 is marked as one with web pages.
+		Assert.Equal(1, Cd.BDTree.Root.NumOfSons);
+		Assert.Equal("T1", Cd.BDTree.Root.GetSon(0).Name);
+		Assert.True(Cd.BDTree.Root.GetSon(0).TrxWithPages);
+	}
+	[Fact]
+	public void ErrorsViewReadsTheControllerErrorsDatabaseBesideTheSessionAndTheSavedSessionTakesACopy()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(null, "CREATE TABLE QERRORSUMMARY (x INTEGER)", "INSERT INTO ErrorMessage VALUES (1, 'Timeout')",
+			"INSERT INTO Error_meter ([Error Number], [Error ID], [End Time], [Vuser ID], [Result ID]) VALUES (27, 1, 5, 1, 1)",
+			"INSERT INTO Error_meter ([Error Number], [Error ID], [End Time], [Vuser ID], [Result ID]) VALUES (27, 1, 7, 2, 1)");
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		string Db = Mgr.GetDatabaseHandle().GetPhysicalDBLocation();
+		string Mdb = Path.Combine(Path.GetDirectoryName(Mgr.WorkSpacePath), "OUTPUT.MDB");
+		File.Copy(Db, Mdb);
+		string Why = null;
+		Assert.Equal(Mdb, ErrorsHelper.TErrorsHelper.GetErrorMdbFilePath(ErrorsHelper.TErrorsHelper.jc.Instance, ref Why));
+		// The errors view's engine: one summary row a code, over the session's time.
+		var Eng = new ErrorsEngHelper.TErrorsEngHelper();
+		var Sum = Eng.GetErrorsSummary(new int[0], new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).ToLocalTime(), new DateTime(1970, 1, 1, 0, 1, 40, DateTimeKind.Utc).ToLocalTime(), -1, "Errors");
+		Eng.Dispose();
+		Assert.Equal(1, Sum.Count);
+		Assert.Equal(27, Sum[0].ErrorCode);
+		Assert.Equal(2, Sum[0].TotalMessages);
+		// Saving the session elsewhere copies the errors database once.
+		string To = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(To);
+		Assert.True(ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, Path.Combine(To, "s.lra"), -1));
+		Assert.True(File.Exists(Path.Combine(To, "OUTPUT.MDB")));
+		Assert.False(ErrorsHelper.TErrorsHelper.CopyErrorFileIfNeeded(ErrorsHelper.TErrorsHelper.jc.Instance, Path.Combine(To, "s.lra"), -1));
+	}
+	[Fact]
+	public void SeriesLooksOfAGraphAreKeptPerFilterAndTheOldOnesAreNotSaved()
+	{
+		// As a graph form keeps its series' looks (one table a filter) and saves those of the current refresh.
+		var Ui = new UIInfoMsr.TMultiUIInfos();
+		Ui.FilterCount = 2;
+		bool IsNew = false;
+		var Cpu = Ui.FindOrCreate(0, "CPU", ref IsNew);
+		Assert.True(IsNew);
+		Cpu.Color = Borland.Vcl.TColor.clGreen; Cpu.Scale = 2.5; Cpu.ScaleStat = UIInfoMsr.TScaleStat.SCALE_USER; Cpu.UITitle = "CPU (host1)"; Cpu.CountStamp = 5;
+		Ui.FindOrCreate(1, "Memory", ref IsNew).CountStamp = 1;
+		var Ini = new TMyMemIniFile("", false);
+		Ui.SaveToFile(Ini, 3);
+		var Back = new UIInfoMsr.TMultiUIInfos();
+		Back.LoadFromFile(Ini);
+		Assert.Equal(2, Back.FilterCount);
+		var B = Back.Find(0, "CPU");
+		Assert.Equal(Borland.Vcl.TColor.clGreen, B.Color);
+		Assert.Equal(2.5, B.Scale);
+		Assert.Equal(UIInfoMsr.TScaleStat.SCALE_USER, B.ScaleStat);
+		Assert.Equal("CPU", Back.ConvertUITitleToMsrTitle(0, "CPU (host1)"));
+		Assert.Null(Back.Find(1, "Memory"));
+	}
+	[Fact]
+	public void J2EEMeasurementTreeOfAGraphPointHoldsItsMethodsAndTheirValues()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// T1 calls Cart's method (tree path 2), measured twice: 2 s and 4 s.
+		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
+		string T = "[BasicInfo]\nTitle=J2EE\nTemplateName=ChartDataTests_J2EE\nChartGroup=Transactions\n" +
+			"[Graph Definitions]\nMainFactTableName=Event_meter\nDefaultDisplayType=dtBar\nNumSelectStrings=1\nBasicGroupBy=Tree Path ID\n" +
+			"HasGranularity=0\nTimeBasedXAxis=0\nRawDataDimension=End Time\n" +
+			"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n";
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_J2EE", T), true);
+		var S = Series(Cd).GetSeries(0);
+		Assert.Equal(2, S[0]);
+		// As the breakdown tool builds the tree of a clicked point: the graph's filter and the point's dimension values, a copy of the graph.
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject() };
+		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
+		var Msrs = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new TLra_ChartData[] { new TLra_SingleChartData(Cd) }).GetMsrInfos();
+		Assert.Equal(1, Msrs.GetCount());
+		Assert.Equal("T1", Msrs.GetMsr(0).GetPropFmt(0));
+		var Method = Msrs.GetMsr(0).GetChildMsr(0);
+		Assert.Equal("Cart", Method.GetPropFmt(0));
+		// The property frame's and the tree's columns: the method's average time, its share of the transaction's.
+		Assert.Equal(3.0.ToString("0.000"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_AVG));
+		Assert.Equal(100.0.ToString("0.00"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_PCT_TRANS));
+	}
 }
