@@ -509,8 +509,8 @@ public class ReportTemplateTests
 					var State = SessionStateRepGen.TSessionStateReportGenerator.Generate((ReportTemplate)null, Graphs);
 					var Fake = Assert.IsType<Analysis.Reporting.ReportItems.RIFakeGraph>(Assert.Single(State.Items));
 					Assert.Equal("Monitors", Fake.Title);
-					// The legend: a header row, then CPU's minimum, average and maximum of 12.5 and 13.5.
-					Assert.Equal(new[] { "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(3).Take(3).ToArray());
+					// The legend: a header row, then CPU with its minimum, average and maximum of 12.5 and 13.5.
+					Assert.Equal(new[] { "CPU", "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(2).Take(4).ToArray());
 					Assert.NotEqual("", Fake.DataObject.Picture.ImageData);
 					// New Report from the main window: a template with a graph item and the session's graphs.
 					var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Graphs" };
