@@ -546,7 +546,12 @@ public class ReportTemplateTests
 					Assert.IsType<LraReportViewFormObject.TLra_ReportView>(Main.get_TabViewList().get_Items(Tabs + 1));
 				}
 				// The main window is let go as its window (its VCL destroy belongs to the main window's own jobs).
-				finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+				finally
+				{
+					Main.Form.Dispose();
+					MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+					uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+				}
 			});
 		}
 		finally
