@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Xunit;
 
-// JOBS.md 17, 18: SLA rules loaded and validated by the supervisor, for each rule kind.
+// JOBS.md 17, 18, 19: SLA rules loaded and validated by the supervisor, for each rule kind; evaluated; the results
+// report; the rules editor from the main window.
+[Collection("Import")]
 public class SlaRulesTests
 {
 	const string Rules = @"<?xml version=""1.0"" encoding=""utf-8""?>
@@ -240,38 +242,75 @@ public class SlaRulesTests
 		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
 	}
 
-	// JOBS.md 17: the rules editor opens with the session's rules and transactions and hands the edited rules back.
-	[Fact]
-	public void RulesDialogHandsTheEditedRulesBack()
+	/// Works the rules editor once it is shown (modal), as the user would, then accepts it.
+	static void WhenEditorOpens(Action<SLAConfigNS.SLAConfigForm> Work)
 	{
-		var Dlg = new SLARulesConfig.TSLARulesConfigDlg();
-		Dlg.SLAConfigString = Rules;
-		Dlg.TxList = new RunData().GetTxList();
-		string Edited = Rules.Replace("<Value>1000</Value>", "<Value>2000</Value>");
-		int Listed = -1;
 		var Timer = new System.Windows.Forms.Timer { Interval = 50 };
 		Timer.Tick += delegate
 		{
 			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-			{
-				var Editor = F as SLAConfigNS.SLAConfigForm;
-				if (Editor == null) continue;
-				Timer.Stop();
-				Editor.ConfigControl.ActivateWizard();
-				foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+				if (F is SLAConfigNS.SLAConfigForm)
 				{
-					if (C is System.Windows.Forms.TextBox) C.Text = Edited;
-					if (C is System.Windows.Forms.ListBox) Listed = ((System.Windows.Forms.ListBox)C).Items.Count;
+					Timer.Stop();
+					Work((SLAConfigNS.SLAConfigForm)F);
+					((System.Windows.Forms.Button)F.AcceptButton).PerformClick();
+					return;
 				}
-				((System.Windows.Forms.Button)Editor.AcceptButton).PerformClick();
-				return;
-			}
 		};
 		Timer.Start();
+	}
+
+	static void Edit(SLAConfigNS.SLAConfigForm Editor, Func<string, string> Change)
+	{
+		foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+			if (C is System.Windows.Forms.TextBox) C.Text = Change(C.Text);
+	}
+
+	// JOBS.md 17: the main window's SLA action opens the editor on the result's rules file (made from the template
+	// through the config writer) and takes the edited rules back into the result's supervisor.
+	[Fact]
+	public void MainWindowSlaActionTakesTheEditedRulesBack()
+	{
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir);
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		try
+		{
+			var Main = new MainUnit.TMainForm(null);
+			Assert.True(Main.CreatNewWorkSpace(Lrr.Replace('/', '\\'), false));
+			var Res = Main.ResultManager.FirstResultObj();
+			string Shown = null;
+			WhenEditorOpens(Editor =>
+			{
+				Shown = Editor.GetSLAConfiguration();
+				Edit(Editor, T => T.Replace("</SLARules>", "<SimpleRule Name=\"total_hits\"><Measurement>total_hits</Measurement>" +
+					"<CalcDirection>SLA_CALC_DIRECTION_HIGHERISBETTER</CalcDirection><AggFunction>Total</AggFunction><Value>1</Value></SimpleRule></SLARules>"));
+			});
+			Main.ActionConfigSLA.Execute();
+			Assert.Contains("<TxList", Shown);
+			Assert.Contains("<SimpleRule Name=\"total_hits\">", Res.SLAConfigString);
+			Assert.Equal(1, Res.SLASupervisor.GetNumOfDefinedRules());
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// The editor's wizard lists the transactions the dialog is handed.
+	[Fact]
+	public void RulesDialogListsTheTransactionsInItsWizard()
+	{
+		var Dlg = new SLARulesConfig.TSLARulesConfigDlg();
+		Dlg.SLAConfigString = Rules;
+		Dlg.TxList = new RunData().GetTxList();
+		int Listed = -1;
+		WhenEditorOpens(Editor =>
+		{
+			Editor.ConfigControl.ActivateWizard();
+			foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+				if (C is System.Windows.Forms.ListBox) Listed = ((System.Windows.Forms.ListBox)C).Items.Count;
+		});
 		Dlg.Invoke();
 		Assert.Equal(2, Listed);
-		Assert.True(Dlg.DefinitionsChanged);
-		Assert.Equal(Edited, Dlg.SLAConfigString);
+		Assert.False(Dlg.DefinitionsChanged);
 	}
 
 	// Thresholds must cover every load once; a rule without a load criterion takes exactly one. A rule breaking
