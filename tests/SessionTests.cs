@@ -212,4 +212,34 @@ public class SessionTests
 		Assert.Null(UIGeneralClasses.Units.UIGeneralClasses.GetProgressObject());
 		Mgr.Free();
 	}
+
+	// The full-data switch (TMainForm.ImportFullData, then SwitchToFullData): the result is built again in the
+	// background into the full-data database beside the temporary one, with its summary and metadata, and the
+	// session moves onto it with the same values.
+	[Fact]
+	public void FullDataBuildsItsOwnDatabaseAndTheSessionSwitchesToIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			string Rows = Graph(Mgr);
+			var Done = new System.Threading.ManualResetEvent(false);
+			var Rec = new LraDataBuilder.ThreadDataExecRec { WorkingDirectory = Mgr.TempFDPath, DirsLocation = Path.Combine(Dir, "uFD", "DirsDef.def") };
+			Rec.OnTermThread = S => Done.Set();
+			Mgr.CreateFullData(Rec);
+			Assert.True(Done.WaitOne(60000));
+			Assert.Equal(TEndLoadMode.lmOK, Mgr.DataBaseBuilder.rLoadInfo.EndLoadMode);
+			Assert.True(File.Exists(Path.Combine(Dir, "uFD.asc")));
+			Assert.Equal(0, Mgr.SwitchToFullData());
+			Assert.Equal(Mgr.TempFDPath, Mgr.WorkSpacePath);
+			Assert.False(File.Exists(Mgr.TempPath));
+			Assert.Equal(Rows, Graph(Mgr));
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
 }

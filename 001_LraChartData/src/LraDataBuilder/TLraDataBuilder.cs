@@ -118,6 +118,8 @@ namespace LraDataBuilder
             rLoadInfo.DataCollectionCfg.bUseAutoWebGranu = rExtraData.bUseAutoGranularity;
             TimeFormatCode = rExtraData.TimeFormatCode;
             m_DirsLocation = rExtraData.DirsLocation;
+            // The full data goes into its own database, which SwitchToFullData then takes over.
+            rDBCfgData.sDataBaseLocation = rExtraData.WorkingDirectory;
             m_FullDataThread = CreateLoader(ResultName, false, false);
             m_FullDataThread.OutPutLocation = rExtraData.WorkingDirectory;
             m_FullDataThread.ResultTDName = rExtraData.ResultTDPath;

@@ -1067,7 +1067,7 @@ namespace LraResult
 				m_Metadata.SetEventParamValues((m_ResultList.get_Items(ResNum) as LraResult.TLra_Result).EventMetaData);
 				m_GlobalMetadata = new graphmetadatainfo.TLra_GlobalMetaDataInfo(m_Metadata, temp);
 				ResultObject.InitializeGlobalFilterFromGlobalMetadata(m_GlobalMetadata);
-				ResultObject.EventMetaData.Free();
+				ResultObject.EventMetaData?.Free();
 				ResultObject.EventMetaData = null;
 				ResultObject.SetDefaultData();
 				ReadAggMTDGroups();
