@@ -691,6 +691,8 @@ public class ReportTemplateTests
 			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
 			var Logo = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiImage>().Single();
 			Assert.Equal(Convert.FromBase64String(T.Format.Logo.Image.ImageData), Logo.Data);
+			Assert.Equal(40, Logo.Width);
+			Assert.Equal(20, Logo.Height);
 		}
 		finally { Form.Free(); }
 	}

@@ -121,8 +121,13 @@ namespace Analysis.Reporting
 		}
 		internal void Image(ReportImage aImage)
 		{
-			if (aImage != null && !string.IsNullOrEmpty(aImage.ImageData))
-				Add(new StiImage("Image", Convert.FromBase64String(aImage.ImageData), aImage.ImageWidth, aImage.ImageHeight));
+			if (aImage == null || string.IsNullOrEmpty(aImage.ImageData))
+				return;
+			// A picture stored without its size (the logo) is printed at its own size.
+			int w = aImage.ImageWidth, h = aImage.ImageHeight;
+			if (w <= 0 || h <= 0)
+				using (System.Drawing.Bitmap bm = aImage.Image) { w = bm.Width; h = bm.Height; }
+			Add(new StiImage("Image", Convert.FromBase64String(aImage.ImageData), w, h));
 		}
 		/// <summary>A table; aHeader (may be null) is printed in the header-row style.</summary>
 		internal void Table(string[] aHeader, List<string[]> aRows)
