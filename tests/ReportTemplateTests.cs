@@ -520,6 +520,7 @@ public class ReportTemplateTests
 					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISessionGraphs)).CreateInstance(T);
 					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIGeneralDetails)).CreateInstance(T);
 					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorkloadCharacteristics)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISlaStatusPerTimeRange)).CreateInstance(T);
 					Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, "ReportTemplate1.XML"), T);
 					int Tabs = Main.get_TabViewList().Count;
 					using (var A = new Answers(Answers.On<eNewReportForm.TfrmNewReport>(F => F.btnGenerateClick(null))))
@@ -534,6 +535,7 @@ public class ReportTemplateTests
 					var Texts = Parts.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
 					Assert.Contains("CPU load", Texts);
 					Assert.Contains("Monitors", Texts);
+					Assert.Contains("SLA Status per Time Range", Texts);
 					// General details of the session: the result's one minute (10:00:00 .. 10:01:00).
 					var Rows = Parts.OfType<Stimulsoft.Report.Components.StiTable>().SelectMany(t => t.Rows).ToList();
 					Assert.Contains(Rows, r => r.SequenceEqual(new[] { "Duration", "00:01:00" }));
