@@ -216,7 +216,7 @@ namespace Legend
         public void FormDestroy(Object Sender)
         {
             m_LegendMatrixDS.Free();
-            m_HintWindow.Free();
+            Borland.Delphi.TObjectHelper.Free(m_HintWindow);
         }
 
         #endregion OnFormCreate + OnFormDestroy

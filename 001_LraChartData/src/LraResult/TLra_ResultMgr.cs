@@ -525,7 +525,7 @@ namespace LraResult
 				m_ResultNames = null;
 				m_GlobalMetadata = null;
 				this.m_Metadata = null;
-				this.m_AggMTDGroups.Free();
+				this.m_AggMTDGroups?.Free();
 				this.m_AggDiagMTDGroups.Free();
 				this.Disposed_ = true;
 			}

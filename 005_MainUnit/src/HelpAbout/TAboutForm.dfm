@@ -41,4 +41,11 @@ object AboutForm: TAboutForm
   end
   object ImpHelpAboutWrapper: TImpHelpAboutWrapper
   end
+  object FOkButton: TButton
+    Left = 8
+    Top = 404
+    Width = 75
+    Height = 25
+    OnClick = FOkButtonClick
+  end
 end

@@ -175,7 +175,9 @@ namespace MainUnit
                 m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Unable to create the start page tab.", "", -1);
                 return;
             }
-            m_DockContentImages.dcwStartPage = InserTab(startView, true);
+            // The start page is no part of the workspace: it gets no tree node (DoAfterDelete only
+            // frees it) and does not mark the workspace changed.
+            m_DockContentImages.dcwStartPage = InserTab(startView, true, true, null, false);
         }
 
         public void ShowStartPageBtn(bool bShow)

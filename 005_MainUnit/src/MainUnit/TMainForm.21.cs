@@ -308,6 +308,10 @@ namespace MainUnit
 				return;
 			}
 			m_LastActionCode = -1;
+			// The recent files and the last settings (window place, layout lock) are kept for the
+			// next start, which reads them in FormCreate.
+			SaveRecentFiles();
+			SaveLastSettings();
 			Action = TCloseAction.caFree;
 			Borland.Vcl.Units.Forms.Application.Terminate();
 		}

@@ -332,10 +332,12 @@ namespace Borland.Delphi.Units
         /// <summary>The class reference of a type handle.</summary>
         public static TClass __nd4cd7ea24a2e75b168225417(RuntimeTypeHandle H) { return TClass.Of(Type.GetTypeFromHandle(H)); }
 
-        public static int ParamCount() { return Environment.GetCommandLineArgs().Length - 1; }
+        /// <summary>The command line ParamStr reads: the process's own unless set (index 0 is the program).</summary>
+        public static string[] CommandLine;
+        public static int ParamCount() { return (CommandLine ?? Environment.GetCommandLineArgs()).Length - 1; }
         public static string ParamStr(int Index)
         {
-            string[] A = Environment.GetCommandLineArgs();
+            string[] A = CommandLine ?? Environment.GetCommandLineArgs();
             if (Index == 0) return global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? A[0];
             return Index < A.Length ? A[Index] : "";
         }

@@ -226,6 +226,7 @@ namespace Borland.Vcl
         {
             OnDestroy?.Invoke(this);
             base.Destroy();
+            if (Units.Forms.Application.MainForm == this) Units.Forms.Application.MainForm = null;
         }
     }
 
@@ -282,7 +283,9 @@ namespace Borland.Vcl
         public int HintHidePause = 2500;
         public TColor HintColor = TColor.clInfoBk;
         public TIdleEvent OnIdle;
-        public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; OnIdle?.Invoke(this, ref Done); }; }
+        /// <summary>Set by Terminate: the run loop ends and no further idle events are handled, as in the VCL.</summary>
+        public bool Terminated;
+        public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; if (!Terminated) OnIdle?.Invoke(this, ref Done); }; }
         public string ExeName { get { return Application.ExecutablePath; } }
         public void Initialize() { Application.EnableVisualStyles(); }
         /// <summary>Creates a form of the given class; the first becomes the main form.</summary>
@@ -295,10 +298,15 @@ namespace Borland.Vcl
         public void Run()
         {
             if (MainForm == null) return;
+            Terminated = false;
             if (ShowMainForm) MainForm.Visible = true;
             Application.Run(MainForm.Form);
         }
-        public void Terminate() { Application.Exit(); }
+        /// <summary>
+        /// Ends the run: VCL only posts WM_QUIT, so no form is closed here (Win Forms' Exit would close and free the
+        /// docked panes before the main form's OnClose and destructor are through). Run ends as the main form closes.
+        /// </summary>
+        public void Terminate() { Terminated = true; }
         public void ProcessMessages() { Application.DoEvents(); }
         /// <summary>A Win32 MessageBox: Flags are MB_* values; returns the ID* of the button pressed.</summary>
         public int MessageBox(string Text, string Caption, int Flags)
