@@ -17,7 +17,7 @@ public class MainWindowRun
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public string WorkSpace, Mru, SavedMru;
-	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage;
+	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled;
 	public Exception Failure;
 
 	public MainWindowRun()
@@ -37,7 +37,7 @@ public class MainWindowRun
 			Run.Stop();
 			try { WhileOpen(MainUnit.Units.MainUnit.MainForm); }
 			catch (Exception E) { Failure = E; }
-			finally { MainUnit.Units.MainUnit.MainForm.Close(); }
+			finally { MainUnit.Units.MainUnit.MainForm.mnuFileExit.Click(); }
 		};
 		Closer.Start();
 		Run.Start();
@@ -51,6 +51,8 @@ public class MainWindowRun
 	{
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Mru = M.MruFilesList[0];
+		// The idle pass (HandleMenuEnabling) has disabled what needs a session.
+		NewReportEnabled = M.mnuNewReport.Enabled;
 		var Items = new List<TMenuItem>();
 		Action<TMenuItem> Walk = null;
 		Walk = I => { Items.Add(I); for (int i = 0; i < I.Count; i++) Walk(I[i]); };
@@ -63,8 +65,15 @@ public class MainWindowRun
 			Delegate H = I.Action != null ? (Delegate)I.Action.OnExecute : I.OnClick;
 			if (H == null || H.Target != M && H.Target != M.DockContentImages) Unbound.Add(I.Name + "/" + I.Caption + "/" + (H == null ? "null" : H.Target.GetType().Name + "." + H.Method.Name));
 		}
+		for (int i = 0; i < M.MainTBar.ButtonCount; i++)
+		{
+			TToolButton B = M.MainTBar.get_Buttons(i);
+			Delegate H = B.Action != null ? (Delegate)B.Action.OnExecute : B.OnClick;
+			if (B.Style != TToolButtonStyle.tbsSeparator && (H == null || H.Target != M)) Unbound.Add(B.Name);
+		}
+		bool WasLocked = M.mnuLayoutLocked.Checked;
 		M.mnuLayoutLocked.Click();
-		Locked = M.mnuLayoutLocked.Checked;
+		Locked = M.mnuLayoutLocked.Checked != WasLocked;
 		M.mnuLayoutLocked.Click();
 		M.mnuRestoreClassicLayout.Click();
 		ClassicHidesAlerts = M.DockContentImages.dcwAlertsView.IsHidden;
@@ -74,6 +83,7 @@ public class MainWindowRun
 		StartPage = M.DockContentImages.dcwStartPage != null;
 		M.HelpAboutMenu.Click();
 		M.ContentsAndIndex.Click();
+		M.CopyGraphOnly.Click();
 		M.Templates1.Click();
 	}
 }
@@ -103,6 +113,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 	{
 		Assert.Null(R.Failure);
 		Assert.Equal("", string.Join("; ", R.Unbound));
+		Assert.False(R.NewReportEnabled);
 		Assert.True(R.Locked);
 		Assert.True(R.ClassicHidesAlerts);
 		Assert.True(R.DefaultShowsAlerts);

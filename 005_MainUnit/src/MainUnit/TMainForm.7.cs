@@ -364,11 +364,12 @@ namespace MainUnit
 			}
 			finally 
 			{
-				CopiedImage.Free();
-				LegendBmp.Free();
-				ImageMainGraph.Free();
-				ImageLegend.Free();
-				frmCopyFactory.Free();
+				// Nothing was made when no chart is active; Free on nil does nothing, as in Delphi.
+				Borland.Delphi.TObjectHelper.Free(CopiedImage);
+				Borland.Delphi.TObjectHelper.Free(LegendBmp);
+				Borland.Delphi.TObjectHelper.Free(ImageMainGraph);
+				Borland.Delphi.TObjectHelper.Free(ImageLegend);
+				Borland.Delphi.TObjectHelper.Free(frmCopyFactory);
 			}
 		}
 
