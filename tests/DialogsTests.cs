@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using System.Linq;
+using Borland.Vcl;
+using LRTypes;
+using Xunit;
+
+// Issue 10 (JOBS.md 4-6, 14, 22-30): 005's dialogs created as the main window creates them, driven through their
+// own handlers (no ShowModal); COMServerMode keeps message boxes away.
+[Collection("Forms")]
+public class DialogsTests
+{
+	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
+
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "DialogsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		return Dir;
+	}
+
+	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it.
+	static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
+	{
+		var T = new System.Windows.Forms.Timer { Interval = 50 };
+		T.Tick += (s, e) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal) { T.Stop(); T.Dispose(); Act(F); return; }
+		};
+		T.Start();
+	}
+
+	static void AnswerPrompt(string Text)
+	{
+		AnswerNextModal(F =>
+		{
+			foreach (System.Windows.Forms.Control C in F.Controls)
+				if (C is System.Windows.Forms.TextBox) C.Text = Text;
+			F.DialogResult = System.Windows.Forms.DialogResult.OK;
+		});
+	}
+
+	static T Page<T>(AppOptionsDlg.TAppOptionDlg Dlg, int Index) where T : TControl
+	{
+		return (T)Dlg.SubjectControl.get_Pages(Index).get_Controls(0);
+	}
+
+	// JOBS.md 28: Tools/Options as GoToolsOptions runs it: each page shows the records it is given, OK checks them,
+	// UpdateMasterData hands the edited values back and the flow page stores its settings.
+	[Fact]
+	public void OptionsPagesLoadTheSettingsAndHandBackTheEditedOnes()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		try
+		{
+			string Dir = NewDir();
+			var Mgr = new LraResult.TLra_ResultMgr(false);
+			var Flow = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
+			var Gen = new TGenTabAppDataRec { TimeFormatCode = 2, bGenErrLog = true, UserGivenDir = Dir };
+			var Dc = new DataCollectionCfgRec { DataCreationMode = 1, bFilterEdges = true, iEdgeStartTime = 60, iEdgeEndTime = 600, ErrCopyMode = TConsolidationMode.cmNever, iErrCopyThereshold = 150 };
+			var Db = new DBConfigRec { DBType = 1, sServerName = "srv", sUserName = "sa" };
+			var Tbd = new TTBDCfgInfo { bUseURLLogicalName = false };
+			var Dlg = new AppOptionsDlg.TAppOptionDlg(null);
+			Dlg.SetDataSource(Mgr, Dc, Db, Gen, Tbd, Flow, false);
+			Assert.Equal(5, Dlg.SubjectControl.PageCount);
+			var General = Page<AppOptionsGeneralDlg.TfrmAppOptionsGeneral>(Dlg, 0);
+			var Coll = Page<AppOptionsResultCollectionDlg.TfrmAppOptionsResultCollection>(Dlg, 1);
+			var Web = Page<AppOptionsWebPageBreakdownDlg.TfrmAppOptionsWebPageBreakdown>(Dlg, 3);
+			General.FormShow(General);
+			Assert.Equal(2, General.rgTimeFormat.ItemIndex);
+			Assert.True(General.rbSpecDir.Checked);
+			Assert.True(General.rbWinTempDir.Checked);
+			Assert.True(Coll.rbSummary.Checked);
+			Assert.True(Coll.rbFilteredges.Checked);
+			Assert.True(Coll.rbErrCopyNever.Checked);
+			Assert.True(Web.rbPhyName.Checked);
+
+			// Edit a value on each page, then OK.
+			General.rgTimeFormat.ItemIndex = 1;
+			General.cbGenLog.Checked = false;
+			Coll.rbFullData.Checked = true;
+			Coll.rbErrCopyAlways.Checked = true;
+			Web.rbLogName.Checked = true;
+			Dlg.btnOk.Click();
+			Assert.Equal(TModalResult.mrOk, Dlg.ModalResult);
+			Dlg.UpdateMasterData(ref Db, ref Dc, ref Gen, ref Tbd);
+			Assert.Equal(1, Gen.TimeFormatCode);
+			Assert.False(Gen.bGenErrLog);
+			Assert.Equal(Dir + "\\", Gen.UserGivenDir);
+			Assert.Equal(2, Dc.DataCreationMode);
+			Assert.Equal(TConsolidationMode.cmAlways, Dc.ErrCopyMode);
+			Assert.Equal(60, Dc.iEdgeStartTime);
+			Assert.Equal(600, Dc.iEdgeEndTime);
+			Assert.True(Tbd.bUseURLLogicalName);
+			Assert.Equal("srv", Db.sServerName);
+
+			// A time frame whose start is not before its end keeps the dialog open.
+			Coll.meFrom.Text = "000:10:00";
+			Coll.meTo.Text = "000:01:00";
+			Dlg.btnOk.Click();
+			Assert.Equal(TModalResult.mrNone, Dlg.ModalResult);
+			Dlg.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// JOBS.md 29: a custom format added in TCustFormatDlg is saved in MyFormats.ini; the import wizard offers it after the
+	// built-in formats, and with a file and a monitor type picked builds the file list 007's import takes.
+	[Fact]
+	public void CustomFormatIsSavedAndTheImportWizardBuildsTheFileListWithIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string FormatsIni = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MyFormats.ini";
+		File.Delete(FormatsIni);
+		try
+		{
+			// No formats yet: the dialog asks for a name at once.
+			AnswerPrompt("Semicolons");
+			var Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
+			Assert.False(Fmt.bCanceld);
+			Assert.Equal("Semicolons", Fmt.cmbFmtNames.Text);
+			var Man = (AdwManCustTab.TCustManFmtTab)Fmt.pcSubject.get_Pages(0).get_Controls(0);
+			Man.cmbSep.Text = ";";
+			Man.edFileExt.Text = "txt";
+			Man.edDateCol.Text = "0";
+			Man.edTimeCol.Text = "0";
+			// Date column = time column is refused with a message box (not through MyMessageDlg).
+			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
+			Fmt.btnSaveClick(Fmt.btnSave);
+			Assert.False(File.Exists(FormatsIni));
+			Man.edTimeCol.Text = "1";
+			Man.cmbDateFormat.ItemIndex = 1;
+			Fmt.btnSaveClick(Fmt.btnSave);
+			var Ini = new MyIniFiles.TMyMemIniFile(FormatsIni, false);
+			Assert.Equal("@;@", Ini.ReadString("Semicolons", "FieldSep", ""));
+			Assert.Equal("txt", Ini.ReadString("Semicolons", "FileExt", ""));
+			Assert.Equal(1, Ini.ReadInteger("Semicolons", "Time_Col_Num", -1));
+			Assert.Equal(1, Ini.ReadInteger("Semicolons", "DateFormat", -1));
+			Fmt.btnCloseClick(Fmt.btnClose);
+			Assert.Equal(TModalResult.mrOk, Fmt.ModalResult);
+			Fmt.Free();
+
+			string Dir = NewDir();
+			string Data = Path.Combine(Dir, "mon.txt");
+			File.WriteAllText(Data, "Date;Time;Disk\r\n22/04/2005;10:00:05;5\r\n");
+			var Dlg = new ImpExtDataDlg.TMainImpDlg(App);
+			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
+			Assert.Equal(2, Src.GetExternaFileType());
+			Assert.Equal(1, Src.iTimeAttribMode);
+			Assert.Equal("Semicolons", Src.cmbFormats.Items[8]);
+			Src.cmbFormats.ItemIndex = 8;
+			Src.cmbFormatsClick(Src.cmbFormats);
+			Assert.Equal(1, Src.GetDateFormatCode());
+			Src.clbFilesList.Items.Add(Data);
+			Src.edMachine.Text = "host1";
+			Dlg.btnNextClick(Dlg.btnNext);
+			var Dest = (ImpDestDlg.TDestInputDlg)Dlg.pnlMain.get_Controls(0);
+			Dest.edMonType.Text = "My Monitor!";
+			Assert.True(Dlg.BuildExternalFilesData());
+			TExtFileData X = Dlg.XTFileDataArray[0];
+			Assert.Equal(Data, X.FileLocation);
+			Assert.Equal(8, X.FileType);
+			Assert.Equal("Semicolons", X.CustFormatName);
+			Assert.Equal("host1", X.MachineName);
+			Assert.Equal("My Monitor", X.MonitorType);
+			Assert.Equal("dd/mm/yy", X.sShortDateFmt);
+
+			// Finish: the main window hands the list to 007's import through TImportWrapper, into the open session.
+			string ResDir;
+			string Lrr = SessionTests.ImportedResult(out ResDir);
+			var Mgr = new LraResult.TLra_ResultMgr(false);
+			Mgr.WorkSpacePath = Path.Combine(ResDir, "s.lra");
+			Mgr.TempPath = ResDir + Path.DirectorySeparatorChar;
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			var Wrapper = new ImportWrapper.TImportWrapper();
+			// The import's progress window stays up, modal, until the user closes it.
+			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
+			Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
+			Assert.Equal("My Monitor", Wrapper.EventType);
+			var Db = Mgr.GetDatabaseHandle();
+			Assert.Equal(5.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter m join Event_map e on m.[Event ID] = e.[Event ID] where e.[Event Name] = 'Disk'")));
+			Wrapper.Free();
+			Mgr.Free();
+			Dlg.Free();
+		}
+		finally
+		{
+			File.Delete(FormatsIni);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	/// A graph of the session of ChartDataTests (CPU t and Memory 100 - t, t = 0..59) opened from a template through the
+	/// chart view factory, as CreateView does.
+	internal static LraChartForm.TLra_ChartForm OpenGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "DialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] {
+			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
+			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
+	}
+
+	// JOBS.md 22: the HTML report of a session's graphs (CreateHtmlReport's path): an index frameset, a page a graph and
+	// the graph's image in the report folder.
+	[Fact]
+	public void HtmlReportWritesItsPagesAndTheGraphImages()
+	{
+		try
+		{
+			var View = OpenGraph();
+			string Html = Path.Combine(NewDir(), "Rep.html");
+			var Gen = new LraReportGen.TLra_ReportGen();
+			Gen.AddReportGenObj(new LraReportGen.TLra_ReportGenObj(View));
+			Assert.True(Gen.CreateReport(LraReportGen.TReportType.rtHTML, Html.Replace('/', '\\'), false, ""));
+			Gen.Free();
+			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
+			Assert.Contains("Rep/", File.ReadAllText(Html));
+			string[] Pages = Directory.GetFiles(Folder, "Report*.html");
+			Assert.Single(Pages);
+			string Page = File.ReadAllText(Pages[0]);
+			string[] Images = Directory.GetFiles(Folder, "*.png").Concat(Directory.GetFiles(Folder, "*.jpg")).Where(f => Page.Contains(Path.GetFileName(f))).ToArray();
+			Assert.NotEmpty(Images);
+			Assert.True(new FileInfo(Images[0]).Length > 0);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+}
