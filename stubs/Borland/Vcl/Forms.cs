@@ -122,6 +122,8 @@ namespace Borland.Vcl
                 if (!FModal && A != TCloseAction.caFree && Units.Forms.Application.MainForm != this) { e.Cancel = true; F.Hide(); }
             };
             F.FormClosed += (s, e) => { if (FCloseAction == TCloseAction.caFree && !FModal) Dispose(); };
+            // A main form that is gone is no longer the application's main form (VCL clears it as the form is freed).
+            F.Disposed += (s, e) => { if (Units.Forms.Application.MainForm == this) Units.Forms.Application.MainForm = null; };
         }
         /// <summary>Runs OnShow; called as the form becomes visible.</summary>
         protected virtual void DoShow() { OnShow?.Invoke(this); }
@@ -231,7 +233,6 @@ namespace Borland.Vcl
         {
             OnDestroy?.Invoke(this);
             base.Destroy();
-            if (Units.Forms.Application.MainForm == this) Units.Forms.Application.MainForm = null;
         }
     }
 
