@@ -116,6 +116,29 @@ public class ChartFormsTests
 		Assert.Equal(3, Rows[1].Split('\t').Length);
 	}
 
+	[Fact]
+	public void FilterDialogKeepsOnlyTheCheckedMeasurement()
+	{
+		var View = OpenGraph(OpenSession());
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+		{
+			var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
+			// The user picks the value cell of the Measurement row (the chart group's name of Event Name), opens its
+			// list and checks CPU only.
+			for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
+				if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
+			F.FilterGrid.Col = 2;
+			F.BtnDrop.Click();
+			for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
+			F.DimValueChkLstClickCheck(F.DimValueChkLst);
+			Dlg.OKBtn.Click();
+		});
+		View.ActionFilterGroupBy.Execute();
+		Assert.Equal(1, View.MainChart.SeriesCount());
+		Assert.True(View.ActionClearFilter.Enabled);
+	}
+
 	/// Acts on the next modal form of class T once it shows.
 	static void OnModal<T>(Action<T> Act) where T : TCustomForm
 	{

@@ -17,6 +17,7 @@ object FilterGridFrm: TFilterGridFrm
     Top = 36
   end
   object DimValueChkLst: TCheckListBox
+    Visible = False
     Left = 8
     Top = 64
     OnClick = DimValueChkLstClick
@@ -51,7 +52,7 @@ object FilterGridFrm: TFilterGridFrm
   object dxPopupEdit: TcxPopupEdit
     Left = 8
     Top = 232
-    OnCloseUp = dxPopupEditCloseUp
+    Properties.OnCloseUp = dxPopupEditCloseUp
   end
   object dxPickEditSelectOne: TComboBox
     Left = 8
@@ -61,6 +62,10 @@ object FilterGridFrm: TFilterGridFrm
     OnTimer = DimentionNameTimerTimer
   end
   object boxMeasurementsPopup: TcxPopupEdit
+    Visible = False
+    Properties.PopupControl = panMeasurementsGrid
+    Properties.OnCloseUp = boxMeasurementsPopupPropertiesCloseUp
+    Properties.OnInitPopup = boxMeasurementsPopupPropertiesInitPopup
     Left = 8
     Top = 288
   end
@@ -74,6 +79,7 @@ object FilterGridFrm: TFilterGridFrm
     end
     object GridView: TcxGridTableView
       OnKeyDown = GridViewKeyDown
+      OnCellClick = GridViewCellClick
       object GridColumn_CheckBox: TcxGridColumn
       end
       object GridColumn_Name: TcxGridColumn
@@ -85,14 +91,17 @@ object FilterGridFrm: TFilterGridFrm
     Top = 344
   end
   object btnMeasurements_CheckAll: TBitBtn
+    OnClick = btnMeasurements_Operation
     Left = 8
     Top = 372
   end
   object btnMeasurements_UnCheckAll: TBitBtn
+    OnClick = btnMeasurements_Operation
     Left = 8
     Top = 400
   end
   object btnMeasurements_InvertAll: TBitBtn
+    OnClick = btnMeasurements_Operation
     Left = 8
     Top = 428
   end

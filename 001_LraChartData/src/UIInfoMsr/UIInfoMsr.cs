@@ -54,7 +54,7 @@ namespace UIInfoMsr
 		internal String GetUITitle()
 		{
 			String Result;
-			if (String.Compare(fUITitle, "") == 0)
+			if (String.IsNullOrEmpty(fUITitle))
 			{
 				Result = Title;
 			}
