@@ -11,6 +11,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     Top = 8
   end
   object btnClose: TButton
+    ModalResult = 1
     Left = 8
     Top = 36
   end
@@ -28,6 +29,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     Top = 120
   end
   object Edit3d: TEdit
+    OnChange = Edit3DChange
     Left = 8
     Top = 148
   end
@@ -67,6 +69,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     OnClick = btnPenPropClick
   end
   object Button1: TButton
+    OnClick = AdvancedButtonClick
     Left = 8
     Top = 400
   end
