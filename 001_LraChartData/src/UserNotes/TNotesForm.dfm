@@ -2,13 +2,13 @@ object NotesForm: TNotesForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 320
-  ClientHeight = 200
+  ClientWidth = 400
+  ClientHeight = 150
   OnCloseQuery = FormCloseQuery
   OnCreate = FormCreate
   object NotesMemo: TMemo
     Align = alClient
-    ScrollBars = ssBoth
+    ScrollBars = ssVertical
     OnChange = UpdateCahnged
   end
 end
