@@ -39,7 +39,9 @@ public class ChartFormsTests
 		var View = OpenGraph(OpenSession());
 		Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(View);
 		Assert.Equal(2, View.MainChart.SeriesCount());
-		Assert.True(View.MainChart.get_Series(0).Count() > 0);
+		Assert.Equal("CPU", View.MainChart.get_Series(0).Title);
+		Assert.Equal("Memory", View.MainChart.get_Series(1).Title);
+		Assert.Equal(60, View.MainChart.get_Series(0).Count());
 		var Legend = new Legend.TLegendForm(App);
 		Legend.SetDocument(View.GetDocument());
 		// Rows: the colour, scale, measurement, min, avg, max, median and deviation of each series (CPU 0..59,
@@ -48,7 +50,7 @@ public class ChartFormsTests
 		string[] Lines = Rows.Trim().Split('\n');
 		Assert.Equal(3, Lines.Length);
 		Assert.Equal(8, Lines[0].Split(',').Length);
-		Assert.StartsWith("True,1,", Lines[1]);
+		Assert.StartsWith("True,1,CPU,", Lines[1]);
 		Assert.Contains(",0,29.5,59,", Lines[1]);
 		Assert.Contains(",100,", Lines[2]);
 		Legend.CopyRowsToClipboard(true);
