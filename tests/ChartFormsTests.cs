@@ -141,6 +141,37 @@ public class ChartFormsTests
 		Assert.True(View.ActionClearFilter.Enabled);
 	}
 
+	/// A graph of one measurement: the template's graph, filtered to it.
+	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
+	{
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		var C = Factory.ChartFactory.CreateChart(new LraChart.TLra_ChartTemplate(Def), Results);
+		C.GetChartDataObject().AddDiscreteFilter("Measurement", Measurement, true, false);
+		C.Refresh();
+		return C;
+	}
+
+	[Fact]
+	public void OverlayAndCorrelateViewsOpenFromTwoGraphs()
+	{
+		var Results = OpenSession();
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		// TMainForm.OverlayGraphs: the active graph and the one chosen in the overlay dialog make a new view.
+		var Ov = Factory.CreateChartView(LRTypes.TLra_ChartType.lrc_OVERLAY, new[] { Graph(Factory, Results, "CPU"), Graph(Factory, Results, "Memory") }, "ov");
+		Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(Ov);
+		Ov.Show();
+		var OvChart = ((LraChartForm.TLra_ChartForm)Ov).MainChart;
+		Assert.Equal(2, OvChart.SeriesCount());
+		Assert.Equal(60, OvChart.get_Series(1).Count());
+		// Correlate: Memory's values against CPU's at the same times, one line where Memory = 100 - CPU.
+		var Co = (LraChartForm.TLra_ChartForm)Factory.CreateChartView(LRTypes.TLra_ChartType.lrc_CORRELATE, new[] { Graph(Factory, Results, "CPU"), Graph(Factory, Results, "Memory") }, "co");
+		Co.Show();
+		Assert.Equal(1, Co.MainChart.SeriesCount());
+		var S = Co.MainChart.get_Series(0);
+		Assert.Equal(60, S.Count());
+		for (int i = 0; i < S.Count(); i++) Assert.Equal(100 - S.XValues.get_Value(i), S.YValues.get_Value(i), 6);
+	}
+
 	/// Acts on the next modal form of class T once it shows.
 	static void OnModal<T>(Action<T> Act) where T : TCustomForm
 	{
