@@ -172,6 +172,42 @@ public class ChartFormsTests
 		for (int i = 0; i < S.Count(); i++) Assert.Equal(100 - S.XValues.get_Value(i), S.YValues.get_Value(i), 6);
 	}
 
+	[Fact]
+	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// ChartDataTests' J2EE session: T1 calls Cart.add, measured 2 s and 4 s.
+		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=J2EE", "TemplateName=ChartFormsTest_J2EE", "ChartGroup=Transactions",
+			"[Graph Definitions]", "MainFactTableName=Event_meter", "DefaultDisplayType=dtBar", "NumSelectStrings=1", "BasicGroupBy=Tree Path ID",
+			"HasGranularity=0", "TimeBasedXAxis=0", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount" });
+		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
+		Cd.Refresh();
+		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
+		// The breakdown tool's config of the clicked point (TLra_ChartForm.MsrsTreeShowExecute), shown as the form does.
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
+		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
+		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
+		var Form = new MsrsTreeForm.TMsrsTreeFrm(App);
+		Form.OnlineMsrsTree.Init();
+		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
+		Form.Show();
+		// The tree: the transaction T1 over its method's class Cart, with Cart's columns (average 3 s, all of T1's time).
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		Assert.Equal(1, Tree.Nodes.Count);
+		Assert.Equal("T1", Tree.Nodes[0].GetValue(0));
+		var Cart = Tree.Nodes[0].Nodes[0];
+		Assert.Equal("Cart", Cart.GetValue(0));
+		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
+		// The property pages show the J2EE frame for the config's kind.
+		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+	}
+
 	/// Acts on the next modal form of class T once it shows.
 	static void OnModal<T>(Action<T> Act) where T : TCustomForm
 	{
