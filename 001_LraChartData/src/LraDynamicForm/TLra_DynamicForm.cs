@@ -71,7 +71,7 @@ namespace LraDynamicForm
 			PanelTaskPane.Width = 190;
 			// Posted rather than sent, so the handler runs from the message queue after the show
 			// has finished.
-			Borland.Vcl.Units.Windows.PostMessage(this.Handle, (uint) 0x06BE, System.IntPtr.Zero, System.IntPtr.Zero);
+			Borland.Vcl.Units.Windows.PostMessage(this.Handle, (uint) 0x06BD, System.IntPtr.Zero, System.IntPtr.Zero);
 		}
 		
 		public void MainChartAfterDraw(object Sender)
