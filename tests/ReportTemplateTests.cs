@@ -17,21 +17,22 @@ public class ReportTemplateTests
 	{
 		readonly Queue<Action<Form>> FQueue = new Queue<Action<Form>>();
 		readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 30 };
-		readonly HashSet<Form> FDone = new HashSet<Form>();
-		public readonly List<string> Texts = new List<string>();
+		Form FLast;
 		public Answers(params Action<Form>[] A)
 		{
 			foreach (var a in A) FQueue.Enqueue(a);
 			FTimer.Tick += (s, e) =>
 			{
-				foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
-					if (F.Modal && F.Visible && !FDone.Contains(F) && FQueue.Count > 0)
-					{
-						FDone.Add(F);
-						Texts.Add(string.Join("|", All(F).Select(c => c.Text)));
-						FQueue.Dequeue()(F);
-						return;
-					}
+				// The topmost modal window; one that stays open after its answer (a refused file) is answered again
+				// once another window was answered.
+				Form F = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+				if (F != null && F != FLast && FQueue.Count > 0)
+				{
+					FLast = F;
+					// Run after the tick, so a window the answer opens is answered by a later tick.
+					var A = FQueue.Dequeue();
+					F.BeginInvoke(new Action(() => A(F)));
+				}
 			};
 			FTimer.Start();
 		}
@@ -508,8 +509,8 @@ public class ReportTemplateTests
 					var State = SessionStateRepGen.TSessionStateReportGenerator.Generate((ReportTemplate)null, Graphs);
 					var Fake = Assert.IsType<Analysis.Reporting.ReportItems.RIFakeGraph>(Assert.Single(State.Items));
 					Assert.Equal("Monitors", Fake.Title);
-					// The legend: a header row, then CPU's minimum, average and maximum of 12.5 and 13.5.
-					Assert.Equal(new[] { "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(3).Take(3).ToArray());
+					// The legend: a header row, then CPU with its minimum, average and maximum of 12.5 and 13.5.
+					Assert.Equal(new[] { "CPU", "12.5", "13", "13.5" }, Fake.DataObject.Legend.Items[1].Fields.Skip(2).Take(4).ToArray());
 					Assert.NotEqual("", Fake.DataObject.Picture.ImageData);
 					// New Report from the main window: a template with a graph item and the session's graphs.
 					var T = new ReportTemplate { Name = "ReportTemplate1", Title = "Graphs" };
@@ -517,6 +518,9 @@ public class ReportTemplateTests
 					G.GraphName = "ReportTemplateTests_Graph";
 					G.GraphTitle = "CPU load";
 					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISessionGraphs)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIGeneralDetails)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIWorkloadCharacteristics)).CreateInstance(T);
+					ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RISlaStatusPerTimeRange)).CreateInstance(T);
 					Analysis.Reporting.Saver.TemplateSaver.SaveToFile(Path.Combine(Dir, "ReportTemplate1.XML"), T);
 					int Tabs = Main.get_TabViewList().Count;
 					using (var A = new Answers(Answers.On<eNewReportForm.TfrmNewReport>(F => F.btnGenerateClick(null))))
@@ -531,6 +535,10 @@ public class ReportTemplateTests
 					var Texts = Parts.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
 					Assert.Contains("CPU load", Texts);
 					Assert.Contains("Monitors", Texts);
+					Assert.Contains("SLA Status per Time Range", Texts);
+					// General details of the session: the result's one minute (10:00:00 .. 10:01:00).
+					var Rows = Parts.OfType<Stimulsoft.Report.Components.StiTable>().SelectMany(t => t.Rows).ToList();
+					Assert.Contains(Rows, r => r.SequenceEqual(new[] { "Duration", "00:01:00" }));
 					Assert.Equal(2, Parts.OfType<Stimulsoft.Report.Components.StiImage>().Count());
 					// The template manager's Generate Report, offered while the session has a result, adds another report tab.
 					bool Offered = false;
@@ -540,7 +548,12 @@ public class ReportTemplateTests
 					Assert.IsType<LraReportViewFormObject.TLra_ReportView>(Main.get_TabViewList().get_Items(Tabs + 1));
 				}
 				// The main window is let go as its window (its VCL destroy belongs to the main window's own jobs).
-				finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+				finally
+				{
+					Main.Form.Dispose();
+					MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+					uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+				}
 			});
 		}
 		finally
@@ -589,6 +602,99 @@ public class ReportTemplateTests
 			Assert.Equal(new[] { "Nightly page 1 of 2", "Nightly page 2 of 2" }, Headers.Select(h => h.Text.Trim()).ToArray());
 			Assert.Equal(14, Headers[0].FontSize);
 			Assert.Equal(20, Report.Pages[1].Components.OfType<Stimulsoft.Report.Components.StiText>().First(c => c.Name == "Heading1").FontSize);
+		}
+		finally { Form.Free(); }
+	}
+
+	// A file that is no template, or names an item kind the program doesn't know, is refused with a message.
+	[Fact]
+	public void TemplateManagerRefusesFilesThatAreNoTemplates()
+	{
+		WithTemplatesFolder(Dir =>
+		{
+			string Other = Path.Combine(NewDir(), "other.xml");
+			File.WriteAllText(Other, "<report><title/></report>");
+			var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			Form.GetData();
+			using (var A = new Answers(Answers.File(Other)))
+				Assert.Throws<Exception>(() => Form.actImportExecute(null));
+			Assert.Equal(0, Form.lwList.Items.Count);
+			Form.Free();
+			File.WriteAllText(Path.Combine(Dir, "ReportTemplate1.XML"), "<ReportTemplate Name=\"ReportTemplate1\" Title=\"x\"><Items><Item Class=\"RINoSuchItem\" /></Items></ReportTemplate>");
+			Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+			using (var A = new Answers(Answers.Click("OK")))
+			{
+				var E = Assert.Throws<Exception>(() => Form.GetData());
+				Assert.Contains("RINoSuchItem", E.Message);
+				Assert.Equal(0, A.Left);
+			}
+			Form.Free();
+		});
+	}
+
+	// A user section's text is kept as RTF: its editor shows the text, keeps the formatting, and the report prints it.
+	[Fact]
+	public void UserSectionEditorKeepsItsTextAsRtfAndTheReportPrintsIt()
+	{
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			T.Format.IncludeCoverPage = false;
+			T.Format.TableOfContent = false;
+			var U = (Analysis.Reporting.ReportItems.RIUserSection)ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RIPlaceholderSection)).CreateInstance(T);
+			U.DataObject.Content = "{\\rtf1\\ansi{\\fonttbl{\\f0 Arial;}}\\f0 Load was \\b fine\\b0 .\\par}";
+			ReportItemFactory.GetInstance().FindByType(typeof(Analysis.Reporting.ReportItems.RITerminology)).CreateInstance(T);
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshContent;
+			var E = (RIUserSectionForm.TRIFormUserSection)ShownEditor(Bo);
+			var Rtf = Child<eReportRTFTextForm.TfmRTFTextForm>(E.pnClient);
+			Assert.Equal("Load was fine.", Rtf.reText.Text.Trim());
+			E.edTitle.Text = "Notes";
+			Assert.Equal("Notes", Bo.lwReportItems.Items[0].Caption);
+			Rtf.reText.Text = "Load was fine, twice.";
+			Pick(Bo.lwReportItems, 1);
+			Assert.StartsWith("{\\rtf", U.DataObject.Content);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Texts = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiText>().Select(t => t.Text).ToList();
+			Assert.Equal("Notes", Texts[0]);
+			Assert.Equal("Load was fine, twice.", Texts[1]);
+		}
+		finally { Form.Free(); }
+	}
+
+	// The logo: picked through the picture dialog (an empty file is refused), kept in the template, on the cover page.
+	[Fact]
+	public void LogoPickedForTheTemplateIsKeptAndPrintedOnTheCoverPage()
+	{
+		string Dir = NewDir(), Png = Path.Combine(Dir, "logo.bmp"), Empty = Path.Combine(Dir, "empty.bmp");
+		using (var B = new System.Drawing.Bitmap(40, 20)) B.Save(Png, System.Drawing.Imaging.ImageFormat.Bmp);
+		File.WriteAllBytes(Empty, new byte[0]);
+		var Form = new eRepTemplateManagerForm.TfRepTemplateManagerForm(null);
+		try
+		{
+			var Bo = Owned<eReportTemplateBusinessObject.TfmReportTemplateBusinessObject>(Form);
+			var T = new ReportTemplate { Name = "ReportTemplate1", Title = "T" };
+			Form.Show();
+			Bo.GetData(T);
+			Bo.pcPages.ActivePage = Bo.tshFormat;
+			// Ticking the logo box asks for the picture.
+			using (var A = new Answers(Answers.File(Empty), Answers.Click("OK"), Answers.File(Png)))
+			{
+				Bo.boxFormatLogo.Checked = true;
+				Assert.Equal(0, A.Left);
+			}
+			Assert.True(Bo.boxFormatLogo.Checked);
+			Bo.SetData();
+			Assert.True(T.Format.Logo.IsActive);
+			Assert.Equal(40, T.Format.Logo.Image.Image.Width);
+			var Report = ReportCreator.TReportCreator.CreateNewStimulReport(ReportCreator.TReportCreator.MetaTReportCreator.Instance, T, new LraResult.TLra_ResultMgr(true), false);
+			var Logo = Report.Pages[0].Components.OfType<Stimulsoft.Report.Components.StiImage>().Single();
+			Assert.Equal(Convert.FromBase64String(T.Format.Logo.Image.ImageData), Logo.Data);
+			Assert.Equal(40, Logo.Width);
+			Assert.Equal(20, Logo.Height);
 		}
 		finally { Form.Free(); }
 	}

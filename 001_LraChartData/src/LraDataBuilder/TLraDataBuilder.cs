@@ -76,16 +76,23 @@ namespace LraDataBuilder
                 if (bShowProgress && !Lra_Functions.Units.Lra_Functions.COMServerMode)
                 {
                     UIGeneralClasses.Units.UIGeneralClasses.UpdateProgress(0);
+                    UIGeneralClasses.Units.UIGeneralClasses.ShowProgress();
                     T.bStartToLoad = true;
                     T.Resume();
-                    UIGeneralClasses.Units.UIGeneralClasses.ShowAndWaitForModalResultSafe();
-                    T.FinishEvent.WaitFor(-1);
-                    UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+                    // The window and the thread's Synchronize calls are served until the job ends.
+                    while (T.FinishEvent.WaitFor(50) != Borland.Vcl.TWaitResult.wrSignaled && !T.Finished)
+                        Borland.Vcl.Units.Forms.Application.ProcessMessages();
                     // The thread suspends itself after its job; it ends when resumed with bFinshExec set.
                     T.bFinshExec = true;
                     while ((T.Handle.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.Stopped)) == 0)
+                    {
+                        Borland.Vcl.Units.Forms.Application.ProcessMessages();
                         System.Threading.Thread.Sleep(1);
+                    }
                     if (T.Handle.IsAlive) T.Resume();
+                    UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+                    // A load that failed in the thread fails here, as it would on the calling thread.
+                    if (T.FatalException != null) throw T.FatalException;
                 }
                 else
                 {
@@ -111,6 +118,8 @@ namespace LraDataBuilder
             rLoadInfo.DataCollectionCfg.bUseAutoWebGranu = rExtraData.bUseAutoGranularity;
             TimeFormatCode = rExtraData.TimeFormatCode;
             m_DirsLocation = rExtraData.DirsLocation;
+            // The full data goes into its own database, which SwitchToFullData then takes over.
+            rDBCfgData.sDataBaseLocation = rExtraData.WorkingDirectory;
             m_FullDataThread = CreateLoader(ResultName, false, false);
             m_FullDataThread.OutPutLocation = rExtraData.WorkingDirectory;
             m_FullDataThread.ResultTDName = rExtraData.ResultTDPath;
