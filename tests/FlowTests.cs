@@ -217,9 +217,18 @@ public class FlowTests
 		}
 	}
 
+	const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
+		"<TrackingPeriodType>tpPER_BUCKET</TrackingPeriodType><RulesGroup Name=\"Transactions\">" +
+		"<ComplexLoadRule Name=\"transaction_response_time_trx\"><Measurement>transaction_response_time</Measurement>" +
+		"<SubMeasurement>trx</SubMeasurement><CalcDirection>SLA_CALC_DIRECTION_LOWERISBETTER</CalcDirection>" +
+		"<CriteriaMeasurement>running_vusers</CriteriaMeasurement><ThresholdsCollection><Threshold><StartLoadValue>NegativeInfinity</StartLoadValue>" +
+		"<EndLoadValue>PositiveInfinity</EndLoadValue><ThresholdValue>3</ThresholdValue></Threshold></ThresholdsCollection>" +
+		"</ComplexLoadRule></RulesGroup></SLARules></SLAConfiguration>";
+
 	// JOBS.md 20: the time ranges an analysis starts from, as TFlowClient.PrepareInputSupplier gathers them: the
 	// transaction handler takes the summary's filter and asks each configured suggestor (FlowConfig.ini: auto,
-	// then SLA) through TTimeRangeSuggestorHandler, one suggestion set a transaction, tagged with it.
+	// then SLA on the session's evaluated rules) through TTimeRangeSuggestorHandler, one suggestion set a
+	// transaction, tagged with it.
 	[Fact]
 	public void TimeRangeSuggestionsComeFromEachConfiguredSuggestor()
 	{
@@ -227,6 +236,11 @@ public class FlowTests
 		var Main = OpenSession();
 		try
 		{
+			// The SLA rules (as the rules dialog defines them): trx over 3 s fails, whatever the load.
+			var Sup = Main.ResultManager.FirstResultObj().SLASupervisor;
+			Sup.LoadSLARules(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TrxRule))), 5);
+			Sup.SetRulesData();
+			Sup.CalculateSLAs();
 			var Trx = new TrxHandler.TTrxHandler();
 			int LastProgress = -1;
 			Trx.ProgressUpdated += (S, E) => LastProgress = E.Progress;
@@ -242,13 +256,17 @@ public class FlowTests
 				Assert.Equal("trx2", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[1].Tag).TransactionName);
 			}
 			// Auto: trx is high against the load (the graph standing for the running vusers) from t = 400 s on;
-			// trx2 does not stand out. SLA: no rule fails, so no range.
+			// trx2 does not stand out. SLA: trx fails its rule in the buckets from 400 s on; trx2 has no rule.
 			var Seg = default(StatisticClasses.TLra_SegSuggest);
 			Assert.Equal(1, Ranges[0].Suggestions[0].Count);
 			Ranges[0].Suggestions[0].Curr(ref Seg);
 			Assert.Equal(400, Seg.StartTime * 86400, 3);
 			Assert.Equal(0, Ranges[0].Suggestions[1].Count);
-			Assert.Equal(0, Ranges[1].Suggestions[0].Count);
+			Assert.Equal(1, Ranges[1].Suggestions[0].Count);
+			Ranges[1].Suggestions[0].Curr(ref Seg);
+			Assert.Equal(395, Seg.StartTime * 86400, 3);
+			Assert.Equal(600, Seg.EndTime * 86400, 3);
+			Assert.Equal(0, Ranges[1].Suggestions[1].Count);
 		}
 		finally
 		{
