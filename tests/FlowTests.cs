@@ -148,7 +148,14 @@ public class FlowTests
 			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, C, C * C));
 		}
 		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
+		// The controller's errors database beside the session: error 27 twice at 450 s, error 9 at 100 s.
+		Db.ExecuteNonQuery("CREATE TABLE QERRORSUMMARY (x INTEGER)");
+		Db.ExecuteNonQuery("INSERT INTO ErrorMessage VALUES (1, 'Timeout')");
+		foreach (string E in new[] { "27, 1, 1450, 1", "27, 1, 1452, 2", "9, 1, 1100, 1" })
+			Db.ExecuteNonQuery("INSERT INTO Error_meter ([Error Number], [Error ID], [End Time], [Vuser ID], [Result ID]) VALUES (" + E + ", 0)");
+		string DbFile = Db.GetPhysicalDBLocation();
 		Db.Free();
+		File.Copy(DbFile, Path.Combine(Dir, "OUTPUT.MDB"));
 		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
 		Template("ResponseTime", "Event_meter", "Transactions");
@@ -168,8 +175,8 @@ public class FlowTests
 
 	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
 	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
-	// controller correlates the transaction with the configured graphs and collects the errors; the document is
-	// saved and formatted (.def, .png, .xml, .html) and loads back.
+	// controller correlates the transaction with the configured graphs and collects the errors of the range;
+	// the document is saved and formatted (.def, .png, .xml, .html) and loads back, errors' times included.
 	[Fact]
 	public void TransactionAnalyzedFromTheSummaryLinkShowsItsFindingsInAReportTab()
 	{
@@ -200,14 +207,17 @@ public class FlowTests
 			Assert.Equal("CPU", Obs.SeriesTitle);
 			Assert.Equal("VuserStateGraph", Obs.ChartTemplate);
 			Assert.Equal(1, Obs.CorrRate, 6);
-			// The session has no errors database: the errors collection says why it is empty.
-			Assert.NotNull(Doc.Findings.Errors.ProblemCause);
+			Assert.Null(Doc.Findings.Errors.ProblemCause);
+			Assert.Equal(1, Doc.Findings.Errors.Count);
+			Assert.Equal(27, Doc.Findings.Errors[0].ErrorCode);
+			Assert.Equal(2, Doc.Findings.Errors[0].TotalMessages);
 			string Prefix = Path.ChangeExtension(Report.CurrentURL, null);
 			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
 				Assert.True(File.Exists(Prefix + Ext), Ext);
 			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
 			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
 			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
+			Assert.Equal(Doc.Findings.Errors[0].ErrorsList[0].Time, Back.Findings.Errors[0].ErrorsList[0].Time);
 		}
 		finally
 		{

@@ -193,6 +193,9 @@ public class TFlowPersistencyHelper
         {
             Serializer.TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString;
             Serializer.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+            System.Runtime.Serialization.SurrogateSelector Selector = new System.Runtime.Serialization.SurrogateSelector();
+            Selector.AddSurrogate(typeof(System.DateTime), new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All), new TDateTimeSurrogate());
+            Serializer.SurrogateSelector = Selector;
 
             System.AppDomain.CurrentDomain.AssemblyResolve += AssemblyResolve;
             try
@@ -330,5 +333,22 @@ public class TFlowPersistencyHelper
         }
 
         return Result;
+    }
+}
+
+/// <summary>
+/// Mono's SOAP reader completes a DateTime field (an error's time) through the surrogate selector, with the
+/// value already read from its text and no serialization info: that value is kept.
+/// </summary>
+internal class TDateTimeSurrogate : System.Runtime.Serialization.ISerializationSurrogate
+{
+    public void GetObjectData(object Obj, System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Context)
+    {
+        Info.AddValue("ticks", ((System.DateTime)Obj).Ticks);
+    }
+
+    public object SetObjectData(object Obj, System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Context, System.Runtime.Serialization.ISurrogateSelector Selector)
+    {
+        return Info == null ? Obj : new System.DateTime(Info.GetInt64("ticks"));
     }
 }
