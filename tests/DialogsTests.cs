@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Borland.Vcl;
 using LRTypes;
 using Xunit;
@@ -142,7 +143,7 @@ public class DialogsTests
 
 			string Dir = NewDir();
 			string Data = Path.Combine(Dir, "mon.txt");
-			File.WriteAllText(Data, "Date;Time;CPU\r\n4/22/2005;10:00:00;5\r\n");
+			File.WriteAllText(Data, "Date;Time;Disk\r\n22/04/2005;10:00:05;5\r\n");
 			var Dlg = new ImpExtDataDlg.TMainImpDlg(App);
 			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
 			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
@@ -165,8 +166,23 @@ public class DialogsTests
 			Assert.Equal("host1", X.MachineName);
 			Assert.Equal("My Monitor", X.MonitorType);
 			Assert.Equal("dd/mm/yy", X.sShortDateFmt);
-			Dlg.btnBackClick(Dlg.btnBack);
-			Assert.Same(Src, Dlg.pnlMain.get_Controls(0));
+
+			// Finish: the main window hands the list to 007's import through TImportWrapper, into the open session.
+			string ResDir;
+			string Lrr = SessionTests.ImportedResult(out ResDir);
+			var Mgr = new LraResult.TLra_ResultMgr(false);
+			Mgr.WorkSpacePath = Path.Combine(ResDir, "s.lra");
+			Mgr.TempPath = ResDir + Path.DirectorySeparatorChar;
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			var Wrapper = new ImportWrapper.TImportWrapper();
+			// The import's progress window stays up, modal, until the user closes it.
+			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
+			Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
+			Assert.Equal("My Monitor", Wrapper.EventType);
+			var Db = Mgr.GetDatabaseHandle();
+			Assert.Equal(5.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter m join Event_map e on m.[Event ID] = e.[Event ID] where e.[Event Name] = 'Disk'")));
+			Wrapper.Free();
+			Mgr.Free();
 			Dlg.Free();
 		}
 		finally
@@ -174,5 +190,46 @@ public class DialogsTests
 			File.Delete(FormatsIni);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
+	}
+
+	/// A graph of the session of ChartDataTests (CPU t and Memory 100 - t, t = 0..59) opened from a template through the
+	/// chart view factory, as CreateView does.
+	internal static LraChartForm.TLra_ChartForm OpenGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "DialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] {
+			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
+			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
+	}
+
+	// JOBS.md 22: the HTML report of a session's graphs (CreateHtmlReport's path): an index frameset, a page a graph and
+	// the graph's image in the report folder.
+	[Fact]
+	public void HtmlReportWritesItsPagesAndTheGraphImages()
+	{
+		try
+		{
+			var View = OpenGraph();
+			string Html = Path.Combine(NewDir(), "Rep.html");
+			var Gen = new LraReportGen.TLra_ReportGen();
+			Gen.AddReportGenObj(new LraReportGen.TLra_ReportGenObj(View));
+			Assert.True(Gen.CreateReport(LraReportGen.TReportType.rtHTML, Html.Replace('/', '\\'), false, ""));
+			Gen.Free();
+			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
+			Assert.Contains("Rep/", File.ReadAllText(Html));
+			string[] Pages = Directory.GetFiles(Folder, "Report*.html");
+			Assert.Single(Pages);
+			string Page = File.ReadAllText(Pages[0]);
+			string[] Images = Directory.GetFiles(Folder, "*.png").Concat(Directory.GetFiles(Folder, "*.jpg")).Where(f => Page.Contains(Path.GetFileName(f))).ToArray();
+			Assert.NotEmpty(Images);
+			Assert.True(new FileInfo(Images[0]).Length > 0);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 }

@@ -2,13 +2,13 @@ object NotesForm: TNotesForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 400
-  ClientHeight = 150
+  ClientWidth = 320
+  ClientHeight = 200
   OnCloseQuery = FormCloseQuery
   OnCreate = FormCreate
   object NotesMemo: TMemo
     Align = alClient
-    ScrollBars = ssVertical
+    ScrollBars = ssBoth
     OnChange = UpdateCahnged
   end
 end
