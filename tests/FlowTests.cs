@@ -214,6 +214,7 @@ public class FlowTests
 			string Prefix = Path.ChangeExtension(Report.CurrentURL, null);
 			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
 				Assert.True(File.Exists(Prefix + Ext), Ext);
+			Assert.Contains("<td>CPU</td>", File.ReadAllText(Prefix + ".html"));
 			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
 			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
 			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
