@@ -31,6 +31,12 @@ public class DialogsTests
 		T.Start();
 	}
 
+	/// Acts on the next modal form of class T once it shows.
+	static void OnModal<T>(Action<T> Act) where T : TCustomForm
+	{
+		AnswerNextModal(F => Act((T)F.Tag));
+	}
+
 	static void AnswerPrompt(string Text)
 	{
 		AnswerNextModal(F =>
@@ -229,6 +235,55 @@ public class DialogsTests
 			string[] Images = Directory.GetFiles(Folder, "*.png").Concat(Directory.GetFiles(Folder, "*.jpg")).Where(f => Page.Contains(Path.GetFileName(f))).ToArray();
 			Assert.NotEmpty(Images);
 			Assert.True(new FileInfo(Images[0]).Length > 0);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// JOBS.md 23: the Word report as CreateWordReport makes it: the report tree from the basic template, the analysis
+	// processing instructions, the wizard (its dialog filled and confirmed), then collector, transformer and the
+	// formatter write the document through the report library's stand-in.
+	[Fact]
+	public void WordReportRunsTheWizardAndWritesItsDocument()
+	{
+		try
+		{
+			var View = OpenGraph();
+			string Dir = NewDir().Replace('/', '\\') + "\\";
+			string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+			var Prefs = new RCW_ReportGeneratorLib.RG_PreferencesClass();
+			LraGlobals.Units.LraGlobals.GLra_ReportGenerator = new RCW_ReportGeneratorLib.RG_FacadeClass();
+			LraGlobals.Units.LraGlobals.GLra_ReportGenerator.Preferences = Prefs;
+			var Mgr = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr;
+			LraGlobals.Units.LraGlobals.GLra_ResultManager = Mgr;
+			var AnaPrefs = new RG_AnalysisPreferences.TRG_AnaRepPreferences();
+			AnaPrefs.SetRGLibPrefs(Prefs);
+			AnaPrefs.SetToDefaultValues();
+			Prefs.OutputDir = Dir;
+			Prefs.ImagesDir = Dir + "Images\\";
+			Prefs.RepFileName = "Report.doc";
+			Prefs.Style = Dat + "Default.dot";
+			var Tree = new RG_ReportTree.TRG_ReportTree();
+			Assert.Equal(0, Tree.LoadReport(Dat + "BasicReportTemplate.xml"));
+			new RG_AIPFacade.TRG_AIPFacade().RegisterPIs(Tree);
+			var Charts = new[] { new LRView.TRg_ItemRec { Title = View.GetTabTitle(), Template = View.GetTabTemplateName(), TabView = View } };
+			var Wizard = RG_Wizard.TRG_WizardFactory.CreateWizard(RG_Wizard.TRG_WizardFactory.MetaClass.Instance, Charts, Mgr);
+			Wizard.SetAnaRepPreferences(AnaPrefs);
+			Wizard.SetReportTree(Tree);
+			Wizard.SetAOwner(App);
+			OnModal<ReportsDlg.TReportDlg>(Dlg =>
+			{
+				Dlg.edTitle.Text = "Load test report";
+				Dlg.ButtonOK.Click();
+			});
+			Assert.Equal(0, Wizard.Execute());
+			new RG_Collector.TRG_Collector(Tree).Execute(true);
+			new RG_Transformer.TRG_Transformer(Tree).Execute();
+			var Formatter = new RG_WordFormatter.TRG_WordFormatter(App, Prefs, Tree, Dir + "Report.doc", 0);
+			Formatter.GetReportTree().GetDocRoot().Resync();
+			Formatter.Execute();
+			string Doc = File.ReadAllText((Dir + "Report.doc").Replace('\\', '/'));
+			Assert.Contains("Load test report", Doc);
+			Assert.Contains(View.GetTabTitle(), Doc);
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}

@@ -182,11 +182,13 @@ object ReportDlg: TReportDlg
     Top = 1544
   end
   object ButtonOK: TButton
+    ModalResult = 1
     Left = 8
     Top = 1572
     OnClick = ButtonOKClick
   end
   object ButtonCancel: TButton
+    ModalResult = 2
     Left = 8
     Top = 1600
   end

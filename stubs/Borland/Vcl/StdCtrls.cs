@@ -277,7 +277,7 @@ namespace Borland.Vcl
         public TStrings Items { get { return FItems ?? (FItems = new TListStrings(Box.Items)); } set { Items.Assign(value); } }
         public int ItemIndex { get { return Box.SelectedIndex; } set { Box.SelectedIndex = value; } }
         public int Count { get { return Box.Items.Count; } }
-        public bool MultiSelect { get { return Box.SelectionMode == SelectionMode.MultiExtended; } set { Box.SelectionMode = value ? SelectionMode.MultiExtended : SelectionMode.One; } }
+        public bool MultiSelect { get { return Box.SelectionMode == SelectionMode.MultiExtended; } set { if (!(Box is CheckedListBox)) Box.SelectionMode = value ? SelectionMode.MultiExtended : SelectionMode.One; } } // a WinForms check list selects one item only
         public int SelCount { get { return Box.SelectedIndices.Count; } }
         public bool get_Selected(int Index) { return Box.GetSelected(Index); }
         public void set_Selected(int Index, bool Value) { Box.SetSelected(Index, Value); }
@@ -301,7 +301,7 @@ namespace Borland.Vcl
     public partial class TCheckListBox : TListBox
     {
         public TNotifyEvent OnClickCheck;
-        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }
+        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => { if (FControl.IsHandleCreated) FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }; }
         protected override Control CreateControl() { return new CheckedListBox { IntegralHeight = false, CheckOnClick = true }; }
         public bool get_Checked(int Index) { return ((CheckedListBox)FControl).GetItemChecked(Index); }
         public void set_Checked(int Index, bool Value) { ((CheckedListBox)FControl).SetItemChecked(Index, Value); }
