@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -47,5 +48,260 @@ public class FlowTests
 		var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
 		Assert.Equal("trx", Back.Inputs.SelectedTransaction);
 		Assert.Equal(20, Back.Inputs.SelectedTimeRange.max, 6);
+	}
+
+	// JOBS.md 21: the findings of an analysis exported as the report form's Export to Excel action does; the
+	// file opens as a workbook holding the title row and each section with its rows.
+	[Fact]
+	public void FindingsExportedToExcelOpenAsAWorkbook()
+	{
+		var Doc = new FlowDocument.TFlowDocument();
+		Doc.Inputs = new FlowAnalysisInputs.TFlowAnalysisInputs { SelectedTransaction = "trx" };
+		Doc.Inputs.SelectedTimeRange = new LRTypes.TRangePair { min = 10, max = 20 };
+		Doc.Findings = new FlowFindings.TFlowFindings { Errors = new ScenarioSummaryErrors.TScenarioSummaryErrors() };
+		Doc.Findings.Errors.Add(new ScenarioSummaryError.TScenarioSummaryError { ErrorCode = 27, ErrorTemplate = "no connection", TotalMessages = 3 });
+		Doc.Findings.Errors.Add(new ScenarioSummaryError.TScenarioSummaryError { ErrorCode = 9, ErrorTemplate = "timeout", TotalMessages = 1 });
+		string F = Path.Combine(NewDir(), "TransactionAnalysis.xls");
+		new FlowExcelExporter.TFlowExcelExporter().ExportToExcel(Doc, F);
+		var Excel = new RCW_Excel9.ApplicationClass();
+		var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(F).Worksheets[1];
+		Assert.Equal("trx", Sheet.Rows[0][1]);
+		Assert.Equal(Doc.Inputs.GetTimeRangeDescription(), Sheet.Rows[0][4]);
+		// Title, blank, then the errors section: heading, blank, column headers, one row an error, blank.
+		Assert.Equal("FlowConstants:EXCEL_EXPORTER_ERRORS", Sheet.Rows[2][0]);
+		Assert.Equal("no connection", Sheet.Rows[5][2]);
+		Assert.Equal("3", Sheet.Rows[5][3]);
+		Assert.Equal("timeout", Sheet.Rows[6][2]);
+		Excel.Quit();
+	}
+
+	// JOBS.md 21, 28: the flow settings page of Tools/Options shows the session's flow settings and stores the
+	// edited ones when the dialog hands its data back.
+	[Fact]
+	public void FlowPageOfTheOptionsDialogStoresTheEditedSettings()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		try
+		{
+			var Flow = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
+			Flow.AnalyzeCorrelations = true;
+			Flow.AnalyzeErrors = false;
+			Flow.ShowLinesWithAtLeastThisCorrRate = 0.2;
+			var Db = new LRTypes.DBConfigRec { DBType = 1 };
+			var Dc = new LRTypes.DataCollectionCfgRec { DataCreationMode = 1 };
+			var Gen = new LRTypes.TGenTabAppDataRec();
+			var Tbd = new LRTypes.TTBDCfgInfo();
+			var Dlg = new AppOptionsDlg.TAppOptionDlg(null);
+			Dlg.SetDataSource(new LraResult.TLra_ResultMgr(false), Dc, Db, Gen, Tbd, Flow, false);
+			var Page = (FlowAdvancedForm.TFlowAdvancedForm)Dlg.SubjectControl.get_Pages(4).get_Controls(0);
+			Assert.True(Page.chkCorrelations.Checked);
+			Assert.False(Page.chkErrors.Checked);
+			Assert.Equal(20, Convert.ToInt32(Page.spinPercent.Value));
+			Assert.False(Page.btnOK.Visible);
+			Page.chkErrors.Checked = true;
+			Page.chkCorrelations.Checked = false;
+			Page.spinPercent.Value = 35;
+			Dlg.UpdateMasterData(ref Db, ref Dc, ref Gen, ref Tbd);
+			Assert.True(Flow.AnalyzeErrors);
+			Assert.False(Flow.AnalyzeCorrelations);
+			Assert.Equal(0.35, Flow.ShowLinesWithAtLeastThisCorrRate, 6);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	/// Writes a graph template into the dat directory (where the program keeps its original templates) under both
+	/// names the code opens it by: the flow's "<name>.def" and the chart data's "<name>" + GRAPH_EXTENSION.
+	static void Template(string Name, string MainFactTable, string Group)
+	{
+		string Text = "[BasicInfo]\r\nTitle=" + Name + "\r\nTemplateName=" + Name + "\r\nChartGroup=" + Group + "\r\n" +
+			"[Graph Definitions]\r\nMainFactTableName=" + MainFactTable + "\r\nDefaultDisplayType=dtLine\r\nNumSelectStrings=1\r\n" +
+			"BasicGroupBy=Event Name\r\nHasGranularity=1\r\nTimeBasedXAxis=1\r\nRawDataDimension=End Time\r\n" +
+			"[SelectString0]\r\nDimension=Value\r\nAggregateFunction=Avg\r\nResultSetAggregateFunction=Sum\r\nCountField=Acount\r\n" +
+			"[Granularity]\r\nDimension=End Time\r\nGranularity=10\r\nTimeScale=2\r\n";
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		File.WriteAllText(Dat + Name + ".def", Text);
+		File.WriteAllText(Dat + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION, Text);
+	}
+
+	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
+	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
+	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
+	/// the test's templates.
+	static MainUnit.TMainForm OpenSession()
+	{
+		string Dir = NewDir();
+		string Ws = Path.Combine(Dir, "s.lra");
+		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
+		Db.CreateNewDataBase();
+		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (2, 'DataPoint', 'CPU', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (3, 'Transaction', 'trx2', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
+		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,0,{3},{3},{4},1)";
+		for (int t = 0; t < 600; t += 5)
+		{
+			double V = t < 400 ? 1 : 5;
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, t, 1, t, V, V * V));
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 1000 + t, 3, t, 2, 4));
+			double C = t < 400 ? 10 : 20;
+			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, C, C * C));
+		}
+		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
+		Db.Free();
+		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
+			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+		Template("ResponseTime", "Event_meter", "Transactions");
+		Template("VuserStateGraph", "Monitor_meter", "Monitors");
+		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
+			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
+			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [Event Name], Avg([Value]) FROM Table0 GROUP BY [Event Name]\r\n");
+		object Form = null;
+		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
+		var Main = (MainUnit.TMainForm)Form;
+		MainUnit.Units.MainUnit.MainForm = Main;
+		string W = Ws.Replace('/', '\\');
+		Main.ResultManager.WorkSpacePath = W;
+		Main.OpenWorkspace(W, true);
+		return Main;
+	}
+
+	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
+	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
+	// controller correlates the transaction with the configured graphs and collects the errors; the document is
+	// saved and formatted (.def, .png, .xml, .html) and loads back.
+	[Fact]
+	public void TransactionAnalyzedFromTheSummaryLinkShowsItsFindingsInAReportTab()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		int Win = Lra_Functions.Units.Lra_Functions.WinVersion;
+		var Main = OpenSession();
+		try
+		{
+			Assert.Equal(1, Main.ResultManager.GetResultCount());
+			Lra_Functions.Units.Lra_Functions.WinVersion = 7;
+			((LraSummary.TLrSummaryForm)Main.SummaryReport).NavigationComplete(Main,
+				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:300:500"));
+			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			var Clock = System.Diagnostics.Stopwatch.StartNew();
+			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			Assert.Null(Report.FlowFindingsControllerAsync);
+			var Doc = Report.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(300, Doc.Inputs.SelectedTimeRange.min, 6);
+			Assert.Equal(500, Doc.Inputs.SelectedTimeRange.max, 6);
+			// CPU follows trx over the range: one observation from the first graph to correlate, r = 1.
+			Assert.Equal(1, Doc.Findings.Observations.Count);
+			var Obs = Doc.Findings.Observations[0];
+			Assert.Equal("CPU", Obs.SeriesTitle);
+			Assert.Equal("VuserStateGraph", Obs.ChartTemplate);
+			Assert.Equal(1, Obs.CorrRate, 6);
+			// The session has no errors database: the errors collection says why it is empty.
+			Assert.NotNull(Doc.Findings.Errors.ProblemCause);
+			string Prefix = Path.ChangeExtension(Report.CurrentURL, null);
+			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
+				Assert.True(File.Exists(Prefix + Ext), Ext);
+			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
+			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
+			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 20: the time ranges an analysis starts from, as TFlowClient.PrepareInputSupplier gathers them: the
+	// transaction handler takes the summary's filter and asks each configured suggestor (FlowConfig.ini: auto,
+	// then SLA) through TTimeRangeSuggestorHandler, one suggestion set a transaction, tagged with it.
+	[Fact]
+	public void TimeRangeSuggestionsComeFromEachConfiguredSuggestor()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		try
+		{
+			var Trx = new TrxHandler.TTrxHandler();
+			int LastProgress = -1;
+			Trx.ProgressUpdated += (S, E) => LastProgress = E.Progress;
+			var Ranges = Trx.TimeRanges;
+			Assert.Equal(100, LastProgress);
+			Assert.Equal(2, Ranges.Length);
+			Assert.Equal(StatisticClasses.SuggestionSource.LoadRunnerTransactionsSource, Ranges[0].Source);
+			Assert.Equal(StatisticClasses.SuggestionSource.SLA, Ranges[1].Source);
+			foreach (var Range in Ranges)
+			{
+				Assert.Equal(2, Range.Suggestions.Length);
+				Assert.Equal("trx", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[0].Tag).TransactionName);
+				Assert.Equal("trx2", ((FlowSuggestionInfo.TFlowSuggestionInfo)Range.Suggestions[1].Tag).TransactionName);
+			}
+			// Auto: trx is high against the load (the graph standing for the running vusers) from t = 400 s on;
+			// trx2 does not stand out. SLA: no rule fails, so no range.
+			var Seg = default(StatisticClasses.TLra_SegSuggest);
+			Assert.Equal(1, Ranges[0].Suggestions[0].Count);
+			Ranges[0].Suggestions[0].Curr(ref Seg);
+			Assert.Equal(400, Seg.StartTime * 86400, 3);
+			Assert.Equal(0, Ranges[0].Suggestions[1].Count);
+			Assert.Equal(0, Ranges[1].Suggestions[0].Count);
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 20: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
+	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
+	// report tab then fills with the findings of that range.
+	[Fact]
+	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowForm.TFlowForm Shown = null;
+		var Ok = new System.Windows.Forms.Timer { Interval = 100 };
+		Ok.Tick += (S, E) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal && F.Visible && F.Tag is FlowForm.TFlowForm)
+				{
+					Ok.Stop();
+					Shown = (FlowForm.TFlowForm)F.Tag;
+					Shown.btnOK.Click();
+					return;
+				}
+		};
+		try
+		{
+			Ok.Start();
+			Main.ActionStartFlowExecute(Main);
+			Assert.NotNull(Shown);
+			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			var Clock = System.Diagnostics.Stopwatch.StartNew();
+			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			var Doc = Report.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
+			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
+			Assert.NotNull(Doc.ChartSnapshot);
+			Assert.Equal(1, Doc.Findings.Observations.Count);
+		}
+		finally
+		{
+			Ok.Stop();
+			Main.Form.Dispose();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 }

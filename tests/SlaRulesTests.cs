@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Xunit;
 
-// JOBS.md 17, 18: SLA rules loaded and validated by the supervisor, for each rule kind.
+// JOBS.md 17, 18, 19: SLA rules loaded and validated by the supervisor, for each rule kind; evaluated; the results
+// report; the rules editor from the main window.
+[Collection("Import")]
 public class SlaRulesTests
 {
 	const string Rules = @"<?xml version=""1.0"" encoding=""utf-8""?>
@@ -170,9 +172,9 @@ public class SlaRulesTests
 		public void GetTimeBounderies(object filter, ref int startTime, ref int endTime) { startTime = 0; endTime = 100; }
 	}
 
-	static SLASupervisor.TSLASupervisor Evaluate()
+	static SLASupervisor.TSLASupervisor Evaluate(string Xml = Rules)
 	{
-		var Sup = Load(Rules);
+		var Sup = Load(Xml);
 		Sup.SetDataProvider(new RunData());
 		Sup.SetFilter(null);
 		Sup.SetRulesData();
@@ -203,6 +205,9 @@ public class SlaRulesTests
 		Assert.Equal(2, Worst.TxSLADataCollection.Count);
 		// Worst first by failure ratio times exceeding: Search (100% x 50%) before Login (2/21 x avg(50%, 25%)).
 		Assert.Equal("Search", ((SLAPerformanceSummaryInf.ITxSLADataRecord)Worst.TxSLADataCollection[0]).GetTxName());
+		var LoginRec = (SLAPerformanceSummaryInf.ITxSLADataRecord)Worst.TxSLADataCollection[1];
+		Assert.Equal(37.5, LoginRec.GetFailureValue(), 6);
+		Assert.Equal(2, LoginRec.GetProblematicTimeFrames().Count);
 
 		// 21 frames fold into 18 buckets (bucket k holds frames floor(k*21/18) .. floor((k+1)*21/18)-1); the frames
 		// failing at 20 s and 90 s fail buckets 4 and 16.
@@ -237,37 +242,91 @@ public class SlaRulesTests
 		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
 	}
 
-	// JOBS.md 17: the rules editor opens with the session's rules and transactions and hands the edited rules back.
-	[Fact]
-	public void RulesDialogHandsTheEditedRulesBack()
+	/// Works the rules editor once it is shown (modal), as the user would, then accepts it.
+	static void WhenEditorOpens(Action<SLAConfigNS.SLAConfigForm> Work)
 	{
-		var Dlg = new SLARulesConfig.TSLARulesConfigDlg();
-		Dlg.SLAConfigString = Rules;
-		Dlg.TxList = new RunData().GetTxList();
-		string Edited = Rules.Replace("<Value>1000</Value>", "<Value>2000</Value>");
-		int Listed = -1;
 		var Timer = new System.Windows.Forms.Timer { Interval = 50 };
 		Timer.Tick += delegate
 		{
 			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-			{
-				var Editor = F as SLAConfigNS.SLAConfigForm;
-				if (Editor == null) continue;
-				Timer.Stop();
-				Editor.ConfigControl.ActivateWizard();
-				foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+				if (F is SLAConfigNS.SLAConfigForm)
 				{
-					if (C is System.Windows.Forms.TextBox) C.Text = Edited;
-					if (C is System.Windows.Forms.ListBox) Listed = ((System.Windows.Forms.ListBox)C).Items.Count;
+					Timer.Stop();
+					Work((SLAConfigNS.SLAConfigForm)F);
+					((System.Windows.Forms.Button)F.AcceptButton).PerformClick();
+					return;
 				}
-				((System.Windows.Forms.Button)Editor.AcceptButton).PerformClick();
-				return;
-			}
 		};
 		Timer.Start();
+	}
+
+	static void Edit(SLAConfigNS.SLAConfigForm Editor, Func<string, string> Change)
+	{
+		foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+			if (C is System.Windows.Forms.TextBox) C.Text = Change(C.Text);
+	}
+
+	// JOBS.md 17: the main window's SLA action opens the editor on the result's rules file (made from the template
+	// through the config writer) and takes the edited rules back into the result's supervisor.
+	[Fact]
+	public void MainWindowSlaActionTakesTheEditedRulesBack()
+	{
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir);
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		try
+		{
+			var Main = new MainUnit.TMainForm(null);
+			Assert.True(Main.CreatNewWorkSpace(Lrr.Replace('/', '\\'), false));
+			var Res = Main.ResultManager.FirstResultObj();
+			string Shown = null;
+			WhenEditorOpens(Editor =>
+			{
+				Shown = Editor.GetSLAConfiguration();
+				Edit(Editor, T => T.Replace("</SLARules>", "<SimpleRule Name=\"total_hits\"><Measurement>total_hits</Measurement>" +
+					"<CalcDirection>SLA_CALC_DIRECTION_HIGHERISBETTER</CalcDirection><AggFunction>Total</AggFunction><Value>1</Value></SimpleRule></SLARules>"));
+			});
+			Main.ActionConfigSLA.Execute();
+			Assert.Contains("<TxList", Shown);
+			Assert.Contains("<SimpleRule Name=\"total_hits\">", Res.SLAConfigString);
+			Assert.Equal(1, Res.SLASupervisor.GetNumOfDefinedRules());
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// The editor's wizard lists the transactions the dialog is handed.
+	[Fact]
+	public void RulesDialogListsTheTransactionsInItsWizard()
+	{
+		var Dlg = new SLARulesConfig.TSLARulesConfigDlg();
+		Dlg.SLAConfigString = Rules;
+		Dlg.TxList = new RunData().GetTxList();
+		int Listed = -1;
+		WhenEditorOpens(Editor =>
+		{
+			Editor.ConfigControl.ActivateWizard();
+			foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
+				if (C is System.Windows.Forms.ListBox) Listed = ((System.Windows.Forms.ListBox)C).Items.Count;
+		});
 		Dlg.Invoke();
 		Assert.Equal(2, Listed);
-		Assert.True(Dlg.DefinitionsChanged);
-		Assert.Equal(Edited, Dlg.SLAConfigString);
+		Assert.False(Dlg.DefinitionsChanged);
+	}
+
+	// Thresholds must cover every load once; a rule without a load criterion takes exactly one. A rule breaking
+	// this is set aside and the others still evaluate.
+	[Fact]
+	public void RuleWithBrokenThresholdsIsSetAsideAndTheRestEvaluate()
+	{
+		string Xml = Rules.Replace("<StartLoadValue>10</StartLoadValue>", "<StartLoadValue>12</StartLoadValue>")
+			.Replace("<EndLoadValue>PositiveInfinity</EndLoadValue><ThresholdValue>0.5</ThresholdValue></Threshold>",
+				"<EndLoadValue>1</EndLoadValue><ThresholdValue>0.5</ThresholdValue></Threshold><Threshold><StartLoadValue>1</StartLoadValue>" +
+				"<EndLoadValue>PositiveInfinity</EndLoadValue><ThresholdValue>0.7</ThresholdValue></Threshold>");
+		var Sup = Evaluate(Xml);
+		Assert.Equal(4, Sup.GetNumOfDefinedRules());
+		Assert.Null(Sup.GetRuleDefinitionByName("transaction_response_time_Login"));
+		Assert.Null(Sup.GetRuleDefinitionByName("errors_per_second"));
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("transaction_response_time_percentile_Search").GetStatus());
 	}
 }
