@@ -273,9 +273,14 @@ public class DialogsTests
 			OnModal<ReportsDlg.TReportDlg>(Dlg =>
 			{
 				Dlg.edTitle.Text = "Load test report";
+				// The executive summary holds the session summary, which is the main window's summary view.
+				Dlg.cbExecSummary.Checked = false;
+				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
+				Dlg.cbScenConfig.Checked = false;
 				Dlg.ButtonOK.Click();
 			});
 			Assert.Equal(0, Wizard.Execute());
+			Directory.CreateDirectory(Prefs.ImagesDir.Replace('\\', '/')); // PrepareEnv
 			new RG_Collector.TRG_Collector(Tree).Execute(true);
 			new RG_Transformer.TRG_Transformer(Tree).Execute();
 			var Formatter = new RG_WordFormatter.TRG_WordFormatter(App, Prefs, Tree, Dir + "Report.doc", 0);
@@ -284,6 +289,10 @@ public class DialogsTests
 			string Doc = File.ReadAllText((Dir + "Report.doc").Replace('\\', '/'));
 			Assert.Contains("Load test report", Doc);
 			Assert.Contains(View.GetTabTitle(), Doc);
+			// The graph's image, written by its processing instruction into the images folder.
+			string Img = System.Text.RegularExpressions.Regex.Match(Doc, "<img src=\"([^\"]*)\"").Groups[1].Value;
+			Assert.EndsWith(".jpg", Img);
+			Assert.True(new FileInfo(Img.Replace('\\', '/')).Length > 0);
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}

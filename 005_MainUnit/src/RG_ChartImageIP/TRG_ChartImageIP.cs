@@ -50,7 +50,8 @@ public partial class TRG_ChartImageIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGen
         // The image object is freed even if saving fails; the file reference is set only after a
         // successful save.
         try {
-          jpeg.img.Save(trow, jpeg.GetEncoderInfo("image/jpeg"), jpeg.GetEncoderParameters());
+          // Through a file stream: a path given to the native encoder is not mapped (MONO_IOMAP).
+          using (System.IO.FileStream S = new System.IO.FileStream(trow, System.IO.FileMode.Create)) jpeg.img.Save(S, jpeg.GetEncoderInfo("image/jpeg"), jpeg.GetEncoderParameters());
           jpeg.ClearTempBMP();
         } finally {
           jpeg.Free();

@@ -111,7 +111,7 @@ namespace RG_IPBase
     /// SetTabView parses back. Data must be IRG_ChartInstData and Parent an IXMLNode, or the failed
     /// cast is rethrown as COMException.
     /// </summary>
-    protected internal virtual void InsertInst(
+    protected internal override void InsertInst(
       object Parent
       , RCW_ReportGeneratorLib.IRG_InstData Data)
     {
