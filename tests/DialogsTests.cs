@@ -20,24 +20,26 @@ public class DialogsTests
 	}
 
 	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it.
-	static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
+	internal static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
 	{
+		var Before = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+		foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms) if (F.Modal) Before.Add(F);
 		var T = new System.Windows.Forms.Timer { Interval = 50 };
 		T.Tick += (s, e) =>
 		{
 			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-				if (F.Modal) { T.Stop(); T.Dispose(); Act(F); return; }
+				if (F.Modal && F.Visible && !Before.Contains(F)) { T.Stop(); T.Dispose(); Act(F); return; }
 		};
 		T.Start();
 	}
 
 	/// Acts on the next modal form of class T once it shows.
-	static void OnModal<T>(Action<T> Act) where T : TCustomForm
+	internal static void OnModal<T>(Action<T> Act) where T : TCustomForm
 	{
 		AnswerNextModal(F => Act((T)F.Tag));
 	}
 
-	static void AnswerPrompt(string Text)
+	internal static void AnswerPrompt(string Text)
 	{
 		AnswerNextModal(F =>
 		{
@@ -297,3 +299,60 @@ public class DialogsTests
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 }
+
+/// The main window with a new session made from an imported result (New session: CreatNewWorkSpace, then the summary),
+/// as the program makes it; one for the tests of the dialogs that the main window opens on a session.
+public class MainWindowSession : IDisposable
+{
+	public readonly MainUnit.TMainForm M;
+	public readonly string Dir;
+
+	public MainWindowSession()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Lrr = SessionTests.ImportedResult(out Dir);
+		M = new MainUnit.TMainForm(Borland.Vcl.Units.Forms.Application);
+		MainUnit.Units.MainUnit.MainForm = M;
+		Assert.True(M.CreatNewWorkSpace(Lrr.Replace('/', '\\'), true, true));
+		Assert.True(M.CreateSummary(""));
+	}
+
+	public void Dispose()
+	{
+		// Freeing the main window is the main window's own work (its close path); a failure there is not these tests'.
+		try { M.Free(); } catch (Exception) { }
+		MainUnit.Units.MainUnit.MainForm = null;
+		if (Borland.Vcl.Units.Forms.Application.MainForm == M) Borland.Vcl.Units.Forms.Application.MainForm = null;
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+	}
+}
+
+// Issue 10: the dialogs the main window opens on a session.
+[Collection("Forms")]
+public class SessionDialogsTests : IClassFixture<MainWindowSession>
+{
+	readonly MainWindowSession S;
+	public SessionDialogsTests(MainWindowSession Session) { S = Session; }
+
+	// JOBS.md 14 and 6: the summary view shows the session's summary page (the result it holds), and Session Information
+	// lists the session's result and database.
+	[Fact]
+	public void SummaryShowsTheSessionsDataAndSessionInformationListsItsResult()
+	{
+		var Summary = (LraSummary.TLrSummaryForm)S.M.SummaryReport;
+		string Page = File.ReadAllText(S.M.SummaryReport.WorkSpaceLocation.Replace('\\', '/'));
+		Assert.Contains("res.lrr", Page);
+		Assert.True(Summary.GetSummaryData().LinesCount > 0);
+		string Results = null, Db = null;
+		DialogsTests.OnModal<SessInfoDlg.TSessionInfoDlg>(Dlg =>
+		{
+			Results = Dlg.lbResNumN.Caption;
+			Db = Dlg.edDBNameN.Text;
+			Dlg.btnClose.Click();
+		});
+		S.M.mnuSesUnfoClick(S.M);
+		Assert.Equal("res.lrr", Results);
+		Assert.Equal(S.M.ResultManager.DataBaseConfigInfo.sDataBaseLocation, Db);
+	}
+}
+

@@ -1,4 +1,5 @@
 object LrSummaryForm: TLrSummaryForm
+  OnCreate = FormCraete
   Caption = ''
   ClientHeight = 480
   ClientWidth = 640
