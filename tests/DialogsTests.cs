@@ -354,5 +354,34 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		Assert.Equal("res.lrr", Results);
 		Assert.Equal(S.M.ResultManager.DataBaseConfigInfo.sDataBaseLocation, Db);
 	}
+
+	// JOBS.md 27: Tools/Templates: a new analysis template saved from the open session (its .tem file with the session's
+	// graphs and options), then applied to the session.
+	[Fact]
+	public void AnalysisTemplateIsSavedFromTheSessionAndAppliedToIt()
+	{
+		string Name = "DialogsTest_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		string TemDir = Path.Combine(Lra_Functions.Units.Lra_Functions.GetAnalysisTemplatesPath(), Name);
+		try
+		{
+			TemplatesOptionsDlg.TResultType Result = TemplatesOptionsDlg.TResultType.rtNone;
+			DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+			{
+				DialogsTests.AnswerPrompt(Name);
+				Dlg.anNewExecute(Dlg);
+				Dlg.chbAutoGranu.Checked = false;
+				Dlg.btnApplyToSession.Click();
+				Result = Dlg.ResultType;
+			});
+			S.M.TemplateOptions();
+			Assert.Equal(TemplatesOptionsDlg.TResultType.rtApplyToSession, Result);
+			string Tem = TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemDir, Name).Replace('\\', '/');
+			var Ini = new MyIniFiles.TMyMemIniFile(Tem, false);
+			Assert.Equal(1, Ini.ReadInteger("Workspace", "NumResults", 0));
+			Assert.False(Ini.ReadBool("TemplateOptions", "AutoGranu", true));
+			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
+		}
+		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
+	}
 }
 

@@ -319,7 +319,8 @@ namespace Borland.Vcl.Units
             S = S ?? "";
             return S.Length > 0 && IsDelim(S[S.Length - 1]) ? S : S + Path.DirectorySeparatorChar;
         }
-        public static string IncludeTrailingBackslash(string S) { return IncludeTrailingPathDelimiter(S); }
+        /// <summary>As on Windows: a missing trailing delimiter is added as a backslash.</summary>
+        public static string IncludeTrailingBackslash(string S) { S = S ?? ""; return S.Length > 0 && IsDelim(S[S.Length - 1]) ? S : S + '\\'; }
         public static string ExcludeTrailingPathDelimiter(string S)
         {
             S = S ?? "";
