@@ -19,8 +19,9 @@ public class DialogsTests
 		return Dir;
 	}
 
-	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it.
-	internal static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
+	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it. Disposing
+	/// the result stops waiting (so no answer is left over for another test's window).
+	internal static IDisposable AnswerNextModal(Action<System.Windows.Forms.Form> Act, Func<System.Windows.Forms.Form, bool> Which = null)
 	{
 		var Before = new System.Collections.Generic.List<System.Windows.Forms.Form>();
 		foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms) if (F.Modal) Before.Add(F);
@@ -28,20 +29,21 @@ public class DialogsTests
 		T.Tick += (s, e) =>
 		{
 			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-				if (F.Modal && F.Visible && !Before.Contains(F)) { T.Stop(); T.Dispose(); Act(F); return; }
+				if (F.Modal && F.Visible && !Before.Contains(F) && (Which == null || Which(F))) { T.Stop(); Act(F); return; }
 		};
 		T.Start();
+		return T;
 	}
 
 	/// Acts on the next modal form of class T once it shows.
-	internal static void OnModal<T>(Action<T> Act) where T : TCustomForm
+	internal static IDisposable OnModal<T>(Action<T> Act) where T : TCustomForm
 	{
-		AnswerNextModal(F => Act((T)F.Tag));
+		return AnswerNextModal(F => Act((T)F.Tag), F => F.Tag is T);
 	}
 
-	internal static void AnswerPrompt(string Text)
+	internal static IDisposable AnswerPrompt(string Text)
 	{
-		AnswerNextModal(F =>
+		return AnswerNextModal(F =>
 		{
 			foreach (System.Windows.Forms.Control C in F.Controls)
 				if (C is System.Windows.Forms.TextBox) C.Text = Text;
@@ -124,8 +126,8 @@ public class DialogsTests
 		try
 		{
 			// No formats yet: the dialog asks for a name at once.
-			AnswerPrompt("Semicolons");
-			var Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
+			AdwCustFormatFrm.TCustFormatDlg Fmt;
+			using (AnswerPrompt("Semicolons")) Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
 			Assert.False(Fmt.bCanceld);
 			Assert.Equal("Semicolons", Fmt.cmbFmtNames.Text);
 			var Man = (AdwManCustTab.TCustManFmtTab)Fmt.pcSubject.get_Pages(0).get_Controls(0);
@@ -134,8 +136,7 @@ public class DialogsTests
 			Man.edDateCol.Text = "0";
 			Man.edTimeCol.Text = "0";
 			// Date column = time column is refused with a message box (not through MyMessageDlg).
-			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
-			Fmt.btnSaveClick(Fmt.btnSave);
+			using (AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK)) Fmt.btnSaveClick(Fmt.btnSave);
 			Assert.False(File.Exists(FormatsIni));
 			Man.edTimeCol.Text = "1";
 			Man.cmbDateFormat.ItemIndex = 1;
@@ -184,8 +185,8 @@ public class DialogsTests
 			Mgr.AddResult(Lrr.Replace('/', '\\'));
 			var Wrapper = new ImportWrapper.TImportWrapper();
 			// The import's progress window stays up, modal, until the user closes it.
-			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
-			Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
+			using (AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK))
+				Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
 			Assert.Equal("My Monitor", Wrapper.EventType);
 			var Db = Mgr.GetDatabaseHandle();
 			Assert.Equal(5.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter m join Event_map e on m.[Event ID] = e.[Event ID] where e.[Event Name] = 'Disk'")));
@@ -272,7 +273,7 @@ public class DialogsTests
 			Wizard.SetAnaRepPreferences(AnaPrefs);
 			Wizard.SetReportTree(Tree);
 			Wizard.SetAOwner(App);
-			OnModal<ReportsDlg.TReportDlg>(Dlg =>
+			using (OnModal<ReportsDlg.TReportDlg>(Dlg =>
 			{
 				Dlg.edTitle.Text = "Load test report";
 				// The executive summary holds the session summary, which is the main window's summary view.
@@ -280,8 +281,8 @@ public class DialogsTests
 				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
 				Dlg.cbScenConfig.Checked = false;
 				Dlg.ButtonOK.Click();
-			});
-			Assert.Equal(0, Wizard.Execute());
+			}))
+				Assert.Equal(0, Wizard.Execute());
 			Directory.CreateDirectory(Prefs.ImagesDir.Replace('\\', '/')); // PrepareEnv
 			new RG_Collector.TRG_Collector(Tree).Execute(true);
 			new RG_Transformer.TRG_Transformer(Tree).Execute();
@@ -321,6 +322,8 @@ public class MainWindowSession : IDisposable
 	{
 		// Freeing the main window is the main window's own work (its close path); a failure there is not these tests'.
 		try { M.Free(); } catch (Exception) { }
+		// The main window's idle handler (set in FormCreate) goes with it.
+		Borland.Vcl.Units.Forms.Application.OnIdle = null;
 		MainUnit.Units.MainUnit.MainForm = null;
 		if (Borland.Vcl.Units.Forms.Application.MainForm == M) Borland.Vcl.Units.Forms.Application.MainForm = null;
 		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
@@ -344,13 +347,13 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		Assert.Contains("res.lrr", Page);
 		Assert.True(Summary.GetSummaryData().LinesCount > 0);
 		string Results = null, Db = null;
-		DialogsTests.OnModal<SessInfoDlg.TSessionInfoDlg>(Dlg =>
+		using (DialogsTests.OnModal<SessInfoDlg.TSessionInfoDlg>(Dlg =>
 		{
 			Results = Dlg.lbResNumN.Caption;
 			Db = Dlg.edDBNameN.Text;
 			Dlg.btnClose.Click();
-		});
-		S.M.mnuSesUnfoClick(S.M);
+		}))
+			S.M.mnuSesUnfoClick(S.M);
 		Assert.Equal("res.lrr", Results);
 		Assert.Equal(S.M.ResultManager.DataBaseConfigInfo.sDataBaseLocation, Db);
 	}
@@ -365,15 +368,14 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		try
 		{
 			TemplatesOptionsDlg.TResultType Result = TemplatesOptionsDlg.TResultType.rtNone;
-			DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+			using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
 			{
-				DialogsTests.AnswerPrompt(Name);
-				Dlg.anNewExecute(Dlg);
+				using (DialogsTests.AnswerPrompt(Name)) Dlg.anNewExecute(Dlg);
 				Dlg.chbAutoGranu.Checked = false;
 				Dlg.btnApplyToSession.Click();
 				Result = Dlg.ResultType;
-			});
-			S.M.TemplateOptions();
+			}))
+				S.M.TemplateOptions();
 			Assert.Equal(TemplatesOptionsDlg.TResultType.rtApplyToSession, Result);
 			string Tem = TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemDir, Name).Replace('\\', '/');
 			var Ini = new MyIniFiles.TMyMemIniFile(Tem, false);

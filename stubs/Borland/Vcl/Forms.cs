@@ -328,7 +328,7 @@ namespace Borland.Vcl
         }
         IntPtr FHandle;
         /// <summary>The application's window: the one set (a host's window), else the main form's.</summary>
-        public IntPtr Handle { get { return FHandle != IntPtr.Zero || MainForm == null ? FHandle : MainForm.Handle; } set { FHandle = value; } }
+        public IntPtr Handle { get { return FHandle != IntPtr.Zero || MainForm == null || MainForm.Form.IsDisposed ? FHandle : MainForm.Handle; } set { FHandle = value; } } // a destroyed main form has no window
     }
 
     /// <summary>The screen: the global cursor and the forms.</summary>
