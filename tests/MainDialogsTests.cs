@@ -109,4 +109,38 @@ public class MainDialogsTests
 			Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(Main.get_TabViewList().get_Items(Tabs));
 		}));
 	}
+
+	// JOBS.md 6: run-time settings: the session's scripts by group (as a LoadRunner result's tables hold them), the
+	// selected script's name and path, its result, and the result's schedule in the schedule dialog.
+	[Fact]
+	public void RunTimeSettingsShowTheSessionsScriptsAndTheSchedule()
+	{
+		WithSession(Main =>
+		{
+			var Db = (database.TLra_AdoNet_DatabaseDataModule)Main.ResultManager.GetDatabaseHandle();
+			Db.ExecuteNonQuery("INSERT INTO VuserEvent_meter ([Result ID], [Group ID], [Script ID]) SELECT [Result ID], 1, 1 FROM Result");
+			Db.ExecuteNonQuery("INSERT INTO VuserGroup VALUES (1, 'g1')");
+			Db.ExecuteNonQuery("INSERT INTO Script VALUES (1, 'login')");
+			Db.ExecuteNonQuery("INSERT INTO RTSInfo SELECT 1, [Result ID], 1, 'login.usr', 'GUI', 'C:\\scripts\\login' FROM Result");
+			string Tree = null, Script = null, Group = null, ResName = null, Schedule = null;
+			OnModal<ScenarioForm.TTScenarioForm>(F =>
+			{
+				Tree = F.treeScripts.Items.Count + " " + F.treeScripts.Selected.Text;
+				Script = F.lblScript.Caption + " " + F.edtScriptPath.Text;
+				Group = F.lblGroup.Caption;
+				ResName = F.lbValResName.Caption;
+				Assert.True(F.btnSch.Enabled);
+				OnModal<ScenarioSchDlg.TScenSchDlg>(D => { Schedule = D.groupManual.Visible + " " + D.groupGoalOriented.Visible; D.btnOk.Click(); });
+				F.btnSch.Click();
+				F.btnClose.Click();
+			});
+			Main.actViewRTSExecute(null);
+			// One result (its node hidden), the group with its one script (the script's node hidden).
+			Assert.Equal("1 " + LraConstants.Units.LraConstants.RTS_GROUP + "g1", Tree);
+			Assert.Equal("login C:\\scripts\\login", Script);
+			Assert.Equal("g1", Group);
+			Assert.Equal("res.lrr", ResName);
+			Assert.Equal("True False", Schedule);
+		});
+	}
 }
