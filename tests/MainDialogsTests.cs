@@ -143,4 +143,28 @@ public class MainDialogsTests
 			Assert.Equal("True False", Schedule);
 		});
 	}
+
+	// JOBS.md 5: cross with result: the dialog lists the session's results, a second result is added (as the Add
+	// button adds the one picked) and OK rebuilds the session with both.
+	[Fact]
+	public void CrossWithResultAddsTheCheckedResultsToTheSession()
+	{
+		WithSession(Main =>
+		{
+			string Dir2;
+			string Lrr2 = SessionTests.ImportedResult(out Dir2, "res2", "20", "30").Replace('/', '\\');
+			string Listed = null;
+			OnModal<LRCrossForm.TCrossForm>(F =>
+			{
+				Listed = F.CheckListBox1.Items.Count + " " + F.CheckListBox1.get_Checked(0);
+				F.m_ResultsData[F.CheckListBox1.Items.Count] = new LRTypes.TResultDataRec { sLocalPathe = Lrr2, iTestID = -1, iRunID = -1 };
+				F.AddToResultCheckList();
+				F.OkBtn.Click();
+			});
+			Main.AddResult1Click(null);
+			Assert.Equal("1 True", Listed);
+			Assert.Equal(2, Main.ResultManager.GetResultCount());
+			Assert.Equal("res2.lrr", Path.GetFileName(Main.ResultManager.GetResult(1).ResultName.Replace('\\', '/')));
+		});
+	}
 }

@@ -18,5 +18,20 @@ namespace LRCrossForm
             this.m_ResNames.Add(sName);
             return 0;
         }
+    
+        /// <summary>
+        /// The Add button, written from its callers: a result is picked through the test-management
+        /// UI's open-result dialog, as the main window's New picks one, and a result of the file
+        /// system (a .lrr) goes into the next row of m_ResultsData and the list (AddToResultCheckList).
+        /// </summary>
+        public void AddBtnClick(object Sender)
+        {
+            this.m_UiManager.ShowOpenResultDialog((int)this.Handle, this.m_LastOpendDir, this.m_SupportedTypes);
+            string sPath = this.m_UiManager.FileSystemPath;
+            if (string.IsNullOrEmpty(sPath) || !Lra_Functions.Units.Lra_Functions.StrTail(sPath, ".lrr")) return;
+            this.m_LastOpendDir = Borland.Vcl.Units.SysUtils.ExtractFileDir(sPath);
+            this.m_ResultsData[this.GetResultCount()] = new LRTypes.TResultDataRec { sLocalPathe = sPath, iTestID = -1, iRunID = -1 };
+            this.AddToResultCheckList();
+        }
     }
 }

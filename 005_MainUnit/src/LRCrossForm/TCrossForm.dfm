@@ -9,10 +9,12 @@ object CrossForm: TCrossForm
   object AddBtn: TButton
     Left = 8
     Top = 36
+    OnClick = AddBtnClick
   end
   object DelBtn: TButton
     Left = 8
     Top = 64
+    OnClick = DeleteBtnClick
   end
   object CheckListBox1: TCheckListBox
     Left = 8
@@ -37,5 +39,6 @@ object CrossForm: TCrossForm
   object HelpBtn: TButton
     Left = 8
     Top = 304
+    OnClick = CallHelp
   end
 end

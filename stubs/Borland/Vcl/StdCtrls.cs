@@ -301,7 +301,7 @@ namespace Borland.Vcl
     public partial class TCheckListBox : TListBox
     {
         public TNotifyEvent OnClickCheck;
-        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }
+        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => { if (FControl.IsHandleCreated) FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }; }
         protected override Control CreateControl() { return new CheckedListBox { IntegralHeight = false, CheckOnClick = true }; }
         public bool get_Checked(int Index) { return ((CheckedListBox)FControl).GetItemChecked(Index); }
         public void set_Checked(int Index, bool Value) { ((CheckedListBox)FControl).SetItemChecked(Index, Value); }
