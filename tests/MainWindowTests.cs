@@ -22,12 +22,15 @@ public class MainWindowRun
 
 	public MainWindowRun()
 	{
-		File.Delete(Layout);
+		// The layout the window starts with is the one it saved last time; its date shows the new save.
+		File.SetLastWriteTimeUtc(Layout, new DateTime(2000, 1, 1));
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		Borland.Delphi.Units.System.CommandLine = new[] { "Analysis.exe", "-RESULTPATH", Session };
 		var Closer = new WinForms.Timer { Interval = 300 };
+		var Clock = System.Diagnostics.Stopwatch.StartNew();
 		Closer.Tick += (s, e) =>
 		{
+			if (Clock.ElapsedMilliseconds > 30000) { Failure = Failure ?? new TimeoutException("The window did not close"); Closer.Stop(); WinForms.Application.ExitThread(); }
 			foreach (WinForms.Form F in WinForms.Application.OpenForms.Cast<WinForms.Form>().ToArray())
 				if (F.Modal && F.Visible) { Shown.Add((F.Tag ?? F).GetType().Name); F.Close(); }
 		};
@@ -39,10 +42,13 @@ public class MainWindowRun
 			catch (Exception E) { Failure = E; }
 			finally { MainUnit.Units.MainUnit.MainForm.mnuFileExit.Click(); }
 		};
+		// An exception that gets out to Win Forms (closing included) fails the run instead of showing its dialog.
+		System.Threading.ThreadExceptionEventHandler Escaped = (s, e) => Failure = Failure ?? e.Exception;
+		WinForms.Application.ThreadException += Escaped;
 		Closer.Start();
 		Run.Start();
 		try { MainUnit.Units.Program.Main(); }
-		finally { Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 		string Key = LraConfigUtils.TConstUtil.Get_Registry_RecentFiles(LraConfigUtils.TConstUtil.TRegistryScope.User, Lra_Functions.Units.Lra_Functions.g_ProductRegName);
 		SavedMru = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File0") as string;
 	}
@@ -105,6 +111,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);
 		Assert.Equal(R.WorkSpace, R.Mru);
 		Assert.Equal(R.WorkSpace, R.SavedMru);
+		Assert.True(File.GetLastWriteTimeUtc(R.Layout).Year > 2000);
 		Assert.Contains("PersistString=\"Legend\"", File.ReadAllText(R.Layout));
 	}
 

@@ -281,7 +281,8 @@ namespace Borland.Vcl
             {
                 FParentWindow = value;
                 Control P = Control.FromHandle(value);
-                if (P == null) return;
+                // A control already destroyed has no window to put anywhere.
+                if (P == null || FControl.IsDisposed) return;
                 if (FControl is Form) { ((Form)FControl).TopLevel = false; ((Form)FControl).FormBorderStyle = FormBorderStyle.None; }
                 FControl.Parent = P;
                 FControl.Dock = DockStyle.Fill;
