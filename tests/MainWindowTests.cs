@@ -8,20 +8,40 @@ using WinForms = System.Windows.Forms;
 
 /// <summary>
 /// One start of the program through Main (a process holds one main window): with a session on the
-/// command line; while the window is open its menus are walked and the no-session items clicked;
-/// then it is closed. Modal windows that open meanwhile are closed and their view classes kept.
+/// command line, which File > Close closes; then the menus are walked and the no-session items
+/// clicked, and the window is closed through File > Exit. Modal windows that open meanwhile are
+/// closed and their view classes kept.
 /// </summary>
 public class MainWindowRun
 {
-	public readonly string Session = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N") + ".lra");
+	public readonly string Session = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N"), "s.lra");
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
-	public string WorkSpace, Mru, SavedMru;
+	public string WorkSpace, Mru, SavedMru, Caption;
+	public int Results = -1, ResultsAfterClose = -1;
 	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled;
 	public Exception Failure;
 
+	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
+	void MakeSession()
+	{
+		Directory.CreateDirectory(Path.GetDirectoryName(Session));
+		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Session });
+		Db.CreateNewDataBase();
+		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
+		for (int t = 0; t < 600; t += 5)
+			Db.ExecuteNonQuery("INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES (" + t + ",1," + t + ",1,1,1,0,1,1,1,1)");
+		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Session);
+		Db.Free();
+		File.WriteAllText(Session, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
+			Path.Combine(Path.GetDirectoryName(Session), "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+	}
+
 	public MainWindowRun()
 	{
+		MakeSession();
 		// The layout the window starts with is the one it saved last time; its date shows the new save.
 		File.SetLastWriteTimeUtc(Layout, new DateTime(2000, 1, 1));
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
@@ -34,13 +54,15 @@ public class MainWindowRun
 			foreach (WinForms.Form F in WinForms.Application.OpenForms.Cast<WinForms.Form>().ToArray())
 				if (F.Modal && F.Visible) { Shown.Add((F.Tag ?? F).GetType().Name); F.Close(); }
 		};
+		// Each step runs on its own tick, so the window's idle passes run in between, as between a user's clicks.
+		var Steps = new Action<MainUnit.TMainForm>[] { WithSession, WithoutSession };
+		int Step = 0;
 		var Run = new WinForms.Timer { Interval = 1500 };
 		Run.Tick += (s, e) =>
 		{
-			Run.Stop();
-			try { WhileOpen(MainUnit.Units.MainUnit.MainForm); }
-			catch (Exception E) { Failure = E; }
-			finally { MainUnit.Units.MainUnit.MainForm.mnuFileExit.Click(); }
+			try { Steps[Step++](MainUnit.Units.MainUnit.MainForm); }
+			catch (Exception E) { Failure = E; Step = Steps.Length; }
+			if (Step == Steps.Length) { Run.Stop(); MainUnit.Units.MainUnit.MainForm.mnuFileExit.Click(); }
 		};
 		// An exception that gets out to Win Forms (closing included) fails the run instead of showing its dialog.
 		System.Threading.ThreadExceptionEventHandler Escaped = (s, e) => Failure = Failure ?? e.Exception;
@@ -53,12 +75,18 @@ public class MainWindowRun
 		SavedMru = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File0") as string;
 	}
 
-	void WhileOpen(MainUnit.TMainForm M)
+	void WithSession(MainUnit.TMainForm M)
 	{
 		WorkSpace = M.ResultManager.WorkSpacePath;
+		Results = M.ResultManager.GetResultCount();
+		Caption = M.Caption;
 		Mru = M.MruFilesList[0];
-		// The idle pass (HandleMenuEnabling) has disabled what needs a session.
-		NewReportEnabled = M.mnuNewReport.Enabled;
+		M.mnuFileClose.Click();
+		ResultsAfterClose = M.ResultManager.GetResultCount();
+	}
+
+	void WithoutSession(MainUnit.TMainForm M)
+	{
 		var Items = new List<TMenuItem>();
 		Action<TMenuItem> Walk = null;
 		Walk = I => { Items.Add(I); for (int i = 0; i < I.Count; i++) Walk(I[i]); };
@@ -91,11 +119,13 @@ public class MainWindowRun
 		M.ContentsAndIndex.Click();
 		M.CopyGraphOnly.Click();
 		M.Templates1.Click();
+		// The idle passes (HandleMenuEnabling) have disabled what needs a session.
+		NewReportEnabled = M.mnuNewReport.Enabled;
 	}
 }
 
-// JOBS.md 1 and 33: the program starts through Main, the main window's menus reach their handlers,
-// and closing it saves the layout and the recent files.
+// JOBS.md 1, 4 and 33: the program starts through Main and opens the session on its command line, the
+// main window's menus reach their handlers, and closing it saves the layout and the recent files.
 [Collection("Forms")]
 public class MainWindowTests : IClassFixture<MainWindowRun>
 {
@@ -106,8 +136,10 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 	public void MainTakesTheSessionFromTheCommandLineAndClosingSavesLayoutAndRecentFiles()
 	{
 		Assert.Null(R.Failure);
-		// The session named does not exist: the user is told and nothing opens.
-		Assert.Contains("MessageBoxForm", R.Shown);
+		// The session named opens with its result, and File > Close closes it.
+		Assert.Equal(1, R.Results);
+		Assert.EndsWith("s.lra", R.Caption);
+		Assert.Equal(0, R.ResultsAfterClose);
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);
 		Assert.Equal(R.WorkSpace, R.Mru);
 		Assert.Equal(R.WorkSpace, R.SavedMru);

@@ -2,6 +2,7 @@ object LrSummaryForm: TLrSummaryForm
   Caption = ''
   ClientHeight = 480
   ClientWidth = 640
+  OnCreate = FormCraete
   OnDestroy = FormDestroy
   OnShow = FormShow
   object SummaryToolBar: TToolBar

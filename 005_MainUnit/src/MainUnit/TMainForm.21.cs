@@ -44,7 +44,7 @@ namespace MainUnit
 
 		/// <summary>
 		/// Every graph window of the workspace (the summary included), in the order of the graphs
-		/// tree.
+		/// tree; a window already freed (DestroyTab) is gone even while its node is still there.
 		/// </summary>
 		[Browsable(false)]
 		public TDockContentWrapperCollection AllGraphs
@@ -57,7 +57,7 @@ namespace MainUnit
 					for (int I = 0; I < GraphsTreeView.Items.Count; I++)
 					{
 						TDockContentWrapper DCW = GraphsTreeView.Items[I].Data as TDockContentWrapper;
-						if (DCW != null && !m_AllGraphs.Contains(DCW))
+						if (DCW != null && !DCW.IsDisposed && !m_AllGraphs.Contains(DCW))
 							m_AllGraphs.Add(DCW);
 					}
 				}
@@ -316,10 +316,13 @@ namespace MainUnit
 			Borland.Vcl.Units.Forms.Application.Terminate();
 		}
 
-		/// <summary>Shows the active view's tool bar on the view panel again after it changed.</summary>
+		/// <summary>
+		/// Shows the active view's tool bar on the view panel again after it changed; a tool bar freed with its view
+		/// (the summary's, as the workspace is cleared) is no longer merged.
+		/// </summary>
 		public void dxBarsMerge(object Sender)
 		{
-			if (m_ChildToolBar != null)
+			if (m_ChildToolBar != null && (m_ChildToolBar.ComponentState & TComponentState.csDestroying) == 0)
 			{
 				m_ChildToolBar.Parent = ViewPanel;
 				m_ChildToolBar.Visible = true;
