@@ -81,6 +81,7 @@ public class MainWindowRun
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
 		Mru = M.MruFilesList[0];
+		M.CrossWithResult1.Click();
 		M.mnuFileClose.Click();
 		ResultsAfterClose = M.ResultManager.GetResultCount();
 	}
@@ -139,6 +140,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		// The session named opens with its result, and File > Close closes it.
 		Assert.Equal(1, R.Results);
 		Assert.EndsWith("s.lra", R.Caption);
+		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);
 		Assert.Equal(R.WorkSpace, R.Mru);

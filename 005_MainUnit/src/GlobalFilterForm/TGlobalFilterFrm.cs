@@ -151,7 +151,7 @@ namespace GlobalFilterForm
 
 		public void FormDestroy(object Sender)
 		{
-			((TStrings)m_DimSummaryList).Free();
+			Borland.Delphi.TObjectHelper.Free(m_DimSummaryList);
 		}
 
 		public void edPercentileChange(object Sender)

@@ -301,9 +301,11 @@ namespace Borland.Vcl
     public partial class TCheckListBox : TListBox
     {
         public TNotifyEvent OnClickCheck;
-        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }
+        bool FSetting;
+        // OnClickCheck is the user's click only: setting Checked from code does not raise it, as in the VCL.
+        public TCheckListBox(Component AOwner) : base(AOwner) { ((CheckedListBox)FControl).ItemCheck += (s, e) => { if (!FSetting) FControl.BeginInvoke(new Action(() => OnClickCheck?.Invoke(this))); }; }
         protected override Control CreateControl() { return new CheckedListBox { IntegralHeight = false, CheckOnClick = true }; }
         public bool get_Checked(int Index) { return ((CheckedListBox)FControl).GetItemChecked(Index); }
-        public void set_Checked(int Index, bool Value) { ((CheckedListBox)FControl).SetItemChecked(Index, Value); }
+        public void set_Checked(int Index, bool Value) { FSetting = true; try { ((CheckedListBox)FControl).SetItemChecked(Index, Value); } finally { FSetting = false; } }
     }
 }
