@@ -3,7 +3,6 @@ object LrSummaryForm: TLrSummaryForm
   Caption = ''
   ClientHeight = 480
   ClientWidth = 640
-  OnCreate = FormCraete
   OnDestroy = FormDestroy
   OnShow = FormShow
   object SummaryToolBar: TToolBar
