@@ -19,21 +19,31 @@ public class DialogsTests
 		return Dir;
 	}
 
-	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it.
-	static void AnswerNextModal(Action<System.Windows.Forms.Form> Act)
+	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it. Disposing
+	/// the result stops waiting (so no answer is left over for another test's window).
+	internal static IDisposable AnswerNextModal(Action<System.Windows.Forms.Form> Act, Func<System.Windows.Forms.Form, bool> Which = null)
 	{
+		var Before = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+		foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms) if (F.Modal) Before.Add(F);
 		var T = new System.Windows.Forms.Timer { Interval = 50 };
 		T.Tick += (s, e) =>
 		{
 			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-				if (F.Modal) { T.Stop(); T.Dispose(); Act(F); return; }
+				if (F.Modal && F.Visible && !Before.Contains(F) && (Which == null || Which(F))) { T.Stop(); Act(F); return; }
 		};
 		T.Start();
+		return T;
 	}
 
-	static void AnswerPrompt(string Text)
+	/// Acts on the next modal form of class T once it shows.
+	internal static IDisposable OnModal<T>(Action<T> Act) where T : TCustomForm
 	{
-		AnswerNextModal(F =>
+		return AnswerNextModal(F => Act((T)F.Tag), F => F.Tag is T);
+	}
+
+	internal static IDisposable AnswerPrompt(string Text)
+	{
+		return AnswerNextModal(F =>
 		{
 			foreach (System.Windows.Forms.Control C in F.Controls)
 				if (C is System.Windows.Forms.TextBox) C.Text = Text;
@@ -116,8 +126,8 @@ public class DialogsTests
 		try
 		{
 			// No formats yet: the dialog asks for a name at once.
-			AnswerPrompt("Semicolons");
-			var Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
+			AdwCustFormatFrm.TCustFormatDlg Fmt;
+			using (AnswerPrompt("Semicolons")) Fmt = new AdwCustFormatFrm.TCustFormatDlg(null);
 			Assert.False(Fmt.bCanceld);
 			Assert.Equal("Semicolons", Fmt.cmbFmtNames.Text);
 			var Man = (AdwManCustTab.TCustManFmtTab)Fmt.pcSubject.get_Pages(0).get_Controls(0);
@@ -126,8 +136,7 @@ public class DialogsTests
 			Man.edDateCol.Text = "0";
 			Man.edTimeCol.Text = "0";
 			// Date column = time column is refused with a message box (not through MyMessageDlg).
-			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
-			Fmt.btnSaveClick(Fmt.btnSave);
+			using (AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK)) Fmt.btnSaveClick(Fmt.btnSave);
 			Assert.False(File.Exists(FormatsIni));
 			Man.edTimeCol.Text = "1";
 			Man.cmbDateFormat.ItemIndex = 1;
@@ -176,8 +185,8 @@ public class DialogsTests
 			Mgr.AddResult(Lrr.Replace('/', '\\'));
 			var Wrapper = new ImportWrapper.TImportWrapper();
 			// The import's progress window stays up, modal, until the user closes it.
-			AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK);
-			Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
+			using (AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.OK))
+				Assert.True(Wrapper.ImportExternalData(Mgr, Dlg.XTFileDataArray));
 			Assert.Equal("My Monitor", Wrapper.EventType);
 			var Db = Mgr.GetDatabaseHandle();
 			Assert.Equal(5.0, Convert.ToDouble(Db.ExecuteScalar("select sum([Value]) from Monitor_meter m join Event_map e on m.[Event ID] = e.[Event ID] where e.[Event Name] = 'Disk'")));
@@ -232,4 +241,149 @@ public class DialogsTests
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
+
+	// JOBS.md 23: the Word report as CreateWordReport makes it: the report tree from the basic template, the analysis
+	// processing instructions, the wizard (its dialog filled and confirmed), then collector, transformer and the
+	// formatter write the document through the report library's stand-in.
+	[Fact]
+	public void WordReportRunsTheWizardAndWritesItsDocument()
+	{
+		try
+		{
+			var View = OpenGraph();
+			string Dir = NewDir().Replace('/', '\\') + "\\";
+			string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+			var Prefs = new RCW_ReportGeneratorLib.RG_PreferencesClass();
+			LraGlobals.Units.LraGlobals.GLra_ReportGenerator = new RCW_ReportGeneratorLib.RG_FacadeClass();
+			LraGlobals.Units.LraGlobals.GLra_ReportGenerator.Preferences = Prefs;
+			var Mgr = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr;
+			LraGlobals.Units.LraGlobals.GLra_ResultManager = Mgr;
+			var AnaPrefs = new RG_AnalysisPreferences.TRG_AnaRepPreferences();
+			AnaPrefs.SetRGLibPrefs(Prefs);
+			AnaPrefs.SetToDefaultValues();
+			Prefs.OutputDir = Dir;
+			Prefs.ImagesDir = Dir + "Images\\";
+			Prefs.RepFileName = "Report.doc";
+			Prefs.Style = Dat + "Default.dot";
+			var Tree = new RG_ReportTree.TRG_ReportTree();
+			Assert.Equal(0, Tree.LoadReport(Dat + "BasicReportTemplate.xml"));
+			new RG_AIPFacade.TRG_AIPFacade().RegisterPIs(Tree);
+			var Charts = new[] { new LRView.TRg_ItemRec { Title = View.GetTabTitle(), Template = View.GetTabTemplateName(), TabView = View } };
+			var Wizard = RG_Wizard.TRG_WizardFactory.CreateWizard(RG_Wizard.TRG_WizardFactory.MetaClass.Instance, Charts, Mgr);
+			Wizard.SetAnaRepPreferences(AnaPrefs);
+			Wizard.SetReportTree(Tree);
+			Wizard.SetAOwner(App);
+			using (OnModal<ReportsDlg.TReportDlg>(Dlg =>
+			{
+				Dlg.edTitle.Text = "Load test report";
+				// The executive summary holds the session summary, which is the main window's summary view.
+				Dlg.cbExecSummary.Checked = false;
+				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
+				Dlg.cbScenConfig.Checked = false;
+				Dlg.ButtonOK.Click();
+			}))
+				Assert.Equal(0, Wizard.Execute());
+			Directory.CreateDirectory(Prefs.ImagesDir.Replace('\\', '/')); // PrepareEnv
+			new RG_Collector.TRG_Collector(Tree).Execute(true);
+			new RG_Transformer.TRG_Transformer(Tree).Execute();
+			var Formatter = new RG_WordFormatter.TRG_WordFormatter(App, Prefs, Tree, Dir + "Report.doc", 0);
+			Formatter.GetReportTree().GetDocRoot().Resync();
+			Formatter.Execute();
+			string Doc = File.ReadAllText((Dir + "Report.doc").Replace('\\', '/'));
+			Assert.Contains("Load test report", Doc);
+			Assert.Contains(View.GetTabTitle(), Doc);
+			// The graph's image, written by its processing instruction into the images folder.
+			string Img = System.Text.RegularExpressions.Regex.Match(Doc, "<img src=\"([^\"]*)\"").Groups[1].Value;
+			Assert.EndsWith(".jpg", Img);
+			Assert.True(new FileInfo(Img.Replace('\\', '/')).Length > 0);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
 }
+
+/// The main window with a new session made from an imported result (New session: CreatNewWorkSpace, then the summary),
+/// as the program makes it; one for the tests of the dialogs that the main window opens on a session.
+public class MainWindowSession : IDisposable
+{
+	public readonly MainUnit.TMainForm M;
+	public readonly string Dir;
+
+	public MainWindowSession()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Lrr = SessionTests.ImportedResult(out Dir);
+		M = new MainUnit.TMainForm(Borland.Vcl.Units.Forms.Application);
+		MainUnit.Units.MainUnit.MainForm = M;
+		Assert.True(M.CreatNewWorkSpace(Lrr.Replace('/', '\\'), true, true));
+		Assert.True(M.CreateSummary(""));
+	}
+
+	public void Dispose()
+	{
+		// Freeing the main window is the main window's own work (its close path); a failure there is not these tests'.
+		try { M.Free(); } catch (Exception) { }
+		// The main window's idle handler (set in FormCreate) goes with it.
+		Borland.Vcl.Units.Forms.Application.OnIdle = null;
+		MainUnit.Units.MainUnit.MainForm = null;
+		if (Borland.Vcl.Units.Forms.Application.MainForm == M) Borland.Vcl.Units.Forms.Application.MainForm = null;
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+	}
+}
+
+// Issue 10: the dialogs the main window opens on a session.
+[Collection("Forms")]
+public class SessionDialogsTests : IClassFixture<MainWindowSession>
+{
+	readonly MainWindowSession S;
+	public SessionDialogsTests(MainWindowSession Session) { S = Session; }
+
+	// JOBS.md 14 and 6: the summary view shows the session's summary page (the result it holds), and Session Information
+	// lists the session's result and database.
+	[Fact]
+	public void SummaryShowsTheSessionsDataAndSessionInformationListsItsResult()
+	{
+		var Summary = (LraSummary.TLrSummaryForm)S.M.SummaryReport;
+		string Page = File.ReadAllText(S.M.SummaryReport.WorkSpaceLocation.Replace('\\', '/'));
+		Assert.Contains("res.lrr", Page);
+		Assert.True(Summary.GetSummaryData().LinesCount > 0);
+		string Results = null, Db = null;
+		using (DialogsTests.OnModal<SessInfoDlg.TSessionInfoDlg>(Dlg =>
+		{
+			Results = Dlg.lbResNumN.Caption;
+			Db = Dlg.edDBNameN.Text;
+			Dlg.btnClose.Click();
+		}))
+			S.M.mnuSesUnfoClick(S.M);
+		Assert.Equal("res.lrr", Results);
+		Assert.Equal(S.M.ResultManager.DataBaseConfigInfo.sDataBaseLocation, Db);
+	}
+
+	// JOBS.md 27: Tools/Templates: a new analysis template saved from the open session (its .tem file with the session's
+	// graphs and options), then applied to the session.
+	[Fact]
+	public void AnalysisTemplateIsSavedFromTheSessionAndAppliedToIt()
+	{
+		string Name = "DialogsTest_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		string TemDir = Path.Combine(Lra_Functions.Units.Lra_Functions.GetAnalysisTemplatesPath(), Name);
+		try
+		{
+			TemplatesOptionsDlg.TResultType Result = TemplatesOptionsDlg.TResultType.rtNone;
+			using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+			{
+				using (DialogsTests.AnswerPrompt(Name)) Dlg.anNewExecute(Dlg);
+				Dlg.chbAutoGranu.Checked = false;
+				Dlg.btnApplyToSession.Click();
+				Result = Dlg.ResultType;
+			}))
+				S.M.TemplateOptions();
+			Assert.Equal(TemplatesOptionsDlg.TResultType.rtApplyToSession, Result);
+			string Tem = TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemDir, Name).Replace('\\', '/');
+			var Ini = new MyIniFiles.TMyMemIniFile(Tem, false);
+			Assert.Equal(1, Ini.ReadInteger("Workspace", "NumResults", 0));
+			Assert.False(Ini.ReadBool("TemplateOptions", "AutoGranu", true));
+			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
+		}
+		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
+	}
+}
+
