@@ -228,7 +228,8 @@ namespace Borland.Vcl
             if (FModal) { if (FModalResult == TModalResult.mrNone) ModalResult = TModalResult.mrCancel; Form.Close(); }
             else Form.Close();
         }
-        public void Release() { Form.BeginInvoke(new Action(Dispose)); }
+        /// <summary>Frees the form from the message queue; VCL's Release posts to the form's handle, making it if needed.</summary>
+        public void Release() { if (!Form.IsHandleCreated) { IntPtr H = Form.Handle; } Form.BeginInvoke(new Action(Dispose)); }
         public override void Destroy()
         {
             OnDestroy?.Invoke(this);
