@@ -173,6 +173,17 @@ public class FlowTests
 		return Main;
 	}
 
+	/// Disposes the main window a test opened and its tabs, so no control is left to a finalizer once the display
+	/// is gone; the next window made is the application's main window again.
+	static void CloseMainWindow(MainUnit.TMainForm Main)
+	{
+		var Tabs = new System.Collections.ArrayList(Main.AllGraphs);
+		foreach (System.Windows.Forms.Form Tab in Tabs) Tab.Dispose();
+		Main.Form.Dispose();
+		if (Borland.Vcl.Units.Forms.Application.MainForm == Main) Borland.Vcl.Units.Forms.Application.MainForm = null;
+		if (MainUnit.Units.MainUnit.MainForm == Main) MainUnit.Units.MainUnit.MainForm = null;
+	}
+
 	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
 	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
 	// controller correlates the transaction with the configured graphs and collects the errors of the range;
@@ -222,7 +233,7 @@ public class FlowTests
 		}
 		finally
 		{
-			Main.Form.Dispose();
+			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
@@ -281,7 +292,7 @@ public class FlowTests
 		}
 		finally
 		{
-			Main.Form.Dispose();
+			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
@@ -329,7 +340,7 @@ public class FlowTests
 		finally
 		{
 			Ok.Stop();
-			Main.Form.Dispose();
+			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
