@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 // JOBS.md 20, 21: flow settings saved and loaded; a transaction analysis document saved, formatted and loaded back.
@@ -111,11 +112,11 @@ public class FlowTests
 
 	/// Writes a graph template into the dat directory (where the program keeps its original templates) under both
 	/// names the code opens it by: the flow's "<name>.def" and the chart data's "<name>" + GRAPH_EXTENSION.
-	static void Template(string Name, string MainFactTable, string Group)
+	static void Template(string Name, string MainFactTable, string Group, string GroupBy)
 	{
 		string Text = "[BasicInfo]\r\nTitle=" + Name + "\r\nTemplateName=" + Name + "\r\nChartGroup=" + Group + "\r\n" +
 			"[Graph Definitions]\r\nMainFactTableName=" + MainFactTable + "\r\nDefaultDisplayType=dtLine\r\nNumSelectStrings=1\r\n" +
-			"BasicGroupBy=Event Name\r\nHasGranularity=1\r\nTimeBasedXAxis=1\r\nRawDataDimension=End Time\r\n" +
+			"BasicGroupBy=" + GroupBy + "\r\nHasGranularity=1\r\nTimeBasedXAxis=1\r\nRawDataDimension=End Time\r\n" +
 			"[SelectString0]\r\nDimension=Value\r\nAggregateFunction=Avg\r\nResultSetAggregateFunction=Sum\r\nCountField=Acount\r\n" +
 			"[Granularity]\r\nDimension=End Time\r\nGranularity=10\r\nTimeScale=2\r\n";
 		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
@@ -158,11 +159,14 @@ public class FlowTests
 		File.Copy(DbFile, Path.Combine(Dir, "OUTPUT.MDB"));
 		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
-		Template("ResponseTime", "Event_meter", "Transactions");
-		Template("VuserStateGraph", "Monitor_meter", "Monitors");
+		// The graphs group by the dimensions' shown names (the chart groups' names maps); the session's summary
+		// page lists the transactions, as the flow form reads them.
+		Template("ResponseTime", "Event_meter", "Transactions", LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME);
+		Template("VuserStateGraph", "Monitor_meter", "Monitors", "Measurement");
 		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
-			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [Event Name], Avg([Value]) FROM Table0 GROUP BY [Event Name]\r\n");
+			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
+			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
 		object Form = null;
 		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
 		var Main = (MainUnit.TMainForm)Form;
@@ -171,6 +175,16 @@ public class FlowTests
 		Main.ResultManager.WorkSpacePath = W;
 		Main.OpenWorkspace(W, true);
 		return Main;
+	}
+
+	/// The controls under a window, at any depth.
+	static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control Parent)
+	{
+		foreach (System.Windows.Forms.Control C in Parent.Controls)
+		{
+			yield return C;
+			foreach (var D in Controls(C)) yield return D;
+		}
 	}
 
 	/// Disposes the main window a test opened and its tabs, so no control is left to a finalizer once the display
@@ -187,7 +201,8 @@ public class FlowTests
 	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
 	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
 	// controller correlates the transaction with the configured graphs and collects the errors of the range;
-	// the document is saved and formatted (.def, .png, .xml, .html) and loads back, errors' times included.
+	// an observation's link opens its graph; the document is saved and formatted (.def, .png, .xml, .html) and
+	// loads back, errors' times included.
 	[Fact]
 	public void TransactionAnalyzedFromTheSummaryLinkShowsItsFindingsInAReportTab()
 	{
@@ -226,6 +241,11 @@ public class FlowTests
 			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
 				Assert.True(File.Exists(Prefix + Ext), Ext);
 			Assert.Contains("<td>CPU</td>", File.ReadAllText(Prefix + ".html"));
+			// The observation's link in the report opens its graph: the transaction with CPU over the range.
+			var Browser = Controls(Report.Form).OfType<AxInterop.SHDocVw.AxWebBrowser>().First();
+			Browser.Navigate("observationguid:" + Obs.Guid);
+			var Graph = (LRView.TLra_ChartView)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			Assert.Equal("trx - CPU", Graph.GetChartDocument().ChartTitle);
 			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
 			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
 			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
