@@ -101,7 +101,7 @@
 
   <xsl:template match="/">
     <xsl:variable name="findings" select="key('ref', $doc/m_Findings/@href)"/>
-    <xsl:variable name="title"><xsl:call-template name="field"><xsl:with-param name="o" select="$doc"/><xsl:with-param name="name" select="'m_ChartTitle'"/></xsl:call-template></xsl:variable>
+    <xsl:variable name="title"><xsl:call-template name="field"><xsl:with-param name="o" select="$doc"/><xsl:with-param name="name" select="'m_Title'"/></xsl:call-template></xsl:variable>
     <xsl:variable name="saved"><xsl:call-template name="field"><xsl:with-param name="o" select="$doc"/><xsl:with-param name="name" select="'m_LastSavedPath'"/></xsl:call-template></xsl:variable>
     <html>
       <head>

@@ -240,7 +240,9 @@ public class FlowTests
 			string Prefix = Path.ChangeExtension(Report.CurrentURL, null);
 			foreach (string Ext in new[] { ".def", ".png", ".xml", ".html" })
 				Assert.True(File.Exists(Prefix + Ext), Ext);
-			Assert.Contains("<td>CPU</td>", File.ReadAllText(Prefix + ".html"));
+			string Html = File.ReadAllText(Prefix + ".html");
+			Assert.Contains("<h2>" + Doc.ChartTitle + "</h2>", Html);
+			Assert.Contains("<td>CPU</td>", Html);
 			// The observation's link in the report opens its graph: the transaction with CPU over the range.
 			var Browser = Controls(Report.Form).OfType<AxInterop.SHDocVw.AxWebBrowser>().First();
 			Browser.Navigate("observationguid:" + Obs.Guid);
