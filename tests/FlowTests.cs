@@ -362,6 +362,7 @@ public class FlowTests
 		finally
 		{
 			Ok.Stop();
+			if (Shown != null) Shown.Form.Dispose();
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
