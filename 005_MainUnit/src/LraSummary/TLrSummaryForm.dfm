@@ -1,7 +1,9 @@
 object LrSummaryForm: TLrSummaryForm
+  OnCreate = FormCraete
   Caption = ''
   ClientHeight = 480
   ClientWidth = 640
+  OnCreate = FormCraete
   OnDestroy = FormDestroy
   OnShow = FormShow
   object SummaryToolBar: TToolBar
