@@ -21,10 +21,10 @@ public class DialogsTests
 
 	/// Answers the next modal window (a prompt, a message box) once it is up: Act fills it in and closes it. Disposing
 	/// the result stops waiting (so no answer is left over for another test's window).
-	internal static IDisposable AnswerNextModal(Action<System.Windows.Forms.Form> Act, Func<System.Windows.Forms.Form, bool> Which = null)
+	internal static IDisposable AnswerNextModal(Action<System.Windows.Forms.Form> Act, Func<System.Windows.Forms.Form, bool> Which = null, bool AlsoOpenOnes = false)
 	{
 		var Before = new System.Collections.Generic.List<System.Windows.Forms.Form>();
-		foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms) if (F.Modal) Before.Add(F);
+		if (!AlsoOpenOnes) foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms) if (F.Modal) Before.Add(F);
 		var T = new System.Windows.Forms.Timer { Interval = 50 };
 		T.Tick += (s, e) =>
 		{
@@ -206,15 +206,22 @@ public class DialogsTests
 	internal static LraChartForm.TLra_ChartForm OpenGraph()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Template();
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
+	}
+
+	/// A graph template of the monitors (average value per event, 10 s buckets) in the dat directory, the test's own.
+	internal static string Template()
+	{
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "DialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 		File.WriteAllLines(Def, new[] {
-			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors",
+			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors", 
 			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
 			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
 			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
-		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
-		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
+		return Def;
 	}
 
 	// JOBS.md 22: the HTML report of a session's graphs (CreateHtmlReport's path): an index frameset, a page a graph and
@@ -384,6 +391,44 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
+	}
+
+	// JOBS.md 7: Add Graph: the graph tree lists the templates with data; the one picked opens as a new graph of the
+	// session (the dialog then comes back for the next graph, and is closed).
+	[Fact]
+	public void AddGraphTreeOpensThePickedGraphInTheSession()
+	{
+		DialogsTests.Template();
+		// The tree's sections and their graphs are listed in GeneralSettings.txt (the dat file names none yet).
+		string Gs = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "GeneralSettings.txt";
+		string Saved = File.ReadAllText(Gs);
+		File.AppendAllText(Gs, "[UIGroups]\r\nGroupNames=DialogsTestGroup\r\n[DialogsTestGroup]\r\nNumGraphs=1\r\nGraph0=DialogsTest\r\n");
+		Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+		try
+		{
+		int Before = S.M.AllGraphs.Count;
+		IDisposable Second = null;
+		var Nodes = new System.Collections.Generic.List<string>();
+		using (DialogsTests.OnModal<LRTreeForm.TTreeForm>(Dlg =>
+		{
+			// All graphs, not only those the session's metadata marks as having data.
+			Dlg.CheckBoxDisplayOnlyActive.Checked = false;
+			for (int i = 0; i < Dlg.NodeTree.Items.Count; i++) Nodes.Add(Dlg.NodeTree.Items[i].Text);
+			// The dialog comes back (modal again) for the next graph: closed then.
+			Second = DialogsTests.AnswerNextModal(F => ((LRTreeForm.TTreeForm)F.Tag).btnClose.Click(),
+				F => F.Tag is LRTreeForm.TTreeForm && ((LRTreeForm.TTreeForm)F.Tag).ModalResult == TModalResult.mrNone, true);
+			if (Dlg.GetTemlateByName("DialogsTest") != null) Dlg.btnOpen.Click(); else Dlg.btnClose.Click();
+		}))
+			S.M.zAddGraph(S.M);
+		Second?.Dispose();
+		Assert.Contains("Monitors", Nodes);
+		Assert.Equal(Before + 1, S.M.AllGraphs.Count);
+		}
+		finally
+		{
+			File.WriteAllText(Gs, Saved);
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+		}
 	}
 }
 
