@@ -392,6 +392,14 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
 	}
+}
+
+// JOBS.md 7 on its own session (applying a template to a session that holds a graph is the main window's other work).
+[Collection("Forms")]
+public class AddGraphTests : IClassFixture<MainWindowSession>
+{
+	readonly MainWindowSession S;
+	public AddGraphTests(MainWindowSession Session) { S = Session; }
 
 	// JOBS.md 7: Add Graph: the graph tree lists the templates with data; the one picked opens as a new graph of the
 	// session (the dialog then comes back for the next graph, and is closed).
