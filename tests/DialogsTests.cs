@@ -392,6 +392,51 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
 	}
+
+	// JOBS.md 15: the EJB source paths and the Siebel database servers, kept in the application ini: the paths are
+	// listed from it and saved in the order the user gives them; the servers' rows are listed and saved back.
+	[Fact]
+	public void EjbPathsAndSiebelServersLoadAndSaveInTheApplicationIni()
+	{
+		string IniName = LraConfigUtils.TConstUtil.Get_Ini_FileName();
+		var Ini = new MyIniFiles.TMyMemIniFile(IniName, false);
+		Ini.EraseSection("EjbPath");
+		Ini.WriteString("EjbPath", "Path_0", "C:\\src\\a\\");
+		Ini.WriteString("EjbPath", "Path_1", "C:\\src\\b");
+		Ini.EraseSection("SiebelDBSQL");
+		Ini.WriteInteger("SiebelDBSQL", "AppSDBDSrvCount", 2);
+		Ini.WriteString("SiebelDBSQL", "AppSDBD0Name", "app1");
+		Ini.WriteBool("SiebelDBSQL", "AppSDBD0TZone", false);
+		Ini.WriteString("SiebelDBSQL", "AppSDBD0TDiff", "3600");
+		Ini.WriteString("SiebelDBSQL", "AppSDBD1Name", " ");
+		Ini.UpdateFile();
+		Ini.Free();
+		string[] Listed = null;
+		using (DialogsTests.OnModal<EjbPathDialog.TEjbPathDlg>(Dlg =>
+		{
+			Listed = new[] { Dlg.List1.Items[0], Dlg.List1.Items[1] };
+			Dlg.List1.ItemIndex = 0;
+			Dlg.BtnDownClick(Dlg.BtnDown);
+			Dlg.BtnOk.Click();
+		}))
+			Assert.True(S.M.GoEjbSoucePath());
+		Assert.Equal(new[] { "C:\\src\\a\\", "C:\\src\\b\\" }, Listed);
+		int Rows = -1;
+		using (DialogsTests.OnModal<SiebelSQLCfg.TSiebelSQLDlg>(Dlg =>
+		{
+			Rows = Dlg.AppServerListTableView1.DataController.RecordCount;
+			Dlg.btnOK.Click();
+		}))
+			S.M.mnuSiebelDBDClick(S.M);
+		Assert.Equal(1, Rows);
+		Ini = new MyIniFiles.TMyMemIniFile(IniName, false);
+		Assert.Equal("C:\\src\\b\\", Ini.ReadString("EjbPath", "Path_0", ""));
+		Assert.Equal("C:\\src\\a\\", Ini.ReadString("EjbPath", "Path_1", ""));
+		Assert.Equal(1, Ini.ReadInteger("SiebelDBSQL", "AppSDBDSrvCount", -1));
+		Assert.Equal("app1", Ini.ReadString("SiebelDBSQL", "AppSDBD0Name", ""));
+		Assert.False(Ini.ReadBool("SiebelDBSQL", "AppSDBD0TZone", true));
+		Assert.Equal("3600", Ini.ReadString("SiebelDBSQL", "AppSDBD0TDiff", ""));
+	}
 }
 
 // JOBS.md 7 on its own session (applying a template to a session that holds a graph is the main window's other work).

@@ -19,16 +19,27 @@ object SiebelSQLDlg: TSiebelSQLDlg
     OnClick = btnOKClick
   end
   object AppServerList: TcxGrid
-  end
-  object AppServerListTableView1: TcxGridTableView
-  end
-  object AppServerListLevel1: TcxGridLevel
-  end
-  object AppServerListTableView1Column1: TcxGridColumn
-  end
-  object AppServerListTableView1Column2: TcxGridColumn
-  end
-  object AppServerListTableView1Column3: TcxGridColumn
+    Left = 8
+    Top = 8
+    Width = 400
+    Height = 240
+    object AppServerListTableView1: TcxGridTableView
+      object AppServerListTableView1Column1: TcxGridColumn
+        PropertiesClassName = 'TcxTextEditProperties'
+        Properties.OnEditValueChanged = AppServerListTableView1Column1PropertiesEditValueChanged
+      end
+      object AppServerListTableView1Column2: TcxGridColumn
+        PropertiesClassName = 'TcxComboBoxProperties'
+        Properties.Items.Strings = (
+          'LraConstants:CAP_LOCAL'
+          'LraConstants:CAP_GMT')
+      end
+      object AppServerListTableView1Column3: TcxGridColumn
+      end
+    end
+    object AppServerListLevel1: TcxGridLevel
+      GridView = AppServerListTableView1
+    end
   end
   object btnDelete: TButton
     Left = 8
