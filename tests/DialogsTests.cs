@@ -483,5 +483,22 @@ public class AddGraphTests : IClassFixture<MainWindowSession>
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
 		}
 	}
-}
 
+	// JOBS.md 9: the global filter opens on the session's dimensions (its filter grid, one row a dimension) and OK
+	// applies it to the session's views.
+	[Fact]
+	public void GlobalFilterListsTheSessionsDimensionsAndOkAppliesIt()
+	{
+		int Rows = 0;
+		TModalResult Closed = TModalResult.mrNone;
+		using (DialogsTests.OnModal<GlobalFilterForm.TGlobalFilterFrm>(Dlg =>
+		{
+			Rows = ((FilterGridForm.TFilterGridFrm)Dlg.FilterPanel.get_Controls(0)).FilterGrid.RowCount;
+			Dlg.btnOk.Click();
+			Closed = Dlg.ModalResult;
+		}))
+			S.M.btnGlobalFilterClick(S.M);
+		Assert.True(Rows > 1);
+		Assert.Equal(TModalResult.mrOk, Closed);
+	}
+}

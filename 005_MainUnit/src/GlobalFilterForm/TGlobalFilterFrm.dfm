@@ -11,15 +11,18 @@ object GlobalFilterFrm: TGlobalFilterFrm
     Height = 120
   end
   object btnOk: TBitBtn
+    ModalResult = 1
     Left = 8
     Top = 136
     OnClick = btnOkClick
   end
   object BitBtn2: TBitBtn
+    ModalResult = 2
     Left = 8
     Top = 164
   end
   object btnHelp: TBitBtn
+    OnClick = CallHelp
     Left = 8
     Top = 192
   end

@@ -142,7 +142,8 @@ namespace Borland.Vcl
         public int DefaultColWidth { get { return FDefaultColWidth; } set { FDefaultColWidth = value; foreach (DataGridViewColumn C in View.Columns) C.Width = value; } }
         public string get_Cells(int ACol, int ARow) { return FCells[ARow][ACol] ?? ""; }
         public void set_Cells(int ACol, int ARow, string Value) { FCells[ARow][ACol] = Value; View[ACol, ARow].Value = Value; }
-        public object get_Objects(int ACol, int ARow) { return FObjects[ARow][ACol]; }
+        /// <summary>As the VCL's sparse cell lists: a cell outside the grid holds no object.</summary>
+        public object get_Objects(int ACol, int ARow) { return ARow >= 0 && ARow < FObjects.Count && ACol >= 0 && ACol < FColCount ? FObjects[ARow][ACol] : null; }
         public void set_Objects(int ACol, int ARow, object Value) { FObjects[ARow][ACol] = Value; }
         public override int get_ColWidths(int Index) { return View.Columns[Index].Width; }
         public override void set_ColWidths(int Index, int Value) { View.Columns[Index].Width = Math.Max(1, Value); }
