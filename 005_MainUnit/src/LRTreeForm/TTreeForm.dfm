@@ -12,16 +12,17 @@ object TreeForm: TTreeForm
     Align = alClient
     object panTreeHeader: TPanel
       Align = alTop
-      Height = 48
+      Height = 28
       object labSelectGraph: TLabel
         Left = 8
-        Top = 4
+        Top = 8
       end
       object CheckBoxDisplayOnlyActive: TCheckBox
-        Left = 8
-        Top = 24
-        Width = 300
+        Left = 200
+        Top = 6
+        Width = 200
         Checked = True
+        State = cbChecked
         OnClick = CheckBoxDisplayOnlyActiveClick
       end
     end
@@ -37,7 +38,7 @@ object TreeForm: TTreeForm
   end
   object panDescr: TPanel
     Align = alBottom
-    Height = 100
+    Height = 96
     object labGraphDescription: TLabel
       Left = 8
       Top = 4
@@ -45,34 +46,35 @@ object TreeForm: TTreeForm
     object memoDescription: TMemo
       Left = 8
       Top = 22
-      Width = 400
-      Height = 72
+      Width = 404
+      Height = 68
       ReadOnly = True
     end
   end
   object panBottom: TPanel
     Align = alBottom
-    Height = 40
+    Height = 36
     object btnOpen: TButton
       Left = 8
-      Top = 8
+      Top = 6
       Enabled = False
       OnClick = OpenGraph
     end
     object btnFilterAndOpen: TButton
-      Left = 92
-      Top = 8
+      Left = 112
+      Top = 6
       Enabled = False
       OnClick = btnFilterAndOpenClick
     end
     object btnClose: TButton
-      Left = 176
-      Top = 8
+      Left = 216
+      Top = 6
+      Cancel = True
       ModalResult = 2
     end
     object BtnHelp: TButton
-      Left = 260
-      Top = 8
+      Left = 320
+      Top = 6
       OnClick = CallHelp
     end
   end

@@ -140,9 +140,9 @@ namespace Borland.Vcl
         public int ColCount { get { return FColCount; } set { FColCount = Math.Max(1, value); Resize_(); } }
         public int RowCount { get { return FRowCount; } set { FRowCount = Math.Max(1, value); Resize_(); } }
         public int DefaultColWidth { get { return FDefaultColWidth; } set { FDefaultColWidth = value; foreach (DataGridViewColumn C in View.Columns) C.Width = value; } }
-        public string get_Cells(int ACol, int ARow) { return FCells[ARow][ACol] ?? ""; }
+        /// <summary>A cell outside the grid reads as empty (nil object), as VCL's sparse cell lists answer.</summary>
+        public string get_Cells(int ACol, int ARow) { return ARow >= 0 && ARow < FCells.Count && ACol >= 0 && ACol < FColCount ? FCells[ARow][ACol] ?? "" : ""; }
         public void set_Cells(int ACol, int ARow, string Value) { FCells[ARow][ACol] = Value; View[ACol, ARow].Value = Value; }
-        /// <summary>As the VCL's sparse cell lists: a cell outside the grid holds no object.</summary>
         public object get_Objects(int ACol, int ARow) { return ARow >= 0 && ARow < FObjects.Count && ACol >= 0 && ACol < FColCount ? FObjects[ARow][ACol] : null; }
         public void set_Objects(int ACol, int ARow, object Value) { FObjects[ARow][ACol] = Value; }
         public override int get_ColWidths(int Index) { return View.Columns[Index].Width; }
