@@ -228,7 +228,7 @@ namespace Borland.Vcl
             if (FModal) { if (FModalResult == TModalResult.mrNone) ModalResult = TModalResult.mrCancel; Form.Close(); }
             else Form.Close();
         }
-        public void Release() { Form.BeginInvoke(new Action(Dispose)); }
+        public void Release() { if (Form.IsHandleCreated) Form.BeginInvoke(new Action(Dispose)); else Dispose(); } // a form never shown is freed at once
         public override void Destroy()
         {
             OnDestroy?.Invoke(this);
