@@ -167,4 +167,26 @@ public class MainDialogsTests
 			Assert.Equal("res2.lrr", Path.GetFileName(Main.ResultManager.GetResult(1).ResultName.Replace('\\', '/')));
 		});
 	}
+
+	// JOBS.md 9: the global filter: the grid offers the session's global dimensions (time, value); OK applies the filter to the open graphs
+	// and keeps the "reset prior filtering" choice in the general settings.
+	[Fact]
+	public void GlobalFilterDialogAppliesToTheOpenGraphs()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION), Main.GetResultArrayForCreateView());
+			string Dims = null;
+			OnModal<GlobalFilterForm.TGlobalFilterFrm>(F =>
+			{
+				var G = Enumerable.Range(0, F.ComponentCount).Select(i => F.get_Components(i)).OfType<FilterGridForm.TFilterGridFrm>().Single().FilterGrid;
+				Dims = string.Join(",", Enumerable.Range(1, G.RowCount - 1).Select(r => G.get_Cells(0, r)));
+				F.chbResetPrior.Checked = true;
+				F.btnOk.Click();
+			});
+			Main.btnGlobalFilterClick(null);
+			Assert.Equal(LraConstants.Units.LraConstants.TIME_DIM_NAME + ",Value", Dims);
+			Assert.True(Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.ReadBool("GlobalFilter", "ResetGraphsPriorFiltering", false));
+		}));
+	}
 }

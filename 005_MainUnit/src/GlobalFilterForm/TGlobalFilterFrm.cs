@@ -151,7 +151,7 @@ namespace GlobalFilterForm
 
 		public void FormDestroy(object Sender)
 		{
-			((TStrings)m_DimSummaryList).Free();
+			((TStrings)m_DimSummaryList)?.Free();
 		}
 
 		public void edPercentileChange(object Sender)

@@ -13,15 +13,19 @@ object GlobalFilterFrm: TGlobalFilterFrm
   object btnOk: TBitBtn
     Left = 8
     Top = 136
+    ModalResult = 1
     OnClick = btnOkClick
   end
   object BitBtn2: TBitBtn
     Left = 8
     Top = 164
+    Cancel = True
+    ModalResult = 2
   end
   object btnHelp: TBitBtn
     Left = 8
     Top = 192
+    OnClick = CallHelp
   end
   object BtnClearAll: TBitBtn
     Left = 8

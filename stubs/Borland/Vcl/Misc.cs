@@ -140,9 +140,10 @@ namespace Borland.Vcl
         public int ColCount { get { return FColCount; } set { FColCount = Math.Max(1, value); Resize_(); } }
         public int RowCount { get { return FRowCount; } set { FRowCount = Math.Max(1, value); Resize_(); } }
         public int DefaultColWidth { get { return FDefaultColWidth; } set { FDefaultColWidth = value; foreach (DataGridViewColumn C in View.Columns) C.Width = value; } }
-        public string get_Cells(int ACol, int ARow) { return FCells[ARow][ACol] ?? ""; }
+        // As Delphi's sparse cell store: a cell past the grid's end reads as "" and nil.
+        public string get_Cells(int ACol, int ARow) { return ARow < FCells.Count && ACol < FColCount ? FCells[ARow][ACol] ?? "" : ""; }
         public void set_Cells(int ACol, int ARow, string Value) { FCells[ARow][ACol] = Value; View[ACol, ARow].Value = Value; }
-        public object get_Objects(int ACol, int ARow) { return FObjects[ARow][ACol]; }
+        public object get_Objects(int ACol, int ARow) { return ARow < FObjects.Count && ACol < FColCount ? FObjects[ARow][ACol] : null; }
         public void set_Objects(int ACol, int ARow, object Value) { FObjects[ARow][ACol] = Value; }
         public override int get_ColWidths(int Index) { return View.Columns[Index].Width; }
         public override void set_ColWidths(int Index, int Value) { View.Columns[Index].Width = Math.Max(1, Value); }
