@@ -73,6 +73,22 @@ public class MainDialogsTests
 		}
 	}
 
+	/// The main window without a session.
+	static void WithMain(Action<MainUnit.TMainForm> A)
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try { A(Main); }
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnit.Units.MainUnit.MainForm = null;
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		}
+	}
+
 	// JOBS.md 14: the summary report of a new session: the form builds its page from the summary data.
 	[Fact]
 	public void SummaryReportShowsTheSessionsSummary()
@@ -188,5 +204,90 @@ public class MainDialogsTests
 			Assert.Equal(LraConstants.Units.LraConstants.TIME_DIM_NAME + ",Value", Dims);
 			Assert.True(Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.ReadBool("GlobalFilter", "ResetGraphsPriorFiltering", false));
 		}));
+	}
+
+	// JOBS.md 15: the EJB source paths and the Siebel application servers are read from the application ini, edited
+	// (a path moved up, a server deleted) and written back by OK.
+	[Fact]
+	public void EjbPathsAndSiebelServersAreReadEditedAndSaved()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName();
+		var F = new MyIniFiles.TMyMemIniFile(Ini, false);
+		F.WriteString("EjbPath", "Path_0", "C:\\src\\a");
+		F.WriteString("EjbPath", "Path_1", "C:\\src\\b\\");
+		F.WriteInteger("SiebelDBSQL", "AppSDBDSrvCount", 2);
+		F.WriteString("SiebelDBSQL", "AppSDBD0Name", "app1");
+		F.WriteString("SiebelDBSQL", "AppSDBD1Name", "app2");
+		F.WriteBool("SiebelDBSQL", "AppSDBD1TZone", false);
+		F.WriteString("SiebelDBSQL", "AppSDBD1TDiff", "3");
+		F.UpdateFile();
+		try
+		{
+			WithMain(Main =>
+			{
+				string Paths = null, Servers = null;
+				OnModal<EjbPathDialog.TEjbPathDlg>(D =>
+				{
+					Paths = D.List1.Items.Text;
+					D.List1.ItemIndex = 1;
+					D.BtnUp.Click();
+					D.BtnOk.Click();
+				});
+				Assert.True(Main.GoEjbSoucePath());
+				Assert.Equal("C:\\src\\a\\\r\nC:\\src\\b\\\r\n", Paths);
+				OnModal<SiebelSQLCfg.TSiebelSQLDlg>(D =>
+				{
+					var C = D.AppServerListTableView1.DataController;
+					Servers = C.RecordCount + " " + C.get_Values(0, 0) + " " + C.get_Values(1, 0) + " " + C.get_Values(1, 2);
+					C.FocusedRecordIndex = 0;
+					D.btnDelete.Click();
+					D.btnOK.Click();
+				});
+				Main.mnuSiebelDBDClick(null);
+				Assert.Equal("2 app1 app2 3", Servers);
+			});
+			var R = new MyIniFiles.TMyMemIniFile(Ini, false);
+			Assert.Equal("C:\\src\\b\\", R.ReadString("EjbPath", "Path_0", ""));
+			Assert.Equal("C:\\src\\a\\", R.ReadString("EjbPath", "Path_1", ""));
+			Assert.Equal(1, R.ReadInteger("SiebelDBSQL", "AppSDBDSrvCount", 0));
+			Assert.Equal("app2", R.ReadString("SiebelDBSQL", "AppSDBD0Name", ""));
+			Assert.False(R.ReadBool("SiebelDBSQL", "AppSDBD0TZone", true));
+			Assert.Equal("3", R.ReadString("SiebelDBSQL", "AppSDBD0TDiff", ""));
+		}
+		finally
+		{
+			F = new MyIniFiles.TMyMemIniFile(Ini, false);
+			F.EraseSection("EjbPath");
+			F.EraseSection("SiebelDBSQL");
+			F.UpdateFile();
+		}
+	}
+
+	// JOBS.md 33: About shows the product's about box with its OK button; the splash screen that the program shows
+	// at start is taken over by the main window and closed once it is up.
+	[Fact]
+	public void AboutBoxAndSplashScreen()
+	{
+		var Splash = new LraSplash.TLraSplashForm(App);
+		Splash.Show();
+		LraSplash.Units.LraSplash.SplashScreen = Splash;
+		try
+		{
+			WithMain(Main =>
+			{
+				Assert.Same(Main, Splash.Owner);
+				Assert.True(Splash.CanAutoClose);
+				Assert.False(Splash.Visible);
+				bool InBox = false;
+				OnModal<HelpAbout.TAboutForm>(D =>
+				{
+					InBox = D.FOkButton.Parent != D && D.FOkButton.Parent != null;
+					D.FOkButton.Click();
+				});
+				Main.HelpAboutMenuClick(null);
+				Assert.True(InBox);
+			});
+		}
+		finally { LraSplash.Units.LraSplash.SplashScreen = null; }
 	}
 }

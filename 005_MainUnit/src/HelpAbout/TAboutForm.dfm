@@ -39,6 +39,11 @@ object AboutForm: TAboutForm
     Top = 376
     OnMouseDown = LabelAna100MouseDown
   end
-  object ImpHelpAboutWrapper: TImpHelpAboutWrapper
+  object FOkButton: TButton
+    Left = 8
+    Top = 404
+    Default = True
+    Cancel = True
+    OnClick = FOkButtonClick
   end
 end
