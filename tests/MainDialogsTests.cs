@@ -290,4 +290,29 @@ public class MainDialogsTests
 		}
 		finally { LraSplash.Units.LraSplash.SplashScreen = null; }
 	}
+
+	// JOBS.md 8: overlay: the dialog offers the other open graph of the same time axis; OK with Overlay adds the
+	// overlaid graph's tab.
+	[Fact]
+	public void OverlayDialogOverlaysTheActiveGraphWithAnother()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			int Tabs = Main.get_TabViewList().Count;
+			string Offered = null;
+			OnModal<OverlayDialog.TOverlayDlg>(D =>
+			{
+				Offered = D.OverlayCombo.Items.Count + " " + D.RadioOverlay.Checked;
+				D.BitBtn3.Click();
+			});
+			Main.OverlayGraphs();
+			Assert.Equal("1 True", Offered);
+			Assert.Equal(Tabs + 1, Main.get_TabViewList().Count);
+			var View = (LraChartForm.TLra_ChartForm)Main.get_TabViewList().get_Items(Tabs);
+			Assert.Equal(LRTypes.TLra_ChartType.lrc_OVERLAY, View.GetChartDocument().GetChartType());
+		}));
+	}
 }

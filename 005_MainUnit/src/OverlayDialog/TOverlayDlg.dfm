@@ -9,6 +9,8 @@ object OverlayDlg: TOverlayDlg
   object ChartTitleLabel: TLabel
     Left = 8
     Top = 36
+    AutoSize = False
+    Width = 300
   end
   object GroupBox1: TGroupBox
     Left = 8
@@ -19,6 +21,7 @@ object OverlayDlg: TOverlayDlg
   object RadioOverlay: TRadioButton
     Left = 8
     Top = 192
+    Checked = True
     OnClick = RadioOverlayClick
   end
   object RadioTile: TRadioButton
@@ -61,6 +64,7 @@ object OverlayDlg: TOverlayDlg
   object btnHelp: TBitBtn
     Left = 8
     Top = 716
+    OnClick = HelpClick
   end
   object btnCancel: TBitBtn
     Left = 8
@@ -70,5 +74,8 @@ object OverlayDlg: TOverlayDlg
   object BitBtn3: TBitBtn
     Left = 8
     Top = 772
+    Default = True
+    ModalResult = 1
+    OnClick = BtnOk1Click
   end
 end
