@@ -315,4 +315,38 @@ public class MainDialogsTests
 			Assert.Equal(LRTypes.TLra_ChartType.lrc_OVERLAY, View.GetChartDocument().GetChartType());
 		}));
 	}
+
+	// JOBS.md 26: print: the configuration dialog lists the open graphs with the active one ticked, "All" ticks them
+	// all and OK hands them on to the printer dialog (cancelled here: nothing is printed).
+	[Fact]
+	public void PrintConfigurationSelectsTheGraphsToPrint()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			string Listed = null;
+			bool AskedPrinter = false;
+			OnModal<PrintConfig.TPrintConfiguration>(D =>
+			{
+				var L = D.GraphsListBox;
+				Listed = L.Items.Count + " " + L.get_Checked(1) + " " + D.CurrentRadioBtn.Checked;
+				D.RadioBtnMouseDown(D.AllRadioBtn, TMouseButton.mbLeft, default(TShiftState), 0, 0);
+				D.OKButton.Click();
+				var Tm = new System.Windows.Forms.Timer { Interval = 50 };
+				Tm.Tick += (s, e) =>
+				{
+					foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+						if (F.Modal && F.Tag == null && F.Visible) { Tm.Stop(); AskedPrinter = true; F.DialogResult = System.Windows.Forms.DialogResult.Cancel; return; }
+				};
+				Tm.Start();
+			});
+			Main.mnuPrintClick(null);
+			Assert.Equal("2 True True", Listed);
+			Assert.Equal(2, PrintConfig.Units.PrintConfig.PrintConfiguration.SelectedGraphs.Length);
+			Assert.True(AskedPrinter);
+			Assert.False(Borland.Vcl.Units.Printers.Printer().Printing);
+		}));
+	}
 }

@@ -11,14 +11,18 @@ object PrintConfiguration: TPrintConfiguration
   object AllRadioBtn: TRadioButton
     Left = 8
     Top = 136
+    OnMouseDown = RadioBtnMouseDown
   end
   object CurrentRadioBtn: TRadioButton
     Left = 8
     Top = 164
+    Checked = True
+    OnMouseDown = RadioBtnMouseDown
   end
   object SpecificRadioBtn: TRadioButton
     Left = 8
     Top = 192
+    OnMouseDown = RadioBtnMouseDown
   end
   object GraphsListBox: TCheckListBox
     Left = 8
@@ -55,5 +59,6 @@ object PrintConfiguration: TPrintConfiguration
   object btnHelp: TButton
     Left = 8
     Top = 588
+    OnClick = HelpClick
   end
 end
