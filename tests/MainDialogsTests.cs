@@ -349,4 +349,35 @@ public class MainDialogsTests
 			Assert.False(Borland.Vcl.Units.Printers.Printer().Printing);
 		}));
 	}
+
+	// JOBS.md 15: alerts configuration: each rule of the dat folder's SAP rules is a row (its threshold in an edit box,
+	// its condition around it); a rule switched off and a new threshold are saved back to the rules file.
+	[Fact]
+	public void AlertsConfigurationEditsAndSavesTheRules()
+	{
+		string Rules = Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "Diagnostics", "Alerts", "SAP_Rules.xml");
+		string Kept = File.ReadAllText(Rules);
+		File.WriteAllText(Rules, "<?xml version=\"1.0\"?><alerts><alert><enabled>1</enabled><condition>CPU above [limit] percent</condition><limit>80</limit></alert></alerts>");
+		try
+		{
+			WithMain(Main =>
+			{
+				string Row = null;
+				OnModal<AlertsConfig.TAlertsConfigDlg>(D =>
+				{
+					var R = AlertsConfig.Units.AlertsConfig.mapEditsAndNodes.Single();
+					Row = R.lblBefore.Caption + "|" + R.txtEdit.Text + "|" + R.lblAfter.Caption + "|" + R.chkEnabled.Checked + " " + D.cmdSave.Visible;
+					R.txtEdit.Text = "90";
+					R.chkEnabled.Checked = false;
+					D.cmdSave.Click();
+				});
+				Main.mnuSAPDiagAalertscfgClick(null);
+				Assert.Equal("CPU above |80| percent|True True", Row);
+			});
+			string Saved = File.ReadAllText(Rules);
+			Assert.Contains("<enabled>0</enabled>", Saved);
+			Assert.Contains("<limit>90</limit>", Saved);
+		}
+		finally { File.WriteAllText(Rules, Kept); }
+	}
 }

@@ -1,63 +1,77 @@
 object AlertsConfigDlg: TAlertsConfigDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 420
+  ClientWidth = 560
   OnShow = FormShow
-  object boxAlertsArea: TScrollBox
-  end
-  object cmdLoad: TButton
+  object NoteHeader: TLabel
     Left = 8
-    Top = 36
-    OnClick = cmdLoadClick
-  end
-  object cmdSave: TButton
-    Left = 8
-    Top = 64
-    OnClick = cmdSaveClick
-  end
-  object cmdCancel: TButton
-    Left = 8
-    Top = 92
-  end
-  object cmdHelp: TButton
-    Left = 8
-    Top = 120
-    OnClick = cmdHelpClick
+    Top = 8
   end
   object NoteDesc: TLabel
     Left = 8
-    Top = 148
+    Top = 28
   end
-  object NoteHeader: TLabel
+  object boxAlertsArea: TScrollBox
     Left = 8
-    Top = 176
+    Top = 56
+    Width = 544
+    Height = 310
+    object rectTitleBackground: TShape
+      Left = 0
+      Top = 0
+      Width = 540
+      Height = 22
+    end
+    object lblTitleEnabled: TLabel
+      Left = 6
+      Top = 4
+    end
+    object lblTitleDescription: TLabel
+      Left = 46
+      Top = 4
+    end
+    object Label1: TLabel
+      Left = 366
+      Top = 4
+    end
+    object lineHorizontalSeparator: TShape
+      Left = 0
+      Top = 22
+      Width = 540
+      Height = 1
+    end
+    object lineVerticalSeparator: TShape
+      Left = 40
+      Top = 0
+      Width = 1
+      Height = 300
+    end
+    object lineVerticalSeparatorThreashold: TShape
+      Left = 360
+      Top = 0
+      Width = 1
+      Height = 300
+    end
   end
-  object lblTitleEnabled: TLabel
-    Left = 8
-    Top = 204
+  object cmdLoad: TButton
+    Left = 224
+    Top = 380
+    OnClick = cmdLoadClick
   end
-  object lblTitleDescription: TLabel
-    Left = 8
-    Top = 232
+  object cmdSave: TButton
+    Left = 306
+    Top = 380
+    OnClick = cmdSaveClick
   end
-  object rectTitleBackground: TShape
-    Left = 8
-    Top = 260
+  object cmdCancel: TButton
+    Left = 388
+    Top = 380
+    Cancel = True
+    ModalResult = 2
   end
-  object Label1: TLabel
-    Left = 8
-    Top = 288
-  end
-  object lineHorizontalSeparator: TShape
-    Left = 8
-    Top = 316
-  end
-  object lineVerticalSeparatorThreashold: TShape
-    Left = 8
-    Top = 344
-  end
-  object lineVerticalSeparator: TShape
-    Left = 8
-    Top = 372
+  object cmdHelp: TButton
+    Left = 470
+    Top = 380
+    OnClick = cmdHelpClick
   end
 end
