@@ -380,4 +380,26 @@ public class MainDialogsTests
 		}
 		finally { File.WriteAllText(Rules, Kept); }
 	}
+
+	/// The view of class T that the main window owns (its docked views).
+	static T View<T>(MainUnit.TMainForm Main) where T : class
+	{
+		return Enumerable.Range(0, Main.ComponentCount).Select(i => Main.get_Components(i)).OfType<T>().Single();
+	}
+
+	// JOBS.md 16: the errors view: with a session of one result it offers to retrieve the controller's output
+	// messages; the click looks for the session's OUTPUT.MDB and, with none there, says why on the reason page.
+	[Fact]
+	public void ErrorsViewOffersTheSessionsErrorsAndExplainsWhenThereAreNone()
+	{
+		WithSession(Main =>
+		{
+			var E = View<ErrorsViewForm.TErrorsViewForm>(Main);
+			Assert.Equal("ErrorsAvailable", E.Notebook1.ActivePage);
+			Assert.Equal("ErrorsViewForm:CLICK_TO_GET_ERRORS", E.lblRetrieveErrors.Caption);
+			E.lblRetrieveErrorsClick(E.lblRetrieveErrors);
+			Assert.Equal("NoErrorsAvailable", E.Notebook1.ActivePage);
+			Assert.StartsWith("ErrorsHelper:ERROR_MDB_NOT_FOUND", E.mmoReason.Text);
+		});
+	}
 }

@@ -1,25 +1,35 @@
 object ErrorsViewForm: TErrorsViewForm
   Caption = ''
-  ClientHeight = 480
+  ClientHeight = 300
   ClientWidth = 640
   OnCreate = FormCreate
   object Notebook1: TNotebook
-  end
-  object lblNoErrors: TLabel
-    Left = 8
-    Top = 36
-  end
-  object lblRetrieveErrors: TLabel
-    Left = 8
-    Top = 64
-    OnClick = lblRetrieveErrorsClick
-  end
-  object mmoReason: TMemo
-    Left = 8
-    Top = 92
-    Width = 300
-    Height = 120
-  end
-  object ImpOutputUIWrapperControl1: TImpOutputUIWrapperControl
+    Align = alClient
+    object pgErrorsAvailable: TPage
+      Caption = 'ErrorsAvailable'
+      object lblRetrieveErrors: TLabel
+        Left = 8
+        Top = 8
+        Cursor = crHandPoint
+        OnClick = lblRetrieveErrorsClick
+      end
+    end
+    object pgNoErrorsAvailable: TPage
+      Caption = 'NoErrorsAvailable'
+      object lblNoErrors: TLabel
+        Left = 8
+        Top = 8
+      end
+      object mmoReason: TMemo
+        Left = 8
+        Top = 28
+        Width = 600
+        Height = 120
+        ReadOnly = True
+      end
+    end
+    object pgErrorsRetrieved: TPage
+      Caption = 'ErrorsRetrieved'
+    end
   end
 end
