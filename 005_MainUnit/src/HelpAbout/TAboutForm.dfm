@@ -46,4 +46,11 @@ object AboutForm: TAboutForm
     Cancel = True
     OnClick = FOkButtonClick
   end
+  object FOkButton: TButton
+    Left = 8
+    Top = 404
+    Width = 75
+    Height = 25
+    OnClick = FOkButtonClick
+  end
 end
