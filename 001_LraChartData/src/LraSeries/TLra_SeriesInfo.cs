@@ -906,7 +906,6 @@ namespace LraSeries
                                     }
                                     break;
                                 case LRTypes.TColumnTypes.ctMeasurement:
-                                case LRTypes.TColumnTypes.ctDisplayName:
                                     this.m_LegendMatrix.SetValue(SeriesIndex, col, this.GetMeasurementTitle(T, -1));
                                     break;
                                 case LRTypes.TColumnTypes.ctMin:
@@ -1088,7 +1087,6 @@ namespace LraSeries
                                     this.m_LegendMatrix.SetValue(i, col, (int)T.ValueColor[i]);
                                     break;
                                 case LRTypes.TColumnTypes.ctMeasurement:
-                                case LRTypes.TColumnTypes.ctDisplayName:
                                     this.m_LegendMatrix.SetValue(i, col, this.GetMeasurementTitle(T, i));
                                     break;
                                 case LRTypes.TColumnTypes.ctScale:
