@@ -73,6 +73,22 @@ public class MainDialogsTests
 		}
 	}
 
+	/// The main window without a session.
+	static void WithMain(Action<MainUnit.TMainForm> A)
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try { A(Main); }
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnit.Units.MainUnit.MainForm = null;
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		}
+	}
+
 	// JOBS.md 14: the summary report of a new session: the form builds its page from the summary data.
 	[Fact]
 	public void SummaryReportShowsTheSessionsSummary()
@@ -165,6 +181,225 @@ public class MainDialogsTests
 			Assert.Equal("1 True", Listed);
 			Assert.Equal(2, Main.ResultManager.GetResultCount());
 			Assert.Equal("res2.lrr", Path.GetFileName(Main.ResultManager.GetResult(1).ResultName.Replace('\\', '/')));
+		});
+	}
+
+	// JOBS.md 9: the global filter: the grid offers the session's global dimensions (time, value); OK applies the filter to the open graphs
+	// and keeps the "reset prior filtering" choice in the general settings.
+	[Fact]
+	public void GlobalFilterDialogAppliesToTheOpenGraphs()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION), Main.GetResultArrayForCreateView());
+			string Dims = null;
+			OnModal<GlobalFilterForm.TGlobalFilterFrm>(F =>
+			{
+				var G = Enumerable.Range(0, F.ComponentCount).Select(i => F.get_Components(i)).OfType<FilterGridForm.TFilterGridFrm>().Single().FilterGrid;
+				Dims = string.Join(",", Enumerable.Range(1, G.RowCount - 1).Select(r => G.get_Cells(0, r)));
+				F.chbResetPrior.Checked = true;
+				F.btnOk.Click();
+			});
+			Main.btnGlobalFilterClick(null);
+			Assert.Equal(LraConstants.Units.LraConstants.TIME_DIM_NAME + ",Value", Dims);
+			Assert.True(Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.ReadBool("GlobalFilter", "ResetGraphsPriorFiltering", false));
+		}));
+	}
+
+	// JOBS.md 15: the EJB source paths and the Siebel application servers are read from the application ini, edited
+	// (a path moved up, a server deleted) and written back by OK.
+	[Fact]
+	public void EjbPathsAndSiebelServersAreReadEditedAndSaved()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName();
+		var F = new MyIniFiles.TMyMemIniFile(Ini, false);
+		F.WriteString("EjbPath", "Path_0", "C:\\src\\a");
+		F.WriteString("EjbPath", "Path_1", "C:\\src\\b\\");
+		F.WriteInteger("SiebelDBSQL", "AppSDBDSrvCount", 2);
+		F.WriteString("SiebelDBSQL", "AppSDBD0Name", "app1");
+		F.WriteString("SiebelDBSQL", "AppSDBD1Name", "app2");
+		F.WriteBool("SiebelDBSQL", "AppSDBD1TZone", false);
+		F.WriteString("SiebelDBSQL", "AppSDBD1TDiff", "3");
+		F.UpdateFile();
+		try
+		{
+			WithMain(Main =>
+			{
+				string Paths = null, Servers = null;
+				OnModal<EjbPathDialog.TEjbPathDlg>(D =>
+				{
+					Paths = D.List1.Items.Text;
+					D.List1.ItemIndex = 1;
+					D.BtnUp.Click();
+					D.BtnOk.Click();
+				});
+				Assert.True(Main.GoEjbSoucePath());
+				Assert.Equal("C:\\src\\a\\\r\nC:\\src\\b\\\r\n", Paths);
+				OnModal<SiebelSQLCfg.TSiebelSQLDlg>(D =>
+				{
+					var C = D.AppServerListTableView1.DataController;
+					Servers = C.RecordCount + " " + C.get_Values(0, 0) + " " + C.get_Values(1, 0) + " " + C.get_Values(1, 2);
+					C.FocusedRecordIndex = 0;
+					D.btnDelete.Click();
+					D.btnOK.Click();
+				});
+				Main.mnuSiebelDBDClick(null);
+				Assert.Equal("2 app1 app2 3", Servers);
+			});
+			var R = new MyIniFiles.TMyMemIniFile(Ini, false);
+			Assert.Equal("C:\\src\\b\\", R.ReadString("EjbPath", "Path_0", ""));
+			Assert.Equal("C:\\src\\a\\", R.ReadString("EjbPath", "Path_1", ""));
+			Assert.Equal(1, R.ReadInteger("SiebelDBSQL", "AppSDBDSrvCount", 0));
+			Assert.Equal("app2", R.ReadString("SiebelDBSQL", "AppSDBD0Name", ""));
+			Assert.False(R.ReadBool("SiebelDBSQL", "AppSDBD0TZone", true));
+			Assert.Equal("3", R.ReadString("SiebelDBSQL", "AppSDBD0TDiff", ""));
+		}
+		finally
+		{
+			F = new MyIniFiles.TMyMemIniFile(Ini, false);
+			F.EraseSection("EjbPath");
+			F.EraseSection("SiebelDBSQL");
+			F.UpdateFile();
+		}
+	}
+
+	// JOBS.md 33: About shows the product's about box with its OK button; the splash screen that the program shows
+	// at start is taken over by the main window and closed once it is up.
+	[Fact]
+	public void AboutBoxAndSplashScreen()
+	{
+		var Splash = new LraSplash.TLraSplashForm(App);
+		Splash.Show();
+		LraSplash.Units.LraSplash.SplashScreen = Splash;
+		try
+		{
+			WithMain(Main =>
+			{
+				Assert.Same(Main, Splash.Owner);
+				Assert.True(Splash.CanAutoClose);
+				Assert.False(Splash.Visible);
+				bool InBox = false;
+				OnModal<HelpAbout.TAboutForm>(D =>
+				{
+					InBox = D.FOkButton.Parent != D && D.FOkButton.Parent != null;
+					D.FOkButton.Click();
+				});
+				Main.HelpAboutMenuClick(null);
+				Assert.True(InBox);
+			});
+		}
+		finally { LraSplash.Units.LraSplash.SplashScreen = null; }
+	}
+
+	// JOBS.md 8: overlay: the dialog offers the other open graph of the same time axis; OK with Overlay adds the
+	// overlaid graph's tab.
+	[Fact]
+	public void OverlayDialogOverlaysTheActiveGraphWithAnother()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			int Tabs = Main.get_TabViewList().Count;
+			string Offered = null;
+			OnModal<OverlayDialog.TOverlayDlg>(D =>
+			{
+				Offered = D.OverlayCombo.Items.Count + " " + D.RadioOverlay.Checked;
+				D.BitBtn3.Click();
+			});
+			Main.OverlayGraphs();
+			Assert.Equal("1 True", Offered);
+			Assert.Equal(Tabs + 1, Main.get_TabViewList().Count);
+			var View = (LraChartForm.TLra_ChartForm)Main.get_TabViewList().get_Items(Tabs);
+			Assert.Equal(LRTypes.TLra_ChartType.lrc_OVERLAY, View.GetChartDocument().GetChartType());
+		}));
+	}
+
+	// JOBS.md 26: print: the configuration dialog lists the open graphs with the active one ticked, "All" ticks them
+	// all and OK hands them on to the printer dialog (cancelled here: nothing is printed).
+	[Fact]
+	public void PrintConfigurationSelectsTheGraphsToPrint()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Def), Main.GetResultArrayForCreateView());
+			string Listed = null;
+			bool AskedPrinter = false;
+			OnModal<PrintConfig.TPrintConfiguration>(D =>
+			{
+				var L = D.GraphsListBox;
+				Listed = L.Items.Count + " " + L.get_Checked(1) + " " + D.CurrentRadioBtn.Checked;
+				D.RadioBtnMouseDown(D.AllRadioBtn, TMouseButton.mbLeft, default(TShiftState), 0, 0);
+				D.OKButton.Click();
+				var Tm = new System.Windows.Forms.Timer { Interval = 50 };
+				Tm.Tick += (s, e) =>
+				{
+					foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+						if (F.Modal && F.Tag == null && F.Visible) { Tm.Stop(); AskedPrinter = true; F.DialogResult = System.Windows.Forms.DialogResult.Cancel; return; }
+				};
+				Tm.Start();
+			});
+			Main.mnuPrintClick(null);
+			Assert.Equal("2 True True", Listed);
+			Assert.Equal(2, PrintConfig.Units.PrintConfig.PrintConfiguration.SelectedGraphs.Length);
+			Assert.True(AskedPrinter);
+			Assert.False(Borland.Vcl.Units.Printers.Printer().Printing);
+		}));
+	}
+
+	// JOBS.md 15: alerts configuration: each rule of the dat folder's SAP rules is a row (its threshold in an edit box,
+	// its condition around it); a rule switched off and a new threshold are saved back to the rules file.
+	[Fact]
+	public void AlertsConfigurationEditsAndSavesTheRules()
+	{
+		string Rules = Path.Combine(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), "Diagnostics", "Alerts", "SAP_Rules.xml");
+		string Kept = File.ReadAllText(Rules);
+		File.WriteAllText(Rules, "<?xml version=\"1.0\"?><alerts><alert><enabled>1</enabled><condition>CPU above [limit] percent</condition><limit>80</limit></alert></alerts>");
+		try
+		{
+			WithMain(Main =>
+			{
+				string Row = null;
+				OnModal<AlertsConfig.TAlertsConfigDlg>(D =>
+				{
+					var R = AlertsConfig.Units.AlertsConfig.mapEditsAndNodes.Single();
+					Row = R.lblBefore.Caption + "|" + R.txtEdit.Text + "|" + R.lblAfter.Caption + "|" + R.chkEnabled.Checked + " " + D.cmdSave.Visible;
+					R.txtEdit.Text = "90";
+					R.chkEnabled.Checked = false;
+					D.cmdSave.Click();
+				});
+				Main.mnuSAPDiagAalertscfgClick(null);
+				Assert.Equal("CPU above |80| percent|True True", Row);
+			});
+			string Saved = File.ReadAllText(Rules);
+			Assert.Contains("<enabled>0</enabled>", Saved);
+			Assert.Contains("<limit>90</limit>", Saved);
+		}
+		finally { File.WriteAllText(Rules, Kept); }
+	}
+
+	/// The view of class T that the main window owns (its docked views).
+	static T View<T>(MainUnit.TMainForm Main) where T : class
+	{
+		return Enumerable.Range(0, Main.ComponentCount).Select(i => Main.get_Components(i)).OfType<T>().Single();
+	}
+
+	// JOBS.md 16: the errors view: with a session of one result it offers to retrieve the controller's output
+	// messages; the click looks for the session's OUTPUT.MDB and, with none there, says why on the reason page.
+	[Fact]
+	public void ErrorsViewOffersTheSessionsErrorsAndExplainsWhenThereAreNone()
+	{
+		WithSession(Main =>
+		{
+			var E = View<ErrorsViewForm.TErrorsViewForm>(Main);
+			Assert.Equal("ErrorsAvailable", E.Notebook1.ActivePage);
+			Assert.Equal("ErrorsViewForm:CLICK_TO_GET_ERRORS", E.lblRetrieveErrors.Caption);
+			E.lblRetrieveErrorsClick(E.lblRetrieveErrors);
+			Assert.Equal("NoErrorsAvailable", E.Notebook1.ActivePage);
+			Assert.StartsWith("ErrorsHelper:ERROR_MDB_NOT_FOUND", E.mmoReason.Text);
 		});
 	}
 }
