@@ -271,6 +271,27 @@ public class SlaRulesTests
 	[Fact]
 	public void MainWindowSlaActionTakesTheEditedRulesBack()
 	{
+		MainWindowSlaAction();
+		KeepWindowBuffersFromExit();
+	}
+
+	/// The main window stays open to the end of the run; Mono's finalizers would free its drawing buffers after the
+	/// display is gone (and fail the run), so they are left to the process end.
+	static void KeepWindowBuffersFromExit()
+	{
+		var F = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		var Windows = (System.Collections.Hashtable)typeof(System.Windows.Forms.NativeWindow)
+			.GetField("window_collection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		foreach (object W in new System.Collections.ArrayList(Windows.Values))
+		{
+			var Owner = W.GetType().GetField("owner", F)?.GetValue(W);
+			var Buffer = Owner == null ? null : typeof(System.Windows.Forms.Control).GetField("backbuffer", F).GetValue(Owner);
+			if (Buffer != null) GC.SuppressFinalize(Buffer);
+		}
+	}
+
+	static void MainWindowSlaAction()
+	{
 		string Dir;
 		string Lrr = SessionTests.ImportedResult(out Dir);
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
