@@ -242,6 +242,48 @@ public class SlaRulesTests
 		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
 	}
 
+	/// A monitors graph template (average Value a measurement) under the dat directory, as the measurement's template.
+	static void MonitorTemplate(string Name)
+	{
+		File.WriteAllText(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION,
+			("[BasicInfo]\nTitle=Monitors\nTemplateName=" + Name + "\nChartGroup=Monitors\n[Graph Definitions]\nMainFactTableName=Monitor_meter\n" +
+			"DefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\nHasGranularity=1\nTimeBasedXAxis=1\n" +
+			"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
+			"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n").Replace("\n", "\r\n"));
+	}
+
+	// JOBS.md 18: a session's result evaluates its rules on its own data through the SLA data provider: the run's
+	// total, and its first measurement (CPU = t, t = 0..59) per 5-second frame against a goal of 30.
+	[Fact]
+	public void SessionResultEvaluatesItsRulesThroughTheDataProvider()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		try
+		{
+			MonitorTemplate("HitsPerSecond");
+			MonitorTemplate("ErrorsPerSecond");
+			var Res = ChartDataTests.NewResult();
+			var Sup = Res.SLASupervisor;
+			int Simple = Rules.IndexOf("    <SimpleRule"), End = Rules.IndexOf("  </SLARules>");
+			Sup.LoadSLARules(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(
+				Rules.Substring(0, Rules.IndexOf("    <RulesGroup")) + Rules.Substring(Simple, End - Simple).Replace("0.5", "30") + Rules.Substring(End)))), 1);
+			Sup.SetFilter(null);
+			Sup.SetRulesData();
+			Sup.CalculateSLAs();
+			// The total of Value over the run: CPU 0..59 and Memory 100..41.
+			Assert.Equal(6000, ((SLARulesInf.ISLASimpleRuleResult)Sup.GetRuleResultByName("total_hits")).GetRealValue(), 6);
+			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
+			var Errors = Sup.GetRuleResultByName("errors_per_second");
+			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Errors.GetStatus());
+			string Frames = "";
+			foreach (SLARulesInf.ITimeRangeRecord F in ((SLARulesInf.ISLALoadRuleResult)Errors).GetTimeRangeCollection())
+				Frames += F.GetPeriodStartInSec() + ":" + F.GetActualValue() + ":" + F.GetStatus() + " ";
+			Assert.Equal("0:2:rsPass 5:7:rsPass 10:12:rsPass 15:17:rsPass 20:22:rsPass 25:27:rsPass 30:32:rsFail 35:37:rsFail " +
+				"40:42:rsFail 45:47:rsFail 50:52:rsFail 55:57:rsFail 60:0:rsNoData ", Frames);
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
 	/// Works the rules editor once it is shown (modal), as the user would, then accepts it.
 	static void WhenEditorOpens(Action<SLAConfigNS.SLAConfigForm> Work)
 	{

@@ -29,7 +29,7 @@ namespace ValuesPreProcess
             int p = 0;
             for (int c = 0; c < Cells; c++)
             {
-                double T0 = From + c * Step, T1 = T0 + Step;
+                double T0 = From + (c - 1e-6) * Step, T1 = T0 + Step; // points on the grid stay in their own cell despite rounding
                 while (p < Pts.Count && Pts[p].Key < T0) p++;
                 double Sum = 0; int Cnt = 0;
                 for (int q = p; q < Pts.Count && Pts[q].Key < T1; q++) { Sum += Pts[q].Value; Cnt++; }
