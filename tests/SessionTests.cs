@@ -5,8 +5,8 @@ using LRTypes;
 using Xunit;
 using Imp = anaextimp_main.Units.anaextimp_main;
 
-// JOBS.md 2, 3, 12 and issue 11: a result directory made by the import becomes a new session whose graphs and raw
-// data show its values; the session file is saved, closed and opened again with the same values.
+// JOBS.md 2, 3, 4, 12, 14 and issue 11: a result directory made by the import becomes a new session whose graphs,
+// summary and raw data show its values; the session is saved, closed and opened again with the same values.
 [Collection("Import")]
 public class SessionTests
 {
@@ -34,8 +34,8 @@ public class SessionTests
 	{
 		var Md = Mgr.GetMetadataHandle();
 		var D = new data.TLra_Data(Mgr.GetDatabaseHandle());
-		foreach (string N in new[] { "Event Name", "End Time", "Value", "Acount" }) D.NamesMapObj.AddStringPair(N, N);
-		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitor");
+		D.NamesMapObj.Assign(Mgr.GlobalMetadata.GetNamesMap("Monitors"));
+		D.InitGraphMetaDataInfoObj(Md, Md.GetMainFactTableInfoObj("Monitor_meter"), "Monitors");
 		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethAvg, "Acount", true, TAggResult.agResSum, "Average", selectstring.TSelectDefinedIn.sdByUser);
 		D.SelectStringObj.BasicSelectString.AddSelectStringItem("Value", TAggMethod.agMethMaxVal, "", true, TAggResult.agResMax, "Maximum", selectstring.TSelectDefinedIn.sdByUser);
 		D.GroupByObj.BasicGroupBy.AddGroupByItem("Event Name");
@@ -47,6 +47,18 @@ public class SessionTests
 		for (T.First(); !T.Eof; T.Next())
 			Rows += T.AsString(3) + " " + T.AsDouble(2) + " " + T.AsDouble(0) + " " + T.AsDouble(1) + ";";
 		return Rows;
+	}
+
+	/// The summary's result, period and duration row, as the loader thread builds a result's summary from the dat layout.
+	static string Summary(LraResult.TLra_ResultMgr Mgr)
+	{
+		var Sum = new LraSummaryData.TLra_SummaryData(Mgr.GetResult(0), LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, Mgr));
+		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+		Sum.SetDataSource();
+		Sum.Refresh();
+		string[][] Grid = null;
+		Sum.ExportToGridLayOut(ref Grid);
+		return string.Join("|", Grid[Grid.Length - 2]);
 	}
 
 	[Fact]
@@ -61,22 +73,33 @@ public class SessionTests
 		{
 			// A new session lives at the temporary location until it is saved.
 			var Mgr = NewSession(Dir);
-			// The program hands on Windows paths (the session code splits them at backslashes); MONO_IOMAP maps them.
+			// As TMainForm.AddResult adds it. The program hands on Windows paths (the session code splits them at
+			// backslashes); MONO_IOMAP maps them.
+			SessionMgr.Units.SessionMgr.GSessionMgr.BeforeResultsChanged();
 			Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+			SessionMgr.Units.SessionMgr.GSessionMgr.AfterResultChanged();
 			// Both points fall in the first 10 seconds of the scenario: average 13, maximum 13.5.
 			string Rows = Graph(Mgr);
 			Assert.Equal("CPU 0 13 13.5;", Rows);
+			// The summary shows the scenario's times from the result file (its end one second before End_time).
+			string SumRow = Summary(Mgr);
+			Assert.EndsWith("22/04/2005   10:00:00 - 22/04/2005   10:00:59|Duration:|59 seconds", SumRow);
 			SaveAs(Mgr, Lra);
 			Mgr.Free();
 
 			var Mgr2 = new LraResult.TLra_ResultMgr(false);
+			SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr = Mgr2;
 			Mgr2.WorkSpacePath = Lra;
 			var Ini = new MyIniFiles.TMyMemIniFile(Lra, false);
 			Mgr2.ReadFromFile(Ini);
+			// As TMainForm.LoadResultManager adds the session file's results.
+			SessionMgr.Units.SessionMgr.GSessionMgr.BeforeResultsChanged();
 			var Res = Mgr2.AddResult(Ini, "Result0");
+			SessionMgr.Units.SessionMgr.GSessionMgr.AfterResultChanged();
 			Assert.NotNull(Res);
 			Assert.Equal(1114164000, Res.StartTime.AbsoluteTime);
 			Assert.Equal(Rows, Graph(Mgr2));
+			Assert.Equal(SumRow, Summary(Mgr2));
 			// The raw data view of the reopened session: the two points as loaded.
 			var Raw = new data.TLra_Data(Mgr2.GetDatabaseHandle());
 			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
@@ -102,11 +125,15 @@ public class SessionTests
 		Mgr.SaveToSessionFile(0);
 	}
 
+	/// The result and session managers as TMainForm.FormCreate makes them, the session at its temporary location.
 	static LraResult.TLra_ResultMgr NewSession(string Dir)
 	{
 		var Mgr = new LraResult.TLra_ResultMgr(false);
-		Mgr.WorkSpacePath = Path.Combine(Dir, "s.lra");
-		Mgr.TempPath = Dir + Path.DirectorySeparatorChar;
+		SessionMgr.Units.SessionMgr.GSessionMgr = new SessionMgr.TLra_SessionMgr();
+		SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr = Mgr;
+		Mgr.TempPath = Path.Combine(Dir, "uATWS.mdb");
+		Mgr.TempFDPath = Path.Combine(Dir, "uFD.mdb");
+		Mgr.WorkSpacePath = Mgr.TempPath;
 		return Mgr;
 	}
 
@@ -148,6 +175,69 @@ public class SessionTests
 			var Mgr = NewSession(Dir);
 			Assert.Throws<LraResult.ELra_ResultError>(() => Mgr.AddResult((Dir + "/missing/res.lrr").Replace('/', '\\')));
 			Assert.Equal(0, Mgr.GetResultCount());
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// A line of the offline data that can't be read doesn't fail the load: the other points load and the line is
+	// named in the session's analysis log.
+	[Fact]
+	public void UnreadableDataLineIsLoggedAndTheOthersLoad()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		File.AppendAllText(Path.Combine(Dir, "offline1.dat"), "offline_datapoint_0 1114164010 abc\r\n");
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			Assert.Equal(2L, Convert.ToInt64(Mgr.GetDatabaseHandle().ExecuteScalar("select count(*) from Monitor_meter")));
+			Assert.Contains("1114164010 abc", File.ReadAllText(Mgr.LogFileName));
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+
+	// Outside COM server mode the loader thread runs behind the progress window, which closes when it ends.
+	[Fact]
+	public void ResultLoadsBehindTheProgressWindow()
+	{
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		var Mgr = NewSession(Dir);
+		Assert.NotNull(Mgr.AddResult(Lrr.Replace('/', '\\')));
+		Assert.Equal(26.0, Convert.ToDouble(Mgr.GetDatabaseHandle().ExecuteScalar("select sum([Value]) from Monitor_meter")));
+		Assert.Null(UIGeneralClasses.Units.UIGeneralClasses.GetProgressObject());
+		Mgr.Free();
+	}
+
+	// The full-data switch (TMainForm.ImportFullData, then SwitchToFullData): the result is built again in the
+	// background into the full-data database beside the temporary one, with its summary and metadata, and the
+	// session moves onto it with the same values.
+	[Fact]
+	public void FullDataBuildsItsOwnDatabaseAndTheSessionSwitchesToIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			string Rows = Graph(Mgr);
+			var Done = new System.Threading.ManualResetEvent(false);
+			var Rec = new LraDataBuilder.ThreadDataExecRec { WorkingDirectory = Mgr.TempFDPath, DirsLocation = Path.Combine(Dir, "uFD", "DirsDef.def") };
+			Rec.OnTermThread = S => Done.Set();
+			Mgr.CreateFullData(Rec);
+			Assert.True(Done.WaitOne(60000));
+			Assert.Equal(TEndLoadMode.lmOK, Mgr.DataBaseBuilder.rLoadInfo.EndLoadMode);
+			Assert.True(File.Exists(Path.Combine(Dir, "uFD.asc")));
+			Assert.Equal(0, Mgr.SwitchToFullData());
+			Assert.Equal(Mgr.TempFDPath, Mgr.WorkSpacePath);
+			Assert.False(File.Exists(Mgr.TempPath));
+			Assert.Equal(Rows, Graph(Mgr));
 			Mgr.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }

@@ -29,7 +29,7 @@ namespace UIInfoMsr
 		public bool Active;
 		public double Scale;
 		public TScaleStat ScaleStat;
-		internal String fUITitle;
+		internal String fUITitle = "";
 		internal TUIInfosByTitle fOwner;
 		internal int fCountStamp;
 
@@ -54,7 +54,7 @@ namespace UIInfoMsr
 		internal String GetUITitle()
 		{
 			String Result;
-			if (String.Compare(fUITitle, "") == 0)
+			if (String.IsNullOrEmpty(fUITitle))
 			{
 				Result = Title;
 			}

@@ -41,7 +41,7 @@ namespace Borland.Vcl
             FComponentState |= TComponentState.csLoading;
             TDfmLoader.Load(this);
             Loaded();
-            AfterConstruction();
+            if (OldCreateOrder) OnCreate?.Invoke(this); else AfterConstruction();
         }
         /// <summary>CreateNew: an empty form, no .dfm.</summary>
         [TIdentifier("CreateNew")]
@@ -122,6 +122,8 @@ namespace Borland.Vcl
                 if (!FModal && A != TCloseAction.caFree && Units.Forms.Application.MainForm != this) { e.Cancel = true; F.Hide(); }
             };
             F.FormClosed += (s, e) => { if (FCloseAction == TCloseAction.caFree && !FModal) Dispose(); };
+            // A main form that is gone is no longer the application's main form (VCL clears it as the form is freed).
+            F.Disposed += (s, e) => { if (Units.Forms.Application.MainForm == this) Units.Forms.Application.MainForm = null; };
         }
         /// <summary>Runs OnShow; called as the form becomes visible.</summary>
         protected virtual void DoShow() { OnShow?.Invoke(this); }
@@ -287,7 +289,9 @@ namespace Borland.Vcl
         public int HintHidePause = 2500;
         public TColor HintColor = TColor.clInfoBk;
         public TIdleEvent OnIdle;
-        public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; OnIdle?.Invoke(this, ref Done); }; }
+        /// <summary>Set by Terminate: the run loop ends and no further idle events are handled, as in the VCL.</summary>
+        public bool Terminated;
+        public TApplication() : base(null) { Application.Idle += (s, e) => { bool Done = true; if (!Terminated) OnIdle?.Invoke(this, ref Done); }; }
         public string ExeName { get { return Application.ExecutablePath; } }
         public void Initialize() { Application.EnableVisualStyles(); }
         /// <summary>Creates a form of the given class; the first becomes the main form.</summary>
@@ -300,10 +304,15 @@ namespace Borland.Vcl
         public void Run()
         {
             if (MainForm == null) return;
+            Terminated = false;
             if (ShowMainForm) MainForm.Visible = true;
             Application.Run(MainForm.Form);
         }
-        public void Terminate() { Application.Exit(); }
+        /// <summary>
+        /// Ends the run: VCL only posts WM_QUIT, so no form is closed here (Win Forms' Exit would close and free the
+        /// docked panes before the main form's OnClose and destructor are through). Run ends as the main form closes.
+        /// </summary>
+        public void Terminate() { Terminated = true; }
         public void ProcessMessages() { Application.DoEvents(); }
         /// <summary>A Win32 MessageBox: Flags are MB_* values; returns the ID* of the button pressed.</summary>
         public int MessageBox(string Text, string Caption, int Flags)
@@ -328,7 +337,7 @@ namespace Borland.Vcl
         }
         IntPtr FHandle;
         /// <summary>The application's window: the one set (a host's window), else the main form's.</summary>
-        public IntPtr Handle { get { return FHandle != IntPtr.Zero || MainForm == null ? FHandle : MainForm.Handle; } set { FHandle = value; } }
+        public IntPtr Handle { get { return FHandle != IntPtr.Zero || MainForm == null || MainForm.WinControl.IsDisposed ? FHandle : MainForm.Handle; } set { FHandle = value; } }
     }
 
     /// <summary>The screen: the global cursor and the forms.</summary>

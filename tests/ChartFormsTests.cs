@@ -1,0 +1,222 @@
+using System;
+using System.IO;
+using System.Linq;
+using Borland.Vcl;
+using Xunit;
+
+// JOBS.md 7-16 (issue 9): 001's chart forms, legend, filter dialogs and trees.
+[Collection("Import")]
+public class ChartFormsTests
+{
+	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
+
+	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
+	static LraResult.TLra_Result[] OpenSession()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
+			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
+			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
+		return new[] { ChartDataTests.NewResult() };
+	}
+
+	static LraChartForm.TLra_ChartForm OpenGraph(LraResult.TLra_Result[] Results)
+	{
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		var View = (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		// The main window shows the view in its tab (InserTab).
+		View.Show();
+		return View;
+	}
+
+	[Fact]
+	public void GraphShowsItsSeriesAndTheLegendListsCopiesAndExportsThem()
+	{
+		var View = OpenGraph(OpenSession());
+		Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(View);
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		Assert.Equal("CPU", View.MainChart.get_Series(0).Title);
+		Assert.Equal("Memory", View.MainChart.get_Series(1).Title);
+		Assert.Equal(60, View.MainChart.get_Series(0).Count());
+		var Legend = new Legend.TLegendForm(App);
+		Legend.SetDocument(View.GetDocument());
+		// Rows: the colour, scale, measurement, min, avg, max, median and deviation of each series (CPU 0..59,
+		// Memory 41..100 at the template's granularity).
+		string Rows = Legend.BuildRowsExport(true, ",");
+		string[] Lines = Rows.Trim().Split('\n');
+		Assert.Equal(3, Lines.Length);
+		Assert.Equal(8, Lines[0].Split(',').Length);
+		Assert.StartsWith("True,1,CPU,", Lines[1]);
+		Assert.Contains(",0,29.5,59,", Lines[1]);
+		Assert.Contains(",100,", Lines[2]);
+		Legend.CopyRowsToClipboard(true);
+		Assert.Equal(Rows.Replace(",", "\t").Trim(), System.Windows.Forms.Clipboard.GetText());
+		// Columns: the deviation column is unticked in the columns dialog.
+		OnModal<LegendColumns.TLegendColumnsDlg>(Dlg =>
+		{
+			Dlg.ColumnsList.Items[Dlg.ColumnsList.Items.Count - 1].Checked = false;
+			Dlg.ColumnsListClick(Dlg.ColumnsList);
+			Dlg.ModalResult = TModalResult.mrOk;
+		});
+		// The main window's View menu opens the legend's columns dialog.
+		Legend.ConfigureColumnsFromViewMenu();
+		Assert.Equal(7, Legend.BuildRowsExport(true, ",").Split('\n')[0].Split(',').Length);
+	}
+
+	[Fact]
+	public void GranularityDialogRegroupsTheGraph()
+	{
+		var View = OpenGraph(OpenSession());
+		OnModal<LraGranularityFrm.TGranularityForm>(Dlg =>
+		{
+			Dlg.TimeCombo.ItemIndex = 0;
+			Dlg.GranularityEdit.Text = "30";
+			Dlg.BtnOk.Click();
+		});
+		View.ActionGranularity.Execute();
+		// 60 seconds in buckets of 30: two points a series, CPU averaging 14.5 then 44.5.
+		Assert.Equal(2, View.MainChart.get_Series(0).Count());
+	}
+
+	static int Notes(LraChartForm.TLra_ChartForm View, string Text)
+	{
+		int N = 0;
+		for (int i = 0; i < View.MainChart.Tools.Count; i++)
+			if (View.MainChart.Tools.get_Items(i) is TeeTools.TAnnotationTool && ((TeeTools.TAnnotationTool)View.MainChart.Tools.get_Items(i)).Text == Text) N++;
+		return N;
+	}
+
+	[Fact]
+	public void NoteIsAddedUndoneAndRedoneAndTheGraphAndItsDataAreCopied()
+	{
+		var View = OpenGraph(OpenSession());
+		OnModal<TeeMyEditTools.TFormAnnEdit>(Dlg =>
+		{
+			((TeeAnnToolEdit.TAnnotationToolEdit)Dlg.Panel1.get_Controls(0)).MemoText.Text = "peak here";
+			Dlg.btnDelete.Click();
+		});
+		View.AddNote1Click(null);
+		Assert.Equal(1, Notes(View, "peak here"));
+		View.mnuUnDoActionClick(View.mnuUnDoAction);
+		Assert.Equal(0, Notes(View, "peak here"));
+		View.mnuRedoClick(View.mnuReDoAction);
+		Assert.Equal(1, Notes(View, "peak here"));
+		// Copy graph (the chart's picture) and copy graph data (the main window's graph data view of the same document).
+		View.CopyToClipBoard();
+		Assert.True(System.Windows.Forms.Clipboard.ContainsImage());
+		var Data = new GridViewFrm.TGridViewForm(App);
+		Data.SetDocument(View.GetDocument());
+		Data.labRetrieveGraphDataClick(Data.labRetrieveGraphData);
+		Data.CopyToClipBoard();
+		// A caption row, then one row a point: its time and the value of each series.
+		string[] Rows = System.Windows.Forms.Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
+		Assert.Equal(View.MainChart.get_Series(0).Count() + 1, Rows.Length);
+		Assert.Equal(3, Rows[1].Split('\t').Length);
+	}
+
+	[Fact]
+	public void FilterDialogKeepsOnlyTheCheckedMeasurement()
+	{
+		var View = OpenGraph(OpenSession());
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+		{
+			var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
+			// The user picks the value cell of the Measurement row (the chart group's name of Event Name), opens its
+			// list and checks CPU only.
+			for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
+				if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
+			F.FilterGrid.Col = 2;
+			F.BtnDrop.Click();
+			for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
+			F.DimValueChkLstClickCheck(F.DimValueChkLst);
+			Dlg.OKBtn.Click();
+		});
+		View.ActionFilterGroupBy.Execute();
+		Assert.Equal(1, View.MainChart.SeriesCount());
+		Assert.True(View.ActionClearFilter.Enabled);
+	}
+
+	/// A graph of one measurement: the template's graph, filtered to it.
+	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
+	{
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		var C = Factory.ChartFactory.CreateChart(new LraChart.TLra_ChartTemplate(Def), Results);
+		C.GetChartDataObject().AddDiscreteFilter("Measurement", Measurement, true, false);
+		C.Refresh();
+		return C;
+	}
+
+	[Fact]
+	public void OverlayAndCorrelateViewsOpenFromTwoGraphs()
+	{
+		var Results = OpenSession();
+		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
+		// TMainForm.OverlayGraphs: the active graph and the one chosen in the overlay dialog make a new view.
+		var Ov = Factory.CreateChartView(LRTypes.TLra_ChartType.lrc_OVERLAY, new[] { Graph(Factory, Results, "CPU"), Graph(Factory, Results, "Memory") }, "ov");
+		Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(Ov);
+		Ov.Show();
+		var OvChart = ((LraChartForm.TLra_ChartForm)Ov).MainChart;
+		Assert.Equal(2, OvChart.SeriesCount());
+		Assert.Equal(60, OvChart.get_Series(1).Count());
+		// Correlate: Memory's values against CPU's at the same times, one line where Memory = 100 - CPU.
+		var Co = (LraChartForm.TLra_ChartForm)Factory.CreateChartView(LRTypes.TLra_ChartType.lrc_CORRELATE, new[] { Graph(Factory, Results, "CPU"), Graph(Factory, Results, "Memory") }, "co");
+		Co.Show();
+		Assert.Equal(1, Co.MainChart.SeriesCount());
+		var S = Co.MainChart.get_Series(0);
+		Assert.Equal(60, S.Count());
+		for (int i = 0; i < S.Count(); i++) Assert.Equal(100 - S.XValues.get_Value(i), S.YValues.get_Value(i), 6);
+	}
+
+	[Fact]
+	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// ChartDataTests' J2EE session: T1 calls Cart.add, measured 2 s and 4 s.
+		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=J2EE", "TemplateName=ChartFormsTest_J2EE", "ChartGroup=Transactions",
+			"[Graph Definitions]", "MainFactTableName=Event_meter", "DefaultDisplayType=dtBar", "NumSelectStrings=1", "BasicGroupBy=Tree Path ID",
+			"HasGranularity=0", "TimeBasedXAxis=0", "RawDataDimension=End Time",
+			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount" });
+		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
+		Cd.Refresh();
+		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
+		// The breakdown tool's config of the clicked point (TLra_ChartForm.MsrsTreeShowExecute), shown as the form does.
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
+		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
+		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
+		var Form = new MsrsTreeForm.TMsrsTreeFrm(App);
+		Form.OnlineMsrsTree.Init();
+		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
+		Form.Show();
+		// The tree: the transaction T1 over its method's class Cart, with Cart's columns (average 3 s, all of T1's time).
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		Assert.Equal(1, Tree.Nodes.Count);
+		Assert.Equal("T1", Tree.Nodes[0].GetValue(0));
+		var Cart = Tree.Nodes[0].Nodes[0];
+		Assert.Equal("Cart", Cart.GetValue(0));
+		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
+		// The property pages show the J2EE frame for the config's kind.
+		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+	}
+
+	/// Acts on the next modal form of class T once it shows.
+	static void OnModal<T>(Action<T> Act) where T : TCustomForm
+	{
+		var Tm = new System.Windows.Forms.Timer { Interval = 50 };
+		Tm.Tick += (s, e) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Tag is T && F.Visible) { Tm.Stop(); Tm.Dispose(); Act((T)F.Tag); return; }
+		};
+		Tm.Start();
+	}
+}
