@@ -1,4 +1,5 @@
 object SLAResultsForm: TSLAResultsForm
+  OnShow = FormShow
   OnDestroy = FormDestroy
   object mnuPopup: TPopupMenu
     object mnuProperties: TMenuItem

@@ -25,7 +25,7 @@ namespace Borland.Vcl.Units
 		internal static extern IntPtr CreateEvent(IntPtr lpEventAttributes, LongBool bManualReset, LongBool bInitialState, string lpName);
 		
 		[DllImport("kernel32.dll", EntryPoint = "DeleteFile", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern LongBool DeleteFile(string lpFileName);
+		internal static extern LongBool Win32DeleteFile(string lpFileName);
 		
 		[DllImport("kernel32.dll", EntryPoint = "FreeLibrary", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
 		internal static extern LongBool FreeLibrary([THandle] IntPtr hLibModule);
