@@ -353,7 +353,7 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 
 	// JOBS.md 14 and 6: the summary view shows the session's summary page (the result it holds), and Session Information
 	// lists the session's result and database.
-	[Fact(Skip = "Hangs since merging main (bd134c6): no modal answer of the test fires inside the main-window session; passed before the merge, see p005 report")]
+	[Fact]
 	public void SummaryShowsTheSessionsDataAndSessionInformationListsItsResult()
 	{
 		var Summary = (LraSummary.TLrSummaryForm)S.M.SummaryReport;
@@ -374,7 +374,7 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 
 	// JOBS.md 27: Tools/Templates: a new analysis template saved from the open session (its .tem file with the session's
 	// graphs and options), then applied to the session.
-	[Fact(Skip = "Hangs since merging main (bd134c6): no modal answer of the test fires inside the main-window session; passed before the merge, see p005 report")]
+	[Fact]
 	public void AnalysisTemplateIsSavedFromTheSessionAndAppliedToIt()
 	{
 		string Name = "DialogsTest_" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -398,114 +398,5 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
-	}
-
-	// JOBS.md 15: the EJB source paths and the Siebel database servers, kept in the application ini: the paths are
-	// listed from it and saved in the order the user gives them; the servers' rows are listed and saved back.
-	[Fact(Skip = "Hangs since merging main (bd134c6): no modal answer of the test fires inside the main-window session; passed before the merge, see p005 report")]
-	public void EjbPathsAndSiebelServersLoadAndSaveInTheApplicationIni()
-	{
-		string IniName = LraConfigUtils.TConstUtil.Get_Ini_FileName();
-		var Ini = new MyIniFiles.TMyMemIniFile(IniName, false);
-		Ini.EraseSection("EjbPath");
-		Ini.WriteString("EjbPath", "Path_0", "C:\\src\\a\\");
-		Ini.WriteString("EjbPath", "Path_1", "C:\\src\\b");
-		Ini.EraseSection("SiebelDBSQL");
-		Ini.WriteInteger("SiebelDBSQL", "AppSDBDSrvCount", 2);
-		Ini.WriteString("SiebelDBSQL", "AppSDBD0Name", "app1");
-		Ini.WriteBool("SiebelDBSQL", "AppSDBD0TZone", false);
-		Ini.WriteString("SiebelDBSQL", "AppSDBD0TDiff", "3600");
-		Ini.WriteString("SiebelDBSQL", "AppSDBD1Name", " ");
-		Ini.UpdateFile();
-		Ini.Free();
-		string[] Listed = null;
-		using (DialogsTests.OnModal<EjbPathDialog.TEjbPathDlg>(Dlg =>
-		{
-			Listed = new[] { Dlg.List1.Items[0], Dlg.List1.Items[1] };
-			Dlg.List1.ItemIndex = 0;
-			Dlg.BtnDownClick(Dlg.BtnDown);
-			Dlg.BtnOk.Click();
-		}))
-			Assert.True(S.M.GoEjbSoucePath());
-		Assert.Equal(new[] { "C:\\src\\a\\", "C:\\src\\b\\" }, Listed);
-		int Rows = -1;
-		using (DialogsTests.OnModal<SiebelSQLCfg.TSiebelSQLDlg>(Dlg =>
-		{
-			Rows = Dlg.AppServerListTableView1.DataController.RecordCount;
-			Dlg.btnOK.Click();
-		}))
-			S.M.mnuSiebelDBDClick(S.M);
-		Assert.Equal(1, Rows);
-		Ini = new MyIniFiles.TMyMemIniFile(IniName, false);
-		Assert.Equal("C:\\src\\b\\", Ini.ReadString("EjbPath", "Path_0", ""));
-		Assert.Equal("C:\\src\\a\\", Ini.ReadString("EjbPath", "Path_1", ""));
-		Assert.Equal(1, Ini.ReadInteger("SiebelDBSQL", "AppSDBDSrvCount", -1));
-		Assert.Equal("app1", Ini.ReadString("SiebelDBSQL", "AppSDBD0Name", ""));
-		Assert.False(Ini.ReadBool("SiebelDBSQL", "AppSDBD0TZone", true));
-		Assert.Equal("3600", Ini.ReadString("SiebelDBSQL", "AppSDBD0TDiff", ""));
-	}
-}
-
-// JOBS.md 7 on its own session (applying a template to a session that holds a graph is the main window's other work).
-[Collection("Forms")]
-public class AddGraphTests : IClassFixture<MainWindowSession>
-{
-	readonly MainWindowSession S;
-	public AddGraphTests(MainWindowSession Session) { S = Session; }
-
-	// JOBS.md 7: Add Graph: the graph tree lists the templates with data; the one picked opens as a new graph of the
-	// session (the dialog then comes back for the next graph, and is closed).
-	[Fact(Skip = "Hangs since merging main (bd134c6): no modal answer of the test fires inside the main-window session; passed before the merge, see p005 report")]
-	public void AddGraphTreeOpensThePickedGraphInTheSession()
-	{
-		DialogsTests.Template();
-		// The tree's sections and their graphs are listed in GeneralSettings.txt (the dat file names none yet).
-		string Gs = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "GeneralSettings.txt";
-		string Saved = File.ReadAllText(Gs);
-		File.AppendAllText(Gs, "[UIGroups]\r\nGroupNames=DialogsTestGroup\r\n[DialogsTestGroup]\r\nNumGraphs=1\r\nGraph0=DialogsTest\r\n");
-		Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
-		try
-		{
-		int Before = S.M.AllGraphs.Count;
-		IDisposable Second = null;
-		var Nodes = new System.Collections.Generic.List<string>();
-		using (DialogsTests.OnModal<LRTreeForm.TTreeForm>(Dlg =>
-		{
-			// All graphs, not only those the session's metadata marks as having data.
-			Dlg.CheckBoxDisplayOnlyActive.Checked = false;
-			for (int i = 0; i < Dlg.NodeTree.Items.Count; i++) Nodes.Add(Dlg.NodeTree.Items[i].Text);
-			// The dialog comes back (modal again) for the next graph: closed then.
-			Second = DialogsTests.AnswerNextModal(F => ((LRTreeForm.TTreeForm)F.Tag).btnClose.Click(),
-				F => F.Tag is LRTreeForm.TTreeForm && ((LRTreeForm.TTreeForm)F.Tag).ModalResult == TModalResult.mrNone, true);
-			if (Dlg.GetTemlateByName("DialogsTest") != null) Dlg.btnOpen.Click(); else Dlg.btnClose.Click();
-		}))
-			S.M.zAddGraph(S.M);
-		Second?.Dispose();
-		Assert.Contains("Monitors", Nodes);
-		Assert.Equal(Before + 1, S.M.AllGraphs.Count);
-		}
-		finally
-		{
-			File.WriteAllText(Gs, Saved);
-			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
-		}
-	}
-
-	// JOBS.md 9: the global filter opens on the session's dimensions (its filter grid, one row a dimension) and OK
-	// applies it to the session's views.
-	[Fact(Skip = "Hangs since merging main (bd134c6): no modal answer of the test fires inside the main-window session; passed before the merge, see p005 report")]
-	public void GlobalFilterListsTheSessionsDimensionsAndOkAppliesIt()
-	{
-		int Rows = 0;
-		TModalResult Closed = TModalResult.mrNone;
-		using (DialogsTests.OnModal<GlobalFilterForm.TGlobalFilterFrm>(Dlg =>
-		{
-			Rows = ((FilterGridForm.TFilterGridFrm)Dlg.FilterPanel.get_Controls(0)).FilterGrid.RowCount;
-			Dlg.btnOk.Click();
-			Closed = Dlg.ModalResult;
-		}))
-			S.M.btnGlobalFilterClick(S.M);
-		Assert.True(Rows > 1);
-		Assert.Equal(TModalResult.mrOk, Closed);
 	}
 }

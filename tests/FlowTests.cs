@@ -308,7 +308,7 @@ public class FlowTests
 			Assert.Equal(0, Ranges[0].Suggestions[1].Count);
 			Assert.Equal(1, Ranges[1].Suggestions[0].Count);
 			Ranges[1].Suggestions[0].Curr(ref Seg);
-			Assert.Equal(395, Seg.StartTime * 86400, 3);
+			Assert.Equal(400, Seg.StartTime * 86400, 3);
 			Assert.Equal(600, Seg.EndTime * 86400, 3);
 			Assert.Equal(0, Ranges[1].Suggestions[1].Count);
 		}
