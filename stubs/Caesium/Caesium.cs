@@ -44,12 +44,16 @@ namespace Analysis.Caesium.CsDataTypes
 
 namespace Analysis.Caesium.UI
 {
-    public partial class AnalysisQcUiManager
+    public class AnalysisQcUiManager
     {
         public string QcServerPath { get { return ""; } }
+        public string FileSystemPath { get { return ""; } }
         public int TestID { get { return -1; } }
         public int ResultID { get { return -1; } }
-        // Not connected: the server has nothing to browse; the open and save dialogs offer the file system (Caesium.FileSystem.cs).
+        // Not connected: there is nothing to browse, so each dialog returns without a choice.
+        public bool ShowOpenSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        public bool ShowOpenResultDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        public bool ShowSaveSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
         public bool ShowUploadReportDialog(int ParentHandle, string InitialDir) { return false; }
         public bool ShowScriptsDialog(int ParentHandle, int[] Filter) { return false; }
     }
