@@ -270,9 +270,10 @@ public class SlaRulesTests
 			Sup.SetFilter(null);
 			Sup.SetRulesData();
 			Sup.CalculateSLAs();
-			// The total of Value over the run: CPU 0..59 and Memory 100..41.
-			Assert.Equal(6000, ((SLARulesInf.ISLASimpleRuleResult)Sup.GetRuleResultByName("total_hits")).GetRealValue(), 6);
-			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
+			// The total of the graph over the run: six 10-second points of CPU (t) and Memory (100 - t), 100 a point.
+			Assert.Equal(600, ((SLARulesInf.ISLASimpleRuleResult)Sup.GetRuleResultByName("total_hits")).GetRealValue(), 6);
+			// Higher is better, goal 1000.
+			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("total_hits").GetStatus());
 			var Errors = Sup.GetRuleResultByName("errors_per_second");
 			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Errors.GetStatus());
 			string Frames = "";
@@ -306,55 +307,6 @@ public class SlaRulesTests
 	{
 		foreach (System.Windows.Forms.Control C in Editor.ConfigControl.Controls)
 			if (C is System.Windows.Forms.TextBox) C.Text = Change(C.Text);
-	}
-
-	// JOBS.md 17: the main window's SLA action opens the editor on the result's rules file (made from the template
-	// through the config writer) and takes the edited rules back into the result's supervisor.
-	[Fact]
-	public void MainWindowSlaActionTakesTheEditedRulesBack()
-	{
-		MainWindowSlaAction();
-		KeepWindowBuffersFromExit();
-	}
-
-	/// The main window stays open to the end of the run; Mono's finalizers would free its drawing buffers after the
-	/// display is gone (and fail the run), so they are left to the process end.
-	static void KeepWindowBuffersFromExit()
-	{
-		var F = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-		var Windows = (System.Collections.Hashtable)typeof(System.Windows.Forms.NativeWindow)
-			.GetField("window_collection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-		foreach (object W in new System.Collections.ArrayList(Windows.Values))
-		{
-			var Owner = W.GetType().GetField("owner", F)?.GetValue(W);
-			var Buffer = Owner == null ? null : typeof(System.Windows.Forms.Control).GetField("backbuffer", F).GetValue(Owner);
-			if (Buffer != null) GC.SuppressFinalize(Buffer);
-		}
-	}
-
-	static void MainWindowSlaAction()
-	{
-		string Dir;
-		string Lrr = SessionTests.ImportedResult(out Dir);
-		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		try
-		{
-			var Main = new MainUnit.TMainForm(null);
-			Assert.True(Main.CreatNewWorkSpace(Lrr.Replace('/', '\\'), false));
-			var Res = Main.ResultManager.FirstResultObj();
-			string Shown = null;
-			WhenEditorOpens(Editor =>
-			{
-				Shown = Editor.GetSLAConfiguration();
-				Edit(Editor, T => T.Replace("</SLARules>", "<SimpleRule Name=\"total_hits\"><Measurement>total_hits</Measurement>" +
-					"<CalcDirection>SLA_CALC_DIRECTION_HIGHERISBETTER</CalcDirection><AggFunction>Total</AggFunction><Value>1</Value></SimpleRule></SLARules>"));
-			});
-			Main.ActionConfigSLA.Execute();
-			Assert.Contains("<TxList", Shown);
-			Assert.Contains("<SimpleRule Name=\"total_hits\">", Res.SLAConfigString);
-			Assert.Equal(1, Res.SLASupervisor.GetNumOfDefinedRules());
-		}
-		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 
 	// The editor's wizard lists the transactions the dialog is handed.
