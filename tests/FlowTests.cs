@@ -163,6 +163,8 @@ public class FlowTests
 		// page lists the transactions, as the flow form reads them.
 		Template("ResponseTime", "Event_meter", "Transactions", LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME);
 		Template("VuserStateGraph", "Monitor_meter", "Monitors", "Measurement");
+		Template("Throughput", "Monitor_meter", "Monitors", "Measurement");
+		Template("HitsPerSecond", "Monitor_meter", "Monitors", "Measurement");
 		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
 			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +

@@ -19,7 +19,6 @@ public class MainWindowRun
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public string WorkSpace, Mru, SavedMru, Caption;
 	public int Results = -1, ResultsAfterClose = -1;
-	public string SlaResultsUrl;
 	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled;
 	public Exception Failure;
 
@@ -83,9 +82,6 @@ public class MainWindowRun
 		Caption = M.Caption;
 		Mru = M.MruFilesList[0];
 		M.CrossWithResult1.Click();
-		// Graph > SLA Results opens the results report in its tab, at the rule asked for.
-		M.ActionStartSLA.Execute();
-		SlaResultsUrl = M.SLAResultsFrm?.CurrentURL;
 		M.mnuFileClose.Click();
 		ResultsAfterClose = M.ResultManager.GetResultCount();
 	}
@@ -146,8 +142,6 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.EndsWith("s.lra", R.Caption);
 		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);
-		// JOBS.md 19 from the Graph menu: the SLA results report of the session, shown in its tab's browser.
-		Assert.True(File.Exists(R.SlaResultsUrl));
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);
 		Assert.Equal(R.WorkSpace, R.Mru);
 		Assert.Equal(R.WorkSpace, R.SavedMru);

@@ -43,9 +43,8 @@ namespace Borland.Vcl
                 D.FileName = FileName; try { D.Filter = Filter; } catch (ArgumentException) { } /* Windows shows a filter of no pairs as none */ D.FilterIndex = FilterIndex; D.InitialDirectory = InitialDir;
                 D.DefaultExt = DefaultExt; D.Title = Title; D.RestoreDirectory = (Options & TOpenOptions.ofNoChangeDir) != 0;
                 if (D.ShowDialog() != DialogResult.OK) return false;
-                // Windows hands back its own paths, which the callers split at backslashes (MONO_IOMAP maps them).
-                FileName = D.FileName.Replace('/', '\\'); FilterIndex = D.FilterIndex;
-                Files.Clear(); foreach (string F in D.FileNames) Files.Add(F.Replace('/', '\\'));
+                FileName = D.FileName; FilterIndex = D.FilterIndex;
+                Files.Clear(); foreach (string F in D.FileNames) Files.Add(F);
                 return true;
             }
         }
