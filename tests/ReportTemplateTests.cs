@@ -17,7 +17,8 @@ public class ReportTemplateTests
 	{
 		readonly Queue<Action<Form>> FQueue = new Queue<Action<Form>>();
 		readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 30 };
-		Form FLast;
+		Form FLast, FSeen;
+		int FTicks;
 		public Answers(params Action<Form>[] A)
 		{
 			foreach (var a in A) FQueue.Enqueue(a);
@@ -26,6 +27,10 @@ public class ReportTemplateTests
 				// The topmost modal window; one that stays open after its answer (a refused file) is answered again
 				// once another window was answered.
 				Form F = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+				// A window is answered on its third tick: Mono's file dialog deadlocks when it closes while its
+				// thumbnail thread still waits for the window.
+				if (F != FSeen) { FSeen = F; FTicks = 0; }
+				if (++FTicks < 3) return;
 				if (F != null && F != FLast && FQueue.Count > 0)
 				{
 					FLast = F;
@@ -33,11 +38,19 @@ public class ReportTemplateTests
 					var A = FQueue.Dequeue();
 					F.BeginInvoke(new Action(() => A(F)));
 				}
+				else if (F != null && F != FLast && FQueue.Count == 0)
+				{
+					// A window with no answer left is closed, so the test fails on what it says instead of hanging.
+					FLast = F;
+					Unexpected.Add(string.Join(" ", All(F).Select(c => c.Text).Where(t => t != "")) + " " + F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F));
+					F.BeginInvoke(new Action(() => F.Close()));
+				}
 			};
 			FTimer.Start();
 		}
 		public int Left { get { return FQueue.Count; } }
-		public void Dispose() { FTimer.Stop(); FTimer.Dispose(); }
+		public readonly List<string> Unexpected = new List<string>();
+		public void Dispose() { FTimer.Stop(); FTimer.Dispose(); Assert.Empty(Unexpected); }
 		static IEnumerable<Control> All(Control C) { foreach (Control c in C.Controls) { yield return c; foreach (var d in All(c)) yield return d; } }
 		/// Clicks the button of the given text (a message box's "Yes", "OK", ...).
 		public static Action<Form> Click(string Text) { return F => All(F).OfType<Button>().First(b => b.Text.Replace("&", "") == Text).PerformClick(); }

@@ -905,6 +905,7 @@ namespace LraSeries
                                         this.m_LegendMatrix.SetValue(SeriesIndex, col, LraConstants.Units.LraConstants.STANDARDIZED_STR);
                                     }
                                     break;
+                                case LRTypes.TColumnTypes.ctMeasurement:
                                 case LRTypes.TColumnTypes.ctDisplayName:
                                     this.m_LegendMatrix.SetValue(SeriesIndex, col, this.GetMeasurementTitle(T, -1));
                                     break;
@@ -1086,6 +1087,7 @@ namespace LraSeries
                                 case LRTypes.TColumnTypes.ctColor:
                                     this.m_LegendMatrix.SetValue(i, col, (int)T.ValueColor[i]);
                                     break;
+                                case LRTypes.TColumnTypes.ctMeasurement:
                                 case LRTypes.TColumnTypes.ctDisplayName:
                                     this.m_LegendMatrix.SetValue(i, col, this.GetMeasurementTitle(T, i));
                                     break;

@@ -40,7 +40,7 @@ namespace Borland.Vcl
         {
             using (FileDialog D = Make())
             {
-                D.FileName = FileName; try { D.Filter = Filter; } catch (ArgumentException) { } /* Windows shows a filter of no pairs as none */ D.FilterIndex = FilterIndex; D.InitialDirectory = InitialDir;
+                D.FileName = FileName; try { D.Filter = Filter; } catch (ArgumentException) { } /* Windows shows a filter of no pairs as none */ D.FilterIndex = FilterIndex; D.InitialDirectory = InitialDir != "" ? InitialDir : Environment.CurrentDirectory; /* Windows starts in the current folder */
                 D.DefaultExt = DefaultExt; D.Title = Title; D.RestoreDirectory = (Options & TOpenOptions.ofNoChangeDir) != 0;
                 if (D.ShowDialog() != DialogResult.OK) return false;
                 FileName = D.FileName; FilterIndex = D.FilterIndex;
