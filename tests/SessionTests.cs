@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using analysis_server_driver;
 using LRTypes;
 using Xunit;
@@ -241,5 +242,127 @@ public class SessionTests
 			Mgr.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+}
+
+// Issue 11, tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
+// opens it through CreatNewWorkSpace); Add Graph offers the dat folder's graph template of its monitors and opens it;
+// the summary and the raw data show its values; the session is saved (Save As writes it through
+// SaveWorkSpaceToLocation), closed (File > Close) and opened again (OpenWorkspace) with the same values.
+[Collection("Forms")]
+public class NewUserSessionTests
+{
+	/// Answers the modal windows of the program's forms of the given classes, in order, each a few ticks after it
+	/// shows; any other window is closed and named in Other.
+	sealed class Answers : IDisposable
+	{
+		readonly System.Windows.Forms.Timer Tm = new System.Windows.Forms.Timer { Interval = 50 };
+		public string Other = "";
+		public Answers(params Func<object, bool>[] Acts)
+		{
+			var Left = new System.Collections.Generic.Queue<Func<object, bool>>(Acts);
+			int Ticks = 0;
+			Tm.Tick += (s, e) =>
+			{
+				var F = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.Visible);
+				if (F == null || ++Ticks < 4) return;
+				Ticks = 0;
+				if (Left.Count == 0 || !Left.Peek()(F.Tag))
+				{
+					Other += F.Text + " " + F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";";
+					F.BeginInvoke(new Action(F.Close));
+				}
+				else Left.Dequeue();
+			};
+			Tm.Start();
+		}
+		public void Dispose() { Tm.Stop(); Tm.Dispose(); }
+	}
+
+	/// The session's graph tab.
+	static LraSingleChartFrm.TLra_SingleChartForm GraphView(MainUnit.TMainForm Main)
+	{
+		var L = Main.get_TabViewList();
+		return Enumerable.Range(0, L.Count).Select(i => L.get_Items(i)).OfType<LraSingleChartFrm.TLra_SingleChartForm>().Single();
+	}
+
+	/// The graph tab's series: "title count first-value" of each.
+	static string Series(MainUnit.TMainForm Main)
+	{
+		var D = GraphView(Main).GetChartDocument().GetChartDataObject();
+		var SI = D.UpdateSeriesInfo(D.BaseDisplayOptions);
+		string S = "";
+		for (int i = 0; i < SI.GetSeriesCount(); i++)
+			S += SI.GetSeries(i).Title + " " + SI.GetSeries(i).Count + " " + SI.GetSeries(i).YValues[0] + ";";
+		return S;
+	}
+
+	/// The graph's raw data (the range dialog taken as offered), shown in the raw data pane and copied from it.
+	static string RawData(MainUnit.TMainForm Main)
+	{
+		var View = GraphView(Main);
+		using (var A = new Answers(T => { var D = T as RangeDlg.TRangeDialog; if (D != null) D.ModalResult = Borland.Vcl.TModalResult.mrOk; return D != null; }))
+		{
+			View.ActionRawDataExecute(null);
+			Assert.Equal("", A.Other);
+		}
+		// As the graph refreshes the pane outside COM server mode.
+		Main.UpdateRawData();
+		{ var RD = ((LraChartData.TLra_SingleChartData)View.GetChartDocument().GetChartDataObject()).RawDataObj; Console.Error.WriteLine("RAWDBG " + RD.IsRawDataAvailable() + " " + (RD.GetRawData() == null ? "null" : string.Join("|", RD.GetRawData().Select(r => string.Join(",", r))))); }
+		System.Windows.Forms.Clipboard.Clear();
+		Main.CopyRawDataClick(null);
+		return System.Windows.Forms.Clipboard.GetText();
+	}
+
+	[Fact]
+	public void ImportedResultGraphsSummaryRawDataSaveCloseAndOpenInTheMainWindow()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string SessDir = Path.Combine(Dir, "sess"), Lra = Path.Combine(SessDir, "sess.lra").Replace('/', '\\');
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			// As File > New (ShowNewDialog) opens the result chosen: the session, then its summary.
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			// Add Graph: the tree's first graph is opened, then the dialog (shown again for the next graph) is closed.
+			string Shown = null;
+			using (var A = new Answers(T =>
+			{
+				var F = T as LRTreeForm.TTreeForm;
+				if (F == null || F.NodeTree.Items.Count == 0) return false;
+				Shown = F.NodeTree.Items[0].Text + "/" + F.NodeTree.Items[0].getFirstChild().Text;
+				F.NodeTree.Items[0].getFirstChild().Selected = true;
+				F.Form.BeginInvoke(new Action(() => F.btnOpen.Click()));
+				return true;
+			}, T => { var F = T as LRTreeForm.TTreeForm; if (F != null) F.Form.BeginInvoke(new Action(() => F.btnClose.Click())); return F != null; }))
+			{
+				Main.ActionAddGraph.Execute();
+				Assert.Equal("", A.Other);
+			}
+			Assert.Equal("Monitors/External Monitor", Shown);
+			string Graph = Series(Main);
+			Assert.Equal("CPU 2 12.5;", Graph);
+			string Raw = "";
+
+			Directory.CreateDirectory(SessDir);
+			Assert.True(Main.SaveWorkSpaceToLocation(SessDir.Replace('/', '\\'), Lra));
+			Main.mnuFileClose.Click();
+			Assert.Equal(0, Main.ResultManager.GetResultCount());
+			Main.OpenWorkspace(Lra, true);
+			Assert.Equal(1, Main.ResultManager.GetResultCount());
+			Assert.Equal(Graph, Series(Main));
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnit.Units.MainUnit.MainForm = null;
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 }

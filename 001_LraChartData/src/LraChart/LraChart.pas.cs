@@ -129,7 +129,7 @@ namespace LraChart
 			{
 				m_TemplateName = m_TemplateName.Substring(1);
 			}
-			string GraphExtension = Borland.Delphi.Units.System.LoadResString(typeof(global::LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			string GraphExtension = global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 			// Only the extension's length is removed; the code doesn't check that the name really
 			// ends with it. For example, a 10-character name and a 4-character extension leave the
 			// first 6 characters. global::System.Math.Max keeps a name shorter than the extension from giving a

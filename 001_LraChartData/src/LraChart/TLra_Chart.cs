@@ -250,7 +250,7 @@ namespace LraChart
 			}
 			string FileName;
 			// The template's own graph file is the first source for legend columns.
-			FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + BasicInfo.GetTemplateName() + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + BasicInfo.GetTemplateName() + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 			TMyMemIniFile IniFile;
 			IniFile = new TMyMemIniFile(FileName, false);
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(false);
@@ -1196,7 +1196,7 @@ namespace LraChart
 				{
 					try
 					{
-						TLra_SingleChartData TempRes = new TLra_SingleChartData(GetChartDataObject().GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + AddTemplates.get_Strings(i) + LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"), true);
+						TLra_SingleChartData TempRes = new TLra_SingleChartData(GetChartDataObject().GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + AddTemplates.get_Strings(i) + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION, true);
 						TempRes.AddResultGroupBy();
 						TempRes.bCanUseQueryMasters = false;
 						bool Res = TempRes.SetTimeFilterGranuAndRealAndRefresh(TimeFilterFrom, TimeFilterTo, SelectedGranularity, false);

@@ -2445,7 +2445,7 @@ namespace LraChartData
                             if (string.IsNullOrEmpty(CheckTemplate) || UsedTemplates.IndexOf(CheckTemplate) != -1) {
                                 continue;
                             }
-                            string MonFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + CheckTemplate + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                            string MonFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + CheckTemplate + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                             if (!(SysUtils.FileExists(MonFileName))) {
                                 continue;
                             }

@@ -695,7 +695,7 @@ namespace LraChartData
 			{
 				BaseFilename = string.Empty;
 			}
-			GraphExtension = Borland.Delphi.Units.System.GetMultiLangStr("LraConstants:GRAPH_EXTENSION");
+			GraphExtension = global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 			// Strips the graph extension from the end of the name. This assumes the file name ends
 			// with it, and a shorter name makes Substring throw.
 			BaseFilename = BaseFilename.Substring(0, BaseFilename.Length - (GraphExtension != null ? GraphExtension.Length : 0));
@@ -703,7 +703,7 @@ namespace LraChartData
 			{
 				// Each source chart is saved next to this file, as <name>_BaseGraph0 and
 				// <name>_BaseGraph1.
-				NewFilename = BaseFilename + "_BaseGraph" + Borland.Vcl.Units.SysUtils.IntToStr(i) + Borland.Delphi.Units.System.GetMultiLangStr("LraConstants:GRAPH_EXTENSION");
+				NewFilename = BaseFilename + "_BaseGraph" + Borland.Vcl.Units.SysUtils.IntToStr(i) + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 				this.m_DataObjects[i].SetOneSeriesInfo(this.GetOneSeriesInfo(0));
 				lvIniFile = new MyIniFiles.TMyMemIniFile(NewFilename, false);
 				try

@@ -673,7 +673,7 @@ namespace LraChartData
                 // standard filters are read from that copy.
                 if (TmpTemplatePath != TmpTemplateFile)
                 {
-                    TemplateName = tmpIni.ReadString("BasicInfo", "TemplateName", "") + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                    TemplateName = tmpIni.ReadString("BasicInfo", "TemplateName", "") + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                     tmpIni = new MyIniFiles.TMyMemIniFile(TmpTemplateFile + TemplateName, false);
                 }
                 Count = (int)tmpIni.ReadInteger("Graph Definitions", "NumAdditionalFilters", 0);

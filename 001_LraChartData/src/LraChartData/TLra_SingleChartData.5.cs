@@ -182,7 +182,7 @@ namespace LraChartData
 					// released, so an existing chart with the same template keeps its state.
 					if (m_CountChartData == null)
 					{
-						FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + TemplateName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+						FileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + TemplateName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 						m_CountChartData = new TLra_SingleChartData(m_Result, FileName, false);
 					}
 					
@@ -581,7 +581,7 @@ namespace LraChartData
 			Borland.Vcl.TStringList GroupsList;
 			string AdditionalFilter;
 			ClearFilterAndGroupBy(OnlyNotHidden);
-			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 			MyMemIniFileObj = new MyIniFiles.TMyMemIniFile(TemplateFileName, false);
 			
 			//Filter
@@ -625,7 +625,7 @@ namespace LraChartData
 			string AdditionalFilter;
 			string TemplateFileName;
 			ClearFilterAndGroupBy(OnlyNotHidden);
-			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + m_TemplateFileName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 			MyMemIniFileObj = new MyIniFiles.TMyMemIniFile(TemplateFileName, false);
 			// This matches SetGraphDefaults except that no filter is read from the template, so
 			// the filter stays as ClearFilterAndGroupBy left it.

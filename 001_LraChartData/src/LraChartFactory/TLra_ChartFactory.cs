@@ -10,7 +10,7 @@ namespace LraChartFactory
 		 #region Methods
 		private static string GetGraphExtension()
 		{
-			return Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+			return global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 		}
 
 		/// <summary>

@@ -90,7 +90,7 @@ namespace LraChartViewFactory
             // The file path is made by plain concatenation of the data directory, the template
             // name and the graph extension. TemplateName should therefore carry no extension or
             // directory part of its own.
-            S = string.Concat(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), TemplateName, Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION"));
+            S = string.Concat(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), TemplateName, global::LraConstants.Units.LraConstants.GRAPH_EXTENSION);
             CreateChartViewFromTemplate_result = 
               CreateChartViewFromTemplateFile(S, ResultList);
             return CreateChartViewFromTemplate_result;

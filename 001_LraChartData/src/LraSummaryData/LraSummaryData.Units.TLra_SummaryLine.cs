@@ -459,7 +459,7 @@ namespace LraSummaryData
             {
                 // This cast assumes that only TLra_GraphSQLField objects carry a TemplateName.
                 TLra_GraphSQLField GraphSQLField = (TLra_GraphSQLField)aField;
-                string TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + aField.TemplateName + (string)Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                string TemplateFileName = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + aField.TemplateName + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                 LraChart.TLra_ChartTemplate ChartTemplate = new LraChart.TLra_ChartTemplate(TemplateFileName);
                 try
                 {

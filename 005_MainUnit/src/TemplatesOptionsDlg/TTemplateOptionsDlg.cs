@@ -1148,7 +1148,7 @@ namespace TemplatesOptionsDlg {
             for (lCfgInd = 0; lCfgInd <= lNumOfResults - 1; lCfgInd++) {
                 lNumOfGraphs = aTemplateFile.ReadInteger("Result" + SysUtils.IntToStr(lCfgInd), "NumGraphs", 0);
                 for (lInd = 0; lInd <= lNumOfGraphs - 1; lInd++) {
-                    lGraphIniFileName = lIniPath + "Result" + SysUtils.IntToStr(lCfgInd) + "_Graph" + SysUtils.IntToStr(lInd) + DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                    lGraphIniFileName = lIniPath + "Result" + SysUtils.IntToStr(lCfgInd) + "_Graph" + SysUtils.IntToStr(lInd) + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                     lGraphFile = new MyIniFiles.TMyMemIniFile(lGraphIniFileName, false);
                     try {
                         aListItem.AddGraph(lGraphFile.ReadString("BasicInfo", "Title", ""), lGraphFile.ReadString("BasicInfo", "Description", ""));
@@ -1191,7 +1191,7 @@ namespace TemplatesOptionsDlg {
                     int i2 = lMainIni.ReadInteger("Result" + SysUtils.IntToStr(i), "NumGraphs", 0);
                     for (x = 0; x <= i2 - 1; x++) {
                         lGrafFile = lDir + "Result" + SysUtils.IntToStr(i) + "_Graph" + SysUtils.IntToStr(x)
-                            + DelphiSystem.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:GRAPH_EXTENSION");
+                            + global::LraConstants.Units.LraConstants.GRAPH_EXTENSION;
                         lChartFile = lDir + "Result" + SysUtils.IntToStr(i) + "_Graph" + SysUtils.IntToStr(x) + ".cfg";
                         // A graph definition is repointed only when its chart .cfg exists in the
                         // new folder.
