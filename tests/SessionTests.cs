@@ -308,7 +308,6 @@ public class NewUserSessionTests
 		}
 		// As the graph refreshes the pane outside COM server mode.
 		Main.UpdateRawData();
-		{ var RD = ((LraChartData.TLra_SingleChartData)View.GetChartDocument().GetChartDataObject()).RawDataObj; Console.Error.WriteLine("RAWDBG " + RD.IsRawDataAvailable() + " " + (RD.GetRawData() == null ? "null" : string.Join("|", RD.GetRawData().Select(r => string.Join(",", r))))); }
 		System.Windows.Forms.Clipboard.Clear();
 		Main.CopyRawDataClick(null);
 		return System.Windows.Forms.Clipboard.GetText();
@@ -346,7 +345,8 @@ public class NewUserSessionTests
 			Assert.Equal("Monitors/External Monitor", Shown);
 			string Graph = Series(Main);
 			Assert.Equal("CPU 2 12.5;", Graph);
-			string Raw = "";
+			string Raw = RawData(Main);
+			Assert.Contains("13.5", Raw);
 
 			Directory.CreateDirectory(SessDir);
 			Assert.True(Main.SaveWorkSpaceToLocation(SessDir.Replace('/', '\\'), Lra));
@@ -355,6 +355,7 @@ public class NewUserSessionTests
 			Main.OpenWorkspace(Lra, true);
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Assert.Equal(Graph, Series(Main));
+			Assert.Equal(Raw, RawData(Main));
 		}
 		finally
 		{
