@@ -297,6 +297,16 @@ public class NewUserSessionTests
 		return S;
 	}
 
+	/// The summary report's text, as its Copy puts it on the clipboard.
+	static string Summary(MainUnit.TMainForm Main)
+	{
+		var L = Main.get_TabViewList();
+		var Sum = Enumerable.Range(0, L.Count).Select(i => L.get_Items(i)).OfType<LraSummary.TLrSummaryForm>().Single();
+		System.Windows.Forms.Clipboard.Clear();
+		Sum.Action_WebCopyExecute(null);
+		return System.Windows.Forms.Clipboard.GetText();
+	}
+
 	/// The graph's raw data (the range dialog taken as offered), shown in the raw data pane and copied from it.
 	static string RawData(MainUnit.TMainForm Main)
 	{
@@ -327,6 +337,8 @@ public class NewUserSessionTests
 			// As File > New (ShowNewDialog) opens the result chosen: the session, then its summary.
 			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
 			Assert.True(Main.CreateSummary(""));
+			string Sum = Summary(Main);
+			Assert.Contains("59 seconds", Sum);
 			// Add Graph: the tree's first graph is opened, then the dialog (shown again for the next graph) is closed.
 			string Shown = null;
 			using (var A = new Answers(T =>
@@ -350,12 +362,17 @@ public class NewUserSessionTests
 
 			Directory.CreateDirectory(SessDir);
 			Assert.True(Main.SaveWorkSpaceToLocation(SessDir.Replace('/', '\\'), Lra));
+			// The session's alert rules move from the temporary location with it.
+			string TempRules = Main.ResultManager.TempPath.Replace("ATWS.mdb", "ATWS_SAP_Rules.xml");
+			Assert.Equal(Path.Combine(SessDir, "sess_SAP_Rules.xml"), Main.ResultManager.AlertsPath.Replace('\\', '/'));
+			Assert.False(File.Exists(TempRules));
 			Main.mnuFileClose.Click();
 			Assert.Equal(0, Main.ResultManager.GetResultCount());
 			Main.OpenWorkspace(Lra, true);
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Assert.Equal(Graph, Series(Main));
 			Assert.Equal(Raw, RawData(Main));
+			Assert.Equal(Sum, Summary(Main));
 		}
 		finally
 		{

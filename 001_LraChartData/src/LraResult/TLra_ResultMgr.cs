@@ -1167,7 +1167,7 @@ namespace LraResult
 				// rules file in the temp directory and the workspace file itself.
 				if (CompareStr(TempPath, m_WorkSpacePath) == 0)
 				{
-					if (CompareStr(Borland.Vcl.Units.SysUtils.ExtractFileDir(AlertsPath) + @"\", Lra_Functions.Units.Lra_Functions.GetTempDir()) == 0)
+					if (CompareStr(Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Borland.Vcl.Units.SysUtils.ExtractFileDir(AlertsPath)), Lra_Functions.Units.Lra_Functions.GetTempDir()) == 0)
 					{
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(AlertsPath);
 					}

@@ -39,10 +39,10 @@ namespace MainUnit
 					srcRules = m_ResultManager.AlertsPath; // sap rules stored here on cutive with run result
 					dstRules = DestDir + sNameWithoutExt + "_SAP_Rules.xml";
 					Windows.CopyFile(m_ResultManager.AlertsPath, dstRules, false);
-					// GetTempDir is compared with a trailing backslash appended. Only a rules file
+					// GetTempDir is compared with a trailing path delimiter appended. Only a rules file
 					// that lives in the temp dir is deleted and repointed; otherwise AlertsPath
 					// keeps pointing at the source while a copy is made.
-					if(SysUtils.ExtractFileDir(m_ResultManager.AlertsPath) + '\\' == Lra_Functions.Units.Lra_Functions.GetTempDir()) // delete sap rules file only if lr analysis is in tmp dir ("exported from *.arz")
+					if(SysUtils.IncludeTrailingPathDelimiter(SysUtils.ExtractFileDir(m_ResultManager.AlertsPath)) == Lra_Functions.Units.Lra_Functions.GetTempDir()) // delete sap rules file only if lr analysis is in tmp dir ("exported from *.arz")
 					{
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(m_ResultManager.AlertsPath);
 						m_ResultManager.AlertsPath = dstRules;

@@ -49,8 +49,15 @@ namespace SaveWorkspaceManager
 				{
 					TDockContentWrapper Dcw = Node.Data as TDockContentWrapper;
 					object Tag = Dcw == null ? null : Dcw.Tag;
-					if (Tag == null || MainForm.IsSummaryForm(Tag))
+					if (Tag == null)
 					{
+					}
+					else if (MainForm.IsSummaryForm(Tag))
+					{
+						// The summary's layout (<session>.asc) and page (<session>.html) go beside the session file, where
+						// opening the session reads them back.
+						(Tag as LraSummary.TLrSummaryForm).set_WorkSpaceLocation(ResultManager.WorkSpacePath);
+						(Tag as LraSummary.TLrSummaryForm).SaveSummary(true, true);
 					}
 					else if (MainForm.IsChartForm(Tag))
 					{
