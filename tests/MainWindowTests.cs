@@ -19,7 +19,7 @@ public class MainWindowRun
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public string WorkSpace, Mru, SavedMru, Caption;
 	public int Results = -1, ResultsAfterClose = -1;
-	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled;
+	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure;
 
 	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
@@ -70,13 +70,15 @@ public class MainWindowRun
 		Closer.Start();
 		Run.Start();
 		try { MainUnit.Units.Program.Main(); }
-		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; LraSplash.Units.LraSplash.SplashScreen = null; }
 		string Key = LraConfigUtils.TConstUtil.Get_Registry_RecentFiles(LraConfigUtils.TConstUtil.TRegistryScope.User, Lra_Functions.Units.Lra_Functions.g_ProductRegName);
 		SavedMru = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File0") as string;
 	}
 
 	void WithSession(MainUnit.TMainForm M)
 	{
+		var Splash = LraSplash.Units.LraSplash.SplashScreen;
+		SplashTakenOverAndClosed = Splash != null && Splash.Owner == M && !Splash.Visible;
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
@@ -137,6 +139,8 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 	public void MainTakesTheSessionFromTheCommandLineAndClosingSavesLayoutAndRecentFiles()
 	{
 		Assert.Null(R.Failure);
+		// Main shows the splash; the window takes it over and, with parameters on the command line, closes it at once.
+		Assert.True(R.SplashTakenOverAndClosed);
 		// The session named opens with its result, and File > Close closes it.
 		Assert.Equal(1, R.Results);
 		Assert.EndsWith("s.lra", R.Caption);
@@ -161,5 +165,17 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.StartPage);
 		Assert.Contains("TAboutForm", R.Shown);
 		Assert.Contains("TTemplateOptionsDlg", R.Shown);
+	}
+
+	// Closing: a pane that is left to the finalizer once the main window is gone finalizes without it.
+	[Fact]
+	public void APaneLeftToTheFinalizerFinalizesWithoutTheMainWindow()
+	{
+		var Saved = MainUnitInf.Units.MainUnitInf.MainFormObj;
+		var F = new Borland.Vcl.TForm(null);
+		var Pane = new StandardDCW.TStandardDCW(F);
+		MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+		try { typeof(System.ComponentModel.Component).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Pane, null); }
+		finally { MainUnitInf.Units.MainUnitInf.MainFormObj = Saved; GC.SuppressFinalize(Pane); F.Free(); }
 	}
 }

@@ -32,8 +32,9 @@ namespace DockContentWrapper
 
 		protected override void Dispose(bool disposing)
 		{
-			// Clear the main form's active-graph reference so it never points at a disposed pane.
-			if (object.Equals(MainFormObj.ActiveGraph, this))
+			// Clear the main form's active-graph reference so it never points at a disposed pane
+			// (not from the finalizer, which must not reach other objects).
+			if (disposing && object.Equals(MainFormObj.ActiveGraph, this))
 			{
 				MainFormObj.ActiveGraph = null;
 			}

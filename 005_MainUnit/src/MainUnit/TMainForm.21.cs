@@ -404,30 +404,6 @@ namespace MainUnit
 				StatusBar.Panels[1].Text = LraConstants.Units.LraConstants.COMPLETE_DATA_CONST;
 		}
 
-		/// <summary>Progress of a flow analysis, shown in its own progress window (as the summary does).</summary>
-		internal void HandleFlowClientProgressUpdated(object Sender, LraProgress.ProgressUpdatedEventArgs E)
-		{
-			if ((E.Progress == 0) && (m_FlowProgressForm == null))
-			{
-				m_FlowProgressForm = new LRASimpleProgressForm.TSimpleProgressForm(null);
-				m_FlowProgressForm.btnCancel.Visible = false;
-				m_FlowProgressForm.Caption = FlowConstants.Units.FlowConstants.FLOW_PROGRESS_START_ANALYZING;
-				m_FlowProgressForm.Show();
-			}
-			if (m_FlowProgressForm != null)
-			{
-				m_FlowProgressForm.ProgressGauge.Progress = E.Progress;
-				m_FlowProgressForm.memText.SetText(E.Message);
-				Borland.Vcl.Units.Forms.Application.ProcessMessages();
-			}
-			if (E.Progress == 100)
-			{
-				object F = m_FlowProgressForm;
-				SysUtils.FreeAndNil(ref F);
-				m_FlowProgressForm = F as LRASimpleProgressForm.TSimpleProgressForm;
-			}
-		}
-
 		/// <summary>The index of the analysis template of that name in the application ini, or -1.</summary>
 		internal int GetTemplateIndex(MyIniFiles.TMyMemIniFile AppIni, string sTemplateName)
 		{

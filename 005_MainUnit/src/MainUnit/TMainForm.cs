@@ -343,9 +343,9 @@ namespace MainUnit
 			else
 			{
 				FlowClient.TFlowClient flowClient = new FlowClient.TFlowClient();
-				// Progress from the flow client is routed to this form's handler while the
+				// Progress from the flow client is routed to the summary's handler while the
 				// analysis runs.
-				flowClient.ProgressUpdated += new global::LraProgress.ProgressUpdatedEventHandler(HandleFlowClientProgressUpdated);
+				flowClient.ProgressUpdated += new global::LraProgress.ProgressUpdatedEventHandler(m_SummaryReport.HandleFlowClientProgressUpdated);
 				++global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 				try
 				{
@@ -359,9 +359,9 @@ namespace MainUnit
 				{
 					// FreeAndNil takes its argument by ref as object, so the field is copied to a
 					// local, freed, and the local, now null, is written back to clear the field.
-					object obj_0 = m_FlowProgressForm;
+					object obj_0 = m_SummaryReport.m_FlowProgressForm;
 					Borland.Vcl.Units.SysUtils.FreeAndNil(ref obj_0);
-					m_FlowProgressForm = obj_0 as LRASimpleProgressForm.TSimpleProgressForm;
+					m_SummaryReport.m_FlowProgressForm = obj_0 as LRASimpleProgressForm.TSimpleProgressForm;
 					--global::Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal;
 					UpdateByMode((int)LRTypes.eOperationMode.SINGLE_TAB_MODE);
 				}

@@ -10,6 +10,10 @@ namespace MainUnit.Units
 		public static void Main()
 		{
 			Forms.Application.Initialize();
+			// The splash shows while the main form is made; FormCreate takes it over and lets it close.
+			LraSplash.Units.LraSplash.SplashScreen = new LraSplash.TLraSplashForm(null);
+			LraSplash.Units.LraSplash.SplashScreen.Show();
+			LraSplash.Units.LraSplash.SplashScreen.Update();
 			object Form = null;
 			Forms.Application.CreateForm(typeof(TMainForm), ref Form);
 			MainUnit.MainForm = (TMainForm)Form;
