@@ -17,7 +17,7 @@ public class MainWindowRun
 	public readonly string Session = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N"), "s.lra");
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
-	public string WorkSpace, Mru, SavedMru, Caption;
+	public string WorkSpace, Mru, SavedMru, Caption, HelpFile, MenuBar;
 	public int Results = -1, ResultsAfterClose = -1;
 	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure;
@@ -79,6 +79,7 @@ public class MainWindowRun
 	{
 		var Splash = LraSplash.Units.LraSplash.SplashScreen;
 		SplashTakenOverAndClosed = Splash != null && Splash.Owner == M && !Splash.Visible;
+		MenuBar = string.Join(",", M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text).Where(T => !string.IsNullOrEmpty(T)));
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
@@ -120,6 +121,7 @@ public class MainWindowRun
 		StartPage = M.DockContentImages.dcwStartPage != null;
 		M.HelpAboutMenu.Click();
 		M.ContentsAndIndex.Click();
+		HelpFile = Borland.Vcl.Units.Forms.Application.HelpFile;
 		M.CopyGraphOnly.Click();
 		M.Templates1.Click();
 		// The idle passes (HandleMenuEnabling) have disabled what needs a session.
@@ -143,6 +145,8 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.SplashTakenOverAndClosed);
 		// The session named opens with its result, and File > Close closes it.
 		Assert.Equal(1, R.Results);
+		// The summary view's menu takes the place of the view menu (mnuChart); the window's own menus stay.
+		Assert.Equal("&File,&Edit,&Graph,Reports,&Tools,&Windows,&Help", R.MenuBar);
 		Assert.EndsWith("s.lra", R.Caption);
 		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);
@@ -164,6 +168,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.DefaultShowsAlerts);
 		Assert.True(R.StartPage);
 		Assert.Contains("TAboutForm", R.Shown);
+		Assert.EndsWith(LraConstants.Units.LraConstants.APP_ANALYSIS_CHM, R.HelpFile);
 		Assert.Contains("TTemplateOptionsDlg", R.Shown);
 	}
 

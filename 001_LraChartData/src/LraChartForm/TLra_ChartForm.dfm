@@ -192,6 +192,7 @@ object Lra_ChartForm: TLra_ChartForm
   end
   object GraphMainMenu: TMainMenu
     object Graph1: TMenuItem
+      GroupIndex = 1
       Caption = ''
       object FilterGroupByMenu: TMenuItem
         Action = ActionFilterGroupBy

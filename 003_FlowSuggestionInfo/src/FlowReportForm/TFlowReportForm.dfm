@@ -52,6 +52,7 @@ object FlowReportForm: TFlowReportForm
   end
   object FlowReportMainMenu: TMainMenu
     object mnuView: TMenuItem
+      GroupIndex = 1
       Caption = ''
       object ExporttoExcel1: TMenuItem
         Action = ActionExportToExcel

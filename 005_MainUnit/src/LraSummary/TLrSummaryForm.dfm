@@ -27,18 +27,25 @@ object LrSummaryForm: TLrSummaryForm
   end
   object SummaryMainMenu: TMainMenu
     object mnuView: TMenuItem
+      GroupIndex = 1
     end
     object mnuSFilter: TMenuItem
+      GroupIndex = 1
     end
     object mnuExcekexp: TMenuItem
+      GroupIndex = 1
     end
     object mnuProperties: TMenuItem
+      GroupIndex = 1
     end
     object AnalyzeTransaction1: TMenuItem
+      GroupIndex = 1
     end
     object ActionStartSLA1: TMenuItem
+      GroupIndex = 1
     end
     object mnuWebCopy: TMenuItem
+      GroupIndex = 1
     end
   end
   object mnuPopup: TPopupMenu

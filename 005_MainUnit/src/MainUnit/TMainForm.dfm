@@ -383,9 +383,11 @@ object MainForm: TMainForm
       end
     end
     object mnuChart: TMenuItem
+      GroupIndex = 1
       Caption = ''
     end
     object Reports: TMenuItem
+      GroupIndex = 2
       Caption = 'Reports'
       object CreateHTMLReport1: TMenuItem
         Action = ActionReportGen
@@ -445,6 +447,7 @@ object MainForm: TMainForm
       end
     end
     object mnuTools: TMenuItem
+      GroupIndex = 2
       Caption = '&Tools'
       object ToolsOptions: TMenuItem
         Caption = 'Tools Options'
@@ -474,6 +477,7 @@ object MainForm: TMainForm
       end
     end
     object mnuWindows: TMenuItem
+      GroupIndex = 2
       Caption = '&Windows'
       object mnuRestoreDefaultLayout: TMenuItem
         Caption = 'Restore Default Layout'
@@ -495,6 +499,7 @@ object MainForm: TMainForm
       end
     end
     object HelpMenu: TMenuItem
+      GroupIndex = 2
       Caption = '&Help'
       object ContentsAndIndex: TMenuItem
         Caption = 'Contents And Index'

@@ -15,6 +15,7 @@ object SLAResultsForm: TSLAResultsForm
   end
   object SLAResultsMainMenu: TMainMenu
     object View1: TMenuItem
+      GroupIndex = 1
       Caption = 'View'
     end
   end

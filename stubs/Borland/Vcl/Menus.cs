@@ -110,26 +110,25 @@ namespace Borland.Vcl
     public partial class TMainMenu : TMenu
     {
         internal readonly MenuStrip Strip = new MenuStrip();
-        readonly List<TMainMenu> FMerged = new List<TMainMenu>();
-        /// <summary>Shows another menu's items in this one: an item replaces this menu's items of the same GroupIndex, the rest go in GroupIndex order.</summary>
+        TMainMenu FMerged;
+        /// <summary>Shows another menu's items in this one (one menu at a time; null takes the last one out): an item replaces this menu's items of the same GroupIndex, the rest go in GroupIndex order.</summary>
         public void Merge(TMainMenu Menu)
         {
-            if (Menu == null || Menu == this || FMerged.Contains(Menu)) return;
-            FMerged.Add(Menu);
+            if (Menu == this || Menu == FMerged) return;
+            if (FMerged != null) foreach (TMenuItem I in FMerged.Items.FItems) FMerged.Strip.Items.Add(I.View);
+            FMerged = Menu;
             Rebuild();
         }
         public void Unmerge(TMainMenu Menu)
         {
-            if (Menu == null || !FMerged.Remove(Menu)) return;
-            foreach (TMenuItem I in Menu.Items.FItems) Menu.Strip.Items.Add(I.View);
-            Rebuild();
+            if (Menu != null && Menu == FMerged) Merge(null);
         }
         void Rebuild()
         {
             List<TMenuItem> L = new List<TMenuItem>(Items.FItems);
-            foreach (TMainMenu M in FMerged)
+            if (FMerged != null)
             {
-                List<TMenuItem> Other = M.Items.FItems;
+                List<TMenuItem> Other = FMerged.Items.FItems;
                 L.RemoveAll(i => Other.Exists(o => o.GroupIndex == i.GroupIndex));
                 L.AddRange(Other);
             }
