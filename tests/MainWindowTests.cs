@@ -18,7 +18,7 @@ public class MainWindowRun
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public string WorkSpace, Mru, SavedMru, Caption, HelpFile, MenuBar;
-	public int Results = -1, ResultsAfterClose = -1;
+	public int Results = -1, ResultsAfterClose = -1, FileMenuLines = -1, FileMenuSeparators;
 	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure;
 
@@ -79,6 +79,9 @@ public class MainWindowRun
 	{
 		var Splash = LraSplash.Units.LraSplash.SplashScreen;
 		SplashTakenOverAndClosed = Splash != null && Splash.Owner == M && !Splash.Visible;
+		var FileItem = (WinForms.ToolStripMenuItem)M.Form.MainMenuStrip.Items[0];
+		FileMenuSeparators = FileItem.DropDownItems.OfType<WinForms.ToolStripSeparator>().Count();
+		FileMenuLines = Enumerable.Range(0, M.FileMenu.Count).Count(i => M.FileMenu[i].IsLine());
 		MenuBar = string.Join(",", M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text).Where(T => !string.IsNullOrEmpty(T)));
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
@@ -147,6 +150,9 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(1, R.Results);
 		// The summary view's menu takes the place of the view menu (mnuChart); the window's own menus stay.
 		Assert.Equal("&File,&Edit,&Graph,Reports,&Tools,&Windows,&Help", R.MenuBar);
+		// The .dfm's '-' items show as separator lines.
+		Assert.True(R.FileMenuLines > 0);
+		Assert.Equal(R.FileMenuLines, R.FileMenuSeparators);
 		Assert.EndsWith("s.lra", R.Caption);
 		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);

@@ -34,7 +34,15 @@ namespace Borland.Vcl
         public string Caption
         {
             get { return FSeparator != null ? "-" : FItem.Text.Replace("&&", "\u0001").Replace("&", "&").Replace("\u0001", "&&"); }
-            set { FItem.Text = value ?? ""; if (value == "-" && FSeparator == null) FSeparator = new ToolStripSeparator(); }
+            set
+            {
+                FItem.Text = value ?? "";
+                if (value != "-" || FSeparator != null) return;
+                FSeparator = new ToolStripSeparator();
+                // An item already in its menu (a .dfm sets the caption after adding it) shows the line in its place.
+                ToolStrip S = FItem.Owner;
+                if (S != null) { S.Items.Insert(S.Items.IndexOf(FItem), FSeparator); S.Items.Remove(FItem); }
+            }
         }
         public bool IsLine() { return FSeparator != null; }
         /// <summary>The images of this item's menu: the nearest SubMenuImages up the tree.</summary>
