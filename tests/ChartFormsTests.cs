@@ -82,6 +82,34 @@ public class ChartFormsTests
 		Assert.Equal(2, View.MainChart.get_Series(0).Count());
 	}
 
+	[Fact]
+	public void DisplayOptionsShowTheGraphAsAreas()
+	{
+		// The dialog refreshes the main window's views.
+		var Main = new MainUnit.TMainForm(null);
+		try
+		{
+			var View = OpenGraph(OpenSession());
+			int Values = -1;
+			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+			{
+				// The user picks the areas in the display type list.
+				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
+					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtArea) Dlg.DisplayTypeCombo.ItemIndex = i;
+				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
+				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
+				Dlg.btnClose.Click();
+			});
+			View.ActionGraphOptions.Execute();
+			Assert.Equal(LRTypes.TDisplayType.dtArea, View.DisplayOptions.DisplayType);
+			Assert.IsType<Series.TAreaSeries>(View.MainChart.get_Series(0));
+			Assert.Equal(60, View.MainChart.get_Series(0).Count());
+			// The areas show one value a point: the display values list offers that one.
+			Assert.Equal(1, Values);
+		}
+		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+	}
+
 	static int Notes(LraChartForm.TLra_ChartForm View, string Text)
 	{
 		int N = 0;

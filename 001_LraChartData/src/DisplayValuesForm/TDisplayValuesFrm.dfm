@@ -15,5 +15,6 @@ object DisplayValuesFrm: TDisplayValuesFrm
   object displayValuesCheckList: TCheckListBox
     Left = 8
     Top = 64
+    OnClickCheck = ValTreeListEditChange
   end
 end

@@ -25,12 +25,13 @@ namespace LraConstants.Units
         public static readonly string[] DisplayValuesUIStrs = ResNames("DisplayValuesUIStrs", DisplayValuesStrs);
         /// <summary>The series column that holds each display value, indexed by TDisplayValues.</summary>
         public static readonly global::LRTypes.TColumnTypes[] FromDisplayValueToColumnType = new global::LRTypes.TColumnTypes[] {
-            global::LRTypes.TColumnTypes.ctMin, global::LRTypes.TColumnTypes.ctAvg, global::LRTypes.TColumnTypes.ctMax };
+            global::LRTypes.TColumnTypes.ctMin, global::LRTypes.TColumnTypes.ctAvg, global::LRTypes.TColumnTypes.ctMax,
+            global::LRTypes.TColumnTypes.ctStd, global::LRTypes.TColumnTypes.ctSum, global::LRTypes.TColumnTypes.ctCnt };
         public static readonly global::LRTypes.TDisplayOptions EmptyDisplayOptions = new global::LRTypes.TDisplayOptions {
             DisplayType = global::LRTypes.TDisplayType.dtNone, DisplayTypesArray = new global::LRTypes.TDisplayType[0],
             DisplayValuesSet = global::LRTypes.TDisplayValuesSet.dvsUndefined };
 
-        /// <summary>One name a value of the enum, in value order (the first name given to each value).</summary>
+        /// <summary>One name a value of the enum, in value order (the first name given to each value; a value with no name, its number).</summary>
         private static string[] EnumNames(sys.Type EnumType)
         {
             sys.Array values = sys.Enum.GetValues(EnumType);
@@ -42,6 +43,7 @@ namespace LraConstants.Units
                 int i = sys.Convert.ToInt32(f.GetRawConstantValue());
                 if (result[i] == null) result[i] = f.Name;
             }
+            for (int i = 0; i <= max; i++) if (result[i] == null) result[i] = i.ToString();
             return result;
         }
 
