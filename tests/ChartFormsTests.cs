@@ -169,6 +169,29 @@ public class ChartFormsTests
 		Assert.True(View.ActionClearFilter.Enabled);
 	}
 
+	[Fact]
+	public void GroupByDialogGroupsTheSeriesByTheAddedDimension()
+	{
+		var View = OpenGraph(OpenSession());
+		int Offered = -1;
+		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+		{
+			// The user moves the one dimension offered, Measurement, into the group-by list.
+			var G = (LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag;
+			G.DimensionListBox.ItemIndex = 0;
+			G.DimensionListBoxClick(G.DimensionListBox);
+			G.btnAdd.Click();
+			Offered = G.DimensionListBox.Items.Count;
+			Dlg.OKBtn.Click();
+		});
+		View.ActionFilterGroupBy.Execute();
+		Assert.Equal(0, Offered);
+		// Each series is named by its values of the template's group-by and the added one.
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		Assert.Equal("CPU:CPU", View.MainChart.get_Series(0).Title);
+		Assert.Equal("Memory:Memory", View.MainChart.get_Series(1).Title);
+	}
+
 	/// A graph of one measurement: the template's graph, filtered to it.
 	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
 	{

@@ -39,10 +39,12 @@ object Lra_GraphSettingsDlg: TLra_GraphSettingsDlg
   object btnAdd: TBitBtn
     Left = 8
     Top = 204
+    OnClick = AddGroupByItem
   end
   object btnRemove: TBitBtn
     Left = 8
     Top = 232
+    OnClick = RemoveGroupByItem
   end
   object Label3: TLabel
     Left = 8
