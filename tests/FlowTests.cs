@@ -128,7 +128,7 @@ public class FlowTests
 	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
 	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
 	/// the test's templates.
-	static MainUnit.TMainForm OpenSession()
+	internal static MainUnit.TMainForm OpenSession()
 	{
 		string Dir = NewDir();
 		string Ws = Path.Combine(Dir, "s.lra");
@@ -191,7 +191,7 @@ public class FlowTests
 
 	/// Disposes the main window a test opened and its tabs, so no control is left to a finalizer once the display
 	/// is gone; the next window made is the application's main window again.
-	static void CloseMainWindow(MainUnit.TMainForm Main)
+	internal static void CloseMainWindow(MainUnit.TMainForm Main)
 	{
 		var Tabs = new System.Collections.ArrayList(Main.AllGraphs);
 		foreach (System.Windows.Forms.Form Tab in Tabs) Tab.Dispose();
@@ -263,7 +263,7 @@ public class FlowTests
 		}
 	}
 
-	const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
+	internal const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
 		"<TrackingPeriodType>tpPER_BUCKET</TrackingPeriodType><RulesGroup Name=\"Transactions\">" +
 		"<ComplexLoadRule Name=\"transaction_response_time_trx\"><Measurement>transaction_response_time</Measurement>" +
 		"<SubMeasurement>trx</SubMeasurement><CalcDirection>SLA_CALC_DIRECTION_LOWERISBETTER</CalcDirection>" +

@@ -71,7 +71,7 @@ public class ImportTests
 
 	[Theory]
 	[InlineData((short)0, "nt.csv", "Reported on \\\\HOST1\nDate: 4/22/2005\nTime: 10:00:00 AM\nData: Current Activity\nInterval: 5 seconds\n\n,,% Processor Time,Available Bytes,\n,,Processor,Memory,\n,,0,---,\n,,_Total,---,\n,,\\\\HOST1,\\\\HOST1,\n04/22/2005,10:00:00,12.5,1024,\n", "% Processor Time (_Total)")]
-	[InlineData((short)1, "pdh.csv", "\"(PDH-CSV 4.0) (Pacific Daylight Time)(480)\",\"\\\\HOST2\\Processor(_Total)\\% Processor Time\",\"\\\\HOST2\\Uptime\"\n\"04/22/2005 10:00:01.123\",\"12.5\",\"77\"\n", "Processor(_Total) (% Processor Time)")]
+	[InlineData((short)1, "pdh.csv", "\"(PDH-CSV 4.0) (Pacific Daylight Time)(480)\",\"\\\\HOST2\\Uptime\",\"\\\\HOST2\\Processor(_Total)\\% Processor Time\"\n\"04/22/2005 10:00:01.123\",\"77\",\"12.5\"\n", "Uptime|Processor(_Total) (% Processor Time)")]
 	[InlineData((short)3, "plain.xls", "<?xml version=\"1.0\"?><Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Worksheet ss:Name=\"Sheet1\"><Table><Row><Cell><Data ss:Type=\"String\">Date</Data></Cell><Cell><Data ss:Type=\"String\">Time</Data></Cell><Cell><Data ss:Type=\"String\">Queue Length</Data></Cell></Row><Row><Cell><Data ss:Type=\"String\">04/22/2005</Data></Cell><Cell><Data ss:Type=\"String\">10:00:00</Data></Cell><Cell><Data ss:Type=\"Number\">7</Data></Cell></Row></Table></Worksheet></Workbook>", "Queue Length")]
 	[InlineData((short)4, "master.csv", "Date,Time,Server,Hits,Errors\n04/22/2005,10:00:00,web1,100,2\n", "Server web1 (Hits)")]
 	[InlineData((short)5, "master.xls", "<?xml version=\"1.0\"?><Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Worksheet ss:Name=\"Sheet1\"><Table><Row><Cell><Data ss:Type=\"String\">Date</Data></Cell><Cell><Data ss:Type=\"String\">Time</Data></Cell><Cell><Data ss:Type=\"String\">Server</Data></Cell><Cell><Data ss:Type=\"String\">Hits</Data></Cell><Cell><Data ss:Type=\"String\">Errors</Data></Cell></Row><Row><Cell><Data ss:Type=\"String\">04/22/2005</Data></Cell><Cell><Data ss:Type=\"String\">10:00:00</Data></Cell><Cell><Data ss:Type=\"String\">web1</Data></Cell><Cell><Data ss:Type=\"String\">100</Data></Cell><Cell><Data ss:Type=\"String\">2</Data></Cell></Row></Table></Worksheet></Workbook>", "Server web1 (Hits)")]
@@ -82,7 +82,8 @@ public class ImportTests
 		bool Ok;
 		string Dir = Import(FileType, Name, Text, out Ok);
 		Assert.True(Ok);
-		Assert.Contains(Expected, Defs(Dir));
+		// A two-part counter path (machine and counter) is a measurement too.
+		foreach (string E in Expected.Split('|')) Assert.Contains(E, Defs(Dir));
 		Imp.FreeImportObject();
 	}
 
@@ -104,8 +105,12 @@ public class ImportTests
 		finally { File.Delete(Ini); }
 	}
 
-	[Fact]
-	public void CsvFileImportedIntoASessionBecomesMonitorRows()
+	// Into a session (TMainDataImport.ImportFilesToSessionEx), the SiteScope and OpenView parsers as the others.
+	[Theory]
+	[InlineData((short)2, "mon.csv", "Date,Time,CPU\n04/22/2005,10:00:00,12.5\n04/22/2005,10:00:05,13.5\n", "CPU")]
+	[InlineData((short)6, "ss.log", "10:00:00 04/22/2005\tgood\tGroup1\tCPU Utilization\t12%\t1\t12.5\n10:00:05 04/22/2005\tgood\tGroup1\tCPU Utilization\t13%\t1\t13.5\n", "Group1 - CPU Utilization")]
+	[InlineData((short)7, "ov.bsp", "HP OpenView Performance Agent export host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n2;04/22/2005;10:00:05;13.5;\n", "GBL_CPU_TOTAL_UTIL")]
+	public void FileImportedIntoASessionBecomesMonitorRows(short FileType, string Name, string Text, string Event)
 	{
 		string Dir = Path.Combine(Path.GetTempPath(), "ImportTests_" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
@@ -113,16 +118,16 @@ public class ImportTests
 		var Db = new database.TLra_DatabaseDataModule(Rec);
 		Db.CreateNewDataBase();
 		Db.DisConnectFromeDataBase();
-		string File1 = Path.Combine(Dir, "mon.csv");
-		File.WriteAllText(File1, "Date,Time,CPU\r\n04/22/2005,10:00:00,12.5\r\n04/22/2005,10:00:05,13.5\r\n");
+		string File1 = Path.Combine(Dir, Name);
+		File.WriteAllText(File1, Text.Replace("\n", "\r\n"));
 		var Info = new TSessionImportInfo { iVersion = 10, sOutputLocation = Path.Combine(Dir, "s.lra"), iStartTime = 1114164000, iEndTime = 1114164060, DataCollectionCfgRec = Rec };
-		var Files = new TExtFileData[] { new TExtFileData { FileLocation = File1, FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = File1, FileType = FileType, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
 		dimension.TLra_RCDimensionData Dim = null;
 		Imp.CreateImportObject(false, IntPtr.Zero);
 		Assert.True(Imp.ImportExternalData(ref Info, ref Files, false, ref Dim));
 		Imp.FreeImportObject();
 		Db.ConnectToDataBase(true, true);
-		Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("SELECT count(*) FROM Monitor_meter T1, Event_map T2 WHERE T1.[Event ID] = T2.[Event ID] AND T2.[Event Name] = 'CPU'")));
+		Assert.Equal(2L, Convert.ToInt64(Db.ExecuteScalar("SELECT count(*) FROM Monitor_meter T1, Event_map T2 WHERE T1.[Event ID] = T2.[Event ID] AND T2.[Event Name] LIKE '" + Event + "%'")));
 		Assert.Equal(13.5, Convert.ToDouble(Db.ExecuteScalar("SELECT max(T1.[Value]) FROM Monitor_meter T1")));
 		Db.Free();
 	}

@@ -83,4 +83,36 @@ public class ServicesTests
 		Assert.True(Reports.PrintReport(8));
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
 	}
+
+	// JOBS.md 12: the raw data view keeps to its row limit (RawDataLimit of the general settings): over it, the user
+	// either takes the first rows or, answering No, gets none.
+	[Fact]
+	public void RawDataOverItsRowLimitLoadsTheFirstRowsOnlyWhenTheUserAgrees()
+	{
+		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteInteger("General", "RawDataLimit", 4);
+		metadata.TLra_MetadataDataModule Md;
+		var Db = SessionDatabaseTests.NewSession(out Md);
+		try
+		{
+			var Info = new metadata_info.TGalratra_MetadataInfo(Db);
+			var Raw = new data.TLra_Data(Db);
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			var Mft = Info.GetMainFactTableInfoObj("Monitor_meter");
+			Raw.InitGraphMetaDataInfoObj(Info, Mft, "Monitor");
+			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+			Raw.RawDataDimension = Mft.GetDimensionObj("End Time");
+			var View = new TelraVia.TLra_RawData(Raw);
+			// Time 10..14 of CPU and Memory holds ten rows.
+			using (DialogsTests.AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.Yes)) View.SetRawDataMinMax(10, 14);
+			Assert.Equal(4, View.GetRawData()[0].Length - 1);
+			using (DialogsTests.AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.No))
+				Assert.Throws<TelraVia.ERawDataException>(() => View.SetRawDataMinMax(10, 14));
+			Assert.Null(View.GetRawData());
+		}
+		finally
+		{
+			Db.Free();
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+		}
+	}
 }

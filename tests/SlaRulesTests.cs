@@ -309,6 +309,35 @@ public class SlaRulesTests
 			if (C is System.Windows.Forms.TextBox) C.Text = Change(C.Text);
 	}
 
+	// JOBS.md 17, 19: the main window's SLA action opens the rules editor on the session's one result and takes the edited
+	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab.
+	[Fact]
+	public void MainWindowSlaActionsEditTheRulesAndShowTheirResults()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = FlowTests.OpenSession();
+		try
+		{
+			WhenEditorOpens(Editor => Edit(Editor, Old => FlowTests.TrxRule));
+			Main.ActionConfigSLAExecute(Main);
+			var Res = Main.ResultManager.FirstResultObj();
+			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
+			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
+			Main.ActionStartSLAExecute(Main);
+			string Html = Main.SLAResultsFrm.CurrentURL;
+			Assert.True(File.Exists(Path.ChangeExtension(Html, ".def")) && File.Exists(Path.ChangeExtension(Html, ".xml")));
+			// trx (5 s from 400 s on) fails its 3 s goal.
+			string Page = File.ReadAllText(Html);
+			Assert.Contains("transaction_response_time_trx", Page);
+			Assert.Contains("led_error.gif", Page);
+		}
+		finally
+		{
+			FlowTests.CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	// The editor's wizard lists the transactions the dialog is handed.
 	[Fact]
 	public void RulesDialogListsTheTransactionsInItsWizard()
