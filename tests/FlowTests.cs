@@ -313,6 +313,14 @@ public class FlowTests
 			Assert.Equal(400, Seg.StartTime * 86400, 3);
 			Assert.Equal(600, Seg.EndTime * 86400, 3);
 			Assert.Equal(0, Ranges[1].Suggestions[1].Count);
+			// Single SLA (the summary helper's supplier for its worst transaction): one range over trx's failing buckets.
+			var Helper = new FlowSummaryHelper.TFlowSummaryHelper();
+			var Worst = (SLAPerformanceSummary.TTxSLADataRecord)Helper.GetProblematicTransactions().TxSLADataCollection[0];
+			var Single = Helper.GetInputSupplierForProblematicTransaction(Worst).TimeRanges[0].Suggestions;
+			Assert.Equal(1, Single[0].Count);
+			Single[0].Curr(ref Seg);
+			Assert.Equal(400, Seg.StartTime * 86400, 3);
+			Assert.Equal(600, Seg.EndTime * 86400, 3);
 		}
 		finally
 		{
@@ -321,9 +329,9 @@ public class FlowTests
 		}
 	}
 
-	// JOBS.md 20: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
+	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
 	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
-	// report tab then fills with the findings of that range.
+	// report tab then fills with the findings of that range, which its Export to Excel action exports.
 	[Fact]
 	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
 	{
@@ -360,10 +368,20 @@ public class FlowTests
 			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
 			Assert.NotNull(Doc.ChartSnapshot);
 			Assert.Equal(1, Doc.Findings.Observations.Count);
+			// JOBS.md 21: the report's Export to Excel action writes the findings to the file its save dialog is given.
+			// The dialog starts in the temporary folder: an empty one (Mono's file dialog hangs closing on a folder of images).
+			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = NewDir();
+			string Xls = Path.Combine(Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir, "TransactionAnalysis.xls");
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Xls))) Report.ActionExportToExcel.Execute();
+			var Excel = new RCW_Excel9.ApplicationClass();
+			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
+			Assert.Equal("trx", Sheet.Rows[0][1]);
+			Excel.Quit();
 		}
 		finally
 		{
 			Ok.Stop();
+			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = "";
 			if (Shown != null) Shown.Form.Dispose();
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;

@@ -13,7 +13,7 @@ public class ReportTemplateTests
 {
 	/// Answers the modal windows a handler opens (message boxes, InputQuery, file dialogs), in order, from a timer
 	/// that runs in the dialog's own message loop.
-	sealed class Answers : IDisposable
+	internal sealed class Answers : IDisposable
 	{
 		readonly Queue<Action<Form>> FQueue = new Queue<Action<Form>>();
 		readonly System.Windows.Forms.Timer FTimer = new System.Windows.Forms.Timer { Interval = 30 };

@@ -62,10 +62,13 @@ public class ServicesTests
 		Grid.set_Cells(0, 2, "logout"); Grid.set_Cells(1, 2, "0.5");
 		string File1 = Path.Combine(NewDir(), "grid.xls");
 		new ValdeRio.TGalratra_GridToExcel(Grid, false).ExportExcel(File1, false);
-		string Text = File.ReadAllText(File1);
-		Assert.Contains("Transaction", Text);
-		Assert.Contains("logout", Text);
-		Assert.Contains("1.25", Text);
+		// A workbook (SpreadsheetML) that the spreadsheet reader opens, cell for cell.
+		var Excel = new RCW_Excel9.ApplicationClass();
+		var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(File1).Worksheets[1];
+		Assert.Equal("Transaction", Sheet.Rows[0][0]);
+		Assert.Equal("1.25", Sheet.Rows[1][1]);
+		Assert.Equal("logout", Sheet.Rows[2][0]);
+		Excel.Quit();
 		Form.Free();
 	}
 
