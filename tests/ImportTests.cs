@@ -105,9 +105,23 @@ public class ImportTests
 		finally { File.Delete(Ini); }
 	}
 
-	// Into a session (TMainDataImport.ImportFilesToSessionEx), the SiteScope and OpenView parsers as the others.
+	/// A SpreadsheetML workbook of one sheet holding the given comma-separated rows as text cells.
+	static string Workbook(string Csv)
+	{
+		string Rows = "";
+		foreach (string R in Csv.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+			Rows += "<Row><Cell><Data ss:Type=\"String\">" + R.Replace(",", "</Data></Cell><Cell><Data ss:Type=\"String\">") + "</Data></Cell></Row>";
+		return "<?xml version=\"1.0\"?><Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Worksheet ss:Name=\"Sheet1\"><Table>" + Rows + "</Table></Worksheet></Workbook>";
+	}
+
+	// Into a session (TMainDataImport.ImportFilesToSessionEx), each parser's LoadToSession.
 	[Theory]
+	[InlineData((short)0, "nt.csv", "Reported on \\\\HOST1\nDate: 4/22/2005\nTime: 10:00:00 AM\nData: Current Activity\nInterval: 5 seconds\n\n,,% Processor Time,\n,,Processor,\n,,0,\n,,_Total,\n,,\\\\HOST1,\n\n04/22/2005,10:00:00,12.5,\n04/22/2005,10:00:05,13.5,\n", "% Processor Time")]
+	[InlineData((short)1, "pdh.csv", "\"(PDH-CSV 4.0) (Pacific Daylight Time)(480)\",\"\\\\HOST2\\Uptime\"\n\"04/22/2005 10:00:00.123\",\"12.5\"\n\"04/22/2005 10:00:05.123\",\"13.5\"\n", "Uptime")]
 	[InlineData((short)2, "mon.csv", "Date,Time,CPU\n04/22/2005,10:00:00,12.5\n04/22/2005,10:00:05,13.5\n", "CPU")]
+	[InlineData((short)3, "plain.xls", "Date,Time,CPU\n04/22/2005,10:00:00,12.5\n04/22/2005,10:00:05,13.5\n", "CPU")]
+	[InlineData((short)4, "master.csv", "Date,Time,Server,CPU\n04/22/2005,10:00:00,web1,12.5\n04/22/2005,10:00:05,web1,13.5\n", "Server web1 (CPU)")]
+	[InlineData((short)5, "master.xls", "Date,Time,Server,CPU\n04/22/2005,10:00:00,web1,12.5\n04/22/2005,10:00:05,web1,13.5\n", "Server web1 (CPU)")]
 	[InlineData((short)6, "ss.log", "10:00:00 04/22/2005\tgood\tGroup1\tCPU Utilization\t12%\t1\t12.5\n10:00:05 04/22/2005\tgood\tGroup1\tCPU Utilization\t13%\t1\t13.5\n", "Group1 - CPU Utilization")]
 	[InlineData((short)7, "ov.bsp", "HP OpenView Performance Agent export host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n2;04/22/2005;10:00:05;13.5;\n", "GBL_CPU_TOTAL_UTIL")]
 	public void FileImportedIntoASessionBecomesMonitorRows(short FileType, string Name, string Text, string Event)
@@ -119,7 +133,7 @@ public class ImportTests
 		Db.CreateNewDataBase();
 		Db.DisConnectFromeDataBase();
 		string File1 = Path.Combine(Dir, Name);
-		File.WriteAllText(File1, Text.Replace("\n", "\r\n"));
+		File.WriteAllText(File1, Name.EndsWith(".xls") ? Workbook(Text) : Text.Replace("\n", "\r\n"));
 		var Info = new TSessionImportInfo { iVersion = 10, sOutputLocation = Path.Combine(Dir, "s.lra"), iStartTime = 1114164000, iEndTime = 1114164060, DataCollectionCfgRec = Rec };
 		var Files = new TExtFileData[] { new TExtFileData { FileLocation = File1, FileType = FileType, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
 		dimension.TLra_RCDimensionData Dim = null;
