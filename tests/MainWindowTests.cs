@@ -17,9 +17,9 @@ public class MainWindowRun
 	public readonly string Session = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N"), "s.lra");
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
-	public string WorkSpace, Mru, SavedMru, Caption;
+	public string WorkSpace, Mru, SavedMru, Caption, HelpFile, MenuBar;
 	public int Results = -1, ResultsAfterClose = -1;
-	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled;
+	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure;
 
 	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
@@ -70,13 +70,16 @@ public class MainWindowRun
 		Closer.Start();
 		Run.Start();
 		try { MainUnit.Units.Program.Main(); }
-		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; LraSplash.Units.LraSplash.SplashScreen = null; }
 		string Key = LraConfigUtils.TConstUtil.Get_Registry_RecentFiles(LraConfigUtils.TConstUtil.TRegistryScope.User, Lra_Functions.Units.Lra_Functions.g_ProductRegName);
 		SavedMru = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File0") as string;
 	}
 
 	void WithSession(MainUnit.TMainForm M)
 	{
+		var Splash = LraSplash.Units.LraSplash.SplashScreen;
+		SplashTakenOverAndClosed = Splash != null && Splash.Owner == M && !Splash.Visible;
+		MenuBar = string.Join(",", M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text).Where(T => !string.IsNullOrEmpty(T)));
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
@@ -118,6 +121,7 @@ public class MainWindowRun
 		StartPage = M.DockContentImages.dcwStartPage != null;
 		M.HelpAboutMenu.Click();
 		M.ContentsAndIndex.Click();
+		HelpFile = Borland.Vcl.Units.Forms.Application.HelpFile;
 		M.CopyGraphOnly.Click();
 		M.Templates1.Click();
 		// The idle passes (HandleMenuEnabling) have disabled what needs a session.
@@ -137,8 +141,12 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 	public void MainTakesTheSessionFromTheCommandLineAndClosingSavesLayoutAndRecentFiles()
 	{
 		Assert.Null(R.Failure);
+		// Main shows the splash; the window takes it over and, with parameters on the command line, closes it at once.
+		Assert.True(R.SplashTakenOverAndClosed);
 		// The session named opens with its result, and File > Close closes it.
 		Assert.Equal(1, R.Results);
+		// The summary view's menu takes the place of the view menu (mnuChart); the window's own menus stay.
+		Assert.Equal("&File,&Edit,&Graph,Reports,&Tools,&Windows,&Help", R.MenuBar);
 		Assert.EndsWith("s.lra", R.Caption);
 		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);
@@ -160,6 +168,19 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.DefaultShowsAlerts);
 		Assert.True(R.StartPage);
 		Assert.Contains("TAboutForm", R.Shown);
+		Assert.EndsWith(LraConstants.Units.LraConstants.APP_ANALYSIS_CHM, R.HelpFile);
 		Assert.Contains("TTemplateOptionsDlg", R.Shown);
+	}
+
+	// Closing: a pane that is left to the finalizer once the main window is gone finalizes without it.
+	[Fact]
+	public void APaneLeftToTheFinalizerFinalizesWithoutTheMainWindow()
+	{
+		var Saved = MainUnitInf.Units.MainUnitInf.MainFormObj;
+		var F = new Borland.Vcl.TForm(null);
+		var Pane = new StandardDCW.TStandardDCW(F);
+		MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+		try { typeof(System.ComponentModel.Component).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Pane, null); }
+		finally { MainUnitInf.Units.MainUnitInf.MainFormObj = Saved; GC.SuppressFinalize(Pane); F.Free(); }
 	}
 }

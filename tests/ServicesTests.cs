@@ -62,10 +62,13 @@ public class ServicesTests
 		Grid.set_Cells(0, 2, "logout"); Grid.set_Cells(1, 2, "0.5");
 		string File1 = Path.Combine(NewDir(), "grid.xls");
 		new ValdeRio.TGalratra_GridToExcel(Grid, false).ExportExcel(File1, false);
-		string Text = File.ReadAllText(File1);
-		Assert.Contains("Transaction", Text);
-		Assert.Contains("logout", Text);
-		Assert.Contains("1.25", Text);
+		// A workbook (SpreadsheetML) that the spreadsheet reader opens, cell for cell.
+		var Excel = new RCW_Excel9.ApplicationClass();
+		var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(File1).Worksheets[1];
+		Assert.Equal("Transaction", Sheet.Rows[0][0]);
+		Assert.Equal("1.25", Sheet.Rows[1][1]);
+		Assert.Equal("logout", Sheet.Rows[2][0]);
+		Excel.Quit();
 		Form.Free();
 	}
 
@@ -82,5 +85,37 @@ public class ServicesTests
 		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
 		Assert.True(Reports.PrintReport(8));
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
+	}
+
+	// JOBS.md 12: the raw data view keeps to its row limit (RawDataLimit of the general settings): over it, the user
+	// either takes the first rows or, answering No, gets none.
+	[Fact]
+	public void RawDataOverItsRowLimitLoadsTheFirstRowsOnlyWhenTheUserAgrees()
+	{
+		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteInteger("General", "RawDataLimit", 4);
+		metadata.TLra_MetadataDataModule Md;
+		var Db = SessionDatabaseTests.NewSession(out Md);
+		try
+		{
+			var Info = new metadata_info.TGalratra_MetadataInfo(Db);
+			var Raw = new data.TLra_Data(Db);
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			var Mft = Info.GetMainFactTableInfoObj("Monitor_meter");
+			Raw.InitGraphMetaDataInfoObj(Info, Mft, "Monitor");
+			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+			Raw.RawDataDimension = Mft.GetDimensionObj("End Time");
+			var View = new TelraVia.TLra_RawData(Raw);
+			// Time 10..14 of CPU and Memory holds ten rows.
+			using (DialogsTests.AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.Yes)) View.SetRawDataMinMax(10, 14);
+			Assert.Equal(4, View.GetRawData()[0].Length - 1);
+			using (DialogsTests.AnswerNextModal(F => F.DialogResult = System.Windows.Forms.DialogResult.No))
+				Assert.Throws<TelraVia.ERawDataException>(() => View.SetRawDataMinMax(10, 14));
+			Assert.Null(View.GetRawData());
+		}
+		finally
+		{
+			Db.Free();
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+		}
 	}
 }
