@@ -82,6 +82,34 @@ public class ChartFormsTests
 		Assert.Equal(2, View.MainChart.get_Series(0).Count());
 	}
 
+	[Fact]
+	public void DisplayOptionsShowTheGraphAsAreas()
+	{
+		// The dialog refreshes the main window's views.
+		var Main = new MainUnit.TMainForm(null);
+		try
+		{
+			var View = OpenGraph(OpenSession());
+			int Values = -1;
+			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+			{
+				// The user picks the areas in the display type list.
+				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
+					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtArea) Dlg.DisplayTypeCombo.ItemIndex = i;
+				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
+				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
+				Dlg.btnClose.Click();
+			});
+			View.ActionGraphOptions.Execute();
+			Assert.Equal(LRTypes.TDisplayType.dtArea, View.DisplayOptions.DisplayType);
+			Assert.IsType<Series.TAreaSeries>(View.MainChart.get_Series(0));
+			Assert.Equal(60, View.MainChart.get_Series(0).Count());
+			// The areas show one value a point: the display values list offers that one.
+			Assert.Equal(1, Values);
+		}
+		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+	}
+
 	static int Notes(LraChartForm.TLra_ChartForm View, string Text)
 	{
 		int N = 0;
@@ -139,6 +167,29 @@ public class ChartFormsTests
 		View.ActionFilterGroupBy.Execute();
 		Assert.Equal(1, View.MainChart.SeriesCount());
 		Assert.True(View.ActionClearFilter.Enabled);
+	}
+
+	[Fact]
+	public void GroupByDialogGroupsTheSeriesByTheAddedDimension()
+	{
+		var View = OpenGraph(OpenSession());
+		int Offered = -1;
+		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+		{
+			// The user moves the one dimension offered, Measurement, into the group-by list.
+			var G = (LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag;
+			G.DimensionListBox.ItemIndex = 0;
+			G.DimensionListBoxClick(G.DimensionListBox);
+			G.btnAdd.Click();
+			Offered = G.DimensionListBox.Items.Count;
+			Dlg.OKBtn.Click();
+		});
+		View.ActionFilterGroupBy.Execute();
+		Assert.Equal(0, Offered);
+		// Each series is named by its values of the template's group-by and the added one.
+		Assert.Equal(2, View.MainChart.SeriesCount());
+		Assert.Equal("CPU:CPU", View.MainChart.get_Series(0).Title);
+		Assert.Equal("Memory:Memory", View.MainChart.get_Series(1).Title);
 	}
 
 	/// A graph of one measurement: the template's graph, filtered to it.
