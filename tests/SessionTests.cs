@@ -383,4 +383,16 @@ public class NewUserSessionTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// The Word report's legend colour images go into its images folder (the output folder + "Images\\"): the JPEG is
+	// written through a file stream, which maps the Windows path.
+	[Fact]
+	public void LegendColourImageIsWrittenIntoTheReportsImagesFolder()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"), "Images");
+		Directory.CreateDirectory(Dir);
+		string Name = Lra_Colors.TColorTable.CreateGraphic(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.Instance, new Lra_Colors.TJpegGraphicConstructor(),
+			(Dir + "/").Replace('/', '\\'), (Borland.Vcl.TColor)0x0000FF, 15, 10);
+		Assert.True(new FileInfo(Path.Combine(Dir, Name)).Length > 0);
+	}
 }

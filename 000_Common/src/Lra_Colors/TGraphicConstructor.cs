@@ -23,7 +23,8 @@ namespace Lra_Colors
             JPEGWorkarounds.TTypedImage J = Lra_ComFunctions.Units.Lra_ComFunctions.CreateJPEGFromBMP(Bitmap);
             try
             {
-                J.img.Save(FileName, ImageFormat.Jpeg);
+                // Through a file stream: a path given to the native encoder is not mapped (MONO_IOMAP).
+                using (System.IO.FileStream S = new System.IO.FileStream(FileName, System.IO.FileMode.Create)) J.img.Save(S, ImageFormat.Jpeg);
             }
             finally
             {
