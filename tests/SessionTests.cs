@@ -248,7 +248,7 @@ public class SessionTests
 // Issue 11, tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
 // opens it through CreatNewWorkSpace); Add Graph offers the dat folder's graph template of its monitors and opens it;
 // the summary and the raw data show its values; the session is saved (Save As writes it through
-// SaveWorkSpaceToLocation), closed (File > Close) and opened again (OpenWorkspace) with the same values.
+// SaveWorkSpaceToLocation), closed (File > Close) and opened again (File > 1, the recent session) with the same values.
 [Collection("Forms")]
 public class NewUserSessionTests
 {
@@ -258,18 +258,18 @@ public class NewUserSessionTests
 	{
 		readonly System.Windows.Forms.Timer Tm = new System.Windows.Forms.Timer { Interval = 50 };
 		public string Other = "";
-		public Answers(params Func<object, bool>[] Acts)
+		public Answers(params Func<System.Windows.Forms.Form, bool>[] Acts)
 		{
-			var Left = new System.Collections.Generic.Queue<Func<object, bool>>(Acts);
+			var Left = new System.Collections.Generic.Queue<Func<System.Windows.Forms.Form, bool>>(Acts);
 			int Ticks = 0;
 			Tm.Tick += (s, e) =>
 			{
 				var F = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.Visible);
 				if (F == null || ++Ticks < 4) return;
 				Ticks = 0;
-				if (Left.Count == 0 || !Left.Peek()(F.Tag))
+				if (Left.Count == 0 || !Left.Peek()(F))
 				{
-					Other += F.Text + " " + F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";";
+					Other += F.Text + " " + F.Tag?.GetType().Name + " " + F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";";
 					F.BeginInvoke(new Action(F.Close));
 				}
 				else Left.Dequeue();
@@ -277,6 +277,27 @@ public class NewUserSessionTests
 			Tm.Start();
 		}
 		public void Dispose() { Tm.Stop(); Tm.Dispose(); }
+	}
+
+	/// Add Graph: the tree's first graph is opened, then the dialog (shown again for the next graph) is closed; gives
+	/// the first section and its first graph as the tree shows them.
+	static string AddGraph(MainUnit.TMainForm Main)
+	{
+		string Shown = null;
+		using (var A = new Answers(W =>
+		{
+			var F = W.Tag as LRTreeForm.TTreeForm;
+			if (F == null || F.NodeTree.Items.Count == 0) return false;
+			Shown = F.NodeTree.Items[0].Text + "/" + F.NodeTree.Items[0].getFirstChild().Text;
+			F.NodeTree.Items[0].getFirstChild().Selected = true;
+			F.Form.BeginInvoke(new Action(() => F.btnOpen.Click()));
+			return true;
+		}, W => { var F = W.Tag as LRTreeForm.TTreeForm; if (F != null) F.Form.BeginInvoke(new Action(() => F.btnClose.Click())); return F != null; }))
+		{
+			Main.ActionAddGraph.Execute();
+			Assert.Equal("", A.Other);
+		}
+		return Shown;
 	}
 
 	/// The session's graph tab.
@@ -311,7 +332,7 @@ public class NewUserSessionTests
 	static string RawData(MainUnit.TMainForm Main)
 	{
 		var View = GraphView(Main);
-		using (var A = new Answers(T => { var D = T as RangeDlg.TRangeDialog; if (D != null) D.ModalResult = Borland.Vcl.TModalResult.mrOk; return D != null; }))
+		using (var A = new Answers(W => { var D = W.Tag as RangeDlg.TRangeDialog; if (D != null) D.ModalResult = Borland.Vcl.TModalResult.mrOk; return D != null; }))
 		{
 			View.ActionRawDataExecute(null);
 			Assert.Equal("", A.Other);
@@ -339,21 +360,7 @@ public class NewUserSessionTests
 			Assert.True(Main.CreateSummary(""));
 			string Sum = Summary(Main);
 			Assert.Contains("59 seconds", Sum);
-			// Add Graph: the tree's first graph is opened, then the dialog (shown again for the next graph) is closed.
-			string Shown = null;
-			using (var A = new Answers(T =>
-			{
-				var F = T as LRTreeForm.TTreeForm;
-				if (F == null || F.NodeTree.Items.Count == 0) return false;
-				Shown = F.NodeTree.Items[0].Text + "/" + F.NodeTree.Items[0].getFirstChild().Text;
-				F.NodeTree.Items[0].getFirstChild().Selected = true;
-				F.Form.BeginInvoke(new Action(() => F.btnOpen.Click()));
-				return true;
-			}, T => { var F = T as LRTreeForm.TTreeForm; if (F != null) F.Form.BeginInvoke(new Action(() => F.btnClose.Click())); return F != null; }))
-			{
-				Main.ActionAddGraph.Execute();
-				Assert.Equal("", A.Other);
-			}
+			string Shown = AddGraph(Main);
 			Assert.Equal("Monitors/External Monitor", Shown);
 			string Graph = Series(Main);
 			Assert.Equal("CPU 2 12.5;", Graph);
@@ -368,11 +375,69 @@ public class NewUserSessionTests
 			Assert.False(File.Exists(TempRules));
 			Main.mnuFileClose.Click();
 			Assert.Equal(0, Main.ResultManager.GetResultCount());
-			Main.OpenWorkspace(Lra, true);
+			// File > 1 (the recent session saved last).
+			Main.ActionOpenFile0.Execute();
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Assert.Equal(Graph, Series(Main));
 			Assert.Equal(Raw, RawData(Main));
 			Assert.Equal(Sum, Summary(Main));
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnit.Units.MainUnit.MainForm = null;
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// File > Import Data into the open session, as a user fills the wizard: a CSV file of host2's Disk, monitor type
+	// External Monitor from the monitors tree; the session's graph of that monitor then shows both measurements.
+	[Fact]
+	public void ImportDataIntoTheOpenSessionShowsInItsGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string Csv = Path.Combine(Dir, "disk.csv");
+		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			string Types = null;
+			using (var A = new Answers(W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
+				Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+				Src.clbFilesList.Items.Add(Csv);
+				Src.edMachine.Text = "host2";
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			}, W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				var Dest = (ImpDestDlg.TDestInputDlg)D.pnlMain.get_Controls(0);
+				Types = string.Join(",", Enumerable.Range(0, Dest.tvMonitors.Items.Count).Select(i => Dest.tvMonitors.Items[i].Text));
+				Dest.edMonType.Text = "External Monitor";
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			},
+			// The import's progress window stays up until the user closes it.
+			W => { if (!(W.Tag is AdwProgress.TAdwProgForm)) return false; W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK)); return true; }))
+			{
+				Main.Importexternaldata1Click(null);
+				Assert.Equal("", A.Other);
+			}
+			Assert.StartsWith("Monitors,External Monitor,", Types);
+			Assert.Equal("Monitors/External Monitor", AddGraph(Main));
+			Assert.Equal("CPU 2 12.5;Disk 2 7;", Series(Main));
 		}
 		finally
 		{

@@ -93,8 +93,8 @@ namespace MainUnit {
                         // file name is the last path segment without its leading backslash; for
                         // example "C:\T\Sess1U" gives "C:\T\Sess1U\Sess1U.tem".
                         templocation = m_TempFDlocation + "U";
-                        string lastPart = Workarounds.Units.Workarounds.AnsiStrRScan(templocation, '\\') ?? "";
-                        string SessionName = lastPart.Length > 1 ? lastPart.Substring(1) : "";
+                        // The last path segment, whichever delimiter the temp folder's path uses (GetTempDir gives '/' under Mono).
+                        string SessionName = Borland.Vcl.Units.SysUtils.ExtractFileName(templocation);
                         templocation = templocation + "\\" + SessionName + ".tem";
                         SaveTemplate(templocation);
                         // BeforeResultsChanged and AfterResultChanged must stay paired; the
@@ -386,8 +386,8 @@ namespace MainUnit {
                 m_bLoadAfterExternal = true;
                 m_ChartViewFactory.Clear();
                 string templocation = m_TempFDlocation + "U";
-                string lastPart = Workarounds.Units.Workarounds.AnsiStrRScan(templocation, '\\') ?? "";
-                string SessionName = lastPart.Length > 1 ? lastPart.Substring(1) : "";
+                // The last path segment, whichever delimiter the temp folder's path uses (GetTempDir gives '/' under Mono).
+                string SessionName = Borland.Vcl.Units.SysUtils.ExtractFileName(templocation);
                 templocation = templocation + "\\" + SessionName + ".tem";
                 SaveTemplate(templocation);
                 ResultManager.ReBuildGlobalMataData();
