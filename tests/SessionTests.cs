@@ -279,17 +279,18 @@ public class NewUserSessionTests
 		public void Dispose() { Tm.Stop(); Tm.Dispose(); }
 	}
 
-	/// Add Graph: the tree's first graph is opened, then the dialog (shown again for the next graph) is closed; gives
-	/// the first section and its first graph as the tree shows them.
-	static string AddGraph(MainUnit.TMainForm Main)
+	/// Add Graph: the first graph of the tree's given section is opened, then the dialog (shown again for the next
+	/// graph) is closed; gives the section and the graph as the tree shows them.
+	static string AddGraph(MainUnit.TMainForm Main, int Section = 0)
 	{
 		string Shown = null;
 		using (var A = new Answers(W =>
 		{
 			var F = W.Tag as LRTreeForm.TTreeForm;
-			if (F == null || F.NodeTree.Items.Count == 0) return false;
-			Shown = F.NodeTree.Items[0].Text + "/" + F.NodeTree.Items[0].getFirstChild().Text;
-			F.NodeTree.Items[0].getFirstChild().Selected = true;
+			var S = F == null ? null : Enumerable.Range(0, F.NodeTree.Items.Count).Select(i => F.NodeTree.Items[i]).Where(n => n.Parent == null).ElementAtOrDefault(Section);
+			if (S == null) return false;
+			Shown = S.Text + "/" + S.getFirstChild().Text;
+			S.getFirstChild().Selected = true;
 			F.Form.BeginInvoke(new Action(() => F.btnOpen.Click()));
 			return true;
 		}, W => { var F = W.Tag as LRTreeForm.TTreeForm; if (F != null) F.Form.BeginInvoke(new Action(() => F.btnClose.Click())); return F != null; }))
@@ -446,6 +447,82 @@ public class NewUserSessionTests
 			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
 			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// File > Import Data with a monitor of the user's own: the wizard's "add custom monitor" node names it, the import
+	// makes its graph template (in the dat folder, listed under the custom monitors of the general settings) and Add
+	// Graph then offers and opens it with the imported values.
+	[Fact]
+	public void ImportDataAsANewCustomMonitorMakesItsGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		string[] Kept = { "GeneralSettings.txt", "ChartGroups.txt" };
+		string[] Texts = Kept.Select(k => File.ReadAllText(Dat + k)).ToArray();
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string Csv = Path.Combine(Dir, "disk.csv");
+		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			ImpDestDlg.TDestInputDlg Dest = null;
+			using (var A = new Answers(W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
+				Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+				Src.clbFilesList.Items.Add(Csv);
+				Src.edMachine.Text = "host2";
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			}, W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				Dest = (ImpDestDlg.TDestInputDlg)D.pnlMain.get_Controls(0);
+				Enumerable.Range(0, Dest.tvMonitors.Items.Count).Select(i => Dest.tvMonitors.Items[i]).First(n => n.Text == LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT).Selected = true;
+				W.BeginInvoke(new Action(() => Dest.tvMonitorsClick(Dest.tvMonitors)));
+				return true;
+			}, W =>
+			{
+				var C = W.Tag as AddCustMonFrm.TAddCustMonDlg;
+				if (C == null) return false;
+				C.edMonName.Text = "My Disks";
+				W.BeginInvoke(new Action(() => C.btnOK.Click()));
+				return true;
+			}, W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			},
+			W => { if (!(W.Tag is AdwProgress.TAdwProgForm)) return false; W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK)); return true; }))
+			{
+				Main.Importexternaldata1Click(null);
+				Assert.Equal("", A.Other);
+			}
+			Assert.Equal("My Disks", Dest.edMonType.Text);
+			Assert.Equal(LraConstants.Units.LraConstants.CUST_MONS_GROUP + "/My Disks", AddGraph(Main, 1));
+			Assert.Contains("Disk 2 7;", Series(Main));
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnit.Units.MainUnit.MainForm = null;
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			for (int i = 0; i < Kept.Length; i++) File.WriteAllText(Dat + Kept[i], Texts[i]);
+			File.Delete(Dat + "My Disks" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.CheckGChartGroupsFile(true);
 		}
 	}
 

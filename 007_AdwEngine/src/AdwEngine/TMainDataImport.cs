@@ -270,6 +270,8 @@ namespace AdwEngine
 
                 if (FileObj != null)
                 {
+                    // A file object made by an earlier import of this instance writes into this import's output directory.
+                    FileObj.Init(this.m_OutPutDir);
                     FileObj.MachineName = FileDataArray[i].MachineName;
                     FileObj.MonitorType = FileDataArray[i].MonitorType;
                     FileObj.SetTimeHandleData(FileDataArray[i].TimeHandleData, FileDataArray[i].iTimeAttribMode, StartTime,
@@ -504,6 +506,8 @@ namespace AdwEngine
 
                 if (FileObj != null)
                 {
+                    // A file object made by an earlier import of this instance writes into this import's output directory.
+                    FileObj.Init(this.m_OutPutDir);
                     FileObj.MachineName = FileDataArray[i].MachineName;
                     FileObj.MonitorType = FileDataArray[i].MonitorType;
                     FileObj.SetTimeHandleData(FileDataArray[i].TimeHandleData, FileDataArray[i].iTimeAttribMode, StartTime,
@@ -787,6 +791,8 @@ namespace AdwEngine
                         AdwGeneral.Units.AdwGeneral.CancelOSOverrides(FileDataArray[i].DateFormat);
                     }
 
+                    // A file object made by an earlier import of this instance writes into this import's output directory.
+                    FileObj.Init(this.m_OutPutDir);
                     FileObj.MachineName = FileDataArray[i].MachineName;
                     FileObj.MonitorType = FileDataArray[i].MonitorType;
                     FileObj.SetTimeHandleData(FileDataArray[i].TimeHandleData, FileDataArray[i].iTimeAttribMode, StartTime,

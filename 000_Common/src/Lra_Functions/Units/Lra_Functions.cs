@@ -1218,21 +1218,21 @@ namespace Lra_Functions.Units
             return Directory.Exists(ResultDir) ? 0 : 8;
         }
 
-        /// <summary>Adds a custom monitor to the chart groups file's custom-monitors group and saves the file.</summary>
+        /// <summary>Makes a custom monitor's graph template in the dat directory (TemplateName + GRAPH_EXTENSION, the file
+        /// the import dialog deletes when the monitor goes): the custom monitors' template (CustMonTemplate.fix, as the
+        /// import dialog starts each new monitor from it) with the monitor's title, description, name and event type, in
+        /// the custom monitors' chart group.</summary>
         public static void CreateCustomeMonitor(string Title, string Description, string TemplateName, string EventType)
         {
-            MyIniFiles.TMyMemIniFile ini = CheckGChartGroupsFile(false);
-            string group = LraConstants.Units.LraConstants.CUST_MONS_GROUP;
-            int n = ini.ReadInteger(group, "NumGraphs", 0);
-            for (int i = 0; i < n; i++)
-                if (StrEqualUC(ini.ReadString(group, "Graph" + i, ""), TemplateName)) return;
-            ini.WriteString(group, "Graph" + n, TemplateName);
-            ini.WriteInteger(group, "NumGraphs", n + 1);
-            string dims = ini.ReadString(group, "DimensionValue", "");
-            ini.WriteString(group, "DimensionValue", string.IsNullOrEmpty(dims) ? EventType : dims + "," + EventType);
-            ini.WriteString(TemplateName, "Title", Title);
-            ini.WriteString(TemplateName, "Description", Description);
-            MakeFileWriteable(ini.FileName);
+            string Def = GetDatDirectoryPath() + TemplateName + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+            File.Copy(GetDatDirectoryPath() + "CustMonTemplate.fix", Def, true);
+            MakeFileWriteable(Def);
+            MyIniFiles.TMyMemIniFile ini = new MyIniFiles.TMyMemIniFile(Def, false);
+            ini.WriteString("BasicInfo", "Title", Title);
+            ini.WriteString("BasicInfo", "Description", Description);
+            ini.WriteString("BasicInfo", "TemplateName", TemplateName);
+            ini.WriteString("BasicInfo", "EventType", EventType);
+            ini.WriteString("BasicInfo", "ChartGroup", LraConstants.Units.LraConstants.CUST_MONS_GROUP);
             ini.UpdateFile();
         }
         #endregion
