@@ -2,7 +2,8 @@
 // "Caesium" (Analysis.Caesium, Analysis.Caesium.UI, Analysis.Caesium.Ota), written from its callers
 // in 005 (TMainForm, TCrossForm). The server is a host that is never connected here: Connect and
 // AutoConnect leave the manager disconnected, the session knows no tests or runs (downloads and
-// uploads fail with LastError), the open/save/upload dialogs have nothing to show. Reading the
+// uploads fail with LastError), the upload dialog has nothing to show, and the open, save and scripts
+// dialogs offer the file system only (Caesium.FileSystem.cs). Reading the
 // command line's "Name=Value" parameters does its real work.
 namespace Analysis.Caesium
 {
@@ -44,18 +45,13 @@ namespace Analysis.Caesium.CsDataTypes
 
 namespace Analysis.Caesium.UI
 {
-    public class AnalysisQcUiManager
+    public partial class AnalysisQcUiManager
     {
         public string QcServerPath { get { return ""; } }
-        public string FileSystemPath { get { return ""; } }
         public int TestID { get { return -1; } }
         public int ResultID { get { return -1; } }
-        // Not connected: there is nothing to browse, so each dialog returns without a choice.
-        public bool ShowOpenSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
-        public bool ShowOpenResultDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
-        public bool ShowSaveSessionDialog(int ParentHandle, string InitialDir, int[] Filter) { return false; }
+        // Not connected: the server has nothing to browse; the open, save and scripts dialogs offer the file system (Caesium.FileSystem.cs).
         public bool ShowUploadReportDialog(int ParentHandle, string InitialDir) { return false; }
-        public bool ShowScriptsDialog(int ParentHandle, int[] Filter) { return false; }
     }
 
     public class OtaUiManager : AnalysisQcUiManager
