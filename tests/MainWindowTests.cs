@@ -5,22 +5,28 @@ using System.Linq;
 using Borland.Vcl;
 using Xunit;
 using WinForms = System.Windows.Forms;
+using Answers = ReportTemplateTests.Answers;
 
 /// <summary>
 /// One start of the program through Main (a process holds one main window): with a session on the
-/// command line, which File > Close closes; then the menus are walked and the no-session items
-/// clicked, and the window is closed through File > Exit. Modal windows that open meanwhile are
-/// closed and their view classes kept.
+/// command line, which File > Close closes; then File > New, Save As, Open and Close, their file
+/// dialogs answered; then the menus are walked and the no-session items clicked, and the window is
+/// closed through File > Exit. Other modal windows that open meanwhile are closed and their view
+/// classes kept.
 /// </summary>
 public class MainWindowRun
 {
 	public readonly string Session = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N"), "s.lra");
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
-	public string WorkSpace, Mru, SavedMru, Caption, HelpFile, MenuBar;
+	public List<string> SavedMru;
+	public string WorkSpace, Mru, Caption, HelpFile, MenuBar;
 	public int Results = -1, ResultsAfterClose = -1, FileMenuLines = -1, FileMenuSeparators;
+	public string NewValues, SavedAs, OpenedValues, OpenedWorkSpace, SavedOnClose;
+	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
+	bool Answering;
 	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
-	public Exception Failure;
+	public Exception Failure, FileMenuFailure;
 
 	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
 	void MakeSession()
@@ -48,14 +54,17 @@ public class MainWindowRun
 		Borland.Delphi.Units.System.CommandLine = new[] { "Analysis.exe", "-RESULTPATH", Session };
 		var Closer = new WinForms.Timer { Interval = 300 };
 		var Clock = System.Diagnostics.Stopwatch.StartNew();
+		var Seen = new HashSet<WinForms.Form>();
 		Closer.Tick += (s, e) =>
 		{
-			if (Clock.ElapsedMilliseconds > 30000) { Failure = Failure ?? new TimeoutException("The window did not close"); Closer.Stop(); WinForms.Application.ExitThread(); }
+			if (Clock.ElapsedMilliseconds > 60000) { Failure = Failure ?? new TimeoutException("The window did not close"); Closer.Stop(); WinForms.Application.ExitThread(); }
+			// A window is closed on the tick after the one that saw it (a file dialog closed at once deadlocks Mono);
+			// while a step answers its windows itself, they are left to it.
 			foreach (WinForms.Form F in WinForms.Application.OpenForms.Cast<WinForms.Form>().ToArray())
-				if (F.Modal && F.Visible) { Shown.Add((F.Tag ?? F).GetType().Name); F.Close(); }
+				if (F.Modal && F.Visible && !Answering && !Seen.Add(F)) { Shown.Add((F.Tag ?? F).GetType().Name); F.Close(); }
 		};
 		// Each step runs on its own tick, so the window's idle passes run in between, as between a user's clicks.
-		var Steps = new Action<MainUnit.TMainForm>[] { WithSession, WithoutSession };
+		var Steps = new Action<MainUnit.TMainForm>[] { WithSession, NewSaveAsOpen, WithoutSession };
 		int Step = 0;
 		var Run = new WinForms.Timer { Interval = 1500 };
 		Run.Tick += (s, e) =>
@@ -72,7 +81,7 @@ public class MainWindowRun
 		try { MainUnit.Units.Program.Main(); }
 		finally { WinForms.Application.ThreadException -= Escaped; Closer.Stop(); Run.Stop(); Borland.Delphi.Units.System.CommandLine = null; Lra_Functions.Units.Lra_Functions.COMServerMode = false; LraSplash.Units.LraSplash.SplashScreen = null; }
 		string Key = LraConfigUtils.TConstUtil.Get_Registry_RecentFiles(LraConfigUtils.TConstUtil.TRegistryScope.User, Lra_Functions.Units.Lra_Functions.g_ProductRegName);
-		SavedMru = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File0") as string;
+		SavedMru = Enumerable.Range(0, 4).Select(i => Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Key)?.GetValue("File" + i) as string).ToList();
 	}
 
 	void WithSession(MainUnit.TMainForm M)
@@ -90,6 +99,40 @@ public class MainWindowRun
 		M.CrossWithResult1.Click();
 		M.mnuFileClose.Click();
 		ResultsAfterClose = M.ResultManager.GetResultCount();
+	}
+
+	/// The session's values: its results' names and start times, and the sum of the measured values.
+	static string Values(MainUnit.TMainForm M)
+	{
+		string V = M.ResultManager.GetDatabaseHandle().ExecuteScalar("select sum([Value]) from Monitor_meter") + ";";
+		for (int i = 0; i < M.ResultManager.GetResultCount(); i++) V += Path.GetFileName(M.ResultManager.GetResult(i).ResultName.Replace('\\', '/')) + " " + M.ResultManager.GetResult(i).StartTime.AbsoluteTime + ";";
+		return V;
+	}
+
+	/// File > New opens a result as a new session, Save As saves it to the folder typed in the file dialog, Close
+	/// closes it and Open opens it again; a new session closed with "Yes" to the save question goes through Save As.
+	void NewSaveAsOpen(MainUnit.TMainForm M)
+	{
+		string Dir, Lrr = SessionTests.ImportedResult(out Dir);
+		Answering = true;
+		try
+		{
+			using (new Answers(Answers.File(Lrr))) M.New1.Click();
+			NewValues = Values(M);
+			using (new Answers(Answers.File(Path.Combine(Dir, "run1")))) M.SaveAs.Click();
+			SavedAs = M.ResultManager.WorkSpacePath;
+			using (new Answers()) M.mnuFileClose.Click();
+			using (new Answers(Answers.File(Path.Combine(Dir, "run1", "run1.lra")))) M.Open1.Click();
+			OpenedValues = Values(M);
+			OpenedWorkSpace = M.ResultManager.WorkSpacePath;
+			using (new Answers()) M.mnuFileClose.Click();
+			using (new Answers(Answers.File(Lrr))) M.New1.Click();
+			using (new Answers(Answers.Click("Yes"), Answers.File(Path.Combine(Dir, "run2")))) M.mnuFileClose.Click();
+			SavedOnClose = Path.Combine(Dir, "run2", "run2.lra");
+			ResultsAfterSaveOnClose = M.ResultManager.GetResultCount();
+		}
+		catch (Exception E) { FileMenuFailure = E; }
+		finally { Answering = false; }
 	}
 
 	void WithoutSession(MainUnit.TMainForm M)
@@ -127,12 +170,16 @@ public class MainWindowRun
 		HelpFile = Borland.Vcl.Units.Forms.Application.HelpFile;
 		M.CopyGraphOnly.Click();
 		M.Templates1.Click();
+		// New and Open show their file dialogs; cancelled, they leave the window without a session.
+		M.New1.Click();
+		M.Open1.Click();
+		ResultsAfterCancel = M.ResultManager.GetResultCount();
 		// The idle passes (HandleMenuEnabling) have disabled what needs a session.
 		NewReportEnabled = M.mnuNewReport.Enabled;
 	}
 }
 
-// JOBS.md 1, 4 and 33: the program starts through Main and opens the session on its command line, the
+// JOBS.md 1, 2, 3, 4 and 33: the program starts through Main and opens the session on its command line, the
 // main window's menus reach their handlers, and closing it saves the layout and the recent files.
 [Collection("Forms")]
 public class MainWindowTests : IClassFixture<MainWindowRun>
@@ -158,9 +205,23 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(0, R.ResultsAfterClose);
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);
 		Assert.Equal(R.WorkSpace, R.Mru);
-		Assert.Equal(R.WorkSpace, R.SavedMru);
+		Assert.Contains(R.WorkSpace, R.SavedMru);
 		Assert.True(File.GetLastWriteTimeUtc(R.Layout).Year > 2000);
 		Assert.Contains("PersistString=\"Legend\"", File.ReadAllText(R.Layout));
+	}
+
+	// JOBS.md 2, 3 and 4 from the File menu, the file dialogs answered as a user would.
+	[Fact]
+	public void NewSavesAsOpensAgainWithTheSameValuesAndYesOnCloseSavesANewSession()
+	{
+		Assert.Null(R.FileMenuFailure);
+		// The result's two CPU points (12.5 and 13.5) and its scenario start (10:00:00).
+		Assert.Equal("26;res.lrr 1114164000;", R.NewValues);
+		Assert.EndsWith("run1\\run1.lra", R.SavedAs);
+		Assert.Equal(R.SavedAs, R.OpenedWorkSpace);
+		Assert.Equal(R.NewValues, R.OpenedValues);
+		Assert.True(File.Exists(R.SavedOnClose));
+		Assert.Equal(0, R.ResultsAfterSaveOnClose);
 	}
 
 	[Fact]
@@ -176,6 +237,8 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Contains("TAboutForm", R.Shown);
 		Assert.EndsWith(LraConstants.Units.LraConstants.APP_ANALYSIS_CHM, R.HelpFile);
 		Assert.Contains("TTemplateOptionsDlg", R.Shown);
+		Assert.Equal(2, R.Shown.Count(N => N == "DialogForm"));
+		Assert.Equal(0, R.ResultsAfterCancel);
 	}
 
 	// Closing: a pane that is left to the finalizer once the main window is gone finalizes without it.
