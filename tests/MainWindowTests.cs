@@ -20,8 +20,8 @@ public class MainWindowRun
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public List<string> SavedMru;
-	public string WorkSpace, Mru, Caption, HelpFile, MenuBar;
-	public int Results = -1, ResultsAfterClose = -1, FileMenuLines = -1, FileMenuSeparators;
+	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu;
+	public int Results = -1, ResultsAfterClose = -1, MenuBarEntries, FileMenuLines = -1, FileMenuSeparators;
 	public string NewValues, SavedAs, OpenedValues, OpenedWorkSpace, SavedOnClose;
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
 	bool Answering;
@@ -92,6 +92,9 @@ public class MainWindowRun
 		FileMenuSeparators = FileItem.DropDownItems.OfType<WinForms.ToolStripSeparator>().Count();
 		FileMenuLines = Enumerable.Range(0, M.FileMenu.Count).Count(i => M.FileMenu[i].IsLine());
 		MenuBar = string.Join(",", M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text).Where(T => !string.IsNullOrEmpty(T)));
+		var Bar = M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripMenuItem>().ToList();
+		MenuBarEntries = Bar.Count;
+		SummaryViewMenu = string.Join(",", Bar.Where(I => string.IsNullOrEmpty(I.Text)).SelectMany(I => I.DropDownItems.Cast<WinForms.ToolStripItem>()).Select(I => I.Text));
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
@@ -197,6 +200,9 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(1, R.Results);
 		// The summary view's menu takes the place of the view menu (mnuChart); the window's own menus stay.
 		Assert.Equal("&File,&Edit,&Graph,Reports,&Tools,&Windows,&Help", R.MenuBar);
+		// Its items sit under its one view entry (of no caption); flow and SLA are the main window's actions.
+		Assert.Equal(8, R.MenuBarEntries);
+		Assert.Equal(",,,Start Flow,Start SLA,", R.SummaryViewMenu);
 		// The .dfm's '-' items show as separator lines.
 		Assert.True(R.FileMenuLines > 0);
 		Assert.Equal(R.FileMenuLines, R.FileMenuSeparators);

@@ -10,10 +10,12 @@ object LrSummaryForm: TLrSummaryForm
       OnClick = btnFilterClick
     end
     object btnExportToExcel: TToolButton
+      Action = ActionExpToExcel
     end
   end
   object alSummary: TActionList
     object ActionSummaryFilter: TAction
+      OnExecute = btnFilterClick
     end
     object ActionExpToExcel: TAction
       OnExecute = ActionExpToExcelExecute
@@ -28,24 +30,24 @@ object LrSummaryForm: TLrSummaryForm
   object SummaryMainMenu: TMainMenu
     object mnuView: TMenuItem
       GroupIndex = 1
-    end
-    object mnuSFilter: TMenuItem
-      GroupIndex = 1
-    end
-    object mnuExcekexp: TMenuItem
-      GroupIndex = 1
-    end
-    object mnuProperties: TMenuItem
-      GroupIndex = 1
-    end
-    object AnalyzeTransaction1: TMenuItem
-      GroupIndex = 1
-    end
-    object ActionStartSLA1: TMenuItem
-      GroupIndex = 1
-    end
-    object mnuWebCopy: TMenuItem
-      GroupIndex = 1
+      object mnuSFilter: TMenuItem
+        Action = ActionSummaryFilter
+      end
+      object mnuExcekexp: TMenuItem
+        Action = ActionExpToExcel
+      end
+      object mnuProperties: TMenuItem
+        Action = ActionShowProperties
+      end
+      object AnalyzeTransaction1: TMenuItem
+        Action = MainForm.ActionStartFlow
+      end
+      object ActionStartSLA1: TMenuItem
+        Action = MainForm.ActionStartSLA
+      end
+      object mnuWebCopy: TMenuItem
+        Action = Action_WebCopy
+      end
     end
   end
   object mnuPopup: TPopupMenu

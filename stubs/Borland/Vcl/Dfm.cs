@@ -299,7 +299,7 @@ namespace Borland.Vcl
                 else if (typeof(TComponent).IsAssignableFrom(T))
                 {
                     FieldInfo F = Root.GetType().GetField(Id.Name, Inst);
-                    return F?.GetValue(Root) ?? Root.FindComponent(Id.Name);
+                    return F?.GetValue(Root) ?? Root.FindComponent(Id.Name) ?? GlobalComponent(Root, Id.Name);
                 }
                 else return null;
             }
