@@ -25,7 +25,7 @@ public class MainWindowRun
 	public string NewValues, SavedAs, OpenedValues, OpenedWorkSpace, SavedOnClose;
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
 	bool Answering;
-	public bool Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
+	public bool OptionsEscaped, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure, FileMenuFailure;
 
 	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
@@ -168,6 +168,18 @@ public class MainWindowRun
 		DefaultShowsAlerts = !M.DockContentImages.dcwAlertsView.IsHidden;
 		M.btnShowStartPage.Action.Execute();
 		StartPage = M.DockContentImages.dcwStartPage != null;
+		// Escape closes the options dialog through its Cancel button, as a key press reaches the window.
+		Answering = true;
+		try
+		{
+			using (new Answers(F =>
+			{
+				typeof(WinForms.Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(F, new object[] { WinForms.Keys.Escape });
+				OptionsEscaped = ((TCustomForm)F.Tag).ModalResult == TModalResult.mrCancel;
+				if (!OptionsEscaped) F.Close();
+			})) M.ToolsOptions.Click();
+		}
+		finally { Answering = false; }
 		M.HelpAboutMenu.Click();
 		M.ContentsAndIndex.Click();
 		HelpFile = Borland.Vcl.Units.Forms.Application.HelpFile;
@@ -241,6 +253,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.DefaultShowsAlerts);
 		Assert.True(R.StartPage);
 		Assert.Contains("TAboutForm", R.Shown);
+		Assert.True(R.OptionsEscaped);
 		Assert.EndsWith(LraConstants.Units.LraConstants.APP_ANALYSIS_CHM, R.HelpFile);
 		Assert.Contains("TTemplateOptionsDlg", R.Shown);
 		Assert.Equal(2, R.Shown.Count(N => N == "DialogForm"));

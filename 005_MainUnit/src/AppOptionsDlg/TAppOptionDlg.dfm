@@ -21,6 +21,7 @@ object AppOptionDlg: TAppOptionDlg
     Left = 8
     Top = 164
     ModalResult = 2
+    Cancel = True
   end
   object btnHelp: TButton
     OnClick = CallHelp
