@@ -263,6 +263,38 @@ public class FlowTests
 		}
 	}
 
+	// JOBS.md 20: the synchronous analysis (TFlowClient.Analyze, through TFlowFindingsController) on the inputs the
+	// summary helper supplies for a transaction and range, as the summary link hands them: the report it shows
+	// holds the findings at once; a finding that cannot be computed keeps its cause and the others stand.
+	[Fact]
+	public void SynchronousAnalysisShowsItsFindingsAtOnce()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowClient.TFlowClient Client = null;
+		try
+		{
+			Client = new FlowClient.TFlowClient();
+			Client.InputSupplier = new FlowSummaryHelper.TFlowSummaryHelper().GetInputSupplierForTransactionAndTimeRange("trx", 300 / 86400.0, 500 / 86400.0);
+			Client.InputSupplier.TransactionsChart = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance)
+				.GetChartWithTransactionsSLAGranularity(Client.InputSupplier.ActiveFilter);
+			Client.Analyze();
+			var Doc = Client.FlowReportForm.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal("CPU", Doc.Findings.Observations[0].SeriesTitle);
+			Assert.Equal(27, Doc.Findings.Errors[0].ErrorCode);
+			// The session has no errors-per-second graph template: the application errors carry that as their cause.
+			Assert.NotNull(Doc.Findings.AUTErrors.ProblemCause);
+			Assert.True(File.Exists(Client.FlowReportForm.CurrentURL));
+		}
+		finally
+		{
+			if (Client != null && Client.FlowReportForm != null) Client.FlowReportForm.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	internal const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
 		"<TrackingPeriodType>tpPER_BUCKET</TrackingPeriodType><RulesGroup Name=\"Transactions\">" +
 		"<ComplexLoadRule Name=\"transaction_response_time_trx\"><Measurement>transaction_response_time</Measurement>" +

@@ -148,7 +148,7 @@ namespace AUTErrorsSupplier
 				}
 				finally
 				{
-					((LraChart.TLra_Document)ErrorsPerSecondChart).Free();
+					((LraChart.TLra_Document)ErrorsPerSecondChart)?.Free();
 					errorFactory.Free();
 				}
 			}
