@@ -318,8 +318,12 @@ public class SlaRulesTests
 		var Main = FlowTests.OpenSession();
 		try
 		{
-			WhenEditorOpens(Editor => Edit(Editor, Old => FlowTests.TrxRule));
+			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
+			string Initial = null;
+			WhenEditorOpens(Editor => Edit(Editor, Old => { Initial = Old; return FlowTests.TrxRule; }));
 			Main.ActionConfigSLAExecute(Main);
+			Assert.Equal(0, Load(Initial).GetNumOfDefinedRules());
+			Assert.Contains("trx2", Initial);
 			var Res = Main.ResultManager.FirstResultObj();
 			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
 			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
