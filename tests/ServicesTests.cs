@@ -16,21 +16,26 @@ public class ServicesTests
 		return Dir;
 	}
 
+	// The titles dialog opens from the import wizard's advanced options (btnSiteScope), which save it on OK.
 	[Fact]
 	public void SiteScopeTitlesSavedByTheDialogNameTheImportedMeasurements()
 	{
 		string Ini = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "SiteScopeInfo.ini";
-		var Dlg = new AdwOptions.TAdwOptionsDlg(Borland.Vcl.Units.Forms.Application);
+		var Adv = new ImpAdvOpDlg.TAdvImpOptions(Borland.Vcl.Units.Forms.Application);
 		try
 		{
-			Dlg.Show();
-			Dlg.edGroup.Text = "MyGroup";
-			Dlg.edMon.Text = "MyMonitor";
-			Dlg.gsSettings.set_Cells(1, 1, "Requests");
-			Dlg.btnNextClick(Dlg.btnNext);
-			Assert.Equal("", Dlg.edGroup.Text);
-			Dlg.SaveToFile();
-			Dlg.Close();
+			Adv.EnableAdvSS();
+			using (DialogsTests.OnModal<AdwOptions.TAdwOptionsDlg>(Dlg =>
+			{
+				Dlg.edGroup.Text = "MyGroup";
+				Dlg.edMon.Text = "MyMonitor";
+				Dlg.gsSettings.set_Cells(1, 1, "Requests");
+				Dlg.btnNextClick(Dlg.btnNext);
+				Dlg.btnOk.Click();
+			}))
+				Adv.btnSiteScopeClick(Adv.btnSiteScope);
+			var Settings = new TSrcImputSetRec();
+			Adv.GetSettings(ref Settings);
 			Assert.Contains("[MyGroup_AND_MyMonitor]", File.ReadAllText(Ini));
 
 			string Dir = NewDir();
@@ -47,7 +52,7 @@ public class ServicesTests
 			foreach (string F in Directory.GetFiles(Dir, "offl_*.def")) Defs += File.ReadAllText(F);
 			Assert.Contains("MyGroup - MyMonitor (Requests)", Defs);
 		}
-		finally { Dlg.Free(); File.Delete(Ini); }
+		finally { Adv.Free(); File.Delete(Ini); }
 	}
 
 	[Fact]
