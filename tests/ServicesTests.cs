@@ -92,6 +92,36 @@ public class ServicesTests
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
 	}
 
+	// JOBS.md 24: with EnableCR on, the main window's Crystal report menu builds the report's tables from the session's
+	// transactions (VuserSum), prints the report through the print engine and drops the tables again.
+	[Fact]
+	public void CrystalReportFromTheMainWindowBuildsItsTableAndPrints()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteBool("General", "EnableCR", true);
+		string Reports = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng";
+		Directory.CreateDirectory(Reports);
+		File.WriteAllText(Path.Combine(Reports, "newtrnsbvu.rpt"), "report");
+		var Main = FlowTests.OpenSession();
+		try
+		{
+			// As opening a session from the File menu does.
+			Main.InitializeReports();
+			Interop.LraCrystalCom.LraCrystalClass.LastOutputFile = "";
+			Main.TransactionPerformancebyVuser1Click(Main);
+			string Out = Interop.LraCrystalCom.LraCrystalClass.LastOutputFile;
+			Assert.EndsWith("LraCrystal_newtrnsbvu.txt", Out);
+			Assert.False(Main.ResultManager.GetMetadataHandle().MetadataModule.CheckIfTableExist("VuserSum"));
+		}
+		finally
+		{
+			FlowTests.CloseMainWindow(Main);
+			Directory.Delete(Reports, true);
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	// JOBS.md 12: the raw data view keeps to its row limit (RawDataLimit of the general settings): over it, the user
 	// either takes the first rows or, answering No, gets none.
 	[Fact]
