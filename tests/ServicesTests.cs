@@ -92,8 +92,9 @@ public class ServicesTests
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
 	}
 
-	// JOBS.md 24: with EnableCR on, the main window's Crystal report menu builds the report's tables from the session's
-	// transactions (VuserSum), prints the report through the print engine and drops the tables again.
+	// JOBS.md 24: with EnableCR on, the main window's Crystal report menu builds the report's table from the session's
+	// transactions (TransSummary, its subqueries grouped as Access allows), prints the report through the print
+	// engine and drops the table again.
 	[Fact]
 	public void CrystalReportFromTheMainWindowBuildsItsTableAndPrints()
 	{
@@ -101,17 +102,17 @@ public class ServicesTests
 		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteBool("General", "EnableCR", true);
 		string Reports = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng";
 		Directory.CreateDirectory(Reports);
-		File.WriteAllText(Path.Combine(Reports, "newtrnsbvu.rpt"), "report");
+		File.WriteAllText(Path.Combine(Reports, "newtrans.rpt"), "report");
 		var Main = FlowTests.OpenSession();
 		try
 		{
 			// As opening a session from the File menu does.
 			Main.InitializeReports();
 			Interop.LraCrystalCom.LraCrystalClass.LastOutputFile = "";
-			Main.TransactionPerformancebyVuser1Click(Main);
+			Main.TransactionPerformanceSummary1Click(Main);
 			string Out = Interop.LraCrystalCom.LraCrystalClass.LastOutputFile;
-			Assert.EndsWith("LraCrystal_newtrnsbvu.txt", Out);
-			Assert.False(Main.ResultManager.GetMetadataHandle().MetadataModule.CheckIfTableExist("VuserSum"));
+			Assert.EndsWith("LraCrystal_newtrans.txt", Out);
+			Assert.False(Main.ResultManager.GetMetadataHandle().MetadataModule.CheckIfTableExist("TransSummary"));
 		}
 		finally
 		{

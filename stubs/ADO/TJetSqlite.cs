@@ -12,7 +12,7 @@ using Mono.Data.Sqlite;
 
 namespace ADODB
 {
-    public static class TJetSqlite
+    public static partial class TJetSqlite
     {
         static TJetSqlite()
         {
@@ -87,7 +87,7 @@ namespace ADODB
             m = SelectInto.Match(s);
             if (m.Success)
                 s = "CREATE TABLE " + m.Groups["tab"].Value + " AS SELECT " + m.Groups["cols"].Value + " " + m.Groups["rest"].Value;
-            return s;
+            return DropOuterGroupByTerms(s);
         }
 
         internal static double ToDouble(object v)
