@@ -169,6 +169,12 @@ public class FlowTests
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
 			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
 			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
+		return OpenWindow(Ws);
+	}
+
+	/// A new main window with the session file opened, as the -RESULTPATH switch opens an .lra.
+	internal static MainUnit.TMainForm OpenWindow(string Ws)
+	{
 		object Form = null;
 		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
 		var Main = (MainUnit.TMainForm)Form;

@@ -310,7 +310,8 @@ public class SlaRulesTests
 	}
 
 	// JOBS.md 17, 19: the main window's SLA action opens the rules editor on the session's one result and takes the edited
-	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab.
+	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab,
+	// which the session saves.
 	[Fact]
 	public void MainWindowSlaActionsEditTheRulesAndShowTheirResults()
 	{
@@ -334,6 +335,16 @@ public class SlaRulesTests
 			string Page = File.ReadAllText(Html);
 			Assert.Contains("transaction_response_time_trx", Page);
 			Assert.Contains("led_error.gif", Page);
+			// Saved with the session (File/Save): its rules come back when it opens again, and the results tab's
+			// document loads back from the session folder's SLAResults0 files.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			FlowTests.CloseMainWindow(Main);
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal(FlowTests.TrxRule, Main.ResultManager.FirstResultObj().SLAConfigString);
+			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
+			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
+			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
 		}
 		finally
 		{

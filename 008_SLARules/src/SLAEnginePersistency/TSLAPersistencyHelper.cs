@@ -313,7 +313,8 @@ namespace SLAEnginePersistency {
 					throw new SLAExceptions.TSLAException(  Borland.Delphi.Units.System.LoadResString(typeof(SLAConstants.Units.SLAConstants), "SLAConstants:SLA_RESULTS_DEF_NOT_SAVED"), e);
 				}
 				try{
-					SaveSLAResultsToFileSOAP(Document, fileName);
+					// The XML goes beside the .def, where DepersistSLAResultsDocument reads it.
+					SaveSLAResultsToFileSOAP(Document, Path.ChangeExtension(fileName, ".xml"));
 				}
 				catch(Exception e){
 					m_pLogger.Log(LogLevel.LogError,"Exception encountered within TSLAPersistencyHelper.PersistSLAResultsDocument(). Throwing TSLAException with the following message: Problem encountered while trying to store the SLA Results document object to the XML file.", e);
