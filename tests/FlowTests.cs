@@ -415,6 +415,14 @@ public class FlowTests
 			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
 			Assert.Equal("trx", Sheet.Rows[0][1]);
 			Excel.Quit();
+			// Saved with the session, the report tab opens again with its findings.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			CloseMainWindow(Main);
+			Main = OpenWindow(Ws);
+			var Back = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			Assert.Equal("trx", Back.FlowDocumentObject.Inputs.SelectedTransaction);
+			Assert.True(File.Exists(Back.CurrentURL));
 		}
 		finally
 		{

@@ -345,6 +345,7 @@ public class SlaRulesTests
 			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
 			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
 			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
+			Assert.Contains("transaction_response_time_trx", File.ReadAllText(Main.SLAResultsFrm.CurrentURL));
 		}
 		finally
 		{

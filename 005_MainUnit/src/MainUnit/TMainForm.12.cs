@@ -252,7 +252,8 @@ namespace MainUnit
 								else
 								{
 									szCopyToFileName = szPath + sWSName + "_Flow" + szId;
-									if (SysUtils.FileExists(szCopyToFileName + LraConstants.Units.LraConstants.GRAPH_EXTENSION))
+									// The flow and SLA documents are saved as <prefix>.def, .xml and .html (their persistency helpers).
+									if (SysUtils.FileExists(szCopyToFileName + ".def"))
 									{
 										// Loading the flow
 										LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Loading Chart Flow...");
@@ -276,7 +277,7 @@ namespace MainUnit
 						LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Charts were created");
 
 						szCopyToFileName = szPath + "SLAResults" + "0";
-						if (SysUtils.FileExists(szCopyToFileName + LraConstants.Units.LraConstants.GRAPH_EXTENSION))
+						if (SysUtils.FileExists(szCopyToFileName + ".def"))
 						{
 							// Loading the slaResults
 							LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Loading SLA Rules...");

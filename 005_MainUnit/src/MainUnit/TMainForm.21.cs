@@ -250,8 +250,10 @@ namespace MainUnit
 		internal void LoadFlow(string FileName, ref TDockContentWrapper dockGraphWindow)
 		{
 			FlowDocument.TFlowDocument Document = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(FileName);
-			FlowReportForm.TFlowReportForm FlowForm = new FlowReportForm.TFlowReportForm(this);
-			FlowForm.SetDocument(Document);
+			// The page is formatted into the temp folder, as a new analysis is.
+			string Prefix = Lra_Functions.Units.Lra_Functions.GetTempDir() + Lra_Functions.Units.Lra_Functions.GenerateUniqString("") + "F";
+			new FlowPersistency.TFlowPersistencyHelper().PersistAndFormatDocument(Document, Prefix, FindingsHTMLFormatter.TFlowFormatType.Standard);
+			FlowReportForm.TFlowReportForm FlowForm = new FindingsUIHandler.TFindingsUIHandler().GetFindingsAsTabsheet(Document, Prefix);
 			dockGraphWindow = InserTab(FlowForm, true, false, null, true);
 		}
 
@@ -261,6 +263,9 @@ namespace MainUnit
 			SLAResultsData.TSLAResultsDocument Document = new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(FileName) as SLAResultsData.TSLAResultsDocument;
 			m_SLAResultsFrm = new SLAResultsForm.TSLAResultsForm(ResultManager.FirstResultObj().SLASupervisor);
 			m_SLAResultsFrm.SetDocument(Document);
+			string Prefix = Lra_Functions.Units.Lra_Functions.GetTempDir() + Lra_Functions.Units.Lra_Functions.GenerateUniqString("") + "SLAResults";
+			m_SLAResultsFrm.PersistAndFormatDocument(Document, Prefix);
+			m_SLAResultsFrm.CurrentURL = System.IO.Path.ChangeExtension(Prefix, ".html");
 			dockGraphWindow = InserTab(m_SLAResultsFrm, true, false, null, true);
 		}
 
