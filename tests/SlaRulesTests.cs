@@ -310,7 +310,8 @@ public class SlaRulesTests
 	}
 
 	// JOBS.md 17, 19: the main window's SLA action opens the rules editor on the session's one result and takes the edited
-	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab.
+	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab,
+	// which the session saves.
 	[Fact]
 	public void MainWindowSlaActionsEditTheRulesAndShowTheirResults()
 	{
@@ -318,8 +319,12 @@ public class SlaRulesTests
 		var Main = FlowTests.OpenSession();
 		try
 		{
-			WhenEditorOpens(Editor => Edit(Editor, Old => FlowTests.TrxRule));
+			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
+			string Initial = null;
+			WhenEditorOpens(Editor => Edit(Editor, Old => { Initial = Old; return FlowTests.TrxRule; }));
 			Main.ActionConfigSLAExecute(Main);
+			Assert.Equal(0, Load(Initial).GetNumOfDefinedRules());
+			Assert.Contains("trx2", Initial);
 			var Res = Main.ResultManager.FirstResultObj();
 			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
 			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
@@ -330,6 +335,17 @@ public class SlaRulesTests
 			string Page = File.ReadAllText(Html);
 			Assert.Contains("transaction_response_time_trx", Page);
 			Assert.Contains("led_error.gif", Page);
+			// Saved with the session (File/Save): its rules come back when it opens again, and the results tab's
+			// document loads back from the session folder's SLAResults0 files.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			FlowTests.CloseMainWindow(Main);
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal(FlowTests.TrxRule, Main.ResultManager.FirstResultObj().SLAConfigString);
+			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
+			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
+			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
+			Assert.Contains("transaction_response_time_trx", File.ReadAllText(Main.SLAResultsFrm.CurrentURL));
 		}
 		finally
 		{
