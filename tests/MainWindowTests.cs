@@ -22,7 +22,7 @@ public class MainWindowRun
 	public List<string> SavedMru;
 	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu;
 	public int Results = -1, ResultsAfterClose = -1, MenuBarEntries, FileMenuLines = -1, FileMenuSeparators;
-	public string NewValues, SavedAs, OpenedValues, OpenedWorkSpace, SavedOnClose;
+	public string NewValues, SavedAs, OpenedValues, CrossedValues, OpenedWorkSpace, SavedOnClose;
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
 	bool Answering;
 	public bool OptionsEscaped, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
@@ -113,7 +113,8 @@ public class MainWindowRun
 	}
 
 	/// File > New opens a result as a new session, Save As saves it to the folder typed in the file dialog, Close
-	/// closes it and Open opens it again; a new session closed with "Yes" to the save question goes through Save As.
+	/// closes it and Open opens it again, Cross With Result adds a result picked in the file dialog; a new session
+	/// closed with "Yes" to the save question goes through Save As.
 	void NewSaveAsOpen(MainUnit.TMainForm M)
 	{
 		string Dir, Lrr = SessionTests.ImportedResult(out Dir);
@@ -128,7 +129,11 @@ public class MainWindowRun
 			using (new Answers(Answers.File(Path.Combine(Dir, "run1", "run1.lra")))) M.Open1.Click();
 			OpenedValues = Values(M);
 			OpenedWorkSpace = M.ResultManager.WorkSpacePath;
-			using (new Answers()) M.mnuFileClose.Click();
+			// File > Cross With Result: Add picks a second result in the file dialog, OK adds it; closing, "No" keeps it unsaved.
+			string Dir2, Lrr2 = SessionTests.ImportedResult(out Dir2, "res2", "20", "30");
+			using (new Answers(Answers.On<LRCrossForm.TCrossForm>(F => { F.AddBtn.Click(); F.OkBtn.Click(); }), Answers.File(Lrr2))) M.CrossWithResult1.Click();
+			CrossedValues = Values(M);
+			using (new Answers(Answers.Click("No"))) M.mnuFileClose.Click();
 			using (new Answers(Answers.File(Lrr))) M.New1.Click();
 			using (new Answers(Answers.Click("Yes"), Answers.File(Path.Combine(Dir, "run2")))) M.mnuFileClose.Click();
 			SavedOnClose = Path.Combine(Dir, "run2", "run2.lra");
@@ -228,7 +233,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Contains("PersistString=\"Legend\"", File.ReadAllText(R.Layout));
 	}
 
-	// JOBS.md 2, 3 and 4 from the File menu, the file dialogs answered as a user would.
+	// JOBS.md 2, 3, 4 and 5 from the File menu, the file dialogs answered as a user would.
 	[Fact]
 	public void NewSavesAsOpensAgainWithTheSameValuesAndYesOnCloseSavesANewSession()
 	{
@@ -238,6 +243,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.EndsWith("run1\\run1.lra", R.SavedAs);
 		Assert.Equal(R.SavedAs, R.OpenedWorkSpace);
 		Assert.Equal(R.NewValues, R.OpenedValues);
+		Assert.Equal("76;res.lrr 1114164000;res2.lrr 1114164000;", R.CrossedValues);
 		Assert.True(File.Exists(R.SavedOnClose));
 		Assert.Equal(0, R.ResultsAfterSaveOnClose);
 	}
