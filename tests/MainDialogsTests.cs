@@ -4,8 +4,8 @@ using System.Linq;
 using Borland.Vcl;
 using Xunit;
 
-// Issue 10 (JOBS.md 5-7, 9, 14-16, 26, 33): the main window's dialogs besides options, import and reports, each
-// created as the main window creates it and driven through its own handlers; modal ones answered from a timer.
+// Issue 10 (JOBS.md 5-7, 9, 14-16, 22, 23, 26, 28, 33): the main window's dialogs and reports, each run from the main
+// window's own handler; modal ones answered from a timer.
 [Collection("Forms")]
 public class MainDialogsTests
 {
@@ -401,5 +401,93 @@ public class MainDialogsTests
 			Assert.Equal("NoErrorsAvailable", E.Notebook1.ActivePage);
 			Assert.StartsWith("ErrorsHelper:ERROR_MDB_NOT_FOUND", E.mmoReason.Text);
 		});
+	}
+
+	/// Runs A, then puts the files back as they were (the application ini and other files the handlers write).
+	static void Keeping(Action A, params string[] Files)
+	{
+		var Kept = Files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+		try { A(); }
+		finally { for (int i = 0; i < Files.Length; i++) if (Kept[i] == null) File.Delete(Files[i]); else File.WriteAllBytes(Files[i], Kept[i]); }
+	}
+
+	static string NewDir()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "MainDialogsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		return Dir;
+	}
+
+	static string GraphDef { get { return Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION; } }
+
+	// JOBS.md 28: Tools > Options: what the General and Result collection pages are given back on OK is saved in the
+	// application ini.
+	[Fact]
+	public void OptionsChangedInTheDialogAreSavedInTheApplicationIni()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default);
+		Keeping(() =>
+		{
+			WithMain(Main =>
+			{
+				OnModal<AppOptionsDlg.TAppOptionDlg>(D =>
+				{
+					((AppOptionsGeneralDlg.TfrmAppOptionsGeneral)D.SubjectControl.get_Pages(0).get_Controls(0)).rgTimeFormat.ItemIndex = 1;
+					((AppOptionsResultCollectionDlg.TfrmAppOptionsResultCollection)D.SubjectControl.get_Pages(1).get_Controls(0)).rbFullData.Checked = true;
+					D.btnOk.Click();
+				});
+				Main.GoToolsOptions(0);
+			});
+			var R = new MyIniFiles.TMyMemIniFile(Ini, false);
+			Assert.Equal(1, R.ReadInteger("General", "TimeFormat", -1));
+			Assert.Equal(2, R.ReadInteger("Data Config", "CollectionMode", -1));
+		}, Ini);
+	}
+
+	// JOBS.md 22: the HTML report of the session (CreateHtmlReport): the index, a page a graph that shows the graph's
+	// image, and the summary's page.
+	[Fact]
+	public void HtmlReportWritesAPageAGraphWithItsImage()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Assert.True(Main.CreateSummary(""));
+			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
+			string Html = Path.Combine(NewDir(), "Rep.html");
+			Assert.True(Main.CreateHtmlReport(Html.Replace('/', '\\'), false, false, false));
+			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
+			Assert.Contains("Rep/", File.ReadAllText(Html));
+			string Page = File.ReadAllText(Assert.Single(Directory.GetFiles(Folder, "Report*.html")));
+			Assert.True(new FileInfo(Directory.GetFiles(Folder, "*.png").Single(f => Page.Contains(Path.GetFileName(f)))).Length > 0);
+			Assert.True(File.Exists(Path.Combine(Folder, "summary.html")));
+		}));
+	}
+
+	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, location), then the report generator writes the
+	// document, which holds the session's graph and its image (the images folder is scratch, removed afterwards).
+	[Fact]
+	public void WordReportRunsTheWizardAndWritesTheDocumentWithTheGraph()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default);
+		string Tree = LraConfigUtils.TConstUtil.GetConfigFolderName(LraConfigUtils.TConstUtil.TResType.rtConfig, true) + "ReportTemplate.xml";
+		Keeping(() => WithGraphTemplate(() => WithSession(Main =>
+		{
+			Assert.True(Main.CreateSummary(""));
+			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
+			string Doc = Path.Combine(NewDir(), "Load.doc");
+			OnModal<ReportsDlg.TReportDlg>(D =>
+			{
+				D.edTitle.Text = "Load test report";
+				D.edLocation.Text = Doc.Replace('/', '\\');
+				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
+				D.cbScenConfig.Checked = false;
+				D.ButtonOK.Click();
+			});
+			Main.mnuMSWordRepClick(null);
+			string Text = File.ReadAllText(Doc);
+			Assert.Contains("Load test report", Text);
+			Assert.Contains("Monitors", Text);
+			Assert.Contains("<img src=\"data:image/jpeg;base64,", Text);
+		})), Ini, Tree);
 	}
 }

@@ -110,8 +110,13 @@ namespace RCW_ReportGeneratorLib
                         sb.Append("</table>");
                         break;
                     case "mediaobject":
+                        // The document holds its images, as Word embeds them (the images folder is scratch).
                         foreach (XmlNode img in c.SelectNodes(".//imagedata"))
-                            sb.Append("<p><img src=\"").Append(Esc(img.Attributes["fileref"] == null ? "" : img.Attributes["fileref"].Value)).Append("\"></p>");
+                        {
+                            string f = img.Attributes["fileref"] == null ? "" : img.Attributes["fileref"].Value;
+                            if (File.Exists(f)) f = "data:image/" + Path.GetExtension(f).TrimStart('.').ToLowerInvariant().Replace("jpg", "jpeg") + ";base64," + Convert.ToBase64String(File.ReadAllBytes(f));
+                            sb.Append("<p><img src=\"").Append(Esc(f)).Append("\"></p>");
+                        }
                         break;
                 }
             }

@@ -471,7 +471,7 @@ namespace MainUnit
 		internal bool m_bRefreshSummaryFromTemplate = false;
 		internal int m_WindowsColor;
 		internal LRTypes.TSrcImputSetRec m_ImportSettings = new LRTypes.TSrcImputSetRec();
-		internal bool m_bWordIsInstalled = false;
+		internal bool m_bWordIsInstalled = global::Lra_Functions.Units.Lra_Functions.CheckIFAppIsInstalled("winword.exe");
 		internal bool m_bLoadAfterExternal = false;
 		internal bool m_bWarnOnImpDataInSummary = false;
 		//-----Drag-Drop related data-----

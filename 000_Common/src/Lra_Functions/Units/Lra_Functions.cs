@@ -1157,6 +1157,8 @@ namespace Lra_Functions.Units
         {
             // Excel is always there: its stand-in (stubs/RCW_Excel9) runs in process.
             if (StrEqualUC(ExeName, "excel.exe")) return true;
+            // Word's work, writing the report document, is the report library's stand-in (stubs/RCW_ReportGeneratorLib), in process.
+            if (StrEqualUC(ExeName, "winword.exe")) return true;
             List<string> dirs = new List<string>();
             dirs.Add(GetApplicationPath());
             dirs.AddRange((sys.Environment.GetEnvironmentVariable("PATH") ?? "").Split(Path.PathSeparator));
