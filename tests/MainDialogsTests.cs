@@ -279,13 +279,22 @@ public class MainDialogsTests
 				Assert.True(Splash.CanAutoClose);
 				Assert.False(Splash.Visible);
 				bool InBox = false;
+				int Teams = 0;
 				OnModal<HelpAbout.TAboutForm>(D =>
 				{
 					InBox = D.FOkButton.Parent != D && D.FOkButton.Parent != null;
+					// Ctrl+Alt with a left click on the version label shows the teams' box, closed by its Close button.
+					OnModal<HelpAbout100.TFormHelpAbout100>(T =>
+					{
+						try { T.btnClose.Click(); Teams = T.ModalResult == TModalResult.mrOk ? T.Pages.PageCount : -1; }
+						finally { if (T.ModalResult == TModalResult.mrNone) T.ModalResult = TModalResult.mrCancel; }
+					});
+					D.LabelAna100MouseDown(D.LabelAna100, TMouseButton.mbLeft, (TShiftState)14, 0, 0);
 					D.FOkButton.Click();
 				});
 				Main.HelpAboutMenuClick(null);
 				Assert.True(InBox);
+				Assert.Equal(8, Teams);
 			});
 		}
 		finally { LraSplash.Units.LraSplash.SplashScreen = null; }

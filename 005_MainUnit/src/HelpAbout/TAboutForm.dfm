@@ -42,15 +42,10 @@ object AboutForm: TAboutForm
   object FOkButton: TButton
     Left = 8
     Top = 404
-    Default = True
-    Cancel = True
-    OnClick = FOkButtonClick
-  end
-  object FOkButton: TButton
-    Left = 8
-    Top = 404
     Width = 75
     Height = 25
+    Default = True
+    Cancel = True
     OnClick = FOkButtonClick
   end
 end
