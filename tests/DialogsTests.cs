@@ -290,6 +290,9 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 			Assert.Equal(1, Ini.ReadInteger("Workspace", "NumResults", 0));
 			Assert.False(Ini.ReadBool("TemplateOptions", "AutoGranu", true));
 			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
+			// Applied: the main window now holds the template's options.
+			var Applied = (TemplatesOptionsDlg.TTemplateListItem)typeof(MainUnit.TMainForm).GetField("m_LastAppliedTemplateObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(S.M);
+			Assert.EndsWith("An_Report1.html", Applied.HtmlName);
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
 	}
