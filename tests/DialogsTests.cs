@@ -115,6 +115,20 @@ public class DialogsTests
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 
+	// JOBS.md 29: the name of a new monitor type (the import's add-monitor dialog) keeps no special characters, and a
+	// name of digits only is cleared.
+	[Fact]
+	public void NewMonitorTypeNameDropsSpecialCharactersAndRefusesDigitsOnly()
+	{
+		var Dlg = new AddCustMonFrm.TAddCustMonDlg(App);
+		Assert.Equal("LraConstantsCUST_DEF_MON_UI_NAME", Dlg.edMonName.Text);
+		Dlg.edMonName.Text = "Disk (C:) I/O";
+		Assert.Equal("Disk C IO", Dlg.edMonName.Text);
+		Dlg.edMonName.Text = "2005";
+		Assert.Equal("", Dlg.edMonName.Text);
+		Dlg.Free();
+	}
+
 	// JOBS.md 29: a custom format added in TCustFormatDlg is saved in MyFormats.ini; the import wizard offers it after the
 	// built-in formats, and with a file and a monitor type picked builds the file list 007's import takes.
 	[Fact]

@@ -79,7 +79,8 @@ namespace Borland.Vcl
         TextBoxBase Box { get { return (TextBoxBase)FControl; } }
         public bool ReadOnly { get { return Box.ReadOnly; } set { Box.ReadOnly = value; } }
         public int MaxLength { get { return Box.MaxLength; } set { Box.MaxLength = value == 0 ? 32767 : value; } }
-        public int SelStart { get { return Box.SelectionStart; } set { Box.SelectionStart = value; } }
+        // As EM_SETSEL: a start of -1 deselects (it is no error).
+        public int SelStart { get { return Box.SelectionStart; } set { if (value < 0) Box.SelectionLength = 0; else Box.SelectionStart = value; } }
         public int SelLength { get { return Box.SelectionLength; } set { Box.SelectionLength = value; } }
         public string SelText { get { return Box.SelectedText; } set { Box.SelectedText = value ?? ""; } }
         public void SelectAll() { Box.SelectAll(); }
