@@ -169,6 +169,12 @@ public class FlowTests
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
 			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
 			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
+		return OpenWindow(Ws);
+	}
+
+	/// A new main window with the session file opened, as the -RESULTPATH switch opens an .lra.
+	internal static MainUnit.TMainForm OpenWindow(string Ws)
+	{
 		object Form = null;
 		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
 		var Main = (MainUnit.TMainForm)Form;
@@ -259,6 +265,38 @@ public class FlowTests
 		{
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 20: the synchronous analysis (TFlowClient.Analyze, through TFlowFindingsController) on the inputs the
+	// summary helper supplies for a transaction and range, as the summary link hands them: the report it shows
+	// holds the findings at once; a finding that cannot be computed keeps its cause and the others stand.
+	[Fact]
+	public void SynchronousAnalysisShowsItsFindingsAtOnce()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowClient.TFlowClient Client = null;
+		try
+		{
+			Client = new FlowClient.TFlowClient();
+			Client.InputSupplier = new FlowSummaryHelper.TFlowSummaryHelper().GetInputSupplierForTransactionAndTimeRange("trx", 300 / 86400.0, 500 / 86400.0);
+			Client.InputSupplier.TransactionsChart = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance)
+				.GetChartWithTransactionsSLAGranularity(Client.InputSupplier.ActiveFilter);
+			Client.Analyze();
+			var Doc = Client.FlowReportForm.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal("CPU", Doc.Findings.Observations[0].SeriesTitle);
+			Assert.Equal(27, Doc.Findings.Errors[0].ErrorCode);
+			// The session has no errors-per-second graph template: the application errors carry that as their cause.
+			Assert.NotNull(Doc.Findings.AUTErrors.ProblemCause);
+			Assert.True(File.Exists(Client.FlowReportForm.CurrentURL));
+		}
+		finally
+		{
+			if (Client != null && Client.FlowReportForm != null) Client.FlowReportForm.Form.Dispose();
+			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
@@ -377,6 +415,14 @@ public class FlowTests
 			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
 			Assert.Equal("trx", Sheet.Rows[0][1]);
 			Excel.Quit();
+			// Saved with the session, the report tab opens again with its findings.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			CloseMainWindow(Main);
+			Main = OpenWindow(Ws);
+			var Back = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			Assert.Equal("trx", Back.FlowDocumentObject.Inputs.SelectedTransaction);
+			Assert.True(File.Exists(Back.CurrentURL));
 		}
 		finally
 		{

@@ -58,6 +58,25 @@ public class ImportTests
 		Imp.FreeImportObject();
 	}
 
+	// The import object is kept between imports (the main window's wrapper never frees it): a second import writes
+	// into its own result directory, not into the first one's.
+	[Fact]
+	public void SecondImportOfTheSameObjectWritesIntoItsOwnDirectory()
+	{
+		bool Ok;
+		string First = Import(2, "a.csv", "Date,Time,CPU\n04/22/2005,10:00:00,1\n", out Ok);
+		string Second = NewDir();
+		File.WriteAllText(Path.Combine(Second, "b.csv"), "Date,Time,CPU\r\n04/22/2005,10:00:00,2\r\n");
+		var Info = new TSessionImportInfo { sOutputLocation = Path.Combine(Second, "r.lrr") };
+		var Files = new TExtFileData[] { new TExtFileData { FileLocation = Path.Combine(Second, "b.csv"), FileType = 2, MachineName = "host1", MonitorType = "External Monitor", iTimeAttribMode = 1 } };
+		dimension.TLra_RCDimensionData Dim = null;
+		Imp.CreateImportObject(false, IntPtr.Zero);
+		Assert.True(Imp.ImportExternalData(ref Info, ref Files, true, ref Dim));
+		Imp.FreeImportObject();
+		Assert.True(File.Exists(Path.Combine(Second, "offline1.dat")));
+		Assert.DoesNotContain(" 2", File.ReadAllText(Path.Combine(First, "offline1.dat")));
+	}
+
 	[Fact]
 	public void BadFirstRowIsReportedThroughGetFileErrors()
 	{

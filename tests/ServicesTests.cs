@@ -16,21 +16,26 @@ public class ServicesTests
 		return Dir;
 	}
 
+	// The titles dialog opens from the import wizard's advanced options (btnSiteScope), which save it on OK.
 	[Fact]
 	public void SiteScopeTitlesSavedByTheDialogNameTheImportedMeasurements()
 	{
 		string Ini = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "SiteScopeInfo.ini";
-		var Dlg = new AdwOptions.TAdwOptionsDlg(Borland.Vcl.Units.Forms.Application);
+		var Adv = new ImpAdvOpDlg.TAdvImpOptions(Borland.Vcl.Units.Forms.Application);
 		try
 		{
-			Dlg.Show();
-			Dlg.edGroup.Text = "MyGroup";
-			Dlg.edMon.Text = "MyMonitor";
-			Dlg.gsSettings.set_Cells(1, 1, "Requests");
-			Dlg.btnNextClick(Dlg.btnNext);
-			Assert.Equal("", Dlg.edGroup.Text);
-			Dlg.SaveToFile();
-			Dlg.Close();
+			Adv.EnableAdvSS();
+			using (DialogsTests.OnModal<AdwOptions.TAdwOptionsDlg>(Dlg =>
+			{
+				Dlg.edGroup.Text = "MyGroup";
+				Dlg.edMon.Text = "MyMonitor";
+				Dlg.gsSettings.set_Cells(1, 1, "Requests");
+				Dlg.btnNextClick(Dlg.btnNext);
+				Dlg.btnOk.Click();
+			}))
+				Adv.btnSiteScopeClick(Adv.btnSiteScope);
+			var Settings = new TSrcImputSetRec();
+			Adv.GetSettings(ref Settings);
 			Assert.Contains("[MyGroup_AND_MyMonitor]", File.ReadAllText(Ini));
 
 			string Dir = NewDir();
@@ -47,7 +52,7 @@ public class ServicesTests
 			foreach (string F in Directory.GetFiles(Dir, "offl_*.def")) Defs += File.ReadAllText(F);
 			Assert.Contains("MyGroup - MyMonitor (Requests)", Defs);
 		}
-		finally { Dlg.Free(); File.Delete(Ini); }
+		finally { Adv.Free(); File.Delete(Ini); }
 	}
 
 	[Fact]
@@ -85,6 +90,37 @@ public class ServicesTests
 		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
 		Assert.True(Reports.PrintReport(8));
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
+	}
+
+	// JOBS.md 24: with EnableCR on, the main window's Crystal report menu builds the report's table from the session's
+	// transactions (TransSummary, its subqueries grouped as Access allows), prints the report through the print
+	// engine and drops the table again.
+	[Fact]
+	public void CrystalReportFromTheMainWindowBuildsItsTableAndPrints()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteBool("General", "EnableCR", true);
+		string Reports = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng";
+		Directory.CreateDirectory(Reports);
+		File.WriteAllText(Path.Combine(Reports, "newtrans.rpt"), "report");
+		var Main = FlowTests.OpenSession();
+		try
+		{
+			// As opening a session from the File menu does.
+			Main.InitializeReports();
+			Interop.LraCrystalCom.LraCrystalClass.LastOutputFile = "";
+			Main.TransactionPerformanceSummary1Click(Main);
+			string Out = Interop.LraCrystalCom.LraCrystalClass.LastOutputFile;
+			Assert.EndsWith("LraCrystal_newtrans.txt", Out);
+			Assert.False(Main.ResultManager.GetMetadataHandle().MetadataModule.CheckIfTableExist("TransSummary"));
+		}
+		finally
+		{
+			FlowTests.CloseMainWindow(Main);
+			Directory.Delete(Reports, true);
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 
 	// JOBS.md 12: the raw data view keeps to its row limit (RawDataLimit of the general settings): over it, the user

@@ -282,7 +282,13 @@ public class SlaRulesTests
 			Assert.Equal("0:2:rsPass 5:7:rsPass 10:12:rsPass 15:17:rsPass 20:22:rsPass 25:27:rsPass 30:32:rsFail 35:37:rsFail " +
 				"40:42:rsFail 45:47:rsFail 50:52:rsFail 55:57:rsFail 60:0:rsNoData ", Frames);
 		}
-		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+		finally
+		{
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			// The templates go again: other tests' sessions have no such graphs (GRAPH_EXTENSION is the templates' ".def").
+			foreach (string Name in new[] { "HitsPerSecond", "ErrorsPerSecond" })
+				File.Delete(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		}
 	}
 
 	/// Works the rules editor once it is shown (modal), as the user would, then accepts it.
@@ -310,7 +316,8 @@ public class SlaRulesTests
 	}
 
 	// JOBS.md 17, 19: the main window's SLA action opens the rules editor on the session's one result and takes the edited
-	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab.
+	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab,
+	// which the session saves.
 	[Fact]
 	public void MainWindowSlaActionsEditTheRulesAndShowTheirResults()
 	{
@@ -318,8 +325,12 @@ public class SlaRulesTests
 		var Main = FlowTests.OpenSession();
 		try
 		{
-			WhenEditorOpens(Editor => Edit(Editor, Old => FlowTests.TrxRule));
+			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
+			string Initial = null;
+			WhenEditorOpens(Editor => Edit(Editor, Old => { Initial = Old; return FlowTests.TrxRule; }));
 			Main.ActionConfigSLAExecute(Main);
+			Assert.Equal(0, Load(Initial).GetNumOfDefinedRules());
+			Assert.Contains("trx2", Initial);
 			var Res = Main.ResultManager.FirstResultObj();
 			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
 			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
@@ -330,6 +341,17 @@ public class SlaRulesTests
 			string Page = File.ReadAllText(Html);
 			Assert.Contains("transaction_response_time_trx", Page);
 			Assert.Contains("led_error.gif", Page);
+			// Saved with the session (File/Save): its rules come back when it opens again, and the results tab's
+			// document loads back from the session folder's SLAResults0 files.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			FlowTests.CloseMainWindow(Main);
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal(FlowTests.TrxRule, Main.ResultManager.FirstResultObj().SLAConfigString);
+			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
+			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
+			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
+			Assert.Contains("transaction_response_time_trx", File.ReadAllText(Main.SLAResultsFrm.CurrentURL));
 		}
 		finally
 		{
