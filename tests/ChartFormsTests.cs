@@ -11,12 +11,12 @@ public class ChartFormsTests
 	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
 
 	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
-	static LraResult.TLra_Result[] OpenSession()
+	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name")
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
 			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
-			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=" + GroupBy,
 			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
 			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
@@ -190,6 +190,26 @@ public class ChartFormsTests
 		Assert.Equal(2, View.MainChart.SeriesCount());
 		Assert.Equal("CPU:CPU", View.MainChart.get_Series(0).Title);
 		Assert.Equal("Memory:Memory", View.MainChart.get_Series(1).Title);
+	}
+
+	[Fact]
+	public void DrillDownKeepsTheClickedMeasurement()
+	{
+		// The graph grouped by the Monitors group's own name of Event Name (dat/ChartGroups.txt).
+		var View = (LraSingleChartFrm.TLra_SingleChartForm)OpenGraph(OpenSession("Measurement"));
+		string Chosen = null;
+		OnModal<Lra_DrillDownOptions.TDrillDownOption>(Dlg =>
+		{
+			Chosen = Dlg.GetSelectedMeasurement().Title;
+			Dlg.OKButton.Click();
+		});
+		// The user clicks Memory's line, then Drill Down in its pop-up menu; the dialog offers the clicked measurement.
+		View.ChartSeriesClicked = new LraChartForm.TIndexToChartSeries { SeriesIndex = 1, ValueIndex = 5 };
+		View.DrillDown1.Click();
+		Assert.Equal("Memory", Chosen);
+		Assert.Equal(1, View.MainChart.SeriesCount());
+		Assert.Equal("Memory", View.MainChart.get_Series(0).Title);
+		Assert.True(View.ActionClearFilter.Enabled);
 	}
 
 	/// A graph of one measurement: the template's graph, filtered to it.

@@ -62,8 +62,8 @@ namespace filterdata
             return null;
         }
 
-        /// <summary>Holds the dimension (a copy with its values when MakeCopy), replacing one
-        /// of the same name unless KeepExisting.</summary>
+        /// <summary>Holds a copy of the dimension (with its values when MakeCopy: the callers fill the
+        /// returned one, never the metadata's own), replacing one of the same name unless KeepExisting.</summary>
         public TLra_Dimension AddDimension(TLra_Dimension Dimension, bool MakeCopy = true, bool KeepExisting = false)
         {
             TLra_Dimension old = GetDimensionObj(Dimension.DimensionName);
@@ -72,7 +72,7 @@ namespace filterdata
                 if (KeepExisting) return old;
                 DeleteFilterDimension(Dimension.DimensionName);
             }
-            TLra_Dimension d = MakeCopy ? (TLra_Dimension)Activator.CreateInstance(Dimension.GetType(), new object[] { Dimension, true }) : Dimension;
+            TLra_Dimension d = (TLra_Dimension)Activator.CreateInstance(Dimension.GetType(), new object[] { Dimension, MakeCopy });
             m_Dimensions.Add(d);
             return d;
         }

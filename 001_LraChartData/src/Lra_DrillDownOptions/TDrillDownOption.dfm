@@ -35,6 +35,7 @@ object DrillDownOption: TDrillDownOption
   object Button1: TButton
     Left = 8
     Top = 176
+    OnClick = HelpClick
   end
   object Series: TLra_Series
     Left = 8
