@@ -243,13 +243,13 @@ public class ChartFormsTests
 		for (int i = 0; i < S.Count(); i++) Assert.Equal(100 - S.XValues.get_Value(i), S.YValues.get_Value(i), 6);
 	}
 
-	[Fact]
-	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	/// The measurement tree form of a J2EE graph's point (TLra_ChartForm.MsrsTreeShowExecute): ChartDataTests' J2EE
+	/// session, where T1 calls Cart.add, measured 2 s and 4 s.
+	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction")
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		// ChartDataTests' J2EE session: T1 calls Cart.add, measured 2 s and 4 s.
 		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
-		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
 			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
@@ -260,7 +260,6 @@ public class ChartFormsTests
 		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
 		Cd.Refresh();
 		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
-		// The breakdown tool's config of the clicked point (TLra_ChartForm.MsrsTreeShowExecute), shown as the form does.
 		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
 		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
 		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
@@ -268,6 +267,13 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.Init();
 		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
 		Form.Show();
+		return Form;
+	}
+
+	[Fact]
+	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	{
+		var Form = J2EETree();
 		// The tree: the transaction T1 over its method's class Cart, with Cart's columns (average 3 s, all of T1's time).
 		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
 		Assert.Equal(1, Tree.Nodes.Count);
@@ -277,6 +283,21 @@ public class ChartFormsTests
 		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
 		// The property pages show the J2EE frame for the config's kind.
 		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+	}
+
+	[Fact]
+	public void MeasurementPropertyFramesShowTheChosenNode()
+	{
+		var Form = J2EETree("J2EE Transaction");
+		// The tree's own properties: a values tree of a transaction's calls.
+		Assert.Equal("MsrsTreeProps:VALS_TREE_TRANS_CALL", Form.Caption);
+		// The user clicks the transaction: the J2EE frame shows its panel and name.
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		var J = (MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE)Form.FrameMsrsTreeItemProps.FrameShowing;
+		Tree.FocusedNode = Tree.Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(J.PanelTransProps.Visible);
+		Assert.Equal("T1", J.edtTrxName.Text);
 	}
 
 	/// Acts on the next modal form of class T once it shows.
