@@ -212,6 +212,23 @@ public class ChartFormsTests
 		Assert.True(View.ActionClearFilter.Enabled);
 	}
 
+	[Fact]
+	public void BreakdownViewOpensOverItsGraphs()
+	{
+		var Results = OpenSession();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_BD" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=Breakdown", "TemplateName=ChartFormsTest_BD", "ChartGroup=Monitors", "ChartType=ctBreakdown",
+			"TemplateGraphs=ChartFormsTest,ChartFormsTest" });
+		// A breakdown graph of the main monitors graph and one graph broken down under it.
+		var View = new LraChartViewFactory.TLra_ChartViewFactory().CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		View.Show();
+		var F = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(View);
+		// The main chart shows the main graph's series.
+		Assert.Equal(2, F.MainChart.SeriesCount());
+		Assert.Equal("CPU", F.MainChart.get_Series(0).Title);
+		Assert.Equal(60, F.MainChart.get_Series(1).Count());
+	}
+
 	/// A graph of one measurement: the template's graph, filtered to it.
 	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
 	{
