@@ -229,6 +229,31 @@ public class ChartFormsTests
 		Assert.Equal(60, F.MainChart.get_Series(1).Count());
 	}
 
+	[Fact]
+	public void TaskPaneRunsItsRules()
+	{
+		var Results = OpenSession();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_Dyn" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=Dynamic", "TemplateName=ChartFormsTest_Dyn", "ChartGroup=Monitors", "ChartType=ctDynamic",
+			"TemplateGraphs=ChartFormsTest,ChartFormsTest" });
+		// A dynamic graph's view holds the task pane, which it feeds as the pane's data supplier.
+		var View = (LraDynamicForm.TLra_DynamicForm)new LraChartViewFactory.TLra_ChartViewFactory().CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		View.Show();
+		var P = (TaskPane.TTaskPaneForm)View.PanelTaskPane.get_Controls(0);
+		// The built-in rules: the first step's text, one breakdown choice a series of the main view, the view panel shown.
+		Assert.Equal("LraConstants:SAP_TASKPANE_NEXT_AV_STEP1", P.lblNextAvStep.Caption);
+		Assert.Equal(2, P.cbBreakdown.Properties.Items.Count);
+		Assert.True(P.pnlFilterGroupView.Visible);
+		Assert.False(P.pnlFilterGroupEdit.Visible);
+		// Edit swaps the view panel for the edit panel; Cancel swaps them back.
+		P.btFilterOKView.Click();
+		Assert.True(P.pnlFilterGroupEdit.Visible);
+		Assert.False(P.pnlFilterGroupView.Visible);
+		P.btFilterCancelEdit.Click();
+		Assert.True(P.pnlFilterGroupView.Visible);
+		Assert.False(P.pnlFilterGroupEdit.Visible);
+	}
+
 	/// A graph of one measurement: the template's graph, filtered to it.
 	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
 	{
