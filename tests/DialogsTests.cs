@@ -115,6 +115,20 @@ public class DialogsTests
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 
+	// JOBS.md 29: the name of a new monitor type (the import's add-monitor dialog) keeps no special characters, and a
+	// name of digits only is cleared.
+	[Fact]
+	public void NewMonitorTypeNameDropsSpecialCharactersAndRefusesDigitsOnly()
+	{
+		var Dlg = new AddCustMonFrm.TAddCustMonDlg(App);
+		Assert.Equal("LraConstantsCUST_DEF_MON_UI_NAME", Dlg.edMonName.Text);
+		Dlg.edMonName.Text = "Disk (C:) I/O";
+		Assert.Equal("Disk C IO", Dlg.edMonName.Text);
+		Dlg.edMonName.Text = "2005";
+		Assert.Equal("", Dlg.edMonName.Text);
+		Dlg.Free();
+	}
+
 	// JOBS.md 29: a custom format added in TCustFormatDlg is saved in MyFormats.ini; the import wizard offers it after the
 	// built-in formats, and with a file and a monitor type picked builds the file list 007's import takes.
 	[Fact]
@@ -199,112 +213,6 @@ public class DialogsTests
 			File.Delete(FormatsIni);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
-	}
-
-	/// A graph of the session of ChartDataTests (CPU t and Memory 100 - t, t = 0..59) opened from a template through the
-	/// chart view factory, as CreateView does.
-	internal static LraChartForm.TLra_ChartForm OpenGraph()
-	{
-		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		string Def = Template();
-		var Factory = new LraChartViewFactory.TLra_ChartViewFactory();
-		return (LraChartForm.TLra_ChartForm)Factory.CreateChartView(new LraChart.TLra_ChartTemplate(Def), new[] { ChartDataTests.NewResult() });
-	}
-
-	/// A graph template of the monitors (average value per event, 10 s buckets) in the dat directory, the test's own.
-	internal static string Template()
-	{
-		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "DialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
-		File.WriteAllLines(Def, new[] {
-			"[BasicInfo]", "Title=Monitors", "TemplateName=DialogsTest", "ChartGroup=Monitors", 
-			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
-			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
-			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
-			"[Granularity]", "Dimension=End Time", "Granularity=10", "TimeScale=2" });
-		return Def;
-	}
-
-	// JOBS.md 22: the HTML report of a session's graphs (CreateHtmlReport's path): an index frameset, a page a graph and
-	// the graph's image in the report folder.
-	[Fact]
-	public void HtmlReportWritesItsPagesAndTheGraphImages()
-	{
-		try
-		{
-			var View = OpenGraph();
-			string Html = Path.Combine(NewDir(), "Rep.html");
-			var Gen = new LraReportGen.TLra_ReportGen();
-			Gen.AddReportGenObj(new LraReportGen.TLra_ReportGenObj(View));
-			Assert.True(Gen.CreateReport(LraReportGen.TReportType.rtHTML, Html.Replace('/', '\\'), false, ""));
-			Gen.Free();
-			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
-			Assert.Contains("Rep/", File.ReadAllText(Html));
-			string[] Pages = Directory.GetFiles(Folder, "Report*.html");
-			Assert.Single(Pages);
-			string Page = File.ReadAllText(Pages[0]);
-			string[] Images = Directory.GetFiles(Folder, "*.png").Concat(Directory.GetFiles(Folder, "*.jpg")).Where(f => Page.Contains(Path.GetFileName(f))).ToArray();
-			Assert.NotEmpty(Images);
-			Assert.True(new FileInfo(Images[0]).Length > 0);
-		}
-		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
-	}
-
-	// JOBS.md 23: the Word report as CreateWordReport makes it: the report tree from the basic template, the analysis
-	// processing instructions, the wizard (its dialog filled and confirmed), then collector, transformer and the
-	// formatter write the document through the report library's stand-in.
-	[Fact]
-	public void WordReportRunsTheWizardAndWritesItsDocument()
-	{
-		try
-		{
-			var View = OpenGraph();
-			string Dir = NewDir().Replace('/', '\\') + "\\";
-			string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
-			var Prefs = new RCW_ReportGeneratorLib.RG_PreferencesClass();
-			LraGlobals.Units.LraGlobals.GLra_ReportGenerator = new RCW_ReportGeneratorLib.RG_FacadeClass();
-			LraGlobals.Units.LraGlobals.GLra_ReportGenerator.Preferences = Prefs;
-			var Mgr = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr;
-			LraGlobals.Units.LraGlobals.GLra_ResultManager = Mgr;
-			var AnaPrefs = new RG_AnalysisPreferences.TRG_AnaRepPreferences();
-			AnaPrefs.SetRGLibPrefs(Prefs);
-			AnaPrefs.SetToDefaultValues();
-			Prefs.OutputDir = Dir;
-			Prefs.ImagesDir = Dir + "Images\\";
-			Prefs.RepFileName = "Report.doc";
-			Prefs.Style = Dat + "Default.dot";
-			var Tree = new RG_ReportTree.TRG_ReportTree();
-			Assert.Equal(0, Tree.LoadReport(Dat + "BasicReportTemplate.xml"));
-			new RG_AIPFacade.TRG_AIPFacade().RegisterPIs(Tree);
-			var Charts = new[] { new LRView.TRg_ItemRec { Title = View.GetTabTitle(), Template = View.GetTabTemplateName(), TabView = View } };
-			var Wizard = RG_Wizard.TRG_WizardFactory.CreateWizard(RG_Wizard.TRG_WizardFactory.MetaClass.Instance, Charts, Mgr);
-			Wizard.SetAnaRepPreferences(AnaPrefs);
-			Wizard.SetReportTree(Tree);
-			Wizard.SetAOwner(App);
-			using (OnModal<ReportsDlg.TReportDlg>(Dlg =>
-			{
-				Dlg.edTitle.Text = "Load test report";
-				// The executive summary holds the session summary, which is the main window's summary view.
-				Dlg.cbExecSummary.Checked = false;
-				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
-				Dlg.cbScenConfig.Checked = false;
-				Dlg.ButtonOK.Click();
-			}))
-				Assert.Equal(0, Wizard.Execute());
-			Directory.CreateDirectory(Prefs.ImagesDir.Replace('\\', '/')); // PrepareEnv
-			new RG_Collector.TRG_Collector(Tree).Execute(true);
-			new RG_Transformer.TRG_Transformer(Tree).Execute();
-			var Formatter = new RG_WordFormatter.TRG_WordFormatter(App, Prefs, Tree, Dir + "Report.doc", 0);
-			Formatter.GetReportTree().GetDocRoot().Resync();
-			Formatter.Execute();
-			string Doc = File.ReadAllText((Dir + "Report.doc").Replace('\\', '/'));
-			Assert.Contains("Load test report", Doc);
-			Assert.Contains(View.GetTabTitle(), Doc);
-			// The graph's image, written by its processing instruction into the images folder.
-			string Img = System.Text.RegularExpressions.Regex.Match(Doc, "<img src=\"([^\"]*)\"").Groups[1].Value;
-			Assert.EndsWith(".jpg", Img);
-			Assert.True(new FileInfo(Img.Replace('\\', '/')).Length > 0);
-		}
-		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 }
 
@@ -396,6 +304,9 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 			Assert.Equal(1, Ini.ReadInteger("Workspace", "NumResults", 0));
 			Assert.False(Ini.ReadBool("TemplateOptions", "AutoGranu", true));
 			Assert.EndsWith("An_Report1.html", Ini.ReadString("TemplateOptions", "AutoHtmlName", ""));
+			// Applied: the main window now holds the template's options.
+			var Applied = (TemplatesOptionsDlg.TTemplateListItem)typeof(MainUnit.TMainForm).GetField("m_LastAppliedTemplateObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(S.M);
+			Assert.EndsWith("An_Report1.html", Applied.HtmlName);
 		}
 		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
 	}

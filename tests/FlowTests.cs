@@ -128,7 +128,7 @@ public class FlowTests
 	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
 	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
 	/// the test's templates.
-	static MainUnit.TMainForm OpenSession()
+	internal static MainUnit.TMainForm OpenSession()
 	{
 		string Dir = NewDir();
 		string Ws = Path.Combine(Dir, "s.lra");
@@ -169,6 +169,12 @@ public class FlowTests
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
 			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
 			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
+		return OpenWindow(Ws);
+	}
+
+	/// A new main window with the session file opened, as the -RESULTPATH switch opens an .lra.
+	internal static MainUnit.TMainForm OpenWindow(string Ws)
+	{
 		object Form = null;
 		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
 		var Main = (MainUnit.TMainForm)Form;
@@ -191,7 +197,7 @@ public class FlowTests
 
 	/// Disposes the main window a test opened and its tabs, so no control is left to a finalizer once the display
 	/// is gone; the next window made is the application's main window again.
-	static void CloseMainWindow(MainUnit.TMainForm Main)
+	internal static void CloseMainWindow(MainUnit.TMainForm Main)
 	{
 		var Tabs = new System.Collections.ArrayList(Main.AllGraphs);
 		foreach (System.Windows.Forms.Form Tab in Tabs) Tab.Dispose();
@@ -263,7 +269,39 @@ public class FlowTests
 		}
 	}
 
-	const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
+	// JOBS.md 20: the synchronous analysis (TFlowClient.Analyze, through TFlowFindingsController) on the inputs the
+	// summary helper supplies for a transaction and range, as the summary link hands them: the report it shows
+	// holds the findings at once; a finding that cannot be computed keeps its cause and the others stand.
+	[Fact]
+	public void SynchronousAnalysisShowsItsFindingsAtOnce()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowClient.TFlowClient Client = null;
+		try
+		{
+			Client = new FlowClient.TFlowClient();
+			Client.InputSupplier = new FlowSummaryHelper.TFlowSummaryHelper().GetInputSupplierForTransactionAndTimeRange("trx", 300 / 86400.0, 500 / 86400.0);
+			Client.InputSupplier.TransactionsChart = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance)
+				.GetChartWithTransactionsSLAGranularity(Client.InputSupplier.ActiveFilter);
+			Client.Analyze();
+			var Doc = Client.FlowReportForm.FlowDocumentObject;
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal("CPU", Doc.Findings.Observations[0].SeriesTitle);
+			Assert.Equal(27, Doc.Findings.Errors[0].ErrorCode);
+			// The session has no errors-per-second graph template: the application errors carry that as their cause.
+			Assert.NotNull(Doc.Findings.AUTErrors.ProblemCause);
+			Assert.True(File.Exists(Client.FlowReportForm.CurrentURL));
+		}
+		finally
+		{
+			if (Client != null && Client.FlowReportForm != null) Client.FlowReportForm.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	internal const string TrxRule = "<SLAConfiguration Version=\"1.0\"><TxList><Tx>trx</Tx><Tx>trx2</Tx></TxList><SLARules>" +
 		"<TrackingPeriodType>tpPER_BUCKET</TrackingPeriodType><RulesGroup Name=\"Transactions\">" +
 		"<ComplexLoadRule Name=\"transaction_response_time_trx\"><Measurement>transaction_response_time</Measurement>" +
 		"<SubMeasurement>trx</SubMeasurement><CalcDirection>SLA_CALC_DIRECTION_LOWERISBETTER</CalcDirection>" +
@@ -313,6 +351,14 @@ public class FlowTests
 			Assert.Equal(400, Seg.StartTime * 86400, 3);
 			Assert.Equal(600, Seg.EndTime * 86400, 3);
 			Assert.Equal(0, Ranges[1].Suggestions[1].Count);
+			// Single SLA (the summary helper's supplier for its worst transaction): one range over trx's failing buckets.
+			var Helper = new FlowSummaryHelper.TFlowSummaryHelper();
+			var Worst = (SLAPerformanceSummary.TTxSLADataRecord)Helper.GetProblematicTransactions().TxSLADataCollection[0];
+			var Single = Helper.GetInputSupplierForProblematicTransaction(Worst).TimeRanges[0].Suggestions;
+			Assert.Equal(1, Single[0].Count);
+			Single[0].Curr(ref Seg);
+			Assert.Equal(400, Seg.StartTime * 86400, 3);
+			Assert.Equal(600, Seg.EndTime * 86400, 3);
 		}
 		finally
 		{
@@ -321,9 +367,9 @@ public class FlowTests
 		}
 	}
 
-	// JOBS.md 20: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
+	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
 	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
-	// report tab then fills with the findings of that range.
+	// report tab then fills with the findings of that range, which its Export to Excel action exports.
 	[Fact]
 	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
 	{
@@ -360,10 +406,28 @@ public class FlowTests
 			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
 			Assert.NotNull(Doc.ChartSnapshot);
 			Assert.Equal(1, Doc.Findings.Observations.Count);
+			// JOBS.md 21: the report's Export to Excel action writes the findings to the file its save dialog is given.
+			// The dialog starts in the temporary folder: an empty one (Mono's file dialog hangs closing on a folder of images).
+			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = NewDir();
+			string Xls = Path.Combine(Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir, "TransactionAnalysis.xls");
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Xls))) Report.ActionExportToExcel.Execute();
+			var Excel = new RCW_Excel9.ApplicationClass();
+			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
+			Assert.Equal("trx", Sheet.Rows[0][1]);
+			Excel.Quit();
+			// Saved with the session, the report tab opens again with its findings.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			CloseMainWindow(Main);
+			Main = OpenWindow(Ws);
+			var Back = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+			Assert.Equal("trx", Back.FlowDocumentObject.Inputs.SelectedTransaction);
+			Assert.True(File.Exists(Back.CurrentURL));
 		}
 		finally
 		{
 			Ok.Stop();
+			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = "";
 			if (Shown != null) Shown.Form.Dispose();
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;

@@ -309,6 +309,51 @@ public class SlaRulesTests
 			if (C is System.Windows.Forms.TextBox) C.Text = Change(C.Text);
 	}
 
+	// JOBS.md 17, 19: the main window's SLA action opens the rules editor on the session's one result and takes the edited
+	// rules back into the result's supervisor; the SLA results action then shows the report of those rules in a tab,
+	// which the session saves.
+	[Fact]
+	public void MainWindowSlaActionsEditTheRulesAndShowTheirResults()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = FlowTests.OpenSession();
+		try
+		{
+			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
+			string Initial = null;
+			WhenEditorOpens(Editor => Edit(Editor, Old => { Initial = Old; return FlowTests.TrxRule; }));
+			Main.ActionConfigSLAExecute(Main);
+			Assert.Equal(0, Load(Initial).GetNumOfDefinedRules());
+			Assert.Contains("trx2", Initial);
+			var Res = Main.ResultManager.FirstResultObj();
+			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
+			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
+			Main.ActionStartSLAExecute(Main);
+			string Html = Main.SLAResultsFrm.CurrentURL;
+			Assert.True(File.Exists(Path.ChangeExtension(Html, ".def")) && File.Exists(Path.ChangeExtension(Html, ".xml")));
+			// trx (5 s from 400 s on) fails its 3 s goal.
+			string Page = File.ReadAllText(Html);
+			Assert.Contains("transaction_response_time_trx", Page);
+			Assert.Contains("led_error.gif", Page);
+			// Saved with the session (File/Save): its rules come back when it opens again, and the results tab's
+			// document loads back from the session folder's SLAResults0 files.
+			Assert.True(Main.SaveWorkspace());
+			string Ws = Main.ResultManager.WorkSpacePath;
+			FlowTests.CloseMainWindow(Main);
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal(FlowTests.TrxRule, Main.ResultManager.FirstResultObj().SLAConfigString);
+			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
+			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
+			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
+			Assert.Contains("transaction_response_time_trx", File.ReadAllText(Main.SLAResultsFrm.CurrentURL));
+		}
+		finally
+		{
+			FlowTests.CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	// The editor's wizard lists the transactions the dialog is handed.
 	[Fact]
 	public void RulesDialogListsTheTransactionsInItsWizard()

@@ -10,10 +10,12 @@ object LrSummaryForm: TLrSummaryForm
       OnClick = btnFilterClick
     end
     object btnExportToExcel: TToolButton
+      Action = ActionExpToExcel
     end
   end
   object alSummary: TActionList
     object ActionSummaryFilter: TAction
+      OnExecute = btnFilterClick
     end
     object ActionExpToExcel: TAction
       OnExecute = ActionExpToExcelExecute
@@ -27,18 +29,25 @@ object LrSummaryForm: TLrSummaryForm
   end
   object SummaryMainMenu: TMainMenu
     object mnuView: TMenuItem
-    end
-    object mnuSFilter: TMenuItem
-    end
-    object mnuExcekexp: TMenuItem
-    end
-    object mnuProperties: TMenuItem
-    end
-    object AnalyzeTransaction1: TMenuItem
-    end
-    object ActionStartSLA1: TMenuItem
-    end
-    object mnuWebCopy: TMenuItem
+      GroupIndex = 1
+      object mnuSFilter: TMenuItem
+        Action = ActionSummaryFilter
+      end
+      object mnuExcekexp: TMenuItem
+        Action = ActionExpToExcel
+      end
+      object mnuProperties: TMenuItem
+        Action = ActionShowProperties
+      end
+      object AnalyzeTransaction1: TMenuItem
+        Action = MainForm.ActionStartFlow
+      end
+      object ActionStartSLA1: TMenuItem
+        Action = MainForm.ActionStartSLA
+      end
+      object mnuWebCopy: TMenuItem
+        Action = Action_WebCopy
+      end
     end
   end
   object mnuPopup: TPopupMenu

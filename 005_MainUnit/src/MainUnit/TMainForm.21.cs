@@ -250,8 +250,10 @@ namespace MainUnit
 		internal void LoadFlow(string FileName, ref TDockContentWrapper dockGraphWindow)
 		{
 			FlowDocument.TFlowDocument Document = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(FileName);
-			FlowReportForm.TFlowReportForm FlowForm = new FlowReportForm.TFlowReportForm(this);
-			FlowForm.SetDocument(Document);
+			// The page is formatted into the temp folder, as a new analysis is.
+			string Prefix = Lra_Functions.Units.Lra_Functions.GetTempDir() + Lra_Functions.Units.Lra_Functions.GenerateUniqString("") + "F";
+			new FlowPersistency.TFlowPersistencyHelper().PersistAndFormatDocument(Document, Prefix, FindingsHTMLFormatter.TFlowFormatType.Standard);
+			FlowReportForm.TFlowReportForm FlowForm = new FindingsUIHandler.TFindingsUIHandler().GetFindingsAsTabsheet(Document, Prefix);
 			dockGraphWindow = InserTab(FlowForm, true, false, null, true);
 		}
 
@@ -261,6 +263,9 @@ namespace MainUnit
 			SLAResultsData.TSLAResultsDocument Document = new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(FileName) as SLAResultsData.TSLAResultsDocument;
 			m_SLAResultsFrm = new SLAResultsForm.TSLAResultsForm(ResultManager.FirstResultObj().SLASupervisor);
 			m_SLAResultsFrm.SetDocument(Document);
+			string Prefix = Lra_Functions.Units.Lra_Functions.GetTempDir() + Lra_Functions.Units.Lra_Functions.GenerateUniqString("") + "SLAResults";
+			m_SLAResultsFrm.PersistAndFormatDocument(Document, Prefix);
+			m_SLAResultsFrm.CurrentURL = System.IO.Path.ChangeExtension(Prefix, ".html");
 			dockGraphWindow = InserTab(m_SLAResultsFrm, true, false, null, true);
 		}
 
@@ -402,30 +407,6 @@ namespace MainUnit
 				StatusBar.Panels[1].Text = LraConstants.Units.LraConstants.SUMMARY_DATA_CONST;
 			else
 				StatusBar.Panels[1].Text = LraConstants.Units.LraConstants.COMPLETE_DATA_CONST;
-		}
-
-		/// <summary>Progress of a flow analysis, shown in its own progress window (as the summary does).</summary>
-		internal void HandleFlowClientProgressUpdated(object Sender, LraProgress.ProgressUpdatedEventArgs E)
-		{
-			if ((E.Progress == 0) && (m_FlowProgressForm == null))
-			{
-				m_FlowProgressForm = new LRASimpleProgressForm.TSimpleProgressForm(null);
-				m_FlowProgressForm.btnCancel.Visible = false;
-				m_FlowProgressForm.Caption = FlowConstants.Units.FlowConstants.FLOW_PROGRESS_START_ANALYZING;
-				m_FlowProgressForm.Show();
-			}
-			if (m_FlowProgressForm != null)
-			{
-				m_FlowProgressForm.ProgressGauge.Progress = E.Progress;
-				m_FlowProgressForm.memText.SetText(E.Message);
-				Borland.Vcl.Units.Forms.Application.ProcessMessages();
-			}
-			if (E.Progress == 100)
-			{
-				object F = m_FlowProgressForm;
-				SysUtils.FreeAndNil(ref F);
-				m_FlowProgressForm = F as LRASimpleProgressForm.TSimpleProgressForm;
-			}
 		}
 
 		/// <summary>The index of the analysis template of that name in the application ini, or -1.</summary>
