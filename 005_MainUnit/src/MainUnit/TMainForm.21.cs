@@ -239,7 +239,7 @@ namespace MainUnit
 			if (pLRView.HasMainChart())
 			{
 				LraChartForm.TLra_ChartForm ChartForm = TabSheet.Tag as LraChartForm.TLra_ChartForm;
-				ChartForm.LoadChartFiles(FileName, FileName, false);
+				ChartForm.LoadChartFiles(FileName, SysUtils.ChangeFileExt(FileName, ".cfg"), false);
 				ChartForm.LoadUIInfos(FileName);
 			}
 			if (ActivePage)
