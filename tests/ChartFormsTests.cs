@@ -11,12 +11,12 @@ public class ChartFormsTests
 	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
 
 	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
-	static LraResult.TLra_Result[] OpenSession()
+	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name")
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
 			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
-			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=Event Name",
+			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=" + GroupBy,
 			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
 			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
@@ -192,6 +192,68 @@ public class ChartFormsTests
 		Assert.Equal("Memory:Memory", View.MainChart.get_Series(1).Title);
 	}
 
+	[Fact]
+	public void DrillDownKeepsTheClickedMeasurement()
+	{
+		// The graph grouped by the Monitors group's own name of Event Name (dat/ChartGroups.txt).
+		var View = (LraSingleChartFrm.TLra_SingleChartForm)OpenGraph(OpenSession("Measurement"));
+		string Chosen = null;
+		OnModal<Lra_DrillDownOptions.TDrillDownOption>(Dlg =>
+		{
+			Chosen = Dlg.GetSelectedMeasurement().Title;
+			Dlg.OKButton.Click();
+		});
+		// The user clicks Memory's line, then Drill Down in its pop-up menu; the dialog offers the clicked measurement.
+		View.ChartSeriesClicked = new LraChartForm.TIndexToChartSeries { SeriesIndex = 1, ValueIndex = 5 };
+		View.DrillDown1.Click();
+		Assert.Equal("Memory", Chosen);
+		Assert.Equal(1, View.MainChart.SeriesCount());
+		Assert.Equal("Memory", View.MainChart.get_Series(0).Title);
+		Assert.True(View.ActionClearFilter.Enabled);
+	}
+
+	[Fact]
+	public void BreakdownViewOpensOverItsGraphs()
+	{
+		var Results = OpenSession();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_BD" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=Breakdown", "TemplateName=ChartFormsTest_BD", "ChartGroup=Monitors", "ChartType=ctBreakdown",
+			"TemplateGraphs=ChartFormsTest,ChartFormsTest" });
+		// A breakdown graph of the main monitors graph and one graph broken down under it.
+		var View = new LraChartViewFactory.TLra_ChartViewFactory().CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		View.Show();
+		var F = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(View);
+		// The main chart shows the main graph's series.
+		Assert.Equal(2, F.MainChart.SeriesCount());
+		Assert.Equal("CPU", F.MainChart.get_Series(0).Title);
+		Assert.Equal(60, F.MainChart.get_Series(1).Count());
+	}
+
+	[Fact]
+	public void TaskPaneRunsItsRules()
+	{
+		var Results = OpenSession();
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_Dyn" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=Dynamic", "TemplateName=ChartFormsTest_Dyn", "ChartGroup=Monitors", "ChartType=ctDynamic",
+			"TemplateGraphs=ChartFormsTest,ChartFormsTest" });
+		// A dynamic graph's view holds the task pane, which it feeds as the pane's data supplier.
+		var View = (LraDynamicForm.TLra_DynamicForm)new LraChartViewFactory.TLra_ChartViewFactory().CreateChartView(new LraChart.TLra_ChartTemplate(Def), Results);
+		View.Show();
+		var P = (TaskPane.TTaskPaneForm)View.PanelTaskPane.get_Controls(0);
+		// The built-in rules: the first step's text, one breakdown choice a series of the main view, the view panel shown.
+		Assert.Equal("LraConstants:SAP_TASKPANE_NEXT_AV_STEP1", P.lblNextAvStep.Caption);
+		Assert.Equal(2, P.cbBreakdown.Properties.Items.Count);
+		Assert.True(P.pnlFilterGroupView.Visible);
+		Assert.False(P.pnlFilterGroupEdit.Visible);
+		// Edit swaps the view panel for the edit panel; Cancel swaps them back.
+		P.btFilterOKView.Click();
+		Assert.True(P.pnlFilterGroupEdit.Visible);
+		Assert.False(P.pnlFilterGroupView.Visible);
+		P.btFilterCancelEdit.Click();
+		Assert.True(P.pnlFilterGroupView.Visible);
+		Assert.False(P.pnlFilterGroupEdit.Visible);
+	}
+
 	/// A graph of one measurement: the template's graph, filtered to it.
 	static LraChart.TLra_Chart Graph(LraChartViewFactory.TLra_ChartViewFactory Factory, LraResult.TLra_Result[] Results, string Measurement)
 	{
@@ -223,13 +285,13 @@ public class ChartFormsTests
 		for (int i = 0; i < S.Count(); i++) Assert.Equal(100 - S.XValues.get_Value(i), S.YValues.get_Value(i), 6);
 	}
 
-	[Fact]
-	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	/// The measurement tree form of a J2EE graph's point (TLra_ChartForm.MsrsTreeShowExecute): ChartDataTests' J2EE
+	/// session, where T1 calls Cart.add, measured 2 s and 4 s.
+	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction")
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		// ChartDataTests' J2EE session: T1 calls Cart.add, measured 2 s and 4 s.
 		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
-		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
 			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
@@ -240,7 +302,6 @@ public class ChartFormsTests
 		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
 		Cd.Refresh();
 		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
-		// The breakdown tool's config of the clicked point (TLra_ChartForm.MsrsTreeShowExecute), shown as the form does.
 		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
 		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
 		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
@@ -248,6 +309,13 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.Init();
 		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
 		Form.Show();
+		return Form;
+	}
+
+	[Fact]
+	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
+	{
+		var Form = J2EETree();
 		// The tree: the transaction T1 over its method's class Cart, with Cart's columns (average 3 s, all of T1's time).
 		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
 		Assert.Equal(1, Tree.Nodes.Count);
@@ -257,6 +325,21 @@ public class ChartFormsTests
 		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
 		// The property pages show the J2EE frame for the config's kind.
 		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+	}
+
+	[Fact]
+	public void MeasurementPropertyFramesShowTheChosenNode()
+	{
+		var Form = J2EETree("J2EE Transaction");
+		// The tree's own properties: a values tree of a transaction's calls.
+		Assert.Equal("MsrsTreeProps:VALS_TREE_TRANS_CALL", Form.Caption);
+		// The user clicks the transaction: the J2EE frame shows its panel and name.
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		var J = (MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE)Form.FrameMsrsTreeItemProps.FrameShowing;
+		Tree.FocusedNode = Tree.Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(J.PanelTransProps.Visible);
+		Assert.Equal("T1", J.edtTrxName.Text);
 	}
 
 	/// Acts on the next modal form of class T once it shows.
