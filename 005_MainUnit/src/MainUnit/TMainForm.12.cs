@@ -252,8 +252,7 @@ namespace MainUnit
 								else
 								{
 									szCopyToFileName = szPath + sWSName + "_Flow" + szId;
-									// The flow and SLA documents are saved as <prefix>.def, .xml and .html (their persistency helpers).
-									if (SysUtils.FileExists(szCopyToFileName + ".def"))
+									if (SysUtils.FileExists(szCopyToFileName + LraConstants.Units.LraConstants.GRAPH_EXTENSION))
 									{
 										// Loading the flow
 										LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Loading Chart Flow...");
@@ -277,7 +276,7 @@ namespace MainUnit
 						LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Charts were created");
 
 						szCopyToFileName = szPath + "SLAResults" + "0";
-						if (SysUtils.FileExists(szCopyToFileName + ".def"))
+						if (SysUtils.FileExists(szCopyToFileName + LraConstants.Units.LraConstants.GRAPH_EXTENSION))
 						{
 							// Loading the slaResults
 							LogUtils.TLog.Log(LogUtils.TLog.TLogModule.s_MainUnit, "Loading SLA Rules...");

@@ -40,7 +40,7 @@ namespace SaveWorkspaceManager
 					foreach (string F in Directory.GetFiles(ReportDir))
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(F);
 				// An SLA results view closed since the last save is not opened again.
-				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0.def");
+				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
 				// Charts and flows share one index, in tree order, as GetChartCounter counts them.
 				int iGraph = 0;
 				TTreeNode Node = MainForm.MainGraphsTreeView.Items.GetFirstNode();
