@@ -538,3 +538,99 @@ public class NewUserSessionTests
 		Assert.True(new FileInfo(Path.Combine(Dir, Name)).Length > 0);
 	}
 }
+
+// JOBS.md 5: an old session (its [Workspace] VerNo older than the latest) opens through the main window's own path
+// and is upgraded by LraUpdateVer.TLra_ConvertVersion: the conversion steps (.cnv files of the dat directory) from
+// its version run on its database and the session is saved at the latest version; a version whose rule cancels the
+// conversion is not opened.
+[Collection("Forms")]
+public class SessionUpgradeTests
+{
+	/// A session of one result at version VerNo, and a conversion step (dat\UpgradeTest.cnv) of the given text.
+	static string OldSession(int VerNo, string Step)
+	{
+		string Ws = Path.Combine(Path.GetTempPath(), "SessionUpgradeTests_" + Guid.NewGuid().ToString("N"), "s.lra");
+		Directory.CreateDirectory(Path.GetDirectoryName(Ws));
+		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
+		Db.CreateNewDataBase();
+		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
+		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
+		Db.ExecuteNonQuery("INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES (0,1,5,1,1,1,0,1,1,1,1)");
+		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
+		Db.Free();
+		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=" + VerNo + "\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
+			Path.Combine(Path.GetDirectoryName(Ws), "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+		File.WriteAllText(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "UpgradeTest.cnv", Step);
+		LraUpdateVer.Units.LraUpdateVer.InitPolicyArray();
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		return Ws;
+	}
+
+	/// Closes each message the program shows a few ticks after it shows, and keeps its text.
+	static System.Windows.Forms.Timer Closer(System.Text.StringBuilder Shown)
+	{
+		var Tm = new System.Windows.Forms.Timer { Interval = 50 };
+		int Ticks = 0;
+		Tm.Tick += (s, e) =>
+		{
+			var F = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.Visible);
+			if (F == null || ++Ticks < 4) return;
+			Ticks = 0;
+			Shown.Append(F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";");
+			F.BeginInvoke(new Action(F.Close));
+		};
+		Tm.Start();
+		return Tm;
+	}
+
+	static void CleanUp(MainUnit.TMainForm Main, System.Windows.Forms.Timer Tm)
+	{
+		Tm.Stop();
+		Tm.Dispose();
+		if (Main != null) FlowTests.CloseMainWindow(Main);
+		File.Delete(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "UpgradeTest.cnv");
+		LraUpdateVer.Units.LraUpdateVer.InitPolicyArray();
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+	}
+
+	static int VerNo(string Ws) => new MyIniFiles.TMyMemIniFile(Ws, false).ReadInteger("Workspace", "VerNo", 0);
+
+	[Fact]
+	public void OldSessionOpensConvertedToTheLatestVersion()
+	{
+		// Version 8 passes through this step (8 to 9, which sets the hosts' location) and the shipped 9 to 10.
+		string Ws = OldSession(8, "[General]\r\nFVersion=8\r\nTVersion=9\r\nConvPolicy=1\r\n[UpdateSQLs1]\r\n0=" +
+			LraUpdateVer.Units.LraUpdateVer.UPDATE_HOST_LOCATION + "\r\n");
+		MainUnit.TMainForm Main = null;
+		var Shown = new System.Text.StringBuilder();
+		var Tm = Closer(Shown);
+		try
+		{
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal("", Shown.ToString());
+			Assert.Equal(1, Main.ResultManager.GetResultCount());
+			Assert.Equal((int)LraResult.TLr_WorkSpaceVersion.WSV_LAST, Main.ResultManager.WorkSpaceVersion);
+			Assert.Equal((int)LraResult.TLr_WorkSpaceVersion.WSV_LAST, VerNo(Ws));
+			Assert.Equal("N/A", Convert.ToString(Main.ResultManager.DBHandle.ExecuteScalar("SELECT [Host Location] FROM Host")));
+		}
+		finally { CleanUp(Main, Tm); }
+	}
+
+	[Fact]
+	public void SessionOfAVersionWhoseRuleCancelsTheConversionIsNotOpened()
+	{
+		string Ws = OldSession(7, "[General]\r\nFVersion=7\r\nTVersion=10\r\nConvPolicy=" + (int)LRTypes.TConvertPolicy.cpCancel + "\r\n");
+		MainUnit.TMainForm Main = null;
+		var Shown = new System.Text.StringBuilder();
+		var Tm = Closer(Shown);
+		try
+		{
+			Main = FlowTests.OpenWindow(Ws);
+			Assert.Equal(LraConstants.Units.LraConstants.CAN_NOT_OPEN_SESSION + ";", Shown.ToString());
+			Assert.Equal(0, Main.ResultManager.GetResultCount());
+			Assert.Equal(7, VerNo(Ws));
+		}
+		finally { CleanUp(Main, Tm); }
+	}
+}
