@@ -567,8 +567,8 @@ public class SessionUpgradeTests
 		return Ws;
 	}
 
-	/// Closes each message the program shows a few ticks after it shows, and keeps its text.
-	static System.Windows.Forms.Timer Closer(System.Text.StringBuilder Shown)
+	/// Answers each message the program shows a few ticks after it shows (OK when Ok, else closes it), and keeps its text.
+	static System.Windows.Forms.Timer Closer(System.Text.StringBuilder Shown, bool Ok = false)
 	{
 		var Tm = new System.Windows.Forms.Timer { Interval = 50 };
 		int Ticks = 0;
@@ -578,7 +578,7 @@ public class SessionUpgradeTests
 			if (F == null || ++Ticks < 4) return;
 			Ticks = 0;
 			Shown.Append(F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";");
-			F.BeginInvoke(new Action(F.Close));
+			F.BeginInvoke(Ok ? new Action(() => F.DialogResult = System.Windows.Forms.DialogResult.OK) : F.Close);
 		};
 		Tm.Start();
 		return Tm;
@@ -630,6 +630,29 @@ public class SessionUpgradeTests
 			Assert.Equal(LraConstants.Units.LraConstants.CAN_NOT_OPEN_SESSION + ";", Shown.ToString());
 			Assert.Equal(0, Main.ResultManager.GetResultCount());
 			Assert.Equal(7, VerNo(Ws));
+		}
+		finally { CleanUp(Main, Tm); }
+	}
+
+	// Applying an analysis template of an older version (CheckTemplateVersion, as the program checks a template before
+	// it uses it): the user agrees to convert it and the template takes the latest version.
+	[Fact]
+	public void OldTemplateTakesTheLatestVersionWhenTheUserAgrees()
+	{
+		string T = Path.Combine(Path.GetTempPath(), "SessionUpgradeTests_" + Guid.NewGuid().ToString("N"), "t.tpl");
+		Directory.CreateDirectory(Path.GetDirectoryName(T));
+		File.WriteAllText(T, "[Workspace]\r\nVerNo=9\r\n");
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		object Form = null;
+		Borland.Vcl.Units.Forms.Application.CreateForm(typeof(MainUnit.TMainForm), ref Form);
+		var Main = (MainUnit.TMainForm)Form;
+		var Shown = new System.Text.StringBuilder();
+		var Tm = Closer(Shown, true);
+		try
+		{
+			Assert.True(Main.CheckTemplateVersion(T.Replace('/', '\\'), false));
+			Assert.Equal(LraConstants.Units.LraConstants.CONVERT_TEMPLATE_TO_LATEST_VERSION + ";", Shown.ToString());
+			Assert.Equal((int)LraResult.TLr_WorkSpaceVersion.WSV_LAST, VerNo(T));
 		}
 		finally { CleanUp(Main, Tm); }
 	}
