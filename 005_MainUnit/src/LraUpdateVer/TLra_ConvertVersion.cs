@@ -3,9 +3,10 @@ namespace LraUpdateVer
 	/// <summary>
 	/// The session/template version converter, written from its callers (TMainForm
 	/// UpgradeToLastVersion, ConvertTemplateVersion) and from the conversion machinery of the unit
-	/// (GetConversionPolicy and the .cnv files of the dat directory, TConvertsionTemplate, the
-	/// TLra_ConvertDimToIds step that reads m_MetadataDataModule and m_WSDBHandle). The version is the
-	/// [Workspace] VerNo key; the latest is TLr_WorkSpaceVersion.WSV_LAST.
+	/// (GetConversionPolicy and the .cnv files of the dat directory, TConvertsionTemplate). The
+	/// version is the [Workspace] VerNo key; the latest is TLr_WorkSpaceVersion.WSV_LAST.
+	/// m_MetadataDataModule and m_WSDBHandle are what the TLra_ConvertDimToIds step reads; no step
+	/// of this port names dimensions to convert, so nothing drives it.
 	/// </summary>
 	public partial class TLra_ConvertVersion
 	{
@@ -69,9 +70,10 @@ namespace LraUpdateVer
 			if (Policy == LRTypes.TConvertPolicy.cpNone || Policy == LRTypes.TConvertPolicy.cpCancel ||
 				Policy == LRTypes.TConvertPolicy.LRA_NO_CONVERT_WS_VER_NEWER)
 				return false;
-			System.Collections.Generic.List<TConvertsionTemplate> Steps = GetConversionSteps(Version, bTemplate);
+			System.Collections.Generic.List<TConvertsionTemplate> Steps = new System.Collections.Generic.List<TConvertsionTemplate>();
 			try
 			{
+				Steps = GetConversionSteps(Version, bTemplate);
 				if (bTemplate)
 					WriteTemplateVersion();
 				else
@@ -135,15 +137,11 @@ namespace LraUpdateVer
 			LRTypes.DBConfigRec Cfg = m_ResMgr.DataBaseConfigInfo;
 			Cfg.sDataBaseLocation = Borland.Vcl.Units.SysUtils.ChangeFileExt(WorkSpacePath, ".mdb");
 			database.TLra_DatabaseDataModule DB = new database.TLra_DatabaseDataModule(Cfg);
-			metadata.TLra_MetadataDataModule Metadata = new metadata.TLra_MetadataDataModule();
 			try
 			{
 				DB.Saved = true;
 				if (!DB.ConnectToDataBase(false, true))
 					throw new TConvertException(Cfg.sDataBaseLocation);
-				Metadata.SetDatabase(DB);
-				m_WSDBHandle = DB;
-				m_MetadataDataModule = Metadata;
 				foreach (TConvertsionTemplate Step in Steps)
 				{
 					foreach (Borland.Vcl.TStrings SQLs in new Borland.Vcl.TStrings[] { Step.m_AlterSQLs, Step.m_CreateSQLs, Step.m_UpdateSQLs })
@@ -155,8 +153,6 @@ namespace LraUpdateVer
 			}
 			finally
 			{
-				m_WSDBHandle = null;
-				m_MetadataDataModule = null;
 				DB.DisConnectFromeDataBase();
 				DB.Free();
 			}
