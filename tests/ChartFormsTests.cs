@@ -340,6 +340,11 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(J.PanelTransProps.Visible);
 		Assert.Equal("T1", J.edtTrxName.Text);
+		// Then its method Cart.add: the method panel with its name.
+		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(J.PanelMethodProps.Visible);
+		Assert.Equal("Cart", J.edtMethodName.Text);
 	}
 
 	/// Acts on the next modal form of class T once it shows.

@@ -223,7 +223,7 @@ namespace J2EEMsrInfo.Units
 		}
 		
 		/// <summary>
-		/// Uses the default meaning, for plain value measures.
+		/// Data built here is marked as a method (the J2EE map's plain value measures).
 		/// </summary>
 		internal static IMsrData CreateJ2EEMsrData()
 		{
@@ -232,6 +232,7 @@ namespace J2EEMsrInfo.Units
 			
 			{
 				tmpData = new TJ2EEMsrData();
+				tmpData.FMeaning = TJ2EEValMeaning.METHOD;
 				Result = tmpData;
 			}
 			
