@@ -5,7 +5,7 @@
 -- [Table Name].[Field Name]; a continuous dimension's [Related Dimension] is 'nil' or its base.
 CREATE TABLE MetaData ([Table Name] TEXT, [Field Name] TEXT, [Join Table Name] TEXT, [Dimension Type] TEXT, [Related Dimension] TEXT);
 CREATE TABLE Result ([Result ID] INTEGER, [Result Name] TEXT, [Scenario Name] TEXT, [Result Start Time] INTEGER, [Result End Time] INTEGER);
-CREATE TABLE Event_map ([Event ID] INTEGER, [Event Type] TEXT, [Event Name] TEXT, [Parent ID] INTEGER);
+CREATE TABLE Event_map ([Event ID] INTEGER, [Event Type] TEXT, [Event Name] TEXT, [Describe ID] INTEGER);
 CREATE TABLE Host ([Host ID] INTEGER, [Host Name] TEXT, [Host Location] TEXT, [Host Type] TEXT);
 CREATE TABLE Event_meter ([Event Instance ID] DOUBLE, [Event ID] INTEGER, [End Time] DOUBLE, [Value] DOUBLE, [Status1] INTEGER,
   [Tree Path ID] INTEGER, [Group ID] INTEGER, [Vuser ID] INTEGER, [Host ID] INTEGER, [Script ID] INTEGER, [Father ID] INTEGER,

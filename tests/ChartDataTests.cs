@@ -340,6 +340,20 @@ public class ChartDataTests
 		Assert.Null(Back.Find(1, "Memory"));
 	}
 	[Fact]
+	public void MinAndMaxSelectStringsAreStatisticsOfTheValueBeforeThem()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string T = MonitorTemplate.Replace("NumSelectStrings=1", "NumSelectStrings=3").Replace("[Granularity]",
+			"[SelectString1]\nDimension=Aminimum\nAggregateFunction=Min\nResultSetAggregateFunction=Min\n" +
+			"[SelectString2]\nDimension=Amaximum\nAggregateFunction=Max\nResultSetAggregateFunction=Max\n[Granularity]");
+		var SI = Series(new TLra_SingleChartData(NewResult(), Template("ChartDataTests_MinMax", T), true));
+		// One series a measurement, not one a column; CPU's totals come from its min and max columns.
+		Assert.Equal(new[] { "CPU", "Memory" }, new[] { SI.GetSeries(0).Title, SI.GetSeries(1).Title });
+		string D = null;
+		Assert.Equal(0, SI.GetSeries(0).GetTotalValue(LRTypes.TColumnTypes.ctMin, ref D));
+		Assert.Equal(59, SI.GetSeries(0).GetTotalValue(LRTypes.TColumnTypes.ctMax, ref D));
+	}
+	[Fact]
 	public void J2EEMeasurementTreeOfAGraphPointHoldsItsMethodsAndTheirValues()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;

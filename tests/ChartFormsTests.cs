@@ -11,16 +11,16 @@ public class ChartFormsTests
 	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
 
 	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
-	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name")
+	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name", int RealStats = 0, params string[] Sql)
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
 			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
 			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=" + GroupBy,
-			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time", "ProduceRealStatis=" + RealStats,
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
 			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
-		return new[] { ChartDataTests.NewResult() };
+		return new[] { ChartDataTests.NewResult(null, Sql) };
 	}
 
 	static LraChartForm.TLra_ChartForm OpenGraph(LraResult.TLra_Result[] Results)
@@ -106,6 +106,32 @@ public class ChartFormsTests
 			Assert.Equal(60, View.MainChart.get_Series(0).Count());
 			// The areas show one value a point: the display values list offers that one.
 			Assert.Equal(1, Values);
+		}
+		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+	}
+
+	[Fact]
+	public void DisplayOptionsOfferThePieOfTheSixTotalsOfRealStatistics()
+	{
+		var Main = new MainUnit.TMainForm(null);
+		try
+		{
+			// The template asks for real statistics: each value's min, max, count and sum of squares (and its describe
+			// id); a pie shows one series: CPU's.
+			var View = OpenGraph(OpenSession("Event Name", 1, "DELETE FROM Monitor_meter WHERE [Event ID] IN (SELECT [Event ID] FROM Event_map WHERE [Event Name] = 'Memory')"));
+			int Values = -1;
+			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+			{
+				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
+					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtPie) Dlg.DisplayTypeCombo.ItemIndex = i;
+				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
+				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
+				Dlg.btnClose.Click();
+			});
+			View.ActionGraphOptions.Execute();
+			// The pie offers the six totals: min, average, max, deviation, sum and count.
+			Assert.Equal(6, Values);
+			Assert.Equal(LRTypes.TDisplayType.dtPie, View.DisplayOptions.DisplayType);
 		}
 		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
 	}

@@ -385,9 +385,8 @@ namespace LraChartData
 			for (I = 0, Loop = SelectStringObj.SelectStringItemsCount - 1; I <= Loop; I++)
 			{
 				AggType = SelectStringObj.GetResultAgg(I);
-				// Only aggregation values below 3 are counted. Through the unsigned cast, a
-				// negative value becomes large and is excluded.
-				if ((uint) AggType < 3U)
+				// Only Y value columns are counted: the kinds before agResMin (IsYValueColumn).
+				if (AggType < analysis_server_driver.TAggResult.agResMin)
 				{
 					// With bUseOnlyActiveSelects false, inactive select strings are counted too.
 					if (!bUseOnlyActiveSelects || SelectStringObj.IsSelecetStringActive(I))
