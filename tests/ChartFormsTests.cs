@@ -312,13 +312,14 @@ public class ChartFormsTests
 	}
 
 	/// The measurement tree form of a J2EE graph's point (TLra_ChartForm.MsrsTreeShowExecute): ChartDataTests' J2EE
-	/// session, where T1 calls Cart.add, measured 2 s and 4 s.
-	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction")
+	/// session, where T1 calls Cart.add, measured 2 s and 4 s (with Sarm, T1 calls the SARM area Cart).
+	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction", bool Sarm = false)
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
-		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
-			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)",
+			Sarm ? "INSERT INTO SARM_Areas VALUES (300, 'Cart')" : "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, " + (Sarm ? 4 : 2) + ", 300)",
 			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=J2EE", "TemplateName=ChartFormsTest_J2EE", "ChartGroup=Transactions",
@@ -328,9 +329,10 @@ public class ChartFormsTests
 		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
 		Cd.Refresh();
 		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
-		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = Sarm ? MsrInfo.TMsrType.MSRT_SARM : MsrInfo.TMsrType.MSRT_J2EE };
 		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
-		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
+		var Cds = new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) };
+		var Cfg = Sarm ? (MsrInfo.IMsrInfosCfg)SARMMsrInfo.Units.SARMMsrInfo.CreateSARMMsrInfosCfg(Tp, Cds) : J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, Cds);
 		var Form = new MsrsTreeForm.TMsrsTreeFrm(App);
 		Form.OnlineMsrsTree.Init();
 		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
@@ -371,6 +373,18 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(J.PanelMethodProps.Visible);
 		Assert.Equal("Cart", J.edtMethodName.Text);
+	}
+
+	[Fact]
+	public void SarmPropertyFrameShowsTheMethodPanelOfAnArea()
+	{
+		var Form = J2EETree("SARM Transaction", true);
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		var P = (MsrsTreeItemPropsSARM.TFrameMsrsTreeItemPropsSARM)Form.FrameMsrsTreeItemProps.FrameShowing;
+		// The user clicks T1's SARM area Cart: the SARM frame shows its method panel.
+		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(P.PanelMethodProps.Visible);
 	}
 
 	/// Acts on the next modal form of class T once it shows.

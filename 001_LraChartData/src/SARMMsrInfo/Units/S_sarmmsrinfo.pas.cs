@@ -191,6 +191,8 @@ namespace SARMMsrInfo.Units
         {
             IMsrData Result;
             var AuxSARMMsrData = new TSARMMsrData();
+            // Plain SARM measurements (the areas) are methods.
+            AuxSARMMsrData.FMeaning = TSARMValMeaning.METHOD;
             Result = AuxSARMMsrData;
             return Result;
         }
