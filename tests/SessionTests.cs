@@ -301,6 +301,37 @@ public class NewUserSessionTests
 		return Shown;
 	}
 
+	/// The import wizard's source page: the CSV file of host2's measurements, then Next.
+	static bool SourcePage(System.Windows.Forms.Form W, string Csv)
+	{
+		var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+		if (D == null) return false;
+		var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
+		Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+		Src.clbFilesList.Items.Add(Csv);
+		Src.edMachine.Text = "host2";
+		W.BeginInvoke(new Action(() => D.btnNext.Click()));
+		return true;
+	}
+
+	/// The import's progress window stays up until the user closes it.
+	static bool Progress(System.Windows.Forms.Form W)
+	{
+		if (!(W.Tag is AdwProgress.TAdwProgForm)) return false;
+		W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK));
+		return true;
+	}
+
+	/// Frees the test's main window and what the program registered of it.
+	static void Free(MainUnit.TMainForm Main)
+	{
+		Main.Form.Dispose();
+		MainUnit.Units.MainUnit.MainForm = null;
+		MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+		uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+	}
+
 	/// The session's graph tab.
 	static LraSingleChartFrm.TLra_SingleChartForm GraphView(MainUnit.TMainForm Main)
 	{
@@ -385,11 +416,7 @@ public class NewUserSessionTests
 		}
 		finally
 		{
-			Main.Form.Dispose();
-			MainUnit.Units.MainUnit.MainForm = null;
-			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
-			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
-			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			Free(Main);
 		}
 	}
 
@@ -410,17 +437,7 @@ public class NewUserSessionTests
 			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
 			Assert.True(Main.CreateSummary(""));
 			string Types = null;
-			using (var A = new Answers(W =>
-			{
-				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
-				if (D == null) return false;
-				var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
-				Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
-				Src.clbFilesList.Items.Add(Csv);
-				Src.edMachine.Text = "host2";
-				W.BeginInvoke(new Action(() => D.btnNext.Click()));
-				return true;
-			}, W =>
+			using (var A = new Answers(W => SourcePage(W, Csv), W =>
 			{
 				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
 				if (D == null) return false;
@@ -430,8 +447,7 @@ public class NewUserSessionTests
 				W.BeginInvoke(new Action(() => D.btnNext.Click()));
 				return true;
 			},
-			// The import's progress window stays up until the user closes it.
-			W => { if (!(W.Tag is AdwProgress.TAdwProgForm)) return false; W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK)); return true; }))
+			Progress))
 			{
 				Main.Importexternaldata1Click(null);
 				Assert.Equal("", A.Other);
@@ -442,11 +458,7 @@ public class NewUserSessionTests
 		}
 		finally
 		{
-			Main.Form.Dispose();
-			MainUnit.Units.MainUnit.MainForm = null;
-			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
-			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
-			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			Free(Main);
 		}
 	}
 
@@ -471,17 +483,7 @@ public class NewUserSessionTests
 			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
 			Assert.True(Main.CreateSummary(""));
 			ImpDestDlg.TDestInputDlg Dest = null;
-			using (var A = new Answers(W =>
-			{
-				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
-				if (D == null) return false;
-				var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
-				Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
-				Src.clbFilesList.Items.Add(Csv);
-				Src.edMachine.Text = "host2";
-				W.BeginInvoke(new Action(() => D.btnNext.Click()));
-				return true;
-			}, W =>
+			using (var A = new Answers(W => SourcePage(W, Csv), W =>
 			{
 				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
 				if (D == null) return false;
@@ -503,7 +505,7 @@ public class NewUserSessionTests
 				W.BeginInvoke(new Action(() => D.btnNext.Click()));
 				return true;
 			},
-			W => { if (!(W.Tag is AdwProgress.TAdwProgForm)) return false; W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK)); return true; }))
+			Progress))
 			{
 				Main.Importexternaldata1Click(null);
 				Assert.Equal("", A.Other);
@@ -514,11 +516,7 @@ public class NewUserSessionTests
 		}
 		finally
 		{
-			Main.Form.Dispose();
-			MainUnit.Units.MainUnit.MainForm = null;
-			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
-			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
-			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			Free(Main);
 			for (int i = 0; i < Kept.Length; i++) File.WriteAllText(Dat + Kept[i], Texts[i]);
 			File.Delete(Dat + "My Disks" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
