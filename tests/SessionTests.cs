@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using analysis_server_driver;
 using LRTypes;
 using Xunit;
@@ -241,5 +242,297 @@ public class SessionTests
 			Mgr.Free();
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
+}
+
+// Issue 11, tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
+// opens it through CreatNewWorkSpace); Add Graph offers the dat folder's graph template of its monitors and opens it;
+// the summary and the raw data show its values; the session is saved (Save As writes it through
+// SaveWorkSpaceToLocation), closed (File > Close) and opened again (File > 1, the recent session) with the same values.
+[Collection("Forms")]
+public class NewUserSessionTests
+{
+	/// Answers the modal windows of the program's forms of the given classes, in order, each a few ticks after it
+	/// shows; any other window is closed and named in Other.
+	sealed class Answers : IDisposable
+	{
+		readonly System.Windows.Forms.Timer Tm = new System.Windows.Forms.Timer { Interval = 50 };
+		public string Other = "";
+		public Answers(params Func<System.Windows.Forms.Form, bool>[] Acts)
+		{
+			var Left = new System.Collections.Generic.Queue<Func<System.Windows.Forms.Form, bool>>(Acts);
+			int Ticks = 0;
+			Tm.Tick += (s, e) =>
+			{
+				var F = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.Visible);
+				if (F == null || ++Ticks < 4) return;
+				Ticks = 0;
+				if (Left.Count == 0 || !Left.Peek()(F))
+				{
+					Other += F.Text + " " + F.Tag?.GetType().Name + " " + F.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(F) + ";";
+					F.BeginInvoke(new Action(F.Close));
+				}
+				else Left.Dequeue();
+			};
+			Tm.Start();
+		}
+		public void Dispose() { Tm.Stop(); Tm.Dispose(); }
+	}
+
+	/// Add Graph: the first graph of the tree's given section is opened, then the dialog (shown again for the next
+	/// graph) is closed; gives the section and the graph as the tree shows them.
+	static string AddGraph(MainUnit.TMainForm Main, int Section = 0)
+	{
+		string Shown = null;
+		using (var A = new Answers(W =>
+		{
+			var F = W.Tag as LRTreeForm.TTreeForm;
+			var S = F == null ? null : Enumerable.Range(0, F.NodeTree.Items.Count).Select(i => F.NodeTree.Items[i]).Where(n => n.Parent == null).ElementAtOrDefault(Section);
+			if (S == null) return false;
+			Shown = S.Text + "/" + S.getFirstChild().Text;
+			S.getFirstChild().Selected = true;
+			F.Form.BeginInvoke(new Action(() => F.btnOpen.Click()));
+			return true;
+		}, W => { var F = W.Tag as LRTreeForm.TTreeForm; if (F != null) F.Form.BeginInvoke(new Action(() => F.btnClose.Click())); return F != null; }))
+		{
+			Main.ActionAddGraph.Execute();
+			Assert.Equal("", A.Other);
+		}
+		return Shown;
+	}
+
+	/// The import wizard's source page: the CSV file of host2's measurements, then Next.
+	static bool SourcePage(System.Windows.Forms.Form W, string Csv)
+	{
+		var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+		if (D == null) return false;
+		var Src = (ImpSrcDlg.TSrcInputDlg)D.pnlMain.get_Controls(0);
+		Src.SetSettings(new LRTypes.TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+		Src.clbFilesList.Items.Add(Csv);
+		Src.edMachine.Text = "host2";
+		W.BeginInvoke(new Action(() => D.btnNext.Click()));
+		return true;
+	}
+
+	/// The import's progress window stays up until the user closes it.
+	static bool Progress(System.Windows.Forms.Form W)
+	{
+		if (!(W.Tag is AdwProgress.TAdwProgForm)) return false;
+		W.BeginInvoke(new Action(() => W.DialogResult = System.Windows.Forms.DialogResult.OK));
+		return true;
+	}
+
+	/// Frees the test's main window and what the program registered of it.
+	static void Free(MainUnit.TMainForm Main)
+	{
+		Main.Form.Dispose();
+		MainUnit.Units.MainUnit.MainForm = null;
+		MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+		uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+	}
+
+	/// The session's graph tab.
+	static LraSingleChartFrm.TLra_SingleChartForm GraphView(MainUnit.TMainForm Main)
+	{
+		var L = Main.get_TabViewList();
+		return Enumerable.Range(0, L.Count).Select(i => L.get_Items(i)).OfType<LraSingleChartFrm.TLra_SingleChartForm>().Single();
+	}
+
+	/// The graph tab's series: "title count first-value" of each.
+	static string Series(MainUnit.TMainForm Main)
+	{
+		var D = GraphView(Main).GetChartDocument().GetChartDataObject();
+		var SI = D.UpdateSeriesInfo(D.BaseDisplayOptions);
+		string S = "";
+		for (int i = 0; i < SI.GetSeriesCount(); i++)
+			S += SI.GetSeries(i).Title + " " + SI.GetSeries(i).Count + " " + SI.GetSeries(i).YValues[0] + ";";
+		return S;
+	}
+
+	/// The summary report's text, as its Copy puts it on the clipboard.
+	static string Summary(MainUnit.TMainForm Main)
+	{
+		var L = Main.get_TabViewList();
+		var Sum = Enumerable.Range(0, L.Count).Select(i => L.get_Items(i)).OfType<LraSummary.TLrSummaryForm>().Single();
+		System.Windows.Forms.Clipboard.Clear();
+		Sum.Action_WebCopyExecute(null);
+		return System.Windows.Forms.Clipboard.GetText();
+	}
+
+	/// The graph's raw data (the range dialog taken as offered), shown in the raw data pane and copied from it.
+	static string RawData(MainUnit.TMainForm Main)
+	{
+		var View = GraphView(Main);
+		using (var A = new Answers(W => { var D = W.Tag as RangeDlg.TRangeDialog; if (D != null) D.ModalResult = Borland.Vcl.TModalResult.mrOk; return D != null; }))
+		{
+			View.ActionRawDataExecute(null);
+			Assert.Equal("", A.Other);
+		}
+		// As the graph refreshes the pane outside COM server mode.
+		Main.UpdateRawData();
+		System.Windows.Forms.Clipboard.Clear();
+		Main.CopyRawDataClick(null);
+		return System.Windows.Forms.Clipboard.GetText();
+	}
+
+	[Fact]
+	public void ImportedResultGraphsSummaryRawDataSaveCloseAndOpenInTheMainWindow()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string SessDir = Path.Combine(Dir, "sess"), Lra = Path.Combine(SessDir, "sess.lra").Replace('/', '\\');
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			// As File > New (ShowNewDialog) opens the result chosen: the session, then its summary.
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			string Sum = Summary(Main);
+			Assert.Contains("59 seconds", Sum);
+			string Shown = AddGraph(Main);
+			Assert.Equal("Monitors/External Monitor", Shown);
+			string Graph = Series(Main);
+			Assert.Equal("CPU 2 12.5;", Graph);
+			string Raw = RawData(Main);
+			Assert.Contains("13.5", Raw);
+
+			Directory.CreateDirectory(SessDir);
+			Assert.True(Main.SaveWorkSpaceToLocation(SessDir.Replace('/', '\\'), Lra));
+			// The session's alert rules move from the temporary location with it.
+			string TempRules = Main.ResultManager.TempPath.Replace("ATWS.mdb", "ATWS_SAP_Rules.xml");
+			Assert.Equal(Path.Combine(SessDir, "sess_SAP_Rules.xml"), Main.ResultManager.AlertsPath.Replace('\\', '/'));
+			Assert.False(File.Exists(TempRules));
+			Main.mnuFileClose.Click();
+			Assert.Equal(0, Main.ResultManager.GetResultCount());
+			// File > 1 (the recent session saved last).
+			Main.ActionOpenFile0.Execute();
+			Assert.Equal(1, Main.ResultManager.GetResultCount());
+			Assert.Equal(Graph, Series(Main));
+			Assert.Equal(Raw, RawData(Main));
+			Assert.Equal(Sum, Summary(Main));
+		}
+		finally
+		{
+			Free(Main);
+		}
+	}
+
+	// File > Import Data into the open session, as a user fills the wizard: a CSV file of host2's Disk, monitor type
+	// External Monitor from the monitors tree; the session's graph of that monitor then shows both measurements.
+	[Fact]
+	public void ImportDataIntoTheOpenSessionShowsInItsGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string Csv = Path.Combine(Dir, "disk.csv");
+		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			string Types = null;
+			using (var A = new Answers(W => SourcePage(W, Csv), W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				var Dest = (ImpDestDlg.TDestInputDlg)D.pnlMain.get_Controls(0);
+				Types = string.Join(",", Enumerable.Range(0, Dest.tvMonitors.Items.Count).Select(i => Dest.tvMonitors.Items[i].Text));
+				Dest.edMonType.Text = "External Monitor";
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			},
+			Progress))
+			{
+				Main.Importexternaldata1Click(null);
+				Assert.Equal("", A.Other);
+			}
+			Assert.StartsWith("Monitors,External Monitor,", Types);
+			Assert.Equal("Monitors/External Monitor", AddGraph(Main));
+			Assert.Equal("CPU 2 12.5;Disk 2 7;", Series(Main));
+		}
+		finally
+		{
+			Free(Main);
+		}
+	}
+
+	// File > Import Data with a monitor of the user's own: the wizard's "add custom monitor" node names it, the import
+	// makes its graph template (in the dat folder, listed under the custom monitors of the general settings) and Add
+	// Graph then offers and opens it with the imported values.
+	[Fact]
+	public void ImportDataAsANewCustomMonitorMakesItsGraph()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
+		string[] Kept = { "GeneralSettings.txt", "ChartGroups.txt" };
+		string[] Texts = Kept.Select(k => File.ReadAllText(Dat + k)).ToArray();
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
+		string Csv = Path.Combine(Dir, "disk.csv");
+		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+			Assert.True(Main.CreateSummary(""));
+			ImpDestDlg.TDestInputDlg Dest = null;
+			using (var A = new Answers(W => SourcePage(W, Csv), W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				Dest = (ImpDestDlg.TDestInputDlg)D.pnlMain.get_Controls(0);
+				Enumerable.Range(0, Dest.tvMonitors.Items.Count).Select(i => Dest.tvMonitors.Items[i]).First(n => n.Text == LraConstants.Units.LraConstants.ADD_CUST_NODE_TEXT).Selected = true;
+				W.BeginInvoke(new Action(() => Dest.tvMonitorsClick(Dest.tvMonitors)));
+				return true;
+			}, W =>
+			{
+				var C = W.Tag as AddCustMonFrm.TAddCustMonDlg;
+				if (C == null) return false;
+				C.edMonName.Text = "My Disks";
+				W.BeginInvoke(new Action(() => C.btnOK.Click()));
+				return true;
+			}, W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			},
+			Progress))
+			{
+				Main.Importexternaldata1Click(null);
+				Assert.Equal("", A.Other);
+			}
+			Assert.Equal("My Disks", Dest.edMonType.Text);
+			Assert.Equal(LraConstants.Units.LraConstants.CUST_MONS_GROUP + "/My Disks", AddGraph(Main, 1));
+			Assert.Contains("Disk 2 7;", Series(Main));
+		}
+		finally
+		{
+			Free(Main);
+			for (int i = 0; i < Kept.Length; i++) File.WriteAllText(Dat + Kept[i], Texts[i]);
+			File.Delete(Dat + "My Disks" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.CheckGChartGroupsFile(true);
+		}
+	}
+
+	// The Word report's legend colour images go into its images folder (the output folder + "Images\\"): the JPEG is
+	// written through a file stream, which maps the Windows path.
+	[Fact]
+	public void LegendColourImageIsWrittenIntoTheReportsImagesFolder()
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "SessionTests_" + Guid.NewGuid().ToString("N"), "Images");
+		Directory.CreateDirectory(Dir);
+		string Name = Lra_Colors.TColorTable.CreateGraphic(Lra_Colors.TColorTable.__n7471db263d9098139017c28f.Instance, new Lra_Colors.TJpegGraphicConstructor(),
+			(Dir + "/").Replace('/', '\\'), (Borland.Vcl.TColor)0x0000FF, 15, 10);
+		Assert.True(new FileInfo(Path.Combine(Dir, Name)).Length > 0);
 	}
 }

@@ -282,7 +282,13 @@ public class SlaRulesTests
 			Assert.Equal("0:2:rsPass 5:7:rsPass 10:12:rsPass 15:17:rsPass 20:22:rsPass 25:27:rsPass 30:32:rsFail 35:37:rsFail " +
 				"40:42:rsFail 45:47:rsFail 50:52:rsFail 55:57:rsFail 60:0:rsNoData ", Frames);
 		}
-		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+		finally
+		{
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			// The templates go again: other tests' sessions have no such graphs (GRAPH_EXTENSION is the templates' ".def").
+			foreach (string Name in new[] { "HitsPerSecond", "ErrorsPerSecond" })
+				File.Delete(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
+		}
 	}
 
 	/// Works the rules editor once it is shown (modal), as the user would, then accepts it.

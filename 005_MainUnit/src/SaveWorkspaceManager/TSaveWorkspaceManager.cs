@@ -40,7 +40,7 @@ namespace SaveWorkspaceManager
 					foreach (string F in Directory.GetFiles(ReportDir))
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(F);
 				// An SLA results view closed since the last save is not opened again.
-				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0.def");
+				Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(szPath + "SLAResults0" + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
 				// Charts and flows share one index, in tree order, as GetChartCounter counts them.
 				int iGraph = 0;
 				TTreeNode Node = MainForm.MainGraphsTreeView.Items.GetFirstNode();
@@ -49,8 +49,15 @@ namespace SaveWorkspaceManager
 				{
 					TDockContentWrapper Dcw = Node.Data as TDockContentWrapper;
 					object Tag = Dcw == null ? null : Dcw.Tag;
-					if (Tag == null || MainForm.IsSummaryForm(Tag))
+					if (Tag == null)
 					{
+					}
+					else if (MainForm.IsSummaryForm(Tag))
+					{
+						// The summary's layout (<session>.asc) and page (<session>.html) go beside the session file, where
+						// opening the session reads them back.
+						(Tag as LraSummary.TLrSummaryForm).set_WorkSpaceLocation(ResultManager.WorkSpacePath);
+						(Tag as LraSummary.TLrSummaryForm).SaveSummary(true, true);
 					}
 					else if (MainForm.IsChartForm(Tag))
 					{
