@@ -347,7 +347,7 @@ public class MainDialogsTests
 				Tm.Tick += (s, e) =>
 				{
 					foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-						if (F.Modal && F.Tag == null && F.Visible) { Tm.Stop(); AskedPrinter = true; F.DialogResult = System.Windows.Forms.DialogResult.Cancel; return; }
+						if (F.Modal && F.Tag == null && F.Visible) { Tm.Stop(); AskedPrinter = true; F.DialogResult = System.Windows.Forms.DialogResult.OK; return; }
 				};
 				Tm.Start();
 			});

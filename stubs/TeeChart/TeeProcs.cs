@@ -240,7 +240,8 @@ namespace TeeProcs
             using (System.Drawing.Printing.PrintDocument D = new System.Drawing.Printing.PrintDocument())
             {
                 D.PrintPage += (s, e) => { PaintTo(e.Graphics, e.MarginBounds); e.HasMorePages = false; };
-                D.Print();
+                // The printer is a device: with none installed nothing is sent.
+                if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0) D.Print();
             }
         }
         public void PrintLandscape() { Print(); }

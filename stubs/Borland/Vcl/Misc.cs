@@ -85,7 +85,8 @@ namespace Borland.Vcl
             {
                 D.DefaultPageSettings.Landscape = Orientation == TPrinterOrientation.poLandscape;
                 D.PrintPage += (s, e) => { e.Graphics.DrawImage(FPages[I], e.MarginBounds); e.HasMorePages = ++I < FPages.Count; };
-                try { D.Print(); } finally { Printing = false; FPages.Clear(); }
+                // The printer is a device: with none installed the drawn pages are not sent.
+                try { if (PrinterSettings.InstalledPrinters.Count > 0) D.Print(); } finally { Printing = false; FPages.Clear(); }
             }
         }
     }
