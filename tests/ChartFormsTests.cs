@@ -11,16 +11,16 @@ public class ChartFormsTests
 	static System.ComponentModel.Component App { get { return Borland.Vcl.Units.Forms.Application; } }
 
 	/// The session of ChartDataTests (CPU t and Memory 100 - t at t = 0..59) and a graph template of its monitors.
-	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name")
+	static LraResult.TLra_Result[] OpenSession(string GroupBy = "Event Name", int RealStats = 0, params string[] Sql)
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		File.WriteAllLines(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, new[] {
 			"[BasicInfo]", "Title=Monitors", "TemplateName=ChartFormsTest", "ChartGroup=Monitors",
 			"[Graph Definitions]", "MainFactTableName=Monitor_meter", "DefaultDisplayType=dtLine", "NumSelectStrings=1", "BasicGroupBy=" + GroupBy,
-			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time",
+			"HasGranularity=1", "TimeBasedXAxis=1", "RawDataDimension=End Time", "ProduceRealStatis=" + RealStats,
 			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount",
 			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
-		return new[] { ChartDataTests.NewResult() };
+		return new[] { ChartDataTests.NewResult(null, Sql) };
 	}
 
 	static LraChartForm.TLra_ChartForm OpenGraph(LraResult.TLra_Result[] Results)
@@ -106,6 +106,32 @@ public class ChartFormsTests
 			Assert.Equal(60, View.MainChart.get_Series(0).Count());
 			// The areas show one value a point: the display values list offers that one.
 			Assert.Equal(1, Values);
+		}
+		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
+	}
+
+	[Fact]
+	public void DisplayOptionsOfferThePieOfTheSixTotalsOfRealStatistics()
+	{
+		var Main = new MainUnit.TMainForm(null);
+		try
+		{
+			// The template asks for real statistics: each value's min, max, count and sum of squares (and its describe
+			// id); a pie shows one series: CPU's.
+			var View = OpenGraph(OpenSession("Event Name", 1, "DELETE FROM Monitor_meter WHERE [Event ID] IN (SELECT [Event ID] FROM Event_map WHERE [Event Name] = 'Memory')"));
+			int Values = -1;
+			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+			{
+				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
+					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtPie) Dlg.DisplayTypeCombo.ItemIndex = i;
+				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
+				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
+				Dlg.btnClose.Click();
+			});
+			View.ActionGraphOptions.Execute();
+			// The pie offers the six totals: min, average, max, deviation, sum and count.
+			Assert.Equal(6, Values);
+			Assert.Equal(LRTypes.TDisplayType.dtPie, View.DisplayOptions.DisplayType);
 		}
 		finally { Main.Form.Dispose(); MainUnitInf.Units.MainUnitInf.MainFormObj = null; }
 	}
@@ -286,13 +312,14 @@ public class ChartFormsTests
 	}
 
 	/// The measurement tree form of a J2EE graph's point (TLra_ChartForm.MsrsTreeShowExecute): ChartDataTests' J2EE
-	/// session, where T1 calls Cart.add, measured 2 s and 4 s.
-	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction")
+	/// session, where T1 calls Cart.add, measured 2 s and 4 s (with Sarm, T1 calls the SARM area Cart).
+	static MsrsTreeForm.TMsrsTreeFrm J2EETree(string EventType = "Transaction", bool Sarm = false)
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		string Row = "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Tree Path ID], [Result ID], [Acount], [Aminimum], [Amaximum], [AsumSq]) VALUES ";
-		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
-			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+		var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, '" + EventType + "', 'T1', -1)",
+			Sarm ? "INSERT INTO SARM_Areas VALUES (300, 'Cart')" : "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, " + (Sarm ? 4 : 2) + ", 300)",
 			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
 		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=J2EE", "TemplateName=ChartFormsTest_J2EE", "ChartGroup=Transactions",
@@ -302,9 +329,10 @@ public class ChartFormsTests
 		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
 		Cd.Refresh();
 		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
-		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = MsrInfo.TMsrType.MSRT_J2EE };
+		var Tp = new MsrInfo.TTreeProps { ForX = 0, Gran = 60, OriginFilter = Cd.GetFilterObject(), CallType = MsrInfo.TTreeCallType.CTOnlineWin, RootMethodID = -1, MsrType = Sarm ? MsrInfo.TMsrType.MSRT_SARM : MsrInfo.TMsrType.MSRT_J2EE };
 		Cd.GetDimensionValueList(S, 0, Tp.OriginMsrDimVals, true, false);
-		var Cfg = J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) });
+		var Cds = new LraChartData.TLra_ChartData[] { new LraChartData.TLra_SingleChartData(Cd) };
+		var Cfg = Sarm ? (MsrInfo.IMsrInfosCfg)SARMMsrInfo.Units.SARMMsrInfo.CreateSARMMsrInfosCfg(Tp, Cds) : J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(Tp, Cds);
 		var Form = new MsrsTreeForm.TMsrsTreeFrm(App);
 		Form.OnlineMsrsTree.Init();
 		Form.OnlineMsrsTree.MsrInfosCfg = Cfg;
@@ -340,6 +368,23 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(J.PanelTransProps.Visible);
 		Assert.Equal("T1", J.edtTrxName.Text);
+		// Then its method Cart.add: the method panel with its name.
+		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(J.PanelMethodProps.Visible);
+		Assert.Equal("Cart", J.edtMethodName.Text);
+	}
+
+	[Fact]
+	public void SarmPropertyFrameShowsTheMethodPanelOfAnArea()
+	{
+		var Form = J2EETree("SARM Transaction", true);
+		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+		var P = (MsrsTreeItemPropsSARM.TFrameMsrsTreeItemPropsSARM)Form.FrameMsrsTreeItemProps.FrameShowing;
+		// The user clicks T1's SARM area Cart: the SARM frame shows its method panel.
+		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
+		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+		Assert.True(P.PanelMethodProps.Visible);
 	}
 
 	/// Acts on the next modal form of class T once it shows.
