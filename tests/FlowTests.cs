@@ -41,8 +41,11 @@ public class FlowTests
 		Doc.Inputs = Inputs;
 		Doc.Findings = new FlowFindings.TFlowFindings { Observations = new FlowObservations.TObservations() };
 		Doc.ChartLegend = new FlowLegendItems.TFlowLegendItems();
+		Doc.ChartSnapshot = new System.Drawing.Bitmap(8, 8);
 		string Prefix = Path.Combine(NewDir(), "flow1");
-		new FlowPersistency.TFlowPersistencyHelper().PersistAndFormatDocument(Doc, Prefix, FindingsHTMLFormatter.TFlowFormatType.Standard);
+		// A Windows path (as the Word report's images folder is) keeps the chart image in its folder.
+		new FlowPersistency.TFlowPersistencyHelper().PersistAndFormatDocument(Doc, Prefix.Replace('/', '\\'), FindingsHTMLFormatter.TFlowFormatType.Standard);
+		Assert.True(File.Exists(Prefix + ".png"));
 		Assert.True(File.Exists(Prefix + ".def"));
 		Assert.True(File.Exists(Prefix + ".xml"));
 		Assert.True(File.Exists(Prefix + ".html"));

@@ -78,8 +78,9 @@ public class TFlowPersistencyHelper
         {
             if (Document.ChartSnapshot != null)
             {
-                Document.ChartSnapshot.Save(System.IO.Path.ChangeExtension(DocumentPrefix, ".png"),
-                    System.Drawing.Imaging.ImageFormat.Png);
+                // Through a file stream: a path given to the native encoder is not mapped (MONO_IOMAP).
+                using (System.IO.FileStream S = new System.IO.FileStream(System.IO.Path.ChangeExtension(DocumentPrefix, ".png"), System.IO.FileMode.Create))
+                    Document.ChartSnapshot.Save(S, System.Drawing.Imaging.ImageFormat.Png);
             }
         }
         catch (System.Exception E)
@@ -293,8 +294,8 @@ public class TFlowPersistencyHelper
                     Borland.Vcl.TBitmap Bitmap = Lra_Colors.TColorTable.CreateBitmap(
                         Borland.Vcl.TBitmap_transparentMode.tmAuto, LegendItem.Color, 20, 25);
                     PNGBitmap = Lra_ComFunctions.Units.Lra_ComFunctions.CreatePNGFromBMP(Bitmap);
-                    PNGBitmap.img.Save(System.IO.Path.ChangeExtension(ImageFileName, ".png"),
-                        System.Drawing.Imaging.ImageFormat.Png);
+                    using (System.IO.FileStream S = new System.IO.FileStream(System.IO.Path.ChangeExtension(ImageFileName, ".png"), System.IO.FileMode.Create))
+                        PNGBitmap.img.Save(S, System.Drawing.Imaging.ImageFormat.Png);
                 }
             }
         }
