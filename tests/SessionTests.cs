@@ -464,7 +464,7 @@ public class NewUserSessionTests
 
 	// File > Import Data with a monitor of the user's own: the wizard's "add custom monitor" node names it, the import
 	// makes its graph template (in the dat folder, listed under the custom monitors of the general settings) and Add
-	// Graph then offers and opens it with the imported values.
+	// Graph then offers and opens it with its own imported values only (not the session's other monitor, CPU).
 	[Fact]
 	public void ImportDataAsANewCustomMonitorMakesItsGraph()
 	{
@@ -512,7 +512,7 @@ public class NewUserSessionTests
 			}
 			Assert.Equal("My Disks", Dest.edMonType.Text);
 			Assert.Equal(LraConstants.Units.LraConstants.CUST_MONS_GROUP + "/My Disks", AddGraph(Main, 1));
-			Assert.Contains("Disk 2 7;", Series(Main));
+			Assert.Equal("Disk 2 7;", Series(Main));
 		}
 		finally
 		{

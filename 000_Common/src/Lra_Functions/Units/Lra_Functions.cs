@@ -1222,7 +1222,8 @@ namespace Lra_Functions.Units
 
         /// <summary>Makes a custom monitor's graph template in the dat directory (TemplateName + GRAPH_EXTENSION, the file
         /// the import dialog deletes when the monitor goes): the custom monitors' template (CustMonTemplate.fix, as the
-        /// import dialog starts each new monitor from it) with the monitor's title, description, name and event type, in
+        /// import dialog starts each new monitor from it) with the monitor's title, description, name and event type (also the
+        /// value of its Event Type basic filter, so the graph shows only its data), in
         /// the custom monitors' chart group.</summary>
         public static void CreateCustomeMonitor(string Title, string Description, string TemplateName, string EventType)
         {
@@ -1234,6 +1235,7 @@ namespace Lra_Functions.Units
             ini.WriteString("BasicInfo", "Description", Description);
             ini.WriteString("BasicInfo", "TemplateName", TemplateName);
             ini.WriteString("BasicInfo", "EventType", EventType);
+            ini.WriteString("BasicFilter_0", "Value0", EventType);
             ini.WriteString("BasicInfo", "ChartGroup", LraConstants.Units.LraConstants.CUST_MONS_GROUP);
             ini.UpdateFile();
         }
