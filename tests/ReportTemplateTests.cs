@@ -540,6 +540,9 @@ public class ReportTemplateTests
 						Main.Action_NewReportExecute(null);
 					var View = (LraReportViewFormObject.TLra_ReportView)Main.get_TabViewList().get_Items(Tabs);
 					Assert.StartsWith("Graphs - ", View.TabCaption);
+					// The report tab in front let the legend go: the open graph still gives its legend to a session-state report.
+					Fake = Assert.IsType<Analysis.Reporting.ReportItems.RIFakeGraph>(Assert.Single(SessionStateRepGen.TSessionStateReportGenerator.Generate((ReportTemplate)null, Graphs).Items));
+					Assert.Equal("CPU", Fake.DataObject.Legend.Items[1].Fields.Skip(2).First());
 					string Ses = NewDir();
 					View.SaveToSession(Ses);
 					var Saved = new Stimulsoft.Report.StiReport();

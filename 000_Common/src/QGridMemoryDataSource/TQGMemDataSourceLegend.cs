@@ -198,10 +198,11 @@ namespace QGridMemoryDataSource
 		}
 		protected internal override void InternalClear()
 		{
-			foreach (LegendMatrix.TCustomLegendMatrix m in FMatrices)
-				m.Clear();
+			if (OwnMatrix)
+				foreach (LegendMatrix.TCustomLegendMatrix m in FMatrices)
+					m.Clear();
 		}
-		/// <summary>Empties the matrices (aClearMatrix) or only lets them go; owned matrices are freed.</summary>
+		/// <summary>Empties owned matrices (aClearMatrix) and frees them; others it only lets go.</summary>
 		public override void Clear(bool aClearMatrix)
 		{
 			if (aClearMatrix)

@@ -2361,6 +2361,8 @@ namespace Legend
                             !m_LegendMatrixDS.OwnMatrix)
                         m_LegendMatrixDS.OwnMatrix = true;
                 }
+                else
+                    m_LegendMatrixDS.OwnMatrix = false; // the series info's own matrix: the legend only shows it
                 for (int x = m_SIIndexFrom; x <= m_SIIndexTo; x++)
                 {
                     GetDataFromOneSeriesInfo(NumSeriesesBefore, x, AtLeastTwoInfo);
