@@ -353,6 +353,10 @@ public class ChartFormsTests
 		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
 		// The property pages show the J2EE frame for the config's kind.
 		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+		// Expand Only Red: no measurement of the config is flagged red, so the opened tree folds up.
+		Tree.Nodes[0].Expanded = true;
+		Form.OnlineMsrsTree.ExpandOnlyRed();
+		Assert.False(Tree.Nodes[0].Expanded);
 	}
 
 	[Fact]

@@ -93,11 +93,11 @@ namespace MsrsTree
         public object GetData() { return Data; }
         public void SetData(object AData) { Data = AData; }
 
-        /// <summary>The measurement's property PropId (from its data; the name when its data gives no such property).</summary>
+        /// <summary>The measurement's property PropId (from its data; the name column is the item's name; null for a property none gives).</summary>
         public object GetProp(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return (P != null ? P.GetProp(PropId) : null) ?? Name;
+            return (P != null ? P.GetProp(PropId) : null) ?? (PropId == (int)MsrInfo.TMsrProp.mpMsr ? Name : null);
         }
 
         public string GetPropFmt(int PropId)
