@@ -82,6 +82,23 @@ public class ChartFormsTests
 		Assert.Equal(2, View.MainChart.get_Series(0).Count());
 	}
 
+	/// The chart's Display Options: the user picks the display type in its list and closes the dialog; gives the count
+	/// of values the display values list offered for it.
+	static int PickDisplayType(LraChartForm.TLra_ChartForm View, LRTypes.TDisplayType Type)
+	{
+		int Values = -1;
+		OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+		{
+			for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
+				if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == Type) Dlg.DisplayTypeCombo.ItemIndex = i;
+			Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
+			Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
+			Dlg.btnClose.Click();
+		});
+		View.ActionGraphOptions.Execute();
+		return Values;
+	}
+
 	[Fact]
 	public void DisplayOptionsShowTheGraphAsAreas()
 	{
@@ -90,17 +107,7 @@ public class ChartFormsTests
 		try
 		{
 			var View = OpenGraph(OpenSession());
-			int Values = -1;
-			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
-			{
-				// The user picks the areas in the display type list.
-				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
-					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtArea) Dlg.DisplayTypeCombo.ItemIndex = i;
-				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
-				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
-				Dlg.btnClose.Click();
-			});
-			View.ActionGraphOptions.Execute();
+			int Values = PickDisplayType(View, LRTypes.TDisplayType.dtArea);
 			Assert.Equal(LRTypes.TDisplayType.dtArea, View.DisplayOptions.DisplayType);
 			Assert.IsType<Series.TAreaSeries>(View.MainChart.get_Series(0));
 			Assert.Equal(60, View.MainChart.get_Series(0).Count());
@@ -119,16 +126,7 @@ public class ChartFormsTests
 			// The template asks for real statistics: each value's min, max, count and sum of squares (and its describe
 			// id); a pie shows one series: CPU's.
 			var View = OpenGraph(OpenSession("Event Name", 1, "DELETE FROM Monitor_meter WHERE [Event ID] IN (SELECT [Event ID] FROM Event_map WHERE [Event Name] = 'Memory')"));
-			int Values = -1;
-			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
-			{
-				for (int i = 0; i < Dlg.DisplayTypeCombo.Items.Count; i++)
-					if ((LRTypes.TDisplayType)Dlg.DisplayTypeCombo.Items.get_Objects(i) == LRTypes.TDisplayType.dtPie) Dlg.DisplayTypeCombo.ItemIndex = i;
-				Dlg.DisplayTypeComboChange(Dlg.DisplayTypeCombo);
-				Values = Dlg.DisplayValuesFrm.displayValuesCheckList.Count;
-				Dlg.btnClose.Click();
-			});
-			View.ActionGraphOptions.Execute();
+			int Values = PickDisplayType(View, LRTypes.TDisplayType.dtPie);
 			// The pie offers the six totals: min, average, max, deviation, sum and count.
 			Assert.Equal(6, Values);
 			Assert.Equal(LRTypes.TDisplayType.dtPie, View.DisplayOptions.DisplayType);

@@ -28,8 +28,9 @@ public class MainWindowRun
 	public bool OptionsEscaped, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure, FileMenuFailure;
 
-	/// <summary>A session of one result (transaction trx every 5 s for 600 s), as the session database keeps it.</summary>
-	void MakeSession()
+	/// <summary>A session of one result (transaction trx every 5 s for 600 s) at Session, of version VerNo, as the
+	/// session database keeps it.</summary>
+	internal static void MakeSession(string Session, int VerNo = 20)
 	{
 		Directory.CreateDirectory(Path.GetDirectoryName(Session));
 		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Session });
@@ -41,13 +42,13 @@ public class MainWindowRun
 			Db.ExecuteNonQuery("INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES (" + t + ",1," + t + ",1,1,1,0,1,1,1,1)");
 		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Session);
 		Db.Free();
-		File.WriteAllText(Session, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
+		File.WriteAllText(Session, "[Workspace]\r\nVerNo=" + VerNo + "\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
 			Path.Combine(Path.GetDirectoryName(Session), "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
 	}
 
 	public MainWindowRun()
 	{
-		MakeSession();
+		MakeSession(Session);
 		// The layout the window starts with is the one it saved last time; its date shows the new save.
 		File.SetLastWriteTimeUtc(Layout, new DateTime(2000, 1, 1));
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;

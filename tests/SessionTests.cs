@@ -322,6 +322,21 @@ public class NewUserSessionTests
 		return true;
 	}
 
+	/// As File > New (ShowNewDialog) opens the result chosen: the session, then its summary.
+	static void NewSession(MainUnit.TMainForm Main, string Lrr)
+	{
+		Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
+		Assert.True(Main.CreateSummary(""));
+	}
+
+	/// A CSV file of host2's Disk (7, then 9) in Dir, to import.
+	static string DiskCsv(string Dir)
+	{
+		string Csv = Path.Combine(Dir, "disk.csv");
+		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		return Csv;
+	}
+
 	/// Frees the test's main window and what the program registered of it.
 	static void Free(MainUnit.TMainForm Main)
 	{
@@ -387,9 +402,7 @@ public class NewUserSessionTests
 		MainUnit.Units.MainUnit.MainForm = Main;
 		try
 		{
-			// As File > New (ShowNewDialog) opens the result chosen: the session, then its summary.
-			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
-			Assert.True(Main.CreateSummary(""));
+			NewSession(Main, Lrr);
 			string Sum = Summary(Main);
 			Assert.Contains("59 seconds", Sum);
 			string Shown = AddGraph(Main);
@@ -428,14 +441,12 @@ public class NewUserSessionTests
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		string Dir;
 		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
-		string Csv = Path.Combine(Dir, "disk.csv");
-		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		string Csv = DiskCsv(Dir);
 		var Main = new MainUnit.TMainForm(null);
 		MainUnit.Units.MainUnit.MainForm = Main;
 		try
 		{
-			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
-			Assert.True(Main.CreateSummary(""));
+			NewSession(Main, Lrr);
 			string Types = null;
 			using (var A = new Answers(W => SourcePage(W, Csv), W =>
 			{
@@ -474,14 +485,12 @@ public class NewUserSessionTests
 		string[] Texts = Kept.Select(k => File.ReadAllText(Dat + k)).ToArray();
 		string Dir;
 		string Lrr = SessionTests.ImportedResult(out Dir).Replace('/', '\\');
-		string Csv = Path.Combine(Dir, "disk.csv");
-		File.WriteAllText(Csv, "Date,Time,Disk\r\n04/22/2005,10:00:00,7\r\n04/22/2005,10:00:05,9\r\n");
+		string Csv = DiskCsv(Dir);
 		var Main = new MainUnit.TMainForm(null);
 		MainUnit.Units.MainUnit.MainForm = Main;
 		try
 		{
-			Assert.True(Main.CreatNewWorkSpace(Lrr, true, true));
-			Assert.True(Main.CreateSummary(""));
+			NewSession(Main, Lrr);
 			ImpDestDlg.TDestInputDlg Dest = null;
 			using (var A = new Answers(W => SourcePage(W, Csv), W =>
 			{
@@ -548,17 +557,7 @@ public class SessionUpgradeTests
 	static string OldSession(int VerNo, string Step)
 	{
 		string Ws = Path.Combine(Path.GetTempPath(), "SessionUpgradeTests_" + Guid.NewGuid().ToString("N"), "s.lra");
-		Directory.CreateDirectory(Path.GetDirectoryName(Ws));
-		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
-		Db.CreateNewDataBase();
-		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
-		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
-		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
-		Db.ExecuteNonQuery("INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES (0,1,5,1,1,1,0,1,1,1,1)");
-		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
-		Db.Free();
-		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=" + VerNo + "\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
-			Path.Combine(Path.GetDirectoryName(Ws), "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+		MainWindowRun.MakeSession(Ws, VerNo);
 		File.WriteAllText(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "UpgradeTest.cnv", Step);
 		LraUpdateVer.Units.LraUpdateVer.InitPolicyArray();
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
