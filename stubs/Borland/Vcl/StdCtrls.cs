@@ -82,7 +82,8 @@ namespace Borland.Vcl
         // As EM_SETSEL: a start of -1 deselects (it is no error).
         public int SelStart { get { return Box.SelectionStart; } set { if (value < 0) Box.SelectionLength = 0; else Box.SelectionStart = value; } }
         public int SelLength { get { return Box.SelectionLength; } set { Box.SelectionLength = value; } }
-        public string SelText { get { return Box.SelectedText; } set { Box.SelectedText = value ?? ""; } }
+        // As EM_REPLACESEL: the caret ends after the inserted text (Mono's box loses it when the text wraps).
+        public string SelText { get { return Box.SelectedText; } set { int Start = Box.SelectionStart; Box.SelectedText = value ?? ""; Box.Select(Start + (value ?? "").Length, 0); } }
         public void SelectAll() { Box.SelectAll(); }
         public void Clear() { Box.Clear(); }
         public void CopyToClipboard() { Box.Copy(); }
