@@ -453,8 +453,8 @@ public class MainDialogsTests
 		}, Ini);
 	}
 
-	// JOBS.md 22: the HTML report of the session (CreateHtmlReport): the index, a page a graph that shows the graph's
-	// image, and the summary's page.
+	// JOBS.md 22: Reports > Report Gen with the file name typed in the save dialog: the index, a page a graph that
+	// shows the graph's image, and the summary's page.
 	[Fact]
 	public void HtmlReportWritesAPageAGraphWithItsImage()
 	{
@@ -463,7 +463,8 @@ public class MainDialogsTests
 			Assert.True(Main.CreateSummary(""));
 			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
 			string Html = Path.Combine(NewDir(), "Rep.html");
-			Assert.True(Main.CreateHtmlReport(Html.Replace('/', '\\'), false, false, false));
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Html)))
+				Main.btnReportGenClick(null);
 			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
 			Assert.Contains("Rep/", File.ReadAllText(Html));
 			string Page = File.ReadAllText(Assert.Single(Directory.GetFiles(Folder, "Report*.html")));
@@ -472,7 +473,7 @@ public class MainDialogsTests
 		}));
 	}
 
-	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, location), then the report generator writes the
+	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, author, location), then the report generator writes the
 	// document, which holds the session's graph and its image (the images folder is scratch, removed afterwards).
 	[Fact]
 	public void WordReportRunsTheWizardAndWritesTheDocumentWithTheGraph()
@@ -487,6 +488,7 @@ public class MainDialogsTests
 			OnModal<ReportsDlg.TReportDlg>(D =>
 			{
 				D.edTitle.Text = "Load test report";
+				D.edAuthorFirstname.Text = "Dana"; D.edAuthorSurName.Text = "Levi";
 				D.edLocation.Text = Doc.Replace('/', '\\');
 				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
 				D.cbScenConfig.Checked = false;
@@ -495,6 +497,7 @@ public class MainDialogsTests
 			Main.mnuMSWordRepClick(null);
 			string Text = File.ReadAllText(Doc);
 			Assert.Contains("Load test report", Text);
+			Assert.Contains("Dana Levi", Text);
 			Assert.Contains("Monitors", Text);
 			Assert.Contains("<img src=\"data:image/jpeg;base64,", Text);
 		})), Ini, Tree);

@@ -12,8 +12,7 @@ namespace Analysis.Caesium.UI
             Dlg.InitialDir = InitialDir ?? "";
             Dlg.Filter = Filter;
             bool Chosen = Dlg.Execute();
-            // Spelled as Windows answers it: the callers cut the path at its backslashes (MONO_IOMAP=all maps them back).
-            FileSystemPath = Chosen ? Dlg.FileName.Replace('/', '\\') : "";
+            FileSystemPath = Chosen ? Dlg.FileName : "";
             return Chosen;
         }
 

@@ -71,6 +71,10 @@ namespace RCW_ReportGeneratorLib
             if (Prefs != null && Prefs.IncCompanyLogo && Prefs.CompanyLogoBMP != "")
                 sb.Append("<img src=\"").Append(Esc(Prefs.CompanyLogoBMP)).Append("\">");
             if (title != null) sb.Append("<h1>").Append(Esc(title.InnerText)).Append("</h1>");
+            // The author under the title: the name, then the job title and the organisation.
+            string[] author = Array.ConvertAll(new[] { "firstname", "surname", "affiliation/jobtitle", "affiliation/orgname" }, p => Report.SelectSingleNode("reportinfo/author/" + p)?.InnerText ?? "");
+            string by = string.Join(", ", Array.FindAll(new[] { (author[0] + " " + author[1]).Trim(), author[2], author[3] }, a => a != ""));
+            if (by != "") sb.Append("<p>").Append(Esc(by)).Append("</p>");
             foreach (string part in new[] { "body", "appendix" })
             {
                 XmlNode n = Report.SelectSingleNode(part);

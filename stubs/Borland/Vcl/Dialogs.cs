@@ -43,8 +43,9 @@ namespace Borland.Vcl
                 D.FileName = FileName; try { D.Filter = Filter; } catch (ArgumentException) { } /* Windows shows a filter of no pairs as none */ D.FilterIndex = FilterIndex; D.InitialDirectory = InitialDir != "" ? InitialDir : Environment.CurrentDirectory; /* Windows starts in the current folder */
                 D.DefaultExt = DefaultExt; D.Title = Title; D.RestoreDirectory = (Options & TOpenOptions.ofNoChangeDir) != 0;
                 if (D.ShowDialog() != DialogResult.OK) return false;
-                FileName = D.FileName; FilterIndex = D.FilterIndex;
-                Files.Clear(); foreach (string F in D.FileNames) Files.Add(F);
+                // Spelled as Windows answers it: the callers cut the path at its backslashes (MONO_IOMAP=all maps them back).
+                FileName = D.FileName.Replace('/', '\\'); FilterIndex = D.FilterIndex;
+                Files.Clear(); foreach (string F in D.FileNames) Files.Add(F.Replace('/', '\\'));
                 return true;
             }
         }
