@@ -473,6 +473,55 @@ public class NewUserSessionTests
 		}
 	}
 
+	// File > Import Data with no session open, messages shown as to a user (not the COM server): no summary-data
+	// warning; the data goes into the result picked with Browse on the destination page, which File > New then opens
+	// with its own and the imported measurements.
+	[Fact]
+	public void ImportDataWithNoSessionOpenWritesThePickedResult()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		string Dir;
+		string Lrr = SessionTests.ImportedResult(out Dir);
+		string Csv = DiskCsv(Dir);
+		var Main = new MainUnit.TMainForm(null);
+		MainUnit.Units.MainUnit.MainForm = Main;
+		try
+		{
+			using (var A = new Answers(W => SourcePage(W, Csv), W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				var Dest = (ImpDestDlg.TDestInputDlg)D.pnlMain.get_Controls(0);
+				Dest.edMonType.Text = "External Monitor";
+				W.BeginInvoke(new Action(() => Dest.btnBrowse.Click()));
+				return true;
+			}, W =>
+			{
+				if (W.Tag != null) return false;
+				W.BeginInvoke(new Action(() => ReportTemplateTests.Answers.File(Lrr)(W)));
+				return true;
+			}, W =>
+			{
+				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+				if (D == null) return false;
+				W.BeginInvoke(new Action(() => D.btnNext.Click()));
+				return true;
+			},
+			Progress))
+			{
+				Main.Importexternaldata1Click(null);
+				Assert.Equal("", A.Other);
+			}
+			NewSession(Main, Lrr.Replace('/', '\\'));
+			AddGraph(Main);
+			Assert.Equal("CPU 2 12.5;Disk 2 7;", Series(Main));
+		}
+		finally
+		{
+			Free(Main);
+		}
+	}
+
 	// File > Import Data with a monitor of the user's own: the wizard's "add custom monitor" node names it, the import
 	// makes its graph template (in the dat folder, listed under the custom monitors of the general settings) and Add
 	// Graph then offers and opens it with its own imported values only (not the session's other monitor, CPU).

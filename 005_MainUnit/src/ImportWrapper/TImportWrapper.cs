@@ -49,7 +49,11 @@ namespace ImportWrapper
             }
         }
 
-        public bool ImportExternalData(TLra_ResultMgr ResultMgr, global::LRTypes.TExtFileData[] XFileDataArray)
+        /// <summary>
+        /// Imports into the open session; with no session open, into the result directory of sResultPath (the
+        /// .lrr picked on the wizard's destination page).
+        /// </summary>
+        public bool ImportExternalData(TLra_ResultMgr ResultMgr, global::LRTypes.TExtFileData[] XFileDataArray, string sResultPath = "")
         {
             Init();
             int i, j;
@@ -61,21 +65,23 @@ namespace ImportWrapper
             sessionImportInfo.DataCollectionCfgRec = ResultMgr.DataBaseConfigInfo;
             sessionImportInfo.iVersion = 10;
             ResultMgr.GetResultsMinMaxStartEndTimeGMT(ref sessionImportInfo.iStartTime, ref sessionImportInfo.iEndTime);
-            sessionImportInfo.sOutputLocation = ResultMgr.WorkSpacePath;
+            bool bToResult = ResultMgr.GetResultCount() == 0;
+            sessionImportInfo.sOutputLocation = bToResult ? sResultPath : ResultMgr.WorkSpacePath;
             // The result database connection is closed while the importer runs and is reopened
             // afterwards, whether the import succeeded or not.
             ResultMgr.CloseDBConnection();
             RCDimensionData = new global::dimension.TLra_RCDimensionData();
             // Pumps pending UI messages before the blocking import call so the window repaints.
             Borland.Vcl.Units.Forms.Application.ProcessMessages();
-            bRes = m_pImportExtDataFunc(ref sessionImportInfo, ref XFileDataArray, false, ref RCDimensionData);
+            bRes = m_pImportExtDataFunc(ref sessionImportInfo, ref XFileDataArray, bToResult, ref RCDimensionData);
             if (bRes)
             {
                 global::UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(global::LraConstants.Units.LraConstants.REF_DATA_FROM_EXT, global::LraConstants.Units.LraConstants.PWAIT, "");
             }
             Borland.Vcl.Units.Forms.Application.ProcessMessages();
             ResultMgr.OpenDBConnection();
-            if (bRes)
+            // A result directory has no session metadata to update.
+            if (bRes && !bToResult)
             {
                 // The first file's monitor type labels the whole import, so XFileDataArray must
                 // hold at least one element on success.

@@ -566,7 +566,7 @@ namespace MainUnit
 
                 // The user is warned before importing into a session that holds only summary data,
                 // and can cancel.
-                if (m_ResultManager.SummaryDataMode)
+                if (m_ResultManager.SummaryDataMode && m_ResultManager.GetResultCount() > 0)
                 {
                     if (Lra_Functions.Units.Lra_Functions.MyMessageDlg(LraConstants.Units.LraConstants.MSG_SD_IMP_WARN, TMsgDlgType.mtWarning, TMsgDlgButtons.mbOKCancel, -1) != (int)TModalResult.mrOk)
                         return;
@@ -605,7 +605,7 @@ namespace MainUnit
                         bModalResOK = CTmpForm.BuildExternalFilesData();
                         if (bModalResOK)
                         {
-                            bModalResOK = ExternalData.ImportExternalData(ResultManager, CTmpForm.XTFileDataArray);
+                            bModalResOK = ExternalData.ImportExternalData(ResultManager, CTmpForm.XTFileDataArray, CTmpForm.m_DestInputDlg.OutPutLocation);
                         }
 
                         if (!bModalResOK)
@@ -628,7 +628,8 @@ namespace MainUnit
                             Forms.Application.ProcessMessages();
 
                             m_SessionMgr.AfterResultChanged();
-                            ReOpenAfterExtDataImport(ExternalData.EventType);
+                            // With no session open the files went into a result directory, which File > New opens.
+                            if (ResultManager.GetResultCount() > 0) ReOpenAfterExtDataImport(ExternalData.EventType);
                         }
 
                     }
