@@ -473,6 +473,45 @@ public class MainDialogsTests
 		}));
 	}
 
+	// JOBS.md 30: in the remote monitor mode (the general settings' InstallMode) File > Exp Mon Sett and Imp Mon Sett are
+	// offered: the custom monitor exported to an .axm file comes back from it once removed.
+	[Fact]
+	public void MonitorSettingsAreExportedAndImportedInTheRemoteMonitorMode()
+	{
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), Def = Dat + "My Disks" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		string Cust = LraConstants.Units.LraConstants.CUST_MONS_GROUP;
+		try
+		{
+			Keeping(() =>
+			{
+				var G = Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile;
+				G.WriteInteger("General", "InstallMode", LraResult.TLra_InstallMode.RMTMON);
+				Lra_Functions.Units.Lra_Functions.CreateCustomeMonitor("My Disks", "disks", "My Disks", "MyDisks");
+				G.WriteInteger(Cust, "NumGraphs", 1);
+				G.WriteString(Cust, "Graph0", "My Disks");
+				WithSession(Main =>
+				{
+					Assert.True(Main.mnuExpMonSett.Enabled && Main.mnuImpMonSett.Enabled);
+					string Axm = Path.Combine(NewDir(), "mons.axm");
+					using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Axm)))
+						Main.mnuExpMonSett.Click();
+					File.Delete(Def);
+					G.WriteInteger(Cust, "NumGraphs", 0);
+					using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Axm)))
+						Main.mnuImpMonSett.Click();
+					Assert.Equal("My Disks", Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.ReadString(Cust, "Graph0", ""));
+					Assert.Equal("MyDisks", new LraChart.TLra_ChartTemplate(Def).EventType);
+				});
+			}, Dat + "GeneralSettings.txt", Dat + "ChartGroups.txt", Def);
+		}
+		finally
+		{
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.CheckGChartGroupsFile(true);
+			Lra_Functions.Units.Lra_Functions.g_InstallMode = 0;
+		}
+	}
+
 	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, author, location), then the report generator writes the
 	// document, which holds the session's graph and its image (the images folder is scratch, removed afterwards).
 	[Fact]

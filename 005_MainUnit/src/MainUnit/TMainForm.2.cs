@@ -69,6 +69,7 @@ namespace MainUnit {
                 GraphsTreeView.Color = (TColor)m_WindowsColor;
                 BreakdownUITree.Color = (TColor)m_WindowsColor;
                 Lra_Functions.g_BaseMonitorsGran = Lra_Functions.GGeneralSettingsFile.ReadInteger("General", "MonBaseGran", -1);
+                Lra_Functions.g_InstallMode = Lra_Functions.GGeneralSettingsFile.ReadInteger("General", "InstallMode", 0);
                 mnuMSWordRep.Visible = Lra_Functions.GGeneralSettingsFile.ReadBool("General", "EnableWordReport", false);
                 // The product code defaults to 1 and becomes 2 only for the "Tuning Module"
                 // registration name. It must be set before AdaptUiStringsToProduct runs.
