@@ -95,7 +95,7 @@ public class ImportTests
 	[InlineData((short)4, "master.csv", "Date,Time,Server,Hits,Errors\n04/22/2005,10:00:00,web1,100,2\n", "Server web1 (Hits)")]
 	[InlineData((short)5, "master.xls", "<?xml version=\"1.0\"?><Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\"><Worksheet ss:Name=\"Sheet1\"><Table><Row><Cell><Data ss:Type=\"String\">Date</Data></Cell><Cell><Data ss:Type=\"String\">Time</Data></Cell><Cell><Data ss:Type=\"String\">Server</Data></Cell><Cell><Data ss:Type=\"String\">Hits</Data></Cell><Cell><Data ss:Type=\"String\">Errors</Data></Cell></Row><Row><Cell><Data ss:Type=\"String\">04/22/2005</Data></Cell><Cell><Data ss:Type=\"String\">10:00:00</Data></Cell><Cell><Data ss:Type=\"String\">web1</Data></Cell><Cell><Data ss:Type=\"String\">100</Data></Cell><Cell><Data ss:Type=\"String\">2</Data></Cell></Row></Table></Worksheet></Workbook>", "Server web1 (Hits)")]
 	[InlineData((short)6, "sitescope.log", "10:00:00 04/22/2005\tgood\tGroup1\tCPU Utilization\t12%\t1\t12\n", "Group1 - CPU Utilization")]
-	[InlineData((short)7, "ov.bsp", "HP OpenView Performance Agent export host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n", "GBL_CPU_TOTAL_UTIL")]
+	[InlineData((short)7, "ov.bsp", "Performance agent data export of host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n", "GBL_CPU_TOTAL_UTIL")]
 	public void EachParserNamesItsMeasurements(short FileType, string Name, string Text, string Expected)
 	{
 		bool Ok;
@@ -142,7 +142,7 @@ public class ImportTests
 	[InlineData((short)4, "master.csv", "Date,Time,Server,CPU\n04/22/2005,10:00:00,web1,12.5\n04/22/2005,10:00:05,web1,13.5\n", "Server web1 (CPU)")]
 	[InlineData((short)5, "master.xls", "Date,Time,Server,CPU\n04/22/2005,10:00:00,web1,12.5\n04/22/2005,10:00:05,web1,13.5\n", "Server web1 (CPU)")]
 	[InlineData((short)6, "ss.log", "10:00:00 04/22/2005\tgood\tGroup1\tCPU Utilization\t12%\t1\t12.5\n10:00:05 04/22/2005\tgood\tGroup1\tCPU Utilization\t13%\t1\t13.5\n", "Group1 - CPU Utilization")]
-	[InlineData((short)7, "ov.bsp", "HP OpenView Performance Agent export host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n2;04/22/2005;10:00:05;13.5;\n", "GBL_CPU_TOTAL_UTIL")]
+	[InlineData((short)7, "ov.bsp", "Performance agent data export of host3\nId;Date;Time;GBL_CPU_TOTAL_UTIL;\n-;-;-;%;\n\n1;04/22/2005;10:00:00;12.5;\n2;04/22/2005;10:00:05;13.5;\n", "GBL_CPU_TOTAL_UTIL")]
 	public void FileImportedIntoASessionBecomesMonitorRows(short FileType, string Name, string Text, string Event)
 	{
 		string Dir = Path.Combine(Path.GetTempPath(), "ImportTests_" + Guid.NewGuid().ToString("N"));

@@ -126,7 +126,7 @@ public class MainDialogsTests
 		}));
 	}
 
-	// JOBS.md 6: run-time settings: the session's scripts by group (as a LoadRunner result's tables hold them), the
+	// JOBS.md 6: run-time settings: the session's scripts by group (as a load test result's tables hold them), the
 	// selected script's name and path, its result, and the result's schedule in the schedule dialog.
 	[Fact]
 	public void RunTimeSettingsShowTheSessionsScriptsAndTheSchedule()

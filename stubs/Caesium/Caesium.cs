@@ -1,4 +1,4 @@
-// Replaces the test-management (Quality Center / Performance Center) connectivity library
+// Replaces the test-management server's connectivity library
 // "Caesium" (Analysis.Caesium, Analysis.Caesium.UI, Analysis.Caesium.Ota), written from its callers
 // in 005 (TMainForm, TCrossForm). The server is a host that is never connected here: Connect and
 // AutoConnect leave the manager disconnected, the session knows no tests or runs (downloads and

@@ -1,4 +1,4 @@
-// Replaces the maker's VuGen script report generator (Mercury.GenerateVugenReport), written from
+// Replaces the maker's script report generator library, written from
 // its caller (005 RG_AnalysisInjector: the business process thumbnails of the Word report): for a
 // script folder it adds the script's section to the report document - the script's name and its
 // action files - and reports its progress.
