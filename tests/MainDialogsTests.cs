@@ -126,7 +126,7 @@ public class MainDialogsTests
 		}));
 	}
 
-	// JOBS.md 6: run-time settings: the session's scripts by group (as a LoadRunner result's tables hold them), the
+	// JOBS.md 6: run-time settings: the session's scripts by group (as a load test result's tables hold them), the
 	// selected script's name and path, its result, and the result's schedule in the schedule dialog.
 	[Fact]
 	public void RunTimeSettingsShowTheSessionsScriptsAndTheSchedule()
@@ -453,8 +453,8 @@ public class MainDialogsTests
 		}, Ini);
 	}
 
-	// JOBS.md 22: the HTML report of the session (CreateHtmlReport): the index, a page a graph that shows the graph's
-	// image, and the summary's page.
+	// JOBS.md 22: Reports > Report Gen with the file name typed in the save dialog: the index, a page a graph that
+	// shows the graph's image, and the summary's page.
 	[Fact]
 	public void HtmlReportWritesAPageAGraphWithItsImage()
 	{
@@ -463,7 +463,8 @@ public class MainDialogsTests
 			Assert.True(Main.CreateSummary(""));
 			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
 			string Html = Path.Combine(NewDir(), "Rep.html");
-			Assert.True(Main.CreateHtmlReport(Html.Replace('/', '\\'), false, false, false));
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Html)))
+				Main.btnReportGenClick(null);
 			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
 			Assert.Contains("Rep/", File.ReadAllText(Html));
 			string Page = File.ReadAllText(Assert.Single(Directory.GetFiles(Folder, "Report*.html")));
@@ -472,7 +473,46 @@ public class MainDialogsTests
 		}));
 	}
 
-	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, location), then the report generator writes the
+	// JOBS.md 30: in the remote monitor mode (the general settings' InstallMode) File > Exp Mon Sett and Imp Mon Sett are
+	// offered: the custom monitor exported to an .axm file comes back from it once removed.
+	[Fact]
+	public void MonitorSettingsAreExportedAndImportedInTheRemoteMonitorMode()
+	{
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), Def = Dat + "My Disks" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		string Cust = LraConstants.Units.LraConstants.CUST_MONS_GROUP;
+		try
+		{
+			Keeping(() =>
+			{
+				var G = Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile;
+				G.WriteInteger("General", "InstallMode", LraResult.TLra_InstallMode.RMTMON);
+				Lra_Functions.Units.Lra_Functions.CreateCustomeMonitor("My Disks", "disks", "My Disks", "MyDisks");
+				G.WriteInteger(Cust, "NumGraphs", 1);
+				G.WriteString(Cust, "Graph0", "My Disks");
+				WithSession(Main =>
+				{
+					Assert.True(Main.mnuExpMonSett.Enabled && Main.mnuImpMonSett.Enabled);
+					string Axm = Path.Combine(NewDir(), "mons.axm");
+					using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Axm)))
+						Main.mnuExpMonSett.Click();
+					File.Delete(Def);
+					G.WriteInteger(Cust, "NumGraphs", 0);
+					using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Axm)))
+						Main.mnuImpMonSett.Click();
+					Assert.Equal("My Disks", Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.ReadString(Cust, "Graph0", ""));
+					Assert.Equal("MyDisks", new LraChart.TLra_ChartTemplate(Def).EventType);
+				});
+			}, Dat + "GeneralSettings.txt", Dat + "ChartGroups.txt", Def);
+		}
+		finally
+		{
+			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
+			Lra_Functions.Units.Lra_Functions.CheckGChartGroupsFile(true);
+			Lra_Functions.Units.Lra_Functions.g_InstallMode = 0;
+		}
+	}
+
+	// JOBS.md 23: Reports > Microsoft Word report: the wizard (title, author, location), then the report generator writes the
 	// document, which holds the session's graph and its image (the images folder is scratch, removed afterwards).
 	[Fact]
 	public void WordReportRunsTheWizardAndWritesTheDocumentWithTheGraph()
@@ -487,6 +527,7 @@ public class MainDialogsTests
 			OnModal<ReportsDlg.TReportDlg>(D =>
 			{
 				D.edTitle.Text = "Load test report";
+				D.edAuthorFirstname.Text = "Dana"; D.edAuthorSurName.Text = "Levi";
 				D.edLocation.Text = Doc.Replace('/', '\\');
 				// The scenario configuration lists the load test's scripts; the test session was not run from a scenario.
 				D.cbScenConfig.Checked = false;
@@ -495,6 +536,7 @@ public class MainDialogsTests
 			Main.mnuMSWordRepClick(null);
 			string Text = File.ReadAllText(Doc);
 			Assert.Contains("Load test report", Text);
+			Assert.Contains("Dana Levi", Text);
 			Assert.Contains("Monitors", Text);
 			Assert.Contains("<img src=\"data:image/jpeg;base64,", Text);
 		})), Ini, Tree);
