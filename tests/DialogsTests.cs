@@ -171,6 +171,7 @@ public class DialogsTests
 			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
 			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
 			Assert.Equal(2, Src.GetExternaFileType());
+			Assert.Equal("Conv CSVFile", Src.cmbFormats.Items[2]);
 			Assert.Equal(1, Src.iTimeAttribMode);
 			Assert.Equal("Semicolons", Src.cmbFormats.Items[8]);
 			Src.cmbFormats.ItemIndex = 8;
@@ -290,14 +291,19 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 		try
 		{
 			TemplatesOptionsDlg.TResultType Result = TemplatesOptionsDlg.TResultType.rtNone;
+			string Buttons = null;
 			using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
 			{
-				using (DialogsTests.AnswerPrompt(Name)) Dlg.anNewExecute(Dlg);
+				// The templates list's tool bar (New first), and the dialog's buttons, by their captions.
+				Buttons = string.Join(",", Enumerable.Range(0, Dlg.tbTamplateList.ButtonCount).Select(i => Dlg.tbTamplateList.get_Buttons(i).Caption)) +
+					"," + Dlg.btnSaveAndClose.Caption + "," + Dlg.btnApplyToSession.Caption + "," + Dlg.btnCancel.Caption;
+				using (DialogsTests.AnswerPrompt(Name)) Dlg.tbTamplateList.get_Buttons(0).Click();
 				Dlg.chbAutoGranu.Checked = false;
 				Dlg.btnApplyToSession.Click();
 				Result = Dlg.ResultType;
 			}))
 				S.M.TemplateOptions();
+			Assert.Equal("New,Add From File,Duplicate,Delete,Set As Default,Save And Close,Apply To Session,Cancel", Buttons);
 			Assert.Equal(TemplatesOptionsDlg.TResultType.rtApplyToSession, Result);
 			string Tem = TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemDir, Name).Replace('\\', '/');
 			var Ini = new MyIniFiles.TMyMemIniFile(Tem, false);

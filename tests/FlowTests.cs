@@ -130,8 +130,8 @@ public class FlowTests
 	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
 	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
 	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
-	/// the test's templates.
-	internal static MainUnit.TMainForm OpenSession()
+	/// the test's templates; ByResult groups the summary page's table by result (the session's one result).
+	internal static MainUnit.TMainForm OpenSession(bool ByResult = false)
 	{
 		string Dir = NewDir();
 		string Ws = Path.Combine(Dir, "s.lra");
@@ -168,10 +168,11 @@ public class FlowTests
 		Template("VuserStateGraph", "Monitor_meter", "Monitors", "Measurement");
 		Template("Throughput", "Monitor_meter", "Monitors", "Measurement");
 		Template("HitsPerSecond", "Monitor_meter", "Monitors", "Measurement");
+		string Tn = "[" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]";
 		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
-			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
-			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
+			"AllHeaders=Transaction Name," + (ByResult ? "Result Name," : "") + "Average\r\nJoinedSelectString=SELECT " + Tn + (ByResult ? ", 'res1.lrr'" : "") +
+			", Avg([Value]) FROM Table0 GROUP BY " + Tn + "\r\nGroupByResult=" + (ByResult ? 1 : 0) + "\r\n");
 		return OpenWindow(Ws);
 	}
 
@@ -268,6 +269,30 @@ public class FlowTests
 		{
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.WinVersion = Win;
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// JOBS.md 14: the summary page's table grouped by result offers its link to a CSV file; the link saves the table
+	// to the file its save dialog is given.
+	[Fact]
+	public void SummaryTablesLinkSavesTheTableToACsvFile()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession(true);
+		try
+		{
+			var Summary = (LraSummary.TLrSummaryForm)Main.SummaryReport;
+			string Link = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Summary.get_WorkSpaceLocation().Replace('\\', '/')), "href=\"(save_multy_graph_to_csv:[^\"]*)\"").Groups[1].Value;
+			string Csv = Path.Combine(NewDir(), "Summary.csv");
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Csv))) Summary.SummaryBrowser.Navigate(Link);
+			// One row a transaction, its average in the result's column.
+			string C = LraConstants.Units.LraConstants.COMM_CONST;
+			Assert.Equal(new[] { "trx" + C + "2.333", "trx2" + C + "2" }, File.ReadAllLines(Csv).Skip(1));
+		}
+		finally
+		{
+			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
@@ -409,11 +434,12 @@ public class FlowTests
 			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
 			Assert.NotNull(Doc.ChartSnapshot);
 			Assert.Equal(1, Doc.Findings.Observations.Count);
-			// JOBS.md 21: the report's Export to Excel action writes the findings to the file its save dialog is given.
+			// JOBS.md 21: the report's Export to Excel item (its merged View menu) writes the findings to the file its save dialog is given.
 			// The dialog starts in the temporary folder: an empty one (Mono's file dialog hangs closing on a folder of images).
 			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = NewDir();
 			string Xls = Path.Combine(Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir, "TransactionAnalysis.xls");
-			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Xls))) Report.ActionExportToExcel.Execute();
+			Assert.Equal("View/LraConstants:EXPORT_TO_EXCEL", Report.mnuView.Caption + "/" + Report.ExporttoExcel1.Caption);
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Xls))) Report.ExporttoExcel1.Click();
 			var Excel = new RCW_Excel9.ApplicationClass();
 			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
 			Assert.Equal("trx", Sheet.Rows[0][1]);

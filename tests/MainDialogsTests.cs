@@ -126,6 +126,39 @@ public class MainDialogsTests
 		}));
 	}
 
+	// JOBS.md 12 and 31: View Raw Data on a graph, OK in its range dialog: the raw data pane shows the rows under their
+	// column names, Copy Raw Data copies them and the pane's Save As writes them; the graph data pane's Save As
+	// writes the graph's data.
+	[Fact]
+	public void RawDataPaneShowsTheRowsUnderTheirNamesAndCopyAndSaveAsWriteThem()
+	{
+		WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ExternalMonitor.def"), Main.GetResultArrayForCreateView());
+			OnModal<RangeDlg.TRangeDialog>(D => D.btnOk.Click());
+			((LraSingleChartFrm.TLra_SingleChartForm)Main.ActiveGraph.Tag).ActionRawDataExecute(null);
+			// As the graph refreshes the pane outside COM server mode.
+			Main.UpdateRawData();
+			var Raw = View<RawDataFrm.TRawDataForm>(Main);
+			Assert.Same(Raw.Grid.Parent, Raw.Notebook.get_Controls(Raw.Notebook.PageIndex));
+			int Value = Enumerable.Range(0, Raw.GridView.ColumnCount).Single(i => Raw.GridView.get_Columns(i).Caption == "Value");
+			Assert.Equal("12.5 13.5", Raw.GridView.DataController.GetDisplayText(0, Value) + " " + Raw.GridView.DataController.GetDisplayText(1, Value));
+			Main.HandleMenuEnabling();
+			Assert.True(Main.CopyRawData.Enabled);
+			Main.CopyRawData.Click();
+			string[] Lines = System.Windows.Forms.Clipboard.GetText().TrimEnd().Split('\n');
+			Assert.Equal(3, Lines.Length);
+			Assert.Equal("Value", Lines[0].Split('\t')[Value]);
+			string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MainDialogsTests_" + Guid.NewGuid().ToString("N"))).FullName;
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Path.Combine(Dir, "raw.xls")))) Raw.btnSaveAs.Click();
+			Assert.Contains("13.5", File.ReadAllText(Path.Combine(Dir, "raw.xls")));
+			var Data = View<GridViewFrm.TGridViewForm>(Main);
+			Data.labRetrieveGraphDataClick(Data.labRetrieveGraphData);
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Path.Combine(Dir, "data.xls")))) Data.btnSaveAs.Click();
+			Assert.Contains("13.5", File.ReadAllText(Path.Combine(Dir, "data.xls")));
+		});
+	}
+
 	// JOBS.md 6: run-time settings: the session's scripts by group (as a LoadRunner result's tables hold them), the
 	// selected script's name and path, its result, and the result's schedule in the schedule dialog.
 	[Fact]
@@ -225,10 +258,11 @@ public class MainDialogsTests
 		{
 			WithMain(Main =>
 			{
-				string Paths = null, Servers = null;
+				string Paths = null, Servers = null, Buttons = "";
 				OnModal<EjbPathDialog.TEjbPathDlg>(D =>
 				{
 					Paths = D.List1.Items.Text;
+					Buttons += string.Join(",", new TControl[] { D.BtnAdd, D.BtnRemove, D.BtnUp, D.BtnDown, D.BtnOk, D.BtnCancel, D.BtnHelp }.Select(B => B.Caption)) + ";";
 					D.List1.ItemIndex = 1;
 					D.BtnUp.Click();
 					D.BtnOk.Click();
@@ -239,12 +273,14 @@ public class MainDialogsTests
 				{
 					var C = D.AppServerListTableView1.DataController;
 					Servers = C.RecordCount + " " + C.get_Values(0, 0) + " " + C.get_Values(1, 0) + " " + C.get_Values(1, 2);
+					Buttons += string.Join(",", new TControl[] { D.btnInsert, D.btnDelete, D.btnOK, D.btnCancel, D.btnHelp }.Select(B => B.Caption));
 					C.FocusedRecordIndex = 0;
 					D.btnDelete.Click();
 					D.btnOK.Click();
 				});
 				Main.mnuSiebelDBDClick(null);
 				Assert.Equal("2 app1 app2 3", Servers);
+				Assert.Equal("Add,Remove,Up,Down,Ok,Cancel,Help;Insert,Delete,OK,Cancel,Help", Buttons);
 			});
 			var R = new MyIniFiles.TMyMemIniFile(Ini, false);
 			Assert.Equal("C:\\src\\b\\", R.ReadString("EjbPath", "Path_0", ""));
@@ -375,13 +411,14 @@ public class MainDialogsTests
 				OnModal<AlertsConfig.TAlertsConfigDlg>(D =>
 				{
 					var R = AlertsConfig.Units.AlertsConfig.mapEditsAndNodes.Single();
-					Row = R.lblBefore.Caption + "|" + R.txtEdit.Text + "|" + R.lblAfter.Caption + "|" + R.chkEnabled.Checked + " " + D.cmdSave.Visible;
+					Row = R.lblBefore.Caption + "|" + R.txtEdit.Text + "|" + R.lblAfter.Caption + "|" + R.chkEnabled.Checked + " " + D.cmdSave.Visible +
+						" " + D.cmdLoad.Caption + "," + D.cmdSave.Caption + "," + D.cmdCancel.Caption + "," + D.cmdHelp.Caption;
 					R.txtEdit.Text = "90";
 					R.chkEnabled.Checked = false;
 					D.cmdSave.Click();
 				});
 				Main.mnuSAPDiagAalertscfgClick(null);
-				Assert.Equal("CPU above |80| percent|True True", Row);
+				Assert.Equal("CPU above |80| percent|True True Load,Save,Cancel,Help", Row);
 			});
 			string Saved = File.ReadAllText(Rules);
 			Assert.Contains("<enabled>0</enabled>", Saved);

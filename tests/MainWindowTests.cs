@@ -20,7 +20,7 @@ public class MainWindowRun
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public List<string> SavedMru;
-	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu;
+	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu, Panes;
 	public int Results = -1, ResultsAfterClose = -1, MenuBarEntries, FileMenuLines = -1, FileMenuSeparators;
 	public string NewValues, SavedAs, OpenedValues, CrossedValues, OpenedWorkSpace, SavedOnClose;
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
@@ -95,7 +95,8 @@ public class MainWindowRun
 		MenuBar = string.Join(",", M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text).Where(T => !string.IsNullOrEmpty(T)));
 		var Bar = M.Form.MainMenuStrip.Items.Cast<WinForms.ToolStripMenuItem>().ToList();
 		MenuBarEntries = Bar.Count;
-		SummaryViewMenu = string.Join(",", Bar.Where(I => string.IsNullOrEmpty(I.Text)).SelectMany(I => I.DropDownItems.Cast<WinForms.ToolStripItem>()).Select(I => I.Text));
+		SummaryViewMenu = string.Join(",", Bar.Where(I => I.Text == "View").SelectMany(I => I.DropDownItems.Cast<WinForms.ToolStripItem>()).Select(I => I.Text));
+		Panes = string.Join(",", Enumerable.Range(M.N14.MenuIndex + 1, M.mnuWindows.Count - M.N14.MenuIndex - 1).Select(i => M.mnuWindows[i].Caption));
 		WorkSpace = M.ResultManager.WorkSpacePath;
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
@@ -217,10 +218,13 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		// The session named opens with its result, and File > Close closes it.
 		Assert.Equal(1, R.Results);
 		// The summary view's menu takes the place of the view menu (mnuChart); the window's own menus stay.
-		Assert.Equal("&File,&Edit,&Graph,Reports,&Tools,&Windows,&Help", R.MenuBar);
-		// Its items sit under its one view entry (of no caption); flow and SLA are the main window's actions.
+		Assert.Equal("&File,&Edit,&Graph,View,Reports,&Tools,&Windows,&Help", R.MenuBar);
+		// Its items sit under its one view entry; flow and SLA are the main window's actions.
 		Assert.Equal(8, R.MenuBarEntries);
-		Assert.Equal(",,,Start Flow,Start SLA,", R.SummaryViewMenu);
+		Assert.Equal("Summary Filter,Exp To Excel,Show Properties,Start Flow,Start SLA,Web Copy", R.SummaryViewMenu);
+		// The Windows menu names each pane as its tab does.
+		Assert.Equal("Breakdown UITree Form,Graphs Tree View Form,Legend Form,Alerts Form,Desc Form,Notes Form,Grid View Form," +
+			"LraConstants:RAW_DATA_TAB_NAME,Errors View Form", R.Panes);
 		// The .dfm's '-' items show as separator lines.
 		Assert.True(R.FileMenuLines > 0);
 		Assert.Equal(R.FileMenuLines, R.FileMenuSeparators);

@@ -169,7 +169,10 @@ namespace QGridMemoryDataSource
 		}
 	}
 
-	/// <summary>A data source over rows of strings (row 0 is the first record).</summary>
+	/// <summary>
+	/// A data source over columns of strings, as the raw data fills them: aMatrix[col][0] is the column's
+	/// header and aMatrix[col][row + 1] its value in record row.
+	/// </summary>
 	[TUnitName("QGridMemoryDataSource")]
 	public class TQGMemDataSourceStr : TQGMemDataSource
 	{
@@ -193,21 +196,22 @@ namespace QGridMemoryDataSource
 		}
 		public override int GetColumnCountEx()
 		{
-			int n = 0;
-			if (FMatrix != null)
-				foreach (string[] r in FMatrix)
-					if (r != null) n = Math.Max(n, r.Length);
-			return n;
+			return FMatrix == null ? 0 : FMatrix.Length;
 		}
 		protected internal override int GetRecordCount()
 		{
-			return FMatrix == null ? 0 : FMatrix.Length;
+			return GetColumnCountEx() == 0 ? 0 : FMatrix[0].Length - 1;
 		}
 		protected internal override object GetValue(object ARecordHandle, object AItemHandle)
 		{
-			string[] row = FMatrix[(int)ARecordHandle];
-			int col = (AItemHandle as cxGridCustomTableView.TcxGridItemDataBinding).Item.ID;
-			return row != null && col < row.Length ? row[col] : "";
+			return FMatrix[(AItemHandle as cxGridCustomTableView.TcxGridItemDataBinding).Item.ID][(int)ARecordHandle + 1];
+		}
+		/// <summary>One column a matrix column, captioned by its header.</summary>
+		public override void CustomizeColumns(cxGridTableView.TcxGridTableView aView, bool DoBestFit = false)
+		{
+			base.CustomizeColumns(aView, DoBestFit);
+			for (int i = 0; aView != null && i < GetColumnCountEx(); i++)
+				aView.get_Columns(i).Caption = FMatrix[i][0];
 		}
 		protected internal override void InternalClear()
 		{

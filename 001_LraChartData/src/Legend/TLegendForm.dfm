@@ -1,7 +1,7 @@
 object LegendForm: TLegendForm
   Left = 0
   Top = 0
-  Caption = ''
+  Caption = 'Legend Form'
   ClientWidth = 600
   ClientHeight = 200
   OnCreate = FormCreate

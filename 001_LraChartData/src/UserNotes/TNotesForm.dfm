@@ -1,7 +1,7 @@
 object NotesForm: TNotesForm
   Left = 0
   Top = 0
-  Caption = ''
+  Caption = 'Notes Form'
   ClientWidth = 320
   ClientHeight = 200
   OnCloseQuery = FormCloseQuery

@@ -46,14 +46,14 @@ object FlowReportForm: TFlowReportForm
       OnExecute = ActionShowPropertiesExecute
     end
     object ActionExportToExcel: TAction
-      Caption = ''
+      Caption = 'LraConstants:EXPORT_TO_EXCEL'
       OnExecute = ActionExportToExcelExecute
     end
   end
   object FlowReportMainMenu: TMainMenu
     object mnuView: TMenuItem
       GroupIndex = 1
-      Caption = ''
+      Caption = 'View'
       object ExporttoExcel1: TMenuItem
         Action = ActionExportToExcel
       end

@@ -1,5 +1,5 @@
 object AlertsForm: TAlertsForm
-  Caption = ''
+  Caption = 'Alerts Form'
   ClientHeight = 480
   ClientWidth = 640
   OnCreate = FormCreate

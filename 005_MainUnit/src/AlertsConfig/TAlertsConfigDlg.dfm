@@ -54,22 +54,26 @@ object AlertsConfigDlg: TAlertsConfigDlg
     end
   end
   object cmdLoad: TButton
+    Caption = 'Load'
     Left = 224
     Top = 380
     OnClick = cmdLoadClick
   end
   object cmdSave: TButton
+    Caption = 'Save'
     Left = 306
     Top = 380
     OnClick = cmdSaveClick
   end
   object cmdCancel: TButton
+    Caption = 'Cancel'
     Left = 388
     Top = 380
     Cancel = True
     ModalResult = 2
   end
   object cmdHelp: TButton
+    Caption = 'Help'
     Left = 470
     Top = 380
     OnClick = cmdHelpClick

@@ -1,5 +1,5 @@
 object BreakdownUITreeForm: TBreakdownUITreeForm
-  Caption = ''
+  Caption = 'Breakdown UITree Form'
   ClientHeight = 480
   ClientWidth = 640
   object BreakdownUITree: TTreeViewFix

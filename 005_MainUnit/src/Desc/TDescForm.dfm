@@ -1,5 +1,5 @@
 object DescForm: TDescForm
-  Caption = ''
+  Caption = 'Desc Form'
   ClientHeight = 480
   ClientWidth = 640
   object ImpPropertiesPanel: TImpPropertiesPanel

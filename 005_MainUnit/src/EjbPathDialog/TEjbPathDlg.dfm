@@ -5,11 +5,13 @@ object EjbPathDlg: TEjbPathDlg
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object BtnAdd: TBitBtn
+    Caption = 'Add'
     Left = 8
     Top = 8
     OnClick = BtnAddClick
   end
   object BtnRemove: TBitBtn
+    Caption = 'Remove'
     Left = 8
     Top = 36
     OnClick = BtnRemoveClick
@@ -27,11 +29,13 @@ object EjbPathDlg: TEjbPathDlg
     OnMouseUp = List1MouseUp
   end
   object BtnUp: TBitBtn
+    Caption = 'Up'
     Left = 8
     Top = 220
     OnClick = BtnUpClick
   end
   object BtnDown: TBitBtn
+    Caption = 'Down'
     Left = 8
     Top = 248
     OnClick = BtnDownClick
@@ -41,16 +45,19 @@ object EjbPathDlg: TEjbPathDlg
     Top = 276
   end
   object BtnOk: TButton
+    Caption = 'Ok'
     Left = 8
     Top = 304
     ModalResult = 1
   end
   object BtnCancel: TButton
+    Caption = 'Cancel'
     Left = 8
     Top = 332
     ModalResult = 2
   end
   object BtnHelp: TButton
+    Caption = 'Help'
     Left = 8
     Top = 360
     OnClick = BtnHelpClick

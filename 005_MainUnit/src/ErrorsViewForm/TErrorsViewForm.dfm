@@ -1,5 +1,5 @@
 object ErrorsViewForm: TErrorsViewForm
-  Caption = ''
+  Caption = 'Errors View Form'
   ClientHeight = 300
   ClientWidth = 640
   OnCreate = FormCreate

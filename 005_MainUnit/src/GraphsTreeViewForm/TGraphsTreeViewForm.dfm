@@ -1,5 +1,5 @@
 object GraphsTreeViewForm: TGraphsTreeViewForm
-  Caption = ''
+  Caption = 'Graphs Tree View Form'
   ClientHeight = 480
   ClientWidth = 640
   object GraphsTreeView: TTreeViewFix

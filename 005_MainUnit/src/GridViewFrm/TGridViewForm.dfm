@@ -1,6 +1,6 @@
 object GridViewForm: TGridViewForm
   OldCreateOrder = True
-  Caption = ''
+  Caption = 'Grid View Form'
   ClientHeight = 480
   ClientWidth = 640
   OnCreate = FormCreate
@@ -22,10 +22,13 @@ object GridViewForm: TGridViewForm
   end
   object ToolBar: TToolBar
     object btnCopy: TToolButton
+      Action = ActionCopy
     end
     object btnCopyAll: TToolButton
+      Action = ActionCopyAll
     end
     object btnSaveAs: TToolButton
+      Action = ActionSaveAs
     end
     object btnNull1: TToolButton
     end
@@ -34,16 +37,20 @@ object GridViewForm: TGridViewForm
   end
   object ActionList: TActionList
     object ActionCopy: TAction
+      OnExecute = pmnuCopyClick
     end
     object ActionCopyAll: TAction
+      OnExecute = CopyMenuClick
     end
     object ActionSaveAs: TAction
+      OnExecute = mnuSaveAsClick
     end
     object Action_AutoLoadData: TAction
     end
   end
   object Grid: TcxGrid
     Align = alClient
+    PopupMenu = GridPopupMenu
     object GridView: TcxGridTableView
     end
     object GridLevel: TcxGridLevel

@@ -35,14 +35,14 @@ object SrcInputDlg: TSrcInputDlg
   end
   object cmbFormats: TComboBox
     Items.Strings = (
-      ''
-      ''
-      ''
-      ''
-      ''
-      ''
-      ''
-      '')
+      'NTPref Monitor File'
+      'W2KPref Monitor File'
+      'Conv CSVFile'
+      'Conv Excel File'
+      'Multipal CSVFile'
+      'Multipal Excel File'
+      'Site Scope Log File'
+      'Open View File')
     Left = 8
     Top = 376
     OnClick = cmbFormatsClick

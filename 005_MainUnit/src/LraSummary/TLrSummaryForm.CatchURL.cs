@@ -2,11 +2,14 @@ namespace LraSummary
 {
 	public partial class TLrSummaryForm
 	{
+		const string CSV_LINK = "save_multy_graph_to_csv:";
+
 		/// <summary>
 		/// The summary browser's BeforeNavigate2 handler, written from its callers (FormShow binds
-		/// it; the page's links ask for analysis through "sla_invoke_analyze_tx:" and for the
-		/// context menu through "showcontextmenu", as in the SLA results form): such a navigation
-		/// is cancelled and handled here, the browser stays on the summary.
+		/// it; the page's links ask for analysis through "sla_invoke_analyze_tx:", for the
+		/// context menu through "showcontextmenu", as in the SLA results form, and a multi-graph
+		/// table's link for its CSV file through "save_multy_graph_to_csv:" and the table's id):
+		/// such a navigation is cancelled and handled here, the browser stays on the summary.
 		/// </summary>
 		internal void CatchURL(object Sender, AxInterop.SHDocVw.DWebBrowserEvents2_BeforeNavigate2Event BefNav)
 		{
@@ -19,6 +22,11 @@ namespace LraSummary
 			else if (CheckAnalyzeInvocation(url))
 			{
 				BefNav.cancel = true;
+			}
+			else if (url.IndexOf(CSV_LINK) >= 0)
+			{
+				BefNav.cancel = true;
+				SaveMultyGraphFieldToCSV(url.Substring(url.IndexOf(CSV_LINK) + CSV_LINK.Length));
 			}
 		}
 

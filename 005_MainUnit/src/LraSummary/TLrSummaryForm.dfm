@@ -15,20 +15,25 @@ object LrSummaryForm: TLrSummaryForm
   end
   object alSummary: TActionList
     object ActionSummaryFilter: TAction
+      Caption = 'Summary Filter'
       OnExecute = btnFilterClick
     end
     object ActionExpToExcel: TAction
+      Caption = 'Exp To Excel'
       OnExecute = ActionExpToExcelExecute
     end
     object ActionShowProperties: TAction
+      Caption = 'Show Properties'
       OnExecute = ActionShowPropertiesExecute
     end
     object Action_WebCopy: TAction
+      Caption = 'Web Copy'
       OnExecute = Action_WebCopyExecute
     end
   end
   object SummaryMainMenu: TMainMenu
     object mnuView: TMenuItem
+      Caption = 'View'
       GroupIndex = 1
       object mnuSFilter: TMenuItem
         Action = ActionSummaryFilter

@@ -1,5 +1,5 @@
 object RawDataForm: TRawDataForm
-  Caption = ''
+  Caption = 'LraConstants:RAW_DATA_TAB_NAME'
   ClientHeight = 480
   ClientWidth = 640
   OnCreate = FormCreate
@@ -16,36 +16,57 @@ object RawDataForm: TRawDataForm
     end
   end
   object Notebook: TNotebook
-  end
-  object lblNoRawData: TLabel
-    Left = 8
-    Top = 64
-  end
-  object lblRetrieveRawData: TLabel
-    Left = 8
-    Top = 92
-    OnClick = lblRetrieveRawDataClick
-  end
-  object ToolBar1: TToolBar
-    object btnCopy: TToolButton
+    Align = alClient
+    object pgNoRawDataAvailable: TPage
+      Caption = 'NoRawDataAvailable'
+      object lblNoRawData: TLabel
+        Left = 8
+        Top = 8
+      end
     end
-    object btnCopyAll: TToolButton
+    object pgRawDataAvailable: TPage
+      Caption = 'RawDataAvailable'
+      object lblRetrieveRawData: TLabel
+        Left = 8
+        Top = 8
+        Cursor = crHandPoint
+        OnClick = lblRetrieveRawDataClick
+      end
     end
-    object btnSaveAs: TToolButton
+    object pgRawDataRetrieved: TPage
+      Caption = 'RawDataRetrieved'
+      object ToolBar1: TToolBar
+        Align = alTop
+        object btnCopy: TToolButton
+          Action = ActionCopy
+        end
+        object btnCopyAll: TToolButton
+          Action = ActionCopyAll
+        end
+        object btnSaveAs: TToolButton
+          Action = ActionSaveAs
+        end
+      end
+      object Grid: TcxGrid
+        Align = alClient
+        PopupMenu = PopupMenu
+        object GridView: TcxGridTableView
+        end
+        object GridLevel: TcxGridLevel
+          GridView = GridView
+        end
+      end
     end
   end
   object ActionList: TActionList
     object ActionCopy: TAction
+      OnExecute = pmnuCopyClick
     end
     object ActionCopyAll: TAction
+      OnExecute = Copy1Click
     end
     object ActionSaveAs: TAction
+      OnExecute = mnuSaveAsClick
     end
-  end
-  object Grid: TcxGrid
-  end
-  object GridLevel: TcxGridLevel
-  end
-  object GridView: TcxGridTableView
   end
 end

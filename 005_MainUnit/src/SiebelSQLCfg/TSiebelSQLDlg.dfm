@@ -4,16 +4,19 @@ object SiebelSQLDlg: TSiebelSQLDlg
   ClientWidth = 640
   OnCreate = FormCreate
   object btnCancel: TButton
+    Caption = 'Cancel'
     Left = 8
     Top = 8
     ModalResult = 2
   end
   object btnHelp: TButton
+    Caption = 'Help'
     Left = 8
     Top = 36
     OnClick = btnHelpClick
   end
   object btnOK: TButton
+    Caption = 'OK'
     Left = 8
     Top = 64
     OnClick = btnOKClick
@@ -42,11 +45,13 @@ object SiebelSQLDlg: TSiebelSQLDlg
     end
   end
   object btnDelete: TButton
+    Caption = 'Delete'
     Left = 8
     Top = 260
     OnClick = btnDeleteClick
   end
   object btnInsert: TButton
+    Caption = 'Insert'
     Left = 8
     Top = 288
   end

@@ -29,29 +29,35 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
     Height = 120
   end
   object btnCancel: TButton
+    Caption = 'Cancel'
     Left = 8
     Top = 432
     OnClick = btnCancelClick
   end
   object btnSaveAndClose: TButton
+    Caption = 'Save And Close'
     Left = 8
     Top = 460
     OnClick = btnSaveAndCloseClick
   end
   object btnApplyToSession: TButton
+    Caption = 'Apply To Session'
     Left = 8
     Top = 488
     OnClick = btnApplyToSessionClick
   end
   object btnHelp: TButton
+    Caption = 'Help'
     Left = 8
     Top = 516
     OnClick = btnHelpClick
   end
   object btnBrowseHtml: TcxButton
+    Caption = 'Browse Html'
     OnClick = btnBrowseHtmlClick
   end
   object btnBrowseSave: TcxButton
+    Caption = 'Browse Save'
     OnClick = btnBrowseSaveClick
   end
   object gbRichReports: TcxGroupBox
@@ -114,16 +120,6 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
     end
     object ToolButton7: TToolButton
     end
-    object ToolButton1: TToolButton
-    end
-    object ToolButton2: TToolButton
-    end
-    object ToolButton3: TToolButton
-    end
-    object ToolButton4: TToolButton
-    end
-    object ToolButton5: TToolButton
-    end
   end
   object pnGraphsDescription: TPanel
     Left = 8
@@ -148,18 +144,23 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
   end
   object alTemplatesList: TActionList
     object anAddFromFile: TAction
+      Caption = 'Add From File'
       OnExecute = anAddFromFileExecute
     end
     object anNew: TAction
+      Caption = 'New'
       OnExecute = anNewExecute
     end
     object anDuplicate: TAction
+      Caption = 'Duplicate'
       OnExecute = anDuplicateExecute
     end
     object anDelete: TAction
+      Caption = 'Delete'
       OnExecute = anDeleteExecute
     end
     object anSetAsDefault: TAction
+      Caption = 'Set As Default'
       OnExecute = anSetAsDefaultExecute
     end
   end
@@ -176,6 +177,21 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
   object gbPages: TcxGroupBox
   end
   object tbTamplateList: TToolBar
+    object ToolButton1: TToolButton
+      Action = anNew
+    end
+    object ToolButton2: TToolButton
+      Action = anAddFromFile
+    end
+    object ToolButton3: TToolButton
+      Action = anDuplicate
+    end
+    object ToolButton4: TToolButton
+      Action = anDelete
+    end
+    object ToolButton5: TToolButton
+      Action = anSetAsDefault
+    end
   end
   object lwTemplatesList: TListView
     Left = 8
