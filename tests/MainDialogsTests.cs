@@ -184,6 +184,66 @@ public class MainDialogsTests
 		});
 	}
 
+	// JOBS.md 1: the command line's Name=Value parameters, each one whole as the program gets it, with or without a
+	// leading dash; ConnectToTD=1 connects to the test-management server, which leaves DIAGNOSTICS unread.
+	[Fact]
+	public void CommandLineNameValueParametersAreReadWithOrWithoutADash()
+	{
+		WithMain(Main =>
+		{
+			var Info = typeof(MainUnit.TMainForm).GetField("m_AfterCreateCmdInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			Func<string[], string> Diagnostics = Args =>
+			{
+				Borland.Delphi.Units.System.CommandLine = new[] { "Analysis.exe" }.Concat(Args).ToArray();
+				Main.ParseCommandLineParameters();
+				var I = (LRTypes.TMainCommandInfo)Info.GetValue(Main);
+				// The command it posts for after the start (File > New) is not run.
+				Info.SetValue(Main, new LRTypes.TMainCommandInfo());
+				return I.bEnabled ? I.CmdStrAddInfo[0] : null;
+			};
+			try
+			{
+				Assert.Equal("JMETER", Diagnostics(new[] { "DIAGNOSTICS=JMeter" }));
+				Assert.Equal("J METER", Diagnostics(new[] { "-DIAGNOSTICS=J Meter" }));
+				Assert.Null(Diagnostics(new[] { "ConnectToTD=1", "DIAGNOSTICS=JMeter" }));
+			}
+			finally { Borland.Delphi.Units.System.CommandLine = null; }
+		});
+	}
+
+	// JOBS.md 7: in the graph tree, a graph renamed to an empty name keeps its name; Undo of a rename gives the view
+	// its old title back, so Duplicate Graph names the copy after it; the copy becomes the active graph.
+	[Fact]
+	public void GraphRenameUndoAndDuplicateFromTheGraphTree()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
+			var Tree = (System.Windows.Forms.TreeView)((TWinControl)typeof(MainUnit.TMainForm).GetField("GraphsTreeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main)).WinControl;
+			var Node = Tree.SelectedNode;
+			var View = (LRView.TLra_TabView)Main.ActiveGraph.Tag;
+			string Old = Node.Text;
+			// The user types the new name into the node's edit box and leaves it.
+			Action<string> Rename = Name =>
+			{
+				Node.BeginEdit();
+				((System.Windows.Forms.TextBox)typeof(System.Windows.Forms.TreeView).GetField("edit_text_box", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Tree)).Text = Name;
+				Node.EndEdit(false);
+			};
+			Rename("");
+			Assert.Equal(Old, Node.Text);
+			Rename("Renamed");
+			Assert.Equal("Renamed", View.Caption);
+			// The undo tells the main window to update the graph's title (outside COM server mode).
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			try { Main.mnuUndoAction.Click(); }
+			finally { Lra_Functions.Units.Lra_Functions.COMServerMode = true; }
+			Assert.Equal(Old + "|" + Old + "|" + Old, Node.Text + "|" + Main.ActiveGraph.TabText + "|" + View.Caption);
+			Main.mnuDuplicateGraph.Click();
+			Assert.Equal(LraConstants.Units.LraConstants.W_COPY_OF + Old, Main.ActiveGraph.TabText);
+		}));
+	}
+
 	// JOBS.md 9: the global filter: the grid offers the session's global dimensions (time, value); OK applies the filter to the open graphs
 	// and keeps the "reset prior filtering" choice in the general settings.
 	[Fact]

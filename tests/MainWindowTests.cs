@@ -23,7 +23,8 @@ public class MainWindowRun
 	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu;
 	public int Results = -1, ResultsAfterClose = -1, MenuBarEntries, FileMenuLines = -1, FileMenuSeparators;
 	public string NewValues, SavedAs, OpenedValues, CrossedValues, OpenedWorkSpace, SavedOnClose;
-	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1;
+	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1, ResultsAfterDelete = -1;
+	public string SessionInfoName, CrossedTestIds, CrossedParts, LeftAfterDelete;
 	bool Answering;
 	public bool OptionsEscaped, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure, FileMenuFailure;
@@ -113,9 +114,10 @@ public class MainWindowRun
 		return V;
 	}
 
-	/// File > New opens a result as a new session, Save As saves it to the folder typed in the file dialog, Close
-	/// closes it and Open opens it again, Cross With Result adds a result picked in the file dialog; a new session
-	/// closed with "Yes" to the save question goes through Save As.
+	/// File > New opens a result as a new session, Save As saves it to the folder typed in the file dialog (a later
+	/// Save saves in place), Close closes it and Open opens it again, Session Information names it, Cross With Result
+	/// adds a result picked in the file dialog and File Delete removes the session; a new session closed with "Yes" to
+	/// the save question goes through Save As.
 	void NewSaveAsOpen(MainUnit.TMainForm M)
 	{
 		string Dir, Lrr = SessionTests.ImportedResult(out Dir);
@@ -126,15 +128,25 @@ public class MainWindowRun
 			NewValues = Values(M);
 			using (new Answers(Answers.File(Path.Combine(Dir, "run1")))) M.SaveAs.Click();
 			SavedAs = M.ResultManager.WorkSpacePath;
+			// File > Save: no file dialog shows (Answers fails on one).
+			using (new Answers()) M.Save1.Click();
 			using (new Answers()) M.mnuFileClose.Click();
 			using (new Answers(Answers.File(Path.Combine(Dir, "run1", "run1.lra")))) M.Open1.Click();
 			OpenedValues = Values(M);
 			OpenedWorkSpace = M.ResultManager.WorkSpacePath;
-			// File > Cross With Result: Add picks a second result in the file dialog, OK adds it; closing, "No" keeps it unsaved.
+			using (new Answers(Answers.On<SessInfoDlg.TSessionInfoDlg>(F => { SessionInfoName = F.lbName.Caption; F.btnClose.Click(); }))) M.mnuSesUnfo.Click();
+			// File > Cross With Result: Add picks a second result in the file dialog, OK adds it (not from test management,
+			// test id -1), and the graph tree keeps its one Report and one Graph part.
 			string Dir2, Lrr2 = SessionTests.ImportedResult(out Dir2, "res2", "20", "30");
 			using (new Answers(Answers.On<LRCrossForm.TCrossForm>(F => { F.AddBtn.Click(); F.OkBtn.Click(); }), Answers.File(Lrr2))) M.CrossWithResult1.Click();
 			CrossedValues = Values(M);
-			using (new Answers(Answers.Click("No"))) M.mnuFileClose.Click();
+			CrossedTestIds = string.Join(",", Enumerable.Range(0, M.ResultManager.GetResultCount()).Select(i => M.ResultManager.GetResult(i).iTestID));
+			var Root = ((TTreeView)typeof(MainUnit.TMainForm).GetField("GraphsTreeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(M)).Items.GetFirstNode();
+			CrossedParts = string.Join(",", Enumerable.Range(0, Root.Count).Select(i => Root.get_Item(i).Text));
+			// File > File Delete, "Yes": the session of two results is closed and its files removed.
+			using (new Answers(Answers.Click("Yes"))) M.mnuFileDelete.Click();
+			ResultsAfterDelete = M.ResultManager.GetResultCount();
+			LeftAfterDelete = string.Join(",", Directory.Exists(Path.Combine(Dir, "run1")) ? Directory.GetFiles(Path.Combine(Dir, "run1"), "*", SearchOption.AllDirectories) : new string[0]);
 			using (new Answers(Answers.File(Lrr))) M.New1.Click();
 			using (new Answers(Answers.Click("Yes"), Answers.File(Path.Combine(Dir, "run2")))) M.mnuFileClose.Click();
 			SavedOnClose = Path.Combine(Dir, "run2", "run2.lra");
@@ -234,7 +246,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Contains("PersistString=\"Legend\"", File.ReadAllText(R.Layout));
 	}
 
-	// JOBS.md 2, 3, 4 and 5 from the File menu, the file dialogs answered as a user would.
+	// JOBS.md 2 to 6 from the File menu, the file dialogs answered as a user would.
 	[Fact]
 	public void NewSavesAsOpensAgainWithTheSameValuesAndYesOnCloseSavesANewSession()
 	{
@@ -245,6 +257,11 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(R.SavedAs, R.OpenedWorkSpace);
 		Assert.Equal(R.NewValues, R.OpenedValues);
 		Assert.Equal("76;res.lrr 1114164000;res2.lrr 1114164000;", R.CrossedValues);
+		Assert.Equal("-1,-1", R.CrossedTestIds);
+		Assert.Equal(LraConstants.Units.LraConstants.PART_NAME_REPORT + "," + LraConstants.Units.LraConstants.PART_NAME_GRAPH, R.CrossedParts);
+		Assert.Equal(0, R.ResultsAfterDelete);
+		Assert.Equal("", R.LeftAfterDelete);
+		Assert.Equal("run1.lra", R.SessionInfoName);
 		Assert.True(File.Exists(R.SavedOnClose));
 		Assert.Equal(0, R.ResultsAfterSaveOnClose);
 	}

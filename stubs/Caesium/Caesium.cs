@@ -78,15 +78,16 @@ namespace Analysis.Caesium.UI
         public void Disconnect() { }
         public void CloseProject() { }
 
-        /// <summary>Value of "Name=Value" (case-insensitive name; the value ends at the next blank
-        /// unless quoted) in the command line; false when the parameter is not there.</summary>
+        /// <summary>Value of "Name=Value" (case-insensitive name, after an optional '-' or '/') in the
+        /// command line; false when the parameter is not there. A parameter quoted whole ("Name=a b")
+        /// ends at its closing quote; otherwise the value is quoted or ends at the next blank.</summary>
         public bool TryGetCommandLineParameterValue(string CommandLine, string Name, ref string Value)
         {
             System.Text.RegularExpressions.Match M = System.Text.RegularExpressions.Regex.Match(CommandLine ?? "",
-                @"(?:^|[\s\-/])" + System.Text.RegularExpressions.Regex.Escape(Name) + @"=(?:""([^""]*)""|(\S*))",
+                @"(?:^|\s)("")?[-/]?" + System.Text.RegularExpressions.Regex.Escape(Name) + @"=(?(1)([^""]*)|(?:""([^""]*)""|(\S*)))",
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (!M.Success) return false;
-            Value = M.Groups[1].Success ? M.Groups[1].Value : M.Groups[2].Value;
+            Value = M.Groups[2].Success ? M.Groups[2].Value : M.Groups[3].Success ? M.Groups[3].Value : M.Groups[4].Value;
             return true;
         }
     }

@@ -77,8 +77,7 @@ namespace GraphsTreeViewForm
         }
 
         /// <summary>
-        /// Both part roots are added under the first node without checking for existing ones.
-        /// Calling this twice adds duplicate roots, and m_Parts then points at the newer ones.
+        /// The Report and Graph part roots under the first node; a part already there is kept.
         /// </summary>
         public void CreatePartsIfNeeded()
         {
@@ -139,10 +138,12 @@ namespace GraphsTreeViewForm
 
         /// <summary>
         /// Adds a bold, collapsed-image part root whose Data holds the part enum, and records it in
-        /// m_Parts so GetSpecificRoot can find it.
+        /// m_Parts so GetSpecificRoot can find it; a part already recorded is returned as it is.
         /// </summary>
         static TTreeNode AddPartIfNeeded([In] TGraphsTreeViewForm Self, TGraphsTreeViewParts aPart, TTreeNode aRootNode)
         {
+            if (Self.m_Parts[(int)aPart] != null)
+                return Self.m_Parts[(int)aPart];
             TTreeNode treeNode = Self.GraphsTreeView.Items.AddChildObject(aRootNode, Self.PartToCaption(aPart), (object)aPart);
             treeNode.ImageIndex = 91;
             treeNode.SelectedIndex = 91;

@@ -199,9 +199,9 @@ namespace LRCrossForm {
             string sItemText;
             // An iTestID of -1 marks a result that did not come from the repository. Its list text
             // is simply its ResultName.
+            this.m_ResultsData[this.GetResultCount()].iTestID = ResObj.iTestID;
+            this.m_ResultsData[this.GetResultCount()].iRunID = ResObj.iRunID;
             if ((ResObj.iTestID != -1)) {
-                this.m_ResultsData[this.GetResultCount()].iTestID = ResObj.iTestID;
-                this.m_ResultsData[this.GetResultCount()].iRunID = ResObj.iRunID;
                 string ResFile = Borland.Vcl.Units.SysUtils.ExtractFileName(ResObj.ResultName);
                 if ((ResFile == null)) {
                     ResFile = "";

@@ -589,6 +589,8 @@ namespace MainUnit
 					// backslash, so the next save dialog opens there.
 					sLastOpendSesDirectory = sessionPath.Substring(0, sessionPath.Length - (lastStrings?.Length ?? 0));
 					flag = SaveWorkSpaceToLocation(sessionDir, sessionPath);
+					// Saved to its place, the session is no longer new: Save writes it there.
+					if (flag) m_bWSNotSaved = false;
 				}
 			}
 			return flag;

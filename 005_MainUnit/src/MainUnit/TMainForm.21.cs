@@ -439,12 +439,13 @@ namespace MainUnit
 			GraphsTreeView.Enabled = !m_StayInActiveTab;
 		}
 
-		/// <summary>The active graph's tab and tree item show its view's current title.</summary>
+		/// <summary>The active graph's tab, tree item and view caption show its view's current title.</summary>
 		internal void UpdateCurrentGraphTitle()
 		{
 			if (ActiveGraph == null)
 				return;
 			ActiveGraph.TabText = (ActiveGraph.Tag as TLra_TabView).GetTabTitle();
+			(ActiveGraph.Tag as TLra_TabView).Caption = ActiveGraph.TabText;
 			for (int I = 0; I < GraphsTreeView.Items.Count; I++)
 			{
 				if (GraphsTreeView.Items[I].Data == ActiveGraph)

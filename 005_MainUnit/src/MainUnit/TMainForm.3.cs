@@ -317,8 +317,13 @@ namespace MainUnit
 
 		public void GraphsTreeViewEdited(object Sender, TTreeNode Node, ref string S)
 		{
-			// An empty new name is ignored and the node keeps its old text.
-			if (Node == null || Node.Data == null || string.IsNullOrEmpty(S))
+			// An empty new name is ignored: S gives the node its old text back.
+			if (Node != null && string.IsNullOrEmpty(S))
+			{
+				S = Node.Text;
+				return;
+			}
+			if (Node == null || Node.Data == null)
 			{
 				return;
 			}

@@ -182,6 +182,9 @@ namespace MainUnit {
                 string fullDataDir = Borland.Vcl.Units.SysUtils.ExtractFilePath(ResultManager.WorkSpacePath);
                 m_ChartViewFactory.Clear();
                 FreeWorkSpace(false);
+                // Deleting a result rereads the scripts of those left from the database, so all
+                // results but the first go before the database is removed.
+                for (int i = ResultManager.GetResultCount() - 1; i > 0; i--) DeleteResult(i, false);
                 ResultManager.RemoveDataBase();
                 ClearCurrentWorkSpace(false);
                 // The directory path from ExtractFilePath ends in a backslash; it is cut off

@@ -14,6 +14,8 @@ object SessionInfoDlg: TSessionInfoDlg
   object lbName: TLabel
     Left = 8
     Top = 64
+    AutoSize = False
+    Width = 300
   end
   object lbResNumT: TLabel
     Left = 8
