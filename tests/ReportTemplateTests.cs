@@ -61,14 +61,25 @@ public class ReportTemplateTests
 		/// Enters a file name in a file dialog and presses its Open / Save button.
 		public static Action<Form> File(string Name)
 		{
-			return F =>
+			Action<Form> Answer = null;
+			Answer = F =>
 			{
 				var Dlg = (FileDialog)F.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.FlattenHierarchy).GetValue(F);
 				var T = typeof(FileDialog);
 				var Bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-				((ComboBox)T.GetField("fileNameComboBox", Bf).GetValue(Dlg)).Text = Name;
-				((Button)T.GetField("openSaveButton", Bf).GetValue(Dlg)).PerformClick();
+				// Mono's dialog stops its thumbnail thread on close under a lock that the thread holds while it waits for
+				// the window (a folder with images): the answer waits for the lock and keeps it through the click.
+				object View = T.GetField("mwfFileView", Bf).GetValue(Dlg), Creator = View.GetType().GetField("thumbCreator", Bf).GetValue(View);
+				object Lock = Creator?.GetType().GetField("lockobject", Bf).GetValue(Creator) ?? new object();
+				if (!System.Threading.Monitor.TryEnter(Lock)) { F.BeginInvoke(new Action(() => Answer(F))); return; }
+				try
+				{
+					((ComboBox)T.GetField("fileNameComboBox", Bf).GetValue(Dlg)).Text = Name;
+					((Button)T.GetField("openSaveButton", Bf).GetValue(Dlg)).PerformClick();
+				}
+				finally { System.Threading.Monitor.Exit(Lock); }
 			};
+			return Answer;
 		}
 	}
 

@@ -215,7 +215,7 @@ namespace Borland.Vcl
         {
             get
             {
-                if (FFont == null) { FFont = new TFont(); FFont.OnChange = s => { FControl.Font = FFont.ToFont(); FControl.ForeColor = TColorHelper.ToColor(FFont.Color); }; }
+                if (FFont == null) { FFont = new TFont(); FFont.OnChange = s => { FControl.Font = FFont.ToControlFont(); FControl.ForeColor = TColorHelper.ToColor(FFont.Color); }; }
                 return FFont;
             }
             set { Font.Assign(value); }

@@ -135,6 +135,16 @@ namespace Borland.Vcl
             if ((FStyle & TFontStyles.fsStrikeOut) != 0) St |= FontStyle.Strikeout;
             return new Font(FName, FSize > 0 ? FSize : 8, St, GraphicsUnit.Point, (byte)FCharset);
         }
+        static readonly System.Collections.Generic.Dictionary<string, Font> FControlFonts = new System.Collections.Generic.Dictionary<string, Font>();
+        /// <summary>The font a control shows, one kept for each look: a replaced font is never left to the finalizer
+        /// thread, whose delete races the window's font use in libgdiplus (a double free).</summary>
+        public Font ToControlFont()
+        {
+            string Key = FName + "|" + FSize + "|" + (int)FStyle + "|" + (int)FCharset;
+            Font F;
+            lock (FControlFonts) if (!FControlFonts.TryGetValue(Key, out F)) FControlFonts[Key] = F = ToFont();
+            return F;
+        }
     }
 
     public partial class TPen : TGraphicsObject
