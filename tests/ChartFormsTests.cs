@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using Borland.Vcl;
 using Xunit;
+using Answers = ReportTemplateTests.Answers;
 
 // JOBS.md 7-16 (issue 9): 001's chart forms, legend, filter dialogs and trees.
 [Collection("Import")]
@@ -22,6 +24,53 @@ public class ChartFormsTests
 			"[Granularity]", "Dimension=End Time", "Granularity=1", "TimeScale=2" });
 		return new[] { ChartDataTests.NewResult(null, Sql) };
 	}
+
+	/// The main window on a session, opened as -RESULTPATH opens an .lra: transactions trx (1 s before t = 400 s, 5 s
+	/// after) and trx2 (2 s) and external monitors CPU (10 before t = 400 s, 20 after) and Memory (30), every 5 s for
+	/// 600 s of a run started at 10:00:00 on 22 April 2005. Out of COM mode, as the program runs, so the legend pane
+	/// follows the active graph.
+	static void WithWindow(Action<MainUnit.TMainForm> A)
+	{
+		string Dir = Path.Combine(Path.GetTempPath(), "ChartFormsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		string Ws = Path.Combine(Dir, "s.lra");
+		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
+		Db.CreateNewDataBase();
+		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
+		string[] Events = { "Transaction', 'trx", "Transaction', 'trx2", "External Monitor', 'CPU", "External Monitor', 'Memory" };
+		for (int e = 0; e < 4; e++) Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (" + (e + 1) + ", '" + Events[e] + "', -1)");
+		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,0,{3},{3},{4},1)";
+		const string Mon = "INSERT INTO Monitor_meter VALUES ({0},{1},{2},{3},1,-1,0,{3},{3},{4},1)";
+		for (int t = 0; t < 600; t += 5)
+		{
+			double[] V = { t < 400 ? 1 : 5, 2, t < 400 ? 10 : 20, 30 };
+			for (int e = 0; e < 4; e++)
+				Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, e < 2 ? Trx : Mon, t * 4 + e, e + 1, t, V[e], V[e] * V[e]));
+		}
+		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
+		Db.Free();
+		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
+			Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1114164000\r\nScenarioEndTime=1114164600\r\n");
+		Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		var Main = FlowTests.OpenWindow(Ws);
+		try { A(Main); }
+		finally { FlowTests.CloseMainWindow(Main); Lra_Functions.Units.Lra_Functions.COMServerMode = true; }
+	}
+
+	/// Graph > Add Graph's Open of a shipped graph template (TMainForm.CreateView); gives the graph's tab, after the
+	/// window's idle pass.
+	static LraSingleChartFrm.TLra_SingleChartForm AddGraph(MainUnit.TMainForm Main, string Template)
+	{
+		Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Template + LraConstants.Units.LraConstants.GRAPH_EXTENSION), Main.GetResultArrayForCreateView());
+		Idle(Main);
+		return (LraSingleChartFrm.TLra_SingleChartForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+	}
+
+	static void Idle(MainUnit.TMainForm Main) { bool Done = true; Main.ApplicationIdleHandler(Main, ref Done); }
+
+	/// The distinct values a graph's series shows, in order.
+	static double[] Values(TeEngine.TChartSeries S) { return Enumerable.Range(0, S.Count()).Select(i => S.YValues.get_Value(i)).Distinct().ToArray(); }
 
 	static LraChartForm.TLra_ChartForm OpenGraph(LraResult.TLra_Result[] Results)
 	{
@@ -216,24 +265,119 @@ public class ChartFormsTests
 		Assert.Equal("Memory:Memory", View.MainChart.get_Series(1).Title);
 	}
 
+	// JOBS.md 10: a right click on Memory's line of the monitors graph (grouped by Event Name, as its shipped template
+	// is), then the graph menu's Drill Down and OK in its dialog: the graph keeps Memory alone, 30 at each point.
 	[Fact]
 	public void DrillDownKeepsTheClickedMeasurement()
 	{
-		// The graph grouped by the Monitors group's own name of Event Name (dat/ChartGroups.txt).
-		var View = (LraSingleChartFrm.TLra_SingleChartForm)OpenGraph(OpenSession("Measurement"));
-		string Chosen = null;
-		OnModal<Lra_DrillDownOptions.TDrillDownOption>(Dlg =>
+		WithWindow(Main =>
 		{
-			Chosen = Dlg.GetSelectedMeasurement().Title;
-			Dlg.OKButton.Click();
+			var View = AddGraph(Main, "ExternalMonitor");
+			// The graph's own menu, merged into the main menu, names its items.
+			var Menu = Main.Form.MainMenuStrip.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(I => I.Text == "Graph");
+			var Item = Menu.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(I => I.Text == "Drill Down");
+			Assert.DoesNotContain(Menu.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>(), I => I.Available && I.Text == "");
+			string Chosen = null;
+			OnModal<Lra_DrillDownOptions.TDrillDownOption>(Dlg =>
+			{
+				Chosen = Dlg.GetSelectedMeasurement().Title;
+				Dlg.OKButton.Click();
+			});
+			View.ChartSeriesClicked = new LraChartForm.TIndexToChartSeries { SeriesIndex = 1, ValueIndex = 5 };
+			Item.PerformClick();
+			Assert.Equal("Memory", Chosen);
+			Assert.Equal(1, View.MainChart.SeriesCount());
+			Assert.StartsWith("Memory", View.MainChart.get_Series(0).Title);
+			Assert.Equal(new[] { 30.0 }, Values(View.MainChart.get_Series(0)));
+			Assert.True(View.ActionClearFilter.Enabled);
 		});
-		// The user clicks Memory's line, then Drill Down in its pop-up menu; the dialog offers the clicked measurement.
-		View.ChartSeriesClicked = new LraChartForm.TIndexToChartSeries { SeriesIndex = 1, ValueIndex = 5 };
-		View.DrillDown1.Click();
-		Assert.Equal("Memory", Chosen);
-		Assert.Equal(1, View.MainChart.SeriesCount());
-		Assert.Equal("Memory", View.MainChart.get_Series(0).Title);
-		Assert.True(View.ActionClearFilter.Enabled);
+	}
+
+	// JOBS.md 8: the graph toolbar's Overlay of the monitors graph with the other graph open, OK in the overlay dialog:
+	// a new tab shows the series of both with the session's values.
+	[Fact]
+	public void OverlayButtonOverlaysTheGraphWithAnotherOne()
+	{
+		WithWindow(Main =>
+		{
+			AddGraph(Main, "ExternalMonitor");
+			var View = AddGraph(Main, "ExternalMonitor");
+			Assert.True(View.btnMerge.Enabled);
+			using (new Answers(Answers.On<OverlayDialog.TOverlayDlg>(D => D.BitBtn3.Click())))
+				View.btnMerge.Click();
+			var Ov = Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+			Assert.Equal(4, Ov.MainChart.SeriesCount());
+			Assert.Equal(new[] { 10.0, 20.0 }, Values(Ov.MainChart.get_Series(2)));
+		});
+	}
+
+	// JOBS.md 9: Display Options of a graph of the main window: absolute time puts the points at the run's clock time
+	// (10:00:00 on 22 April 2005 for the first), and Bar shows the monitors as bars of their values.
+	[Fact]
+	public void DisplayOptionsShowAbsoluteTimeAndBars()
+	{
+		WithWindow(Main =>
+		{
+			var View = AddGraph(Main, "ExternalMonitor");
+			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
+			{
+				// The user clicks the time group's second choice.
+				((System.Windows.Forms.RadioButton)Dlg.Form.Controls.Find("TimeRadioGroup", true)[0].Controls[1]).PerformClick();
+				Dlg.btnClose.Click();
+			});
+			View.ActionGraphOptions.Execute();
+			Assert.Equal(new DateTime(2005, 4, 22, 10, 0, 0).ToOADate() + TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalDays, View.MainChart.get_Series(0).XValues.get_Value(0), 6);
+			PickDisplayType(View, LRTypes.TDisplayType.dtBar);
+			Assert.IsType<Series.TBarSeries>(View.MainChart.get_Series(0));
+			Assert.Equal(new[] { 10.0, 20.0 }, Values(View.MainChart.get_Series(0)));
+		});
+	}
+
+	// JOBS.md 11: the legend pane of a graph: its rows copied, filtering the graph to CPU refreshes it, and Export To CSV
+	// writes its rows to the file chosen.
+	[Fact]
+	public void LegendCopiesRefreshesAndExportsTheGraphsRows()
+	{
+		WithWindow(Main =>
+		{
+			var View = AddGraph(Main, "ExternalMonitor");
+			Legend.TLegendForm L = null;
+			for (int i = 0; i < Main.m_NodeViewList.Count; i++) L = Main.m_NodeViewList.get_Items(i) as Legend.TLegendForm ?? L;
+			// The rows as the legend shows them: CPU and Memory (CPU 10 to 20, 14 on average).
+			Assert.True(L.ActionCopyAllRows.Enabled);
+			L.ActionCopyAllRows.Execute();
+			string[] Rows = System.Windows.Forms.Clipboard.GetText().Split('\n');
+			Assert.Equal(3, Rows.Length);
+			Assert.Contains("\tCPU\t10\t", Rows[1]);
+			// Filtering the graph to CPU refreshes the legend (the legend pane repaints while the graph refreshes).
+			Exception Painted = null;
+			System.Threading.ThreadExceptionEventHandler H = (o, e) => Painted = Painted ?? e.Exception;
+			System.Windows.Forms.Application.ThreadException += H;
+			try
+			{
+				OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+				{
+					var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
+					for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
+						if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
+					F.FilterGrid.Col = 2;
+					F.BtnDrop.Click();
+					for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
+					F.DimValueChkLstClickCheck(F.DimValueChkLst);
+					Dlg.OKBtn.Click();
+				});
+				View.ActionFilterGroupBy.Execute();
+			}
+			finally { System.Windows.Forms.Application.ThreadException -= H; }
+			Assert.Null(Painted);
+			Assert.Equal(1, L.GetRecordCount());
+			// Export To CSV, the file named in the save dialog (then opened with the program the system has for it, if any).
+			string Csv = Path.Combine(Path.GetTempPath(), "ChartFormsTests_" + Guid.NewGuid().ToString("N") + ".csv");
+			using (new Answers(Answers.File(Csv), Answers.Click("OK")))
+				L.btnExportToCsv.Click();
+			string[] Lines = File.ReadAllLines(Csv);
+			Assert.Contains("CPU", Lines[1]);
+		});
 	}
 
 	[Fact]

@@ -13,11 +13,11 @@ namespace LRTypes
         enSQLChart, CTSCATTER, ctDataPointDisTimeClient, ctDataPointDisTimeServer, ctNetworkOverTimeMonitorClient, ctNetworkOverTimeMonitorServer,
         ctTransaction_Net_Monitor_Server,
         ctHistogram, ctPareto, ctPieChart, ctStackChart, ctHasupChart, ctHasupStackChart, ctCombiChart,
-        ctMultiDisp, ctMultiSeries, ctPolar, lctTransaction, lctServer, lctSystem, lctComparison,
+        ctMultiDisp, ctMultiSeries, ctPolar, lctServer, lctSystem, lctComparison,
         pttLineTrend, pttIntervalTrend, pttMultiAreaTrend,
         ctNone,
 
-        ctUnknown = ctNone, lrc_SINGLE = ctSingle, ctSimpleGraph = ctSingle, ctChart = ctSingle, lrc_OVERLAY = ctOverlay, TC_OVERLAY = ctOverlay, ctMerged = ctOverlay,
+        ctUnknown = ctNone, lrc_SINGLE = ctSingle, lctTransaction = ctSingle, ctSimpleGraph = ctSingle, ctChart = ctSingle, lrc_OVERLAY = ctOverlay, TC_OVERLAY = ctOverlay, ctMerged = ctOverlay,
         lrc_TILE = ctTile, lrc_CORRELATE = ctCorrelate, CT_CORRELATION = ctCorrelate, ctCorrelation = ctCorrelate,
         lrc_BREAKDOWN = ctBreakdown, CT_BREAKDOWN = ctBreakdown, TC_BREAKDOWNPLOT = ctBreakdown, TC_MULTIDISP = ctMultiDisp, TC_DYNAMICPLOT = ctDynamic
     }

@@ -113,9 +113,10 @@ namespace LegendMatrix
 			FChecked.AddRange(aSource.FChecked);
 			FObjects.AddRange(aSource.FObjects);
 		}
+		/// <summary>Lets the matrix go. It holds nothing to dispose, so, as Delphi for .NET frees such an object, its rows
+		/// stay for a legend that still shows them until the legend is given its new matrix.</summary>
 		public void Free()
 		{
-			Clear();
 		}
 	}
 

@@ -43,6 +43,9 @@ object DisplayOptionsForm: TDisplayOptionsForm
     OnClick = ShowLegendCheckBoxClick
   end
   object TimeRadioGroup: TRadioGroup
+    Items.Strings = (
+      'LraConstants:ELAPSED_SCENARIO_TIME'
+      'LraConstants:ABSOLUTE_SCENARIO_TIME')
     Left = 8
     Top = 232
     OnClick = TimeRadioGroupClick

@@ -122,6 +122,7 @@ namespace Legend
         public TToolButton btnFilterBySelected;
         public TToolButton btnCopySelectedRows;
         public TToolButton btnCopyAllRows;
+        public TToolButton btnExportToCsv;
         public TAction ActionCopyAllRows;
         public TAction ActionCopySelectedRows;
         public TAction ActionExportToCsv;
@@ -2389,6 +2390,7 @@ namespace Legend
                 // refer to the final data.
                 SortByColumnType(m_SortColumnType, true);
                 SelectRelevantPageLineIfNeededForBreakdown();
+                EnableDisableButtons();
             }
             finally
             {

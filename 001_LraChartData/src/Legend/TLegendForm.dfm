@@ -59,6 +59,9 @@ object LegendForm: TLegendForm
     object btnCopyAllRows: TToolButton
       Action = ActionCopyAllRows
     end
+    object btnExportToCsv: TToolButton
+      Action = ActionExportToCsv
+    end
   end
   object boxMsrName: TcxPopupEdit
     Align = alTop

@@ -141,59 +141,75 @@ object Lra_ChartForm: TLra_ChartForm
   object ActionList1: TActionList
     Images = TBarImageList
     object ActionFilterGroupBy: TAction
+      Caption = 'Filter Group By'
       OnExecute = ActionFilterGroupByExecute
     end
     object ActionClearFilter: TAction
+      Caption = 'Clear Filter'
       OnExecute = ActionClearFilterExecute
     end
     object actionOverlay: TAction
+      Caption = 'Overlay'
       OnExecute = mnuOverlayClick
     end
     object ActionUndoZoom: TAction
+      Caption = 'Undo Zoom'
       Enabled = False
       OnExecute = UndoZoomClick
     end
     object ActionBackToFlow: TAction
+      Caption = 'Back To Flow'
       Visible = False
       OnExecute = ActionBackToFlowExecute
     end
     object ActionRawData: TAction
+      Caption = 'Raw Data'
     end
     object ActionGranularity: TAction
+      Caption = 'Granularity'
       OnExecute = ActionGranularityExecute
     end
     object ActionGraphOptions: TAction
+      Caption = 'Graph Options'
       OnExecute = ActionGraphOptionsExecute
     end
     object ActionConfigureMeasurements: TAction
+      Caption = 'Configure Measurements'
       OnExecute = ActionConfigureMeasurementsExecute
     end
     object ActionLegendColumns: TAction
+      Caption = 'Legend Columns'
       OnExecute = ActionLegendColumnsExecute
     end
     object ActionFindCorr: TAction
+      Caption = 'Find Corr'
       OnExecute = ActionFindCorrExecute
     end
     object ActionStandardize: TAction
+      Caption = 'Standardize'
       OnExecute = ActionStandardizeExecute
     end
     object ActionShowMsrDescription: TAction
+      Caption = 'Show Msr Description'
       OnExecute = ActionShowMsrDescriptionExecute
       OnUpdate = ActionShowMsrDescriptionUpdate
     end
     object ActionShowCursor: TAction
+      Caption = 'Show Cursor'
     end
     object ActionWANOverlay: TAction
+      Caption = 'WAN Overlay'
       OnExecute = ActionWANOverlayExecute
     end
     object ActionShowProperties: TAction
+      Caption = 'Show Properties'
       OnExecute = ActionShowPropertiesExecute
     end
   end
   object GraphMainMenu: TMainMenu
     object Graph1: TMenuItem
       GroupIndex = 1
-      Caption = ''
+      Caption = 'Graph'
       object FilterGroupByMenu: TMenuItem
         Action = ActionFilterGroupBy
       end
@@ -261,11 +277,13 @@ object Lra_ChartForm: TLra_ChartForm
         Caption = '-'
       end
       object mnuMainNotes: TMenuItem
-        Caption = ''
+        Caption = 'Main Notes'
         object mnuNotesAdd: TMenuItem
+          Caption = 'Notes Add'
           OnClick = AddNote1Click
         end
         object mnuNotesEdit: TMenuItem
+          Caption = 'Notes Edit'
           OnClick = pmnuNotesEditClick
         end
       end

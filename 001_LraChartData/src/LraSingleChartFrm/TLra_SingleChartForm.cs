@@ -915,6 +915,9 @@ namespace LraSingleChartFrm
                             for (i = 0; i <= LastIndex; i++)
                             {
                                 DimName = m_SeriesInfo.GetDimension(i);
+                                // A template may group by a dimension's database name (Event Name); the graph's
+                                // dimensions and filters go by the name its chart group shows (Measurement).
+                                ChartDataObj.DataObj.NamesMapObj.TranslateDBToUIString(DimName, ref DimName);
                                 LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance, " Dimention : " + DimName);
                                 DimObj = (ChartDataObj.GetDimensionInfo() as TGalratra_DimensionMetaDataInfo).GetDimensionObj(DimName);
                                 if (DimObj != null)

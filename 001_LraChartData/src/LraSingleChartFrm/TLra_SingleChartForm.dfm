@@ -10,6 +10,7 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
     object ActionBreakdownInformation: TAction
     end
     object ActionWebPagesBreakdown: TAction
+      Caption = 'LraConstants:WEB_PAGES_BREAKDOWN'
       OnExecute = ActionWebPagesBreakdownExecute
     end
   end
@@ -19,6 +20,7 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
         Caption = '-'
       end
       object DrillDown1: TMenuItem
+        Caption = 'Drill Down'
         OnClick = DrillDown1Click
       end
       object ShowTree1: TMenuItem
@@ -35,6 +37,7 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
       Caption = '-'
     end
     object DrillDown2: TMenuItem
+      Caption = 'Drill Down'
       OnClick = DrillDown1Click
     end
     object ShowTransactionBreakdownTree1: TMenuItem
