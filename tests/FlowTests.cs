@@ -129,8 +129,8 @@ public class FlowTests
 
 	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
 	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
-	/// The transactions graph and the graph overlaid and correlated first (VuserStateGraph, here the monitors) are
-	/// the test's templates.
+	/// The transactions graph is dat/ResponseTime.def; the graph overlaid and correlated first (VuserStateGraph, here
+	/// the monitors) is the test's template.
 	internal static MainUnit.TMainForm OpenSession()
 	{
 		string Dir = NewDir();
@@ -164,7 +164,6 @@ public class FlowTests
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
 		// The graphs group by the dimensions' shown names (the chart groups' names maps); the session's summary
 		// page lists the transactions, as the flow form reads them.
-		Template("ResponseTime", "Event_meter", "Transactions", LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME);
 		Template("VuserStateGraph", "Monitor_meter", "Monitors", "Measurement");
 		Template("Throughput", "Monitor_meter", "Monitors", "Measurement");
 		Template("HitsPerSecond", "Monitor_meter", "Monitors", "Measurement");

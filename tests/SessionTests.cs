@@ -281,7 +281,7 @@ public class NewUserSessionTests
 
 	/// Add Graph: the first graph of the tree's given section is opened, then the dialog (shown again for the next
 	/// graph) is closed; gives the section and the graph as the tree shows them.
-	static string AddGraph(MainUnit.TMainForm Main, int Section = 0)
+	internal static string AddGraph(MainUnit.TMainForm Main, int Section = 0)
 	{
 		string Shown = null;
 		using (var A = new Answers(W =>
@@ -355,7 +355,7 @@ public class NewUserSessionTests
 	}
 
 	/// The graph tab's series: "title count first-value" of each.
-	static string Series(MainUnit.TMainForm Main)
+	internal static string Series(MainUnit.TMainForm Main)
 	{
 		var D = GraphView(Main).GetChartDocument().GetChartDataObject();
 		var SI = D.UpdateSeriesInfo(D.BaseDisplayOptions);

@@ -325,6 +325,10 @@ public class SlaRulesTests
 		var Main = FlowTests.OpenSession();
 		try
 		{
+			// Graph > Add Graph offers the transactions' response time (dat/ResponseTime.def, the template the rules
+			// read) and opens it with the session's values at its default granularity (10 s): trx at 1 s first, trx2 at 2 s.
+			Assert.Equal("Transactions/Average Transaction Response Time", NewUserSessionTests.AddGraph(Main));
+			Assert.Equal("trx 60 1;trx2 60 2;", NewUserSessionTests.Series(Main));
 			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
 			string Initial = null;
 			WhenEditorOpens(Editor => Edit(Editor, Old => { Initial = Old; return FlowTests.TrxRule; }));
