@@ -293,21 +293,23 @@ public class ChartFormsTests
 		});
 	}
 
-	// JOBS.md 8: the graph toolbar's Overlay of the monitors graph with the other graph open, OK in the overlay dialog:
-	// a new tab shows the series of both with the session's values.
+	// JOBS.md 8: the graph toolbar's Overlay of the monitors graph with the transactions graph open beside it, OK in the
+	// overlay dialog: a new tab shows the series of both with the session's values.
 	[Fact]
 	public void OverlayButtonOverlaysTheGraphWithAnotherOne()
 	{
 		WithWindow(Main =>
 		{
-			AddGraph(Main, "ExternalMonitor");
+			AddGraph(Main, "ResponseTime");
 			var View = AddGraph(Main, "ExternalMonitor");
 			Assert.True(View.btnMerge.Enabled);
 			using (new Answers(Answers.On<OverlayDialog.TOverlayDlg>(D => D.BitBtn3.Click())))
 				View.btnMerge.Click();
 			var Ov = Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
-			Assert.Equal(4, Ov.MainChart.SeriesCount());
-			Assert.Equal(new[] { 10.0, 20.0 }, Values(Ov.MainChart.get_Series(2)));
+			// The monitors' series, then the transactions', each at its 120 points.
+			var Shown = Enumerable.Range(0, Ov.MainChart.SeriesCount()).Select(i => Ov.MainChart.get_Series(i));
+			Assert.Equal("CPU 10,20; Memory 30; trx 1,5; trx2 2", string.Join("; ", Shown.Select(S => S.Title + " " + string.Join(",", Values(S)))));
+			Assert.All(Shown, S => Assert.Equal(120, S.Count()));
 		});
 	}
 
