@@ -54,3 +54,16 @@ INSERT INTO MetaData VALUES ('Event_map', 'Event Name', NULL, 'discrete', 'nil')
 INSERT INTO MetaData VALUES ('Event_map', 'Event Type', NULL, 'discrete', 'nil');
 INSERT INTO MetaData VALUES ('Host', 'Host Name', NULL, 'discrete', 'nil');
 INSERT INTO MetaData VALUES ('Result', 'Result Name', NULL, 'discrete', 'nil');
+INSERT INTO MetaData VALUES ('VuserEvent_meter', 'Vuser Status ID', 'VuserStatus', NULL, NULL);
+INSERT INTO MetaData VALUES ('VuserEvent_meter', 'Host ID', 'Host', NULL, NULL);
+INSERT INTO MetaData VALUES ('VuserEvent_meter', 'Result ID', 'Result', NULL, NULL);
+INSERT INTO MetaData VALUES ('VuserEvent_meter', 'End Time', NULL, 'continuous', 'nil');
+INSERT INTO MetaData VALUES ('VuserEvent_meter', 'InOut Flag', NULL, 'continuous', 'Vuser Status Name');
+INSERT INTO MetaData VALUES ('VuserStatus', 'Vuser Status Name', NULL, 'discrete', 'nil');
+INSERT INTO MetaData VALUES ('Error_meter', 'Error ID', 'ErrorMessage', NULL, NULL);
+INSERT INTO MetaData VALUES ('Error_meter', 'Host ID', 'Host', NULL, NULL);
+INSERT INTO MetaData VALUES ('Error_meter', 'Result ID', 'Result', NULL, NULL);
+INSERT INTO MetaData VALUES ('Error_meter', 'End Time', NULL, 'continuous', 'nil');
+INSERT INTO MetaData VALUES ('Error_meter', 'Error Number', NULL, 'discrete', 'nil');
+INSERT INTO MetaData VALUES ('Error_meter', 'Line Number', NULL, 'continuous', 'Error Number');
+INSERT INTO MetaData VALUES ('ErrorMessage', 'Error Message', NULL, 'discrete', 'nil');

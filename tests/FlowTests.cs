@@ -113,24 +113,9 @@ public class FlowTests
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
 
-	/// Writes a graph template into the dat directory (where the program keeps its original templates) under both
-	/// names the code opens it by: the flow's "<name>.def" and the chart data's "<name>" + GRAPH_EXTENSION.
-	static void Template(string Name, string MainFactTable, string Group, string GroupBy)
-	{
-		string Text = "[BasicInfo]\r\nTitle=" + Name + "\r\nTemplateName=" + Name + "\r\nChartGroup=" + Group + "\r\n" +
-			"[Graph Definitions]\r\nMainFactTableName=" + MainFactTable + "\r\nDefaultDisplayType=dtLine\r\nNumSelectStrings=1\r\n" +
-			"BasicGroupBy=" + GroupBy + "\r\nHasGranularity=1\r\nTimeBasedXAxis=1\r\nRawDataDimension=End Time\r\n" +
-			"[SelectString0]\r\nDimension=Value\r\nAggregateFunction=Avg\r\nResultSetAggregateFunction=Sum\r\nCountField=Acount\r\n" +
-			"[Granularity]\r\nDimension=End Time\r\nGranularity=10\r\nTimeScale=2\r\n";
-		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath();
-		File.WriteAllText(Dat + Name + ".def", Text);
-		File.WriteAllText(Dat + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION, Text);
-	}
-
 	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
-	/// trx2 (2 s) and host CPU (10 before t = 400, 20 after), opened in a new main window as the -RESULTPATH switch opens an .lra.
-	/// The transactions graph is dat/ResponseTime.def; the graph overlaid and correlated first (VuserStateGraph, here
-	/// the monitors) is the test's template.
+	/// trx2 (2 s), host CPU (10 before t = 400, 20 after) and the running vusers (1 before t = 400, 2 after), opened
+	/// in a new main window as the -RESULTPATH switch opens an .lra; its graphs are the dat directory's templates.
 	internal static MainUnit.TMainForm OpenSession()
 	{
 		string Dir = NewDir();
@@ -151,6 +136,10 @@ public class FlowTests
 			double C = t < 400 ? 10 : 20;
 			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, C, C * C));
 		}
+		// The running vusers, each second in the Run state: one, and a second one from 400 s on.
+		Db.ExecuteNonQuery("INSERT INTO VuserStatus VALUES (1, 'Run')");
+		Db.ExecuteNonQuery("WITH RECURSIVE T(X) AS (SELECT 0 UNION ALL SELECT X + 1 FROM T WHERE X < 599) INSERT INTO VuserEvent_meter " +
+			"([Vuser ID], [Host ID], [Vuser Status ID], [InOut Flag], [End Time], [Result ID]) SELECT V, 1, 1, 1, X, 0 FROM T, (SELECT 1 AS V UNION SELECT 2) WHERE V = 1 OR X >= 400");
 		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
 		// The controller's errors database beside the session: error 27 twice at 450 s, error 9 at 100 s.
 		Db.ExecuteNonQuery("CREATE TABLE QERRORSUMMARY (x INTEGER)");
@@ -162,11 +151,7 @@ public class FlowTests
 		File.Copy(DbFile, Path.Combine(Dir, "OUTPUT.MDB"));
 		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
-		// The graphs group by the dimensions' shown names (the chart groups' names maps); the session's summary
-		// page lists the transactions, as the flow form reads them.
-		Template("VuserStateGraph", "Monitor_meter", "Monitors", "Measurement");
-		Template("Throughput", "Monitor_meter", "Monitors", "Measurement");
-		Template("HitsPerSecond", "Monitor_meter", "Monitors", "Measurement");
+		// The session's summary page lists the transactions, as the flow form reads them.
 		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
 			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
 			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
@@ -208,9 +193,10 @@ public class FlowTests
 		if (MainUnit.Units.MainUnit.MainForm == Main) MainUnit.Units.MainUnit.MainForm = null;
 	}
 
-	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-500 s), as the summary runs
-	// it: the silent SLA supplier gives the inputs, the report opens in a tab at once and its async findings
-	// controller correlates the transaction with the configured graphs and collects the errors of the range;
+	// JOBS.md 20: a transaction analysed from the summary page's link (time range 300-504 s, whole 5-s buckets of
+	// the vusers' per-second rows), as the summary runs it: the silent SLA supplier gives the inputs, the report
+	// opens in a tab at once and its async findings controller correlates the transaction with the configured
+	// graphs and collects the errors of the range;
 	// an observation's link opens its graph; the document is saved and formatted (.def, .png, .xml, .html) and
 	// loads back, errors' times included.
 	[Fact]
@@ -224,7 +210,7 @@ public class FlowTests
 			Assert.Equal(1, Main.ResultManager.GetResultCount());
 			Lra_Functions.Units.Lra_Functions.WinVersion = 7;
 			((LraSummary.TLrSummaryForm)Main.SummaryReport).NavigationComplete(Main,
-				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:300:500"));
+				new AxInterop.SHDocVw.DWebBrowserEvents2_NavigateComplete2Event(null, "sla_invoke_analyze_tx:valid:trx:300:504"));
 			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 			var Clock = System.Diagnostics.Stopwatch.StartNew();
 			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
@@ -236,11 +222,11 @@ public class FlowTests
 			var Doc = Report.FlowDocumentObject;
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
 			Assert.Equal(300, Doc.Inputs.SelectedTimeRange.min, 6);
-			Assert.Equal(500, Doc.Inputs.SelectedTimeRange.max, 6);
-			// CPU follows trx over the range: one observation from the first graph to correlate, r = 1.
+			Assert.Equal(504, Doc.Inputs.SelectedTimeRange.max, 6);
+			// The running vusers follow trx over the range: one observation from the first graph to correlate, r = 1.
 			Assert.Equal(1, Doc.Findings.Observations.Count);
 			var Obs = Doc.Findings.Observations[0];
-			Assert.Equal("CPU", Obs.SeriesTitle);
+			Assert.Equal("Run", Obs.SeriesTitle);
 			Assert.Equal("VuserStateGraph", Obs.ChartTemplate);
 			Assert.Equal(1, Obs.CorrRate, 6);
 			Assert.Null(Doc.Findings.Errors.ProblemCause);
@@ -252,15 +238,15 @@ public class FlowTests
 				Assert.True(File.Exists(Prefix + Ext), Ext);
 			string Html = File.ReadAllText(Prefix + ".html");
 			Assert.Contains("<h2>" + Doc.ChartTitle + "</h2>", Html);
-			Assert.Contains("<td>CPU</td>", Html);
-			// The observation's link in the report opens its graph: the transaction with CPU over the range.
+			Assert.Contains("<td>Run</td>", Html);
+			// The observation's link in the report opens its graph: the transaction with the vusers over the range.
 			var Browser = Controls(Report.Form).OfType<AxInterop.SHDocVw.AxWebBrowser>().First();
 			Browser.Navigate("observationguid:" + Obs.Guid);
 			var Graph = (LRView.TLra_ChartView)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
-			Assert.Equal("trx - CPU", Graph.GetChartDocument().ChartTitle);
+			Assert.Equal("trx - Run", Graph.GetChartDocument().ChartTitle);
 			var Back = new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix);
 			Assert.Equal("trx", Back.Inputs.SelectedTransaction);
-			Assert.Equal("CPU", Back.Findings.Observations[0].SeriesTitle);
+			Assert.Equal("Run", Back.Findings.Observations[0].SeriesTitle);
 			Assert.Equal(Doc.Findings.Errors[0].ErrorsList[0].Time, Back.Findings.Errors[0].ErrorsList[0].Time);
 		}
 		finally
@@ -273,7 +259,7 @@ public class FlowTests
 
 	// JOBS.md 20: the synchronous analysis (TFlowClient.Analyze, through TFlowFindingsController) on the inputs the
 	// summary helper supplies for a transaction and range, as the summary link hands them: the report it shows
-	// holds the findings at once; a finding that cannot be computed keeps its cause and the others stand.
+	// holds the findings at once.
 	[Fact]
 	public void SynchronousAnalysisShowsItsFindingsAtOnce()
 	{
@@ -283,16 +269,17 @@ public class FlowTests
 		try
 		{
 			Client = new FlowClient.TFlowClient();
-			Client.InputSupplier = new FlowSummaryHelper.TFlowSummaryHelper().GetInputSupplierForTransactionAndTimeRange("trx", 300 / 86400.0, 500 / 86400.0);
+			Client.InputSupplier = new FlowSummaryHelper.TFlowSummaryHelper().GetInputSupplierForTransactionAndTimeRange("trx", 300 / 86400.0, 504 / 86400.0);
 			Client.InputSupplier.TransactionsChart = FlowFactories.TFlowFactories.CreateChartSupplier(FlowFactories.TFlowFactories.ClassRefTypes.Instance)
 				.GetChartWithTransactionsSLAGranularity(Client.InputSupplier.ActiveFilter);
 			Client.Analyze();
 			var Doc = Client.FlowReportForm.FlowDocumentObject;
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
-			Assert.Equal("CPU", Doc.Findings.Observations[0].SeriesTitle);
+			Assert.Equal("Run", Doc.Findings.Observations[0].SeriesTitle);
 			Assert.Equal(27, Doc.Findings.Errors[0].ErrorCode);
-			// The session has no errors-per-second graph template: the application errors carry that as their cause.
-			Assert.NotNull(Doc.Findings.AUTErrors.ProblemCause);
+			// The errors per second graph holds no error in the range (its rows keep the controller's times).
+			Assert.Null(Doc.Findings.AUTErrors.ProblemCause);
+			Assert.Equal(0, Doc.Findings.AUTErrors.Count);
 			Assert.True(File.Exists(Client.FlowReportForm.CurrentURL));
 		}
 		finally

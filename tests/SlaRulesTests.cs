@@ -242,35 +242,26 @@ public class SlaRulesTests
 		Assert.Equal(0, Load(File.ReadAllText(File1)).GetNumOfDefinedRules());
 	}
 
-	/// A monitors graph template (average Value a measurement) under the dat directory, as the measurement's template.
-	static void MonitorTemplate(string Name)
-	{
-		File.WriteAllText(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION,
-			("[BasicInfo]\nTitle=Monitors\nTemplateName=" + Name + "\nChartGroup=Monitors\n[Graph Definitions]\nMainFactTableName=Monitor_meter\n" +
-			"DefaultDisplayType=dtLine\nNumSelectStrings=1\nBasicGroupBy=Event Name\nHasGranularity=1\nTimeBasedXAxis=1\n" +
-			"[SelectString0]\nDimension=Value\nAggregateFunction=Avg\nResultSetAggregateFunction=Sum\nCountField=Acount\n" +
-			"[Granularity]\nDimension=End Time\nGranularity=10\nTimeScale=2\n").Replace("\n", "\r\n"));
-	}
-
-	// JOBS.md 18: a session's result evaluates its rules on its own data through the SLA data provider: the run's
-	// total, and its first measurement (CPU = t, t = 0..59) per 5-second frame against a goal of 30.
+	// JOBS.md 18: a session's result evaluates its rules on its own data through the SLA data provider and the
+	// templates dat/SLA_Identifiers.ini names: the run's total hits (10 a second), and its errors a second per
+	// 5-second frame (1, then 3 from 30 s on) against a goal of 2.
 	[Fact]
 	public void SessionResultEvaluatesItsRulesThroughTheDataProvider()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		try
 		{
-			MonitorTemplate("HitsPerSecond");
-			MonitorTemplate("ErrorsPerSecond");
-			var Res = ChartDataTests.NewResult();
+			const string Seconds = "WITH RECURSIVE T(X) AS (SELECT 0 UNION ALL SELECT X + 1 FROM T WHERE X < 59) ";
+			var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Web', 'Hits', -1)",
+				Seconds + "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Result ID]) SELECT 100, X, 10, 1 FROM T",
+				Seconds + "INSERT INTO Error_meter ([Error Number], [End Time], [Result ID]) SELECT 1, X, 1 FROM T, (SELECT 1 AS K UNION SELECT 2 UNION SELECT 3) WHERE K = 1 OR X >= 30");
 			var Sup = Res.SLASupervisor;
 			int Simple = Rules.IndexOf("    <SimpleRule"), End = Rules.IndexOf("  </SLARules>");
 			Sup.LoadSLARules(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(
-				Rules.Substring(0, Rules.IndexOf("    <RulesGroup")) + Rules.Substring(Simple, End - Simple).Replace("0.5", "30") + Rules.Substring(End)))), 1);
+				Rules.Substring(0, Rules.IndexOf("    <RulesGroup")) + Rules.Substring(Simple, End - Simple).Replace("0.5", "2") + Rules.Substring(End)))), 1);
 			Sup.SetFilter(null);
 			Sup.SetRulesData();
 			Sup.CalculateSLAs();
-			// The total of the graph over the run: six 10-second points of CPU (t) and Memory (100 - t), 100 a point.
 			Assert.Equal(600, ((SLARulesInf.ISLASimpleRuleResult)Sup.GetRuleResultByName("total_hits")).GetRealValue(), 6);
 			// Higher is better, goal 1000.
 			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("total_hits").GetStatus());
@@ -279,15 +270,12 @@ public class SlaRulesTests
 			string Frames = "";
 			foreach (SLARulesInf.ITimeRangeRecord F in ((SLARulesInf.ISLALoadRuleResult)Errors).GetTimeRangeCollection())
 				Frames += F.GetPeriodStartInSec() + ":" + F.GetActualValue() + ":" + F.GetStatus() + " ";
-			Assert.Equal("0:2:rsPass 5:7:rsPass 10:12:rsPass 15:17:rsPass 20:22:rsPass 25:27:rsPass 30:32:rsFail 35:37:rsFail " +
-				"40:42:rsFail 45:47:rsFail 50:52:rsFail 55:57:rsFail 60:0:rsNoData ", Frames);
+			Assert.Equal("0:1:rsPass 5:1:rsPass 10:1:rsPass 15:1:rsPass 20:1:rsPass 25:1:rsPass 30:3:rsFail 35:3:rsFail " +
+				"40:3:rsFail 45:3:rsFail 50:3:rsFail 55:3:rsFail 60:0:rsNoData ", Frames);
 		}
 		finally
 		{
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
-			// The templates go again: other tests' sessions have no such graphs (GRAPH_EXTENSION is the templates' ".def").
-			foreach (string Name in new[] { "HitsPerSecond", "ErrorsPerSecond" })
-				File.Delete(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + Name + LraConstants.Units.LraConstants.GRAPH_EXTENSION);
 		}
 	}
 
@@ -327,7 +315,7 @@ public class SlaRulesTests
 		{
 			// Graph > Add Graph offers the transactions' response time (dat/ResponseTime.def, the template the rules
 			// read) and opens it with the session's values at its default granularity (10 s): trx at 1 s first, trx2 at 2 s.
-			Assert.Equal("Transactions/Average Transaction Response Time", NewUserSessionTests.AddGraph(Main));
+			Assert.Equal("Transactions/Average Transaction Response Time", NewUserSessionTests.AddGraph(Main, 1));
 			Assert.Equal("trx 60 1;trx2 60 2;", NewUserSessionTests.Series(Main));
 			// The editor opens on an empty rules file that lists the session's transactions (TSLAConfigWriter).
 			string Initial = null;

@@ -164,10 +164,12 @@ namespace analysis_server_driver
             m_GraphTable.TableName = TableName;
         }
 
-        /// <summary>The graph's table becomes a copy of InputTable's rows.</summary>
+        /// <summary>The graph's table becomes a copy of InputTable's rows; a graph with no table (no data) copies
+        /// as one with none.</summary>
         public void CopyFromTable(string InputTable)
         {
             DeleteGraphTable();
+            if (!m_Metadata.CheckIfTableExist(InputTable)) return;
             m_Database.ExecuteNonQuery("CREATE TABLE " + Q(m_GraphTable.TableName) + " AS SELECT * FROM " + Q(InputTable));
             m_GraphTable.Open();
         }
@@ -220,9 +222,9 @@ namespace analysis_server_driver
                 case TAggMethod.agMethMaxVal: return "MAX(" + e + ")";
                 case TAggMethod.agMethSSqrVal:
                     return cf == "" ? "SUM((" + e + ") * (" + e + "))" : "SUM((" + e + ") * (" + e + ") * " + cf + ")";
-                case TAggMethod.agMethSumPerTime: return "SUM(" + e + ") / " + Num(TimeStep());
+                case TAggMethod.agMethSumPerTime: return "SUM(" + e + ") * 1.0 / " + Num(TimeStep());
                 case TAggMethod.agMethCountPerTime:
-                    return (cf == "" ? "COUNT(" + e + ")" : "SUM(" + cf + ")") + " / " + Num(TimeStep());
+                    return (cf == "" ? "COUNT(" + e + ")" : "SUM(" + cf + ")") + " * 1.0 / " + Num(TimeStep());
                 case TAggMethod.agMethDescribe: return "MIN(" + e + ")";
                 default: return "AVG(" + e + ")";
             }
@@ -320,13 +322,13 @@ namespace analysis_server_driver
                     total += n;
                 }
             string col = m_PercentileInfo.ResultSetColumnName.Replace("[", "").Replace("]", "");
-            m_Database.ExecuteNonQuery("CREATE TABLE " + Q(m_GraphTable.TableName) + " ([Percent] DOUBLE, " + Q(col == "" ? "Value" : col) + " DOUBLE)");
+            m_Database.ExecuteNonQuery("CREATE TABLE " + Q(m_GraphTable.TableName) + " (" + Q(col == "" ? "Value" : col) + " DOUBLE, [Percent] DOUBLE)");
             double acc = 0;
             int k = 0;
             for (int p = 1; p <= 100 && vals.Count > 0; p++)
             {
                 while (k < vals.Count - 1 && (acc + vals[k].Value) * 100.0 < p * total) acc += vals[k++].Value;
-                using (DbCommand cmd = m_Database.CreateCommand("INSERT INTO " + Q(m_GraphTable.TableName) + " VALUES (@Percent, @Value)"))
+                using (DbCommand cmd = m_Database.CreateCommand("INSERT INTO " + Q(m_GraphTable.TableName) + " VALUES (@Value, @Percent)"))
                 {
                     cmd.Parameters.Add(m_Database.CreateParameter("Percent", (double)p));
                     cmd.Parameters.Add(m_Database.CreateParameter("Value", vals[k].Key));
