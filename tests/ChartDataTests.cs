@@ -224,14 +224,15 @@ public class ChartDataTests
 		var Sum = new LraSummaryData.TLra_SummaryData(Res, LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, Mgr));
 		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
 		Assert.Equal(0, Sum.iCrStatus);
-		Assert.Equal(2, Sum.LinesCount);
+		// The lines of the session's data: none of those of transactions, web events, errors or vusers.
+		Assert.Equal(9, Sum.LinesCount);
 		Sum.SetDataSource();
 		Sum.Refresh();
 		string[][] Grid = null;
 		Sum.ExportToGridLayOut(ref Grid);
-		string Row = string.Join("|", Grid[Grid.Length - 2]);
-		Assert.StartsWith("Result:|" + Path.GetFileName(Res.ResultName) + "|Period:|", Row);
-		Assert.Contains("Duration:|", Row);
+		string Rows = string.Join("\n", System.Linq.Enumerable.Select(Grid, R => string.Join("|", R ?? new string[0])));
+		Assert.Contains("Result:|" + Path.GetFileName(Res.ResultName) + "|Period:|", Rows);
+		Assert.Contains("Duration:|", Rows);
 		string Html = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "FD.html");
 		Sum.WriteToHTML(Html, null, "IE", false);
 		Assert.Contains("Analysis Summary", File.ReadAllText(Html));

@@ -151,11 +151,8 @@ public class FlowTests
 		File.Copy(DbFile, Path.Combine(Dir, "OUTPUT.MDB"));
 		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
 			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
-		// The session's summary page lists the transactions, as the flow form reads them.
-		File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
-			"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
-			"AllHeaders=Transaction Name,Average\r\nJoinedSelectString=SELECT [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME +
-			"], Avg([Value]) FROM Table0 GROUP BY [" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]\r\n");
+		// The session's summary layout is the program's own, whose transactions table the flow form reads.
+		File.Copy(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "AnalysisSummary.asc", Path.ChangeExtension(Ws, ".asc"));
 		return OpenWindow(Ws);
 	}
 

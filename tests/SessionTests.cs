@@ -59,7 +59,7 @@ public class SessionTests
 		Sum.Refresh();
 		string[][] Grid = null;
 		Sum.ExportToGridLayOut(ref Grid);
-		return string.Join("|", Grid[Grid.Length - 2]);
+		return string.Join("\n", Grid.Select(R => string.Join("|", R ?? new string[0])));
 	}
 
 	[Fact]
@@ -84,7 +84,7 @@ public class SessionTests
 			Assert.Equal("CPU 0 13 13.5;", Rows);
 			// The summary shows the scenario's times from the result file (its end one second before End_time).
 			string SumRow = Summary(Mgr);
-			Assert.EndsWith("22/04/2005   10:00:00 - 22/04/2005   10:00:59|Duration:|59 seconds", SumRow);
+			Assert.Contains("22/04/2005   10:00:00 - 22/04/2005   10:00:59|Duration:|59 seconds", SumRow);
 			SaveAs(Mgr, Lra);
 			Mgr.Free();
 
@@ -366,7 +366,7 @@ public class NewUserSessionTests
 	}
 
 	/// The summary report's text, as its Copy puts it on the clipboard.
-	static string Summary(MainUnit.TMainForm Main)
+	internal static string Summary(MainUnit.TMainForm Main)
 	{
 		var L = Main.get_TabViewList();
 		var Sum = Enumerable.Range(0, L.Count).Select(i => L.get_Items(i)).OfType<LraSummary.TLrSummaryForm>().Single();
@@ -405,6 +405,11 @@ public class NewUserSessionTests
 			NewSession(Main, Lrr);
 			string Sum = Summary(Main);
 			Assert.Contains("59 seconds", Sum);
+			// The layout's result rows sit in its table, under their labels.
+			string Page = File.ReadAllText(((LraSummaryInf.ILrSummaryForm)Main.SummaryReport).WorkSpaceLocation.Replace('\\', '/'));
+			int At = Page.IndexOf("59 seconds");
+			Assert.True(Page.LastIndexOf("<table", At) > Page.LastIndexOf("</table>", At));
+			Assert.True(Page.LastIndexOf("Duration:", At) > Page.LastIndexOf("<tr", At));
 			string Shown = AddGraph(Main);
 			Assert.Equal("Monitors/External Monitor", Shown);
 			string Graph = Series(Main);

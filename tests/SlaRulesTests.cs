@@ -326,6 +326,8 @@ public class SlaRulesTests
 			var Res = Main.ResultManager.FirstResultObj();
 			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
 			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
+			// The session's summary (the program's layout) shows the worst transaction with its failing time frame.
+			Assert.Contains("00:06:40-00:10:00", NewUserSessionTests.Summary(Main));
 			Main.ActionStartSLAExecute(Main);
 			string Html = Main.SLAResultsFrm.CurrentURL;
 			Assert.True(File.Exists(Path.ChangeExtension(Html, ".def")) && File.Exists(Path.ChangeExtension(Html, ".xml")));

@@ -254,9 +254,12 @@ namespace LraSummaryData
                 Result = Result + Style;
             Result = Result + ">";
 
-            // Without td styling, the value is wrapped in a span carrying the font class.
+            // Without td styling, the value is wrapped in a span carrying the font class. The name
+            // (the label) goes before the value, as in the field's spreadsheet cells.
             if (NoTdStyle())
                 Result = Result + "<span class=\"" + m_sFontClass + "\">";
+            if (m_sName != "")
+                Result = Result + m_sName + " ";
             Result = Result + m_sValue;
             Result = Result + "</td>";
             return Result;

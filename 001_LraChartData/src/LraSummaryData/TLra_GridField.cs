@@ -76,7 +76,8 @@ namespace LraSummaryData
 
             base.SaveToFile(IniFile,Section);
             IniFile.WriteString(Section,"TemplateName", m_TemplateName);
-            IniFile.WriteInteger(Section,"RowCount", GridData.RowCount);
+            // A template stores no rows, so it stores none to read back either (as the multi-graph field).
+            IniFile.WriteInteger(Section,"RowCount", m_bToTemplate ? 0 : GridData.RowCount);
             IniFile.WriteInteger(Section,"ColCount", GridData.ColCount);
             // For a template save, only the sizes are written and the cell text is left out.
             if (!(m_bToTemplate))

@@ -1161,9 +1161,8 @@ namespace LraSummaryData
 					t = t + this.m_HeadrsNames.get_Strings(a);
 					if (a < this.m_HeadrsNames.Count - 1)
 					{
-						// Headers are joined with commas, but ReadFormFile splits them with the
-						// ini delimiter routine; the two must agree.
-						t = t + ",";
+						// Joined with the ini delimiter, which ReadFormFile splits them by.
+						t = t + Lra_Functions.Units.Lra_Functions.GetIniDelimeterChar();
 					}
 					++a;
 				}
