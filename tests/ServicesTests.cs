@@ -85,9 +85,9 @@ public class ServicesTests
 		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
 		Assert.False(Reports.PrintReport(8));
 		Assert.False(string.IsNullOrEmpty(Reports.GetErrorText()));
-		File.WriteAllText(Path.Combine(Dir, "newfailedtr.rpt"), "report");
+		// The report files the program ships (dat\NewAna_Eng, where the main window points the reports).
 		Reports = new LraCrystalReport.CReports();
-		Reports.InitReports(Dir + Path.DirectorySeparatorChar, Path.Combine(Dir, "ws.lra"));
+		Reports.InitReports(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng", Path.Combine(Dir, "ws.lra"));
 		Assert.True(Reports.PrintReport(8));
 		Assert.True(File.Exists(Interop.LraCrystalCom.LraCrystalClass.LastOutputFile));
 	}
@@ -100,9 +100,6 @@ public class ServicesTests
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		Lra_Functions.Units.Lra_Functions.GGeneralSettingsFile.WriteBool("General", "EnableCR", true);
-		string Reports = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng";
-		Directory.CreateDirectory(Reports);
-		File.WriteAllText(Path.Combine(Reports, "newtrans.rpt"), "report");
 		var Main = FlowTests.OpenSession();
 		try
 		{
@@ -117,7 +114,6 @@ public class ServicesTests
 		finally
 		{
 			FlowTests.CloseMainWindow(Main);
-			Directory.Delete(Reports, true);
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
