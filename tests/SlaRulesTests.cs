@@ -243,8 +243,8 @@ public class SlaRulesTests
 	}
 
 	// JOBS.md 18: a session's result evaluates its rules on its own data through the SLA data provider and the
-	// templates dat/SLA_Identifiers.ini names: the run's total hits (10 a second), and its errors a second per
-	// 5-second frame (1, then 3 from 30 s on) against a goal of 2.
+	// templates dat/SLA_Identifiers.ini names: the run's total hits (10 a second), its errors a second per
+	// 5-second frame (1, then 3 from 30 s on) against a goal of 2, and Search's 90th percentile (of 1..10 s) against 3.
 	[Fact]
 	public void SessionResultEvaluatesItsRulesThroughTheDataProvider()
 	{
@@ -254,11 +254,13 @@ public class SlaRulesTests
 			const string Seconds = "WITH RECURSIVE T(X) AS (SELECT 0 UNION ALL SELECT X + 1 FROM T WHERE X < 59) ";
 			var Res = ChartDataTests.NewResult(null, "INSERT INTO Event_map VALUES (100, 'Web', 'Hits', -1)",
 				Seconds + "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Result ID]) SELECT 100, X, 10, 1 FROM T",
-				Seconds + "INSERT INTO Error_meter ([Error Number], [End Time], [Result ID]) SELECT 1, X, 1 FROM T, (SELECT 1 AS K UNION SELECT 2 UNION SELECT 3) WHERE K = 1 OR X >= 30");
+				Seconds + "INSERT INTO Error_meter ([Error Number], [End Time], [Result ID]) SELECT 1, X, 1 FROM T, (SELECT 1 AS K UNION SELECT 2 UNION SELECT 3) WHERE K = 1 OR X >= 30",
+				"INSERT INTO Event_map VALUES (101, 'Transaction', 'Search', -1)",
+				Seconds + "INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Result ID], [Acount]) SELECT 101, X, X % 10 + 1, 1, 1 FROM T");
 			var Sup = Res.SLASupervisor;
-			int Simple = Rules.IndexOf("    <SimpleRule"), End = Rules.IndexOf("  </SLARules>");
+			int Complex = Rules.IndexOf("      <ComplexLoadRule"), Percentile = Rules.IndexOf("      <PercentileRule");
 			Sup.LoadSLARules(new StreamReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(
-				Rules.Substring(0, Rules.IndexOf("    <RulesGroup")) + Rules.Substring(Simple, End - Simple).Replace("0.5", "2") + Rules.Substring(End)))), 1);
+				Rules.Remove(Complex, Percentile - Complex).Replace("0.5", "2")))), 1);
 			Sup.SetFilter(null);
 			Sup.SetRulesData();
 			Sup.CalculateSLAs();
@@ -272,6 +274,9 @@ public class SlaRulesTests
 				Frames += F.GetPeriodStartInSec() + ":" + F.GetActualValue() + ":" + F.GetStatus() + " ";
 			Assert.Equal("0:1:rsPass 5:1:rsPass 10:1:rsPass 15:1:rsPass 20:1:rsPass 25:1:rsPass 30:3:rsFail 35:3:rsFail " +
 				"40:3:rsFail 45:3:rsFail 50:3:rsFail 55:3:rsFail 60:0:rsNoData ", Frames);
+			var Search = Sup.GetRuleResultByName("transaction_response_time_percentile_Search");
+			Assert.Equal(9, ((SLARulesInf.ISLASimpleRuleResult)Search).GetRealValue(), 6);
+			Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Search.GetStatus());
 		}
 		finally
 		{
