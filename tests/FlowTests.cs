@@ -370,15 +370,11 @@ public class FlowTests
 		}
 	}
 
-	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
-	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
-	// report tab then fills with the findings of that range, which its Export to Excel action exports.
-	[Fact]
-	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
+	/// Analyze Transaction from the main window (ActionStartFlowExecute): the user takes the flow form's first
+	/// transaction with OK; returns the form shown and the report tab once its findings are in.
+	static FlowReportForm.TFlowReportForm StartFlow(MainUnit.TMainForm Main, out FlowForm.TFlowForm Shown)
 	{
-		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
-		var Main = OpenSession();
-		FlowForm.TFlowForm Shown = null;
+		FlowForm.TFlowForm Form = null;
 		var Ok = new System.Windows.Forms.Timer { Interval = 100 };
 		Ok.Tick += (S, E) =>
 		{
@@ -386,8 +382,8 @@ public class FlowTests
 				if (F.Modal && F.Visible && F.Tag is FlowForm.TFlowForm)
 				{
 					Ok.Stop();
-					Shown = (FlowForm.TFlowForm)F.Tag;
-					Shown.btnOK.Click();
+					Form = (FlowForm.TFlowForm)F.Tag;
+					Form.btnOK.Click();
 					return;
 				}
 		};
@@ -395,14 +391,37 @@ public class FlowTests
 		{
 			Ok.Start();
 			Main.ActionStartFlowExecute(Main);
-			Assert.NotNull(Shown);
-			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
-			var Clock = System.Diagnostics.Stopwatch.StartNew();
-			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
-			{
-				System.Windows.Forms.Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
+		}
+		finally
+		{
+			Ok.Stop();
+			Shown = Form;
+		}
+		Assert.NotNull(Shown);
+		var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+		var Clock = System.Diagnostics.Stopwatch.StartNew();
+		while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+		{
+			System.Windows.Forms.Application.DoEvents();
+			System.Threading.Thread.Sleep(20);
+		}
+		return Report;
+	}
+
+	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
+	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
+	// report tab then fills with the findings of that range, which its Export to Excel action exports.
+	// JOBS.md 3: saved with SLA rules and opened again, the session's summary evaluates them as it opens: Start
+	// Flow offers trx's SLA violations and analyses them.
+	[Fact]
+	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowForm.TFlowForm Shown = null, Again = null;
+		try
+		{
+			var Report = StartFlow(Main, out Shown);
 			var Doc = Report.FlowDocumentObject;
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
 			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
@@ -418,7 +437,9 @@ public class FlowTests
 			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
 			Assert.Equal("trx", Sheet.Rows[0][1]);
 			Excel.Quit();
-			// Saved with the session, the report tab opens again with its findings.
+			// Saved with the session and its SLA rules (as Config SLA takes them), the report tab opens again with its findings.
+			Main.ResultManager.FirstResultObj().SLAConfigString = TrxRule;
+			Main.ResultManager.UpdateSLAConfiguration();
 			Assert.True(Main.SaveWorkspace());
 			string Ws = Main.ResultManager.WorkSpacePath;
 			CloseMainWindow(Main);
@@ -426,12 +447,17 @@ public class FlowTests
 			var Back = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 			Assert.Equal("trx", Back.FlowDocumentObject.Inputs.SelectedTransaction);
 			Assert.True(File.Exists(Back.CurrentURL));
+			Doc = StartFlow(Main, out Again).FlowDocumentObject;
+			Assert.Equal(StatisticClasses.SuggestionSource.SLA, (StatisticClasses.SuggestionSource)Again.cmbAnalyzeMode.Items.get_Objects(Again.cmbAnalyzeMode.ItemIndex));
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
+			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
 		}
 		finally
 		{
-			Ok.Stop();
 			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = "";
 			if (Shown != null) Shown.Form.Dispose();
+			if (Again != null) Again.Form.Dispose();
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}

@@ -341,13 +341,21 @@ public class SlaRulesTests
 			string Page = File.ReadAllText(Html);
 			Assert.Contains("transaction_response_time_trx", Page);
 			Assert.Contains("led_error.gif", Page);
+			// The rules edited with the tab open (a goal of 6 s, which trx meets): the tab shows the new verdict.
+			string Edited = FlowTests.TrxRule.Replace("<ThresholdValue>3<", "<ThresholdValue>6<");
+			WhenEditorOpens(Editor => Edit(Editor, Old => Edited));
+			Main.ActionConfigSLAExecute(Main);
+			Main.ActionStartSLAExecute(Main);
+			Page = File.ReadAllText(Main.SLAResultsFrm.CurrentURL);
+			Assert.Contains("led_ok.gif", Page);
+			Assert.DoesNotContain("led_error.gif", Page);
 			// Saved with the session (File/Save): its rules come back when it opens again, and the results tab's
 			// document loads back from the session folder's SLAResults0 files.
 			Assert.True(Main.SaveWorkspace());
 			string Ws = Main.ResultManager.WorkSpacePath;
 			FlowTests.CloseMainWindow(Main);
 			Main = FlowTests.OpenWindow(Ws);
-			Assert.Equal(FlowTests.TrxRule, Main.ResultManager.FirstResultObj().SLAConfigString);
+			Assert.Equal(Edited, Main.ResultManager.FirstResultObj().SLAConfigString);
 			string Saved = Path.Combine(Path.GetDirectoryName(Ws.Replace('\\', '/')), "SLAResults0");
 			var Back = (SLAResultsData.TSLAResultsDocument)new SLAEnginePersistency.TSLAPersistencyHelper().DepersistSLAResultsDocument(Saved);
 			Assert.Equal(1, Back.GetNumberOfDefinedSLARules());
@@ -394,5 +402,11 @@ public class SlaRulesTests
 		Assert.Null(Sup.GetRuleDefinitionByName("errors_per_second"));
 		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsPass, Sup.GetRuleResultByName("total_hits").GetStatus());
 		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetRuleResultByName("transaction_response_time_percentile_Search").GetStatus());
+		// The results report still names the rules set aside.
+		var Form = new SLAResultsForm.TSLAResultsForm(Sup);
+		Form.Refresh();
+		string Results = File.ReadAllText(Path.ChangeExtension(Form.CurrentURL, ".xml"));
+		Assert.Contains("transaction_response_time_Login", Results);
+		Assert.Contains("errors_per_second", Results);
 	}
 }

@@ -740,7 +740,10 @@ namespace LraSummary
 				}
 				else
 				{
+					// The saved page is shown as it is; its data (the lines, the SLA rules' results) is
+					// calculated again, as the SLA, flow and report parts read it from the summary.
 					GetSummaryData().SetDataSource();
+					GetSummaryData().Refresh();
 				}
 				if ( GetSummaryData().iCrStatus != 0 )
 				{

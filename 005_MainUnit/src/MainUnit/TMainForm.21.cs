@@ -515,13 +515,13 @@ namespace MainUnit
 			}
 		}
 
-		/// <summary>The SLA rules changed: the SLA results view and the summary show the new results.</summary>
+		/// <summary>The SLA rules changed: the summary evaluates the new rules, then the SLA results view shows them.</summary>
 		internal void UpdateSessionAfterSLARulesUpdate()
 		{
-			if (m_SLAResultsFrm != null)
-				m_SLAResultsFrm.Refresh();
 			if (m_SummaryReport != null)
 				m_SummaryReport.RefreshAfterFilter();
+			if (m_SLAResultsFrm != null)
+				m_SLAResultsFrm.Refresh();
 		}
 
 		/// <summary>The name of the graphs-tree part the graph is deleted from (the delete prompt's second value).</summary>

@@ -359,6 +359,8 @@ namespace SLASupervisor
 					ruleDef.UpdateRuleDefinition(RuleNodes[i]);
 				}
 				catch (Exception e) {
+					// The name is read first, so a rule set aside is still named in the results.
+					ruleInfo.Id = ruleDef.GetRuleName();
 					Logger.Log (LogLevel.LogDebug, "TSLASupervisor.PopulateSLARules: rule definition is invalid. Setting the rule info validity field to False and moving on to the next rule.", "", -1);
 					ruleInfo.IsValid = false;
 					// Only the first failure is kept for a rule, so later stages cannot overwrite
