@@ -341,6 +341,13 @@ public class SlaRulesTests
 			string Page = File.ReadAllText(Html);
 			Assert.Contains("transaction_response_time_trx", Page);
 			Assert.Contains("led_error.gif", Page);
+			// The last of the 18 buckets (570-600 s) averages trx's 5 s: the empty frame at the run's end has no value.
+			foreach (SLARulesInf.ISLARuleInfo R in Res.SLASupervisor.GetAggregationEngine().GetAvailableAggregatedRules())
+			{
+				var Last = (SLARulesInf.ITimeRangeRecord)((SLARulesInf.ISLALoadRuleResult)R.GetResult()).GetTimeRangeCollection()[17];
+				Assert.Equal(570, Last.GetPeriodStartInSec());
+				Assert.Equal(5, Last.GetActualValue(), 6);
+			}
 			// The rules edited with the tab open (a goal of 6 s, which trx meets): the tab shows the new verdict.
 			string Edited = FlowTests.TrxRule.Replace("<ThresholdValue>3<", "<ThresholdValue>6<");
 			WhenEditorOpens(Editor => Edit(Editor, Old => Edited));

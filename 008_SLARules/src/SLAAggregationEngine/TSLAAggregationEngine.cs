@@ -155,8 +155,9 @@ namespace SLAAggregationEngine
         }
         
         /// <summary>
-        /// This is the arithmetic mean of ActualValue over the inclusive span. For example, values
-        /// 2, 4 and 9 in indexes 3 to 5 give 15 / 3 = 5.0.
+        /// This is the arithmetic mean of ActualValue over the periods of the inclusive span that have
+        /// data. For example, values 2, 4 and 9 in indexes 3 to 5 give 15 / 3 = 5.0; a rsNoData period
+        /// (such as the empty one at the run's end) has no value and, as in GetAccumulatedStatus, counts not.
         /// </summary>
         internal double GetAccumulatedActualValue(ArrayList originalBucketCollection, int startBucketIndex, int endBucketIndex)
         {
@@ -167,13 +168,16 @@ namespace SLAAggregationEngine
             {
                 this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TSLAAggregationEngine.GetAccumulatedActualValue has started", "", -1);
                 sum = 0.0;
+                int d = 0;
                 for (int k = startBucketIndex; k <= endBucketIndex; k++)
                 {
+                    if ((originalBucketCollection[k] as SLARules.TimeRangeRecord).Status == SLARulesInf.TRulesStatusEnum.rsNoData)
+                        continue;
                     itemValue = (originalBucketCollection[k] as SLARules.TimeRangeRecord).ActualValue;
                     sum += itemValue;
+                    d++;
                 }
-                int d = endBucketIndex - startBucketIndex + 1;
-                // An empty or reversed span would divide by zero or a negative count, so it
+                // A span with no data (or an empty or reversed one) would divide by zero, so it
                 // averages to 0.0 instead.
                 if (d > 0)
                 {
