@@ -369,33 +369,33 @@ public class FlowTests
 		}
 	}
 
+	/// Works a modal form of the flow (its Tag is the form object) once it is shown, as the user would; the timer
+	/// returned stops once it has.
+	static System.Windows.Forms.Timer WhenShown<T>(Action<T> Work) where T : class
+	{
+		var Timer = new System.Windows.Forms.Timer { Interval = 100 };
+		Timer.Tick += (S, E) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal && F.Visible && F.Tag is T)
+				{
+					Timer.Stop();
+					Work((T)F.Tag);
+					return;
+				}
+		};
+		Timer.Start();
+		return Timer;
+	}
+
 	/// Analyze Transaction from the main window (ActionStartFlowExecute): the user takes the flow form's first
 	/// transaction with OK; returns the form shown and the report tab once its findings are in.
 	static FlowReportForm.TFlowReportForm StartFlow(MainUnit.TMainForm Main, out FlowForm.TFlowForm Shown)
 	{
 		FlowForm.TFlowForm Form = null;
-		var Ok = new System.Windows.Forms.Timer { Interval = 100 };
-		Ok.Tick += (S, E) =>
-		{
-			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-				if (F.Modal && F.Visible && F.Tag is FlowForm.TFlowForm)
-				{
-					Ok.Stop();
-					Form = (FlowForm.TFlowForm)F.Tag;
-					Form.btnOK.Click();
-					return;
-				}
-		};
-		try
-		{
-			Ok.Start();
+		using (WhenShown<FlowForm.TFlowForm>(F => { Form = F; F.btnOK.Click(); }))
 			Main.ActionStartFlowExecute(Main);
-		}
-		finally
-		{
-			Ok.Stop();
-			Shown = Form;
-		}
+		Shown = Form;
 		Assert.NotNull(Shown);
 		var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 		var Clock = System.Diagnostics.Stopwatch.StartNew();
@@ -405,6 +405,34 @@ public class FlowTests
 			System.Threading.Thread.Sleep(20);
 		}
 		return Report;
+	}
+
+	// A show of the flow form that fails (here a transaction preselected, as the summary's analysis does, that has
+	// no data) leaves the form to be supplied again at its next show: the graphs supplied then replace the earlier
+	// ones in its chart panel instead of adding a copy.
+	[Fact]
+	public void FlowFormShownAgainAfterAFailedShowHoldsOneCopyOfItsGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		int Graphs = 0;
+		FlowForm.TFlowForm Shown = null;
+		try
+		{
+			foreach (string Trx in new[] { "nosuch", "trx" })
+			{
+				var Supplier = new GUIInputSupplier.TGUIInputSupplier { ActiveFilter = new TrxHandler.TTrxHandler().ActiveFilter, SelectedTransaction = Trx };
+				using (WhenShown<FlowForm.TFlowForm>(F => { Shown = F; Graphs = F.pnlChart.ControlCount; F.btnCancel.Click(); }))
+					new FlowClient.TFlowClient { InputSupplier = Supplier }.AnalyzeAsync();
+			}
+			Assert.Equal(3, Graphs);
+		}
+		finally
+		{
+			if (Shown != null) Shown.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
 	}
 
 	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
