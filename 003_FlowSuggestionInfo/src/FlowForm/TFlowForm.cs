@@ -911,7 +911,7 @@ namespace FlowForm {
 				// of the earlier ones, which would otherwise stay in the chart panel.
 				if(m_ChartViewArray != null)
 					foreach(var OldView in m_ChartViewArray)
-						OldView.Free();
+						OldView?.Free();
 				// There is one view per chart, in the same order, so the radio button index
 				// matches the chart index.
 				Array.Resize<LRView.TLra_TabChartView>(ref this.m_ChartViewArray, (ChartCollection == null?0:ChartCollection.Length));
