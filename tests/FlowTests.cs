@@ -391,6 +391,44 @@ public class FlowTests
 		return Report;
 	}
 
+	// JOBS.md 21: Graph > Start Flow > Advanced shows the graphs to correlate checked in its tree of the program's
+	// graphs; its OK with nothing changed keeps them for the next analysis.
+	[Fact]
+	public void AdvancedSettingsOfTheFlowFormKeepTheGraphsToCorrelate()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowForm.TFlowForm Shown = null;
+		try
+		{
+			var Settings = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.FlowSettings;
+			string Before = Settings.ChartsToCorrelate.CommaText;
+			System.Collections.ArrayList Checked = null;
+			using (WhenShown<FlowForm.TFlowForm>(F =>
+			{
+				Shown = F;
+				using (WhenShown<FlowAdvancedForm.TFlowAdvancedForm>(A =>
+				{
+					Checked = ((SIL.FieldWorks.Common.Controls.TriStateTreeView)A.ImpTriStateTreeView1.Control).GetCheckedTagData();
+					A.btnOK.Click();
+				}))
+					F.btnAdvanced.Click();
+				F.btnCancel.Click();
+			}))
+				Main.ActionStartFlowExecute(Main);
+			// The defaults (dat/FlowConfig.ini) name the time-based graphs shipped, in the tree's order.
+			Assert.Equal("VuserStateGraph,HitsPerSecond,Throughput,ErrorsPerSecond", Before);
+			Assert.Equal(Before, string.Join(",", Checked.ToArray()));
+			Assert.Equal(Before, Settings.ChartsToCorrelate.CommaText);
+		}
+		finally
+		{
+			if (Shown != null) Shown.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	// A show of the flow form that fails (here a transaction preselected, as the summary's analysis does, that has
 	// no data) leaves the form to be supplied again at its next show: the graphs supplied then replace the earlier
 	// ones in its chart panel instead of adding a copy.
