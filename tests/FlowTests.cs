@@ -383,39 +383,124 @@ public class FlowTests
 		}
 	}
 
+	/// Works a modal form of the flow (its Tag is the form object) once it is shown, as the user would; the timer
+	/// returned stops once it has.
+	static System.Windows.Forms.Timer WhenShown<T>(Action<T> Work) where T : class
+	{
+		var Timer = new System.Windows.Forms.Timer { Interval = 100 };
+		Timer.Tick += (S, E) =>
+		{
+			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
+				if (F.Modal && F.Visible && F.Tag is T)
+				{
+					Timer.Stop();
+					Work((T)F.Tag);
+					return;
+				}
+		};
+		Timer.Start();
+		return Timer;
+	}
+
+	/// Analyze Transaction from the main window (ActionStartFlowExecute): the user takes the flow form's first
+	/// transaction with OK; returns the form shown and the report tab once its findings are in.
+	static FlowReportForm.TFlowReportForm StartFlow(MainUnit.TMainForm Main, out FlowForm.TFlowForm Shown)
+	{
+		FlowForm.TFlowForm Form = null;
+		using (WhenShown<FlowForm.TFlowForm>(F => { Form = F; F.btnOK.Click(); }))
+			Main.ActionStartFlowExecute(Main);
+		Shown = Form;
+		Assert.NotNull(Shown);
+		var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
+		var Clock = System.Diagnostics.Stopwatch.StartNew();
+		while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
+		{
+			System.Windows.Forms.Application.DoEvents();
+			System.Threading.Thread.Sleep(20);
+		}
+		return Report;
+	}
+
+	// JOBS.md 21: Graph > Start Flow > Advanced shows the graphs to correlate checked in its tree of the program's
+	// graphs; its OK with nothing changed keeps them for the next analysis.
+	[Fact]
+	public void AdvancedSettingsOfTheFlowFormKeepTheGraphsToCorrelate()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		FlowForm.TFlowForm Shown = null;
+		try
+		{
+			var Settings = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.FlowSettings;
+			string Before = Settings.ChartsToCorrelate.CommaText;
+			System.Collections.ArrayList Checked = null;
+			using (WhenShown<FlowForm.TFlowForm>(F =>
+			{
+				Shown = F;
+				using (WhenShown<FlowAdvancedForm.TFlowAdvancedForm>(A =>
+				{
+					Checked = ((SIL.FieldWorks.Common.Controls.TriStateTreeView)A.ImpTriStateTreeView1.Control).GetCheckedTagData();
+					A.btnOK.Click();
+				}))
+					F.btnAdvanced.Click();
+				F.btnCancel.Click();
+			}))
+				Main.ActionStartFlowExecute(Main);
+			// The defaults (dat/FlowConfig.ini) name the time-based graphs shipped, in the tree's order.
+			Assert.Equal("VuserStateGraph,HitsPerSecond,Throughput,ErrorsPerSecond", Before);
+			Assert.Equal(Before, string.Join(",", Checked.ToArray()));
+			Assert.Equal(Before, Settings.ChartsToCorrelate.CommaText);
+		}
+		finally
+		{
+			if (Shown != null) Shown.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
+	// A show of the flow form that fails (here a transaction preselected, as the summary's analysis does, that has
+	// no data) leaves the form to be supplied again at its next show: the graphs supplied then replace the earlier
+	// ones in its chart panel instead of adding a copy.
+	[Fact]
+	public void FlowFormShownAgainAfterAFailedShowHoldsOneCopyOfItsGraphs()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = OpenSession();
+		int Graphs = 0;
+		FlowForm.TFlowForm Shown = null;
+		try
+		{
+			foreach (string Trx in new[] { "nosuch", "trx" })
+			{
+				var Supplier = new GUIInputSupplier.TGUIInputSupplier { ActiveFilter = new TrxHandler.TTrxHandler().ActiveFilter, SelectedTransaction = Trx };
+				using (WhenShown<FlowForm.TFlowForm>(F => { Shown = F; Graphs = F.pnlChart.ControlCount; F.btnCancel.Click(); }))
+					new FlowClient.TFlowClient { InputSupplier = Supplier }.AnalyzeAsync();
+			}
+			Assert.Equal(3, Graphs);
+		}
+		finally
+		{
+			if (Shown != null) Shown.Form.Dispose();
+			CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
+
 	// JOBS.md 20, 21: Analyze Transaction from the main window (ActionStartFlowExecute): the flow form offers the
 	// transactions with their suggested ranges (trx: 400-590 s) and the user takes the first with OK; the
 	// report tab then fills with the findings of that range, which its Export to Excel action exports.
+	// JOBS.md 3: saved with SLA rules and opened again, the session's summary evaluates them as it opens: Start
+	// Flow offers trx's SLA violations and analyses them.
 	[Fact]
 	public void MainWindowActionAnalyzesTheTransactionChosenInTheFlowForm()
 	{
 		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
 		var Main = OpenSession();
-		FlowForm.TFlowForm Shown = null;
-		var Ok = new System.Windows.Forms.Timer { Interval = 100 };
-		Ok.Tick += (S, E) =>
-		{
-			foreach (System.Windows.Forms.Form F in System.Windows.Forms.Application.OpenForms)
-				if (F.Modal && F.Visible && F.Tag is FlowForm.TFlowForm)
-				{
-					Ok.Stop();
-					Shown = (FlowForm.TFlowForm)F.Tag;
-					Shown.btnOK.Click();
-					return;
-				}
-		};
+		FlowForm.TFlowForm Shown = null, Again = null;
 		try
 		{
-			Ok.Start();
-			Main.ActionStartFlowExecute(Main);
-			Assert.NotNull(Shown);
-			var Report = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
-			var Clock = System.Diagnostics.Stopwatch.StartNew();
-			while (Report.FlowFindingsControllerAsync != null && Clock.ElapsedMilliseconds < 60000)
-			{
-				System.Windows.Forms.Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
+			var Report = StartFlow(Main, out Shown);
 			var Doc = Report.FlowDocumentObject;
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
 			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
@@ -432,7 +517,9 @@ public class FlowTests
 			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(Xls).Worksheets[1];
 			Assert.Equal("trx", Sheet.Rows[0][1]);
 			Excel.Quit();
-			// Saved with the session, the report tab opens again with its findings.
+			// Saved with the session and its SLA rules (as Config SLA takes them), the report tab opens again with its findings.
+			Main.ResultManager.FirstResultObj().SLAConfigString = TrxRule;
+			Main.ResultManager.UpdateSLAConfiguration();
 			Assert.True(Main.SaveWorkspace());
 			string Ws = Main.ResultManager.WorkSpacePath;
 			CloseMainWindow(Main);
@@ -440,12 +527,17 @@ public class FlowTests
 			var Back = (FlowReportForm.TFlowReportForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 			Assert.Equal("trx", Back.FlowDocumentObject.Inputs.SelectedTransaction);
 			Assert.True(File.Exists(Back.CurrentURL));
+			Doc = StartFlow(Main, out Again).FlowDocumentObject;
+			Assert.Equal(StatisticClasses.SuggestionSource.SLA, (StatisticClasses.SuggestionSource)Again.cmbAnalyzeMode.Items.get_Objects(Again.cmbAnalyzeMode.ItemIndex));
+			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
+			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
 		}
 		finally
 		{
-			Ok.Stop();
 			Lra_Functions.Units.Lra_Functions.g_UserGivenTempDir = "";
 			if (Shown != null) Shown.Form.Dispose();
+			if (Again != null) Again.Form.Dispose();
 			CloseMainWindow(Main);
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
