@@ -3,13 +3,13 @@ object DescForm: TDescForm
   ClientHeight = 480
   ClientWidth = 640
   object ImpPropertiesPanel: TImpPropertiesPanel
+    Align = alClient
   end
   object Memo: TMemo
-    Left = 8
-    Top = 36
-    Width = 300
-    Height = 120
+    Align = alBottom
+    Height = 60
   end
   object Splitter: TSplitter
+    Align = alBottom
   end
 end

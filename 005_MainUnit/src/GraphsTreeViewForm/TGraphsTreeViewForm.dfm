@@ -3,10 +3,12 @@ object GraphsTreeViewForm: TGraphsTreeViewForm
   ClientHeight = 480
   ClientWidth = 640
   object GraphsTreeView: TTreeViewFix
+    Align = alClient
     OnCollapsed = GraphsTreeViewCollapsed
     OnExpanded = GraphsTreeViewExpanded
   end
   object ToolBar1: TToolBar
+    Align = alTop
     object btnAddNewItem: TToolButton
     end
     object btnDeleteGraph: TToolButton

@@ -123,8 +123,10 @@ namespace Borland.Vcl
         public void Merge(TMainMenu Menu)
         {
             if (Menu == this || Menu == FMerged) return;
-            if (FMerged != null) foreach (TMenuItem I in FMerged.Items.FItems) FMerged.Strip.Items.Add(I.View);
+            if (FMerged != null) foreach (TMenuItem I in FMerged.Items.FItems) MoveTo(FMerged.Strip, I.View);
             FMerged = Menu;
+            // A merged menu shows in this one only, as a parented form shows no menu bar of its own.
+            if (Menu != null) Menu.Strip.Visible = false;
             Rebuild();
         }
         public void Unmerge(TMainMenu Menu)
@@ -143,7 +145,13 @@ namespace Borland.Vcl
             List<TMenuItem> Sorted = new List<TMenuItem>();
             foreach (TMenuItem I in L) { int K = Sorted.FindIndex(x => x.GroupIndex > I.GroupIndex); if (K < 0) Sorted.Add(I); else Sorted.Insert(K, I); }
             Strip.Items.Clear();
-            foreach (TMenuItem I in Sorted) Strip.Items.Add(I.View);
+            foreach (TMenuItem I in Sorted) MoveTo(Strip, I.View);
+        }
+        /// <summary>Adds an item to a strip, out of the strip that showed it before (Mono's Add leaves it in both, laid out by either).</summary>
+        static void MoveTo(ToolStrip S, ToolStripItem I)
+        {
+            if (I.Owner != null && I.Owner != S) I.Owner.Items.Remove(I);
+            S.Items.Add(I);
         }
         public TMainMenu(Component AOwner) : base(AOwner)
         {
