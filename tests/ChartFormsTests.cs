@@ -67,6 +67,16 @@ public class ChartFormsTests
 		return (LraSingleChartFrm.TLra_SingleChartForm)((System.Windows.Forms.Control)Main.ActiveGraph).Tag;
 	}
 
+	/// A left click in the middle of the content's tab, on its pane's tab strip.
+	static void PickTab(WeifenLuo.WinFormsUI.Docking.DockContent Content)
+	{
+		var Bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+		var Strip = Content.Pane.Controls.OfType<WeifenLuo.WinFormsUI.Docking.DockPaneStripBase>().Single();
+		object Tab = ((System.Collections.IEnumerable)typeof(WeifenLuo.WinFormsUI.Docking.DockPaneStripBase).GetProperty("Tabs", Bf).GetValue(Strip)).Cast<object>().ElementAt(Content.Pane.DisplayingContents.IndexOf(Content));
+		var R = (System.Drawing.Rectangle)typeof(WeifenLuo.WinFormsUI.Docking.DockPaneStripBase).GetMethod("GetTabBounds", Bf).Invoke(Strip, new[] { Tab });
+		Strip.GetType().GetMethod("OnMouseDown", Bf).Invoke(Strip, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, R.X + R.Width / 2, R.Y + R.Height / 2, 0) });
+	}
+
 	static void Idle(MainUnit.TMainForm Main) { bool Done = true; Main.ApplicationIdleHandler(Main, ref Done); }
 
 	/// The distinct values a graph's series shows, in order.
@@ -301,7 +311,14 @@ public class ChartFormsTests
 		WithWindow(Main =>
 		{
 			AddGraph(Main, "ResponseTime");
+			var First = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
 			var View = AddGraph(Main, "ExternalMonitor");
+			var Second = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
+			// A click on the first graph's tab makes it the active graph; then the second's tab, this one's.
+			PickTab(First);
+			Assert.Same(First, Main.ActiveGraph);
+			PickTab(Second);
+			Assert.Same(Second, Main.ActiveGraph);
 			Assert.True(View.btnMerge.Enabled);
 			using (new Answers(Answers.On<OverlayDialog.TOverlayDlg>(D => D.BitBtn3.Click())))
 				View.btnMerge.Click();

@@ -14,6 +14,10 @@ namespace MainUnit
 	/// </summary>
 	public class TMainDockTheme : ThemeBase
 	{
+		/// <summary>Raised with the content whose tab the user picked: DockPanelSuite's focus tracking, which
+		/// raises the dock panel's ActiveDocumentChanged, does not run under Mono.</summary>
+		public event System.EventHandler TabPicked;
+
 		public TMainDockTheme()
 		{
 			DockPanelExtender Default = new DockPanel().Theme.Extender;
@@ -26,13 +30,15 @@ namespace MainUnit
 			Extender.DockOutlineFactory = Default.DockOutlineFactory;
 			Extender.PaneIndicatorFactory = Default.PaneIndicatorFactory;
 			Extender.PanelIndicatorFactory = Default.PanelIndicatorFactory;
-			Extender.DockPaneStripFactory = new TStripFactory();
+			Extender.DockPaneStripFactory = new TStripFactory(this);
 			Extender.DockPaneCaptionFactory = new TCaptionFactory();
 		}
 
 		class TStripFactory : DockPanelExtender.IDockPaneStripFactory
 		{
-			public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new TStrip(pane); }
+			readonly TMainDockTheme Theme;
+			public TStripFactory(TMainDockTheme ATheme) { Theme = ATheme; }
+			public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new TStrip(pane, Theme); }
 		}
 
 		class TCaptionFactory : DockPanelExtender.IDockPaneCaptionFactory
@@ -43,7 +49,8 @@ namespace MainUnit
 		/// <summary>One tab a content, side by side, each as wide as its text.</summary>
 		class TStrip : DockPaneStripBase
 		{
-			public TStrip(DockPane pane) : base(pane) { ResizeRedraw = true; }
+			readonly TMainDockTheme Theme;
+			public TStrip(DockPane pane, TMainDockTheme ATheme) : base(pane) { Theme = ATheme; ResizeRedraw = true; }
 
 			protected override int MeasureHeight() { return Font.Height + 8; }
 
@@ -84,7 +91,10 @@ namespace MainUnit
 			{
 				int I = HitTest(e.Location);
 				if (I >= 0 && e.Button == MouseButtons.Left)
+				{
 					DockPane.ActiveContent = Tabs[I].Content;
+					Theme.TabPicked?.Invoke(Tabs[I].Content, System.EventArgs.Empty);
+				}
 			}
 
 			protected override void OnPaint(PaintEventArgs e)

@@ -83,18 +83,21 @@ namespace MainUnit
 			ImpDockPanelOnForm1 = new Borland.Wrapper.DockPanelWrapperLib.TImpDockPanelOnForm(this);
 			ImpDockPanelOnForm1.Align = TAlign.alClient;
 			m_MainDockPanel = ImpDockPanelOnForm1.GetDockPanel();
-			m_MainDockPanel.Theme = new TMainDockTheme();
+			TMainDockTheme Theme = new TMainDockTheme();
+			m_MainDockPanel.Theme = Theme;
 			m_MainDockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
 			// A document tab picked by the user becomes the active graph, as the graphs pages did.
-			m_MainDockPanel.ActiveDocumentChanged += (s, e) =>
+			EventHandler Picked = (s, e) =>
 			{
-				TDockContentWrapper DCW = m_MainDockPanel.ActiveDocument as TDockContentWrapper;
+				TDockContentWrapper DCW = (s as TDockContentWrapper) ?? (m_MainDockPanel.ActiveDocument as TDockContentWrapper);
 				if (DCW != null && DCW != m_ActiveGraph && DCW.Tag is TLra_TabView)
 				{
 					m_ActiveGraph = DCW;
 					GraphsPagesChange(this);
 				}
 			};
+			m_MainDockPanel.ActiveDocumentChanged += Picked;
+			Theme.TabPicked += Picked;
 			m_DockContentImages = global::DockContentImages.TDockContentImagesForm.CreateInstance(m_MainDockPanel);
 		}
 
