@@ -14,10 +14,12 @@ object TreeForm: TTreeForm
       Align = alTop
       Height = 28
       object labSelectGraph: TLabel
+        Caption = 'Select Graph'
         Left = 8
         Top = 8
       end
       object CheckBoxDisplayOnlyActive: TCheckBox
+        Caption = 'Display Only Active'
         Left = 200
         Top = 6
         Width = 200
@@ -40,6 +42,7 @@ object TreeForm: TTreeForm
     Align = alBottom
     Height = 96
     object labGraphDescription: TLabel
+      Caption = 'Graph Description'
       Left = 8
       Top = 4
     end
@@ -55,24 +58,28 @@ object TreeForm: TTreeForm
     Align = alBottom
     Height = 36
     object btnOpen: TButton
+      Caption = 'Open'
       Left = 8
       Top = 6
       Enabled = False
       OnClick = OpenGraph
     end
     object btnFilterAndOpen: TButton
+      Caption = 'Filter And Open'
       Left = 112
       Top = 6
       Enabled = False
       OnClick = btnFilterAndOpenClick
     end
     object btnClose: TButton
+      Caption = 'Close'
       Left = 216
       Top = 6
       Cancel = True
       ModalResult = 2
     end
     object BtnHelp: TButton
+      Caption = 'Help'
       Left = 320
       Top = 6
       OnClick = CallHelp
