@@ -127,8 +127,8 @@ public class MainDialogsTests
 	}
 
 	// JOBS.md 12 and 31: View Raw Data on a graph, OK in its range dialog: the raw data pane shows the rows under their
-	// column names, Copy Raw Data copies them and the pane's Save As writes them; the graph data pane's Save As
-	// writes the graph's data.
+	// column names (the other panes stay inside the main window), Copy Raw Data copies them and the pane's Save As
+	// writes them; the graph data pane's Save As writes the graph's data.
 	[Fact]
 	public void RawDataPaneShowsTheRowsUnderTheirNamesAndCopyAndSaveAsWriteThem()
 	{
@@ -136,9 +136,14 @@ public class MainDialogsTests
 		{
 			Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ExternalMonitor.def"), Main.GetResultArrayForCreateView());
 			OnModal<RangeDlg.TRangeDialog>(D => D.btnOk.Click());
-			((LraSingleChartFrm.TLra_SingleChartForm)Main.ActiveGraph.Tag).ActionRawDataExecute(null);
-			// As the graph refreshes the pane outside COM server mode.
-			Main.UpdateRawData();
+			// As the program runs it (not in COM server mode): the graph holds the main window meanwhile and refreshes the pane.
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+			try { ((LraSingleChartFrm.TLra_SingleChartForm)Main.ActiveGraph.Tag).ActionRawDataExecute(null); }
+			finally { Lra_Functions.Units.Lra_Functions.COMServerMode = true; }
+			// No hidden pane's form got a window meanwhile (one made while its pane has none is a top-level window over the
+			// main window).
+			Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(),
+				F => F.Parent is DockContentWrapper.TDockContentWrapper && F.IsHandleCreated && !F.Parent.IsHandleCreated);
 			var Raw = View<RawDataFrm.TRawDataForm>(Main);
 			Assert.Same(Raw.Grid.Parent, Raw.Notebook.get_Controls(Raw.Notebook.PageIndex));
 			int Value = Enumerable.Range(0, Raw.GridView.ColumnCount).Single(i => Raw.GridView.get_Columns(i).Caption == "Value");
@@ -268,6 +273,7 @@ public class MainDialogsTests
 			Rename("Renamed");
 			Assert.Equal("Renamed", View.Caption);
 			// The undo tells the main window to update the graph's title (outside COM server mode).
+			// As the program runs it (not in COM server mode): the graph holds the main window meanwhile and refreshes the pane.
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 			try { Main.mnuUndoAction.Click(); }
 			finally { Lra_Functions.Units.Lra_Functions.COMServerMode = true; }

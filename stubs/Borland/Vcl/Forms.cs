@@ -368,11 +368,12 @@ namespace Borland.Vcl.Units
         public static readonly TApplication Application = new TApplication();
         public static readonly TScreen Screen = new TScreen();
         static readonly List<Form> FDisabled = new List<Form>();
-        /// <summary>Disables the other open windows while a modal window runs; returns nothing to pass back.</summary>
+        /// <summary>Disables the other visible top-level windows while a modal window runs (a form living in another window
+        /// goes with that window: asking a hidden one for its handle would make it a window of its own); returns nothing to pass back.</summary>
         public static object DisableTaskWindows(IntPtr ActiveWindow)
         {
             foreach (Form F in System.Windows.Forms.Application.OpenForms)
-                if (F.Handle != ActiveWindow && F.Enabled) { F.Enabled = false; FDisabled.Add(F); }
+                if (F.TopLevel && F.Visible && F.Enabled && F.Handle != ActiveWindow) { F.Enabled = false; FDisabled.Add(F); }
             return null;
         }
         public static void EnableTaskWindows(object WindowList)
