@@ -6,11 +6,14 @@ object RangeDialog: TRangeDialog
   ClientHeight = 360
   OnCreate = FormCreate
   object btnOk: TBitBtn
+    Caption = 'Ok'
     Left = 8
     Top = 8
     OnClick = btnOkClick
   end
   object btnCancel: TBitBtn
+    Caption = 'Cancel'
+    Cancel = True
     Left = 8
     Top = 36
     OnClick = btnCancelClick
