@@ -77,6 +77,24 @@ public class ChartFormsTests
 		Strip.GetType().GetMethod("OnMouseDown", Bf).Invoke(Strip, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, R.X + R.Width / 2, R.Y + R.Height / 2, 0) });
 	}
 
+	/// Graph > Filter: the user picks the value cell of the Measurement row (the chart group's name of Event Name),
+	/// opens its list, checks CPU only and presses OK.
+	static void FilterToCpu(LraChartForm.TLra_ChartForm View)
+	{
+		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
+		{
+			var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
+			for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
+				if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
+			F.FilterGrid.Col = 2;
+			F.BtnDrop.Click();
+			for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
+			F.DimValueChkLstClickCheck(F.DimValueChkLst);
+			Dlg.OKBtn.Click();
+		});
+		View.ActionFilterGroupBy.Execute();
+	}
+
 	static void Idle(MainUnit.TMainForm Main) { bool Done = true; Main.ApplicationIdleHandler(Main, ref Done); }
 
 	/// The distinct values a graph's series shows, in order.
@@ -234,20 +252,7 @@ public class ChartFormsTests
 	{
 		var View = OpenGraph(OpenSession());
 		Assert.Equal(2, View.MainChart.SeriesCount());
-		OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
-		{
-			var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
-			// The user picks the value cell of the Measurement row (the chart group's name of Event Name), opens its
-			// list and checks CPU only.
-			for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
-				if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
-			F.FilterGrid.Col = 2;
-			F.BtnDrop.Click();
-			for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
-			F.DimValueChkLstClickCheck(F.DimValueChkLst);
-			Dlg.OKBtn.Click();
-		});
-		View.ActionFilterGroupBy.Execute();
+		FilterToCpu(View);
 		Assert.Equal(1, View.MainChart.SeriesCount());
 		Assert.True(View.ActionClearFilter.Enabled);
 	}
@@ -374,18 +379,7 @@ public class ChartFormsTests
 			System.Windows.Forms.Application.ThreadException += H;
 			try
 			{
-				OnModal<LrGraphsSetting.TGraphsSetting>(Dlg =>
-				{
-					var F = ((LraGraphSettings.TLra_GraphSettingsDlg)Dlg.PageControlGraphs.get_Pages(0).Tag).FilterGridForm;
-					for (int Row = 1; Row < F.FilterGrid.RowCount; Row++)
-						if (F.FilterGrid.get_Cells(0, Row) == "Measurement") F.FilterGrid.Row = Row;
-					F.FilterGrid.Col = 2;
-					F.BtnDrop.Click();
-					for (int i = 0; i < F.DimValueChkLst.Items.Count; i++) F.DimValueChkLst.set_Checked(i, F.DimValueChkLst.Items.get_Strings(i) == "CPU");
-					F.DimValueChkLstClickCheck(F.DimValueChkLst);
-					Dlg.OKBtn.Click();
-				});
-				View.ActionFilterGroupBy.Execute();
+				FilterToCpu(View);
 			}
 			finally { System.Windows.Forms.Application.ThreadException -= H; }
 			Assert.Null(Painted);

@@ -314,6 +314,15 @@ public class NewUserSessionTests
 		return true;
 	}
 
+	/// The import wizard's page as it is: Next.
+	static bool Next(System.Windows.Forms.Form W)
+	{
+		var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
+		if (D == null) return false;
+		W.BeginInvoke(new Action(() => D.btnNext.Click()));
+		return true;
+	}
+
 	/// The import's progress window stays up until the user closes it.
 	static bool Progress(System.Windows.Forms.Form W)
 	{
@@ -505,13 +514,7 @@ public class NewUserSessionTests
 				if (W.Tag != null) return false;
 				W.BeginInvoke(new Action(() => ReportTemplateTests.Answers.File(Lrr)(W)));
 				return true;
-			}, W =>
-			{
-				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
-				if (D == null) return false;
-				W.BeginInvoke(new Action(() => D.btnNext.Click()));
-				return true;
-			},
+			}, Next,
 			Progress))
 			{
 				Main.Importexternaldata1Click(null);
@@ -561,13 +564,7 @@ public class NewUserSessionTests
 				C.edMonName.Text = "My Disks";
 				W.BeginInvoke(new Action(() => C.btnOK.Click()));
 				return true;
-			}, W =>
-			{
-				var D = W.Tag as ImpExtDataDlg.TMainImpDlg;
-				if (D == null) return false;
-				W.BeginInvoke(new Action(() => D.btnNext.Click()));
-				return true;
-			},
+			}, Next,
 			Progress))
 			{
 				Main.Importexternaldata1Click(null);
