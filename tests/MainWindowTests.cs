@@ -26,7 +26,7 @@ public class MainWindowRun
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1, ResultsAfterDelete = -1;
 	public string SessionInfoName, CrossedTestIds, CrossedParts, LeftAfterDelete;
 	bool Answering;
-	public bool OptionsEscaped, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
+	public bool OptionsEscaped, ReportJobsShown, Locked, ClassicHidesAlerts, DefaultShowsAlerts, StartPage, NewReportEnabled, SplashTakenOverAndClosed;
 	public Exception Failure, FileMenuFailure;
 
 	/// <summary>A session of one result (transaction trx every 5 s for 600 s) at Session, of version VerNo, as the
@@ -102,6 +102,7 @@ public class MainWindowRun
 		Results = M.ResultManager.GetResultCount();
 		Caption = M.Caption;
 		Mru = M.MruFilesList[0];
+		ReportJobsShown = M.mnuMSWordRep.Visible && M.CrystalReports1.Visible && M.mnuSiebelDBD.Visible;
 		M.CrossWithResult1.Click();
 		M.mnuFileClose.Click();
 		ResultsAfterClose = M.ResultManager.GetResultCount();
@@ -233,6 +234,8 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal("&File,&Edit,&Graph,View,Reports,&Tools,&Windows,&Help", R.MenuBar);
 		// Its items sit under its one view entry; flow and SLA are the main window's actions.
 		Assert.Equal(8, R.MenuBarEntries);
+		// The shipped general settings show Reports > MSWord Rep and Crystal Reports, and Tools > Siebel DBD.
+		Assert.True(R.ReportJobsShown);
 		Assert.Equal("Summary Filter,Exp To Excel,Show Properties,Start Flow,Start SLA,Web Copy", R.SummaryViewMenu);
 		// The Windows menu names each pane as its tab does.
 		Assert.Equal("Breakdown UITree Form,Graphs Tree View Form,Legend Form,Alerts Form,Desc Form,Notes Form,Grid View Form," +
