@@ -461,6 +461,25 @@ public class MainDialogsTests
 		}));
 	}
 
+	// JOBS.md 26: the tool bar's Print sends the active graph: the printer's page (caught as the title's font is set)
+	// holds the graph.
+	[Fact]
+	public void PrintButtonPrintsTheActiveGraphOnAPage()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
+			var P = Borland.Vcl.Units.Printers.Printer();
+			System.Drawing.Bitmap Page = null;
+			P.Canvas.Font.OnChange = S => Page = Page ?? (System.Drawing.Bitmap)typeof(TPrinter).GetField("FPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(P);
+			try { Main.btnPrint.Click(); }
+			finally { P.Canvas.Font.OnChange = null; }
+			Assert.False(P.Printing);
+			Assert.NotNull(Page);
+			Assert.Contains(Enumerable.Range(0, Page.Height / 4), y => Page.GetPixel(Page.Width / 2, y * 4).ToArgb() != -1);
+		}));
+	}
+
 	// JOBS.md 15: alerts configuration: each rule of the dat folder's SAP rules is a row (its threshold in an edit box,
 	// its condition around it); a rule switched off and a new threshold are saved back to the rules file.
 	[Fact]

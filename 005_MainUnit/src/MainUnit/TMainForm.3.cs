@@ -534,7 +534,15 @@ namespace MainUnit
 				PrintGraph.TPrintGraph LPrintGraph = new PrintGraph.TPrintGraph(this.ActiveGraph.Tag as LRView.TLra_TabView, false, false);
 				try
 				{
-					LPrintGraph.Print();
+					Printers.Printer().BeginDoc();
+					try
+					{
+						LPrintGraph.Print();
+					}
+					finally
+					{
+						Printers.Printer().EndDoc();
+					}
 				}
 				finally
 				{
