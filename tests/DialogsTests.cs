@@ -41,14 +41,19 @@ public class DialogsTests
 		return AnswerNextModal(F => Act((T)F.Tag), F => F.Tag is T);
 	}
 
-	internal static IDisposable AnswerPrompt(string Text)
+	/// Answers the next prompt with the first text, the prompt after it with the next one, and so on; null cancels.
+	internal static IDisposable AnswerPrompt(params string[] Texts)
 	{
-		return AnswerNextModal(F =>
+		IDisposable Next = null;
+		var T = (System.Windows.Forms.Timer)AnswerNextModal(F =>
 		{
 			foreach (System.Windows.Forms.Control C in F.Controls)
-				if (C is System.Windows.Forms.TextBox) C.Text = Text;
-			F.DialogResult = System.Windows.Forms.DialogResult.OK;
+				if (C is System.Windows.Forms.TextBox) C.Text = Texts[0];
+			F.DialogResult = Texts[0] == null ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
+			if (Texts.Length > 1) Next = AnswerPrompt(Texts.Skip(1).ToArray());
 		});
+		T.Disposed += (s, e) => Next?.Dispose();
+		return T;
 	}
 
 	static T Page<T>(AppOptionsDlg.TAppOptionDlg Dlg, int Index) where T : TControl
@@ -282,29 +287,51 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 	}
 
 	// JOBS.md 27: Tools/Templates: a new analysis template saved from the open session (its .tem file with the session's
-	// graphs and options), then applied to the session.
+	// graphs and options), then applied to the session; the dialog opened again lists it. A template that New wrote
+	// before the dialog was cancelled keeps its name: New with it, or with the listed one's, is refused.
 	[Fact]
 	public void AnalysisTemplateIsSavedFromTheSessionAndAppliedToIt()
 	{
-		string Name = "DialogsTest_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		string Name = "DialogsTest_" + Guid.NewGuid().ToString("N").Substring(0, 8), Other = Name + "b";
 		string TemDir = Path.Combine(Lra_Functions.Units.Lra_Functions.GetAnalysisTemplatesPath(), Name);
 		try
 		{
 			TemplatesOptionsDlg.TResultType Result = TemplatesOptionsDlg.TResultType.rtNone;
-			string Buttons = null;
-			using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+			string Buttons = null, Listed = null;
+			int Added = -1;
+			MainDialogsTests.Keeping(() =>
 			{
-				// The templates list's tool bar (New first), and the dialog's buttons, by their captions.
-				Buttons = string.Join(",", Enumerable.Range(0, Dlg.tbTamplateList.ButtonCount).Select(i => Dlg.tbTamplateList.get_Buttons(i).Caption)) +
-					"," + Dlg.btnSaveAndClose.Caption + "," + Dlg.btnApplyToSession.Caption + "," + Dlg.btnCancel.Caption;
-				using (DialogsTests.AnswerPrompt(Name)) Dlg.tbTamplateList.get_Buttons(0).Click();
-				Dlg.chbAutoGranu.Checked = false;
-				Dlg.btnApplyToSession.Click();
-				Result = Dlg.ResultType;
-			}))
-				S.M.TemplateOptions();
+				using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+				{
+					// The templates list's tool bar (New first), and the dialog's buttons, by their captions.
+					Buttons = string.Join(",", Enumerable.Range(0, Dlg.tbTamplateList.ButtonCount).Select(i => Dlg.tbTamplateList.get_Buttons(i).Caption)) +
+						"," + Dlg.btnSaveAndClose.Caption + "," + Dlg.btnApplyToSession.Caption + "," + Dlg.btnCancel.Caption;
+					using (DialogsTests.AnswerPrompt(Name)) Dlg.tbTamplateList.get_Buttons(0).Click();
+					Dlg.chbAutoGranu.Checked = false;
+					Dlg.btnApplyToSession.Click();
+					Result = Dlg.ResultType;
+				}))
+					S.M.TemplateOptions();
+				using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+				{
+					using (DialogsTests.AnswerPrompt(Other)) Dlg.tbTamplateList.get_Buttons(0).Click();
+					Dlg.btnCancel.Click();
+				}))
+					S.M.TemplateOptions();
+				using (DialogsTests.OnModal<TemplatesOptionsDlg.TTemplateOptionsDlg>(Dlg =>
+				{
+					Listed = string.Join(",", Enumerable.Range(0, Dlg.lwTemplatesList.Items.Count).Select(i => Dlg.lwTemplatesList.Items[i].Caption));
+					int Before = Dlg.lwTemplatesList.Items.Count;
+					using (DialogsTests.AnswerPrompt(Other, Name, null)) Dlg.tbTamplateList.get_Buttons(0).Click();
+					Added = Dlg.lwTemplatesList.Items.Count - Before;
+					Dlg.btnCancel.Click();
+				}))
+					S.M.TemplateOptions();
+			}, LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default));
 			Assert.Equal("New,Add From File,Duplicate,Delete,Set As Default,Save And Close,Apply To Session,Cancel", Buttons);
 			Assert.Equal(TemplatesOptionsDlg.TResultType.rtApplyToSession, Result);
+			Assert.Contains(Name, Listed.Split(','));
+			Assert.Equal(0, Added);
 			string Tem = TemplatesOptionsDlg.TTemplateOptionsDlg.GetTemplateIniFileName(TemDir, Name).Replace('\\', '/');
 			var Ini = new MyIniFiles.TMyMemIniFile(Tem, false);
 			Assert.Equal(1, Ini.ReadInteger("Workspace", "NumResults", 0));
@@ -314,6 +341,9 @@ public class SessionDialogsTests : IClassFixture<MainWindowSession>
 			var Applied = (TemplatesOptionsDlg.TTemplateListItem)typeof(MainUnit.TMainForm).GetField("m_LastAppliedTemplateObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(S.M);
 			Assert.EndsWith("An_Report1.html", Applied.HtmlName);
 		}
-		finally { if (Directory.Exists(TemDir)) Directory.Delete(TemDir, true); }
+		finally
+		{
+			foreach (string Dir in new[] { TemDir, TemDir + "b" }) if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
+		}
 	}
 }

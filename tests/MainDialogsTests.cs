@@ -535,7 +535,7 @@ public class MainDialogsTests
 	}
 
 	/// Runs A, then puts the files back as they were (the application ini and other files the handlers write).
-	static void Keeping(Action A, params string[] Files)
+	internal static void Keeping(Action A, params string[] Files)
 	{
 		var Kept = Files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
 		try { A(); }

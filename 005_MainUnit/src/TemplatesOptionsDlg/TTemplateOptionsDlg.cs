@@ -974,7 +974,7 @@ namespace TemplatesOptionsDlg {
                     break;
             }
             if (!result) {
-                result = SysUtils.FileExists(GetTemplateIniFileName(aPath, aName));
+                result = SysUtils.FileExists(GetTemplateIniFileName(aPath + aName, aName));
             }
             return result;
         }
@@ -1097,6 +1097,7 @@ namespace TemplatesOptionsDlg {
                 }
                 GetMainIniFile().WriteInteger("AvailableTemplates", "NumOfTemplates", TemplateListCount);
                 SaveDefaultTemplate(DefaultTemplate);
+                GetMainIniFile().UpdateFile();
                 lNumOfItems = TemplateListCount;
                 for (lInd = 0; lInd <= lNumOfItems - 1; lInd++) {
                     lListItem = this[lInd];
