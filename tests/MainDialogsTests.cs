@@ -661,6 +661,8 @@ public class MainDialogsTests
 			Assert.Contains("Dana Levi", Text);
 			Assert.Contains("Monitors", Text);
 			Assert.Contains("<img src=\"data:image/jpeg;base64,", Text);
+			// The legend's colour cells show their swatches.
+			Assert.Contains("<td><img src=\"data:image/", Text);
 		})), Ini, Tree);
 	}
 }

@@ -107,8 +107,9 @@ namespace RCW_ReportGeneratorLib
                         foreach (XmlNode row in c.SelectNodes(".//row"))
                         {
                             sb.Append("<tr>");
+                            // An entry that names an image file (a legend's colour) shows the image.
                             foreach (XmlNode e in row.SelectNodes("entry"))
-                                sb.Append("<td>").Append(Esc(e.InnerText)).Append("</td>");
+                                sb.Append("<td>").Append(File.Exists(e.InnerText) ? "<img src=\"" + Src(e.InnerText) + "\">" : Esc(e.InnerText)).Append("</td>");
                             sb.Append("</tr>");
                         }
                         sb.Append("</table>");
@@ -118,12 +119,17 @@ namespace RCW_ReportGeneratorLib
                         foreach (XmlNode img in c.SelectNodes(".//imagedata"))
                         {
                             string f = img.Attributes["fileref"] == null ? "" : img.Attributes["fileref"].Value;
-                            if (File.Exists(f)) f = "data:image/" + Path.GetExtension(f).TrimStart('.').ToLowerInvariant().Replace("jpg", "jpeg") + ";base64," + Convert.ToBase64String(File.ReadAllBytes(f));
-                            sb.Append("<p><img src=\"").Append(Esc(f)).Append("\"></p>");
+                            sb.Append("<p><img src=\"").Append(Src(f)).Append("\"></p>");
                         }
                         break;
                 }
             }
+        }
+
+        static string Src(string f)
+        {
+            if (File.Exists(f)) f = "data:image/" + Path.GetExtension(f).TrimStart('.').ToLowerInvariant().Replace("jpg", "jpeg") + ";base64," + Convert.ToBase64String(File.ReadAllBytes(f));
+            return Esc(f);
         }
 
         static string Esc(string s)
