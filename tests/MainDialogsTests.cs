@@ -589,9 +589,25 @@ public class MainDialogsTests
 				Main.btnReportGenClick(null);
 			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
 			Assert.Contains("Rep/", File.ReadAllText(Html));
-			string Page = File.ReadAllText(Assert.Single(Directory.GetFiles(Folder, "Report*.html")));
+			string PageFile = Assert.Single(Directory.GetFiles(Folder, "Report*.html")), Page = File.ReadAllText(PageFile);
 			Assert.True(new FileInfo(Directory.GetFiles(Folder, "*.png").Single(f => Page.Contains(Path.GetFileName(f)))).Length > 0);
 			Assert.True(File.Exists(Path.Combine(Folder, "summary.html")));
+			// The graph's page is a whole page whose Excel button opens the graph's spreadsheet.
+			Assert.StartsWith("<html>", Page);
+			Assert.Contains("\"" + Path.ChangeExtension(Path.GetFileName(PageFile), "xls") + "\"", Page);
+			// Each page's frames, style sheets, scripts and images are files of the report, and its tags close in order.
+			var Re = System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline;
+			foreach (string F in Directory.GetFiles(Folder, "*.*ml").Concat(Directory.GetFiles(Folder, "*.css")).Concat(new[] { Html }))
+			{
+				foreach (System.Text.RegularExpressions.Match M in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(F), "(?:src|href)=\"([^\"#:]+)\"|url\\(([^)]+)\\)", Re))
+					Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(F), M.Groups[1].Value + M.Groups[2].Value)), Path.GetFileName(F) + " links " + M.Value);
+				var Open = new System.Collections.Generic.Stack<string>();
+				foreach (System.Text.RegularExpressions.Match M in System.Text.RegularExpressions.Regex.Matches(System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(F), "<!--.*?-->|<script.*?</script>", "", Re), "<(/?)(\\w+)", Re))
+					if (!new[] { "meta", "link", "img", "br", "hr", "input", "frame" }.Contains(M.Groups[2].Value.ToLower()))
+						if (M.Groups[1].Value == "") Open.Push(M.Groups[2].Value.ToLower());
+						else Assert.Equal(Path.GetFileName(F) + " " + (Open.Count > 0 ? Open.Pop() : ""), Path.GetFileName(F) + " " + M.Groups[2].Value.ToLower());
+				Assert.Empty(Open);
+			}
 		}));
 	}
 

@@ -261,6 +261,8 @@ namespace LraSummaryData
             if (m_sName != "")
                 Result = Result + m_sName + " ";
             Result = Result + m_sValue;
+            if (NoTdStyle())
+                Result = Result + "</span>";
             Result = Result + "</td>";
             return Result;
         }
@@ -468,6 +470,8 @@ namespace LraSummaryData
             Result = Result + AddSpaces(m_SpacesBefore) + TmpName + AddSpaces(m_SpacesAfter);
             if (NoTdStyle() && BoldenName)
                 Result = Result + "</b>";
+            if (NoTdStyle())
+                Result = Result + "</span>";
             if (m_bIsTableHeader)
                 Result = Result + "</th>";
             else

@@ -150,12 +150,12 @@ namespace LraSummaryData
                 {
                     res += Borland.Vcl.Units.SysUtils.Format("<td width=\"%s\" height=\"%s\" valign=\"top\">",
                         new object[]{m_sWidth, m_Heigth });
-                    // Only the first row gets the span; no closing tag is written for it here.
+                    // Only the first row's cells are in a span.
                     if (j == 0)
                     {
                         res += "<span size=\"4\" >";
                     }
-                    res += GridData.get_Cells(i, j);
+                    res += GridData.get_Cells(i, j) + (j == 0 ? "</span>" : "");
                     res = res + "</td>" + "\n";
                 }
                 res += "</tr>";

@@ -286,7 +286,7 @@ namespace LraReportGen {
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { " \t\t<frameset rows=\"25,*\">" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "        <FRAME scrolling=\"no\" SRC=\"", strHtmlPath, "top.html\" NAME=\"top_Frame\" title=\"Main Frame\">" });
                     Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "<FRAME SRC=\"", strHtmlPath, "summary.html\" NAME=\"Main_Frame\" title=\"" + LraConstants.Units.LraConstants.MAIN_TITLE + "\">" });
-                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "</FRAMESET></html>" });
+                    Lra_Functions.Units.Lra_Functions.WriteLnUTF8(ref MainFile, new string[] { "</frameset></FRAMESET></html>" });
                 } finally {
                     Borland.Delphi.Units.System.CloseFile(MainFile);
                 }

@@ -257,14 +257,6 @@ namespace LraReportGen {
                                     int _EndRow = _LastRow + 1;
                                     do {
                                         if (!string.IsNullOrEmpty(th.get_Strings(i))) {
-                                            // Rows after the first get an extra opening row tag
-                                            // before their own row. The first row is written
-                                            // without it.
-                                            if (i > 0) {
-                                                texts17 = new string[1];
-                                                texts17[0] = "\t\t<tr>";
-                                                Lra_Functions.WriteLnUTF8(ref _Htmllog, texts17);
-                                            }
                                             // Tabs are stripped before splitting so the label and
                                             // value carry no tab indentation from the details
                                             // list.
