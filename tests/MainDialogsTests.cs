@@ -461,6 +461,25 @@ public class MainDialogsTests
 		}));
 	}
 
+	// JOBS.md 26: the tool bar's Print sends the active graph: the printer's page (caught as the title's font is set)
+	// holds the graph.
+	[Fact]
+	public void PrintButtonPrintsTheActiveGraphOnAPage()
+	{
+		WithGraphTemplate(() => WithSession(Main =>
+		{
+			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
+			var P = Borland.Vcl.Units.Printers.Printer();
+			System.Drawing.Bitmap Page = null;
+			P.Canvas.Font.OnChange = S => Page = Page ?? (System.Drawing.Bitmap)typeof(TPrinter).GetField("FPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(P);
+			try { Main.btnPrint.Click(); }
+			finally { P.Canvas.Font.OnChange = null; }
+			Assert.False(P.Printing);
+			Assert.NotNull(Page);
+			Assert.Contains(Enumerable.Range(0, Page.Height / 4), y => Page.GetPixel(Page.Width / 2, y * 4).ToArgb() != -1);
+		}));
+	}
+
 	// JOBS.md 15: alerts configuration: each rule of the dat folder's SAP rules is a row (its threshold in an edit box,
 	// its condition around it); a rule switched off and a new threshold are saved back to the rules file.
 	[Fact]
@@ -516,7 +535,7 @@ public class MainDialogsTests
 	}
 
 	/// Runs A, then puts the files back as they were (the application ini and other files the handlers write).
-	static void Keeping(Action A, params string[] Files)
+	internal static void Keeping(Action A, params string[] Files)
 	{
 		var Kept = Files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
 		try { A(); }
@@ -570,9 +589,25 @@ public class MainDialogsTests
 				Main.btnReportGenClick(null);
 			string Folder = Path.Combine(Path.GetDirectoryName(Html), "Rep");
 			Assert.Contains("Rep/", File.ReadAllText(Html));
-			string Page = File.ReadAllText(Assert.Single(Directory.GetFiles(Folder, "Report*.html")));
+			string PageFile = Assert.Single(Directory.GetFiles(Folder, "Report*.html")), Page = File.ReadAllText(PageFile);
 			Assert.True(new FileInfo(Directory.GetFiles(Folder, "*.png").Single(f => Page.Contains(Path.GetFileName(f)))).Length > 0);
 			Assert.True(File.Exists(Path.Combine(Folder, "summary.html")));
+			// The graph's page is a whole page whose Excel button opens the graph's spreadsheet.
+			Assert.StartsWith("<html>", Page);
+			Assert.Contains("\"" + Path.ChangeExtension(Path.GetFileName(PageFile), "xls") + "\"", Page);
+			// Each page's frames, style sheets, scripts and images are files of the report, and its tags close in order.
+			var Re = System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline;
+			foreach (string F in Directory.GetFiles(Folder, "*.*ml").Concat(Directory.GetFiles(Folder, "*.css")).Concat(new[] { Html }))
+			{
+				foreach (System.Text.RegularExpressions.Match M in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(F), "(?:src|href)=\"([^\"#:]+)\"|url\\(([^)]+)\\)", Re))
+					Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(F), M.Groups[1].Value + M.Groups[2].Value)), Path.GetFileName(F) + " links " + M.Value);
+				var Open = new System.Collections.Generic.Stack<string>();
+				foreach (System.Text.RegularExpressions.Match M in System.Text.RegularExpressions.Regex.Matches(System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(F), "<!--.*?-->|<script.*?</script>", "", Re), "<(/?)(\\w+)", Re))
+					if (!new[] { "meta", "link", "img", "br", "hr", "input", "frame" }.Contains(M.Groups[2].Value.ToLower()))
+						if (M.Groups[1].Value == "") Open.Push(M.Groups[2].Value.ToLower());
+						else Assert.Equal(Path.GetFileName(F) + " " + (Open.Count > 0 ? Open.Pop() : ""), Path.GetFileName(F) + " " + M.Groups[2].Value.ToLower());
+				Assert.Empty(Open);
+			}
 		}));
 	}
 
@@ -642,6 +677,8 @@ public class MainDialogsTests
 			Assert.Contains("Dana Levi", Text);
 			Assert.Contains("Monitors", Text);
 			Assert.Contains("<img src=\"data:image/jpeg;base64,", Text);
+			// The legend's colour cells show their swatches.
+			Assert.Contains("<td><img src=\"data:image/", Text);
 		})), Ini, Tree);
 	}
 }
