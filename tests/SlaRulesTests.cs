@@ -331,8 +331,12 @@ public class SlaRulesTests
 			var Res = Main.ResultManager.FirstResultObj();
 			Assert.Equal(FlowTests.TrxRule, Res.SLAConfigString);
 			Assert.NotNull(Res.SLASupervisor.GetRuleDefinitionByName("transaction_response_time_trx"));
-			// The session's summary (the program's layout) shows the worst transaction with its failing time frame.
-			Assert.Contains("00:06:40-00:10:00", NewUserSessionTests.Summary(Main));
+			// The session's summary (the program's layout) names trx in its SLA table and shows it as the worst
+			// transaction with its failing time frame, whose average exceeding ratio (5 s against 3 s) leaves out the
+			// empty bucket at the run's end.
+			string Sum = NewUserSessionTests.Summary(Main);
+			Assert.Contains("trx\r\nLraConstants:SLA_STATUS_FAIL", Sum);
+			Assert.Contains("00:06:40-00:10:00\r\n66.67\r\n66.67", Sum);
 			Main.ActionStartSLAExecute(Main);
 			string Html = Main.SLAResultsFrm.CurrentURL;
 			Assert.True(File.Exists(Path.ChangeExtension(Html, ".def")) && File.Exists(Path.ChangeExtension(Html, ".xml")));

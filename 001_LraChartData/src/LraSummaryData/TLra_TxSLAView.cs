@@ -64,7 +64,7 @@ namespace LraSummaryData
                         continue;
                     }
                     SLARulesInf.TRulesStatusEnum Status = Rule.GetResult() != null ? Rule.GetResult().GetStatus() : SLARulesInf.TRulesStatusEnum.rsNoData;
-                    Rows.Add(new string[] { Rule.GetDefinition().GetMeasurement(), StatusText(Status) });
+                    Rows.Add(new string[] { ((SLARulesInf.ISupportSubMeasurement)Rule.GetDefinition()).GetSubMsrName(), StatusText(Status) });
                 }
             }
             return (string[][])Rows.ToArray(typeof(string[]));

@@ -112,7 +112,8 @@ namespace SLAPerformanceSummary
 			iEnd=originalTimeRangeCollection.Count-1;
 			
 			// Scans every bucket rather than stopping at the first match, so if several buckets
-			// share a start or end time the last one wins.
+			// share a start or end time the last one wins: the empty bucket at the run's end
+			// shares the frame's end, and the loop below skips it.
 			for (i=iStart; i<=iEnd; i++)
 			  {
 			    aTimeRangeRecord = originalTimeRangeCollection[i] as SLARules.TimeRangeRecord;
@@ -135,9 +136,13 @@ namespace SLAPerformanceSummary
 			int iEnd37=endIndex;
 			
 			// Assumes startIndex is not greater than endIndex; if it were, the loop would not run
-			// and the division below would use zero or a negative count.
+			// and the division below would use a zero count.
 			for (i=iStart37; i<=iEnd37; i++)
 			  {
+			    // A no-data bucket has no value and counts not, as in GetAccumulatedActualValue.
+			    if ((originalTimeRangeCollection[i] as SLARules.TimeRangeRecord).Status == SLARulesInf.TRulesStatusEnum.rsNoData)
+			      continue;
+			    dividend = dividend + 1;
 			    aTempValue = GetSingleBucketExceedingPercent(originalTimeRangeCollection[i] as SLARules.TimeRangeRecord);
 			    // under certain circumstances (for example, expected = 0, and actual is positive,
 			    // it will be desirable to treat infinity as the percent exceeding ratio.
@@ -170,9 +175,8 @@ namespace SLAPerformanceSummary
 			    aProblematicTimeFrame.ExceedingRatio = aSumValue;  
 			  else
 			  {
-			  // Bucket count of the run; for example, indexes 3 through 5 give 3, and overshoots
-			  // 50, 100 and 150 give an average of 100.
-			  dividend = endIndex - startIndex + 1;
+			  // dividend counts the run's buckets with data; for example, indexes 3 through 5 give 3,
+			  // and overshoots 50, 100 and 150 give an average of 100.
 			  if (Double.IsNaN(aSumValue / dividend) || Double.IsInfinity(aSumValue / dividend))
 			      throw new OverflowException();
 			  aProblematicTimeFrame.ExceedingRatio = aSumValue / dividend;
