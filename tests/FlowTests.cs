@@ -116,24 +116,28 @@ public class FlowTests
 	/// A session of one result, every 5 s for 600 s: transaction trx (1 s before t = 400, 5 s after), transaction
 	/// trx2 (2 s), host CPU (10 before t = 400, 20 after) and the running vusers (1 before t = 400, 2 after), opened
 	/// in a new main window as the -RESULTPATH switch opens an .lra; its graphs are the dat directory's templates.
-	/// ByResult gives its summary page one table of the transactions grouped by result (the session's one result).
-	internal static MainUnit.TMainForm OpenSession(bool ByResult = false)
+	/// Cross gives it a second result, as File > Cross With Result does: res2.lrr, trx and trx2 one second slower.
+	internal static MainUnit.TMainForm OpenSession(bool Cross = false)
 	{
 		string Dir = NewDir();
 		string Ws = Path.Combine(Dir, "s.lra");
 		var Db = new database.TLra_DatabaseDataModule(new LRTypes.DBConfigRec { DBType = 1, sDataBaseLocation = Ws });
 		Db.CreateNewDataBase();
 		Db.ExecuteNonQuery("INSERT INTO Result VALUES (0, 'res1.lrr', 'scen', 0, 600)");
+		if (Cross) Db.ExecuteNonQuery("INSERT INTO Result VALUES (1, 'res2.lrr', 'scen', 0, 600)");
 		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (1, 'Transaction', 'trx', -1)");
 		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (2, 'DataPoint', 'CPU', -1)");
 		Db.ExecuteNonQuery("INSERT INTO Event_map VALUES (3, 'Transaction', 'trx2', -1)");
 		Db.ExecuteNonQuery("INSERT INTO Host VALUES (1, 'host1', 'u', 'u')");
-		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,0,{3},{3},{4},1)";
+		const string Trx = "INSERT INTO Event_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Status1],[Host ID],[Result ID],[Aminimum],[Amaximum],[AsumSq],[Acount]) VALUES ({0},{1},{2},{3},1,1,{5},{3},{3},{4},1)";
 		for (int t = 0; t < 600; t += 5)
 		{
 			double V = t < 400 ? 1 : 5;
-			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, t, 1, t, V, V * V));
-			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 1000 + t, 3, t, 2, 4));
+			for (int R = 0; R <= (Cross ? 1 : 0); R++)
+			{
+				Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 2000 * R + t, 1, t, V + R, (V + R) * (V + R), R));
+				Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, Trx, 2000 * R + 1000 + t, 3, t, 2 + R, (2 + R) * (2 + R), R));
+			}
 			double C = t < 400 ? 10 : 20;
 			Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, "INSERT INTO Monitor_meter VALUES ({0},2,{0},{1},1,-1,0,{1},{1},{2},1)", t, C, C * C));
 		}
@@ -150,15 +154,11 @@ public class FlowTests
 		string DbFile = Db.GetPhysicalDBLocation();
 		Db.Free();
 		File.Copy(DbFile, Path.Combine(Dir, "OUTPUT.MDB"));
-		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
-			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n");
+		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=" + (Cross ? 2 : 1) + "\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n" +
+			"[Result0]\r\nResultPath=" + Path.Combine(Dir, "res1.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n" +
+			(Cross ? "[Result1]\r\nResultPath=" + Path.Combine(Dir, "res2.lrr").Replace('/', '\\') + "\r\nScenarioStartTime=1000\r\nScenarioEndTime=1600\r\n" : ""));
 		// The session's summary layout is the program's own, whose transactions table the flow form reads.
 		File.Copy(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "AnalysisSummary.asc", Path.ChangeExtension(Ws, ".asc"));
-		string Tn = "[" + LraConstants.Units.LraConstants.TRANSACTION_NAME_DIMENSION_NAME + "]";
-		if (ByResult)
-			File.WriteAllText(Path.ChangeExtension(Ws, ".asc"), "[SummaryData]\r\nVerNo=2\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n" +
-				"[Line0_Field0]\r\nFieldType=7\r\nFieldName=Transactions\r\nTableName=TransactionSummary\r\nNumOfGraphs=1\r\nTemplateName0=ResponseTime\r\n" +
-				"AllHeaders=Transaction Name,Result Name,Average\r\nJoinedSelectString=SELECT " + Tn + ", 'res1.lrr', Avg([Value]) FROM Table0 GROUP BY " + Tn + "\r\nGroupByResult=1\r\n");
 		return OpenWindow(Ws);
 	}
 
@@ -260,8 +260,8 @@ public class FlowTests
 		}
 	}
 
-	// JOBS.md 14: the summary page's table grouped by result offers its link to a CSV file; the link saves the table
-	// to the file its save dialog is given.
+	// JOBS.md 14: a session of two results shows the program's cross summary layout, whose table grouped by result
+	// offers its link to a CSV file; the link saves the table to the file its save dialog is given.
 	[Fact]
 	public void SummaryTablesLinkSavesTheTableToACsvFile()
 	{
@@ -273,9 +273,9 @@ public class FlowTests
 			string Link = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Summary.get_WorkSpaceLocation().Replace('\\', '/')), "href=\"(save_multy_graph_to_csv:[^\"]*)\"").Groups[1].Value;
 			string Csv = Path.Combine(NewDir(), "Summary.csv");
 			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Csv))) Summary.SummaryBrowser.Navigate(Link);
-			// One row a transaction, its average in the result's column.
+			// One row a transaction, its average in each result's column.
 			string C = LraConstants.Units.LraConstants.COMM_CONST;
-			Assert.Equal(new[] { "trx" + C + "2.333", "trx2" + C + "2" }, File.ReadAllLines(Csv).Skip(1));
+			Assert.Equal(new[] { "trx" + C + "2.333" + C + "3.333", "trx2" + C + "2" + C + "3" }, File.ReadAllLines(Csv).Skip(1));
 		}
 		finally
 		{
