@@ -97,10 +97,14 @@ public class MainDialogsTests
 		{
 			Assert.True(Main.CreateSummary(""));
 			var Sum = (LraSummary.TLrSummaryForm)Main.get_TabViewList().get_Items(0);
-			// The page shown: the scenario's duration; the summary's Copy puts its text on the clipboard.
+			// The page shown: the scenario's duration, not its style sheet or script; the summary's Copy puts its text on
+			// the clipboard.
 			Assert.Equal(Sum.get_WorkSpaceLocation(), Sum.SummaryBrowser.LocationURL);
 			Sum.Action_WebCopyExecute(null);
-			Assert.Contains("59 seconds", System.Windows.Forms.Clipboard.GetText());
+			string Text = System.Windows.Forms.Clipboard.GetText();
+			Assert.Contains("59 seconds", Text);
+			Assert.DoesNotContain("InfiniteWidth300HeightClass", Text);
+			Assert.DoesNotContain("toggle_records", Text);
 		});
 	}
 

@@ -68,7 +68,15 @@ namespace mshtml
         }
         public string innerText
         {
-            get { if (Tag == null) return System.Net.WebUtility.HtmlDecode(Text); StringBuilder B = new StringBuilder(); foreach (HTMLElement C in Children) B.Append(C.innerText); return B.ToString(); }
+            // As the browser's: the text of style and script elements, comments and declarations is not shown.
+            get
+            {
+                if (Tag == null) return Text.StartsWith("<") ? "" : System.Net.WebUtility.HtmlDecode(Text);
+                StringBuilder B = new StringBuilder();
+                foreach (HTMLElement C in Children)
+                    if (!string.Equals(C.Tag, "style", StringComparison.OrdinalIgnoreCase) && !string.Equals(C.Tag, "script", StringComparison.OrdinalIgnoreCase)) B.Append(C.innerText);
+                return B.ToString();
+            }
             set { Children.Clear(); Children.Add(new HTMLElement { Text = System.Net.WebUtility.HtmlEncode(value ?? ""), Parent = this, Doc = Doc }); Doc?.Changed(); }
         }
 
