@@ -7,6 +7,7 @@ object LrSummaryForm: TLrSummaryForm
   OnShow = FormShow
   object SummaryToolBar: TToolBar
     object btnFilter: TToolButton
+      Caption = 'Filter'
       OnClick = btnFilterClick
     end
     object btnExportToExcel: TToolButton

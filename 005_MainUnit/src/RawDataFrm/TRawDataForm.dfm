@@ -6,12 +6,15 @@ object RawDataForm: TRawDataForm
   OnDestroy = FormDestroy
   object PopupMenu: TPopupMenu
     object mnuSaveAs: TMenuItem
+      Caption = 'Save As'
       OnClick = mnuSaveAsClick
     end
     object Copy1: TMenuItem
+      Caption = 'Copy All'
       OnClick = Copy1Click
     end
     object pmnuCopy: TMenuItem
+      Caption = 'Copy'
       OnClick = pmnuCopyClick
     end
   end
@@ -20,6 +23,7 @@ object RawDataForm: TRawDataForm
     object pgNoRawDataAvailable: TPage
       Caption = 'NoRawDataAvailable'
       object lblNoRawData: TLabel
+        Caption = 'No Raw Data'
         Left = 8
         Top = 8
       end
@@ -27,6 +31,7 @@ object RawDataForm: TRawDataForm
     object pgRawDataAvailable: TPage
       Caption = 'RawDataAvailable'
       object lblRetrieveRawData: TLabel
+        Caption = 'Retrieve Raw Data'
         Left = 8
         Top = 8
         Cursor = crHandPoint
@@ -60,12 +65,15 @@ object RawDataForm: TRawDataForm
   end
   object ActionList: TActionList
     object ActionCopy: TAction
+      Caption = 'Copy'
       OnExecute = pmnuCopyClick
     end
     object ActionCopyAll: TAction
+      Caption = 'Copy All'
       OnExecute = Copy1Click
     end
     object ActionSaveAs: TAction
+      Caption = 'Save As'
       OnExecute = mnuSaveAsClick
     end
   end

@@ -1,24 +1,24 @@
 object SiebelSQLDlg: TSiebelSQLDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 433
+  ClientWidth = 416
   OnCreate = FormCreate
   object btnCancel: TButton
     Caption = 'Cancel'
     Left = 8
-    Top = 8
+    Top = 372
     ModalResult = 2
   end
   object btnHelp: TButton
     Caption = 'Help'
     Left = 8
-    Top = 36
+    Top = 400
     OnClick = btnHelpClick
   end
   object btnOK: TButton
     Caption = 'OK'
     Left = 8
-    Top = 64
+    Top = 344
     OnClick = btnOKClick
   end
   object AppServerList: TcxGrid
@@ -56,6 +56,8 @@ object SiebelSQLDlg: TSiebelSQLDlg
     Top = 288
   end
   object cbTimeSettings: TCheckBox
+    Caption = 'Time Settings'
+    Width = 200
     Left = 8
     Top = 316
   end
