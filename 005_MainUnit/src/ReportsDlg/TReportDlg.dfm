@@ -1,259 +1,337 @@
 object ReportDlg: TReportDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 873
+  ClientWidth = 360
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object PageControl1: TPageControl
     Left = 8
     Top = 8
-    Width = 300
-    Height = 120
+    Width = 344
+    Height = 768
     OnChange = PageControl1Change
     object TabSheet1: TTabSheet
+      Caption = 'Title'
+      object lbTitel: TLabel
+        Caption = 'Titel'
+        Left = 8
+        Top = 8
+      end
+      object lbLocation: TLabel
+        Caption = 'Location'
+        Left = 8
+        Top = 56
+      end
+      object edTitle: TEdit
+        Left = 8
+        Top = 28
+        Width = 316
+      end
+      object GroupBox1: TGroupBox
+        Caption = 'Author'
+        Left = 8
+        Top = 136
+        Width = 316
+        Height = 212
+        object lbAuthorFirstName: TLabel
+          Caption = 'Author First Name'
+          Left = 8
+          Top = 20
+        end
+        object lbAuthorSurName: TLabel
+          Caption = 'Author Sur Name'
+          Left = 8
+          Top = 68
+        end
+        object lbJobTitle: TLabel
+          Caption = 'Job Title'
+          Left = 8
+          Top = 116
+        end
+        object edAuthorSurName: TEdit
+          Left = 8
+          Top = 88
+          Width = 300
+        end
+        object edAuthorFirstname: TEdit
+          Left = 8
+          Top = 40
+          Width = 300
+        end
+        object edJobTitle: TEdit
+          Left = 8
+          Top = 136
+          Width = 300
+        end
+        object edOrg: TEdit
+          Left = 8
+          Top = 184
+          Width = 300
+        end
+        object Label3: TLabel
+          Caption = 'Org'
+          Left = 8
+          Top = 164
+        end
+      end
+      object GroupBox2: TGroupBox
+        Caption = 'Include'
+        Left = 8
+        Top = 356
+        Width = 316
+        Height = 240
+        OnExit = GroupBox2Exit
+        OnMouseMove = GroupBox2MouseMove
+        object cbFirstPage: TCheckBox
+          Caption = 'First Page'
+          Left = 8
+          Top = 20
+          Width = 200
+        end
+        object cbContTable: TCheckBox
+          Caption = 'Cont Table'
+          Left = 8
+          Top = 44
+          Width = 200
+        end
+        object cbGraphDet: TCheckBox
+          Caption = 'Graph Det'
+          Left = 8
+          Top = 68
+          Width = 200
+        end
+        object cbMsrDesc: TCheckBox
+          Caption = 'Msr Desc'
+          Left = 8
+          Top = 116
+          Width = 200
+        end
+        object cbCompanyLogo: TCheckBox
+          Caption = 'Company Logo'
+          Left = 8
+          Top = 140
+          Width = 200
+          OnClick = cbCompanyLogoClick
+        end
+        object cbGraphsDesc: TCheckBox
+          Caption = 'Graphs Desc'
+          Left = 8
+          Top = 92
+          Width = 200
+        end
+        object cbBPDesc: TCheckBox
+          Caption = 'BPDesc'
+          Left = 8
+          Top = 164
+          Width = 200
+          OnClick = cbBPDescClick
+        end
+        object btnSelectScripts: TButton
+          Caption = 'Select Scripts'
+          Left = 8
+          Top = 208
+          Width = 110
+          OnClick = btnSelectScriptsClick
+        end
+        object imgInvalidScriptsLocated: TImage
+          Left = 8
+          Top = 188
+          Width = 16
+          Height = 16
+        end
+      end
+      object edLocation: TEdit
+        Left = 8
+        Top = 76
+        Width = 316
+      end
+      object btnBrowseLocation: TButton
+        Caption = 'Browse Location'
+        Left = 8
+        Top = 104
+        Width = 110
+        OnClick = btnBrowseLocationClick
+      end
+      object GroupBox4: TGroupBox
+        Caption = 'Company Logo'
+        Left = 8
+        Top = 604
+        Width = 316
+        Height = 124
+        object Image1: TImage
+          Left = 8
+          Top = 20
+          Width = 64
+          Height = 64
+        end
+        object ButtonLogoBrowse: TButton
+          Caption = 'Logo Browse'
+          Left = 8
+          Top = 92
+          Width = 100
+          OnClick = ButtonLogoBrowseClick
+        end
+        object Image2: TImage
+          Left = 8
+          Top = 20
+          Width = 64
+          Height = 64
+        end
+      end
     end
     object TabSheet2: TTabSheet
+      Caption = 'Exec Summary'
+      object Label1: TLabel
+        Caption = 'Include'
+        Left = 8
+        Top = 8
+      end
+      object cbExecSummary: TCheckBox
+        Caption = 'Exec Summary'
+        Left = 8
+        Top = 28
+        Width = 200
+        OnClick = cbExecSummaryClick
+      end
+      object cbScenConfig: TCheckBox
+        Caption = 'Scen Config'
+        Left = 8
+        Top = 52
+        Width = 200
+      end
+      object cbUsersInf: TCheckBox
+        Caption = 'Users Inf'
+        Left = 8
+        Top = 76
+        Width = 200
+      end
+      object cbTotalHits: TCheckBox
+        Caption = 'Total Hits'
+        Left = 8
+        Top = 100
+        Width = 200
+      end
+      object cbServerPerf: TCheckBox
+        Caption = 'Server Perf'
+        Left = 8
+        Top = 124
+        Width = 200
+      end
+      object cbNetPerf: TCheckBox
+        Caption = 'Net Perf'
+        Left = 8
+        Top = 148
+        Width = 200
+      end
+      object cbVUserLoadScheme: TCheckBox
+        Caption = 'VUser Load Scheme'
+        Left = 8
+        Top = 172
+        Width = 200
+      end
+      object cbAllTrx: TCheckBox
+        Caption = 'All Trx'
+        Left = 8
+        Top = 196
+        Width = 200
+      end
+      object cbTerms: TCheckBox
+        Caption = 'Terms'
+        Left = 8
+        Top = 220
+        Width = 200
+      end
+      object btnEditExecSummary: TButton
+        Caption = 'Edit Exec Summary'
+        Left = 8
+        Top = 244
+        Width = 130
+        OnClick = btnEditExecSummaryClick
+      end
     end
     object TabSheet3: TTabSheet
+      Caption = 'Graphs'
+      object lbMain: TLabel
+        Caption = 'Main'
+        Left = 8
+        Top = 8
+      end
+      object clbGraphs: TCheckListBox
+        Left = 8
+        Top = 28
+        Width = 316
+        Height = 120
+      end
+      object btnAdd: TButton
+        Caption = 'Add'
+        Left = 8
+        Top = 156
+        OnClick = btnAddClick
+      end
+      object btnDel: TButton
+        Caption = 'Del'
+        Left = 8
+        Top = 184
+        OnClick = btnDelClick
+      end
+      object btnUp: TBitBtn
+        Caption = 'Up'
+        Left = 8
+        Top = 212
+        OnClick = btnUpClick
+      end
+      object btnDown: TBitBtn
+        Caption = 'Down'
+        Left = 8
+        Top = 240
+        OnClick = btnDownClick
+      end
+      object btnChkSel: TButton
+        Caption = 'Chk Sel'
+        Left = 8
+        Top = 268
+        OnClick = btnChkSelClick
+      end
+      object btnUnCkSel: TButton
+        Caption = 'Un Ck Sel'
+        Left = 8
+        Top = 296
+        OnClick = btnUnCkSelClick
+      end
+      object GroupBox3: TGroupBox
+        Caption = 'Include'
+        Left = 8
+        Top = 324
+        Width = 316
+        Height = 52
+        object cbGraphNotes: TCheckBox
+          Caption = 'Graph Notes'
+          Left = 8
+          Top = 20
+          Width = 200
+        end
+      end
     end
-  end
-  object lbTitel: TLabel
-    Left = 8
-    Top = 136
-  end
-  object lbLocation: TLabel
-    Left = 8
-    Top = 164
-  end
-  object edTitle: TEdit
-    Left = 8
-    Top = 192
-  end
-  object GroupBox1: TGroupBox
-    Left = 8
-    Top = 220
-    Width = 300
-    Height = 120
-  end
-  object lbAuthorFirstName: TLabel
-    Left = 8
-    Top = 348
-  end
-  object lbAuthorSurName: TLabel
-    Left = 8
-    Top = 376
-  end
-  object lbJobTitle: TLabel
-    Left = 8
-    Top = 404
-  end
-  object edAuthorSurName: TEdit
-    Left = 8
-    Top = 432
-  end
-  object edAuthorFirstname: TEdit
-    Left = 8
-    Top = 460
-  end
-  object GroupBox2: TGroupBox
-    Left = 8
-    Top = 488
-    Width = 300
-    Height = 120
-    OnExit = GroupBox2Exit
-    OnMouseMove = GroupBox2MouseMove
-  end
-  object cbFirstPage: TCheckBox
-    Left = 8
-    Top = 616
-  end
-  object cbContTable: TCheckBox
-    Left = 8
-    Top = 644
-  end
-  object cbGraphDet: TCheckBox
-    Left = 8
-    Top = 672
-  end
-  object cbMsrDesc: TCheckBox
-    Left = 8
-    Top = 700
-  end
-  object cbCompanyLogo: TCheckBox
-    Left = 8
-    Top = 728
-    OnClick = cbCompanyLogoClick
-  end
-  object edLocation: TEdit
-    Left = 8
-    Top = 756
-  end
-  object btnBrowseLocation: TButton
-    Left = 8
-    Top = 784
-    OnClick = btnBrowseLocationClick
   end
   object OpenFilesDlg: TOpenDialog
   end
-  object Label1: TLabel
-    Left = 8
-    Top = 840
-  end
-  object cbExecSummary: TCheckBox
-    Left = 8
-    Top = 868
-    OnClick = cbExecSummaryClick
-  end
-  object cbScenConfig: TCheckBox
-    Left = 8
-    Top = 896
-  end
-  object cbUsersInf: TCheckBox
-    Left = 8
-    Top = 924
-  end
-  object cbTotalHits: TCheckBox
-    Left = 8
-    Top = 952
-  end
-  object cbServerPerf: TCheckBox
-    Left = 8
-    Top = 980
-  end
-  object cbNetPerf: TCheckBox
-    Left = 8
-    Top = 1008
-  end
-  object cbVUserLoadScheme: TCheckBox
-    Left = 8
-    Top = 1036
-  end
-  object cbAllTrx: TCheckBox
-    Left = 8
-    Top = 1064
-  end
-  object cbTerms: TCheckBox
-    Left = 8
-    Top = 1092
-  end
-  object btnEditExecSummary: TButton
-    Left = 8
-    Top = 1120
-    OnClick = btnEditExecSummaryClick
-  end
-  object lbMain: TLabel
-    Left = 8
-    Top = 1148
-  end
-  object clbGraphs: TCheckListBox
-    Left = 8
-    Top = 1176
-    Width = 300
-    Height = 120
-  end
-  object btnAdd: TButton
-    Left = 8
-    Top = 1304
-    OnClick = btnAddClick
-  end
-  object btnDel: TButton
-    Left = 8
-    Top = 1332
-    OnClick = btnDelClick
-  end
-  object btnUp: TBitBtn
-    Left = 8
-    Top = 1360
-    OnClick = btnUpClick
-  end
-  object btnDown: TBitBtn
-    Left = 8
-    Top = 1388
-    OnClick = btnDownClick
-  end
-  object GroupBox3: TGroupBox
-    Left = 8
-    Top = 1416
-    Width = 300
-    Height = 120
-  end
-  object cbGraphNotes: TCheckBox
-    Left = 8
-    Top = 1544
-  end
   object ButtonOK: TButton
+    Caption = 'OK'
     ModalResult = 1
     Left = 8
-    Top = 1572
+    Top = 784
     OnClick = ButtonOKClick
   end
   object ButtonCancel: TButton
+    Caption = 'Cancel'
     ModalResult = 2
     Left = 8
-    Top = 1600
+    Top = 812
   end
   object ButtonHelp: TButton
+    Caption = 'Help'
     Left = 8
-    Top = 1628
+    Top = 840
     OnClick = ButtonHelpClick
-  end
-  object GroupBox4: TGroupBox
-    Left = 8
-    Top = 1656
-    Width = 300
-    Height = 120
-  end
-  object Image1: TImage
-    Left = 8
-    Top = 1784
-  end
-  object ButtonLogoBrowse: TButton
-    Left = 8
-    Top = 1812
-    OnClick = ButtonLogoBrowseClick
-  end
-  object edJobTitle: TEdit
-    Left = 8
-    Top = 1840
-  end
-  object edOrg: TEdit
-    Left = 8
-    Top = 1868
-  end
-  object Label3: TLabel
-    Left = 8
-    Top = 1896
-  end
-  object cbGraphsDesc: TCheckBox
-    Left = 8
-    Top = 1924
-  end
-  object Image2: TImage
-    Left = 8
-    Top = 1952
-  end
-  object btnChkSel: TButton
-    Left = 8
-    Top = 1980
-    OnClick = btnChkSelClick
-  end
-  object btnUnCkSel: TButton
-    Left = 8
-    Top = 2008
-    OnClick = btnUnCkSelClick
-  end
-  object cbBPDesc: TCheckBox
-    Left = 8
-    Top = 2036
-    OnClick = cbBPDescClick
-  end
-  object btnSelectScripts: TButton
-    Left = 8
-    Top = 2064
-    OnClick = btnSelectScriptsClick
-  end
-  object imgInvalidScriptsLocated: TImage
-    Left = 8
-    Top = 2092
   end
 end
