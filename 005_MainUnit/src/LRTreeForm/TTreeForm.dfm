@@ -68,6 +68,7 @@ object TreeForm: TTreeForm
       Caption = 'Filter And Open'
       Left = 112
       Top = 6
+      Width = 96
       Enabled = False
       OnClick = btnFilterAndOpenClick
     end

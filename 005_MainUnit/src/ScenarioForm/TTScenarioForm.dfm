@@ -36,6 +36,9 @@ object TScenarioForm: TTScenarioForm
     Top = 436
     Width = 300
     Height = 120
+    object ImpRTSWrapper: TImpRTSWrapper
+      Align = alClient
+    end
   end
   object ImageList: TImageList
   end
@@ -92,7 +95,5 @@ object TScenarioForm: TTScenarioForm
     Top = 236
     Width = 150
     OnClick = btnSchClick
-  end
-  object ImpRTSWrapper: TImpRTSWrapper
   end
 end

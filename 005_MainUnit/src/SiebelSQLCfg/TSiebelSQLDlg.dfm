@@ -28,16 +28,19 @@ object SiebelSQLDlg: TSiebelSQLDlg
     Height = 240
     object AppServerListTableView1: TcxGridTableView
       object AppServerListTableView1Column1: TcxGridColumn
+        Caption = 'Name'
         PropertiesClassName = 'TcxTextEditProperties'
         Properties.OnEditValueChanged = AppServerListTableView1Column1PropertiesEditValueChanged
       end
       object AppServerListTableView1Column2: TcxGridColumn
+        Caption = 'TZone'
         PropertiesClassName = 'TcxComboBoxProperties'
         Properties.Items.Strings = (
           'LraConstants:CAP_LOCAL'
           'LraConstants:CAP_GMT')
       end
       object AppServerListTableView1Column3: TcxGridColumn
+        Caption = 'TDiff'
       end
     end
     object AppServerListLevel1: TcxGridLevel
