@@ -31,6 +31,7 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
         Top = 40
         Width = 416
         Height = 100
+        ViewStyle = vsList
         OnSelectItem = lwGraphListSelectItem
       end
       object pnGraphsDescription: TPanel
@@ -231,6 +232,7 @@ object TemplateOptionsDlg: TTemplateOptionsDlg
         Height = 100
         OnEdited = lwTemplatesListEdited
         OnKeyDown = lwTemplatesListKeyDown
+        ViewStyle = vsList
         OnSelectItem = lwTemplatesListSelectItem
       end
     end
