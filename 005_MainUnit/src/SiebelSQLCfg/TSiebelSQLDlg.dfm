@@ -1,24 +1,24 @@
 object SiebelSQLDlg: TSiebelSQLDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 433
+  ClientWidth = 416
   OnCreate = FormCreate
   object btnCancel: TButton
     Caption = 'Cancel'
     Left = 8
-    Top = 8
+    Top = 372
     ModalResult = 2
   end
   object btnHelp: TButton
     Caption = 'Help'
     Left = 8
-    Top = 36
+    Top = 400
     OnClick = btnHelpClick
   end
   object btnOK: TButton
     Caption = 'OK'
     Left = 8
-    Top = 64
+    Top = 344
     OnClick = btnOKClick
   end
   object AppServerList: TcxGrid
@@ -28,16 +28,19 @@ object SiebelSQLDlg: TSiebelSQLDlg
     Height = 240
     object AppServerListTableView1: TcxGridTableView
       object AppServerListTableView1Column1: TcxGridColumn
+        Caption = 'Name'
         PropertiesClassName = 'TcxTextEditProperties'
         Properties.OnEditValueChanged = AppServerListTableView1Column1PropertiesEditValueChanged
       end
       object AppServerListTableView1Column2: TcxGridColumn
+        Caption = 'TZone'
         PropertiesClassName = 'TcxComboBoxProperties'
         Properties.Items.Strings = (
           'LraConstants:CAP_LOCAL'
           'LraConstants:CAP_GMT')
       end
       object AppServerListTableView1Column3: TcxGridColumn
+        Caption = 'TDiff'
       end
     end
     object AppServerListLevel1: TcxGridLevel
@@ -56,6 +59,8 @@ object SiebelSQLDlg: TSiebelSQLDlg
     Top = 288
   end
   object cbTimeSettings: TCheckBox
+    Caption = 'Time Settings'
+    Width = 200
     Left = 8
     Top = 316
   end
