@@ -1,155 +1,202 @@
 object frmAppOptionsDatabase: TfrmAppOptionsDatabase
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 770
+  ClientWidth = 440
   object rbAccess2000: TRadioButton
+    Caption = 'Access 2000'
     Left = 8
     Top = 8
+    Width = 300
     OnMouseMove = rbAccess2000MouseMove
   end
   object rbSQLServer: TRadioButton
+    Caption = 'SQL Server'
     Left = 8
-    Top = 36
+    Top = 32
+    Width = 300
     OnMouseMove = rbSQLServerMouseMove
   end
-  object cmbServers: TComboBox
-    Left = 8
-    Top = 64
-    OnDropDown = cmbServersDropDown
-  end
-  object edUser: TEdit
-    Left = 8
-    Top = 92
-    OnMouseMove = edUserMouseMove
-  end
-  object edStorLoc: TEdit
-    Left = 8
-    Top = 120
-    OnMouseMove = edStorLocMouseMove
-  end
-  object labUserName: TLabel
-    Left = 8
-    Top = 148
-  end
-  object edPswd: TEdit
-    Left = 8
-    Top = 176
-    OnMouseMove = edPswdMouseMove
-  end
-  object btnTestConn: TButton
-    Left = 8
-    Top = 204
-    OnClick = btnTestConnClick
-  end
-  object TestConnection: TADOConnection
-  end
-  object chbWinSec: TCheckBox
-    Left = 8
-    Top = 260
-    OnClick = chbWinSecClick
-    OnMouseMove = chbWinSecMouseMove
-  end
-  object btnCompDB: TButton
-    Left = 8
-    Top = 288
-    OnClick = btnCompDBClick
-  end
-  object TestCommand: TADOCommand
-  end
-  object bevTop: TBevel
-    Left = 8
-    Top = 344
-  end
-  object gbHint: TGroupBox
-    Left = 8
-    Top = 372
-    Width = 300
-    Height = 120
-  end
-  object lbHint: TLabel
-    Left = 8
-    Top = 500
-  end
-  object chbUseLocalHost: TCheckBox
-    Left = 8
-    Top = 528
-    OnMouseMove = chbUseLocalHostMouseMove
-  end
-  object btnAdvanced: TButton
-    Left = 8
-    Top = 556
-    OnClick = btnAdvancedClick
-  end
-  object labLogicalLocation: TLabel
-    Left = 8
-    Top = 584
-  end
-  object labPhisicalLocation: TLabel
-    Left = 8
-    Top = 612
-  end
-  object LabLocalStorage: TLabel
-    Left = 8
-    Top = 640
-  end
-  object edPhStorLoc: TEdit
-    Left = 8
-    Top = 668
-  end
-  object btnDirBrowse: TButton
-    Left = 8
-    Top = 696
-    OnClick = btnDirBrowseClick
-  end
-  object cmbNetworkFolders: TComboBox
-    Left = 8
-    Top = 724
-    OnChange = cmbNetworkFoldersChange
-  end
-  object chbRemoteMode: TCheckBox
-    Left = 8
-    Top = 752
-    OnClick = chbRemoteModeClick
-    OnMouseMove = chbRemoteModeMouseMove
-  end
-  object btnNetworkRefresh: TBitBtn
-    Left = 8
-    Top = 780
-    OnClick = btnNetworkRefreshClick
-    OnMouseMove = btnNetworkRefreshMouseMove
-  end
   object gbServerDetails: TGroupBox
+    Caption = 'Server Details'
     Left = 8
-    Top = 808
-    Width = 300
-    Height = 120
-  end
-  object labServerName: TLabel
-    Left = 8
-    Top = 936
-  end
-  object labPassword: TLabel
-    Left = 8
-    Top = 964
+    Top = 60
+    Width = 424
+    Height = 186
+    object labServerName: TLabel
+      Caption = 'Server Name'
+      Left = 8
+      Top = 20
+    end
+    object cmbServers: TComboBox
+      Left = 8
+      Top = 38
+      Width = 300
+      OnDropDown = cmbServersDropDown
+    end
+    object labUserName: TLabel
+      Caption = 'User Name'
+      Left = 8
+      Top = 66
+    end
+    object edUser: TEdit
+      Left = 8
+      Top = 84
+      Width = 300
+      OnMouseMove = edUserMouseMove
+    end
+    object labPassword: TLabel
+      Caption = 'Password'
+      Left = 8
+      Top = 110
+    end
+    object edPswd: TEdit
+      Left = 8
+      Top = 128
+      Width = 300
+      OnMouseMove = edPswdMouseMove
+    end
+    object chbWinSec: TCheckBox
+      Caption = 'Win Sec'
+      Left = 8
+      Top = 154
+      Width = 300
+      OnClick = chbWinSecClick
+      OnMouseMove = chbWinSecMouseMove
+    end
   end
   object gbSharedFolderDetails: TGroupBox
+    Caption = 'Shared Folder Details'
     Left = 8
-    Top = 992
-    Width = 300
-    Height = 120
+    Top = 254
+    Width = 424
+    Height = 290
+    object labSharedFolderOnMSSQL: TLabel
+      Caption = 'Shared Folder On MSSQL'
+      Left = 8
+      Top = 20
+    end
+    object labLogicalLocation: TLabel
+      Caption = 'Logical Location'
+      Left = 8
+      Top = 40
+    end
+    object edStorLoc: TEdit
+      Left = 8
+      Top = 58
+      Width = 408
+      OnMouseMove = edStorLocMouseMove
+    end
+    object labPhisicalLocation: TLabel
+      Caption = 'Phisical Location'
+      Left = 8
+      Top = 84
+    end
+    object edPhStorLoc: TEdit
+      Left = 8
+      Top = 102
+      Width = 408
+    end
+    object btnDirBrowse: TButton
+      Caption = 'Dir Browse'
+      Left = 8
+      Top = 128
+      Width = 120
+      Height = 25
+      OnClick = btnDirBrowseClick
+    end
+    object chbRemoteMode: TCheckBox
+      Caption = 'Remote Mode'
+      Left = 8
+      Top = 160
+      Width = 300
+      OnClick = chbRemoteModeClick
+      OnMouseMove = chbRemoteModeMouseMove
+    end
+    object labSharedFolderOnAnalysisHost: TLabel
+      Caption = 'Shared Folder On Analysis Host'
+      Left = 8
+      Top = 188
+    end
+    object LabLocalStorage: TLabel
+      Caption = 'Local Storage'
+      Left = 8
+      Top = 208
+    end
+    object cmbNetworkFolders: TComboBox
+      Left = 8
+      Top = 226
+      Width = 408
+      OnChange = cmbNetworkFoldersChange
+    end
+    object btnNetworkRefresh: TBitBtn
+      Caption = 'Network Refresh'
+      Left = 8
+      Top = 254
+      Width = 120
+      Height = 25
+      OnClick = btnNetworkRefreshClick
+      OnMouseMove = btnNetworkRefreshMouseMove
+    end
   end
-  object labSharedFolderOnMSSQL: TLabel
+  object chbUseLocalHost: TCheckBox
+    Caption = 'Use Local Host'
     Left = 8
-    Top = 1120
+    Top = 552
+    Width = 300
+    OnMouseMove = chbUseLocalHostMouseMove
   end
   object pnlButtons: TPanel
     Left = 8
-    Top = 1148
-    Width = 300
-    Height = 120
+    Top = 580
+    Width = 424
+    Height = 41
+    object btnTestConn: TButton
+      Caption = 'Test Conn'
+      Left = 8
+      Top = 8
+      Width = 120
+      Height = 25
+      OnClick = btnTestConnClick
+    end
+    object btnCompDB: TButton
+      Caption = 'Comp DB'
+      Left = 136
+      Top = 8
+      Width = 120
+      Height = 25
+      OnClick = btnCompDBClick
+    end
+    object btnAdvanced: TButton
+      Caption = 'Advanced'
+      Left = 264
+      Top = 8
+      Width = 120
+      Height = 25
+      OnClick = btnAdvancedClick
+    end
   end
-  object labSharedFolderOnAnalysisHost: TLabel
+  object bevTop: TBevel
     Left = 8
-    Top = 1276
+    Top = 629
+    Width = 424
+    Height = 2
+  end
+  object gbHint: TGroupBox
+    Caption = 'Hint'
+    Left = 8
+    Top = 639
+    Width = 424
+    Height = 100
+    object lbHint: TLabel
+      WordWrap = True
+      Left = 8
+      Top = 20
+      Width = 408
+      Height = 72
+    end
+  end
+  object TestConnection: TADOConnection
+  end
+  object TestCommand: TADOCommand
   end
 end

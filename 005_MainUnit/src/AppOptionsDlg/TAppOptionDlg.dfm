@@ -1,36 +1,40 @@
 object AppOptionDlg: TAppOptionDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 860
+  ClientWidth = 464
   OnDestroy = FormDestroy
   object SubjectControl: TPageControl
     OnChange = TabChanged
     Left = 8
     Top = 8
-    Width = 300
-    Height = 120
+    Width = 448
+    Height = 812
   end
   object btnOk: TButton
+    Caption = 'OK'
     OnClick = OkClick
     Left = 8
-    Top = 136
+    Top = 828
     ModalResult = 1
   end
   object btnCancel: TButton
+    Caption = 'Cancel'
     OnClick = CancelClick
-    Left = 8
-    Top = 164
+    Left = 91
+    Top = 828
     ModalResult = 2
     Cancel = True
   end
   object btnHelp: TButton
+    Caption = 'Help'
     OnClick = CallHelp
-    Left = 8
-    Top = 192
+    Left = 174
+    Top = 828
   end
   object btnUseDef: TButton
-    Left = 8
-    Top = 220
+    Caption = 'Use Def'
+    Left = 257
+    Top = 828
     OnClick = btnUseDefClick
   end
 end

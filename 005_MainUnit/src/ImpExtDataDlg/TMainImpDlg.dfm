@@ -1,33 +1,37 @@
 object MainImpDlg: TMainImpDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 578
+  ClientWidth = 456
   OnCreate = FormCreate
   OnDestroy = FormDestroy
-  object btnBack: TButton
+  object pnlMain: TPanel
     Left = 8
     Top = 8
+    Width = 440
+    Height = 521
+  end
+  object btnBack: TButton
+    Caption = 'Back'
+    Left = 8
+    Top = 537
     OnClick = btnBackClick
   end
   object btnNext: TButton
-    Left = 8
-    Top = 36
+    Caption = 'Next'
+    Left = 91
+    Top = 537
     OnClick = btnNextClick
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 64
+    Caption = 'Cancel'
+    Left = 174
+    Top = 537
     OnClick = btnCancelClick
   end
-  object pnlMain: TPanel
-    Left = 8
-    Top = 92
-    Width = 300
-    Height = 120
-  end
   object btnHelp: TButton
-    Left = 8
-    Top = 220
+    Caption = 'Help'
+    Left = 257
+    Top = 537
     OnClick = btnHelpClick
   end
 end

@@ -1,104 +1,131 @@
 object SrcInputDlg: TSrcInputDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 521
+  ClientWidth = 440
   OnCreate = FormCreate
-  object gbFormat: TGroupBox
+  object lbImpHeadT: TLabel
+    Caption = 'Imp Head T'
     Left = 8
     Top = 8
-    Width = 300
-    Height = 120
   end
   object clbFilesList: TListBox
     Left = 8
-    Top = 136
-    Width = 300
+    Top = 26
+    Width = 424
     Height = 120
+    PopupMenu = pmFiles
   end
   object btnAdd: TButton
+    Caption = 'Add'
     Left = 8
-    Top = 264
+    Top = 154
+    Width = 100
+    Height = 25
     OnClick = btnAddClick
   end
   object bynRemove: TButton
+    Caption = 'Remove'
     Left = 8
-    Top = 292
+    Top = 183
+    Width = 100
+    Height = 25
     OnClick = bynRemoveClick
   end
   object btnOpen: TButton
+    Caption = 'Open'
     Left = 8
-    Top = 320
+    Top = 212
+    Width = 100
+    Height = 25
   end
-  object lbFileFormat: TLabel
+  object gbFormat: TGroupBox
+    Caption = 'Format'
     Left = 8
-    Top = 348
-  end
-  object cmbFormats: TComboBox
-    Items.Strings = (
-      'NTPref Monitor File'
-      'W2KPref Monitor File'
-      'Conv CSVFile'
-      'Conv Excel File'
-      'Multipal CSVFile'
-      'Multipal Excel File'
-      'Site Scope Log File'
-      'Open View File')
-    Left = 8
-    Top = 376
-    OnClick = cmbFormatsClick
-  end
-  object cmbDateFmt: TComboBox
-    Items.Strings = (
-      ''
-      ''
-      ''
-      '')
-    Left = 8
-    Top = 404
-  end
-  object lbDateFmt: TLabel
-    Left = 8
-    Top = 432
-  end
-  object cmbTimeZone: TComboBox
-    Left = 8
-    Top = 460
-    OnClick = cmbTimeZoneClick
-  end
-  object lbTimeZone: TLabel
-    Left = 8
-    Top = 488
-  end
-  object edMachine: TEdit
-    Left = 8
-    Top = 516
-  end
-  object lbMachine: TLabel
-    Left = 8
-    Top = 544
+    Top = 245
+    Width = 424
+    Height = 268
+    object lbFileFormat: TLabel
+      Caption = 'File Format'
+      Left = 8
+      Top = 20
+    end
+    object cmbFormats: TComboBox
+      Items.Strings = (
+        'NTPref Monitor File'
+        'W2KPref Monitor File'
+        'Conv CSVFile'
+        'Conv Excel File'
+        'Multipal CSVFile'
+        'Multipal Excel File'
+        'Site Scope Log File'
+        'Open View File')
+      Left = 8
+      Top = 38
+      Width = 300
+      OnClick = cmbFormatsClick
+    end
+    object lbDateFmt: TLabel
+      Caption = 'Date Fmt'
+      Left = 8
+      Top = 66
+    end
+    object cmbDateFmt: TComboBox
+      Items.Strings = (
+        'mm/dd/yyyy'
+        'dd/mm/yyyy'
+        'yyyy/mm/dd'
+        'mm/dd/yy')
+      Left = 8
+      Top = 84
+      Width = 300
+    end
+    object lbTimeZone: TLabel
+      Caption = 'Time Zone'
+      Left = 8
+      Top = 112
+    end
+    object cmbTimeZone: TComboBox
+      Left = 8
+      Top = 130
+      Width = 408
+      OnClick = cmbTimeZoneClick
+    end
+    object lbMachine: TLabel
+      Caption = 'Machine'
+      Left = 8
+      Top = 158
+    end
+    object edMachine: TEdit
+      Left = 8
+      Top = 176
+      Width = 300
+    end
+    object btnAdvanced: TButton
+      Caption = 'Advanced'
+      Left = 8
+      Top = 204
+      Width = 100
+      Height = 25
+      OnClick = btnAdvancedClick
+    end
+    object chkNeedTrunc: TCheckBox
+      Caption = 'Need Trunc'
+      Left = 8
+      Top = 236
+      Width = 300
+      OnClick = chkNeedTruncClick
+    end
   end
   object odExtFiles: TOpenDialog
-  end
-  object lbImpHeadT: TLabel
-    Left = 8
-    Top = 600
   end
   object pmFiles: TPopupMenu
     OnPopup = pmFilesPopup
     object mnuViewinnotepad: TMenuItem
+      Caption = 'View in notepad'
       OnClick = mnuViewinnotepadClick
     end
     object mnuOpenFile: TMenuItem
+      Caption = 'Open File'
     end
-  end
-  object btnAdvanced: TButton
-    Left = 8
-    Top = 656
-    OnClick = btnAdvancedClick
-  end
-  object chkNeedTrunc: TCheckBox
-    Left = 8
-    Top = 684
-    OnClick = chkNeedTruncClick
   end
 end
