@@ -216,7 +216,11 @@ namespace Borland.Vcl
             try
             {
                 ApplyPosition();
-                Form.ShowDialog();
+                // Mono's modal loop disables every other form, the forms parented into this one (option pages, wizard
+                // pages) too; in the VCL they stay usable.
+                EventHandler Pages = (s, e) => { if (Form.Visible) foreach (Form F in new List<Form>(System.Linq.Enumerable.Cast<Form>(System.Windows.Forms.Application.OpenForms))) if (!F.TopLevel && Form.Contains(F)) F.Enabled = true; };
+                Form.VisibleChanged += Pages;
+                try { Form.ShowDialog(); } finally { Form.VisibleChanged -= Pages; }
                 if (FModalResult == TModalResult.mrNone) FModalResult = (TModalResult)(int)Form.DialogResult;
             }
             finally { FModal = false; }
