@@ -1,41 +1,47 @@
 object AddCustMonDlg: TAddCustMonDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 241
+  ClientWidth = 440
   OnCreate = FormCreate
-  object btnOK: TButton
+  object gbMain: TGroupBox
+    Caption = 'Main'
     Left = 8
     Top = 8
+    Width = 424
+    Height = 192
+    object lbMonName: TLabel
+      Caption = 'Mon Name'
+      Left = 8
+      Top = 20
+    end
+    object edMonName: TEdit
+      Left = 8
+      Top = 38
+      Width = 408
+      OnChange = edMonNameChange
+    end
+    object lbMonDesc: TLabel
+      Caption = 'Mon Desc'
+      Left = 8
+      Top = 66
+    end
+    object meMonDesc: TMemo
+      Left = 8
+      Top = 84
+      Width = 408
+      Height = 100
+    end
+  end
+  object btnOK: TButton
+    Caption = 'OK'
+    Left = 8
+    Top = 208
     OnClick = btnOKClick
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 36
+    Caption = 'Cancel'
+    Left = 91
+    Top = 208
     ModalResult = 2
-  end
-  object gbMain: TGroupBox
-    Left = 8
-    Top = 64
-    Width = 300
-    Height = 120
-  end
-  object edMonName: TEdit
-    Left = 8
-    Top = 192
-    OnChange = edMonNameChange
-  end
-  object lbMonName: TLabel
-    Left = 8
-    Top = 220
-  end
-  object meMonDesc: TMemo
-    Left = 8
-    Top = 248
-    Width = 300
-    Height = 120
-  end
-  object lbMonDesc: TLabel
-    Left = 8
-    Top = 376
   end
 end

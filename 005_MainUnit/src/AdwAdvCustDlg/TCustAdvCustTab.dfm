@@ -21,6 +21,7 @@ object CustAdvCustTab: TCustAdvCustTab
     OnChange = FieldChange
   end
   object cbNeedConvert: TCheckBox
+    Caption = 'Need Convert'
     Left = 10
     Top = 100
     Width = 200

@@ -1,47 +1,54 @@
 object CustFormatDlg: TCustFormatDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 378
+  ClientWidth = 408
   OnCreate = FormCreate
   OnDestroy = FormDestroy
-  object btnSave: TButton
+  object lbName: TLabel
+    Caption = 'Name'
     Left = 8
     Top = 8
-    OnClick = btnSaveClick
-  end
-  object btnClose: TButton
-    Left = 8
-    Top = 36
-    OnClick = btnCloseClick
   end
   object cmbFmtNames: TComboBox
     Left = 8
-    Top = 64
+    Top = 26
+    Width = 300
     OnClick = cmbFmtNamesClick
   end
-  object btnDelete: TButton
+  object btnNew: TButton
+    Caption = 'New'
     Left = 8
-    Top = 92
+    Top = 54
+    OnClick = btnNewClick
+  end
+  object btnDelete: TButton
+    Caption = 'Delete'
+    Left = 91
+    Top = 54
     OnClick = btnDeleteClick
   end
-  object lbName: TLabel
-    Left = 8
-    Top = 120
-  end
-  object btnNew: TButton
-    Left = 8
-    Top = 148
-    OnClick = btnNewClick
+  object btnSave: TButton
+    Caption = 'Save'
+    Left = 174
+    Top = 54
+    OnClick = btnSaveClick
   end
   object pcSubject: TPageControl
     Left = 8
-    Top = 176
-    Width = 300
-    Height = 120
+    Top = 87
+    Width = 392
+    Height = 250
+  end
+  object btnClose: TButton
+    Caption = 'Close'
+    Left = 8
+    Top = 345
+    OnClick = btnCloseClick
   end
   object btnHelp: TButton
-    Left = 8
-    Top = 304
+    Caption = 'Help'
+    Left = 91
+    Top = 345
     OnClick = btnHelpClick
   end
 end

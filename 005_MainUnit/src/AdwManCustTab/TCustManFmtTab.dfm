@@ -27,6 +27,7 @@ object CustManFmtTab: TCustManFmtTab
     OnChange = FieldChange
   end
   object cbMasterCol: TCheckBox
+    Caption = 'Master Col'
     Left = 10
     Top = 130
     Width = 130
@@ -40,10 +41,10 @@ object CustManFmtTab: TCustManFmtTab
   end
   object cmbDateFormat: TComboBox
     Items.Strings = (
-      ''
-      ''
-      ''
-      '')
+      'mm/dd/yyyy'
+      'dd/mm/yyyy'
+      'yyyy/mm/dd'
+      'mm/dd/yy')
     Left = 150
     Top = 160
     Width = 120

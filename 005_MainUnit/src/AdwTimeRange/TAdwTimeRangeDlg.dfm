@@ -3,12 +3,14 @@ object AdwTimeRangeDlg: TAdwTimeRangeDlg
   ClientHeight = 140
   ClientWidth = 300
   object rbAdd: TRadioButton
+    Caption = 'Add'
     Left = 10
     Top = 10
     Width = 120
     Checked = True
   end
   object rbSub: TRadioButton
+    Caption = 'Sub'
     Left = 150
     Top = 10
     Width = 120
@@ -32,12 +34,14 @@ object AdwTimeRangeDlg: TAdwTimeRangeDlg
     MaxValue = 59
   end
   object btnOk: TButton
+    Caption = 'OK'
     Left = 60
     Top = 100
     Width = 75
     ModalResult = 1
   end
   object btnCancel: TButton
+    Caption = 'Cancel'
     Left = 160
     Top = 100
     Width = 75

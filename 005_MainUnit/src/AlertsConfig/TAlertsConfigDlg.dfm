@@ -4,10 +4,12 @@ object AlertsConfigDlg: TAlertsConfigDlg
   ClientWidth = 560
   OnShow = FormShow
   object NoteHeader: TLabel
+    Caption = 'Note Header'
     Left = 8
     Top = 8
   end
   object NoteDesc: TLabel
+    Caption = 'Note Desc'
     Left = 8
     Top = 28
   end
@@ -23,14 +25,17 @@ object AlertsConfigDlg: TAlertsConfigDlg
       Height = 22
     end
     object lblTitleEnabled: TLabel
+      Caption = 'Enabled'
       Left = 6
       Top = 4
     end
     object lblTitleDescription: TLabel
+      Caption = 'Description'
       Left = 46
       Top = 4
     end
     object Label1: TLabel
+      Caption = 'Threashold'
       Left = 366
       Top = 4
     end

@@ -1,34 +1,38 @@
 object LraCompDbDlg: TLraCompDbDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 189
+  ClientWidth = 440
   OnShow = FormShow
   object mmDesc: TMemo
     Left = 8
     Top = 8
-    Width = 300
-    Height = 120
+    Width = 424
+    Height = 80
   end
   object lbSizeRec: TLabel
+    Caption = 'Size Rec'
     Left = 8
-    Top = 136
+    Top = 96
   end
   object lbFileSize: TLabel
     Left = 8
-    Top = 164
+    Top = 114
   end
   object lbQuestion: TLabel
+    Caption = 'Question'
     Left = 8
-    Top = 192
+    Top = 132
   end
   object ButtonCompact: TButton
+    Caption = 'Compact'
     Left = 8
-    Top = 220
+    Top = 156
     OnClick = ButtonCompactClick
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 248
+    Caption = 'Cancel'
+    Left = 91
+    Top = 156
     OnClick = btnCancelClick
   end
 end

@@ -1,64 +1,86 @@
 object DBTestDlg: TDBTestDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 145
+  ClientWidth = 300
   OnCreate = FormCreate
-  object edConnection: TLabel
-    Left = 8
-    Top = 8
-  end
-  object edShaDir: TLabel
-    Left = 8
-    Top = 36
-  end
-  object edWrite: TLabel
-    Left = 8
-    Top = 64
-  end
-  object edSync: TLabel
-    Left = 8
-    Top = 92
-  end
-  object btnClose: TButton
-    Left = 8
-    Top = 120
-    OnClick = btnCloseClick
-  end
   object ImgConnP: TImage
     Left = 8
-    Top = 148
+    Top = 8
+    Width = 16
+    Height = 16
+  end
+  object ImgConnF: TImage
+    Left = 28
+    Top = 8
+    Width = 16
+    Height = 16
+  end
+  object edConnection: TLabel
+    Caption = 'Connection'
+    Left = 52
+    Top = 9
   end
   object ImgDirExP: TImage
     Left = 8
-    Top = 176
+    Top = 32
+    Width = 16
+    Height = 16
+  end
+  object ImgDirExF: TImage
+    Left = 28
+    Top = 32
+    Width = 16
+    Height = 16
+  end
+  object edShaDir: TLabel
+    Caption = 'Sha Dir'
+    Left = 52
+    Top = 33
   end
   object ImgWriteP: TImage
     Left = 8
-    Top = 204
+    Top = 56
+    Width = 16
+    Height = 16
+  end
+  object ImgWriteF: TImage
+    Left = 28
+    Top = 56
+    Width = 16
+    Height = 16
+  end
+  object edWrite: TLabel
+    Caption = 'Write'
+    Left = 52
+    Top = 57
   end
   object ImgSyncP: TImage
     Left = 8
-    Top = 232
-  end
-  object ImgConnF: TImage
-    Left = 8
-    Top = 260
-  end
-  object ImgDirExF: TImage
-    Left = 8
-    Top = 288
-  end
-  object ImgWriteF: TImage
-    Left = 8
-    Top = 316
+    Top = 80
+    Width = 16
+    Height = 16
   end
   object ImgSyncF: TImage
+    Left = 28
+    Top = 80
+    Width = 16
+    Height = 16
+  end
+  object edSync: TLabel
+    Caption = 'Sync'
+    Left = 52
+    Top = 81
+  end
+  object btnClose: TButton
+    Caption = 'Close'
     Left = 8
-    Top = 344
+    Top = 112
+    OnClick = btnCloseClick
   end
   object btnVError: TBitBtn
-    Left = 8
-    Top = 372
+    Caption = 'V Error'
+    Left = 91
+    Top = 112
     OnClick = btnVErrorClick
   end
 end

@@ -17,6 +17,7 @@ object ErrorsViewForm: TErrorsViewForm
     object pgNoErrorsAvailable: TPage
       Caption = 'NoErrorsAvailable'
       object lblNoErrors: TLabel
+        Caption = 'No Errors'
         Left = 8
         Top = 8
       end

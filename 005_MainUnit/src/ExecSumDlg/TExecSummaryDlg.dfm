@@ -1,40 +1,44 @@
 object ExecSummaryDlg: TExecSummaryDlg
   Caption = ''
-  ClientHeight = 480
-  ClientWidth = 640
+  ClientHeight = 333
+  ClientWidth = 440
   OnCloseQuery = FormCloseQuery
   OnCreate = FormCreate
   OnDestroy = FormDestroy
-  object btnOk: TButton
+  object Label1: TLabel
+    Caption = 'Objectives'
     Left = 8
     Top = 8
-    OnClick = btnOkClick
-  end
-  object btnCancel: TButton
-    Left = 8
-    Top = 36
-    OnClick = btnCancelClick
   end
   object memObjectives: TMemo
     Left = 8
-    Top = 64
-    Width = 300
+    Top = 26
+    Width = 424
     Height = 120
     OnChange = memObjectivesChange
   end
+  object Label2: TLabel
+    Caption = 'Conclusions'
+    Left = 8
+    Top = 154
+  end
   object memConclusions: TMemo
     Left = 8
-    Top = 192
-    Width = 300
+    Top = 172
+    Width = 424
     Height = 120
     OnChange = memConclusionsChange
   end
-  object Label1: TLabel
+  object btnOk: TButton
+    Caption = 'OK'
     Left = 8
-    Top = 320
+    Top = 300
+    OnClick = btnOkClick
   end
-  object Label2: TLabel
-    Left = 8
-    Top = 348
+  object btnCancel: TButton
+    Caption = 'Cancel'
+    Left = 91
+    Top = 300
+    OnClick = btnCancelClick
   end
 end

@@ -1,9 +1,13 @@
 object FrmFindScripts: TFrmFindScripts
   Caption = ''
-  ClientHeight = 480
+  ClientHeight = 349
   ClientWidth = 640
   OnActivate = FormActivate
   object cxScriptsGrid: TcxGrid
+    Left = 8
+    Top = 8
+    Width = 624
+    Height = 300
   end
   object cxScriptsGridTableView1: TcxGridTableView
     OnMouseMove = cxScriptsGridTableView1MouseMove
@@ -19,13 +23,15 @@ object FrmFindScripts: TFrmFindScripts
   object ImageList1: TImageList
   end
   object btnOk: TButton
+    Caption = 'OK'
     Left = 8
-    Top = 204
+    Top = 316
     ModalResult = 1
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 232
+    Caption = 'Cancel'
+    Left = 91
+    Top = 316
     ModalResult = 2
   end
   object cxScriptsGridTableView1Column4: TcxGridColumn

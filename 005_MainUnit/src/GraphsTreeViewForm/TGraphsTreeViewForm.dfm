@@ -10,16 +10,21 @@ object GraphsTreeViewForm: TGraphsTreeViewForm
   object ToolBar1: TToolBar
     Align = alTop
     object btnAddNewItem: TToolButton
+      Caption = 'Add New Item'
+      DropdownMenu = AddPopupMenu
     end
     object btnDeleteGraph: TToolButton
     end
     object btnRenameGraph: TToolButton
+      Caption = 'Rename Graph'
     end
     object btnDuplicateGraph: TToolButton
     end
     object btnMoveGraphUp: TToolButton
+      Caption = 'Move Graph Up'
     end
     object btnMoveGraphDown: TToolButton
+      Caption = 'Move Graph Down'
     end
   end
   object AddPopupMenu: TPopupMenu

@@ -7,20 +7,26 @@ object GridViewForm: TGridViewForm
   OnDestroy = FormDestroy
   object GridPopupMenu: TPopupMenu
     object mnuSaveAs: TMenuItem
+      Caption = 'Save As'
       OnClick = mnuSaveAsClick
     end
     object CopyMenu: TMenuItem
+      Caption = 'Copy All'
       OnClick = CopyMenuClick
     end
     object pmnuCopy: TMenuItem
+      Caption = 'Copy'
       OnClick = pmnuCopyClick
     end
     object mnuN1: TMenuItem
+      Caption = '-'
     end
     object mnuLoadDataAutomatically: TMenuItem
+      Action = Action_AutoLoadData
     end
   end
   object ToolBar: TToolBar
+    Align = alTop
     object btnCopy: TToolButton
       Action = ActionCopy
     end
@@ -31,21 +37,27 @@ object GridViewForm: TGridViewForm
       Action = ActionSaveAs
     end
     object btnNull1: TToolButton
+      Style = tbsSeparator
     end
     object btnAutoLoad: TToolButton
+      Action = Action_AutoLoadData
     end
   end
   object ActionList: TActionList
     object ActionCopy: TAction
+      Caption = 'Copy'
       OnExecute = pmnuCopyClick
     end
     object ActionCopyAll: TAction
+      Caption = 'Copy All'
       OnExecute = CopyMenuClick
     end
     object ActionSaveAs: TAction
+      Caption = 'Save As'
       OnExecute = mnuSaveAsClick
     end
     object Action_AutoLoadData: TAction
+      Caption = 'Auto Load Data'
     end
   end
   object Grid: TcxGrid
@@ -58,8 +70,9 @@ object GridViewForm: TGridViewForm
     end
   end
   object labRetrieveGraphData: TLabel
+    Caption = 'Retrieve Graph Data'
     Left = 8
-    Top = 176
+    Top = 37
     OnClick = labRetrieveGraphDataClick
   end
 end

@@ -5,11 +5,13 @@ object FormHelpAbout100: TFormHelpAbout100
   object Pages: TPageControl
     Align = alClient
     object tsEldenexK: TTabSheet
+      Caption = 'Eldenex K'
       object imgEldenexK: TImage
         Left = 8
         Top = 8
       end
       object labEldenexK: TLabel
+        Caption = 'Eldenex K'
         Left = 8
         Top = 136
       end
@@ -22,11 +24,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsRalrizo: TTabSheet
+      Caption = 'Ralrizo'
       object imgRalrizo: TImage
         Left = 8
         Top = 8
       end
       object labRalrizo: TLabel
+        Caption = 'Ralrizo'
         Left = 8
         Top = 136
       end
@@ -39,11 +43,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsEldenex: TTabSheet
+      Caption = 'Eldenex'
       object imgEldenex: TImage
         Left = 8
         Top = 8
       end
       object labEldenex: TLabel
+        Caption = 'Eldenex'
         Left = 8
         Top = 136
       end
@@ -56,11 +62,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsPeldadex: TTabSheet
+      Caption = 'Peldadex'
       object imgPeldadex: TImage
         Left = 8
         Top = 8
       end
       object labPeldadex: TLabel
+        Caption = 'Peldadex'
         Left = 8
         Top = 136
       end
@@ -73,11 +81,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsRenrivo: TTabSheet
+      Caption = 'Renrivo'
       object imgRenrivo: TImage
         Left = 8
         Top = 8
       end
       object labRenrivo: TLabel
+        Caption = 'Renrivo'
         Left = 8
         Top = 136
       end
@@ -90,11 +100,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsMelrator: TTabSheet
+      Caption = 'Melrator'
       object imgMelrator: TImage
         Left = 8
         Top = 8
       end
       object labMelrator: TLabel
+        Caption = 'Melrator'
         Left = 8
         Top = 136
       end
@@ -107,11 +119,13 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsDradaria: TTabSheet
+      Caption = 'Dradaria'
       object imgDradaria: TImage
         Left = 8
         Top = 8
       end
       object labDradaria: TLabel
+        Caption = 'Dradaria'
         Left = 8
         Top = 136
       end
@@ -124,6 +138,7 @@ object FormHelpAbout100: TFormHelpAbout100
       end
     end
     object tsDravobex: TTabSheet
+      Caption = 'Dravobex'
       object memDravobex: TMemo
         Left = 8
         Top = 160
@@ -137,6 +152,7 @@ object FormHelpAbout100: TFormHelpAbout100
     Align = alBottom
     Height = 41
     object btnClose: TButton
+      Caption = 'Close'
       Left = 396
       Top = 8
       Cancel = True
