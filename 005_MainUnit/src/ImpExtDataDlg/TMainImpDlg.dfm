@@ -20,17 +20,18 @@ object MainImpDlg: TMainImpDlg
     Caption = 'Next'
     Left = 91
     Top = 537
+    Width = 150
     OnClick = btnNextClick
   end
   object btnCancel: TButton
     Caption = 'Cancel'
-    Left = 174
+    Left = 249
     Top = 537
     OnClick = btnCancelClick
   end
   object btnHelp: TButton
     Caption = 'Help'
-    Left = 257
+    Left = 332
     Top = 537
     OnClick = btnHelpClick
   end
