@@ -532,24 +532,28 @@ public class MainDialogsTests
 
 	static string GraphDef { get { return Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MainDialogsTest" + LraConstants.Units.LraConstants.GRAPH_EXTENSION; } }
 
-	// JOBS.md 28: Tools > Options: what the General and Result collection pages are given back on OK is saved in the
-	// application ini.
+	// JOBS.md 28: Tools > Options: the pages shown in the modal dialog can be used, and what the General and Result
+	// collection pages are given back on OK is saved in the application ini.
 	[Fact]
 	public void OptionsChangedInTheDialogAreSavedInTheApplicationIni()
 	{
 		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default);
+		bool PageUsable = false;
 		Keeping(() =>
 		{
 			WithMain(Main =>
 			{
 				OnModal<AppOptionsDlg.TAppOptionDlg>(D =>
 				{
-					((AppOptionsGeneralDlg.TfrmAppOptionsGeneral)D.SubjectControl.get_Pages(0).get_Controls(0)).rgTimeFormat.ItemIndex = 1;
+					var General = (AppOptionsGeneralDlg.TfrmAppOptionsGeneral)D.SubjectControl.get_Pages(0).get_Controls(0);
+					PageUsable = General.Form.Enabled;
+					General.rgTimeFormat.ItemIndex = 1;
 					((AppOptionsResultCollectionDlg.TfrmAppOptionsResultCollection)D.SubjectControl.get_Pages(1).get_Controls(0)).rbFullData.Checked = true;
 					D.btnOk.Click();
 				});
 				Main.GoToolsOptions(0);
 			});
+			Assert.True(PageUsable);
 			var R = new MyIniFiles.TMyMemIniFile(Ini, false);
 			Assert.Equal(1, R.ReadInteger("General", "TimeFormat", -1));
 			Assert.Equal(2, R.ReadInteger("Data Config", "CollectionMode", -1));
