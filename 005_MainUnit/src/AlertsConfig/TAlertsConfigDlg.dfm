@@ -18,26 +18,26 @@ object AlertsConfigDlg: TAlertsConfigDlg
     Top = 56
     Width = 544
     Height = 310
-    object rectTitleBackground: TShape
-      Left = 0
-      Top = 0
-      Width = 540
-      Height = 22
-    end
     object lblTitleEnabled: TLabel
-      Caption = 'Enabled'
+      Caption = 'Title Enabled'
       Left = 6
       Top = 4
     end
     object lblTitleDescription: TLabel
-      Caption = 'Description'
-      Left = 46
+      Caption = 'Title Description'
+      Left = 96
       Top = 4
     end
     object Label1: TLabel
       Caption = 'Threashold'
       Left = 366
       Top = 4
+    end
+    object rectTitleBackground: TShape
+      Left = 0
+      Top = 0
+      Width = 540
+      Height = 22
     end
     object lineHorizontalSeparator: TShape
       Left = 0
@@ -46,7 +46,7 @@ object AlertsConfigDlg: TAlertsConfigDlg
       Height = 1
     end
     object lineVerticalSeparator: TShape
-      Left = 40
+      Left = 90
       Top = 0
       Width = 1
       Height = 300
