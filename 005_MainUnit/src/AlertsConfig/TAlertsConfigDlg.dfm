@@ -4,10 +4,12 @@ object AlertsConfigDlg: TAlertsConfigDlg
   ClientWidth = 560
   OnShow = FormShow
   object NoteHeader: TLabel
+    Caption = 'Note Header'
     Left = 8
     Top = 8
   end
   object NoteDesc: TLabel
+    Caption = 'Note Desc'
     Left = 8
     Top = 28
   end
@@ -16,23 +18,26 @@ object AlertsConfigDlg: TAlertsConfigDlg
     Top = 56
     Width = 544
     Height = 310
+    object lblTitleEnabled: TLabel
+      Caption = 'Title Enabled'
+      Left = 6
+      Top = 4
+    end
+    object lblTitleDescription: TLabel
+      Caption = 'Title Description'
+      Left = 96
+      Top = 4
+    end
+    object Label1: TLabel
+      Caption = 'Threashold'
+      Left = 366
+      Top = 4
+    end
     object rectTitleBackground: TShape
       Left = 0
       Top = 0
       Width = 540
       Height = 22
-    end
-    object lblTitleEnabled: TLabel
-      Left = 6
-      Top = 4
-    end
-    object lblTitleDescription: TLabel
-      Left = 46
-      Top = 4
-    end
-    object Label1: TLabel
-      Left = 366
-      Top = 4
     end
     object lineHorizontalSeparator: TShape
       Left = 0
@@ -41,7 +46,7 @@ object AlertsConfigDlg: TAlertsConfigDlg
       Height = 1
     end
     object lineVerticalSeparator: TShape
-      Left = 40
+      Left = 90
       Top = 0
       Width = 1
       Height = 300
