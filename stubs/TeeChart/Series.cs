@@ -257,8 +257,14 @@ namespace Series
         }
         public override double MaxYValue() { if (Horizontal) return base.MaxYValue() + 0.5; double m = UseYOrigin ? YOrigin : 0; for (int i = 0; i < Count(); i++) m = Math.Max(m, Below(i) + YValues[i]); return m; }
         public override double MinYValue() { if (Horizontal) return base.MinYValue() - 0.5; double m = UseYOrigin ? YOrigin : 0; for (int i = 0; i < Count(); i++) m = Math.Min(m, Below(i) + YValues[i]); return m; }
-        public override double MaxXValue() { if (!Horizontal) return base.MaxXValue() + (SideMargins ? 0.5 : 0); double m = 0; for (int i = 0; i < Count(); i++) m = Math.Max(m, Below(i) + XValues[i]); return m; }
-        public override double MinXValue() { if (!Horizontal) return base.MinXValue() - (SideMargins ? 0.5 : 0); double m = 0; for (int i = 0; i < Count(); i++) m = Math.Min(m, Below(i) + XValues[i]); return m; }
+        public override double MaxXValue() { if (!Horizontal) return base.MaxXValue() + (SideMargins ? Step() / 2 : 0); double m = 0; for (int i = 0; i < Count(); i++) m = Math.Max(m, Below(i) + XValues[i]); return m; }
+        public override double MinXValue() { if (!Horizontal) return base.MinXValue() - (SideMargins ? Step() / 2 : 0); double m = 0; for (int i = 0; i < Count(); i++) m = Math.Min(m, Below(i) + XValues[i]); return m; }
+        /// <summary>The spacing of the bars along their position axis (1 for one bar).</summary>
+        double Step()
+        {
+            double step = Count() > 1 ? Math.Abs(NotMandatoryValueList[Count() - 1] - NotMandatoryValueList[0]) / (Count() - 1) : 1;
+            return step == 0 ? 1 : step;
+        }
 
         Rectangle BarRect(int i)
         {
@@ -266,8 +272,7 @@ namespace Series
             int n = MultiBar == TMultiBar.mbSide ? Math.Max(1, G.Count) : 1, k = MultiBar == TMultiBar.mbSide ? Math.Max(0, G.IndexOf(this)) : 0;
             TChartAxis Pos = Horizontal ? GetVertAxis : GetHorizAxis, Val = Horizontal ? GetHorizAxis : GetVertAxis;
             double p = NotMandatoryValueList[i];
-            double step = Count() > 1 ? Math.Abs(NotMandatoryValueList[Count() - 1] - NotMandatoryValueList[0]) / (Count() - 1) : 1;
-            if (step == 0) step = 1;
+            double step = Step();
             int full = Math.Max(2, Math.Abs(Pos.CalcPosValue(p + step) - Pos.CalcPosValue(p)) * BarWidthPercent / 100);
             int w = Math.Max(1, full / n);
             int c = Pos.CalcPosValue(p) - full / 2 + k * w + w * OffsetPercent / 100;

@@ -17,10 +17,11 @@ namespace LRTypes
         dtLINE = dtLine, LraLineChart = dtLine, STANDARD_GRAPH = dtLine, NoSinceUnstable = dtLine, dtThroughput = dtLine, dtChart = dtLine,
         dtSingleYAxis = dtLine, dtStateLine = dtLine,
         dtPOINT = dtPoint, DPT_MEASUREMENT_POINTS = dtPoint, DTSCATTER = dtPoint, Severity = dtPoint, dtChop = dtPoint, dtBullet = dtPoint, LraErrorLineChart = dtPoint, dtResponseTime = dtPoint,
-        dtBAR = dtBar, BAR_DIAGRAM = dtBar, LraBarChart = dtBar, r_Bullet = dtBar,
+        dtBAR = dtBar, LraBarChart = dtBar, r_Bullet = dtBar,
         dtAREA = dtArea, DPT_AREA = dtArea, TYPE_AREA = dtArea, LraAreaChart = dtArea, dtConcurrency = dtArea,
         DPT_3D_BARS = dt3D, DPT_COLUMN_STACK = dt3D, LraStackedChart = dt3D, stackedbar100 = dt3D, dtPerformanceReliability = dt3D, dtStat = dt3D,
-        dtPIE = dtPie, dtPieChart = dtPie, LraPieChart = dtPie, Flow = dtPie, dtQueueUtilization = dtPie, dtPercentage = dtPie,
+        // The single-value kinds run from BAR_DIAGRAM to LINE_DIAGRAM; a bar over time (dtBar) is not one of them.
+        dtPIE = dtPie, BAR_DIAGRAM = dtPie, dtPieChart = dtPie, LraPieChart = dtPie, Flow = dtPie, dtQueueUtilization = dtPie, dtPercentage = dtPie,
         dt2DSimpleBox = LINE_DIAGRAM, dtTable = LINE_DIAGRAM, diTable = LINE_DIAGRAM,
         dtList = LINE_DIAGRAM, dtRawData = LINE_DIAGRAM, Measure = LINE_DIAGRAM, dtGanttChart = LINE_DIAGRAM, dtGANTT = LINE_DIAGRAM, LraGanttChart = LINE_DIAGRAM,
         dtWorkflowStepsUtilization = LINE_DIAGRAM, r_Status = LINE_DIAGRAM, dtVarious = LINE_DIAGRAM, dtTile = LINE_DIAGRAM, dtSunBurst = LINE_DIAGRAM,
