@@ -320,6 +320,7 @@ namespace cxGridCustomTableView
 
     public delegate void TcxGridTableDataCellCustomDrawEvent(TcxCustomGridTableView Sender, cxGraphics.TcxCanvas ACanvas, TcxGridTableDataCellViewInfo AViewInfo, ref bool ADone);
     public delegate void TcxGridFocusedRecordChangedEvent(TcxCustomGridTableView Sender, TcxCustomGridRecord APrevFocusedRecord, TcxCustomGridRecord AFocusedRecord, bool ANewItemRecordFocusingChanged);
+    public delegate void TcxGridViewNotifyEvent(TcxCustomGridTableView Sender);
     public delegate void TcxGridCellClickEvent(TcxCustomGridTableView Sender, TcxGridTableDataCellViewInfo ACellViewInfo, TMouseButton AButton, TShiftState AShift, ref bool AHandled);
 
     public class TcxGridViewData
@@ -367,7 +368,8 @@ namespace cxGridCustomTableView
         public TcxGridTableDataCellCustomDrawEvent OnCustomDrawCell;
         public TcxGridFocusedRecordChangedEvent OnFocusedRecordChanged;
         public TcxGridCellClickEvent OnCellClick;
-        public TNotifyEvent OnSelectionChanged, OnColumnSizeChanged;
+        public TcxGridViewNotifyEvent OnSelectionChanged;
+        public TNotifyEvent OnColumnSizeChanged;
         public TKeyEvent OnKeyDown;
 
         public TcxCustomGridTableView(Component AOwner) : base(AOwner)

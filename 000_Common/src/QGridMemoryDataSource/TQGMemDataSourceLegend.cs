@@ -187,14 +187,11 @@ namespace QGridMemoryDataSource
 			if (aRefresh)
 				DataChanged();
 		}
-		/// <summary>Removes the selected (or focused) records.</summary>
+		/// <summary>Clears the grid's selection; the records stay.</summary>
 		public void DeleteSelection()
 		{
-			int focused = GetFocusedRecordIndex();
-			for (int i = GetRecordCount() - 1; i >= 0; i--)
-				if (IsRecordSelected(i) || i == focused)
-					DeleteRecordEx(i, false);
-			DataChanged();
+			if (FView != null)
+				FView.DataController.ClearSelection();
 		}
 		protected internal override void InternalClear()
 		{

@@ -77,6 +77,7 @@ object LegendForm: TLegendForm
       OnKeyUp = GridViewKeyUp
       OnMouseDown = GridViewMouseDown
       OnMouseMove = GridViewMouseMove
+      OnSelectionChanged = GridViewSelectionChanged
       DataController.OnFilterChanged = GridViewDataControllerFilterChanged
       DataController.OnSortingChanged = SortingChanged
     end
