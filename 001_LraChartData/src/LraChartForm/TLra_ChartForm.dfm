@@ -229,7 +229,8 @@ object Lra_ChartForm: TLra_ChartForm
         Action = actionOverlay
       end
       object mnuMergeGraphs: TMenuItem
-        Action = actionOverlay
+        Caption = 'Merge Graphs'
+        Visible = False
       end
       object mnuWAN: TMenuItem
         Action = ActionWANOverlay
@@ -271,7 +272,8 @@ object Lra_ChartForm: TLra_ChartForm
         Action = ActionUndoZoom
       end
       object mnuZoomOut: TMenuItem
-        Action = ActionUndoZoom
+        Caption = 'Zoom Out'
+        Visible = False
       end
       object N3: TMenuItem
         Caption = '-'
@@ -293,10 +295,12 @@ object Lra_ChartForm: TLra_ChartForm
       object mnuProperties: TMenuItem
         Action = ActionShowProperties
       end
-      object MenuItemBeginBD1: TMenuItem
+      object MenuItemBeginBD2: TMenuItem
+        Caption = '-'
         Visible = False
       end
-      object MenuItemEndBD1: TMenuItem
+      object MenuItemEndBD2: TMenuItem
+        Caption = '-'
         Visible = False
       end
     end
@@ -353,10 +357,12 @@ object Lra_ChartForm: TLra_ChartForm
     object N22: TMenuItem
       Caption = '-'
     end
-    object MenuItemBeginBD2: TMenuItem
+    object MenuItemBeginBD1: TMenuItem
+      Caption = '-'
       Visible = False
     end
-    object MenuItemEndBD2: TMenuItem
+    object MenuItemEndBD1: TMenuItem
+      Caption = '-'
       Visible = False
     end
   end
