@@ -95,6 +95,17 @@ public class ChartFormsTests
 		View.ActionFilterGroupBy.Execute();
 	}
 
+	/// The main window's legend pane.
+	static Legend.TLegendForm Legend(MainUnit.TMainForm Main)
+	{
+		return Enumerable.Range(0, Main.m_NodeViewList.Count).Select(i => Main.m_NodeViewList.get_Items(i)).OfType<Legend.TLegendForm>().Single();
+	}
+
+	static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control C)
+	{
+		return C.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+	}
+
 	static void Idle(MainUnit.TMainForm Main) { bool Done = true; Main.ApplicationIdleHandler(Main, ref Done); }
 
 	/// The distinct values a graph's series shows, in order.
@@ -291,7 +302,10 @@ public class ChartFormsTests
 			// The graph's own menu, merged into the main menu, names its items.
 			var Menu = Main.Form.MainMenuStrip.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(I => I.Text == "Graph");
 			var Item = Menu.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(I => I.Text == "Drill Down");
-			Assert.DoesNotContain(Menu.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>(), I => I.Available && I.Text == "");
+			// Each item once, each with a caption.
+			var Items = Menu.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>();
+			Assert.DoesNotContain(Items, I => I.Text == "");
+			Assert.Equal(Items.Where(I => I.Available).Select(I => I.Text).Distinct(), Items.Where(I => I.Available).Select(I => I.Text));
 			string Chosen = null;
 			OnModal<Lra_DrillDownOptions.TDrillDownOption>(Dlg =>
 			{
@@ -306,6 +320,22 @@ public class ChartFormsTests
 			Assert.Equal(new[] { 30.0 }, Values(View.MainChart.get_Series(0)));
 			Assert.True(View.ActionClearFilter.Enabled);
 		});
+	}
+
+	/// The graph toolbar's Overlay of the monitors graph View, the overlay dialog answered by Pick and OK; gives the
+	/// new tab's view.
+	static LraOverlayForm.TLra_OverlayChartForm Overlay(MainUnit.TMainForm Main, LraSingleChartFrm.TLra_SingleChartForm View, Action<OverlayDialog.TOverlayDlg> Pick)
+	{
+		Assert.True(View.btnMerge.Enabled);
+		using (new Answers(Answers.On<OverlayDialog.TOverlayDlg>(D => { Pick(D); D.BitBtn3.Click(); })))
+			View.btnMerge.Click();
+		return Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+	}
+
+	/// Each series of the chart: its title, its distinct values, its vertical axis.
+	static string Shown(TeEngine.TCustomAxisPanel Chart)
+	{
+		return string.Join("; ", Enumerable.Range(0, Chart.SeriesCount()).Select(i => Chart.get_Series(i)).Select(S => S.Title + " " + string.Join(",", Values(S)) + " " + S.VertAxis));
 	}
 
 	// JOBS.md 8: the graph toolbar's Overlay of the monitors graph with the transactions graph open beside it, OK in the
@@ -324,25 +354,55 @@ public class ChartFormsTests
 			Assert.Same(First, Main.ActiveGraph);
 			PickTab(Second);
 			Assert.Same(Second, Main.ActiveGraph);
-			Assert.True(View.btnMerge.Enabled);
-			using (new Answers(Answers.On<OverlayDialog.TOverlayDlg>(D => D.BitBtn3.Click())))
-				View.btnMerge.Click();
-			var Ov = Assert.IsType<LraOverlayForm.TLra_OverlayChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+			var Ov = Overlay(Main, View, D => { });
 			// The monitors' series, then the transactions', each at its 120 points.
-			var Shown = Enumerable.Range(0, Ov.MainChart.SeriesCount()).Select(i => Ov.MainChart.get_Series(i));
-			Assert.Equal("CPU 10,20; Memory 30; trx 1,5; trx2 2", string.Join("; ", Shown.Select(S => S.Title + " " + string.Join(",", Values(S)))));
-			Assert.All(Shown, S => Assert.Equal(120, S.Count()));
+			Assert.Equal("CPU 10,20 aLeftAxis; Memory 30 aLeftAxis; trx 1,5 aRightAxis; trx2 2 aRightAxis", Shown(Ov.MainChart));
+			Assert.All(Enumerable.Range(0, 4), i => Assert.Equal(120, Ov.MainChart.get_Series(i).Count()));
 		});
 	}
 
-	// JOBS.md 9: Display Options of a graph of the main window: absolute time puts the points at the run's clock time
-	// (10:00:00 on 22 April 2005 for the first), and Bar shows the monitors as bars of their values.
+	// JOBS.md 8: Tile in the overlay dialog: one chart above the other, the monitors' series on the left axis in the
+	// lower half, the transactions' on the right axis in the upper half, each with its values.
 	[Fact]
-	public void DisplayOptionsShowAbsoluteTimeAndBars()
+	public void OverlayDialogTilesTheTwoGraphs()
+	{
+		WithWindow(Main =>
+		{
+			AddGraph(Main, "ResponseTime");
+			var Ov = Overlay(Main, AddGraph(Main, "ExternalMonitor"), D => D.RadioTile.Checked = true);
+			Assert.Equal("CPU 10,20 aLeftAxis; Memory 30 aLeftAxis; trx 1,5 aRightAxis; trx2 2 aRightAxis", Shown(Ov.MainChart));
+			Assert.Equal("50-100 0-50", Ov.MainChart.LeftAxis.StartPosition + "-" + Ov.MainChart.LeftAxis.EndPosition + " " + Ov.MainChart.RightAxis.StartPosition + "-" + Ov.MainChart.RightAxis.EndPosition);
+		});
+	}
+
+	// JOBS.md 7: Graph > Duplicate Graph makes the copy the active graph, so Graph > Rename Graph renames the copy.
+	[Fact]
+	public void DuplicateGraphMakesTheCopyTheGraphThatIsRenamed()
+	{
+		WithWindow(Main =>
+		{
+			AddGraph(Main, "ExternalMonitor");
+			var Original = Main.ActiveGraph;
+			Main.mnuDuplicateGraph.Click();
+			Idle(Main);
+			Assert.NotSame(Original, Main.ActiveGraph);
+			Main.RenameGraph.Click();
+			MainDialogsTests.TypeNodeName(Main, "Renamed");
+			Assert.Equal("Renamed|External Monitor", Main.ActiveGraph.TabText + "|" + Original.TabText);
+		});
+	}
+
+	// JOBS.md 9: Display Options of a graph of the main window: Bar shows the monitors as bars of their values across
+	// the run, and absolute time then puts the bars at the run's clock time (10:00:00 on 22 April 2005 for the first).
+	[Fact]
+	public void DisplayOptionsShowBarsAtAbsoluteTime()
 	{
 		WithWindow(Main =>
 		{
 			var View = AddGraph(Main, "ExternalMonitor");
+			PickDisplayType(View, LRTypes.TDisplayType.dtBar);
+			Assert.IsType<Series.TBarSeries>(View.MainChart.get_Series(0));
+			Assert.Equal(new[] { 10.0, 20.0 }, Values(View.MainChart.get_Series(0)));
 			OnModal<DisplayOptionsDlg.TDisplayOptionsForm>(Dlg =>
 			{
 				// The user clicks the time group's second choice.
@@ -350,10 +410,13 @@ public class ChartFormsTests
 				Dlg.btnClose.Click();
 			});
 			View.ActionGraphOptions.Execute();
-			Assert.Equal(new DateTime(2005, 4, 22, 10, 0, 0).ToOADate() + TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalDays, View.MainChart.get_Series(0).XValues.get_Value(0), 6);
-			PickDisplayType(View, LRTypes.TDisplayType.dtBar);
-			Assert.IsType<Series.TBarSeries>(View.MainChart.get_Series(0));
-			Assert.Equal(new[] { 10.0, 20.0 }, Values(View.MainChart.get_Series(0)));
+			double Start = new DateTime(2005, 4, 22, 10, 0, 0).ToOADate() + TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalDays;
+			Assert.Equal(Start, View.MainChart.get_Series(0).XValues.get_Value(0), 6);
+			// The time axis spans the run's ten minutes, and a bar's width besides.
+			double Min = 0, Max = 0;
+			View.MainChart.BottomAxis.CalcMinMax(ref Min, ref Max);
+			Assert.InRange(Min, Start - 10 / 86400.0, Start);
+			Assert.InRange(Max, Start + 590 / 86400.0, Start + 610 / 86400.0);
 		});
 	}
 
@@ -365,8 +428,7 @@ public class ChartFormsTests
 		WithWindow(Main =>
 		{
 			var View = AddGraph(Main, "ExternalMonitor");
-			Legend.TLegendForm L = null;
-			for (int i = 0; i < Main.m_NodeViewList.Count; i++) L = Main.m_NodeViewList.get_Items(i) as Legend.TLegendForm ?? L;
+			var L = Legend(Main);
 			// The rows as the legend shows them: CPU and Memory (CPU 10 to 20, 14 on average).
 			Assert.True(L.ActionCopyAllRows.Enabled);
 			L.ActionCopyAllRows.Execute();
@@ -390,6 +452,33 @@ public class ChartFormsTests
 				L.btnExportToCsv.Click();
 			string[] Lines = File.ReadAllLines(Csv);
 			Assert.Contains("CPU", Lines[1]);
+		});
+	}
+
+	// JOBS.md 11: a click on a legend row lets Copy Selected Rows copy it; the row stays in the graph's legend when
+	// another graph is picked, and this one again.
+	[Fact]
+	public void LegendRowClickedIsCopiedAndKeptAcrossGraphs()
+	{
+		WithWindow(Main =>
+		{
+			var View = AddGraph(Main, "ExternalMonitor");
+			var First = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
+			AddGraph(Main, "ResponseTime");
+			var Second = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
+			PickTab(First);
+			var L = Legend(Main);
+			var G = Controls(L.Grid.WinControl).OfType<System.Windows.Forms.DataGridView>().Single();
+			G.CurrentCell = G.Rows[1].Cells[2];
+			Assert.True(L.ActionCopySelectedRows.Enabled);
+			L.ActionCopySelectedRows.Execute();
+			Assert.Contains("\tMemory\t", System.Windows.Forms.Clipboard.GetText());
+			Assert.DoesNotContain("CPU", System.Windows.Forms.Clipboard.GetText());
+			// The graph keeps both rows of its legend (which the reports show) while the other graph is picked.
+			PickTab(Second);
+			Assert.Equal(2, View.GetDocument().GetChartDataObject().SeriesInfoArray[0].LegendMatrix.GetRowCount());
+			PickTab(First);
+			Assert.Equal(2, L.GetRecordCount());
 		});
 	}
 

@@ -249,6 +249,19 @@ public class MainDialogsTests
 		});
 	}
 
+	static System.Windows.Forms.TreeView GraphsTree(MainUnit.TMainForm Main)
+	{
+		return (System.Windows.Forms.TreeView)((TWinControl)typeof(MainUnit.TMainForm).GetField("GraphsTreeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main)).WinControl;
+	}
+
+	/// The user types the new name into the edit box of the graph tree's node being edited and leaves it.
+	internal static void TypeNodeName(MainUnit.TMainForm Main, string Name)
+	{
+		var Tree = GraphsTree(Main);
+		((System.Windows.Forms.TextBox)typeof(System.Windows.Forms.TreeView).GetField("edit_text_box", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Tree)).Text = Name;
+		Tree.SelectedNode.EndEdit(false);
+	}
+
 	// JOBS.md 7: in the graph tree, a graph renamed to an empty name keeps its name; Undo of a rename gives the view
 	// its old title back, so Duplicate Graph names the copy after it; the copy becomes the active graph.
 	[Fact]
@@ -257,17 +270,10 @@ public class MainDialogsTests
 		WithGraphTemplate(() => WithSession(Main =>
 		{
 			Main.CreateView(new LraChart.TLra_ChartTemplate(GraphDef), Main.GetResultArrayForCreateView());
-			var Tree = (System.Windows.Forms.TreeView)((TWinControl)typeof(MainUnit.TMainForm).GetField("GraphsTreeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main)).WinControl;
-			var Node = Tree.SelectedNode;
+			var Node = GraphsTree(Main).SelectedNode;
 			var View = (LRView.TLra_TabView)Main.ActiveGraph.Tag;
 			string Old = Node.Text;
-			// The user types the new name into the node's edit box and leaves it.
-			Action<string> Rename = Name =>
-			{
-				Node.BeginEdit();
-				((System.Windows.Forms.TextBox)typeof(System.Windows.Forms.TreeView).GetField("edit_text_box", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Tree)).Text = Name;
-				Node.EndEdit(false);
-			};
+			Action<string> Rename = Name => { Node.BeginEdit(); TypeNodeName(Main, Name); };
 			Rename("");
 			Assert.Equal(Old, Node.Text);
 			Rename("Renamed");
