@@ -2,8 +2,8 @@ object FilterGridFrm: TFilterGridFrm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 480
-  ClientHeight = 520
+  ClientWidth = 332
+  ClientHeight = 277
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnResize = FormResize
@@ -11,52 +11,63 @@ object FilterGridFrm: TFilterGridFrm
   object FilterGrid: TStringGrid
     Left = 8
     Top = 8
+    Width = 316
+    Height = 120
   end
   object labFilterCondition: TLabel
+    Caption = 'Filter Condition'
     Left = 8
-    Top = 36
+    Top = 132
   end
   object DimValueChkLst: TCheckListBox
     Visible = False
     Left = 8
-    Top = 64
+    Top = 32
+    Width = 300
+    Height = 92
     OnClick = DimValueChkLstClick
     OnClickCheck = DimValueChkLstClickCheck
     OnExit = DimValueChkLstExit
     OnMouseMove = DimValueChkLstMouseMove
   end
   object CmbDimValues: TComboBox
+    Visible = False
     Left = 8
-    Top = 92
+    Top = 8
     OnChange = CmbDimValuesChange
   end
   object cmbCheckListPanel: TPanel
+    Visible = False
     Left = 8
-    Top = 120
-  end
-  object BtnDrop: TBitBtn
-    Left = 8
-    Top = 148
-    OnClick = BtnDropClick
-  end
-  object DimValueEdit: TEdit
-    Left = 8
-    Top = 176
-    OnChange = DimValueEditChange
-    OnKeyDown = DimValueEditKeyDown
+    Top = 8
+    Width = 200
+    Height = 24
+    object BtnDrop: TBitBtn
+      Caption = 'Drop'
+      Align = alRight
+      Width = 48
+      OnClick = BtnDropClick
+    end
+    object DimValueEdit: TEdit
+      Align = alClient
+      OnChange = DimValueEditChange
+      OnKeyDown = DimValueEditKeyDown
+    end
   end
   object FrmKeyVals: TFrmKeyVals
     Left = 8
-    Top = 204
+    Top = 153
   end
   object dxPopupEdit: TcxPopupEdit
+    Visible = False
     Left = 8
-    Top = 232
+    Top = 8
     Properties.OnCloseUp = dxPopupEditCloseUp
   end
   object dxPickEditSelectOne: TComboBox
+    Visible = False
     Left = 8
-    Top = 260
+    Top = 8
   end
   object DimentionNameTimer: TTimer
     OnTimer = DimentionNameTimerTimer
@@ -67,51 +78,61 @@ object FilterGridFrm: TFilterGridFrm
     Properties.OnCloseUp = boxMeasurementsPopupPropertiesCloseUp
     Properties.OnInitPopup = boxMeasurementsPopupPropertiesInitPopup
     Left = 8
-    Top = 288
+    Top = 8
   end
   object panMeasurementsGrid: TPanel
+    Visible = False
     Left = 8
-    Top = 316
-  end
-  object Grid: TcxGrid
-    object GridLevel: TcxGridLevel
-      GridView = GridView
-    end
-    object GridView: TcxGridTableView
-      OnKeyDown = GridViewKeyDown
-      OnCellClick = GridViewCellClick
-      object GridColumn_CheckBox: TcxGridColumn
+    Top = 8
+    Width = 300
+    Height = 224
+    object Grid: TcxGrid
+      Align = alClient
+      object GridLevel: TcxGridLevel
+        GridView = GridView
       end
-      object GridColumn_Name: TcxGridColumn
+      object GridView: TcxGridTableView
+        OnKeyDown = GridViewKeyDown
+        OnCellClick = GridViewCellClick
+        object GridColumn_CheckBox: TcxGridColumn
+        end
+        object GridColumn_Name: TcxGridColumn
+        end
       end
     end
-  end
-  object panMeasurementsButtons: TPanel
-    Left = 8
-    Top = 344
-  end
-  object btnMeasurements_CheckAll: TBitBtn
-    OnClick = btnMeasurements_Operation
-    Left = 8
-    Top = 372
-  end
-  object btnMeasurements_UnCheckAll: TBitBtn
-    OnClick = btnMeasurements_Operation
-    Left = 8
-    Top = 400
-  end
-  object btnMeasurements_InvertAll: TBitBtn
-    OnClick = btnMeasurements_Operation
-    Left = 8
-    Top = 428
-  end
-  object btnClosePopup: TBitBtn
-    Left = 8
-    Top = 456
-    OnClick = btnClosePopupClick
+    object panMeasurementsButtons: TPanel
+      Align = alBottom
+      Height = 124
+      object btnMeasurements_CheckAll: TBitBtn
+        Caption = 'Measurements Check All'
+        OnClick = btnMeasurements_Operation
+        Left = 8
+        Top = 4
+        Width = 180
+      end
+      object btnMeasurements_UnCheckAll: TBitBtn
+        Caption = 'Measurements Un Check All'
+        OnClick = btnMeasurements_Operation
+        Left = 8
+        Top = 33
+        Width = 180
+      end
+      object btnMeasurements_InvertAll: TBitBtn
+        Caption = 'Measurements Invert All'
+        OnClick = btnMeasurements_Operation
+        Left = 8
+        Top = 62
+        Width = 180
+      end
+      object btnClosePopup: TBitBtn
+        Caption = 'Close Popup'
+        Left = 8
+        Top = 91
+        Width = 180
+        OnClick = btnClosePopupClick
+      end
+    end
   end
   object TimeEdgeFilter: TimeEdgeFilterRec
-    Left = 8
-    Top = 484
   end
 end

@@ -1,10 +1,14 @@
 object FrmKeyVals: TFrmKeyVals
   Left = 0
   Top = 0
-  Width = 320
-  Height = 240
   OnResize = FrameResize
+  ClientWidth = 316
+  ClientHeight = 116
   object FrmKeyValGrid: TcxGrid
+    Width = 300
+    Height = 100
+    Left = 8
+    Top = 8
     object FrmKeyValGridTableView1: TcxGridTableView
       object FrmKeyValGridTableView1CheckColumn: TcxGridColumn
       end

@@ -3,8 +3,12 @@ object FrmMsrNameProps: TFrmMsrNameProps
   Top = 0
   Width = 320
   Height = 240
+  ClientWidth = 316
+  ClientHeight = 166
   object TreeListMsrName: TValueListEditor
     Left = 8
     Top = 8
+    Width = 300
+    Height = 150
   end
 end

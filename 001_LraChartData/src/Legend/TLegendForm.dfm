@@ -93,53 +93,69 @@ object LegendForm: TLegendForm
   end
   object ActionList: TActionList
     object ActionShow: TAction
+      Caption = 'Show'
       OnExecute = ShowClick
     end
     object ActionHide: TAction
+      Caption = 'Hide'
       OnExecute = HideClick
     end
     object ActionShowOnlySelected: TAction
+      Caption = 'Show Only Selected'
       OnExecute = ShowOnlySelectedClick
     end
     object ActionShowAll: TAction
+      Caption = 'Show All'
       OnExecute = ShowAllClick
     end
     object ActionCopyFullPath: TAction
+      Caption = 'Copy Full Path'
       OnExecute = menuCopyFullPathClick
     end
     object ActionViewPageInBrowser: TAction
+      Caption = 'View Page In Browser'
       OnExecute = menuViewPageInBrowserClick
     end
     object ActionConfigure: TAction
+      Caption = 'Configure'
       OnExecute = ConfigureClick
     end
     object ActionShowMeasDesc: TAction
+      Caption = 'Show Meas Desc'
       OnExecute = menuShowMeasDescClick
     end
     object ActionAnimate: TAction
+      Caption = 'Animate'
     end
     object ActionBreakDown: TAction
+      Caption = 'Break Down'
       OnExecute = BreakDownClick
     end
     object ActionWebPagesBreakdownForTransaction: TAction
       OnExecute = WebPagesBreakdownForTransactionClick
     end
     object ActionFindCorrMenuItem: TAction
+      Caption = 'Find Corr Menu Item'
       OnExecute = FindCorrMenuItemClick
     end
     object ActionColumns: TAction
+      Caption = 'Columns'
       OnExecute = ColumnsClick
     end
     object ActionFilterBySelected: TAction
+      Caption = 'Filter By Selected'
       OnExecute = ActionFilterBySelectedExecute
     end
     object ActionCopyAllRows: TAction
+      Caption = 'Copy All Rows'
       OnExecute = ActionCopyAllRowsExecute
     end
     object ActionCopySelectedRows: TAction
+      Caption = 'Copy Selected Rows'
       OnExecute = ActionCopySelectedRowsExecute
     end
     object ActionExportToCsv: TAction
+      Caption = 'Export To Csv'
       OnExecute = ActionExportToCsvExecute
     end
   end
@@ -203,9 +219,11 @@ object LegendForm: TLegendForm
       Action = ActionWebPagesBreakdownForTransaction
     end
     object MenuItemBeginBD: TMenuItem
+      Caption = 'Begin BD'
       Visible = False
     end
     object MenuItemEndBD: TMenuItem
+      Caption = 'End BD'
       Visible = False
     end
     object menuN6: TMenuItem

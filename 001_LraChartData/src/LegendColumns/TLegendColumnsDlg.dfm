@@ -3,8 +3,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 330
-  ClientHeight = 300
+  ClientWidth = 212
+  ClientHeight = 464
   Position = poScreenCenter
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -12,17 +12,17 @@ object LegendColumnsDlg: TLegendColumnsDlg
   object ColumnsGroupBox: TGroupBox
     Left = 8
     Top = 8
-    Width = 230
-    Height = 284
+    Width = 196
+    Height = 361
     Caption = ''
     object UseLabel: TLabel
       Left = 8
-      Top = 16
+      Top = 28
       Caption = ''
     end
     object ColumnsList: TListView
       Left = 8
-      Top = 36
+      Top = 49
       Width = 180
       Height = 240
       Checkboxes = True
@@ -35,23 +35,25 @@ object LegendColumnsDlg: TLegendColumnsDlg
       OnSelectItem = ColumnsListSelectItem
     end
     object Upbtn: TBitBtn
-      Left = 194
-      Top = 100
-      Width = 28
+      Caption = 'Up'
+      Left = 8
+      Top = 293
+      Width = 38
       Height = 28
       OnClick = UpbtnClick
     end
     object DownBtn: TBitBtn
-      Left = 194
-      Top = 136
-      Width = 28
+      Caption = 'Down'
+      Left = 8
+      Top = 325
+      Width = 52
       Height = 28
       OnClick = DownBtnClick
     end
   end
   object OkBtn: TButton
-    Left = 246
-    Top = 16
+    Left = 8
+    Top = 373
     Width = 75
     Height = 25
     Caption = ''
@@ -59,8 +61,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 1
   end
   object CancelBtn: TButton
-    Left = 246
-    Top = 48
+    Left = 8
+    Top = 402
     Width = 75
     Height = 25
     Cancel = True
@@ -68,8 +70,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 246
-    Top = 80
+    Left = 8
+    Top = 431
     Width = 75
     Height = 25
     Caption = ''

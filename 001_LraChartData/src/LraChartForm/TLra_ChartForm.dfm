@@ -43,9 +43,11 @@ object Lra_ChartForm: TLra_ChartForm
       Style = tbsSeparator
     end
     object btnCrNote: TToolButton
+      Caption = 'Cr Note'
       OnClick = btnCrNoteClick
     end
     object btnArrow: TToolButton
+      Caption = 'Arrow'
       OnClick = btnArrowClick
     end
     object ToolButtonBeginBD: TToolButton
@@ -339,11 +341,13 @@ object Lra_ChartForm: TLra_ChartForm
       Caption = '-'
     end
     object pmMainNotes: TMenuItem
-      Caption = ''
+      Caption = 'Main Notes'
       object pmNotesAdd: TMenuItem
+        Caption = 'Notes Add'
         OnClick = mnuAddNote2Click
       end
       object pmnuNotesEdit: TMenuItem
+        Caption = 'Notes Edit'
         OnClick = pmnuNotesEditClick
       end
     end
@@ -354,9 +358,11 @@ object Lra_ChartForm: TLra_ChartForm
       Caption = '-'
     end
     object MenuItemBeginBD2: TMenuItem
+      Caption = 'Begin BD'
       Visible = False
     end
     object MenuItemEndBD2: TMenuItem
+      Caption = 'End BD'
       Visible = False
     end
   end

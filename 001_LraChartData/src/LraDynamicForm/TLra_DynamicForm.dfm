@@ -2,40 +2,57 @@ inherited Lra_DynamicForm: TLra_DynamicForm
   OnClose = FormClose
   OnCreate = FormCreate
   OnShow = FormShow
+  ClientWidth = 200
+  ClientHeight = 268
   inherited ActionList1: TActionList
     inherited ActionFilterGroupBy: TAction
+      Caption = 'Filter Group By'
       OnExecute = ChartSettingsExecute
     end
   end
   object PanelContent: TPanel
     Align = alClient
     OnResize = PanelContentResize
+    Width = 200
+    Height = 256
     object PanelDown: TPanel
       Align = alBottom
-      Height = 200
+      Height = 144
+      Width = 180
       object PanelSecViewControl: TPanel
         Align = alTop
-        Height = 28
+        Height = 99
+        Width = 180
         object btnAddMainViewAsTab: TBitBtn
-          Left = 4
-          Top = 2
+          Caption = 'Add Main View As Tab'
+          Left = 8
+          Top = 8
           OnClick = btnAddMainViewAsTabClick
+          Width = 164
         end
         object btnAddSecViewAsTab: TBitBtn
-          Left = 84
-          Top = 2
+          Caption = 'Add Sec View As Tab'
+          Left = 8
+          Top = 37
           OnClick = btnAddSecViewAsTabClick
+          Width = 157
         end
         object btnOpenLegend: TBitBtn
-          Left = 164
-          Top = 2
+          Caption = 'Open Legend'
+          Left = 8
+          Top = 66
           OnClick = btnOpenLegendClick
+          Width = 101
         end
       end
       object PanelSecView: TPanel
         Align = alClient
+        Width = 166
+        Height = 33
         object lblSecChartHint: TLabel
           Visible = False
+          Left = 8
+          Top = 8
         end
       end
     end
@@ -45,6 +62,8 @@ inherited Lra_DynamicForm: TLra_DynamicForm
     end
     object PanelUp: TPanel
       Align = alClient
+      Width = 200
+      Height = 100
     end
   end
   object tmrSecChartHideHint: TTimer

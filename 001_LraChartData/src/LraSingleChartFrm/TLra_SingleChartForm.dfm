@@ -2,12 +2,15 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
   OnCreate = FormCreate
   inherited ActionList1: TActionList
     inherited ActionRawData: TAction
+      Caption = 'Raw Data'
       OnExecute = ActionRawDataExecute
     end
     object ActionShowTree: TAction
+      Caption = 'Show Tree'
       OnExecute = ActionShowTreeExecute
     end
     object ActionBreakdownInformation: TAction
+      Caption = 'Breakdown Information'
     end
     object ActionWebPagesBreakdown: TAction
       Caption = 'LraConstants:WEB_PAGES_BREAKDOWN'
@@ -16,6 +19,7 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
   end
   inherited GraphMainMenu: TMainMenu
     inherited Graph1: TMenuItem
+      Caption = 'Graph'
       object N8: TMenuItem
         Caption = '-'
       end

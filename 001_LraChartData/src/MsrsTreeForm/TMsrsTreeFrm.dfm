@@ -2,8 +2,8 @@ object MsrsTreeFrm: TMsrsTreeFrm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 480
-  ClientHeight = 912
+  ClientWidth = 332
+  ClientHeight = 1787
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnKeyDown = FormKeyDown
@@ -11,138 +11,172 @@ object MsrsTreeFrm: TMsrsTreeFrm
   object PanelMain: TPanel
     Left = 8
     Top = 8
+    Width = 200
+    Height = 100
   end
   object OnlineMsrsTree: TOnlineMsrsTree
     Left = 8
-    Top = 36
+    Top = 112
   end
   object BtnClose: TButton
+    Caption = 'Close'
     Left = 8
-    Top = 64
+    Top = 386
     OnClick = BtnCloseClick
   end
   object ActionList: TActionList
     object ActionShowItemProps: TAction
+      Caption = 'Show Item Props'
       OnExecute = ActionShowItemPropsExecute
     end
   end
   object PagesProps: TPageControl
     Left = 8
-    Top = 92
+    Top = 415
     OnChange = PagesPropsChange
+    Width = 200
+    Height = 100
   end
   object PageProps: TTabSheet
+    Caption = 'Page Props'
     Left = 8
-    Top = 120
+    Top = 519
+    Width = 200
+    Height = 100
   end
   object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
     Left = 8
-    Top = 148
+    Top = 623
   end
   object PageSQL: TTabSheet
     Left = 8
-    Top = 176
+    Top = 743
+    Width = 200
+    Height = 100
   end
   object PanelMsrsTreeProps: TPanel
     Left = 8
-    Top = 204
+    Top = 847
+    Width = 200
+    Height = 100
   end
   object FrmMsrsTreeProps: TFrmMsrsTreeProps
     Left = 8
-    Top = 232
+    Top = 951
   end
   object BtnCloseMsrsTreeProps: TButton
+    Caption = 'Close Msrs Tree Props'
     Left = 8
-    Top = 260
+    Top = 1274
     OnClick = BtnCloseMsrsTreePropsClick
+    Width = 171
   end
   object PanelRangeMoved: TPanel
     Left = 8
-    Top = 288
+    Top = 1303
+    Width = 200
+    Height = 100
   end
   object lblRangeMoved: TLabel
+    Caption = 'Range Moved'
     Left = 8
-    Top = 316
+    Top = 1407
   end
   object BtnRangeMovedClose: TButton
+    Caption = 'Range Moved Close'
     Left = 8
-    Top = 344
+    Top = 1428
     OnClick = BtnRangeMovedCloseClick
+    Width = 143
   end
   object CheckBoxRangeMoved: TCheckBox
+    Caption = 'Range Moved'
     Left = 8
-    Top = 372
+    Top = 1457
+    Width = 109
   end
   object Image1: TImage
     Left = 8
-    Top = 400
+    Top = 1485
   end
   object ToolBar1: TToolBar
     Left = 8
-    Top = 428
+    Top = 1521
   end
   object SwitchCallType: TToolButton
+    Caption = 'Switch Call Type'
     Left = 8
-    Top = 456
+    Top = 1554
   end
   object WhoItemCalled: TToolButton
+    Caption = 'Who Item Called'
     Left = 8
-    Top = 484
+    Top = 1558
   end
   object WhoCalledItem: TToolButton
+    Caption = 'Who Called Item'
     Left = 8
-    Top = 512
+    Top = 1562
   end
   object ShowItemProps: TToolButton
+    Caption = 'Show Item Props'
     Left = 8
-    Top = 540
+    Top = 1566
   end
   object ToolButton6: TToolButton
+    Style = tbsSeparator
     Left = 8
-    Top = 568
+    Top = 1570
   end
   object ChooseFields: TToolButton
+    Caption = 'Choose Fields'
     Left = 8
-    Top = 596
+    Top = 1574
   end
   object ExpandAll: TToolButton
+    Caption = 'Expand All'
     Left = 8
-    Top = 624
+    Top = 1578
   end
   object CollapseAll: TToolButton
+    Caption = 'Collapse All'
     Left = 8
-    Top = 652
+    Top = 1582
   end
   object ExpandOnlyRed: TToolButton
+    Caption = 'Expand Only Red'
     Left = 8
-    Top = 680
+    Top = 1586
   end
   object SaveToXML: TToolButton
+    Caption = 'Save To XML'
     Left = 8
-    Top = 708
+    Top = 1590
   end
   object CoolBar1: TCoolBar
     Left = 8
-    Top = 736
+    Top = 1594
   end
   object ToolBar2: TToolBar
     Left = 8
-    Top = 764
+    Top = 1627
   end
   object ToolBar3: TToolBar
     Left = 8
-    Top = 792
+    Top = 1660
   end
   object ToolBar4: TToolBar
     Left = 8
-    Top = 820
+    Top = 1693
   end
   object edtTreeInfoText: TEdit
     Left = 8
-    Top = 848
+    Top = 1726
   end
   object edtTreeInfo: TButton
+    Caption = 'Tree Info'
     Left = 8
-    Top = 876
+    Top = 1754
+    Width = 87
   end
 end

@@ -3,12 +3,17 @@ object OnlineMsrsTree: TOnlineMsrsTree
   Top = 0
   Width = 320
   Height = 240
+  ClientWidth = 316
+  ClientHeight = 270
   object PopupMenu: TPopupMenu
     object menuChooseFields: TMenuItem
+      Caption = 'Choose Fields'
     end
     object menuShowWhoICalled: TMenuItem
+      Caption = 'Show Who I Called'
     end
     object menuShowWhoCalledMe: TMenuItem
+      Caption = 'Show Who Called Me'
     end
   end
   object ActionList: TActionList
@@ -19,21 +24,26 @@ object OnlineMsrsTree: TOnlineMsrsTree
       OnExecute = ActionWhoCalledItemExecute
     end
     object ActionChooseFields: TAction
+      Caption = 'Choose Fields'
       OnExecute = ActionChooseFieldsExecute
     end
     object ActionExpandAll: TAction
+      Caption = 'Expand All'
       OnExecute = ActionExpandAllExecute
     end
     object ActionCollapseAll: TAction
+      Caption = 'Collapse All'
       OnExecute = ActionCollapseAllExecute
     end
     object ActionExpandOnlyRed: TAction
+      Caption = 'Expand Only Red'
       OnExecute = ActionExpandOnlyRedExecute
     end
     object ActionSwitchCallType: TAction
       OnExecute = ActionSwitchCallTypeExecute
     end
     object ActionSaveToXML: TAction
+      Caption = 'Save To XML'
       OnExecute = ActionSaveToXMLExecute
     end
   end
@@ -48,9 +58,13 @@ object OnlineMsrsTree: TOnlineMsrsTree
     Top = 8
     OnExit = PanelTimeWasMovedExit
     OnMouseDown = PanelTimeWasMovedMouseDown
+    Width = 200
+    Height = 100
   end
   object ImpTreeListWrapper1: TImpTreeListWrapper
     Left = 8
-    Top = 36
+    Top = 112
+    Width = 300
+    Height = 150
   end
 end

@@ -3,9 +3,13 @@ object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
   Top = 0
   Width = 320
   Height = 240
+  ClientWidth = 216
+  ClientHeight = 116
   object ScrollBoxProps: TScrollBox
     Left = 8
     Top = 8
     OnResize = ScrollBoxPropsResize
+    Width = 200
+    Height = 100
   end
 end

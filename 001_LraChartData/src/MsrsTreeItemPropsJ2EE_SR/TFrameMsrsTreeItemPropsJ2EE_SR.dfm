@@ -3,168 +3,184 @@ object FrameMsrsTreeItemPropsJ2EE_SR: TFrameMsrsTreeItemPropsJ2EE_SR
   Top = 0
   Width = 320
   Height = 1164
+  ClientWidth = 216
+  ClientHeight = 1279
   object ScrollBoxProps: TScrollBox
     Left = 8
     Top = 8
+    Width = 200
+    Height = 100
   end
   object PanelMethodProps: TPanel
     Left = 8
-    Top = 36
+    Top = 112
+    Width = 200
+    Height = 100
   end
   object Label1: TLabel
+    Caption = 'Method Props'
     Left = 8
-    Top = 64
+    Top = 216
   end
   object Label2: TLabel
+    Caption = 'Pct Trans'
     Left = 8
-    Top = 92
+    Top = 237
   end
   object Bevel1: TBevel
     Left = 8
-    Top = 120
+    Top = 258
   end
   object lblPctTrans: TLabel
     Left = 8
-    Top = 148
+    Top = 264
   end
   object lblPctCaller: TLabel
     Left = 8
-    Top = 176
+    Top = 285
   end
   object LblMethodVal: TLabel
     Left = 8
-    Top = 204
+    Top = 306
   end
   object lblMethodSum: TLabel
     Left = 8
-    Top = 232
+    Top = 327
   end
   object lblMethodCount: TLabel
     Left = 8
-    Top = 260
+    Top = 348
   end
   object Label3: TLabel
+    Caption = 'Method Name'
     Left = 8
-    Top = 288
+    Top = 369
   end
   object edtMethodName: TEdit
     Left = 8
-    Top = 316
+    Top = 390
   end
   object edtClassName: TEdit
     Left = 8
-    Top = 344
+    Top = 418
   end
   object edtPctTrans: TEdit
     Left = 8
-    Top = 372
+    Top = 446
   end
   object edtCount: TEdit
     Left = 8
-    Top = 400
+    Top = 474
   end
   object edtAvg: TEdit
     Left = 8
-    Top = 428
+    Top = 502
   end
   object edtPackageName: TEdit
     Left = 8
-    Top = 456
+    Top = 530
   end
   object PanelTransProps: TPanel
     Left = 8
-    Top = 484
+    Top = 558
+    Width = 200
+    Height = 100
   end
   object Bevel2: TBevel
     Left = 8
-    Top = 512
+    Top = 662
   end
   object Label9: TLabel
+    Caption = 'Trx Name'
     Left = 8
-    Top = 540
+    Top = 668
   end
   object edtTrxName: TEdit
     Left = 8
-    Top = 568
+    Top = 689
   end
   object lblTrxVal: TLabel
     Left = 8
-    Top = 596
+    Top = 717
   end
   object lblTrxSum: TLabel
     Left = 8
-    Top = 624
+    Top = 738
   end
   object lblTrxCount: TLabel
     Left = 8
-    Top = 652
+    Top = 759
   end
   object edtTrxCount: TEdit
     Left = 8
-    Top = 680
+    Top = 780
   end
   object edtTrxVal: TEdit
     Left = 8
-    Top = 708
+    Top = 808
   end
   object edtTrxSum: TEdit
     Left = 8
-    Top = 736
+    Top = 836
   end
   object edtPctCaller: TEdit
     Left = 8
-    Top = 764
+    Top = 864
   end
   object edtSum: TEdit
     Left = 8
-    Top = 792
+    Top = 892
   end
   object PanelRequestProps: TPanel
     Left = 8
-    Top = 820
+    Top = 920
+    Width = 200
+    Height = 100
   end
   object Bevel3: TBevel
     Left = 8
-    Top = 848
+    Top = 1024
   end
   object LblReqName: TLabel
+    Caption = 'Req Name'
     Left = 8
-    Top = 876
+    Top = 1030
   end
   object LblReqVal: TLabel
     Left = 8
-    Top = 904
+    Top = 1051
   end
   object LblReqSum: TLabel
     Left = 8
-    Top = 932
+    Top = 1072
   end
   object LblReqCount: TLabel
     Left = 8
-    Top = 960
+    Top = 1093
   end
   object EdtReqName: TEdit
     Left = 8
-    Top = 988
+    Top = 1114
   end
   object EdtReqCount: TEdit
     Left = 8
-    Top = 1016
+    Top = 1142
   end
   object EdtReqVal: TEdit
     Left = 8
-    Top = 1044
+    Top = 1170
   end
   object EdtReqSum: TEdit
     Left = 8
-    Top = 1072
+    Top = 1198
   end
   object LblLayerName: TLabel
+    Caption = 'Layer Name'
     Left = 8
-    Top = 1100
+    Top = 1226
   end
   object EdtLayerName: TEdit
     Left = 8
-    Top = 1128
+    Top = 1247
   end
 end

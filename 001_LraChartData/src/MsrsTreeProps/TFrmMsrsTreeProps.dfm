@@ -3,48 +3,55 @@ object FrmMsrsTreeProps: TFrmMsrsTreeProps
   Top = 0
   Width = 320
   Height = 324
+  ClientWidth = 166
+  ClientHeight = 319
   object lblEventName: TLabel
     Left = 8
     Top = 8
   end
   object Label12: TLabel
+    Caption = 'Event Name'
     Left = 8
-    Top = 36
+    Top = 29
   end
   object edtEventName: TEdit
     Left = 8
-    Top = 64
+    Top = 50
   end
   object edtTimeRange: TEdit
     Left = 8
-    Top = 92
+    Top = 78
   end
   object LabelWorstPath: TLabel
+    Caption = 'Worst Path'
     Left = 8
-    Top = 120
+    Top = 106
   end
   object ShapeColorWorstPath: TShape
     Left = 8
-    Top = 148
+    Top = 127
   end
   object LabelResults: TLabel
+    Caption = 'Results'
     Left = 8
-    Top = 176
+    Top = 196
   end
   object EditResults: TEdit
     Left = 8
-    Top = 204
+    Top = 217
   end
   object LabelJVMs: TLabel
+    Caption = 'JVMs'
     Left = 8
-    Top = 232
+    Top = 245
   end
   object EditServers: TEdit
     Left = 8
-    Top = 260
+    Top = 266
   end
   object LabelSiebelServer: TLabel
+    Caption = 'Siebel Server'
     Left = 8
-    Top = 288
+    Top = 294
   end
 end

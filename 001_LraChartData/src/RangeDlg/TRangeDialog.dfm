@@ -2,8 +2,8 @@ object RangeDialog: TRangeDialog
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 480
-  ClientHeight = 360
+  ClientWidth = 166
+  ClientHeight = 238
   OnCreate = FormCreate
   object btnOk: TBitBtn
     Caption = 'Ok'
@@ -15,39 +15,44 @@ object RangeDialog: TRangeDialog
     Caption = 'Cancel'
     Cancel = True
     Left = 8
-    Top = 36
+    Top = 37
     OnClick = btnCancelClick
   end
   object GroupBox1: TGroupBox
+    Caption = 'Range'
     Left = 8
-    Top = 64
+    Top = 66
+    Width = 59
+    Height = 24
   end
   object Label1: TLabel
+    Caption = 'From'
     Left = 8
-    Top = 92
+    Top = 94
   end
   object Label2: TLabel
+    Caption = 'To'
     Left = 8
-    Top = 120
+    Top = 115
   end
   object FromEdit: TMaskEdit
     Left = 8
-    Top = 148
+    Top = 136
     OnChange = FromEditChange
     OnExit = FromEditExit
   end
   object ToEdit: TMaskEdit
     Left = 8
-    Top = 176
+    Top = 164
     OnChange = ToEditChange
     OnExit = ToEditExit
   end
   object lbTimeFormat2: TLabel
     Left = 8
-    Top = 204
+    Top = 192
   end
   object lbTimeFormat1: TLabel
     Left = 8
-    Top = 232
+    Top = 213
   end
 end

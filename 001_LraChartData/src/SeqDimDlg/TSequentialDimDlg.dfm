@@ -2,74 +2,91 @@ object SequentialDimDlg: TSequentialDimDlg
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 480
-  ClientHeight = 436
+  ClientWidth = 137
+  ClientHeight = 401
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object btnOk: TButton
+    Caption = 'Ok'
     Left = 8
     Top = 8
     OnClick = btnOkClick
   end
   object btnCancel: TButton
+    Caption = 'Cancel'
     Left = 8
-    Top = 36
+    Top = 37
     ModalResult = 2
   end
   object gbValues: TGroupBox
+    Caption = 'Values'
     Left = 8
-    Top = 64
+    Top = 66
+    Width = 66
+    Height = 24
   end
   object lbFrom: TLabel
+    Caption = 'From'
     Left = 8
-    Top = 92
+    Top = 94
   end
   object lbTo: TLabel
+    Caption = 'To'
     Left = 8
-    Top = 120
+    Top = 115
   end
   object lbExplVal: TLabel
+    Caption = 'Expl Val'
     Left = 8
-    Top = 148
+    Top = 136
   end
   object lbExampl: TLabel
+    Caption = 'Exampl'
     Left = 8
-    Top = 176
+    Top = 157
   end
   object btnExistVu: TButton
+    Caption = 'Exist Vu'
     Left = 8
-    Top = 204
+    Top = 178
     OnClick = btnExistVuClick
+    Width = 80
   end
   object btnHelp: TButton
+    Caption = 'Help'
     Left = 8
-    Top = 232
+    Top = 207
     OnClick = btnHelpClick
   end
   object lbExplVal2: TLabel
+    Caption = 'Expl Val 2'
     Left = 8
-    Top = 260
+    Top = 236
   end
   object rbVlaues: TRadioButton
+    Caption = 'Vlaues'
     Left = 8
-    Top = 288
+    Top = 257
     OnClick = rbVlauesClick
+    Width = 74
   end
   object edValue: TEdit
     Left = 8
-    Top = 316
+    Top = 285
   end
   object rbRange: TRadioButton
+    Caption = 'Range'
     Left = 8
-    Top = 344
+    Top = 313
     OnClick = rbRangeClick
+    Width = 67
   end
   object edFrom: TEdit
     Left = 8
-    Top = 372
+    Top = 341
   end
   object edTo: TEdit
     Left = 8
-    Top = 400
+    Top = 369
   end
 end

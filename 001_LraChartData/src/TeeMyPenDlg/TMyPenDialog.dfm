@@ -2,14 +2,16 @@ object MyPenDialog: TMyPenDialog
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 480
-  ClientHeight = 360
+  ClientWidth = 216
+  ClientHeight = 253
   OnClose = FormClose
   OnShow = FormShow
   object CBVisible: TCheckBox
+    Caption = 'Visible'
     Left = 8
     Top = 8
     OnClick = CBVisibleClick
+    Width = 81
   end
   object SEWidth: TEdit
     Left = 8
@@ -17,38 +19,40 @@ object MyPenDialog: TMyPenDialog
     OnChange = SEWidthChange
   end
   object LWidth: TLabel
+    Caption = 'Width'
     Left = 8
     Top = 64
   end
   object BOk: TButton
+    Caption = 'Ok'
     Left = 8
-    Top = 92
+    Top = 85
   end
   object BCancel: TButton
+    Caption = 'Cancel'
     Left = 8
-    Top = 120
+    Top = 114
     OnClick = BCancelClick
   end
   object UDWidth: TUpDown
     Left = 8
-    Top = 148
+    Top = 143
   end
   object Label1: TLabel
+    Caption = 'Style'
     Left = 8
-    Top = 176
+    Top = 171
   end
   object CBStyle: TComboBox
     Left = 8
-    Top = 204
+    Top = 192
     OnChange = CBStyleChange
   end
   object BColor: TButtonColor
     Left = 8
-    Top = 232
+    Top = 220
     OnClick = BColorClick
   end
   object ThePen: TPen
-    Left = 8
-    Top = 260
   end
 end

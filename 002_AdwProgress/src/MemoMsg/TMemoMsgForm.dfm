@@ -6,23 +6,25 @@ object MemoMsgForm: TMemoMsgForm
   BorderStyle = bsSizeable
   Position = poScreenCenter
   OnShow = FormShow
+  ClientWidth = 404
+  ClientHeight = 303
   object Image1: TImage
-    Left = 12
-    Top = 12
+    Left = 8
+    Top = 8
     Width = 32
     Height = 32
   end
   object Label1: TLabel
-    Left = 56
-    Top = 12
+    Left = 8
+    Top = 44
   end
   object Label2: TLabel
-    Left = 56
-    Top = 32
+    Left = 8
+    Top = 65
   end
   object Memo1: TMemo
-    Left = 12
-    Top = 56
+    Left = 8
+    Top = 86
     Width = 388
     Height = 180
     Anchors = [akLeft, akTop, akRight, akBottom]
@@ -31,8 +33,8 @@ object MemoMsgForm: TMemoMsgForm
     WordWrap = False
   end
   object OkBtn: TButton
-    Left = 168
-    Top = 248
+    Left = 8
+    Top = 270
     Width = 75
     Height = 25
     Anchors = [akBottom]

@@ -3,8 +3,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 440
-  ClientHeight = 420
+  ClientWidth = 436
+  ClientHeight = 535
   OnCreate = FormCreate
   OnShow = FormShow
   object chkCorrelations: TCheckBox
@@ -17,26 +17,26 @@ object FlowAdvancedForm: TFlowAdvancedForm
   end
   object pnlCorrelations: TPanel
     Left = 8
-    Top = 30
-    Width = 424
-    Height = 270
+    Top = 29
+    Width = 416
+    Height = 319
     BevelOuter = bvNone
     Caption = ''
     object lblFindCorrelations: TLabel
-      Left = 16
-      Top = 4
+      Left = 8
+      Top = 8
       Caption = ''
     end
     object lblIncludeTheFollowing: TLabel
-      Left = 16
-      Top = 22
+      Left = 8
+      Top = 29
       Caption = ''
     end
     object pnlTreeList: TPanel
-      Left = 16
-      Top = 40
+      Left = 8
+      Top = 50
       Width = 400
-      Height = 160
+      Height = 172
       BevelOuter = bvNone
       Caption = ''
       object ImpTriStateTreeView1: TImpTriStateTreeView
@@ -48,13 +48,13 @@ object FlowAdvancedForm: TFlowAdvancedForm
       end
     end
     object lblShowCorrelations: TLabel
-      Left = 16
-      Top = 210
+      Left = 8
+      Top = 226
       Caption = ''
     end
     object spinPercent: TSpinEdit
-      Left = 16
-      Top = 228
+      Left = 8
+      Top = 247
       Width = 60
       Height = 22
       MaxValue = 100
@@ -62,13 +62,13 @@ object FlowAdvancedForm: TFlowAdvancedForm
       Value = 20
     end
     object lblPercentMatch: TLabel
-      Left = 84
-      Top = 232
+      Left = 8
+      Top = 273
       Caption = ''
     end
     object chkShowInsufficient: TCheckBox
-      Left = 16
-      Top = 252
+      Left = 8
+      Top = 294
       Width = 400
       Height = 17
       Caption = ''
@@ -76,36 +76,36 @@ object FlowAdvancedForm: TFlowAdvancedForm
   end
   object chkErrors: TCheckBox
     Left = 8
-    Top = 306
+    Top = 352
     Width = 420
     Height = 17
     Caption = ''
   end
   object chkAlerts: TCheckBox
     Left = 8
-    Top = 328
+    Top = 373
     Width = 420
     Height = 17
     Caption = ''
   end
   object chkAutoAdjustToSLA: TCheckBox
     Left = 8
-    Top = 350
+    Top = 394
     Width = 420
     Height = 17
     Caption = ''
   end
   object btnSetDefault: TButton
     Left = 8
-    Top = 386
+    Top = 415
     Width = 90
     Height = 25
     Caption = ''
     OnClick = btnSetDefaultClick
   end
   object btnOK: TButton
-    Left = 176
-    Top = 386
+    Left = 8
+    Top = 444
     Width = 80
     Height = 25
     Caption = ''
@@ -114,8 +114,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
     OnClick = btnOKClick
   end
   object btnCancel: TButton
-    Left = 262
-    Top = 386
+    Left = 8
+    Top = 473
     Width = 80
     Height = 25
     Cancel = True
@@ -123,8 +123,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 348
-    Top = 386
+    Left = 8
+    Top = 502
     Width = 80
     Height = 25
     Caption = ''

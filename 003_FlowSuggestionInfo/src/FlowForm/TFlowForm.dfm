@@ -3,8 +3,8 @@ object FlowForm: TFlowForm
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 760
-  ClientHeight = 560
+  ClientWidth = 392
+  ClientHeight = 1242
   OnCreate = FormCreate
   OnShow = FormShow
   OnHide = FormHide
@@ -15,12 +15,12 @@ object FlowForm: TFlowForm
   end
   object lblAnalyzeMode: TLabel
     Left = 8
-    Top = 32
+    Top = 29
     Caption = ''
   end
   object cmbAnalyzeMode: TComboBox
-    Left = 120
-    Top = 28
+    Left = 8
+    Top = 50
     Width = 240
     Height = 21
     Style = csDropDownList
@@ -28,28 +28,28 @@ object FlowForm: TFlowForm
   end
   object pnlReplaceWithTreeList: TPanel
     Left = 8
-    Top = 56
+    Top = 75
     Width = 352
     Height = 440
     BevelOuter = bvNone
     Caption = ''
   end
   object lblSuggestedTimeRange: TLabel
-    Left = 376
-    Top = 8
+    Left = 8
+    Top = 519
     Caption = ''
   end
   object pnlChart: TPanel
-    Left = 376
-    Top = 28
+    Left = 8
+    Top = 540
     Width = 376
     Height = 300
     BevelOuter = bvNone
     Caption = ''
   end
   object radVusers: TRadioButton
-    Left = 376
-    Top = 336
+    Left = 8
+    Top = 844
     Width = 240
     Height = 17
     Caption = ''
@@ -57,92 +57,92 @@ object FlowForm: TFlowForm
     OnClick = GraphRadioButtonSelected
   end
   object radThroughput: TRadioButton
-    Left = 376
-    Top = 356
+    Left = 8
+    Top = 865
     Width = 240
     Height = 17
     Caption = ''
     OnClick = GraphRadioButtonSelected
   end
   object radHitsPerSecond: TRadioButton
-    Left = 376
-    Top = 376
+    Left = 8
+    Top = 886
     Width = 240
     Height = 17
     Caption = ''
     OnClick = GraphRadioButtonSelected
   end
   object pnlTransactionColor: TPanel
-    Left = 376
-    Top = 404
+    Left = 8
+    Top = 907
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSelectedTransactionInLegend: TLabel
-    Left = 400
-    Top = 404
+    Left = 8
+    Top = 927
     Caption = ''
   end
   object pnlSLAColor: TPanel
-    Left = 376
-    Top = 424
+    Left = 8
+    Top = 948
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSLAInLegend: TLabel
-    Left = 400
-    Top = 424
+    Left = 8
+    Top = 968
     Caption = ''
   end
   object pnlExtraColor: TPanel
-    Left = 376
-    Top = 444
+    Left = 8
+    Top = 989
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblFrom: TLabel
-    Left = 376
-    Top = 472
+    Left = 8
+    Top = 1009
     Caption = ''
   end
   object txtFrom: TMaskEdit
-    Left = 420
-    Top = 468
+    Left = 8
+    Top = 1030
     Width = 80
     Height = 21
     OnExit = txtFromExit
   end
   object lblTo: TLabel
-    Left = 510
-    Top = 472
+    Left = 8
+    Top = 1055
     Caption = ''
   end
   object txtTo: TMaskEdit
-    Left = 540
-    Top = 468
+    Left = 8
+    Top = 1076
     Width = 80
     Height = 21
     OnExit = txtToExit
   end
   object lblFormat: TLabel
-    Left = 630
-    Top = 472
+    Left = 8
+    Top = 1101
     Caption = ''
   end
   object btnAdvanced: TButton
     Left = 8
-    Top = 524
+    Top = 1122
     Width = 90
     Height = 25
     Caption = ''
     OnClick = btnAdvancedClick
   end
   object btnOK: TButton
-    Left = 496
-    Top = 524
+    Left = 8
+    Top = 1151
     Width = 80
     Height = 25
     Caption = ''
@@ -151,8 +151,8 @@ object FlowForm: TFlowForm
     OnClick = btnOKClick
   end
   object btnCancel: TButton
-    Left = 584
-    Top = 524
+    Left = 8
+    Top = 1180
     Width = 80
     Height = 25
     Cancel = True
@@ -160,8 +160,8 @@ object FlowForm: TFlowForm
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 672
-    Top = 524
+    Left = 8
+    Top = 1209
     Width = 80
     Height = 25
     Caption = ''

@@ -3,6 +3,8 @@ object AnalysisIconsFrm: TAnalysisIconsFrm
   Top = 0
   Width = 120
   Height = 90
+  ClientWidth = 100
+  ClientHeight = 68
   object AnalysisIconSmall: TImage
     Left = 8
     Top = 8
@@ -10,8 +12,8 @@ object AnalysisIconsFrm: TAnalysisIconsFrm
     Height = 16
   end
   object AnalysisIconLarge: TImage
-    Left = 32
-    Top = 8
+    Left = 8
+    Top = 28
     Width = 32
     Height = 32
   end

@@ -9,18 +9,20 @@ object WaitDlg: TWaitDlg
   OnShow = FormShow
   OnClose = FormClose
   OnDeactivate = FormDeactivate
+  ClientWidth = 166
+  ClientHeight = 90
   object AppIcon: TImage
-    Left = 12
-    Top = 16
+    Left = 8
+    Top = 8
     Width = 32
     Height = 32
   end
   object TextLabel: TLabel
-    Left = 56
-    Top = 16
+    Left = 8
+    Top = 44
   end
   object SecondaryLabel: TLabel
-    Left = 56
-    Top = 40
+    Left = 8
+    Top = 65
   end
 end

@@ -2,17 +2,18 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 560
-  ClientHeight = 160
+  ClientWidth = 300
+  ClientHeight = 232
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   Position = poOwnerFormCenter
   object panBottom: TPanel
     Align = alBottom
-    Height = 40
+    Height = 70
     BevelOuter = 'bvNone'
+    Width = 100
     object bnOK: TButton
-      Left = 384
+      Left = 8
       Top = 8
       Width = 80
       Height = 25
@@ -20,8 +21,8 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
       ModalResult = 1
     end
     object bnCancel: TButton
-      Left = 472
-      Top = 8
+      Left = 8
+      Top = 37
       Width = 80
       Height = 25
       Caption = 'Cancel'
@@ -30,6 +31,8 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
   end
   object Grid: TcxGrid
     Align = alClient
+    Width = 300
+    Height = 150
     object GridView: TcxGridTableView
     end
     object GridLevel: TcxGridLevel

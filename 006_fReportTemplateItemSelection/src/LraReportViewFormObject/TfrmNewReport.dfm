@@ -2,22 +2,23 @@ object frmNewReport: TfrmNewReport
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 760
-  ClientHeight = 560
+  ClientWidth = 664
+  ClientHeight = 818
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object panTop: TPanel
     Align = alTop
-    Height = 40
+    Height = 61
     BevelOuter = 'bvNone'
+    Width = 416
     object labBasedOnTemplate: TLabel
       Left = 8
-      Top = 12
+      Top = 8
       Caption = 'Based On Template'
     end
     object boxTemplateList: TcxComboBox
-      Left = 140
-      Top = 8
+      Left = 8
+      Top = 29
       Width = 400
       Properties.OnChange = boxTemplateListPropertiesChange
       OnExit = boxTemplateListExit
@@ -25,35 +26,36 @@ object frmNewReport: TfrmNewReport
   end
   object panBottom: TPanel
     Align = alBottom
-    Height = 40
+    Height = 128
     BevelOuter = 'bvNone'
+    Width = 152
     object btnSaveAsTemplate: TButton
       Left = 8
       Top = 8
-      Width = 130
+      Width = 136
       Height = 25
       Caption = 'Save As Template'
       OnClick = btnSaveAsTemplateClick
     end
     object btnGenerate: TButton
-      Left = 496
-      Top = 8
+      Left = 8
+      Top = 37
       Width = 80
       Height = 25
       Caption = 'Generate'
       OnClick = btnGenerateClick
     end
     object btnCancel: TButton
-      Left = 584
-      Top = 8
+      Left = 8
+      Top = 66
       Width = 80
       Height = 25
       Caption = 'Cancel'
       ModalResult = 2
     end
     object btnHelp: TButton
-      Left = 672
-      Top = 8
+      Left = 8
+      Top = 95
       Width = 80
       Height = 25
       Caption = 'Help'
@@ -63,5 +65,7 @@ object frmNewReport: TfrmNewReport
   object panCenter: TPanel
     Align = alClient
     BevelOuter = 'bvNone'
+    Width = 664
+    Height = 617
   end
 end

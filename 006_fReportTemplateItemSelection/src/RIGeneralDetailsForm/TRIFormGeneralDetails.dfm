@@ -2,16 +2,20 @@ object RIFormGeneralDetails: TRIFormGeneralDetails
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 420
-  ClientHeight = 360
+  ClientWidth = 200
+  ClientHeight = 144
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object grCenter: TcxGroupBox
     Align = alClient
     Caption = ''
+    Width = 200
+    Height = 132
     object panTop: TPanel
       Align = alClient
       BevelOuter = 'bvNone'
+      Width = 200
+      Height = 100
     end
   end
 end

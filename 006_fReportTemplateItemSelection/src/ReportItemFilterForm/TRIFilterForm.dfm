@@ -2,39 +2,39 @@ object RIFilterForm: TRIFilterForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 420
-  ClientHeight = 360
+  ClientWidth = 276
+  ClientHeight = 335
   OnCreate = FormCreate
   object labDimension: TLabel
     Left = 8
-    Top = 12
+    Top = 8
     Caption = 'Dimension'
   end
   object cbDimension: TComboBox
-    Left = 100
-    Top = 8
+    Left = 8
+    Top = 29
     Width = 260
     OnChange = cbDimensionChange
   end
   object labOperator: TLabel
     Left = 8
-    Top = 40
+    Top = 57
     Caption = 'Operator'
   end
   object cbOperator: TComboBox
-    Left = 100
-    Top = 36
+    Left = 8
+    Top = 78
     Width = 160
     Style = csDropDownList
   end
   object labValues: TLabel
     Left = 8
-    Top = 68
+    Top = 106
     Caption = 'Values'
   end
   object memValues: TMemo
-    Left = 100
-    Top = 64
+    Left = 8
+    Top = 127
     Width = 260
     Height = 200
   end

@@ -2,8 +2,8 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 520
-  ClientHeight = 56
+  ClientWidth = 100
+  ClientHeight = 41
   OnCreate = FormCreate
   object ImagesFontStyle: TImageList
   end
@@ -158,6 +158,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
       Height = 26
       Images = ImagesCommon
       object ToolButton1: TToolButton
+        Caption = 'Add Tag'
         Style = tbsDropDown
         DropdownMenu = ppmAddTag
       end
@@ -176,18 +177,22 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
           Images = ImageBorder
           ShowCaptions = True
           object tbBorderBottom: TToolButton
+            Caption = 'Border Bottom'
             OnClick = tbBorderBottomClick
             Style = tbsCheck
           end
           object tbBorderTop: TToolButton
+            Caption = 'Border Top'
             OnClick = tbBorderTopClick
             Style = tbsCheck
           end
           object tbBorderLeft: TToolButton
+            Caption = 'Border Left'
             OnClick = tbBorderLeftClick
             Style = tbsCheck
           end
           object tbBorderRight: TToolButton
+            Caption = 'Border Right'
             OnClick = tbBorderRightClick
             Style = tbsCheck
           end

@@ -2,8 +2,8 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 760
-  ClientHeight = 520
+  ClientWidth = 818
+  ClientHeight = 176
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
@@ -38,35 +38,36 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   end
   object panBottomBtn: TPanel
     Align = alBottom
-    Height = 40
+    Height = 128
     BevelOuter = 'bvNone'
+    Width = 145
     object btnGenerateReport: TButton
       Left = 8
       Top = 8
-      Width = 120
+      Width = 129
       Height = 25
       Caption = 'Generate Report'
       Action = Action_GenerateReport
     end
     object btnOk: TButton
-      Left = 496
-      Top = 8
+      Left = 8
+      Top = 37
       Width = 80
       Height = 25
       Caption = 'Ok'
       OnClick = btnOkClick
     end
     object btnCancel: TButton
-      Left = 584
-      Top = 8
+      Left = 8
+      Top = 66
       Width = 80
       Height = 25
       Caption = 'Cancel'
       ModalResult = 2
     end
     object btnHelp: TButton
-      Left = 672
-      Top = 8
+      Left = 8
+      Top = 95
       Width = 80
       Height = 25
       Caption = 'Help'
@@ -76,10 +77,13 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   object panClient: TPanel
     Align = alClient
     BevelOuter = 'bvNone'
+    Width = 818
+    Height = 36
     object panTemplates: TPanel
       Align = alLeft
-      Width = 220
+      Width = 818
       BevelOuter = 'bvNone'
+      Height = 191
       object tbrToolBar: TToolBar
         Align = alTop
         Images = ilImageList
@@ -107,6 +111,8 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
         HideSelection = False
         OnSelectItem = lwListSelectItem
         OnKeyUp = lwListKeyUp
+        Width = 300
+        Height = 150
       end
     end
     object splSplitter: TcxSplitter
@@ -115,6 +121,8 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
     object grProperties: TcxGroupBox
       Align = alClient
       Caption = ''
+      Width = 24
+      Height = 24
     end
   end
 end

@@ -2,8 +2,8 @@ object fmRTFTextForm: TfmRTFTextForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 520
-  ClientHeight = 300
+  ClientWidth = 300
+  ClientHeight = 203
   OnCreate = FormCreate
   object ImageList: TImageList
   end
@@ -27,8 +27,9 @@ object fmRTFTextForm: TfmRTFTextForm
   end
   object pnToolBar: TPanel
     Align = alTop
-    Height = 30
+    Height = 41
     BevelOuter = 'bvNone'
+    Width = 100
     object CoolBar1: TCoolBar
       Align = alClient
       object tbBIUAllign: TToolBar
@@ -78,6 +79,7 @@ object fmRTFTextForm: TfmRTFTextForm
           Style = tbsSeparator
         end
         object tbtnAddTag: TToolButton
+          Caption = 'Add Tag'
           OnClick = tbtnAddTagClick
           Style = tbsDropDown
           DropdownMenu = ppmAddTag
@@ -114,5 +116,7 @@ object fmRTFTextForm: TfmRTFTextForm
   object reText: TRichEdit
     Align = alClient
     OnSelectionChange = reTextSelectionChange
+    Width = 300
+    Height = 150
   end
 end

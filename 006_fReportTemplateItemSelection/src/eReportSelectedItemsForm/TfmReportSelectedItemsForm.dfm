@@ -2,58 +2,62 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 420
-  ClientHeight = 300
+  ClientWidth = 216
+  ClientHeight = 767
   OnCreate = FormCreate
   object labAvailable: TLabel
     Left = 8
-    Top = 4
+    Top = 8
     Caption = 'Available'
   end
   object lbxAvailable: TcxListBox
     Left = 8
-    Top = 20
+    Top = 29
     Width = 160
     Height = 230
     OnClick = lbxAvailableClick
     OnExit = lbxAvailableExit
   end
   object btnAddSelected: TSpeedButton
-    Left = 176
-    Top = 40
-    Width = 28
+    Caption = 'Add Selected'
+    Left = 8
+    Top = 263
+    Width = 108
     Height = 24
     OnClick = btnAddSelectedClick
   end
   object btnAddAll: TSpeedButton
-    Left = 176
-    Top = 70
-    Width = 28
+    Caption = 'Add All'
+    Left = 8
+    Top = 291
+    Width = 73
     Height = 24
     OnClick = btnAddAllClick
   end
   object btnRemoveSelected: TSpeedButton
-    Left = 176
-    Top = 100
-    Width = 28
+    Caption = 'Remove Selected'
+    Left = 8
+    Top = 319
+    Width = 129
     Height = 24
     OnClick = btnRemoveSelectedClick
   end
   object btnRemoveAll: TSpeedButton
-    Left = 176
-    Top = 130
-    Width = 28
+    Caption = 'Remove All'
+    Left = 8
+    Top = 347
+    Width = 94
     Height = 24
     OnClick = btnRemoveAllClick
   end
   object labSelected: TLabel
-    Left = 212
-    Top = 4
+    Left = 8
+    Top = 375
     Caption = 'Selected'
   end
   object lbxSelected: TcxListBox
-    Left = 212
-    Top = 20
+    Left = 8
+    Top = 396
     Width = 160
     Height = 230
     DragMode = dmAutomatic
@@ -63,34 +67,37 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
     OnDragDrop = lbxSelectedDragDrop
   end
   object btnMoveUp: TSpeedButton
-    Left = 380
-    Top = 40
-    Width = 28
+    Caption = 'Move Up'
+    Left = 8
+    Top = 630
+    Width = 73
     Height = 24
     OnClick = btnMoveUpClick
   end
   object btnmoveDown: TSpeedButton
-    Left = 380
-    Top = 70
-    Width = 28
+    Caption = 'Move Down'
+    Left = 8
+    Top = 658
+    Width = 87
     Height = 24
     OnClick = btnmoveDownClick
   end
   object btnEditColumnWidth: TSpeedButton
-    Left = 380
-    Top = 100
-    Width = 28
+    Caption = 'Edit Column Width'
+    Left = 8
+    Top = 686
+    Width = 143
     Height = 24
     OnClick = btnEditColumnWidthClick
   end
   object labOrderBy: TLabel
     Left = 8
-    Top = 264
+    Top = 714
     Caption = 'Order By'
   end
   object cbOrderBy: TcxComboBox
-    Left = 80
-    Top = 260
+    Left = 8
+    Top = 735
     Width = 200
     Properties.OnChange = cbOrderByPropertiesChange
   end

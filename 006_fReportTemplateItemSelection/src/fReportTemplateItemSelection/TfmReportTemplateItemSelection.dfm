@@ -2,16 +2,17 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 420
-  ClientHeight = 460
+  ClientWidth = 300
+  ClientHeight = 411
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
   Position = poOwnerFormCenter
   object pnBottom: TPanel
     Align = alBottom
-    Height = 150
+    Height = 249
     BevelOuter = 'bvNone'
+    Width = 300
     object labDescription: TLabel
       Align = alTop
       Caption = 'Description'
@@ -19,13 +20,16 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
     object memDescription: TMemo
       Align = alClient
       ReadOnly = True
+      Width = 300
+      Height = 150
     end
     object pnButtons: TPanel
       Align = alBottom
-      Height = 40
+      Height = 70
       BevelOuter = 'bvNone'
+      Width = 100
       object btnOk: TButton
-        Left = 240
+        Left = 8
         Top = 8
         Width = 80
         Height = 25
@@ -33,8 +37,8 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
         ModalResult = 1
       end
       object btnCancel: TButton
-        Left = 328
-        Top = 8
+        Left = 8
+        Top = 37
         Width = 80
         Height = 25
         Caption = 'Cancel'
@@ -44,6 +48,8 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
   end
   object Grid: TcxGrid
     Align = alClient
+    Width = 300
+    Height = 150
     object GridView: TcxGridTableView
       OnCellClick = GridViewCellClick
       OnFocusedRecordChanged = GridViewFocusedRecordChanged

@@ -4,30 +4,30 @@ object AdwOptionsDlg: TAdwOptionsDlg
   BorderStyle = bsDialog
   Caption = ''
   ClientWidth = 400
-  ClientHeight = 470
+  ClientHeight = 646
   Position = poMainFormCenter
   OnCreate = FormCreate
   object gbGeneral: TGroupBox
     Left = 8
     Top = 8
-    Width = 384
-    Height = 56
+    Width = 256
+    Height = 103
     Caption = ''
     object lbFileBrowse: TLabel
       Left = 8
-      Top = 24
+      Top = 28
       Caption = ''
     end
     object edDirLoc: TEdit
-      Left = 96
-      Top = 20
+      Left = 8
+      Top = 49
       Width = 240
       Height = 21
       Text = ''
     end
     object Button3: TButton
-      Left = 344
-      Top = 20
+      Left = 8
+      Top = 74
       Width = 28
       Height = 21
       Caption = ''
@@ -35,47 +35,47 @@ object AdwOptionsDlg: TAdwOptionsDlg
   end
   object gbMonSet: TGroupBox
     Left = 8
-    Top = 72
+    Top = 115
     Width = 384
-    Height = 352
+    Height = 436
     Caption = ''
     object lbGroupName: TLabel
       Left = 8
-      Top = 24
+      Top = 28
       Caption = ''
     end
     object lbMonName: TLabel
       Left = 8
-      Top = 52
+      Top = 49
       Caption = ''
     end
     object lbNumber: TLabel
-      Left = 344
-      Top = 24
+      Left = 8
+      Top = 70
       Caption = ''
     end
     object lbMapnoT: TLabel
       Left = 8
-      Top = 80
+      Top = 91
       Caption = ''
     end
     object edGroup: TEdit
-      Left = 112
-      Top = 20
+      Left = 8
+      Top = 112
       Width = 220
       Height = 21
       Text = ''
     end
     object edMon: TEdit
-      Left = 112
-      Top = 48
+      Left = 8
+      Top = 137
       Width = 220
       Height = 21
       Text = ''
     end
     object gsSettings: TStringGrid
       Left = 8
-      Top = 100
+      Top = 162
       Width = 368
       Height = 208
       ColCount = 2
@@ -86,7 +86,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     end
     object btnPrev: TButton
       Left = 8
-      Top = 316
+      Top = 374
       Width = 75
       Height = 25
       Caption = ''
@@ -94,8 +94,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
       OnClick = btnPrevClick
     end
     object btnNext: TButton
-      Left = 92
-      Top = 316
+      Left = 8
+      Top = 403
       Width = 75
       Height = 25
       Caption = ''
@@ -103,8 +103,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     end
   end
   object btnOk: TButton
-    Left = 152
-    Top = 436
+    Left = 8
+    Top = 555
     Width = 75
     Height = 25
     Caption = ''
@@ -112,8 +112,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     ModalResult = 1
   end
   object btnCancel: TButton
-    Left = 234
-    Top = 436
+    Left = 8
+    Top = 584
     Width = 75
     Height = 25
     Cancel = True
@@ -121,8 +121,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 316
-    Top = 436
+    Left = 8
+    Top = 613
     Width = 75
     Height = 25
     Caption = ''
