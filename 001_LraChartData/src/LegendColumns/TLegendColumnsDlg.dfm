@@ -14,11 +14,11 @@ object LegendColumnsDlg: TLegendColumnsDlg
     Top = 8
     Width = 196
     Height = 361
-    Caption = ''
+    Caption = 'Columns'
     object UseLabel: TLabel
       Left = 8
       Top = 28
-      Caption = ''
+      Caption = 'Use'
     end
     object ColumnsList: TListView
       Left = 8
@@ -56,7 +56,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     Top = 373
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Ok'
     Default = True
     ModalResult = 1
   end
@@ -66,7 +66,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     Width = 75
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
@@ -74,7 +74,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     Top = 431
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Help'
     OnClick = HelpClick
   end
 end

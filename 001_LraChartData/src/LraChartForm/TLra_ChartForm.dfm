@@ -62,7 +62,7 @@ object Lra_ChartForm: TLra_ChartForm
     Visible = False
     object LabelBDMsr: TLabel
       Align = alLeft
-      Caption = ''
+      Caption = 'BD Msr'
     end
     object cxPopupEditBDMsr: TcxPopupEdit
       Align = alClient
@@ -73,7 +73,7 @@ object Lra_ChartForm: TLra_ChartForm
     Visible = False
     object MeasurementLabel: TLabel
       Align = alLeft
-      Caption = ''
+      Caption = 'Measurement'
     end
     object MeasurementCombo: TComboBox
       Align = alClient
@@ -82,7 +82,7 @@ object Lra_ChartForm: TLra_ChartForm
     end
     object SettingsBtn: TButton
       Align = alRight
-      Caption = ''
+      Caption = 'Settings'
       OnClick = SettingsBtnClick
     end
   end

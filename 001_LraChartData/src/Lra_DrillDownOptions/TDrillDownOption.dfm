@@ -25,18 +25,18 @@ object DrillDownOption: TDrillDownOption
     Width = 108
     Height = 24
   end
+  object MeasurementsListBox: TListBox
+    Left = 8
+    Top = 94
+    Width = 300
+    Height = 150
+  end
   object GroupBox2: TGroupBox
     Caption = 'Groups'
     Left = 8
-    Top = 94
+    Top = 248
     Width = 66
     Height = 24
-  end
-  object MeasurementsListBox: TListBox
-    Left = 8
-    Top = 122
-    Width = 300
-    Height = 150
   end
   object GroupsComboBox: TComboBox
     Left = 8

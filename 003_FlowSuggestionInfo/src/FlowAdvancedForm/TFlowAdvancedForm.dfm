@@ -12,7 +12,7 @@ object FlowAdvancedForm: TFlowAdvancedForm
     Top = 8
     Width = 420
     Height = 17
-    Caption = ''
+    Caption = 'Correlations'
     OnClick = chkCorrelationsClick
   end
   object pnlCorrelations: TPanel
@@ -25,12 +25,12 @@ object FlowAdvancedForm: TFlowAdvancedForm
     object lblFindCorrelations: TLabel
       Left = 8
       Top = 8
-      Caption = ''
+      Caption = 'Find Correlations'
     end
     object lblIncludeTheFollowing: TLabel
       Left = 8
       Top = 29
-      Caption = ''
+      Caption = 'Include The Following'
     end
     object pnlTreeList: TPanel
       Left = 8
@@ -50,7 +50,7 @@ object FlowAdvancedForm: TFlowAdvancedForm
     object lblShowCorrelations: TLabel
       Left = 8
       Top = 226
-      Caption = ''
+      Caption = 'Show Correlations'
     end
     object spinPercent: TSpinEdit
       Left = 8
@@ -64,14 +64,14 @@ object FlowAdvancedForm: TFlowAdvancedForm
     object lblPercentMatch: TLabel
       Left = 8
       Top = 273
-      Caption = ''
+      Caption = 'Percent Match'
     end
     object chkShowInsufficient: TCheckBox
       Left = 8
       Top = 294
       Width = 400
       Height = 17
-      Caption = ''
+      Caption = 'Show Insufficient'
     end
   end
   object chkErrors: TCheckBox
@@ -79,28 +79,28 @@ object FlowAdvancedForm: TFlowAdvancedForm
     Top = 352
     Width = 420
     Height = 17
-    Caption = ''
+    Caption = 'Errors'
   end
   object chkAlerts: TCheckBox
     Left = 8
     Top = 373
     Width = 420
     Height = 17
-    Caption = ''
+    Caption = 'Alerts'
   end
   object chkAutoAdjustToSLA: TCheckBox
     Left = 8
     Top = 394
     Width = 420
     Height = 17
-    Caption = ''
+    Caption = 'Auto Adjust To SLA'
   end
   object btnSetDefault: TButton
     Left = 8
     Top = 415
-    Width = 90
+    Width = 101
     Height = 25
-    Caption = ''
+    Caption = 'Set Default'
     OnClick = btnSetDefaultClick
   end
   object btnOK: TButton
@@ -108,7 +108,7 @@ object FlowAdvancedForm: TFlowAdvancedForm
     Top = 444
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'OK'
     Default = True
     ModalResult = 1
     OnClick = btnOKClick
@@ -119,7 +119,7 @@ object FlowAdvancedForm: TFlowAdvancedForm
     Width = 80
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
@@ -127,7 +127,7 @@ object FlowAdvancedForm: TFlowAdvancedForm
     Top = 502
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'Help'
     OnClick = btnHelpClick
   end
 end

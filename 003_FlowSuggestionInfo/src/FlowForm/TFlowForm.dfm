@@ -4,19 +4,19 @@ object FlowForm: TFlowForm
   BorderStyle = bsDialog
   Caption = ''
   ClientWidth = 392
-  ClientHeight = 1242
+  ClientHeight = 942
   OnCreate = FormCreate
   OnShow = FormShow
   OnHide = FormHide
   object lblTitle: TLabel
     Left = 8
     Top = 8
-    Caption = ''
+    Caption = 'Title'
   end
   object lblAnalyzeMode: TLabel
     Left = 8
     Top = 29
-    Caption = ''
+    Caption = 'Analyze Mode'
   end
   object cmbAnalyzeMode: TComboBox
     Left = 8
@@ -30,141 +30,141 @@ object FlowForm: TFlowForm
     Left = 8
     Top = 75
     Width = 352
-    Height = 440
+    Height = 200
     BevelOuter = bvNone
     Caption = ''
   end
   object lblSuggestedTimeRange: TLabel
     Left = 8
-    Top = 519
-    Caption = ''
+    Top = 279
+    Caption = 'Suggested Time Range'
   end
   object pnlChart: TPanel
     Left = 8
-    Top = 540
+    Top = 300
     Width = 376
-    Height = 300
+    Height = 240
     BevelOuter = bvNone
     Caption = ''
   end
   object radVusers: TRadioButton
     Left = 8
-    Top = 844
+    Top = 544
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Vusers'
     Checked = True
     OnClick = GraphRadioButtonSelected
   end
   object radThroughput: TRadioButton
     Left = 8
-    Top = 865
+    Top = 565
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Throughput'
     OnClick = GraphRadioButtonSelected
   end
   object radHitsPerSecond: TRadioButton
     Left = 8
-    Top = 886
+    Top = 586
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Hits Per Second'
     OnClick = GraphRadioButtonSelected
   end
   object pnlTransactionColor: TPanel
     Left = 8
-    Top = 907
+    Top = 607
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSelectedTransactionInLegend: TLabel
     Left = 8
-    Top = 927
+    Top = 627
     Caption = ''
   end
   object pnlSLAColor: TPanel
     Left = 8
-    Top = 948
+    Top = 648
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSLAInLegend: TLabel
     Left = 8
-    Top = 968
-    Caption = ''
+    Top = 668
+    Caption = 'SLA In Legend'
   end
   object pnlExtraColor: TPanel
     Left = 8
-    Top = 989
+    Top = 689
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblFrom: TLabel
     Left = 8
-    Top = 1009
-    Caption = ''
+    Top = 709
+    Caption = 'From'
   end
   object txtFrom: TMaskEdit
     Left = 8
-    Top = 1030
+    Top = 730
     Width = 80
     Height = 21
     OnExit = txtFromExit
   end
   object lblTo: TLabel
     Left = 8
-    Top = 1055
-    Caption = ''
+    Top = 755
+    Caption = 'To'
   end
   object txtTo: TMaskEdit
     Left = 8
-    Top = 1076
+    Top = 776
     Width = 80
     Height = 21
     OnExit = txtToExit
   end
   object lblFormat: TLabel
     Left = 8
-    Top = 1101
-    Caption = ''
+    Top = 801
+    Caption = 'Format'
   end
   object btnAdvanced: TButton
     Left = 8
-    Top = 1122
+    Top = 822
     Width = 90
     Height = 25
-    Caption = ''
+    Caption = 'Advanced'
     OnClick = btnAdvancedClick
   end
   object btnOK: TButton
     Left = 8
-    Top = 1151
+    Top = 851
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'OK'
     Default = True
     ModalResult = 1
     OnClick = btnOKClick
   end
   object btnCancel: TButton
     Left = 8
-    Top = 1180
+    Top = 880
     Width = 80
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
     Left = 8
-    Top = 1209
+    Top = 909
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'Help'
     OnClick = btnHelpClick
   end
 end

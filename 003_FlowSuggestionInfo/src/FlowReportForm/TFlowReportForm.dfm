@@ -27,7 +27,7 @@ object FlowReportForm: TFlowReportForm
       Top = 30
       Width = 80
       Height = 24
-      Caption = ''
+      Caption = 'Stop'
       OnClick = btnStopClick
     end
   end
@@ -42,7 +42,7 @@ object FlowReportForm: TFlowReportForm
   end
   object alFlowReport: TActionList
     object ActionShowProperties: TAction
-      Caption = ''
+      Caption = 'Show Properties'
       OnExecute = ActionShowPropertiesExecute
     end
     object ActionExportToExcel: TAction

@@ -9,7 +9,7 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
   OnDestroy = FormDestroy
   object grMain: TcxGroupBox
     Align = alClient
-    Caption = ''
+    Caption = 'Main'
     Width = 296
     Height = 220
     object grOptions: TcxGroupBox

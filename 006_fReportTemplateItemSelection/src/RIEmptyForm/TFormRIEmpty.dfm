@@ -13,7 +13,7 @@ object FormRIEmpty: TFormRIEmpty
     object labText: TLabel
       Left = 8
       Top = 28
-      Caption = ''
+      Caption = 'Text'
     end
   end
 end

@@ -8,7 +8,7 @@ object RIFormGeneralDetails: TRIFormGeneralDetails
   OnCreate = FormCreate
   object grCenter: TcxGroupBox
     Align = alClient
-    Caption = ''
+    Caption = 'Center'
     Width = 200
     Height = 132
     object panTop: TPanel

@@ -7,7 +7,7 @@ object FormRIWorstTransactions: TFormRIWorstTransactions
   OnKeyDown = FormKeyDown
   object cxGroupBox1: TcxGroupBox
     Align = alClient
-    Caption = ''
+    Caption = 'Worst Transactions'
     Width = 296
     Height = 109
     object labCount: TLabel

@@ -25,7 +25,7 @@ object FormReportTemplateFontPreview: TFormReportTemplateFontPreview
     object Label1: TLabel
       Left = 8
       Top = 28
-      Caption = ''
+      Caption = 'Font Preview'
     end
   end
   object pnCenter: TPanel

@@ -208,7 +208,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
       object labBorderWidth: TLabel
         Left = 0
         Top = 6
-        Caption = ''
+        Caption = 'Border Width'
       end
       object boxBorderWidth: TcxImageComboBox
         Left = 4
@@ -220,7 +220,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
       object labBorderStyle: TLabel
         Left = 78
         Top = 6
-        Caption = ''
+        Caption = 'Border Style'
       end
       object boxBorderStyle: TcxImageComboBox
         Left = 80
@@ -232,7 +232,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
       object labBorderColor: TLabel
         Left = 154
         Top = 6
-        Caption = ''
+        Caption = 'Border Color'
       end
       object boxBorderColor: TcxColorComboBox
         Left = 156

@@ -81,7 +81,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           object labScenarioTimePostfix: TLabel
             Left = 8
             Top = 77
-            Caption = ''
+            Caption = 'Scenario Time Postfix'
           end
           object labGranularity: TLabel
             Left = 8
@@ -111,7 +111,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           object labPrecisionInfo: TLabel
             Left = 8
             Top = 217
-            Caption = ''
+            Caption = 'Precision Info'
           end
           object chbIncludeThinkTime: TcxCheckBox
             Left = 8
@@ -230,7 +230,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
         object grFormatSectionDescr: TcxGroupBox
           Align = alBottom
           Height = 182
-          Caption = ''
+          Caption = 'Format Section Descr'
           Width = 300
           object boxFormatDescription: TcxMemo
             Align = alClient

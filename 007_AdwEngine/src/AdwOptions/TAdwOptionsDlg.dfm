@@ -12,11 +12,11 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 8
     Width = 256
     Height = 103
-    Caption = ''
+    Caption = 'General'
     object lbFileBrowse: TLabel
       Left = 8
       Top = 28
-      Caption = ''
+      Caption = 'File Browse'
     end
     object edDirLoc: TEdit
       Left = 8
@@ -28,9 +28,9 @@ object AdwOptionsDlg: TAdwOptionsDlg
     object Button3: TButton
       Left = 8
       Top = 74
-      Width = 28
+      Width = 66
       Height = 21
-      Caption = ''
+      Caption = 'Browse'
     end
   end
   object gbMonSet: TGroupBox
@@ -38,16 +38,16 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 115
     Width = 384
     Height = 436
-    Caption = ''
+    Caption = 'Mon Set'
     object lbGroupName: TLabel
       Left = 8
       Top = 28
-      Caption = ''
+      Caption = 'Group Name'
     end
     object lbMonName: TLabel
       Left = 8
       Top = 49
-      Caption = ''
+      Caption = 'Mon Name'
     end
     object lbNumber: TLabel
       Left = 8
@@ -57,7 +57,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     object lbMapnoT: TLabel
       Left = 8
       Top = 91
-      Caption = ''
+      Caption = 'Mapno T'
     end
     object edGroup: TEdit
       Left = 8
@@ -89,7 +89,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
       Top = 374
       Width = 75
       Height = 25
-      Caption = ''
+      Caption = 'Prev'
       Enabled = False
       OnClick = btnPrevClick
     end
@@ -98,7 +98,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
       Top = 403
       Width = 75
       Height = 25
-      Caption = ''
+      Caption = 'Next'
       OnClick = btnNextClick
     end
   end
@@ -107,7 +107,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 555
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Ok'
     Default = True
     ModalResult = 1
   end
@@ -117,7 +117,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Width = 75
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
@@ -125,6 +125,6 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 613
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Help'
   end
 end
