@@ -3,8 +3,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 212
-  ClientHeight = 464
+  ClientWidth = 330
+  ClientHeight = 300
   Position = poScreenCenter
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -12,17 +12,17 @@ object LegendColumnsDlg: TLegendColumnsDlg
   object ColumnsGroupBox: TGroupBox
     Left = 8
     Top = 8
-    Width = 196
-    Height = 361
+    Width = 230
+    Height = 284
     Caption = 'Columns'
     object UseLabel: TLabel
       Left = 8
-      Top = 28
+      Top = 16
       Caption = 'Use'
     end
     object ColumnsList: TListView
       Left = 8
-      Top = 49
+      Top = 36
       Width = 180
       Height = 240
       Checkboxes = True
@@ -36,24 +36,24 @@ object LegendColumnsDlg: TLegendColumnsDlg
     end
     object Upbtn: TBitBtn
       Caption = 'Up'
-      Left = 8
-      Top = 293
-      Width = 38
+      Left = 194
+      Top = 100
+      Width = 28
       Height = 28
       OnClick = UpbtnClick
     end
     object DownBtn: TBitBtn
       Caption = 'Down'
-      Left = 8
-      Top = 325
-      Width = 52
+      Left = 194
+      Top = 136
+      Width = 28
       Height = 28
       OnClick = DownBtnClick
     end
   end
   object OkBtn: TButton
-    Left = 8
-    Top = 373
+    Left = 246
+    Top = 16
     Width = 75
     Height = 25
     Caption = 'Ok'
@@ -61,8 +61,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 1
   end
   object CancelBtn: TButton
-    Left = 8
-    Top = 402
+    Left = 246
+    Top = 48
     Width = 75
     Height = 25
     Cancel = True
@@ -70,8 +70,8 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 8
-    Top = 431
+    Left = 246
+    Top = 80
     Width = 75
     Height = 25
     Caption = 'Help'

@@ -2,8 +2,6 @@ inherited Lra_DynamicForm: TLra_DynamicForm
   OnClose = FormClose
   OnCreate = FormCreate
   OnShow = FormShow
-  ClientWidth = 200
-  ClientHeight = 268
   inherited ActionList1: TActionList
     inherited ActionFilterGroupBy: TAction
       Caption = 'Filter Group By'
@@ -13,46 +11,35 @@ inherited Lra_DynamicForm: TLra_DynamicForm
   object PanelContent: TPanel
     Align = alClient
     OnResize = PanelContentResize
-    Width = 200
-    Height = 256
     object PanelDown: TPanel
       Align = alBottom
-      Height = 144
-      Width = 180
+      Height = 200
       object PanelSecViewControl: TPanel
         Align = alTop
-        Height = 99
-        Width = 180
+        Height = 28
         object btnAddMainViewAsTab: TBitBtn
           Caption = 'Add Main View As Tab'
-          Left = 8
-          Top = 8
+          Left = 4
+          Top = 2
           OnClick = btnAddMainViewAsTabClick
-          Width = 164
         end
         object btnAddSecViewAsTab: TBitBtn
           Caption = 'Add Sec View As Tab'
-          Left = 8
-          Top = 37
+          Left = 84
+          Top = 2
           OnClick = btnAddSecViewAsTabClick
-          Width = 157
         end
         object btnOpenLegend: TBitBtn
           Caption = 'Open Legend'
-          Left = 8
-          Top = 66
+          Left = 164
+          Top = 2
           OnClick = btnOpenLegendClick
-          Width = 101
         end
       end
       object PanelSecView: TPanel
         Align = alClient
-        Width = 166
-        Height = 33
         object lblSecChartHint: TLabel
           Visible = False
-          Left = 8
-          Top = 8
         end
       end
     end
@@ -62,8 +49,6 @@ inherited Lra_DynamicForm: TLra_DynamicForm
     end
     object PanelUp: TPanel
       Align = alClient
-      Width = 200
-      Height = 100
     end
   end
   object tmrSecChartHideHint: TTimer

@@ -7,24 +7,22 @@ object AdwProgForm: TAdwProgForm
   Position = poScreenCenter
   OnCreate = FormCreate
   OnDestroy = FormDestroy
-  ClientWidth = 440
-  ClientHeight = 1079
   object lbInit: TLabel
     Caption = 'Init'
-    Left = 8
-    Top = 8
+    Left = 12
+    Top = 10
   end
   object pbImportData: TProgressBar
-    Left = 8
-    Top = 29
+    Left = 12
+    Top = 30
     Width = 424
     Height = 17
   end
   object sbFilesInfo: TScrollBox
-    Left = 8
-    Top = 50
-    Width = 316
-    Height = 992
+    Left = 12
+    Top = 56
+    Width = 424
+    Height = 290
     object imgSucess1: TImage
       Left = 8
       Top = 8
@@ -34,14 +32,14 @@ object AdwProgForm: TAdwProgForm
     end
     object imgFaile1: TImage
       Left = 8
-      Top = 32
+      Top = 8
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName1: TEdit
-      Left = 8
-      Top = 56
+      Left = 36
+      Top = 8
       Width = 300
       Height = 21
       ReadOnly = True
@@ -49,30 +47,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError1: TButton
       Caption = 'Error 1'
-      Left = 8
-      Top = 81
-      Width = 73
+      Left = 344
+      Top = 8
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError1Click
     end
     object imgSucess2: TImage
       Left = 8
-      Top = 106
+      Top = 36
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile2: TImage
       Left = 8
-      Top = 130
+      Top = 36
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName2: TEdit
-      Left = 8
-      Top = 154
+      Left = 36
+      Top = 36
       Width = 300
       Height = 21
       ReadOnly = True
@@ -80,30 +78,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError2: TButton
       Caption = 'Error 2'
-      Left = 8
-      Top = 179
-      Width = 73
+      Left = 344
+      Top = 36
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError2Click
     end
     object imgSucess3: TImage
       Left = 8
-      Top = 204
+      Top = 64
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile3: TImage
       Left = 8
-      Top = 228
+      Top = 64
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName3: TEdit
-      Left = 8
-      Top = 252
+      Left = 36
+      Top = 64
       Width = 300
       Height = 21
       ReadOnly = True
@@ -111,30 +109,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError3: TButton
       Caption = 'Error 3'
-      Left = 8
-      Top = 277
-      Width = 73
+      Left = 344
+      Top = 64
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError3Click
     end
     object imgSucess4: TImage
       Left = 8
-      Top = 302
+      Top = 92
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile4: TImage
       Left = 8
-      Top = 326
+      Top = 92
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName4: TEdit
-      Left = 8
-      Top = 350
+      Left = 36
+      Top = 92
       Width = 300
       Height = 21
       ReadOnly = True
@@ -142,30 +140,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError4: TButton
       Caption = 'Error 4'
-      Left = 8
-      Top = 375
-      Width = 73
+      Left = 344
+      Top = 92
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError4Click
     end
     object imgSucess5: TImage
       Left = 8
-      Top = 400
+      Top = 120
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile5: TImage
       Left = 8
-      Top = 424
+      Top = 120
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName5: TEdit
-      Left = 8
-      Top = 448
+      Left = 36
+      Top = 120
       Width = 300
       Height = 21
       ReadOnly = True
@@ -173,30 +171,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError5: TButton
       Caption = 'Error 5'
-      Left = 8
-      Top = 473
-      Width = 73
+      Left = 344
+      Top = 120
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError5Click
     end
     object imgSucess6: TImage
       Left = 8
-      Top = 498
+      Top = 148
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile6: TImage
       Left = 8
-      Top = 522
+      Top = 148
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName6: TEdit
-      Left = 8
-      Top = 546
+      Left = 36
+      Top = 148
       Width = 300
       Height = 21
       ReadOnly = True
@@ -204,30 +202,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError6: TButton
       Caption = 'Error 6'
-      Left = 8
-      Top = 571
-      Width = 73
+      Left = 344
+      Top = 148
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError6Click
     end
     object imgSucess7: TImage
       Left = 8
-      Top = 596
+      Top = 176
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile7: TImage
       Left = 8
-      Top = 620
+      Top = 176
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName7: TEdit
-      Left = 8
-      Top = 644
+      Left = 36
+      Top = 176
       Width = 300
       Height = 21
       ReadOnly = True
@@ -235,30 +233,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError7: TButton
       Caption = 'Error 7'
-      Left = 8
-      Top = 669
-      Width = 73
+      Left = 344
+      Top = 176
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError7Click
     end
     object imgSucess8: TImage
       Left = 8
-      Top = 694
+      Top = 204
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile8: TImage
       Left = 8
-      Top = 718
+      Top = 204
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName8: TEdit
-      Left = 8
-      Top = 742
+      Left = 36
+      Top = 204
       Width = 300
       Height = 21
       ReadOnly = True
@@ -266,30 +264,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError8: TButton
       Caption = 'Error 8'
-      Left = 8
-      Top = 767
-      Width = 73
+      Left = 344
+      Top = 204
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError8Click
     end
     object imgSucess9: TImage
       Left = 8
-      Top = 792
+      Top = 232
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile9: TImage
       Left = 8
-      Top = 816
+      Top = 232
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName9: TEdit
-      Left = 8
-      Top = 840
+      Left = 36
+      Top = 232
       Width = 300
       Height = 21
       ReadOnly = True
@@ -297,30 +295,30 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError9: TButton
       Caption = 'Error 9'
-      Left = 8
-      Top = 865
-      Width = 73
+      Left = 344
+      Top = 232
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError9Click
     end
     object imgSucess10: TImage
       Left = 8
-      Top = 890
+      Top = 260
       Width = 20
       Height = 20
       Visible = False
     end
     object imgFaile10: TImage
       Left = 8
-      Top = 914
+      Top = 260
       Width = 20
       Height = 20
       Visible = False
     end
     object edFileName10: TEdit
-      Left = 8
-      Top = 938
+      Left = 36
+      Top = 260
       Width = 300
       Height = 21
       ReadOnly = True
@@ -328,17 +326,17 @@ object AdwProgForm: TAdwProgForm
     end
     object btnError10: TButton
       Caption = 'Error 10'
-      Left = 8
-      Top = 963
-      Width = 80
+      Left = 344
+      Top = 260
+      Width = 60
       Height = 21
       Visible = False
       OnClick = btnError10Click
     end
   end
   object btnClose: TButton
-    Left = 8
-    Top = 1046
+    Left = 186
+    Top = 354
     Width = 75
     Height = 25
     Caption = 'Close'

@@ -6,25 +6,23 @@ object MemoMsgForm: TMemoMsgForm
   BorderStyle = bsSizeable
   Position = poScreenCenter
   OnShow = FormShow
-  ClientWidth = 404
-  ClientHeight = 303
   object Image1: TImage
-    Left = 8
-    Top = 8
+    Left = 12
+    Top = 12
     Width = 32
     Height = 32
   end
   object Label1: TLabel
-    Left = 8
-    Top = 44
+    Left = 56
+    Top = 12
   end
   object Label2: TLabel
-    Left = 8
-    Top = 65
+    Left = 56
+    Top = 32
   end
   object Memo1: TMemo
-    Left = 8
-    Top = 86
+    Left = 12
+    Top = 56
     Width = 388
     Height = 180
     Anchors = [akLeft, akTop, akRight, akBottom]
@@ -33,8 +31,8 @@ object MemoMsgForm: TMemoMsgForm
     WordWrap = False
   end
   object OkBtn: TButton
-    Left = 8
-    Top = 270
+    Left = 168
+    Top = 248
     Width = 75
     Height = 25
     Anchors = [akBottom]

@@ -5,30 +5,26 @@ object SQLErrorForm: TSQLErrorForm
   Height = 340
   BorderStyle = bsSizeable
   Position = poScreenCenter
-  ClientWidth = 316
-  ClientHeight = 228
   object Label1: TLabel
     Caption = 'SQL'
-    Left = 8
-    Top = 8
+    Left = 12
+    Top = 10
   end
   object Panel1: TPanel
-    Left = 8
-    Top = 29
-    Width = 300
-    Height = 162
+    Left = 12
+    Top = 32
+    Width = 448
+    Height = 232
     Anchors = [akLeft, akTop, akRight, akBottom]
     object SqlMemo: TMemo
       Align = alClient
       ReadOnly = True
       ScrollBars = ssBoth
-      Width = 300
-      Height = 150
     end
   end
   object CloseButton: TButton
-    Left = 8
-    Top = 195
+    Left = 200
+    Top = 274
     Width = 75
     Height = 25
     Anchors = [akBottom]

@@ -3,8 +3,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 436
-  ClientHeight = 535
+  ClientWidth = 440
+  ClientHeight = 420
   OnCreate = FormCreate
   OnShow = FormShow
   object chkCorrelations: TCheckBox
@@ -17,26 +17,26 @@ object FlowAdvancedForm: TFlowAdvancedForm
   end
   object pnlCorrelations: TPanel
     Left = 8
-    Top = 29
-    Width = 416
-    Height = 319
+    Top = 30
+    Width = 424
+    Height = 270
     BevelOuter = bvNone
     Caption = ''
     object lblFindCorrelations: TLabel
-      Left = 8
-      Top = 8
+      Left = 16
+      Top = 4
       Caption = 'Find Correlations'
     end
     object lblIncludeTheFollowing: TLabel
-      Left = 8
-      Top = 29
+      Left = 16
+      Top = 22
       Caption = 'Include The Following'
     end
     object pnlTreeList: TPanel
-      Left = 8
-      Top = 50
+      Left = 16
+      Top = 40
       Width = 400
-      Height = 172
+      Height = 160
       BevelOuter = bvNone
       Caption = ''
       object ImpTriStateTreeView1: TImpTriStateTreeView
@@ -48,13 +48,13 @@ object FlowAdvancedForm: TFlowAdvancedForm
       end
     end
     object lblShowCorrelations: TLabel
-      Left = 8
-      Top = 226
+      Left = 16
+      Top = 210
       Caption = 'Show Correlations'
     end
     object spinPercent: TSpinEdit
-      Left = 8
-      Top = 247
+      Left = 16
+      Top = 228
       Width = 60
       Height = 22
       MaxValue = 100
@@ -62,13 +62,13 @@ object FlowAdvancedForm: TFlowAdvancedForm
       Value = 20
     end
     object lblPercentMatch: TLabel
-      Left = 8
-      Top = 273
+      Left = 84
+      Top = 232
       Caption = 'Percent Match'
     end
     object chkShowInsufficient: TCheckBox
-      Left = 8
-      Top = 294
+      Left = 16
+      Top = 252
       Width = 400
       Height = 17
       Caption = 'Show Insufficient'
@@ -76,36 +76,36 @@ object FlowAdvancedForm: TFlowAdvancedForm
   end
   object chkErrors: TCheckBox
     Left = 8
-    Top = 352
+    Top = 306
     Width = 420
     Height = 17
     Caption = 'Errors'
   end
   object chkAlerts: TCheckBox
     Left = 8
-    Top = 373
+    Top = 328
     Width = 420
     Height = 17
     Caption = 'Alerts'
   end
   object chkAutoAdjustToSLA: TCheckBox
     Left = 8
-    Top = 394
+    Top = 350
     Width = 420
     Height = 17
     Caption = 'Auto Adjust To SLA'
   end
   object btnSetDefault: TButton
     Left = 8
-    Top = 415
-    Width = 101
+    Top = 386
+    Width = 90
     Height = 25
     Caption = 'Set Default'
     OnClick = btnSetDefaultClick
   end
   object btnOK: TButton
-    Left = 8
-    Top = 444
+    Left = 176
+    Top = 386
     Width = 80
     Height = 25
     Caption = 'OK'
@@ -114,8 +114,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
     OnClick = btnOKClick
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 473
+    Left = 262
+    Top = 386
     Width = 80
     Height = 25
     Cancel = True
@@ -123,8 +123,8 @@ object FlowAdvancedForm: TFlowAdvancedForm
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 8
-    Top = 502
+    Left = 348
+    Top = 386
     Width = 80
     Height = 25
     Caption = 'Help'

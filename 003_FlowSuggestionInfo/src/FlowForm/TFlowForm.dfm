@@ -3,8 +3,8 @@ object FlowForm: TFlowForm
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 392
-  ClientHeight = 942
+  ClientWidth = 760
+  ClientHeight = 560
   OnCreate = FormCreate
   OnShow = FormShow
   OnHide = FormHide
@@ -15,12 +15,12 @@ object FlowForm: TFlowForm
   end
   object lblAnalyzeMode: TLabel
     Left = 8
-    Top = 29
+    Top = 32
     Caption = 'Analyze Mode'
   end
   object cmbAnalyzeMode: TComboBox
-    Left = 8
-    Top = 50
+    Left = 120
+    Top = 28
     Width = 240
     Height = 21
     Style = csDropDownList
@@ -28,28 +28,28 @@ object FlowForm: TFlowForm
   end
   object pnlReplaceWithTreeList: TPanel
     Left = 8
-    Top = 75
+    Top = 56
     Width = 352
-    Height = 200
+    Height = 440
     BevelOuter = bvNone
     Caption = ''
   end
   object lblSuggestedTimeRange: TLabel
-    Left = 8
-    Top = 279
+    Left = 376
+    Top = 8
     Caption = 'Suggested Time Range'
   end
   object pnlChart: TPanel
-    Left = 8
-    Top = 300
+    Left = 376
+    Top = 28
     Width = 376
-    Height = 240
+    Height = 300
     BevelOuter = bvNone
     Caption = ''
   end
   object radVusers: TRadioButton
-    Left = 8
-    Top = 544
+    Left = 376
+    Top = 336
     Width = 240
     Height = 17
     Caption = 'Vusers'
@@ -57,92 +57,92 @@ object FlowForm: TFlowForm
     OnClick = GraphRadioButtonSelected
   end
   object radThroughput: TRadioButton
-    Left = 8
-    Top = 565
+    Left = 376
+    Top = 356
     Width = 240
     Height = 17
     Caption = 'Throughput'
     OnClick = GraphRadioButtonSelected
   end
   object radHitsPerSecond: TRadioButton
-    Left = 8
-    Top = 586
+    Left = 376
+    Top = 376
     Width = 240
     Height = 17
     Caption = 'Hits Per Second'
     OnClick = GraphRadioButtonSelected
   end
   object pnlTransactionColor: TPanel
-    Left = 8
-    Top = 607
+    Left = 376
+    Top = 404
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSelectedTransactionInLegend: TLabel
-    Left = 8
-    Top = 627
+    Left = 400
+    Top = 404
     Caption = ''
   end
   object pnlSLAColor: TPanel
-    Left = 8
-    Top = 648
+    Left = 376
+    Top = 424
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblSLAInLegend: TLabel
-    Left = 8
-    Top = 668
+    Left = 400
+    Top = 424
     Caption = 'SLA In Legend'
   end
   object pnlExtraColor: TPanel
-    Left = 8
-    Top = 689
+    Left = 376
+    Top = 444
     Width = 16
     Height = 16
     Caption = ''
   end
   object lblFrom: TLabel
-    Left = 8
-    Top = 709
+    Left = 376
+    Top = 472
     Caption = 'From'
   end
   object txtFrom: TMaskEdit
-    Left = 8
-    Top = 730
+    Left = 420
+    Top = 468
     Width = 80
     Height = 21
     OnExit = txtFromExit
   end
   object lblTo: TLabel
-    Left = 8
-    Top = 755
+    Left = 510
+    Top = 472
     Caption = 'To'
   end
   object txtTo: TMaskEdit
-    Left = 8
-    Top = 776
+    Left = 540
+    Top = 468
     Width = 80
     Height = 21
     OnExit = txtToExit
   end
   object lblFormat: TLabel
-    Left = 8
-    Top = 801
+    Left = 630
+    Top = 472
     Caption = 'Format'
   end
   object btnAdvanced: TButton
     Left = 8
-    Top = 822
+    Top = 524
     Width = 90
     Height = 25
     Caption = 'Advanced'
     OnClick = btnAdvancedClick
   end
   object btnOK: TButton
-    Left = 8
-    Top = 851
+    Left = 496
+    Top = 524
     Width = 80
     Height = 25
     Caption = 'OK'
@@ -151,8 +151,8 @@ object FlowForm: TFlowForm
     OnClick = btnOKClick
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 880
+    Left = 584
+    Top = 524
     Width = 80
     Height = 25
     Cancel = True
@@ -160,8 +160,8 @@ object FlowForm: TFlowForm
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 8
-    Top = 909
+    Left = 672
+    Top = 524
     Width = 80
     Height = 25
     Caption = 'Help'

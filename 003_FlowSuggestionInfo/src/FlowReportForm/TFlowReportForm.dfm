@@ -3,28 +3,28 @@ object FlowReportForm: TFlowReportForm
   Top = 0
   Caption = ''
   ClientWidth = 800
-  ClientHeight = 644
+  ClientHeight = 600
   Menu = FlowReportMainMenu
   OnShow = FormShow
   OnDestroy = FormDestroy
   object pnlTop: TPanel
     Left = 0
     Top = 0
-    Width = 616
-    Height = 62
+    Width = 800
+    Height = 30
     Align = alTop
     BevelOuter = bvNone
     Caption = ''
     object ProgressGauge: TGauge
       Left = 8
-      Top = 8
+      Top = 6
       Width = 600
       Height = 18
       Progress = 0
     end
     object btnStop: TButton
-      Left = 8
-      Top = 30
+      Left = 616
+      Top = 3
       Width = 80
       Height = 24
       Caption = 'Stop'

@@ -3,8 +3,6 @@ object AnalysisIconsFrm: TAnalysisIconsFrm
   Top = 0
   Width = 120
   Height = 90
-  ClientWidth = 100
-  ClientHeight = 68
   object AnalysisIconSmall: TImage
     Left = 8
     Top = 8
@@ -12,8 +10,8 @@ object AnalysisIconsFrm: TAnalysisIconsFrm
     Height = 16
   end
   object AnalysisIconLarge: TImage
-    Left = 8
-    Top = 28
+    Left = 32
+    Top = 8
     Width = 32
     Height = 32
   end

@@ -7,38 +7,36 @@ object PRogressForm: TPRogressForm
   Position = poScreenCenter
   OnCreate = FormCreate
   OnClose = FormClose
-  ClientWidth = 400
-  ClientHeight = 285
   object AppIcon: TImage
-    Left = 8
-    Top = 8
+    Left = 12
+    Top = 12
     Width = 32
     Height = 32
   end
   object BigText: TLabel
-    Left = 8
-    Top = 44
+    Left = 56
+    Top = 12
     Visible = False
   end
   object Panel1: TPanel
-    Left = 8
-    Top = 65
-    Width = 166
-    Height = 159
+    Left = 56
+    Top = 12
+    Width = 340
+    Height = 96
     BevelOuter = bvNone
     object CurAna: TLabel
       Caption = 'Cur Ana'
-      Left = 8
-      Top = 8
+      Left = 0
+      Top = 0
     end
     object ResultT: TLabel
       Caption = 'Result T'
-      Left = 8
-      Top = 29
+      Left = 0
+      Top = 24
     end
     object ResNam: TLabel
-      Left = 8
-      Top = 50
+      Left = 80
+      Top = 24
       AutoSize = False
       Width = 256
       Height = 16
@@ -46,32 +44,32 @@ object PRogressForm: TPRogressForm
     end
     object GroupT: TLabel
       Caption = 'Group T'
-      Left = 8
-      Top = 71
+      Left = 0
+      Top = 48
     end
     object GroupNam: TLabel
-      Left = 8
-      Top = 92
+      Left = 80
+      Top = 48
     end
     object VuserT: TLabel
       Caption = 'Vuser T'
-      Left = 8
-      Top = 113
+      Left = 0
+      Top = 72
     end
     object VuserNam: TLabel
-      Left = 8
-      Top = 134
+      Left = 80
+      Top = 72
     end
   end
   object ProgressGauge: TGauge
-    Left = 8
-    Top = 228
+    Left = 12
+    Top = 116
     Width = 384
     Height = 20
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 252
+    Left = 172
+    Top = 148
     Width = 75
     Height = 25
     Caption = 'Cancel'

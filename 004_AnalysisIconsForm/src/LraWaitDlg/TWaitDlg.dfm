@@ -9,20 +9,18 @@ object WaitDlg: TWaitDlg
   OnShow = FormShow
   OnClose = FormClose
   OnDeactivate = FormDeactivate
-  ClientWidth = 166
-  ClientHeight = 90
   object AppIcon: TImage
-    Left = 8
-    Top = 8
+    Left = 12
+    Top = 16
     Width = 32
     Height = 32
   end
   object TextLabel: TLabel
-    Left = 8
-    Top = 44
+    Left = 56
+    Top = 16
   end
   object SecondaryLabel: TLabel
-    Left = 8
-    Top = 65
+    Left = 56
+    Top = 40
   end
 end

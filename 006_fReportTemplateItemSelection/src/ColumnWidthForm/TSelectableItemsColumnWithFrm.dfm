@@ -2,18 +2,17 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 300
-  ClientHeight = 232
+  ClientWidth = 560
+  ClientHeight = 160
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   Position = poOwnerFormCenter
   object panBottom: TPanel
     Align = alBottom
-    Height = 70
+    Height = 40
     BevelOuter = 'bvNone'
-    Width = 100
     object bnOK: TButton
-      Left = 8
+      Left = 384
       Top = 8
       Width = 80
       Height = 25
@@ -21,8 +20,8 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
       ModalResult = 1
     end
     object bnCancel: TButton
-      Left = 8
-      Top = 37
+      Left = 472
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Cancel'
@@ -31,8 +30,6 @@ object SelectableItemsColumnWithFrm: TSelectableItemsColumnWithFrm
   end
   object Grid: TcxGrid
     Align = alClient
-    Width = 300
-    Height = 150
     object GridView: TcxGridTableView
     end
     object GridLevel: TcxGridLevel

@@ -2,23 +2,22 @@ object frmNewReport: TfrmNewReport
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 664
-  ClientHeight = 818
+  ClientWidth = 800
+  ClientHeight = 560
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object panTop: TPanel
     Align = alTop
-    Height = 61
+    Height = 40
     BevelOuter = 'bvNone'
-    Width = 416
     object labBasedOnTemplate: TLabel
       Left = 8
-      Top = 8
+      Top = 12
       Caption = 'Based On Template'
     end
     object boxTemplateList: TcxComboBox
-      Left = 8
-      Top = 29
+      Left = 140
+      Top = 8
       Width = 400
       Properties.OnChange = boxTemplateListPropertiesChange
       OnExit = boxTemplateListExit
@@ -26,36 +25,35 @@ object frmNewReport: TfrmNewReport
   end
   object panBottom: TPanel
     Align = alBottom
-    Height = 128
+    Height = 40
     BevelOuter = 'bvNone'
-    Width = 152
     object btnSaveAsTemplate: TButton
       Left = 8
       Top = 8
-      Width = 136
+      Width = 130
       Height = 25
       Caption = 'Save As Template'
       OnClick = btnSaveAsTemplateClick
     end
     object btnGenerate: TButton
-      Left = 8
-      Top = 37
+      Left = 496
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Generate'
       OnClick = btnGenerateClick
     end
     object btnCancel: TButton
-      Left = 8
-      Top = 66
+      Left = 584
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Cancel'
       ModalResult = 2
     end
     object btnHelp: TButton
-      Left = 8
-      Top = 95
+      Left = 672
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Help'
@@ -65,7 +63,5 @@ object frmNewReport: TfrmNewReport
   object panCenter: TPanel
     Align = alClient
     BevelOuter = 'bvNone'
-    Width = 664
-    Height = 617
   end
 end

@@ -2,31 +2,28 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 296
-  ClientHeight = 232
+  ClientWidth = 420
+  ClientHeight = 360
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object grMain: TcxGroupBox
     Align = alClient
     Caption = 'Main'
-    Width = 296
-    Height = 220
     object grOptions: TcxGroupBox
       Align = alTop
-      Height = 88
+      Height = 70
       Caption = 'Options'
-      Width = 296
       object boxIncludeList: TcxCheckBox
         Left = 8
-        Top = 28
+        Top = 18
         Caption = 'Include List'
         OnClick = boxIncludeListClick
         Width = 280
       end
       object boxAddDescription: TcxCheckBox
         Left = 8
-        Top = 56
+        Top = 42
         Caption = 'Add Description'
         Width = 280
       end
@@ -34,8 +31,6 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
     object panCenter: TPanel
       Align = alClient
       BevelOuter = 'bvNone'
-      Width = 200
-      Height = 100
     end
   end
 end

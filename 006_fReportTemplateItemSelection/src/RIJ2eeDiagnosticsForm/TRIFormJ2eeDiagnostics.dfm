@@ -2,33 +2,27 @@ object RIFormJ2eeDiagnostics: TRIFormJ2eeDiagnostics
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 208
-  ClientHeight = 140
+  ClientWidth = 420
+  ClientHeight = 360
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate
   object Pages: TcxPageControl
     Align = alClient
-    Width = 208
-    Height = 128
     object tsParameters: TcxTabSheet
       Caption = 'Parameters'
-      Width = 100
-      Height = 61
       object cxLabel1: TcxLabel
         Left = 8
-        Top = 8
+        Top = 12
         Caption = 'Worst Count'
       end
       object edWorstCount: TcxSpinEdit
-        Left = 8
-        Top = 29
+        Left = 110
+        Top = 8
         Width = 80
       end
     end
     object tsFilter: TcxTabSheet
       Caption = 'Filter'
-      Width = 200
-      Height = 100
     end
   end
 end

@@ -2,27 +2,25 @@ object FormRIWorstTransactions: TFormRIWorstTransactions
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 296
-  ClientHeight = 121
+  ClientWidth = 420
+  ClientHeight = 360
   OnKeyDown = FormKeyDown
   object cxGroupBox1: TcxGroupBox
     Align = alClient
     Caption = 'Worst Transactions'
-    Width = 296
-    Height = 109
     object labCount: TLabel
       Left = 8
-      Top = 28
+      Top = 20
       Caption = 'Count'
     end
     object boxCount: TcxSpinEdit
-      Left = 8
-      Top = 49
+      Left = 110
+      Top = 16
       Width = 80
     end
     object boxShowTimeIntervals: TcxCheckBox
       Left = 8
-      Top = 77
+      Top = 44
       Caption = 'Show Time Intervals'
       Width = 280
     end

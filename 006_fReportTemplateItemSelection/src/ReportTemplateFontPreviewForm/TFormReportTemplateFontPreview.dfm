@@ -2,36 +2,32 @@ object FormReportTemplateFontPreview: TFormReportTemplateFontPreview
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 200
-  ClientHeight = 221
+  ClientWidth = 520
+  ClientHeight = 200
   OnCreate = FormCreate
   object pnTop: TPanel
     Align = alTop
     Height = 56
     BevelOuter = 'bvNone'
-    Width = 200
   end
   object pnBottom: TPanel
     Align = alBottom
-    Height = 53
+    Height = 24
     BevelOuter = 'bvNone'
-    Width = 100
     object Image1: TImage
-      Left = 8
-      Top = 8
+      Left = 4
+      Top = 4
       Width = 16
       Height = 16
     end
     object Label1: TLabel
-      Left = 8
-      Top = 28
+      Left = 24
+      Top = 4
       Caption = 'Font Preview'
     end
   end
   object pnCenter: TPanel
     Align = alClient
     BevelOuter = 'bvNone'
-    Width = 200
-    Height = 100
   end
 end

@@ -2,8 +2,8 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 100
-  ClientHeight = 41
+  ClientWidth = 520
+  ClientHeight = 56
   OnCreate = FormCreate
   object ImagesFontStyle: TImageList
   end
@@ -202,7 +202,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
     object pnBorderStyle: TPanel
       Left = 272
       Top = 28
-      Width = 240
+      Width = 450
       Height = 26
       BevelOuter = 'bvNone'
       object labBorderWidth: TLabel
@@ -211,31 +211,31 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
         Caption = 'Border Width'
       end
       object boxBorderWidth: TcxImageComboBox
-        Left = 4
+        Left = 74
         Top = 2
         Width = 70
         Items.Strings = ('1' '2' '3' '4' '5')
         Properties.OnChange = boxBorderWidthPropertiesChange
       end
       object labBorderStyle: TLabel
-        Left = 78
+        Left = 150
         Top = 6
         Caption = 'Border Style'
       end
       object boxBorderStyle: TcxImageComboBox
-        Left = 80
+        Left = 222
         Top = 2
         Width = 70
         Items.Strings = ('Solid' 'Dash' 'Dot' 'DashDot' 'DashDotDot')
         Properties.OnChange = boxBorderStylePropertiesChange
       end
       object labBorderColor: TLabel
-        Left = 154
+        Left = 298
         Top = 6
         Caption = 'Border Color'
       end
       object boxBorderColor: TcxColorComboBox
-        Left = 156
+        Left = 370
         Top = 2
         Width = 80
         Properties.OnChange = boxBorderColorPropertiesChange

@@ -2,8 +2,8 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 818
-  ClientHeight = 176
+  ClientWidth = 1120
+  ClientHeight = 520
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
@@ -38,36 +38,35 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   end
   object panBottomBtn: TPanel
     Align = alBottom
-    Height = 128
+    Height = 40
     BevelOuter = 'bvNone'
-    Width = 145
     object btnGenerateReport: TButton
       Left = 8
       Top = 8
-      Width = 129
+      Width = 120
       Height = 25
       Caption = 'Generate Report'
       Action = Action_GenerateReport
     end
     object btnOk: TButton
-      Left = 8
-      Top = 37
+      Left = 496
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Ok'
       OnClick = btnOkClick
     end
     object btnCancel: TButton
-      Left = 8
-      Top = 66
+      Left = 584
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Cancel'
       ModalResult = 2
     end
     object btnHelp: TButton
-      Left = 8
-      Top = 95
+      Left = 672
+      Top = 8
       Width = 80
       Height = 25
       Caption = 'Help'
@@ -77,13 +76,10 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   object panClient: TPanel
     Align = alClient
     BevelOuter = 'bvNone'
-    Width = 818
-    Height = 36
     object panTemplates: TPanel
       Align = alLeft
-      Width = 818
+      Width = 310
       BevelOuter = 'bvNone'
-      Height = 191
       object tbrToolBar: TToolBar
         Align = alTop
         Images = ilImageList
@@ -111,8 +107,6 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
         HideSelection = False
         OnSelectItem = lwListSelectItem
         OnKeyUp = lwListKeyUp
-        Width = 300
-        Height = 150
       end
     end
     object splSplitter: TcxSplitter
@@ -121,8 +115,6 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
     object grProperties: TcxGroupBox
       Align = alClient
       Caption = ''
-      Width = 24
-      Height = 24
     end
   end
 end

@@ -2,8 +2,8 @@ object fmRTFTextForm: TfmRTFTextForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 300
-  ClientHeight = 203
+  ClientWidth = 520
+  ClientHeight = 300
   OnCreate = FormCreate
   object ImageList: TImageList
   end
@@ -27,9 +27,8 @@ object fmRTFTextForm: TfmRTFTextForm
   end
   object pnToolBar: TPanel
     Align = alTop
-    Height = 41
+    Height = 30
     BevelOuter = 'bvNone'
-    Width = 100
     object CoolBar1: TCoolBar
       Align = alClient
       object tbBIUAllign: TToolBar
@@ -116,7 +115,5 @@ object fmRTFTextForm: TfmRTFTextForm
   object reText: TRichEdit
     Align = alClient
     OnSelectionChange = reTextSelectionChange
-    Width = 300
-    Height = 150
   end
 end

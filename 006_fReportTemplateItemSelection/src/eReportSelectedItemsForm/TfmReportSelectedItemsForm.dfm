@@ -2,63 +2,63 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 216
-  ClientHeight = 767
+  ClientWidth = 538
+  ClientHeight = 300
   OnCreate = FormCreate
   object labAvailable: TLabel
     Left = 8
-    Top = 8
+    Top = 4
     Caption = 'Available'
   end
   object lbxAvailable: TcxListBox
     Left = 8
-    Top = 29
-    Width = 160
+    Top = 20
+    Width = 136
     Height = 230
     OnClick = lbxAvailableClick
     OnExit = lbxAvailableExit
   end
   object btnAddSelected: TSpeedButton
     Caption = 'Add Selected'
-    Left = 8
-    Top = 263
-    Width = 108
+    Left = 150
+    Top = 40
+    Width = 116
     Height = 24
     OnClick = btnAddSelectedClick
   end
   object btnAddAll: TSpeedButton
     Caption = 'Add All'
-    Left = 8
-    Top = 291
-    Width = 73
+    Left = 150
+    Top = 70
+    Width = 116
     Height = 24
     OnClick = btnAddAllClick
   end
   object btnRemoveSelected: TSpeedButton
     Caption = 'Remove Selected'
-    Left = 8
-    Top = 319
-    Width = 129
+    Left = 150
+    Top = 100
+    Width = 116
     Height = 24
     OnClick = btnRemoveSelectedClick
   end
   object btnRemoveAll: TSpeedButton
     Caption = 'Remove All'
-    Left = 8
-    Top = 347
-    Width = 94
+    Left = 150
+    Top = 130
+    Width = 116
     Height = 24
     OnClick = btnRemoveAllClick
   end
   object labSelected: TLabel
-    Left = 8
-    Top = 375
+    Left = 272
+    Top = 4
     Caption = 'Selected'
   end
   object lbxSelected: TcxListBox
-    Left = 8
-    Top = 396
-    Width = 160
+    Left = 272
+    Top = 20
+    Width = 136
     Height = 230
     DragMode = dmAutomatic
     OnExit = lbxSelectedExit
@@ -68,36 +68,36 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   end
   object btnMoveUp: TSpeedButton
     Caption = 'Move Up'
-    Left = 8
-    Top = 630
-    Width = 73
+    Left = 414
+    Top = 40
+    Width = 116
     Height = 24
     OnClick = btnMoveUpClick
   end
   object btnmoveDown: TSpeedButton
     Caption = 'Move Down'
-    Left = 8
-    Top = 658
-    Width = 87
+    Left = 414
+    Top = 70
+    Width = 116
     Height = 24
     OnClick = btnmoveDownClick
   end
   object btnEditColumnWidth: TSpeedButton
     Caption = 'Edit Column Width'
-    Left = 8
-    Top = 686
-    Width = 143
+    Left = 414
+    Top = 100
+    Width = 116
     Height = 24
     OnClick = btnEditColumnWidthClick
   end
   object labOrderBy: TLabel
     Left = 8
-    Top = 714
+    Top = 264
     Caption = 'Order By'
   end
   object cbOrderBy: TcxComboBox
-    Left = 8
-    Top = 735
+    Left = 80
+    Top = 260
     Width = 200
     Properties.OnChange = cbOrderByPropertiesChange
   end

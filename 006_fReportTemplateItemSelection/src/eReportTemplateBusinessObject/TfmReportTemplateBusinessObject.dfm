@@ -2,8 +2,8 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 664
-  ClientHeight = 617
+  ClientWidth = 600
+  ClientHeight = 460
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object ImageList: TImageList
@@ -32,22 +32,15 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
   end
   object pcPages: TcxPageControl
     Align = alClient
-    Width = 664
-    Height = 605
     object tshDetails: TcxTabSheet
       Caption = 'Details'
-      Width = 316
-      Height = 556
       object panDetailsTop: TPanel
         Align = alTop
-        Height = 68
+        Height = 48
         BevelOuter = 'bvNone'
-        Width = 121
         object grTitle: TcxGroupBox
           Align = alClient
           Caption = 'Title'
-          Width = 121
-          Height = 56
           object edTitle: TcxTextEdit
             Align = alClient
             Properties.OnChange = edTitlePropertiesChange
@@ -57,65 +50,62 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
       end
       object panDetailsBottom: TPanel
         Align = alBottom
-        Height = 282
+        Height = 130
         BevelOuter = 'bvNone'
-        Width = 316
         object gbGlobalSettings: TcxGroupBox
           Align = alClient
           Caption = 'Global Settings'
-          Width = 316
-          Height = 270
           object labScenarioTime: TLabel
             Left = 8
-            Top = 28
+            Top = 22
             Caption = 'Scenario Time'
           end
           object edFilter: TcxButtonEdit
-            Left = 8
-            Top = 49
+            Left = 120
+            Top = 18
             Width = 300
             Properties.OnButtonClick = edFilterPropertiesButtonClick
             OnKeyDown = edFilterKeyDown
             OnKeyPress = edFilterKeyPress
           end
           object labScenarioTimePostfix: TLabel
-            Left = 8
-            Top = 77
+            Left = 428
+            Top = 22
             Caption = 'Scenario Time Postfix'
           end
           object labGranularity: TLabel
             Left = 8
-            Top = 98
+            Top = 50
             Caption = 'Granularity'
           end
           object edGranularity: TcxSpinEdit
-            Left = 8
-            Top = 119
+            Left = 120
+            Top = 46
             Width = 80
           end
           object lbSec: TLabel
-            Left = 8
-            Top = 147
+            Left = 208
+            Top = 50
             Caption = 'Sec'
           end
           object labPrecision: TLabel
             Left = 8
-            Top = 168
+            Top = 78
             Caption = 'Precision'
           end
           object edPrecision: TcxSpinEdit
-            Left = 8
-            Top = 189
+            Left = 120
+            Top = 74
             Width = 80
           end
           object labPrecisionInfo: TLabel
-            Left = 8
-            Top = 217
+            Left = 208
+            Top = 78
             Caption = 'Precision Info'
           end
           object chbIncludeThinkTime: TcxCheckBox
             Left = 8
-            Top = 238
+            Top = 100
             Caption = 'Include Think Time'
             Width = 280
           end
@@ -124,30 +114,21 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
       object panDetailsCenter: TPanel
         Align = alClient
         BevelOuter = 'bvNone'
-        Width = 300
-        Height = 194
         object gbDescr: TcxGroupBox
           Align = alClient
           Caption = 'Description'
-          Width = 300
-          Height = 182
           object memEditDescription: TcxMemo
             Align = alClient
-            Width = 300
-            Height = 150
           end
         end
       end
     end
     object tshContent: TcxTabSheet
       Caption = 'Content'
-      Width = 656
-      Height = 318
       object pnLeftList: TPanel
         Align = alLeft
-        Width = 656
+        Width = 240
         BevelOuter = 'bvNone'
-        Height = 191
         object ToolBarReportItems: TToolBar
           Align = alTop
           Images = ImageList
@@ -173,8 +154,6 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           OnSelectItem = lwReportItemsSelectItem
           OnKeyUp = lwReportItemsKeyUp
           OnKeyDown = lwReportItemsKeyDown
-          Width = 300
-          Height = 150
         end
       end
       object spContentsSplitter: TcxSplitter
@@ -183,60 +162,43 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
       object pnRight: TPanel
         Align = alClient
         BevelOuter = 'bvNone'
-        Width = 300
-        Height = 306
         object gbDescription: TcxGroupBox
           Align = alTop
-          Height = 182
+          Height = 80
           Caption = 'Description'
-          Width = 300
           object memDescription: TcxMemo
             Align = alClient
             Properties.ReadOnly = True
-            Width = 300
-            Height = 150
           end
         end
         object pnCommonProperties: TPanel
           Align = alClient
           BevelOuter = 'bvNone'
-          Width = 200
-          Height = 112
           object pnRIEditForm: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 200
-            Height = 100
           end
         end
       end
     end
     object tshFormat: TcxTabSheet
       Caption = 'Format'
-      Width = 329
-      Height = 577
       object panFormatLeft: TPanel
         Align = alLeft
-        Width = 300
+        Width = 160
         BevelOuter = 'bvNone'
-        Height = 344
         object boxFormatSections: TcxListBox
           Align = alClient
           Items.Strings = ('General' 'Page Header and Footer' 'Normal Font' 'Heading 1' 'Heading 2' 'Table')
           OnClick = boxFormatSectionsClick
-          Width = 300
-          Height = 150
         end
         object grFormatSectionDescr: TcxGroupBox
           Align = alBottom
-          Height = 182
+          Height = 120
           Caption = 'Format Section Descr'
-          Width = 300
           object boxFormatDescription: TcxMemo
             Align = alClient
             Properties.ReadOnly = True
-            Width = 300
-            Height = 150
           end
         end
       end
@@ -245,53 +207,48 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
       end
       object boxFormatPages: TcxPageControl
         Align = alClient
-        Width = 329
-        Height = 565
         object tsGeneral: TcxTabSheet
           Caption = 'General'
-          Width = 321
-          Height = 537
           object grFormatGeneral: TcxGroupBox
             Align = alTop
-            Height = 297
+            Height = 150
             Caption = 'General'
-            Width = 321
             object boxFormatCoverPage: TcxCheckBox
               Left = 8
-              Top = 28
+              Top = 20
               Caption = 'Cover Page'
               Width = 280
             end
             object boxFormatTableOfContents: TcxCheckBox
               Left = 8
-              Top = 56
+              Top = 44
               Caption = 'Table Of Contents'
               Width = 280
             end
             object boxInsertPagebreaksBetweenContentItems: TcxCheckBox
               Left = 8
-              Top = 84
+              Top = 68
               Caption = 'Insert Pagebreaks Between Content Items'
-              Width = 305
+              Width = 280
             end
             object boxFormatLogo: TcxCheckBox
               Left = 8
-              Top = 112
+              Top = 92
               Caption = 'Logo'
               OnClick = boxFormatLogoClick
               Width = 280
             end
             object btnFormatLogo: TButton
-              Left = 8
-              Top = 140
+              Left = 120
+              Top = 90
               Width = 80
               Height = 25
               Caption = 'Logo'
               OnClick = btnFormatLogoClick
             end
             object boxFormatLogoImage: TcxImage
-              Left = 8
-              Top = 169
+              Left = 210
+              Top = 20
               Width = 120
               Height = 120
             end
@@ -299,157 +256,124 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           object grFormatAuthor: TcxGroupBox
             Align = alClient
             Caption = 'Author'
-            Width = 216
-            Height = 228
             object labFormatFirstName: TLabel
               Left = 8
-              Top = 28
+              Top = 24
               Caption = 'First Name'
             end
             object boxFormatAuthorFirstName: TcxTextEdit
-              Left = 8
-              Top = 49
+              Left = 110
+              Top = 20
               Width = 200
             end
             object labFormatSurname: TLabel
               Left = 8
-              Top = 77
+              Top = 52
               Caption = 'Surname'
             end
             object boxFormatAuthorSurname: TcxTextEdit
-              Left = 8
-              Top = 98
+              Left = 110
+              Top = 48
               Width = 200
             end
             object labFormatJobTitle: TLabel
               Left = 8
-              Top = 126
+              Top = 80
               Caption = 'Job Title'
             end
             object boxFormatAuthorJobTitle: TcxTextEdit
-              Left = 8
-              Top = 147
+              Left = 110
+              Top = 76
               Width = 200
             end
             object labFormatOrg: TLabel
               Left = 8
-              Top = 175
+              Top = 108
               Caption = 'Organization'
             end
             object boxFormatAuthorOrg: TcxTextEdit
-              Left = 8
-              Top = 196
+              Left = 110
+              Top = 104
               Width = 200
             end
           end
         end
         object tsPageHeaderAndFooter: TcxTabSheet
           Caption = 'Page Header And Footer'
-          Width = 200
-          Height = 68
           object gbPageHeader: TcxGroupBox
             Align = alTop
-            Height = 24
+            Height = 150
             Caption = 'Page Header'
-            Width = 101
           end
           object pnTopSeparator: TPanel
             Align = alTop
             Height = 4
             BevelOuter = 'bvNone'
-            Width = 200
           end
           object pnBottomSeparator: TPanel
             Align = alBottom
             Height = 4
             BevelOuter = 'bvNone'
-            Width = 200
           end
           object gbPageFooter: TcxGroupBox
             Align = alBottom
-            Height = 24
+            Height = 150
             Caption = 'Page Footer'
-            Width = 101
           end
         end
         object tsNormalFont: TcxTabSheet
           Caption = 'Normal Font'
-          Width = 101
-          Height = 48
           object Panel1: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 101
-            Height = 36
             object gbNormalFont: TcxGroupBox
               Align = alClient
               Caption = 'Normal Font'
-              Width = 101
-              Height = 24
             end
           end
         end
         object tsHeading1: TcxTabSheet
           Caption = 'Heading1'
-          Width = 100
-          Height = 48
           object Panel2: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 100
-            Height = 36
             object gbHeading1: TcxGroupBox
               Align = alClient
               Caption = 'Heading1'
-              Width = 80
-              Height = 24
             end
           end
         end
         object tsHeading2: TcxTabSheet
           Caption = 'Heading2'
-          Width = 100
-          Height = 48
           object Panel3: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 100
-            Height = 36
             object gbHeading2: TcxGroupBox
               Align = alClient
               Caption = 'Heading2'
-              Width = 80
-              Height = 24
             end
           end
         end
         object tsTable: TcxTabSheet
           Caption = 'Table'
-          Width = 216
-          Height = 217
           object Panel5: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 216
-            Height = 205
             object gbTable: TcxGroupBox
               Align = alClient
               Caption = 'Table'
-              Width = 216
-              Height = 193
               object Panel6: TPanel
                 Align = alTop
-                Height = 61
+                Height = 32
                 BevelOuter = 'bvNone'
-                Width = 216
                 object Label1: TLabel
                   Left = 8
                   Top = 8
                   Caption = 'Apply To'
                 end
                 object cbApplyToTableRow: TcxComboBox
-                  Left = 8
-                  Top = 29
+                  Left = 90
+                  Top = 4
                   Width = 200
                   Properties.Items.Strings = ('Header Row' 'Footer Row' 'Odd Row' 'Even Row')
                   Properties.OnChange = cbApplyToPropertiesChange
@@ -458,21 +382,15 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
               object pnTableFont: TPanel
                 Align = alClient
                 BevelOuter = 'bvNone'
-                Width = 200
-                Height = 100
               end
             end
           end
         end
         object tsHeading3: TcxTabSheet
           Caption = 'Heading3'
-          Width = 200
-          Height = 112
           object Panel4: TPanel
             Align = alClient
             BevelOuter = 'bvNone'
-            Width = 200
-            Height = 100
           end
         end
       end

@@ -2,17 +2,16 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 300
-  ClientHeight = 411
+  ClientWidth = 420
+  ClientHeight = 460
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnShow = FormShow
   Position = poOwnerFormCenter
   object pnBottom: TPanel
     Align = alBottom
-    Height = 249
+    Height = 150
     BevelOuter = 'bvNone'
-    Width = 300
     object labDescription: TLabel
       Align = alTop
       Caption = 'Description'
@@ -20,16 +19,13 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
     object memDescription: TMemo
       Align = alClient
       ReadOnly = True
-      Width = 300
-      Height = 150
     end
     object pnButtons: TPanel
       Align = alBottom
-      Height = 70
+      Height = 40
       BevelOuter = 'bvNone'
-      Width = 100
       object btnOk: TButton
-        Left = 8
+        Left = 240
         Top = 8
         Width = 80
         Height = 25
@@ -37,8 +33,8 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
         ModalResult = 1
       end
       object btnCancel: TButton
-        Left = 8
-        Top = 37
+        Left = 328
+        Top = 8
         Width = 80
         Height = 25
         Caption = 'Cancel'
@@ -48,8 +44,6 @@ object fmReportTemplateItemSelection: TfmReportTemplateItemSelection
   end
   object Grid: TcxGrid
     Align = alClient
-    Width = 300
-    Height = 150
     object GridView: TcxGridTableView
       OnCellClick = GridViewCellClick
       OnFocusedRecordChanged = GridViewFocusedRecordChanged

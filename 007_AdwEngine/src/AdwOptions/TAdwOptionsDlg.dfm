@@ -4,78 +4,78 @@ object AdwOptionsDlg: TAdwOptionsDlg
   BorderStyle = bsDialog
   Caption = ''
   ClientWidth = 400
-  ClientHeight = 646
+  ClientHeight = 470
   Position = poMainFormCenter
   OnCreate = FormCreate
   object gbGeneral: TGroupBox
     Left = 8
     Top = 8
-    Width = 256
-    Height = 103
+    Width = 384
+    Height = 56
     Caption = 'General'
     object lbFileBrowse: TLabel
       Left = 8
-      Top = 28
+      Top = 24
       Caption = 'File Browse'
     end
     object edDirLoc: TEdit
-      Left = 8
-      Top = 49
+      Left = 96
+      Top = 20
       Width = 240
       Height = 21
       Text = ''
     end
     object Button3: TButton
-      Left = 8
-      Top = 74
-      Width = 66
+      Left = 344
+      Top = 20
+      Width = 28
       Height = 21
       Caption = 'Browse'
     end
   end
   object gbMonSet: TGroupBox
     Left = 8
-    Top = 115
+    Top = 72
     Width = 384
-    Height = 436
+    Height = 352
     Caption = 'Mon Set'
     object lbGroupName: TLabel
       Left = 8
-      Top = 28
+      Top = 24
       Caption = 'Group Name'
     end
     object lbMonName: TLabel
       Left = 8
-      Top = 49
+      Top = 52
       Caption = 'Mon Name'
     end
     object lbNumber: TLabel
-      Left = 8
-      Top = 70
+      Left = 344
+      Top = 24
       Caption = ''
     end
     object lbMapnoT: TLabel
       Left = 8
-      Top = 91
+      Top = 80
       Caption = 'Mapno T'
     end
     object edGroup: TEdit
-      Left = 8
-      Top = 112
+      Left = 112
+      Top = 20
       Width = 220
       Height = 21
       Text = ''
     end
     object edMon: TEdit
-      Left = 8
-      Top = 137
+      Left = 112
+      Top = 48
       Width = 220
       Height = 21
       Text = ''
     end
     object gsSettings: TStringGrid
       Left = 8
-      Top = 162
+      Top = 100
       Width = 368
       Height = 208
       ColCount = 2
@@ -86,7 +86,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     end
     object btnPrev: TButton
       Left = 8
-      Top = 374
+      Top = 316
       Width = 75
       Height = 25
       Caption = 'Prev'
@@ -94,8 +94,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
       OnClick = btnPrevClick
     end
     object btnNext: TButton
-      Left = 8
-      Top = 403
+      Left = 92
+      Top = 316
       Width = 75
       Height = 25
       Caption = 'Next'
@@ -103,8 +103,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     end
   end
   object btnOk: TButton
-    Left = 8
-    Top = 555
+    Left = 152
+    Top = 436
     Width = 75
     Height = 25
     Caption = 'Ok'
@@ -112,8 +112,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     ModalResult = 1
   end
   object btnCancel: TButton
-    Left = 8
-    Top = 584
+    Left = 234
+    Top = 436
     Width = 75
     Height = 25
     Cancel = True
@@ -121,8 +121,8 @@ object AdwOptionsDlg: TAdwOptionsDlg
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 8
-    Top = 613
+    Left = 316
+    Top = 436
     Width = 75
     Height = 25
     Caption = 'Help'
