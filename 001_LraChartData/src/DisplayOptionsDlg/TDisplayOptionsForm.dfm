@@ -16,7 +16,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     Caption = 'Display Options'
     Left = 8
     Top = 37
-    Width = 129
+    Width = 250
     Height = 24
   end
   object ThreeDCheckBox: TCheckBox
@@ -66,7 +66,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     Caption = 'Drow'
     Left = 8
     Top = 549
-    Width = 52
+    Width = 250
     Height = 24
   end
   object lbColor: TLabel
@@ -97,7 +97,7 @@ object DisplayOptionsForm: TDisplayOptionsForm
     Caption = 'Types'
     Left = 8
     Top = 677
-    Width = 108
+    Width = 250
     Height = 24
   end
   object pnlTypes: TPanel

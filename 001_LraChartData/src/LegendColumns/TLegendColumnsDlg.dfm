@@ -3,7 +3,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 330
+  ClientWidth = 344
   ClientHeight = 300
   Position = poScreenCenter
   OnCreate = FormCreate
@@ -12,7 +12,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
   object ColumnsGroupBox: TGroupBox
     Left = 8
     Top = 8
-    Width = 230
+    Width = 244
     Height = 284
     Caption = 'Columns'
     object UseLabel: TLabel
@@ -23,7 +23,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     object ColumnsList: TListView
       Left = 8
       Top = 36
-      Width = 180
+      Width = 170
       Height = 240
       Checkboxes = True
       ReadOnly = True
@@ -36,23 +36,23 @@ object LegendColumnsDlg: TLegendColumnsDlg
     end
     object Upbtn: TBitBtn
       Caption = 'Up'
-      Left = 194
+      Left = 184
       Top = 100
-      Width = 28
+      Width = 52
       Height = 28
       OnClick = UpbtnClick
     end
     object DownBtn: TBitBtn
       Caption = 'Down'
-      Left = 194
+      Left = 184
       Top = 136
-      Width = 28
+      Width = 52
       Height = 28
       OnClick = DownBtnClick
     end
   end
   object OkBtn: TButton
-    Left = 246
+    Left = 260
     Top = 16
     Width = 75
     Height = 25
@@ -61,7 +61,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 1
   end
   object CancelBtn: TButton
-    Left = 246
+    Left = 260
     Top = 48
     Width = 75
     Height = 25
@@ -70,7 +70,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 246
+    Left = 260
     Top = 80
     Width = 75
     Height = 25

@@ -2,7 +2,7 @@ object LegendLineDlg: TLegendLineDlg
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 216
+  ClientWidth = 266
   ClientHeight = 476
   OnCreate = FormCreate
   OnShow = FormShow
@@ -14,19 +14,19 @@ object LegendLineDlg: TLegendLineDlg
     Top = 8
     OnClick = OkBtnClick
   end
-  object ColorPanel: TPanel
-    Left = 8
-    Top = 37
-    OnClick = ColorPanelClick
-    Width = 200
-    Height = 100
-  end
   object GroupBox: TGroupBox
     Caption = 'Color'
     Left = 8
-    Top = 141
-    Width = 59
+    Top = 37
+    Width = 250
     Height = 24
+  end
+  object ColorPanel: TPanel
+    Left = 8
+    Top = 65
+    OnClick = ColorPanelClick
+    Width = 200
+    Height = 100
   end
   object CancelBtn: TButton
     Caption = 'Cancel'
@@ -54,7 +54,7 @@ object LegendLineDlg: TLegendLineDlg
     Caption = 'Scale'
     Left = 8
     Top = 276
-    Width = 59
+    Width = 250
     Height = 24
   end
   object ScaleEdit: TEdit

@@ -2,7 +2,7 @@ object GranularityForm: TGranularityForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 216
+  ClientWidth = 266
   ClientHeight = 182
   object BtnOk: TBitBtn
     Caption = 'Ok'
@@ -21,7 +21,7 @@ object GranularityForm: TGranularityForm
     Caption = 'Granularity'
     Left = 8
     Top = 66
-    Width = 101
+    Width = 250
     Height = 24
   end
   object GranularityEdit: TEdit

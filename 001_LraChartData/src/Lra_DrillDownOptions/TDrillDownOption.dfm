@@ -22,7 +22,7 @@ object DrillDownOption: TDrillDownOption
     Caption = 'Measurements'
     Left = 8
     Top = 66
-    Width = 108
+    Width = 250
     Height = 24
   end
   object MeasurementsListBox: TListBox
@@ -35,7 +35,7 @@ object DrillDownOption: TDrillDownOption
     Caption = 'Groups'
     Left = 8
     Top = 248
-    Width = 66
+    Width = 250
     Height = 24
   end
   object GroupsComboBox: TComboBox

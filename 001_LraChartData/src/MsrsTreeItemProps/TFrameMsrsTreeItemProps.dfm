@@ -3,7 +3,7 @@ object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
   Top = 0
   Width = 320
   Height = 240
-  ClientWidth = 216
+  ClientWidth = 260
   ClientHeight = 116
   object ScrollBoxProps: TScrollBox
     Left = 8

@@ -3,7 +3,7 @@ object FrameMsrsTreeItemPropsJ2EE_SR: TFrameMsrsTreeItemPropsJ2EE_SR
   Top = 0
   Width = 320
   Height = 1164
-  ClientWidth = 216
+  ClientWidth = 266
   ClientHeight = 1279
   object ScrollBoxProps: TScrollBox
     Left = 8

@@ -3,7 +3,7 @@ object FrmMsrsTreeProps: TFrmMsrsTreeProps
   Top = 0
   Width = 320
   Height = 324
-  ClientWidth = 166
+  ClientWidth = 266
   ClientHeight = 319
   object lblEventName: TLabel
     Left = 8

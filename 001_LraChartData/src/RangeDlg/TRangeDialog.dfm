@@ -2,7 +2,7 @@ object RangeDialog: TRangeDialog
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 166
+  ClientWidth = 266
   ClientHeight = 238
   OnCreate = FormCreate
   object btnOk: TBitBtn
@@ -22,7 +22,7 @@ object RangeDialog: TRangeDialog
     Caption = 'Range'
     Left = 8
     Top = 66
-    Width = 59
+    Width = 250
     Height = 24
   end
   object Label1: TLabel
@@ -30,16 +30,16 @@ object RangeDialog: TRangeDialog
     Left = 8
     Top = 94
   end
+  object FromEdit: TMaskEdit
+    Left = 8
+    Top = 115
+    OnChange = FromEditChange
+    OnExit = FromEditExit
+  end
   object Label2: TLabel
     Caption = 'To'
     Left = 8
-    Top = 115
-  end
-  object FromEdit: TMaskEdit
-    Left = 8
-    Top = 136
-    OnChange = FromEditChange
-    OnExit = FromEditExit
+    Top = 143
   end
   object ToEdit: TMaskEdit
     Left = 8

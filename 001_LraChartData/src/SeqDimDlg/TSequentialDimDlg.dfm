@@ -2,7 +2,7 @@ object SequentialDimDlg: TSequentialDimDlg
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 137
+  ClientWidth = 266
   ClientHeight = 401
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -22,7 +22,7 @@ object SequentialDimDlg: TSequentialDimDlg
     Caption = 'Values'
     Left = 8
     Top = 66
-    Width = 66
+    Width = 250
     Height = 24
   end
   object lbFrom: TLabel

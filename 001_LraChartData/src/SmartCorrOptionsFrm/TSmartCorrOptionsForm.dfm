@@ -9,7 +9,7 @@ object SmartCorrOptionsForm: TSmartCorrOptionsForm
     Caption = 'Select Graphs'
     Left = 8
     Top = 8
-    Width = 115
+    Width = 250
     Height = 24
   end
   object SelectGraphsListBox: TCheckListBox
@@ -23,7 +23,7 @@ object SmartCorrOptionsForm: TSmartCorrOptionsForm
     Caption = 'Top'
     Left = 8
     Top = 190
-    Width = 45
+    Width = 250
     Height = 24
   end
   object TopRadio: TRadioButton
@@ -49,7 +49,7 @@ object SmartCorrOptionsForm: TSmartCorrOptionsForm
     Caption = 'Hint'
     Left = 8
     Top = 302
-    Width = 52
+    Width = 250
     Height = 24
   end
   object HintMemo: TMemo
@@ -72,7 +72,7 @@ object SmartCorrOptionsForm: TSmartCorrOptionsForm
     Caption = 'Granu'
     Left = 8
     Top = 533
-    Width = 59
+    Width = 250
     Height = 24
   end
   object AutoGranuRadio: TRadioButton

@@ -18,7 +18,7 @@ object SmartCorrTimeRangeForm: TSmartCorrTimeRangeForm
     Caption = 'Hint'
     Left = 8
     Top = 162
-    Width = 52
+    Width = 250
     Height = 24
   end
   object HintMemo: TMemo

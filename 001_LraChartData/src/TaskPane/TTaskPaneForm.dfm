@@ -2,7 +2,7 @@ object TaskPaneForm: TTaskPaneForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 216
+  ClientWidth = 260
   ClientHeight = 1856
   OnCreate = FormCreate
   OnDestroy = FormDestroy

@@ -2,7 +2,7 @@ object MyPenDialog: TMyPenDialog
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 216
+  ClientWidth = 260
   ClientHeight = 253
   OnClose = FormClose
   OnShow = FormShow

@@ -2,7 +2,7 @@ object RIFormGeneralDetails: TRIFormGeneralDetails
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 200
+  ClientWidth = 260
   ClientHeight = 144
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate

@@ -2,7 +2,7 @@ object RIFormHTTPResponsesSummary: TRIFormHTTPResponsesSummary
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 208
+  ClientWidth = 260
   ClientHeight = 140
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate

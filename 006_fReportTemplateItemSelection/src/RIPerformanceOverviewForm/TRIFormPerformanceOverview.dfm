@@ -2,7 +2,7 @@ object RIFormPerformanceOverview: TRIFormPerformanceOverview
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 208
+  ClientWidth = 260
   ClientHeight = 152
   OnKeyDown = FormKeyDown
   OnCreate = FormCreate

@@ -2,7 +2,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 1120
+  ClientWidth = 1150
   ClientHeight = 520
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -78,7 +78,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
     BevelOuter = 'bvNone'
     object panTemplates: TPanel
       Align = alLeft
-      Width = 310
+      Width = 340
       BevelOuter = 'bvNone'
       object tbrToolBar: TToolBar
         Align = alTop
