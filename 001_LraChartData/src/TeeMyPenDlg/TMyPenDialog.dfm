@@ -13,45 +13,46 @@ object MyPenDialog: TMyPenDialog
     OnClick = CBVisibleClick
     Width = 81
   end
-  object SEWidth: TEdit
-    Left = 8
-    Top = 36
-    OnChange = SEWidthChange
-  end
   object LWidth: TLabel
     Caption = 'Width'
     Left = 8
-    Top = 64
+    Top = 36
   end
-  object BOk: TButton
-    Caption = 'Ok'
+  object SEWidth: TEdit
     Left = 8
-    Top = 85
-  end
-  object BCancel: TButton
-    Caption = 'Cancel'
-    Left = 8
-    Top = 114
-    OnClick = BCancelClick
+    Top = 57
+    OnChange = SEWidthChange
   end
   object UDWidth: TUpDown
     Left = 8
-    Top = 143
+    Top = 85
   end
   object Label1: TLabel
     Caption = 'Style'
     Left = 8
-    Top = 171
+    Top = 113
   end
   object CBStyle: TComboBox
     Left = 8
-    Top = 192
+    Top = 134
     OnChange = CBStyleChange
   end
   object BColor: TButtonColor
+    Caption = 'Color'
+    Left = 8
+    Top = 162
+    OnClick = BColorClick
+  end
+  object BOk: TButton
+    Caption = 'Ok'
+    Left = 8
+    Top = 191
+  end
+  object BCancel: TButton
+    Caption = 'Cancel'
     Left = 8
     Top = 220
-    OnClick = BColorClick
+    OnClick = BCancelClick
   end
   object ThePen: TPen
   end

@@ -2,7 +2,7 @@ object frmNewReport: TfrmNewReport
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 800
+  ClientWidth = 820
   ClientHeight = 560
   OnCreate = FormCreate
   OnDestroy = FormDestroy

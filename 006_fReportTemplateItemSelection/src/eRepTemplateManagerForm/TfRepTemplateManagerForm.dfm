@@ -2,7 +2,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 1150
+  ClientWidth = 1170
   ClientHeight = 520
   OnCreate = FormCreate
   OnDestroy = FormDestroy

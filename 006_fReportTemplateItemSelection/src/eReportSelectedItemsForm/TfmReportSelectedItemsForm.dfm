@@ -2,7 +2,7 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 538
+  ClientWidth = 554
   ClientHeight = 300
   OnCreate = FormCreate
   object labAvailable: TLabel
@@ -70,7 +70,7 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
     Caption = 'Move Up'
     Left = 414
     Top = 40
-    Width = 116
+    Width = 132
     Height = 24
     OnClick = btnMoveUpClick
   end
@@ -78,7 +78,7 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
     Caption = 'Move Down'
     Left = 414
     Top = 70
-    Width = 116
+    Width = 132
     Height = 24
     OnClick = btnmoveDownClick
   end
@@ -86,7 +86,7 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
     Caption = 'Edit Column Width'
     Left = 414
     Top = 100
-    Width = 116
+    Width = 132
     Height = 24
     OnClick = btnEditColumnWidthClick
   end

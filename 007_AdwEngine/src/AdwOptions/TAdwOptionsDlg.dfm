@@ -28,7 +28,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     object Button3: TButton
       Left = 344
       Top = 20
-      Width = 28
+      Width = 75
       Height = 21
       Caption = 'Browse'
     end
