@@ -3,7 +3,7 @@ object LegendColumnsDlg: TLegendColumnsDlg
   Top = 0
   BorderStyle = bsDialog
   Caption = ''
-  ClientWidth = 330
+  ClientWidth = 344
   ClientHeight = 300
   Position = poScreenCenter
   OnCreate = FormCreate
@@ -12,18 +12,18 @@ object LegendColumnsDlg: TLegendColumnsDlg
   object ColumnsGroupBox: TGroupBox
     Left = 8
     Top = 8
-    Width = 230
+    Width = 244
     Height = 284
-    Caption = ''
+    Caption = 'Columns'
     object UseLabel: TLabel
       Left = 8
       Top = 16
-      Caption = ''
+      Caption = 'Use'
     end
     object ColumnsList: TListView
       Left = 8
       Top = 36
-      Width = 180
+      Width = 170
       Height = 240
       Checkboxes = True
       ReadOnly = True
@@ -35,44 +35,46 @@ object LegendColumnsDlg: TLegendColumnsDlg
       OnSelectItem = ColumnsListSelectItem
     end
     object Upbtn: TBitBtn
-      Left = 194
+      Caption = 'Up'
+      Left = 184
       Top = 100
-      Width = 28
+      Width = 52
       Height = 28
       OnClick = UpbtnClick
     end
     object DownBtn: TBitBtn
-      Left = 194
+      Caption = 'Down'
+      Left = 184
       Top = 136
-      Width = 28
+      Width = 52
       Height = 28
       OnClick = DownBtnClick
     end
   end
   object OkBtn: TButton
-    Left = 246
+    Left = 260
     Top = 16
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Ok'
     Default = True
     ModalResult = 1
   end
   object CancelBtn: TButton
-    Left = 246
+    Left = 260
     Top = 48
     Width = 75
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
-    Left = 246
+    Left = 260
     Top = 80
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Help'
     OnClick = HelpClick
   end
 end

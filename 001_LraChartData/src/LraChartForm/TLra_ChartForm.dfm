@@ -43,9 +43,11 @@ object Lra_ChartForm: TLra_ChartForm
       Style = tbsSeparator
     end
     object btnCrNote: TToolButton
+      Caption = 'Cr Note'
       OnClick = btnCrNoteClick
     end
     object btnArrow: TToolButton
+      Caption = 'Arrow'
       OnClick = btnArrowClick
     end
     object ToolButtonBeginBD: TToolButton
@@ -60,7 +62,7 @@ object Lra_ChartForm: TLra_ChartForm
     Visible = False
     object LabelBDMsr: TLabel
       Align = alLeft
-      Caption = ''
+      Caption = 'BD Msr'
     end
     object cxPopupEditBDMsr: TcxPopupEdit
       Align = alClient
@@ -71,7 +73,7 @@ object Lra_ChartForm: TLra_ChartForm
     Visible = False
     object MeasurementLabel: TLabel
       Align = alLeft
-      Caption = ''
+      Caption = 'Measurement'
     end
     object MeasurementCombo: TComboBox
       Align = alClient
@@ -80,7 +82,7 @@ object Lra_ChartForm: TLra_ChartForm
     end
     object SettingsBtn: TButton
       Align = alRight
-      Caption = ''
+      Caption = 'Settings'
       OnClick = SettingsBtnClick
     end
   end
@@ -343,11 +345,13 @@ object Lra_ChartForm: TLra_ChartForm
       Caption = '-'
     end
     object pmMainNotes: TMenuItem
-      Caption = ''
+      Caption = 'Main Notes'
       object pmNotesAdd: TMenuItem
+        Caption = 'Notes Add'
         OnClick = mnuAddNote2Click
       end
       object pmnuNotesEdit: TMenuItem
+        Caption = 'Notes Edit'
         OnClick = pmnuNotesEditClick
       end
     end

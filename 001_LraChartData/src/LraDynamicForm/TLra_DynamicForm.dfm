@@ -4,6 +4,7 @@ inherited Lra_DynamicForm: TLra_DynamicForm
   OnShow = FormShow
   inherited ActionList1: TActionList
     inherited ActionFilterGroupBy: TAction
+      Caption = 'Filter Group By'
       OnExecute = ChartSettingsExecute
     end
   end
@@ -17,16 +18,19 @@ inherited Lra_DynamicForm: TLra_DynamicForm
         Align = alTop
         Height = 28
         object btnAddMainViewAsTab: TBitBtn
+          Caption = 'Add Main View As Tab'
           Left = 4
           Top = 2
           OnClick = btnAddMainViewAsTabClick
         end
         object btnAddSecViewAsTab: TBitBtn
+          Caption = 'Add Sec View As Tab'
           Left = 84
           Top = 2
           OnClick = btnAddSecViewAsTabClick
         end
         object btnOpenLegend: TBitBtn
+          Caption = 'Open Legend'
           Left = 164
           Top = 2
           OnClick = btnOpenLegendClick

@@ -8,6 +8,7 @@ object AdwProgForm: TAdwProgForm
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   object lbInit: TLabel
+    Caption = 'Init'
     Left = 12
     Top = 10
   end
@@ -45,6 +46,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError1: TButton
+      Caption = 'Error 1'
       Left = 344
       Top = 8
       Width = 60
@@ -75,6 +77,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError2: TButton
+      Caption = 'Error 2'
       Left = 344
       Top = 36
       Width = 60
@@ -105,6 +108,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError3: TButton
+      Caption = 'Error 3'
       Left = 344
       Top = 64
       Width = 60
@@ -135,6 +139,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError4: TButton
+      Caption = 'Error 4'
       Left = 344
       Top = 92
       Width = 60
@@ -165,6 +170,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError5: TButton
+      Caption = 'Error 5'
       Left = 344
       Top = 120
       Width = 60
@@ -195,6 +201,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError6: TButton
+      Caption = 'Error 6'
       Left = 344
       Top = 148
       Width = 60
@@ -225,6 +232,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError7: TButton
+      Caption = 'Error 7'
       Left = 344
       Top = 176
       Width = 60
@@ -255,6 +263,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError8: TButton
+      Caption = 'Error 8'
       Left = 344
       Top = 204
       Width = 60
@@ -285,6 +294,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError9: TButton
+      Caption = 'Error 9'
       Left = 344
       Top = 232
       Width = 60
@@ -315,6 +325,7 @@ object AdwProgForm: TAdwProgForm
       Visible = False
     end
     object btnError10: TButton
+      Caption = 'Error 10'
       Left = 344
       Top = 260
       Width = 60

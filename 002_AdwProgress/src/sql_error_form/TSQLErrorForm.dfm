@@ -6,6 +6,7 @@ object SQLErrorForm: TSQLErrorForm
   BorderStyle = bsSizeable
   Position = poScreenCenter
   object Label1: TLabel
+    Caption = 'SQL'
     Left = 12
     Top = 10
   end

@@ -11,12 +11,12 @@ object FlowForm: TFlowForm
   object lblTitle: TLabel
     Left = 8
     Top = 8
-    Caption = ''
+    Caption = 'Title'
   end
   object lblAnalyzeMode: TLabel
     Left = 8
     Top = 32
-    Caption = ''
+    Caption = 'Analyze Mode'
   end
   object cmbAnalyzeMode: TComboBox
     Left = 120
@@ -37,7 +37,7 @@ object FlowForm: TFlowForm
   object lblSuggestedTimeRange: TLabel
     Left = 376
     Top = 8
-    Caption = ''
+    Caption = 'Suggested Time Range'
   end
   object pnlChart: TPanel
     Left = 376
@@ -52,7 +52,7 @@ object FlowForm: TFlowForm
     Top = 336
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Vusers'
     Checked = True
     OnClick = GraphRadioButtonSelected
   end
@@ -61,7 +61,7 @@ object FlowForm: TFlowForm
     Top = 356
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Throughput'
     OnClick = GraphRadioButtonSelected
   end
   object radHitsPerSecond: TRadioButton
@@ -69,7 +69,7 @@ object FlowForm: TFlowForm
     Top = 376
     Width = 240
     Height = 17
-    Caption = ''
+    Caption = 'Hits Per Second'
     OnClick = GraphRadioButtonSelected
   end
   object pnlTransactionColor: TPanel
@@ -94,7 +94,7 @@ object FlowForm: TFlowForm
   object lblSLAInLegend: TLabel
     Left = 400
     Top = 424
-    Caption = ''
+    Caption = 'SLA In Legend'
   end
   object pnlExtraColor: TPanel
     Left = 376
@@ -106,7 +106,7 @@ object FlowForm: TFlowForm
   object lblFrom: TLabel
     Left = 376
     Top = 472
-    Caption = ''
+    Caption = 'From'
   end
   object txtFrom: TMaskEdit
     Left = 420
@@ -118,7 +118,7 @@ object FlowForm: TFlowForm
   object lblTo: TLabel
     Left = 510
     Top = 472
-    Caption = ''
+    Caption = 'To'
   end
   object txtTo: TMaskEdit
     Left = 540
@@ -130,14 +130,14 @@ object FlowForm: TFlowForm
   object lblFormat: TLabel
     Left = 630
     Top = 472
-    Caption = ''
+    Caption = 'Format'
   end
   object btnAdvanced: TButton
     Left = 8
     Top = 524
     Width = 90
     Height = 25
-    Caption = ''
+    Caption = 'Advanced'
     OnClick = btnAdvancedClick
   end
   object btnOK: TButton
@@ -145,7 +145,7 @@ object FlowForm: TFlowForm
     Top = 524
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'OK'
     Default = True
     ModalResult = 1
     OnClick = btnOKClick
@@ -156,7 +156,7 @@ object FlowForm: TFlowForm
     Width = 80
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
@@ -164,7 +164,7 @@ object FlowForm: TFlowForm
     Top = 524
     Width = 80
     Height = 25
-    Caption = ''
+    Caption = 'Help'
     OnClick = btnHelpClick
   end
 end

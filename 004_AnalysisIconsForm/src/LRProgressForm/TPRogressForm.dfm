@@ -25,10 +25,12 @@ object PRogressForm: TPRogressForm
     Height = 96
     BevelOuter = bvNone
     object CurAna: TLabel
+      Caption = 'Cur Ana'
       Left = 0
       Top = 0
     end
     object ResultT: TLabel
+      Caption = 'Result T'
       Left = 0
       Top = 24
     end
@@ -41,6 +43,7 @@ object PRogressForm: TPRogressForm
       ShowHint = True
     end
     object GroupT: TLabel
+      Caption = 'Group T'
       Left = 0
       Top = 48
     end
@@ -49,6 +52,7 @@ object PRogressForm: TPRogressForm
       Top = 48
     end
     object VuserT: TLabel
+      Caption = 'Vuser T'
       Left = 0
       Top = 72
     end

@@ -9,7 +9,7 @@ object FormRIBusinessProcess: TFormRIBusinessProcess
   OnDestroy = FormDestroy
   object grMain: TcxGroupBox
     Align = alClient
-    Caption = ''
+    Caption = 'Main'
     object grOptions: TcxGroupBox
       Align = alTop
       Height = 70

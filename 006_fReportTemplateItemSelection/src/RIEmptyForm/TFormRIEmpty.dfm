@@ -11,7 +11,7 @@ object FormRIEmpty: TFormRIEmpty
     object labText: TLabel
       Left = 8
       Top = 20
-      Caption = ''
+      Caption = 'Text'
     end
   end
 end

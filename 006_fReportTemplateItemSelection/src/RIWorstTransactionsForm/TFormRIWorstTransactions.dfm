@@ -7,7 +7,7 @@ object FormRIWorstTransactions: TFormRIWorstTransactions
   OnKeyDown = FormKeyDown
   object cxGroupBox1: TcxGroupBox
     Align = alClient
-    Caption = ''
+    Caption = 'Worst Transactions'
     object labCount: TLabel
       Left = 8
       Top = 20

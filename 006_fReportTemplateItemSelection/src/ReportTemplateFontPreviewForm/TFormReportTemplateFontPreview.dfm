@@ -23,7 +23,7 @@ object FormReportTemplateFontPreview: TFormReportTemplateFontPreview
     object Label1: TLabel
       Left = 24
       Top = 4
-      Caption = ''
+      Caption = 'Font Preview'
     end
   end
   object pnCenter: TPanel

@@ -158,6 +158,7 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
       Height = 26
       Images = ImagesCommon
       object ToolButton1: TToolButton
+        Caption = 'Add Tag'
         Style = tbsDropDown
         DropdownMenu = ppmAddTag
       end
@@ -176,18 +177,22 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
           Images = ImageBorder
           ShowCaptions = True
           object tbBorderBottom: TToolButton
+            Caption = 'Border Bottom'
             OnClick = tbBorderBottomClick
             Style = tbsCheck
           end
           object tbBorderTop: TToolButton
+            Caption = 'Border Top'
             OnClick = tbBorderTopClick
             Style = tbsCheck
           end
           object tbBorderLeft: TToolButton
+            Caption = 'Border Left'
             OnClick = tbBorderLeftClick
             Style = tbsCheck
           end
           object tbBorderRight: TToolButton
+            Caption = 'Border Right'
             OnClick = tbBorderRightClick
             Style = tbsCheck
           end
@@ -197,40 +202,40 @@ object FormReportTemplateToolBar: TFormReportTemplateToolBar
     object pnBorderStyle: TPanel
       Left = 272
       Top = 28
-      Width = 240
+      Width = 450
       Height = 26
       BevelOuter = 'bvNone'
       object labBorderWidth: TLabel
         Left = 0
         Top = 6
-        Caption = ''
+        Caption = 'Border Width'
       end
       object boxBorderWidth: TcxImageComboBox
-        Left = 4
+        Left = 74
         Top = 2
         Width = 70
         Items.Strings = ('1' '2' '3' '4' '5')
         Properties.OnChange = boxBorderWidthPropertiesChange
       end
       object labBorderStyle: TLabel
-        Left = 78
+        Left = 150
         Top = 6
-        Caption = ''
+        Caption = 'Border Style'
       end
       object boxBorderStyle: TcxImageComboBox
-        Left = 80
+        Left = 222
         Top = 2
         Width = 70
         Items.Strings = ('Solid' 'Dash' 'Dot' 'DashDot' 'DashDotDot')
         Properties.OnChange = boxBorderStylePropertiesChange
       end
       object labBorderColor: TLabel
-        Left = 154
+        Left = 298
         Top = 6
-        Caption = ''
+        Caption = 'Border Color'
       end
       object boxBorderColor: TcxColorComboBox
-        Left = 156
+        Left = 370
         Top = 2
         Width = 80
         Properties.OnChange = boxBorderColorPropertiesChange

@@ -2,7 +2,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 760
+  ClientWidth = 1170
   ClientHeight = 520
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -78,7 +78,7 @@ object fRepTemplateManagerForm: TfRepTemplateManagerForm
     BevelOuter = 'bvNone'
     object panTemplates: TPanel
       Align = alLeft
-      Width = 220
+      Width = 340
       BevelOuter = 'bvNone'
       object tbrToolBar: TToolBar
         Align = alTop

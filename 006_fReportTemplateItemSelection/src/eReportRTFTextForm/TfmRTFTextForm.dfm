@@ -78,6 +78,7 @@ object fmRTFTextForm: TfmRTFTextForm
           Style = tbsSeparator
         end
         object tbtnAddTag: TToolButton
+          Caption = 'Add Tag'
           OnClick = tbtnAddTagClick
           Style = tbsDropDown
           DropdownMenu = ppmAddTag

@@ -2,7 +2,7 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 420
+  ClientWidth = 554
   ClientHeight = 300
   OnCreate = FormCreate
   object labAvailable: TLabel
@@ -13,48 +13,52 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
   object lbxAvailable: TcxListBox
     Left = 8
     Top = 20
-    Width = 160
+    Width = 136
     Height = 230
     OnClick = lbxAvailableClick
     OnExit = lbxAvailableExit
   end
   object btnAddSelected: TSpeedButton
-    Left = 176
+    Caption = 'Add Selected'
+    Left = 150
     Top = 40
-    Width = 28
+    Width = 116
     Height = 24
     OnClick = btnAddSelectedClick
   end
   object btnAddAll: TSpeedButton
-    Left = 176
+    Caption = 'Add All'
+    Left = 150
     Top = 70
-    Width = 28
+    Width = 116
     Height = 24
     OnClick = btnAddAllClick
   end
   object btnRemoveSelected: TSpeedButton
-    Left = 176
+    Caption = 'Remove Selected'
+    Left = 150
     Top = 100
-    Width = 28
+    Width = 116
     Height = 24
     OnClick = btnRemoveSelectedClick
   end
   object btnRemoveAll: TSpeedButton
-    Left = 176
+    Caption = 'Remove All'
+    Left = 150
     Top = 130
-    Width = 28
+    Width = 116
     Height = 24
     OnClick = btnRemoveAllClick
   end
   object labSelected: TLabel
-    Left = 212
+    Left = 272
     Top = 4
     Caption = 'Selected'
   end
   object lbxSelected: TcxListBox
-    Left = 212
+    Left = 272
     Top = 20
-    Width = 160
+    Width = 136
     Height = 230
     DragMode = dmAutomatic
     OnExit = lbxSelectedExit
@@ -63,23 +67,26 @@ object fmReportSelectedItemsForm: TfmReportSelectedItemsForm
     OnDragDrop = lbxSelectedDragDrop
   end
   object btnMoveUp: TSpeedButton
-    Left = 380
+    Caption = 'Move Up'
+    Left = 414
     Top = 40
-    Width = 28
+    Width = 132
     Height = 24
     OnClick = btnMoveUpClick
   end
   object btnmoveDown: TSpeedButton
-    Left = 380
+    Caption = 'Move Down'
+    Left = 414
     Top = 70
-    Width = 28
+    Width = 132
     Height = 24
     OnClick = btnmoveDownClick
   end
   object btnEditColumnWidth: TSpeedButton
-    Left = 380
+    Caption = 'Edit Column Width'
+    Left = 414
     Top = 100
-    Width = 28
+    Width = 132
     Height = 24
     OnClick = btnEditColumnWidthClick
   end

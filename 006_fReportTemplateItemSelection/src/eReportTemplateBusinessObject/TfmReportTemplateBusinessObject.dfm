@@ -2,7 +2,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 560
+  ClientWidth = 600
   ClientHeight = 460
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -71,7 +71,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           object labScenarioTimePostfix: TLabel
             Left = 428
             Top = 22
-            Caption = ''
+            Caption = 'Scenario Time Postfix'
           end
           object labGranularity: TLabel
             Left = 8
@@ -101,7 +101,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
           object labPrecisionInfo: TLabel
             Left = 208
             Top = 78
-            Caption = ''
+            Caption = 'Precision Info'
           end
           object chbIncludeThinkTime: TcxCheckBox
             Left = 8
@@ -127,7 +127,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
       Caption = 'Content'
       object pnLeftList: TPanel
         Align = alLeft
-        Width = 200
+        Width = 240
         BevelOuter = 'bvNone'
         object ToolBarReportItems: TToolBar
           Align = alTop
@@ -195,7 +195,7 @@ object fmReportTemplateBusinessObject: TfmReportTemplateBusinessObject
         object grFormatSectionDescr: TcxGroupBox
           Align = alBottom
           Height = 120
-          Caption = ''
+          Caption = 'Format Section Descr'
           object boxFormatDescription: TcxMemo
             Align = alClient
             Properties.ReadOnly = True

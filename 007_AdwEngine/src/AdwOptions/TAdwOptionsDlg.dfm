@@ -12,11 +12,11 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 8
     Width = 384
     Height = 56
-    Caption = ''
+    Caption = 'General'
     object lbFileBrowse: TLabel
       Left = 8
       Top = 24
-      Caption = ''
+      Caption = 'File Browse'
     end
     object edDirLoc: TEdit
       Left = 96
@@ -28,9 +28,9 @@ object AdwOptionsDlg: TAdwOptionsDlg
     object Button3: TButton
       Left = 344
       Top = 20
-      Width = 28
+      Width = 75
       Height = 21
-      Caption = ''
+      Caption = 'Browse'
     end
   end
   object gbMonSet: TGroupBox
@@ -38,16 +38,16 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 72
     Width = 384
     Height = 352
-    Caption = ''
+    Caption = 'Mon Set'
     object lbGroupName: TLabel
       Left = 8
       Top = 24
-      Caption = ''
+      Caption = 'Group Name'
     end
     object lbMonName: TLabel
       Left = 8
       Top = 52
-      Caption = ''
+      Caption = 'Mon Name'
     end
     object lbNumber: TLabel
       Left = 344
@@ -57,7 +57,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     object lbMapnoT: TLabel
       Left = 8
       Top = 80
-      Caption = ''
+      Caption = 'Mapno T'
     end
     object edGroup: TEdit
       Left = 112
@@ -89,7 +89,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
       Top = 316
       Width = 75
       Height = 25
-      Caption = ''
+      Caption = 'Prev'
       Enabled = False
       OnClick = btnPrevClick
     end
@@ -98,7 +98,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
       Top = 316
       Width = 75
       Height = 25
-      Caption = ''
+      Caption = 'Next'
       OnClick = btnNextClick
     end
   end
@@ -107,7 +107,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 436
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Ok'
     Default = True
     ModalResult = 1
   end
@@ -117,7 +117,7 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Width = 75
     Height = 25
     Cancel = True
-    Caption = ''
+    Caption = 'Cancel'
     ModalResult = 2
   end
   object btnHelp: TButton
@@ -125,6 +125,6 @@ object AdwOptionsDlg: TAdwOptionsDlg
     Top = 436
     Width = 75
     Height = 25
-    Caption = ''
+    Caption = 'Help'
   end
 end
