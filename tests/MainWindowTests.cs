@@ -20,7 +20,7 @@ public class MainWindowRun
 	public readonly string Layout = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "layout.xml";
 	public readonly List<string> Shown = new List<string>(), Unbound = new List<string>();
 	public List<string> SavedMru;
-	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu, Panes;
+	public string WorkSpace, Mru, Caption, HelpFile, MenuBar, SummaryViewMenu, Panes, TreeButtonsOutOfPane, AddNewItemMenu;
 	public int Results = -1, ResultsAfterClose = -1, MenuBarEntries, FileMenuLines = -1, FileMenuSeparators;
 	public string NewValues, SavedAs, OpenedValues, CrossedValues, OpenedWorkSpace, SavedOnClose;
 	public int ResultsAfterSaveOnClose = -1, ResultsAfterCancel = -1, ResultsAfterDelete = -1;
@@ -103,6 +103,14 @@ public class MainWindowRun
 		Caption = M.Caption;
 		Mru = M.MruFilesList[0];
 		ReportJobsShown = M.mnuMSWordRep.Visible && M.CrystalReports1.Visible && M.mnuSiebelDBD.Visible;
+		// The graph tree pane's tool buttons lie inside the pane, and Add New Item drops its menu down under it.
+		var Tree = (GraphsTreeViewForm.TGraphsTreeViewForm)typeof(MainUnit.TMainForm).GetField("GraphsTreeViewForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(M);
+		var Pane = Tree.WinControl.RectangleToScreen(Tree.WinControl.ClientRectangle);
+		TreeButtonsOutOfPane = string.Join(",", Enumerable.Range(0, Tree.ToolBar1.ButtonCount).Select(i => Tree.ToolBar1.get_Buttons(i).WinControl).Where(B => !Pane.Contains(B.RectangleToScreen(B.ClientRectangle))).Select(B => B.Name));
+		var Drop = (WinForms.ToolStripDropDown)typeof(TPopupMenu).GetField("Strip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Tree.AddPopupMenu);
+		Tree.btnAddNewItem.Click();
+		AddNewItemMenu = Drop.Visible ? string.Join(",", Drop.Items.Cast<WinForms.ToolStripItem>().Select(I => I.Text)) : "";
+		Drop.Close();
 		M.CrossWithResult1.Click();
 		M.mnuFileClose.Click();
 		ResultsAfterClose = M.ResultManager.GetResultCount();
@@ -244,6 +252,8 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.True(R.FileMenuLines > 0);
 		Assert.Equal(R.FileMenuLines, R.FileMenuSeparators);
 		Assert.EndsWith("s.lra", R.Caption);
+		Assert.Equal("", R.TreeButtonsOutOfPane);
+		Assert.Equal("Add Graph,Start Flow,Start SLA,New Report", R.AddNewItemMenu);
 		Assert.Contains("TCrossForm", R.Shown);
 		Assert.Equal(0, R.ResultsAfterClose);
 		Assert.EndsWith(Path.GetFileName(R.Session), R.WorkSpace);

@@ -9,6 +9,7 @@ object GraphsTreeViewForm: TGraphsTreeViewForm
   end
   object ToolBar1: TToolBar
     Align = alTop
+    AutoSize = True
     object btnAddNewItem: TToolButton
       Caption = 'Add New Item'
       DropdownMenu = AddPopupMenu

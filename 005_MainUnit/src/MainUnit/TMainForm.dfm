@@ -13,6 +13,7 @@ object MainForm: TMainForm
   OnResize = FormResize
   object MainTBar: TToolBar
     Align = alTop
+    AutoSize = True
     ShowCaptions = True
     Images = TBarImageList
     object btnNew: TToolButton

@@ -107,7 +107,8 @@ namespace Borland.Vcl
     public partial class TToolBar : TWinControl
     {
         public TToolBar(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new FlowLayoutPanel { Height = 29, WrapContents = false }; }
+        /// <summary>Buttons that don't fit in a row wrap to the next one (VCL's Wrapable, true by default); with AutoSize the bar is as high as its rows.</summary>
+        protected override Control CreateControl() { return new FlowLayoutPanel { Height = 29, AutoSizeMode = AutoSizeMode.GrowAndShrink }; }
         public TImageList Images;
         public bool ShowCaptions, Flat;
         public int ButtonCount { get { int N = 0; for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is TToolButton) N++; return N; } }
@@ -140,7 +141,13 @@ namespace Borland.Vcl
             }
         }
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Hint = A.Hint; Enabled = A.Enabled; Visible = A.Visible; Down = A.Checked; }
-        public override void Click() { if (FAction != null) FAction.Execute(); else base.Click(); }
+        /// <summary>Runs the action, or OnClick; a button with neither shows its DropdownMenu under itself.</summary>
+        public override void Click()
+        {
+            if (FAction != null) FAction.Execute();
+            else if (OnClick == null && DropdownMenu != null && DropdownMenu.AutoPopup) { System.Drawing.Point P = FControl.PointToScreen(new System.Drawing.Point(0, FControl.Height)); DropdownMenu.Popup(P.X, P.Y); }
+            else base.Click();
+        }
     }
 
     public partial class TUpDown : TWinControl
