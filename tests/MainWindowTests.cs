@@ -71,6 +71,9 @@ public class MainWindowRun
 		var Run = new WinForms.Timer { Interval = 1500 };
 		Run.Tick += (s, e) =>
 		{
+			// The first step waits for the window's message loop (Main opens the session before it, and a tick may come
+			// while the opening processes messages).
+			if (Step == 0 && !WinForms.Application.MessageLoop) return;
 			try { Steps[Step++](MainUnit.Units.MainUnit.MainForm); }
 			catch (Exception E) { Failure = E; Step = Steps.Length; }
 			if (Step == Steps.Length) { Run.Stop(); MainUnit.Units.MainUnit.MainForm.mnuFileExit.Click(); }
