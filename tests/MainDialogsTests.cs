@@ -388,7 +388,9 @@ public class MainDialogsTests
 				int Teams = 0;
 				OnModal<HelpAbout.TAboutForm>(D =>
 				{
-					InBox = D.FOkButton.Parent != D && D.FOkButton.Parent != null;
+					// OK lies on the about box, over it, not hidden under it.
+					var Ok = D.FOkButton.WinControl;
+					InBox = D.FOkButton.Parent != D && D.FOkButton.Parent != null && Ok.Parent.GetChildAtPoint(new System.Drawing.Point(Ok.Left + 2, Ok.Top + 2)) == Ok;
 					// Ctrl+Alt with a left click on the version label shows the teams' box, closed by its Close button.
 					OnModal<HelpAbout100.TFormHelpAbout100>(T =>
 					{

@@ -99,7 +99,7 @@ namespace AxInterop.MIHelpAboutProj1
         readonly PictureBox FIcon = new PictureBox { Left = 10, Top = 10, Width = 48, Height = 48, SizeMode = PictureBoxSizeMode.Zoom };
         readonly Label FTitle = new Label { Left = 70, Top = 10, Width = 400, Height = 24, Font = new Font(SystemFonts.DefaultFont.FontFamily, 12, FontStyle.Bold) };
         readonly Label FBuild = new Label { Left = 70, Top = 38, Width = 400, Height = 20 };
-        readonly ListBox FVersions = new ListBox { Left = 10, Top = 70, Width = 460, Height = 160, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom };
+        readonly ListBox FVersions = new ListBox { Left = 10, Top = 70, Width = 460, Height = 160 };
         string FIconPath = "", FProductUIName = "", FBuildNumber = "";
         public string Product = "", Feature = "";
         public AxMIHelpAbout() { Controls.AddRange(new Control[] { FIcon, FTitle, FBuild, FVersions }); }

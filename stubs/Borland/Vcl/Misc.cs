@@ -460,7 +460,8 @@ namespace Borland.Vcl
     public partial class TNetControlContainer : TWinControl
     {
         Control FHosted;
-        public TNetControlContainer(Component AOwner) : base(AOwner) { }
+        /// <summary>Controls placed on it lie over the hosted control, as a child window put in is on top.</summary>
+        public TNetControlContainer(Component AOwner) : base(AOwner) { FControl.ControlAdded += (s, e) => e.Control.BringToFront(); }
         protected override Control CreateControl() { return new Panel(); }
         /// <summary>The Win Forms control shown, filling this control.</summary>
         public Control HostedControl
