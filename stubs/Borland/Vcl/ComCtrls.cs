@@ -122,7 +122,13 @@ namespace Borland.Vcl
         public TToolButton(Component AOwner) : base(AOwner) { }
         protected override Control CreateControl() { return new CheckBox { Appearance = Appearance.Button, AutoCheck = false, FlatStyle = FlatStyle.Flat, AutoSize = true }; }
         public int ImageIndex = -1;
-        public TToolButtonStyle Style;
+        TToolButtonStyle FStyle;
+        /// <summary>A separator or divider is a gap of 8 px between buttons, with nothing to read or click, as in VCL.</summary>
+        public TToolButtonStyle Style
+        {
+            get { return FStyle; }
+            set { FStyle = value; if (value == TToolButtonStyle.tbsSeparator || value == TToolButtonStyle.tbsDivider) { CheckBox B = (CheckBox)FControl; B.AutoSize = false; B.Size = new System.Drawing.Size(8, 1); B.FlatAppearance.BorderSize = 0; B.Enabled = false; } }
+        }
         /// <summary>The button's position among its tool bar's buttons.</summary>
         public int Index { get { TToolBar B = Parent as TToolBar; if (B == null) return -1; for (int i = 0; i < B.ButtonCount; i++) if (B.get_Buttons(i) == this) return i; return -1; } }
         public TPopupMenu DropdownMenu;
