@@ -107,7 +107,8 @@ namespace Borland.Vcl
     public partial class TToolBar : TWinControl
     {
         public TToolBar(Component AOwner) : base(AOwner) { }
-        protected override Control CreateControl() { return new FlowLayoutPanel { Height = 29, WrapContents = false }; }
+        /// <summary>Buttons that don't fit in a row wrap to the next one (VCL's Wrapable, true by default); with AutoSize the bar is as high as its rows.</summary>
+        protected override Control CreateControl() { return new FlowLayoutPanel { Height = 29, AutoSizeMode = AutoSizeMode.GrowAndShrink }; }
         public TImageList Images;
         public bool ShowCaptions, Flat;
         public int ButtonCount { get { int N = 0; for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is TToolButton) N++; return N; } }
@@ -121,7 +122,13 @@ namespace Borland.Vcl
         public TToolButton(Component AOwner) : base(AOwner) { }
         protected override Control CreateControl() { return new CheckBox { Appearance = Appearance.Button, AutoCheck = false, FlatStyle = FlatStyle.Flat, AutoSize = true }; }
         public int ImageIndex = -1;
-        public TToolButtonStyle Style;
+        TToolButtonStyle FStyle;
+        /// <summary>A separator or divider is a gap of 8 px between buttons, with nothing to read or click, as in VCL.</summary>
+        public TToolButtonStyle Style
+        {
+            get { return FStyle; }
+            set { FStyle = value; if (value == TToolButtonStyle.tbsSeparator || value == TToolButtonStyle.tbsDivider) { CheckBox B = (CheckBox)FControl; B.AutoSize = false; B.Size = new System.Drawing.Size(8, 1); B.FlatAppearance.BorderSize = 0; B.Enabled = false; } }
+        }
         /// <summary>The button's position among its tool bar's buttons.</summary>
         public int Index { get { TToolBar B = Parent as TToolBar; if (B == null) return -1; for (int i = 0; i < B.ButtonCount; i++) if (B.get_Buttons(i) == this) return i; return -1; } }
         public TPopupMenu DropdownMenu;
@@ -140,7 +147,13 @@ namespace Borland.Vcl
             }
         }
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Hint = A.Hint; Enabled = A.Enabled; Visible = A.Visible; Down = A.Checked; }
-        public override void Click() { if (FAction != null) FAction.Execute(); else base.Click(); }
+        /// <summary>Runs the action, or OnClick; a button with neither shows its DropdownMenu under itself.</summary>
+        public override void Click()
+        {
+            if (FAction != null) FAction.Execute();
+            else if (OnClick == null && DropdownMenu != null && DropdownMenu.AutoPopup) { System.Drawing.Point P = FControl.PointToScreen(new System.Drawing.Point(0, FControl.Height)); DropdownMenu.Popup(P.X, P.Y); }
+            else base.Click();
+        }
     }
 
     public partial class TUpDown : TWinControl
