@@ -471,7 +471,9 @@ public class ChartFormsTests
 			var G = Controls(L.Grid.WinControl).OfType<System.Windows.Forms.DataGridView>().Single();
 			G.CurrentCell = G.Rows[1].Cells[2];
 			Assert.True(L.ActionCopySelectedRows.Enabled);
-			L.ActionCopySelectedRows.Execute();
+			// Its tool button lies in the legend's tool bar, which grows to the rows its buttons wrap onto.
+			Assert.True(L.ToolBar.WinControl.ClientRectangle.Contains(L.btnCopySelectedRows.WinControl.Bounds));
+			L.btnCopySelectedRows.Click();
 			Assert.Contains("\tMemory\t", System.Windows.Forms.Clipboard.GetText());
 			Assert.DoesNotContain("CPU", System.Windows.Forms.Clipboard.GetText());
 			// The graph keeps both rows of its legend (which the reports show) while the other graph is picked.

@@ -8,6 +8,7 @@ object LegendForm: TLegendForm
   OnDestroy = FormDestroy
   object ToolBar: TToolBar
     Align = alTop
+    AutoSize = True
     object btnShow: TToolButton
       Action = ActionShow
     end
