@@ -67,3 +67,11 @@ INSERT INTO MetaData VALUES ('Error_meter', 'End Time', NULL, 'continuous', 'nil
 INSERT INTO MetaData VALUES ('Error_meter', 'Error Number', NULL, 'discrete', 'nil');
 INSERT INTO MetaData VALUES ('Error_meter', 'Line Number', NULL, 'continuous', 'Error Number');
 INSERT INTO MetaData VALUES ('ErrorMessage', 'Error Message', NULL, 'discrete', 'nil');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Event ID', 'Breakdown_map', NULL, NULL);
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Host ID', 'Host', NULL, NULL);
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Result ID', 'Result', NULL, NULL);
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'End Time', NULL, 'continuous', 'nil');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Value', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Tree Path ID', NULL, 'disc_ids', 'Breakdown_path');
+INSERT INTO MetaData VALUES ('Breakdown_map', 'Event Name', NULL, 'discrete', 'nil');
+INSERT INTO MetaData VALUES ('Breakdown_map', 'Event Type', NULL, 'discrete', 'nil');

@@ -28,8 +28,8 @@ public class ChartFormsTests
 	/// The main window on a session, opened as -RESULTPATH opens an .lra: transactions trx (1 s before t = 400 s, 5 s
 	/// after) and trx2 (2 s) and external monitors CPU (10 before t = 400 s, 20 after) and Memory (30), every 5 s for
 	/// 600 s of a run started at 10:00:00 on 22 April 2005. Out of COM mode, as the program runs, so the legend pane
-	/// follows the active graph.
-	static void WithWindow(Action<MainUnit.TMainForm> A)
+	/// follows the active graph. Sql adds the session's other rows.
+	static void WithWindow(Action<MainUnit.TMainForm> A, params string[] Sql)
 	{
 		string Dir = Path.Combine(Path.GetTempPath(), "ChartFormsTests_" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(Dir);
@@ -48,6 +48,7 @@ public class ChartFormsTests
 			for (int e = 0; e < 4; e++)
 				Db.ExecuteNonQuery(string.Format(CultureInfo.InvariantCulture, e < 2 ? Trx : Mon, t * 4 + e, e + 1, t, V[e], V[e] * V[e]));
 		}
+		foreach (string Q in Sql) Db.ExecuteNonQuery(Q);
 		new metadata_info.TGalratra_MetadataInfo(Db).SaveToFile(Ws);
 		Db.Free();
 		File.WriteAllText(Ws, "[Workspace]\r\nVerNo=20\r\nNumResults=1\r\nSessionStartTime=0\r\nSessionEndTime=600\r\nDBType=1\r\n[Result0]\r\nResultPath=" +
@@ -408,6 +409,40 @@ public class ChartFormsTests
 		Assert.Equal(2, F.MainChart.SeriesCount());
 		Assert.Equal("CPU", F.MainChart.get_Series(0).Title);
 		Assert.Equal(60, F.MainChart.get_Series(1).Count());
+	}
+
+	// JOBS.md 10 (issue 24): trx's web page p1 downloads logo.gif (0.5 s) and style.css (0.25 s) every 5 s.
+	[Fact]
+	public void WebPageBreakdownOfATransactionOpensItsComponentsAndAddsOneAsATab()
+	{
+		const string Bd = "INSERT INTO BreakDown_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID]) VALUES ";
+		var Sql = new System.Collections.Generic.List<string> { "INSERT INTO Breakdown_map VALUES (10, 'Page', 'p1 (main URL)', 'http://h/p1')",
+			"INSERT INTO Breakdown_map VALUES (11, 'Image', 'logo.gif', 'http://h/logo.gif')", "INSERT INTO Breakdown_map VALUES (12, 'Text', 'style.css', 'http://h/style.css')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 1, 10)",
+			"INSERT INTO MsrsTreePath VALUES (3, 2, 1, 11)", "INSERT INTO MsrsTreePath VALUES (4, 2, 1, 12)" };
+		for (int t = 0; t < 600; t += 5) { Sql.Add(Bd + "(" + (t * 2) + ", 11, " + t + ", 0.5, 3, 1, 0)"); Sql.Add(Bd + "(" + (t * 2 + 1) + ", 12, " + t + ", 0.25, 4, 1, 0)"); }
+		WithWindow(Main =>
+		{
+			// Average Transaction Response Time opens the transaction breakdown tree beside it: trx has a web page.
+			var View = AddGraph(Main, "ResponseTime");
+			var Tree = (TTreeView)typeof(MainUnit.TMainForm).GetField("BreakdownUITree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main);
+			Assert.Equal("trx", Tree.Items[0].get_Item(0).Text);
+			Assert.True(((LraChartData.TBreakdownComponent)Tree.Items[0].get_Item(0).Data).TrxWithPages);
+			// The graph's menu on trx's line offers its web page breakdown, which opens the breakdown graph.
+			View.ChartSeriesClicked = new LraChartForm.TIndexToChartSeries { SeriesIndex = 0, ValueIndex = 0 };
+			View.ChartPopupMenuPopup(View);
+			Assert.True(View.ActionWebPagesBreakdown.Visible);
+			View.ActionWebPagesBreakdown.Execute();
+			Idle(Main);
+			var Bf = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+			var Shown = Enumerable.Range(0, Bf.MainChart.SeriesCount()).Select(i => Bf.MainChart.get_Series(i));
+			Assert.Equal("logo.gif 0.5; style.css 0.25", string.Join("; ", Shown.Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture))))));
+			// Add As Tab: the graph below as a tab of its own, of the page's components.
+			Bf.AddAsTabBtn.Click();
+			Idle(Main);
+			var Tab = Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+			Assert.Equal(2, Tab.MainChart.SeriesCount());
+		}, Sql.ToArray());
 	}
 
 	[Fact]

@@ -231,7 +231,9 @@ namespace dimension
         protected override string ValuesCondition(string Column)
         {
             if (m_Ids.Count == 0) return "";
-            return Column + " IN (" + string.Join(", ", m_Ids.ConvertAll(i => i.ToString()).ToArray()) + ")";
+            string Ids = string.Join(", ", m_Ids.ConvertAll(i => i.ToString()).ToArray());
+            // Ids as parents stand for the paths under them in the session's measurement tree.
+            return Column + " IN (" + (AsParent ? "SELECT [Tree Path ID] FROM MsrsTreePath WHERE [Parent Path ID] IN (" + Ids + ")" : Ids) + ")";
         }
 
         protected override void AddDatabaseValue(DbReaderHelper Reader)
