@@ -445,6 +445,45 @@ public class ChartFormsTests
 		}, Sql.ToArray());
 	}
 
+	// JOBS.md 15 (issue 24): trx calls the J2EE method Cart.add and trx2 the SARM area Cart, each measured 3 s every 5 s.
+	[Fact]
+	public void DiagnosticsGraphsOfTheAddGraphTreeShowTheTransactionsAndTheirTaskPane()
+	{
+		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
+		var Sql = new System.Collections.Generic.List<string> { "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')", "INSERT INTO SARM_Areas VALUES (400, 'Cart')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
+			"INSERT INTO MsrsTreePath VALUES (3, 0, 0, 2)", "INSERT INTO MsrsTreePath VALUES (4, 3, 4, 400)" };
+		for (int t = 0; t < 600; t += 5) { Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)"); Sql.Add(Row + "(2, " + t + ", 3, 4, 1, 0, 1, 3, 3, 9)"); }
+		WithWindow(Main =>
+		{
+			int Tabs = Main.get_TabViewList().Count;
+			string Shown = null;
+			// Graph > Add Graph: the Diagnostics group lists both graphs; Open adds each, then Close.
+			Func<LRTreeForm.TTreeForm, TTreeNode> Group = F => Enumerable.Range(0, F.NodeTree.Items.Count).Select(i => F.NodeTree.Items[i]).Single(N => N.Text == "Diagnostics");
+			MainDialogsTests.OnModal<LRTreeForm.TTreeForm>(F =>
+			{
+				var G = Group(F);
+				Shown = G.getFirstChild().Text + ", " + G.getFirstChild().getNextSibling().Text;
+				G.getFirstChild().Selected = true;
+				F.btnOpen.Click();
+			}, F => { Group(F).getFirstChild().getNextSibling().Selected = true; F.btnOpen.Click(); }, F => F.btnClose.Click());
+			Main.ActionAddGraph.Execute();
+			Assert.Equal("J2EE Diagnostics, SARM Diagnostics", Shown);
+			Assert.Equal(Tabs + 2, Main.get_TabViewList().Count);
+			for (int i = Tabs; i < Tabs + 2; i++)
+			{
+				var View = Assert.IsType<LraDynamicForm.TLra_DynamicForm>(Main.get_TabViewList().get_Items(i));
+				// The main view: the transactions' averages, with and without the diagnosed calls.
+				var Lines = Enumerable.Range(0, View.MainChart.SeriesCount()).Select(k => View.MainChart.get_Series(k));
+				Assert.Equal("trx 2,4; trx2 2.5", string.Join("; ", Lines.Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture))))));
+				// The task pane shows the current settings and offers one breakdown a transaction.
+				var P = (TaskPane.TTaskPaneForm)View.PanelTaskPane.get_Controls(0);
+				Assert.True(P.pnlFilterGroupView.Visible && P.lblCrntSettingView.Visible);
+				Assert.Equal(2, P.cbBreakdown.Properties.Items.Count);
+			}
+		}, Sql.ToArray());
+	}
+
 	[Fact]
 	public void TaskPaneRunsItsRules()
 	{

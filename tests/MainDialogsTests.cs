@@ -13,7 +13,7 @@ public class MainDialogsTests
 
 	/// Acts on the visible window of the program's form class T (a modal dialog) from the dialog's message loop, one
 	/// action a tick while the dialog is open (not yet closing), in order.
-	static void OnModal<T>(params Action<T>[] Acts) where T : TCustomForm
+	internal static void OnModal<T>(params Action<T>[] Acts) where T : TCustomForm
 	{
 		var Left = new System.Collections.Generic.Queue<Action<T>>(Acts);
 		var Tm = new System.Windows.Forms.Timer { Interval = 50 };
