@@ -438,9 +438,11 @@ public class ChartFormsTests
 			var Shown = Enumerable.Range(0, Bf.MainChart.SeriesCount()).Select(i => Bf.MainChart.get_Series(i));
 			Assert.Equal("logo.gif 0.5; style.css 0.25", string.Join("; ", Shown.Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture))))));
 			// Add As Tab: the graph below as a tab of its own, of the page's components.
+			int Tabs = Main.get_TabViewList().Count;
 			Bf.AddAsTabBtn.Click();
-			Idle(Main);
-			var Tab = Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
+			Assert.Equal(Tabs + 1, Main.get_TabViewList().Count);
+			var Tab = Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(Main.get_TabViewList().get_Items(Tabs));
+			Assert.Equal("BreakdownBar", ((LraChart.TLra_ChartTemplate)Tab.GetChartDocument()).GetTemplateName());
 			Assert.Equal(2, Tab.MainChart.SeriesCount());
 		}, Sql.ToArray());
 	}

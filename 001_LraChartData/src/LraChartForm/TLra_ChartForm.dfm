@@ -110,6 +110,7 @@ object Lra_ChartForm: TLra_ChartForm
       OnAfterDraw = MainChartAfterDraw
       OnBeforeDrawChart = MainChartBeforeDrawChart
       OnClick = MainChartClick
+      OnClickSeries = ChartClickSeries
       OnMouseDown = MainChartMouseDown
       OnMouseMove = MainChartMouseMove
       OnMouseUp = MainChartMouseUp

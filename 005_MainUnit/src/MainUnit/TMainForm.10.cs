@@ -383,9 +383,6 @@ namespace MainUnit
 					ActiveGraph = TabSheet;
 
 					TabSheet.VCLShow(this.m_MainDockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
-					// The dock panel reports the document active before the tab while it shows it (Mono runs
-					// no focus tracking), so the shown tab is made the active graph again.
-					ActiveGraph = TabSheet;
 				}
 				finally
 				{
