@@ -6,91 +6,98 @@ object Lra_BreakdownForm: TLra_BreakdownForm
   ClientHeight = 520
   OnCreate = FormCreate
   OnShow = FormShow
-  object Splitter1: TSplitter
-    Left = 8
-    Top = 8
-  end
   object DownPanel: TPanel
-    Left = 8
-    Top = 36
+    Align = alBottom
+    Height = 240
     OnResize = DownPanelResize
+    object ControlPanel: TPanel
+      Align = alTop
+      Height = 28
+      object PageComboBox: TComboBox
+        Left = 4
+        Top = 3
+        Width = 180
+        OnChange = PageComboBoxChange
+      end
+      object Label1: TLabel
+        Left = 190
+        Top = 7
+      end
+      object Radio1: TRadioButton
+        Left = 190
+        Top = 5
+        Width = 120
+        Caption = 'Breakdown Bar'
+        OnClick = Radio1Click
+      end
+      object Radio2: TRadioButton
+        Left = 310
+        Top = 5
+        Width = 210
+        Caption = 'Breakdown Line Response Time'
+        OnClick = Radio2Click
+      end
+      object Radio3: TRadioButton
+        Left = 520
+        Top = 5
+        Width = 210
+        Caption = 'Breakdown Line Network Server'
+        OnClick = Radio3Click
+      end
+      object Radio4: TRadioButton
+        Left = 730
+        Top = 5
+        Width = 120
+        Caption = 'Breakdown Line'
+        OnClick = Radio4Click
+      end
+      object Label2: TLabel
+        Left = 850
+        Top = 7
+      end
+      object AddAsTabBtn: TSpeedButton
+        Left = 860
+        Top = 2
+        Width = 90
+        Height = 23
+        Caption = 'Add As Tab'
+        OnClick = AddAsTabBtnClick
+      end
+    end
+    object Splitter2: TSplitter
+      Align = alTop
+    end
+    object ChartPanel: TPanel
+      Align = alClient
+      object LegendPanel: TPanel
+        Align = alLeft
+        Width = 160
+      end
+      object Splitter3: TSplitter
+        Align = alLeft
+        OnMoved = Splitter3Moved
+      end
+      object TChartPanel: TPanel
+        Align = alClient
+        object m_SecChart: TChart
+          Align = alClient
+        end
+      end
+      object ScrollBox1: TScrollBox
+      end
+    end
   end
-  object Splitter2: TSplitter
-    Left = 8
-    Top = 64
-  end
-  object ControlPanel: TPanel
-    Left = 8
-    Top = 92
-  end
-  object AddAsTabBtn: TSpeedButton
-    Left = 8
-    Top = 120
-    OnClick = AddAsTabBtnClick
-  end
-  object Radio1: TRadioButton
-    Left = 8
-    Top = 148
-    OnClick = Radio1Click
-  end
-  object Radio2: TRadioButton
-    Left = 8
-    Top = 176
-    OnClick = Radio2Click
-  end
-  object Radio3: TRadioButton
-    Left = 8
-    Top = 204
-    OnClick = Radio3Click
-  end
-  object Radio4: TRadioButton
-    Left = 8
-    Top = 232
-    OnClick = Radio4Click
-  end
-  object PageComboBox: TComboBox
-    Left = 8
-    Top = 260
-    OnChange = PageComboBoxChange
-  end
-  object ChartPanel: TPanel
-    Left = 8
-    Top = 288
-  end
-  object Splitter3: TSplitter
-    Left = 8
-    Top = 316
-  end
-  object LegendPanel: TPanel
-    Left = 8
-    Top = 344
-  end
-  object TChartPanel: TPanel
-    Left = 8
-    Top = 372
-  end
-  object m_SecChart: TChart
-    Left = 8
-    Top = 400
-  end
-  object ScrollBox1: TScrollBox
-    Left = 8
-    Top = 428
+  object Splitter1: TSplitter
+    Align = alBottom
   end
   object PopupWebResource: TPopupMenu
     object menuPathToClipboard: TMenuItem
+      Caption = 'Path To Clipboard'
       OnClick = menuPathToClipboardClick
     end
     object menuViewPageInBrowser: TMenuItem
+      Caption = 'View Page In Browser'
       OnClick = menuViewPageInBrowserClick
     end
-  end
-  object Label1: TLabel
-    Left = 8
-    Top = 456
-  end
-  object Label2: TLabel
-    Left = 8
-    Top = 484
   end
 end
