@@ -2,104 +2,93 @@ object Lra_BreakdownForm: TLra_BreakdownForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 316
-  ClientHeight = 1001
+  ClientWidth = 480
+  ClientHeight = 520
   OnCreate = FormCreate
   OnShow = FormShow
-  object Splitter1: TSplitter
-    Left = 8
-    Top = 8
-  end
   object DownPanel: TPanel
-    Left = 8
-    Top = 8
+    Align = alBottom
+    Height = 240
     OnResize = DownPanelResize
-    Width = 200
-    Height = 100
+    object ControlPanel: TPanel
+      Align = alTop
+      Height = 28
+      object PageComboBox: TComboBox
+        Left = 4
+        Top = 3
+        Width = 180
+        OnChange = PageComboBoxChange
+      end
+      object Label1: TLabel
+        Left = 190
+        Top = 7
+      end
+      object Radio1: TRadioButton
+        Left = 190
+        Top = 5
+        Width = 120
+        Caption = 'Breakdown Bar'
+        OnClick = Radio1Click
+      end
+      object Radio2: TRadioButton
+        Left = 310
+        Top = 5
+        Width = 210
+        Caption = 'Breakdown Line Response Time'
+        OnClick = Radio2Click
+      end
+      object Radio3: TRadioButton
+        Left = 520
+        Top = 5
+        Width = 210
+        Caption = 'Breakdown Line Network Server'
+        OnClick = Radio3Click
+      end
+      object Radio4: TRadioButton
+        Left = 730
+        Top = 5
+        Width = 120
+        Caption = 'Breakdown Line'
+        OnClick = Radio4Click
+      end
+      object Label2: TLabel
+        Left = 850
+        Top = 7
+      end
+      object AddAsTabBtn: TSpeedButton
+        Left = 860
+        Top = 2
+        Width = 90
+        Height = 23
+        Caption = 'Add As Tab'
+        OnClick = AddAsTabBtnClick
+      end
+    end
+    object Splitter2: TSplitter
+      Align = alTop
+    end
+    object ChartPanel: TPanel
+      Align = alClient
+      object LegendPanel: TPanel
+        Align = alLeft
+        Width = 160
+      end
+      object Splitter3: TSplitter
+        Align = alLeft
+        OnMoved = Splitter3Moved
+      end
+      object TChartPanel: TPanel
+        Align = alClient
+        object m_SecChart: TChart
+          Align = alClient
+        end
+      end
+      object ScrollBox1: TScrollBox
+      end
+    end
   end
-  object Splitter2: TSplitter
-    Left = 8
-    Top = 64
-  end
-  object ControlPanel: TPanel
-    Left = 8
-    Top = 112
-    Width = 200
-    Height = 100
-  end
-  object AddAsTabBtn: TSpeedButton
-    Caption = 'Add As Tab'
-    Left = 8
-    Top = 216
-    OnClick = AddAsTabBtnClick
-    Width = 94
-  end
-  object Radio1: TRadioButton
-    Caption = 'Chart 1'
-    Left = 8
-    Top = 245
-    OnClick = Radio1Click
-    Width = 81
-  end
-  object Radio2: TRadioButton
-    Caption = 'Chart 2'
-    Left = 8
-    Top = 273
-    OnClick = Radio2Click
-    Width = 81
-  end
-  object Radio3: TRadioButton
-    Caption = 'Chart 3'
-    Left = 8
-    Top = 301
-    OnClick = Radio3Click
-    Width = 81
-  end
-  object Radio4: TRadioButton
-    Caption = 'Chart 4'
-    Left = 8
-    Top = 329
-    OnClick = Radio4Click
-    Width = 81
-  end
-  object PageComboBox: TComboBox
-    Left = 8
-    Top = 357
-    OnChange = PageComboBoxChange
-  end
-  object ChartPanel: TPanel
-    Left = 8
-    Top = 385
-    Width = 200
-    Height = 100
-  end
-  object Splitter3: TSplitter
-    Left = 8
-    Top = 316
-  end
-  object LegendPanel: TPanel
-    Left = 8
-    Top = 489
-    Width = 200
-    Height = 100
-  end
-  object TChartPanel: TPanel
-    Left = 8
-    Top = 593
-    Width = 200
-    Height = 100
-  end
-  object m_SecChart: TChart
-    Left = 8
-    Top = 697
-    Width = 300
-    Height = 150
-  end
-  object ScrollBox1: TScrollBox
-    Left = 8
-    Top = 851
-    Width = 200
-    Height = 100
+  object Splitter1: TSplitter
+    Align = alBottom
   end
   object PopupWebResource: TPopupMenu
     object menuPathToClipboard: TMenuItem
@@ -110,15 +99,5 @@ object Lra_BreakdownForm: TLra_BreakdownForm
       Caption = 'View Page In Browser'
       OnClick = menuViewPageInBrowserClick
     end
-  end
-  object Label1: TLabel
-    Caption = 'Chart'
-    Left = 8
-    Top = 955
-  end
-  object Label2: TLabel
-    Caption = 'Page'
-    Left = 8
-    Top = 976
   end
 end
