@@ -533,6 +533,7 @@ public class ChartFormsTests
 			Bf.AddAsTabBtn.Click();
 			Assert.Equal(Tabs + 1, Main.get_TabViewList().Count);
 			var Tab = Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(Main.get_TabViewList().get_Items(Tabs));
+			Assert.Same(Tab, ((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
 			Assert.Equal("BreakdownBar", ((LraChart.TLra_ChartTemplate)Tab.GetChartDocument()).GetTemplateName());
 			Assert.Equal(2, Tab.MainChart.SeriesCount());
 		}, Sql.ToArray());

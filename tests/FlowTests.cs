@@ -530,8 +530,9 @@ public class FlowTests
 			Doc = StartFlow(Main, out Again).FlowDocumentObject;
 			Assert.Equal(StatisticClasses.SuggestionSource.SLA, (StatisticClasses.SuggestionSource)Again.cmbAnalyzeMode.Items.get_Objects(Again.cmbAnalyzeMode.ItemIndex));
 			Assert.Equal("trx", Doc.Inputs.SelectedTransaction);
+			// The SLA range runs to the end of the run, as a new session's does (TimeRangeSuggestionsComeFromEachConfiguredSuggestor).
 			Assert.Equal(400, Doc.Inputs.SelectedTimeRange.min, 3);
-			Assert.Equal(590, Doc.Inputs.SelectedTimeRange.max, 3);
+			Assert.Equal(600, Doc.Inputs.SelectedTimeRange.max, 3);
 		}
 		finally
 		{

@@ -86,18 +86,17 @@ namespace MainUnit
 			TMainDockTheme Theme = new TMainDockTheme();
 			m_MainDockPanel.Theme = Theme;
 			m_MainDockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
-			// A document tab picked by the user becomes the active graph, as the graphs pages did.
-			EventHandler Picked = (s, e) =>
+			// A document tab picked by the user becomes the active graph, as the graphs pages did. The dock panel's
+			// ActiveDocumentChanged is not taken: while a new tab is shown it reports the document active before it.
+			Theme.TabPicked += (s, e) =>
 			{
-				TDockContentWrapper DCW = (s as TDockContentWrapper) ?? (m_MainDockPanel.ActiveDocument as TDockContentWrapper);
+				TDockContentWrapper DCW = s as TDockContentWrapper;
 				if (DCW != null && DCW != m_ActiveGraph && DCW.Tag is TLra_TabView)
 				{
 					m_ActiveGraph = DCW;
 					GraphsPagesChange(this);
 				}
 			};
-			m_MainDockPanel.ActiveDocumentChanged += Picked;
-			Theme.TabPicked += Picked;
 			m_DockContentImages = global::DockContentImages.TDockContentImagesForm.CreateInstance(m_MainDockPanel);
 		}
 
