@@ -270,9 +270,12 @@ public class FlowTests
 		try
 		{
 			var Summary = (LraSummary.TLrSummaryForm)Main.SummaryReport;
-			string Link = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Summary.get_WorkSpaceLocation().Replace('\\', '/')), "href=\"(save_multy_graph_to_csv:[^\"]*)\"").Groups[1].Value;
+			// The user clicks the link's text in the summary page.
+			var Text = ((System.Windows.Forms.Control)(object)Summary.SummaryBrowser).Controls.OfType<System.Windows.Forms.TextBox>().Single();
+			var At = Text.GetPositionFromCharIndex(Text.Text.IndexOf("Save this table to a CSV file") + 2);
 			string Csv = Path.Combine(NewDir(), "Summary.csv");
-			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Csv))) Summary.SummaryBrowser.Navigate(Link);
+			using (new ReportTemplateTests.Answers(ReportTemplateTests.Answers.File(Csv)))
+				typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Text, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, At.X + 1, At.Y + 1, 0) });
 			// One row a transaction, its average in each result's column.
 			string C = LraConstants.Units.LraConstants.COMM_CONST;
 			Assert.Equal(new[] { "trx" + C + "2.333" + C + "3.333", "trx2" + C + "2" + C + "3" }, File.ReadAllLines(Csv).Skip(1));

@@ -2,7 +2,7 @@
 // AxInterop.SHDocVw.AxWebBrowser ActiveX host). The browser keeps the document it navigates to as
 // an mshtml document (for the program to read and change), raises the navigation events, prints
 // and copies it; it shows the page with System.Windows.Forms.WebBrowser where the runtime has a
-// working one (.NET on Windows), else the page's text.
+// working one (.NET on Windows), else the page's text, where a click on a link's text follows the link.
 using System;
 using System.Drawing;
 using System.IO;
@@ -58,6 +58,7 @@ namespace AxInterop.SHDocVw
         public AxWebBrowser()
         {
             Controls.Add(FText);
+            FText.MouseClick += (s, e) => ClickLink(FText.GetCharIndexFromPosition(e.Location));
             if (NativeBrowser)
                 try { FNative = new System.Windows.Forms.WebBrowser { Dock = DockStyle.Fill, AllowNavigation = false }; Controls.Add(FNative); FNative.BringToFront(); }
                 catch (Exception) { FNative = null; }
@@ -116,6 +117,24 @@ namespace AxInterop.SHDocVw
         {
             if (FNative != null) FNative.DocumentText = FDocument.Html;
             FText.Text = System.Text.RegularExpressions.Regex.Replace(FDocument.Text ?? "", "[ \\t]*(\\r?\\n)+[ \\t]*", "\r\n").Trim();
+        }
+
+        /// <summary>A click on a link's text in the page's text navigates to the link's href, as a click on the page does.</summary>
+        void ClickLink(int CharIndex)
+        {
+            string Shown = FText.Text;
+            if (FDocument == null || CharIndex < 0 || CharIndex >= Shown.Length) return;
+            int Start = Shown.LastIndexOf('\n', CharIndex) + 1, End = Shown.IndexOf('\r', CharIndex), Column = CharIndex - Start;
+            string Text = Shown.Substring(Start, (End < 0 ? Shown.Length : End) - Start);
+            mshtml.IHTMLElementCollection Links = FDocument.getElementsByTagName("a");
+            for (int I = 0; I < Links.length; I++)
+            {
+                mshtml.HTMLElement A = (mshtml.HTMLElement)Links.item(I, null);
+                // The link's own text: a link left open (<a> for </a>) holds what follows it, as a browser's does not.
+                string Href = Convert.ToString(A.getAttribute("href", 0)), Name = string.Concat(A.Children.FindAll(C => C.Tag == null).ConvertAll(C => C.innerText)).Trim();
+                for (int P = Name == "" || string.IsNullOrEmpty(Href) ? -1 : Text.IndexOf(Name, StringComparison.Ordinal); P >= 0 && P <= Column; P = Text.IndexOf(Name, P + 1, StringComparison.Ordinal))
+                    if (Column < P + Name.Length) { Navigate(Href); return; }
+            }
         }
 
         public void Refresh2(ref object Level) { if (FUrl != "") Load(FUrl); }
