@@ -109,7 +109,7 @@ namespace Borland.Vcl
     {
         protected internal readonly Control FControl;
         internal TWinControl FParent;
-        bool FVisible = true;
+        bool FVisible = true, FEnabled = true;
         TFont FFont;
         TColor FColor = TColor.clBtnFace;
         TAlign FAlign;
@@ -172,7 +172,8 @@ namespace Borland.Vcl
         public void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { FControl.SetBounds(ALeft, ATop, AWidth, AHeight); }
         /// <summary>The control's own visibility (true even while its parent is hidden).</summary>
         public virtual bool Visible { get { return FVisible; } set { FVisible = value; FControl.Visible = value; } }
-        public virtual bool Enabled { get { return FControl.Enabled; } set { FControl.Enabled = value; } }
+        /// <summary>The control's own enabled state (true even while its parent is disabled); a window with no parent answers for itself.</summary>
+        public virtual bool Enabled { get { return FControl.Parent == null ? FControl.Enabled : FEnabled; } set { FEnabled = value; FControl.Enabled = value; } }
         public TAlign Align
         {
             get { return FAlign; }

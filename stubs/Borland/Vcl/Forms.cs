@@ -275,7 +275,14 @@ namespace Borland.Vcl
         public TScrollBox(Component AOwner) : base(AOwner) { }
         public TControlScrollBar HorzScrollBar { get { return new TControlScrollBar((ScrollableControl)FControl, true); } }
         public TControlScrollBar VertScrollBar { get { return new TControlScrollBar((ScrollableControl)FControl, false); } }
-        protected override Control CreateControl() { return new Panel { AutoScroll = true, BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D }; }
+        protected override Control CreateControl() { return new ScrollPanel { AutoScroll = true, BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D }; }
+        /// <summary>Mono sizes the scrolled area before docked children take their new places (one shown as another is
+        /// hidden counts both); a second pass sizes it to where they are, as VCL's scroll range follows the shown controls.</summary>
+        sealed class ScrollPanel : Panel
+        {
+            bool FAgain;
+            protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); if (FAgain) return; FAgain = true; try { base.OnLayout(e); } finally { FAgain = false; } }
+        }
     }
 
     public partial class TFrame : TWinControl
