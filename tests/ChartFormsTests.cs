@@ -595,9 +595,13 @@ public class ChartFormsTests
 		Assert.True(P.pnlFilterGroupView.Visible);
 		Assert.False(P.pnlFilterGroupEdit.Visible);
 		// Edit swaps the view panel for the edit panel; Cancel swaps them back.
+		Assert.True(P.meTimeToView.WinControl.Visible);
 		P.btFilterOKView.Click();
 		Assert.True(P.pnlFilterGroupEdit.Visible);
 		Assert.False(P.pnlFilterGroupView.Visible);
+		// The view's controls go with their panel, and the edit opens on its first choice, the filter.
+		Assert.False(P.meTimeToView.WinControl.Visible);
+		Assert.True(P.rbFilterByEdit.Checked);
 		P.btFilterCancelEdit.Click();
 		Assert.True(P.pnlFilterGroupView.Visible);
 		Assert.False(P.pnlFilterGroupEdit.Visible);

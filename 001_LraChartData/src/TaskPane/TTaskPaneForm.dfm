@@ -2,281 +2,315 @@ object TaskPaneForm: TTaskPaneForm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 260
-  ClientHeight = 1856
+  ClientWidth = 190
+  ClientHeight = 600
   OnCreate = FormCreate
   OnDestroy = FormDestroy
-  object pnlTaskPane: TScrollBox
-    Left = 8
-    Top = 8
-    Width = 200
-    Height = 100
-  end
-  object pnlNxtAvl: TPanel
-    Left = 8
-    Top = 112
-    Width = 200
-    Height = 100
-  end
-  object lblNextAvStep: TLabel
-    Caption = 'Next Av Step'
-    Left = 8
-    Top = 216
-  end
-  object btDrill: TButton
-    Caption = 'Drill'
-    Left = 8
-    Top = 237
-    OnClick = btDrillClick
-  end
-  object pnlFilterGroupView: TPanel
-    Left = 8
-    Top = 266
-    Width = 200
-    Height = 100
-  end
-  object pnlFilterView: TPanel
-    Left = 8
-    Top = 370
-    Width = 200
-    Height = 100
-  end
-  object lblCrntSettingView: TLabel
-    Caption = 'Crnt Setting View'
-    Left = 8
-    Top = 474
-  end
-  object meTimeFromView: TMaskEdit
-    Left = 8
-    Top = 495
-  end
-  object meTimeToView: TMaskEdit
-    Left = 8
-    Top = 523
-  end
-  object lblFilterTxValView: TLabel
-    Caption = 'Filter Tx Val View'
-    Left = 8
-    Top = 551
-  end
-  object lblFilterDsValView: TLabel
-    Caption = 'Filter Ds Val View'
-    Left = 8
-    Top = 572
-  end
-  object lblFilterServerValView: TLabel
-    Caption = 'Filter Server Val View'
-    Left = 8
-    Top = 593
-  end
-  object lblTimeFromView: TLabel
-    Caption = 'Time From View'
-    Left = 8
-    Top = 614
-  end
-  object lblTimeToView: TLabel
-    Caption = 'Time To View'
-    Left = 8
-    Top = 635
-  end
-  object lblFilterTxView: TLabel
-    Caption = 'Filter Tx View'
-    Left = 8
-    Top = 656
-  end
-  object lblFilterDsView: TLabel
-    Caption = 'Filter Ds View'
-    Left = 8
-    Top = 677
-  end
-  object lblFilterServerView: TLabel
-    Caption = 'Filter Server View'
-    Left = 8
-    Top = 698
-  end
-  object btFilterOKView: TButton
-    Caption = 'Filter OK View'
-    Left = 8
-    Top = 719
-    OnClick = btFilterOKViewClick
-    Width = 122
-  end
-  object lblGroupView: TLabel
-    Caption = 'Group View'
-    Left = 8
-    Top = 748
-  end
-  object pnlFilterGroupEdit: TPanel
-    Left = 8
-    Top = 769
-    Width = 200
-    Height = 100
-  end
-  object pnlFilterEdit: TPanel
-    Left = 8
-    Top = 873
-    Width = 200
-    Height = 100
-  end
-  object rbFilterByEdit: TRadioButton
-    Caption = 'Filter By Edit'
-    Left = 8
-    Top = 977
-    Width = 130
-  end
-  object lblTimeFromEdit: TLabel
-    Caption = 'Time From Edit'
-    Left = 8
-    Top = 1005
-  end
-  object lblTimeToEdit: TLabel
-    Caption = 'Time To Edit'
-    Left = 8
-    Top = 1026
-  end
-  object lblFilterTxEdit: TLabel
-    Caption = 'Filter Tx Edit'
-    Left = 8
-    Top = 1047
-  end
-  object lblFilterDsEdit: TLabel
-    Caption = 'Filter Ds Edit'
-    Left = 8
-    Top = 1068
-  end
-  object lblFilterServerEdit: TLabel
-    Caption = 'Filter Server Edit'
-    Left = 8
-    Top = 1089
-  end
-  object btFilterOKEdit: TButton
-    Caption = 'Filter OK Edit'
-    Left = 8
-    Top = 1110
-    OnClick = btFilterOKEditClick
-    Width = 122
-  end
-  object btFilterCancelEdit: TButton
-    Caption = 'Filter Cancel Edit'
-    Left = 8
-    Top = 1139
-    OnClick = btFilterCancelEditClick
-    Width = 150
-  end
-  object meTimeFromEdit: TMaskEdit
-    Left = 8
-    Top = 1168
-  end
-  object meTimeToEdit: TMaskEdit
-    Left = 8
-    Top = 1196
-  end
-  object Bevel2Edit: TBevel
-    Left = 8
-    Top = 1224
-  end
-  object rbGroupEdit: TRadioButton
-    Caption = 'Group Edit'
-    Left = 8
-    Top = 1230
-    Width = 102
-  end
-  object pnlGroupByEdit: TPanel
-    Left = 8
-    Top = 1258
-    Width = 200
-    Height = 100
-  end
-  object rbByServerEdit: TRadioButton
-    Caption = 'By Server Edit'
-    Left = 8
-    Top = 1362
-    Width = 130
-  end
-  object rbByTxEdit: TRadioButton
-    Caption = 'By Tx Edit'
-    Left = 8
-    Top = 1390
-    Width = 102
-  end
   object Bevel1: TBevel
-    Left = 8
-    Top = 1418
+    Align = alTop
+    Height = 2
   end
   object ToolBar1: TToolBar
-    Left = 8
-    Top = 1424
-  end
-  object tbNext: TToolButton
-    Caption = 'Next'
-    Left = 8
-    Top = 1457
-    OnClick = tbNextClick
-  end
-  object tbBack: TToolButton
-    Caption = 'Back'
-    Left = 8
-    Top = 1461
-    OnClick = tbBackClick
-  end
-  object tbSeperator: TToolButton
-    Style = tbsSeparator
-    Left = 8
-    Top = 1465
-  end
-  object tbHome: TToolButton
-    Caption = 'Home'
-    Left = 8
-    Top = 1469
-    OnClick = tbHomeClick
-  end
-  object tbHelp: TToolButton
-    Caption = 'Help'
-    Left = 8
-    Top = 1473
-    OnClick = tbHelpClick
+    Align = alTop
+    AutoSize = True
+    object tbNext: TToolButton
+      Caption = 'Next'
+      OnClick = tbNextClick
+    end
+    object tbBack: TToolButton
+      Caption = 'Back'
+      OnClick = tbBackClick
+    end
+    object tbSeperator: TToolButton
+      Style = tbsSeparator
+    end
+    object tbHome: TToolButton
+      Caption = 'Home'
+      OnClick = tbHomeClick
+    end
+    object tbHelp: TToolButton
+      Caption = 'Help'
+      OnClick = tbHelpClick
+    end
   end
   object Bevel3: TBevel
-    Left = 8
-    Top = 1477
+    Align = alTop
+    Height = 2
+  end
+  object pnlTaskPane: TScrollBox
+    Align = alClient
+    object pnlNxtAvl: TPanel
+      Align = alTop
+      Height = 109
+      object lblNextAvStep: TLabel
+        Caption = 'Next Av Step'
+        WordWrap = True
+        Left = 4
+        Top = 4
+        Width = 160
+        Height = 30
+      end
+      object cbBreakdown: TcxComboBox
+        Left = 4
+        Top = 35
+        Width = 160
+      end
+      object btDrill: TButton
+        Caption = 'Drill'
+        Left = 4
+        Top = 61
+        Width = 160
+        Height = 40
+        OnClick = btDrillClick
+      end
+    end
+    object pnlFilterGroupView: TPanel
+      Align = alTop
+      Height = 441
+      object pnlFilterView: TPanel
+        Align = alTop
+        Height = 397
+        object lblCrntSettingView: TLabel
+          Caption = 'Crnt Setting View'
+          WordWrap = True
+          Left = 4
+          Top = 4
+          Width = 160
+          Height = 44
+        end
+        object lblTimeFromView: TLabel
+          Caption = 'Time From View'
+          WordWrap = True
+          Left = 4
+          Top = 49
+          Width = 160
+          Height = 30
+        end
+        object meTimeFromView: TMaskEdit
+          Left = 4
+          Top = 80
+          Width = 100
+        end
+        object lblTimeToView: TLabel
+          Caption = 'Time To View'
+          WordWrap = True
+          Left = 4
+          Top = 106
+          Width = 160
+          Height = 30
+        end
+        object meTimeToView: TMaskEdit
+          Left = 4
+          Top = 137
+          Width = 100
+        end
+        object lblFilterTxView: TLabel
+          Caption = 'Filter Tx View'
+          WordWrap = True
+          Left = 4
+          Top = 163
+          Width = 160
+          Height = 30
+        end
+        object lblFilterTxValView: TLabel
+          Caption = 'Filter Tx Val View'
+          WordWrap = True
+          Left = 4
+          Top = 194
+          Width = 160
+          Height = 30
+        end
+        object lblFilterDsView: TLabel
+          Caption = 'Filter Ds View'
+          WordWrap = True
+          Left = 4
+          Top = 225
+          Width = 160
+          Height = 30
+        end
+        object lblFilterDsValView: TLabel
+          Caption = 'Filter Ds Val View'
+          WordWrap = True
+          Left = 4
+          Top = 256
+          Width = 160
+          Height = 30
+        end
+        object lblFilterServerView: TLabel
+          Caption = 'Filter Server View'
+          WordWrap = True
+          Left = 4
+          Top = 287
+          Width = 160
+          Height = 30
+        end
+        object lblFilterServerValView: TLabel
+          Caption = 'Filter Server Val View'
+          WordWrap = True
+          Left = 4
+          Top = 318
+          Width = 160
+          Height = 30
+        end
+        object btFilterOKView: TButton
+          Caption = 'Filter OK View'
+          Left = 4
+          Top = 349
+          Width = 160
+          Height = 40
+          OnClick = btFilterOKViewClick
+        end
+      end
+      object lblGroupView: TLabel
+        Caption = 'Group View'
+        WordWrap = True
+        Align = alTop
+        Height = 44
+      end
+    end
+    object pnlFilterGroupEdit: TPanel
+      Align = alTop
+      Height = 644
+      object rbFilterByEdit: TRadioButton
+        Caption = 'Filter By Edit'
+        Align = alTop
+        Height = 44
+      end
+      object pnlFilterEdit: TPanel
+        Align = alTop
+        Height = 334
+        object lblTimeFromEdit: TLabel
+          Caption = 'Time From Edit'
+          WordWrap = True
+          Left = 4
+          Top = 4
+          Width = 160
+          Height = 30
+        end
+        object meTimeFromEdit: TMaskEdit
+          Left = 4
+          Top = 35
+          Width = 100
+        end
+        object lblTimeToEdit: TLabel
+          Caption = 'Time To Edit'
+          WordWrap = True
+          Left = 4
+          Top = 61
+          Width = 160
+          Height = 30
+        end
+        object meTimeToEdit: TMaskEdit
+          Left = 4
+          Top = 92
+          Width = 100
+        end
+        object lblFilterTxEdit: TLabel
+          Caption = 'Filter Tx Edit'
+          WordWrap = True
+          Left = 4
+          Top = 118
+          Width = 160
+          Height = 44
+        end
+        object cbFilterTxEdit: TcxComboBox
+          Left = 4
+          Top = 163
+          Width = 160
+        end
+        object lblFilterDsEdit: TLabel
+          Caption = 'Filter Ds Edit'
+          WordWrap = True
+          Left = 4
+          Top = 189
+          Width = 160
+          Height = 44
+        end
+        object cbFilterDsEdit: TcxComboBox
+          Left = 4
+          Top = 234
+          Width = 160
+        end
+        object lblFilterServerEdit: TLabel
+          Caption = 'Filter Server Edit'
+          WordWrap = True
+          Left = 4
+          Top = 260
+          Width = 160
+          Height = 44
+        end
+        object cbFilterServerEdit: TcxComboBox
+          Left = 4
+          Top = 305
+          Width = 160
+        end
+      end
+      object Bevel2Edit: TBevel
+        Align = alTop
+        Height = 2
+      end
+      object rbGroupEdit: TRadioButton
+        Caption = 'Group Edit'
+        Align = alTop
+        Height = 44
+      end
+      object pnlGroupByEdit: TPanel
+        Align = alTop
+        Height = 123
+        object cbGroupEdit: TcxComboBox
+          Left = 4
+          Top = 4
+          Width = 160
+        end
+        object rbByTxEdit: TRadioButton
+          Caption = 'By Tx Edit'
+          Left = 4
+          Top = 30
+          Width = 160
+          Height = 44
+        end
+        object rbByServerEdit: TRadioButton
+          Caption = 'By Server Edit'
+          Left = 4
+          Top = 75
+          Width = 160
+          Height = 44
+        end
+      end
+      object pnlBtns: TPanel
+        Align = alTop
+        Height = 97
+        object btFilterOKEdit: TButton
+          Caption = 'Filter OK Edit'
+          Left = 4
+          Top = 4
+          Width = 160
+          Height = 40
+          OnClick = btFilterOKEditClick
+        end
+        object btFilterCancelEdit: TButton
+          Caption = 'Filter Cancel Edit'
+          Left = 4
+          Top = 49
+          Width = 160
+          Height = 40
+          OnClick = btFilterCancelEditClick
+        end
+      end
+    end
+    object pnlGrouped: TPanel
+      Align = alTop
+      Height = 52
+      object lblGroupedNote: TLabel
+        Caption = 'Grouped Note'
+        WordWrap = True
+        Left = 4
+        Top = 4
+        Width = 160
+        Height = 44
+      end
+    end
   end
   object ImageList1: TImageList
-  end
-  object pnlGrouped: TPanel
-    Left = 8
-    Top = 1483
-    Width = 200
-    Height = 100
-  end
-  object lblGroupedNote: TLabel
-    Caption = 'Grouped Note'
-    Left = 8
-    Top = 1587
-  end
-  object pnlBtns: TPanel
-    Left = 8
-    Top = 1608
-    Width = 200
-    Height = 100
-  end
-  object cbBreakdown: TcxComboBox
-    Left = 8
-    Top = 1712
-  end
-  object cbGroupEdit: TcxComboBox
-    Left = 8
-    Top = 1740
-  end
-  object cbFilterTxEdit: TcxComboBox
-    Left = 8
-    Top = 1768
-  end
-  object cbFilterDsEdit: TcxComboBox
-    Left = 8
-    Top = 1796
-  end
-  object cbFilterServerEdit: TcxComboBox
-    Left = 8
-    Top = 1824
   end
 end
