@@ -526,15 +526,19 @@ public class ChartFormsTests
 			View.ActionWebPagesBreakdown.Execute();
 			Idle(Main);
 			var Bf = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
-			var Shown = Enumerable.Range(0, Bf.MainChart.SeriesCount()).Select(i => Bf.MainChart.get_Series(i));
-			Assert.Equal("logo.gif 0.5; style.css 0.25", string.Join("; ", Shown.Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture))))));
+			Func<Chart.TChart, string> Shown = C => string.Join("; ", Enumerable.Range(0, C.SeriesCount()).Select(i => C.get_Series(i)).Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture)))));
+			Assert.Equal("logo.gif 0.5; style.css 0.25", Shown(Bf.MainChart));
+			// The graph below holds the same values, as bars and, on the second radio, as lines.
+			Assert.Equal("logo.gif 0.5; style.css 0.25", Shown(Bf.m_SecChart));
+			Bf.Radio2.Checked = true;
+			Assert.Equal("TLineSeries logo.gif 0.5; style.css 0.25", Bf.m_SecChart.get_Series(0).GetType().Name + " " + Shown(Bf.m_SecChart));
 			// Add As Tab: the graph below as a tab of its own, of the page's components.
 			int Tabs = Main.get_TabViewList().Count;
 			Bf.AddAsTabBtn.Click();
 			Assert.Equal(Tabs + 1, Main.get_TabViewList().Count);
 			var Tab = Assert.IsType<LraSingleChartFrm.TLra_SingleChartForm>(Main.get_TabViewList().get_Items(Tabs));
 			Assert.Same(Tab, ((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
-			Assert.Equal("BreakdownBar", ((LraChart.TLra_ChartTemplate)Tab.GetChartDocument()).GetTemplateName());
+			Assert.Equal("BreakdownLineResponseTime", ((LraChart.TLra_ChartTemplate)Tab.GetChartDocument()).GetTemplateName());
 			Assert.Equal(2, Tab.MainChart.SeriesCount());
 		}, Sql.ToArray());
 	}
