@@ -81,6 +81,7 @@ object Lra_BreakdownForm: TLra_BreakdownForm
         Align = alClient
         object m_SecChart: TChart
           Align = alClient
+          Visible = False
         end
       end
       object ScrollBox1: TScrollBox

@@ -31,7 +31,19 @@ namespace Borland.Vcl
         public TCloseEvent OnClose;
         public TCloseQueryEvent OnCloseQuery;
 
-        protected override Control CreateControl() { return new Form { StartPosition = FormStartPosition.Manual, ShowInTaskbar = false }; }
+        protected override Control CreateControl() { return new VclForm { StartPosition = FormStartPosition.Manual, ShowInTaskbar = false }; }
+        /// <summary>
+        /// A form placed in a control keeps one pixel a side at least, as a VCL form does: Mono's X11 driver maps a child
+        /// form that grows back from no size again and again while it maps it (an endless recursion).
+        /// </summary>
+        class VclForm : Form
+        {
+            protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+            {
+                if (!TopLevel) { width = Math.Max(width, 1); height = Math.Max(height, 1); }
+                base.SetBoundsCore(x, y, width, height, specified);
+            }
+        }
         public Form Form { get { return (Form)FControl; } }
 
         /// <summary>Creates the form and loads its .dfm view.</summary>
