@@ -35,7 +35,9 @@ namespace TeEngine
         }
 
         protected TCustomAxisPanel FParent;
-        public bool Active = true;
+        bool FActive = true;
+        /// <summary>Shown or not; a change repaints the chart, as TeeChart's does.</summary>
+        public bool Active { get { return FActive; } set { if (FActive != value) { FActive = value; Repaint(); } } }
         public TChartBrush Brush = new TChartBrush();
         public TChartPen Pen = new TChartPen();
         public bool ShowInEditor = true;
