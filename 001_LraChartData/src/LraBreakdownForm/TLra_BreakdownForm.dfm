@@ -12,7 +12,7 @@ object Lra_BreakdownForm: TLra_BreakdownForm
     OnResize = DownPanelResize
     object ControlPanel: TPanel
       Align = alTop
-      Height = 28
+      Height = 46
       object PageComboBox: TComboBox
         Left = 4
         Top = 3
@@ -31,32 +31,32 @@ object Lra_BreakdownForm: TLra_BreakdownForm
         OnClick = Radio1Click
       end
       object Radio2: TRadioButton
-        Left = 310
-        Top = 5
-        Width = 210
+        Left = 190
+        Top = 25
+        Width = 215
         Caption = 'Breakdown Line Response Time'
         OnClick = Radio2Click
       end
       object Radio3: TRadioButton
-        Left = 520
+        Left = 410
         Top = 5
-        Width = 210
+        Width = 215
         Caption = 'Breakdown Line Network Server'
         OnClick = Radio3Click
       end
       object Radio4: TRadioButton
-        Left = 730
-        Top = 5
+        Left = 410
+        Top = 25
         Width = 120
         Caption = 'Breakdown Line'
         OnClick = Radio4Click
       end
       object Label2: TLabel
-        Left = 850
+        Left = 630
         Top = 7
       end
       object AddAsTabBtn: TSpeedButton
-        Left = 860
+        Left = 636
         Top = 2
         Width = 90
         Height = 23
