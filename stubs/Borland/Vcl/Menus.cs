@@ -200,12 +200,13 @@ namespace Borland.Vcl
         bool FEnabled = true, FChecked, FVisible = true;
         /// <summary>Raised when a property the linked controls show changes.</summary>
         internal event Action Changed;
-        void Change() { Changed?.Invoke(); }
-        public string Caption { get { return FCaption; } set { FCaption = value ?? ""; Change(); } }
-        public string Hint { get { return FHint; } set { FHint = value ?? ""; Change(); } }
-        public bool Enabled { get { return FEnabled; } set { FEnabled = value; Change(); } }
-        public bool Checked { get { return FChecked; } set { FChecked = value; Change(); } }
-        public bool Visible { get { return FVisible; } set { FVisible = value; Change(); } }
+        /// <summary>Tells the linked controls of a new value; setting the value a property holds changes nothing, as in the VCL.</summary>
+        void Change<T>(ref T Field, T Value) { if (Equals(Field, Value)) return; Field = Value; Changed?.Invoke(); }
+        public string Caption { get { return FCaption; } set { Change(ref FCaption, value ?? ""); } }
+        public string Hint { get { return FHint; } set { Change(ref FHint, value ?? ""); } }
+        public bool Enabled { get { return FEnabled; } set { Change(ref FEnabled, value); } }
+        public bool Checked { get { return FChecked; } set { Change(ref FChecked, value); } }
+        public bool Visible { get { return FVisible; } set { Change(ref FVisible, value); } }
         public int ImageIndex = -1, HelpContext;
         public Keys ShortCut;
         public TCustomAction(Component AOwner) : base(AOwner) { }
