@@ -3,5 +3,6 @@ object BreakdownUITreeForm: TBreakdownUITreeForm
   ClientHeight = 480
   ClientWidth = 640
   object BreakdownUITree: TTreeViewFix
+    Align = alClient
   end
 end
