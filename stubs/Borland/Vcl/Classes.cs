@@ -173,6 +173,13 @@ namespace Borland.Vcl
             for (int i = 0; i < Count; i++) if (CompareStrings(get_Strings(i), S) == 0) return i;
             return -1;
         }
+        /// <summary>True when Strings holds the same strings in the same order (case-sensitive, as the VCL's).</summary>
+        public bool Equals(TStrings Strings)
+        {
+            if (Strings == null || Strings.Count != Count) return false;
+            for (int i = 0; i < Count; i++) if (get_Strings(i) != Strings.get_Strings(i)) return false;
+            return true;
+        }
         public int IndexOfObject(object AObject)
         {
             for (int i = 0; i < Count; i++) if (Equals(get_Objects(i), AObject)) return i;

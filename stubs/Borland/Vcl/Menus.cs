@@ -33,7 +33,7 @@ namespace Borland.Vcl
         /// <summary>'-' makes the item a separator line.</summary>
         public string Caption
         {
-            get { return FSeparator != null ? "-" : FItem.Text.Replace("&&", "\u0001").Replace("&", "&").Replace("\u0001", "&&"); }
+            get { return FSeparator != null ? "-" : (FItem.Text ?? "").Replace("&&", "\u0001").Replace("&", "&").Replace("\u0001", "&&"); }
             set
             {
                 FItem.Text = value ?? "";
