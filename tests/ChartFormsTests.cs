@@ -548,6 +548,8 @@ public class ChartFormsTests
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
 			"INSERT INTO MsrsTreePath VALUES (3, 0, 0, 2)", "INSERT INTO MsrsTreePath VALUES (4, 3, 4, 400)" };
 		for (int t = 0; t < 600; t += 5) { Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)"); Sql.Add(Row + "(2, " + t + ", 3, 4, 1, 0, 1, 3, 3, 9)"); }
+		// The transactions' own rows are at their own paths.
+		Sql.Add("UPDATE Event_meter SET [Tree Path ID] = 2 * [Event ID] - 1 WHERE [Tree Path ID] IS NULL AND [Event ID] < 3");
 		WithWindow(Main =>
 		{
 			int Tabs = Main.get_TabViewList().Count;
@@ -575,6 +577,15 @@ public class ChartFormsTests
 				Assert.True(P.pnlFilterGroupView.Visible && P.lblCrntSettingView.Visible);
 				Assert.Equal(2, P.cbBreakdown.Properties.Items.Count);
 			}
+			// Average Transaction Response Time: a right click on trx's point offers its measurements tree, which opens on trx over its J2EE class Cart.
+			var Rt = AddGraph(Main, "ResponseTime");
+			Rt.ChartClickSeries(Rt.MainChart, Rt.MainChart.get_Series(0), 10, TMouseButton.mbRight, new TShiftState(), 0, 0);
+			Rt.ChartPopupMenuPopup(Rt);
+			var Item = Enumerable.Range(0, Rt.ChartPopupMenu.Items.Count).Select(i => Rt.ChartPopupMenu.Items[i]).Where(M => M.Count > 0).SelectMany(M => Enumerable.Range(0, M.Count).Select(i => M[i])).Single(M => M.Caption == "Show Measurements Tree");
+			Assert.True(Item.Visible && Item.Parent.Visible);
+			Item.Click();
+			var Tree = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last().OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+			Assert.Equal("trx > Cart", Tree.Nodes[0].GetValue(0) + " > " + Tree.Nodes[0].Nodes[0].GetValue(0));
 		}, Sql.ToArray());
 	}
 

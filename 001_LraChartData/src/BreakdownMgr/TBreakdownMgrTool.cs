@@ -984,8 +984,10 @@ namespace BreakdownMgr
         /// <summary>
         /// Builds the measurement-tree config for the selected series or point of MsrsTreeBuild.
         /// The measurement type comes from the series' path in the session tree (walked up to the
-        /// first J2EE or SARM item); the source chart data is copied for the config, which owns
-        /// and frees it. Returns null when the source is not a single chart or no type applies.
+        /// first J2EE or SARM item), or, for a series of a transaction, from the transaction's
+        /// first J2EE or SARM item; the config gets a graph of the source's result by tree path
+        /// (dat/MsrsTree.def), which it owns and frees. Returns null when the source is not a
+        /// single chart or no type applies.
         /// </summary>
         public MsrInfo.IMsrInfosCfg CreateMsrsTreeForm(LRView.TLra_ChartView FromView, int FromChartDataIndex, LraSeries.TLra_SeriesInfo SeriesInfo, LraSeries.TLra_Series Series, int ValueIndex, Lra_MsrsGroup.TLra_MsrsTreeBuild MsrsTreeBuild, ref MsrInfo.TTreeProps TreeProps)
         {
@@ -1004,14 +1006,17 @@ namespace BreakdownMgr
                 TI = MsrsTree.Units.MsrsTree.GMsrsTree.PathIDToMsrTreeItem.get_MsrTreeItem(Series.GetValuePathId(ValueIndex));
             while (TI != null && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode)
                 TI = TI.Parent;
-            if (TI == null)
-                return null;
             TreeProps.OriginFilter = FromChartData.GetFilterObject();
             TreeProps.OriginMsrDimVals.Clear();
             FromChartData.GetDimensionValueList(Series, ValueIndex, TreeProps.OriginMsrDimVals, true, false);
             if (MsrsTreeBuild != null)
                 TreeProps.TrxName = TreeProps.OriginMsrDimVals.get_Values(MsrsGroupsData.Units.MsrsGroupsData.TranslateDimName(MsrsTreeBuild.TrxDimName));
-            LraChartData.TLra_ChartData[] ChartDatas = { new LraChartData.TLra_SingleChartData(FromChartData) };
+            for (MsrsTree.TMsrTreeItem It = TI == null && MsrsTree.Units.MsrsTree.GMsrsTree != null ? MsrsTree.Units.MsrsTree.GMsrsTree.TopItem() : null; It != null && TI == null; It = It.GetNext())
+                if ((It.MsrTypeCode == MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode || It.MsrTypeCode == MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode) && It.BuildPath(false).StartsWith(TreeProps.TrxName + "/"))
+                    TI = It;
+            if (TI == null)
+                return null;
+            LraChartData.TLra_ChartData[] ChartDatas = { new LraChartData.TLra_SingleChartData(FromChartData.GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MsrsTree" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, true) };
             if (TI.MsrTypeCode == MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode)
             {
                 TreeProps.MsrType = MsrInfo.TMsrType.MSRT_SARM;
