@@ -14,6 +14,7 @@ object Lra_ChartForm: TLra_ChartForm
   OnShow = FormShow
   object GraphToolBar: TToolBar
     Align = alTop
+    AutoSize = True
     Images = TBarImageList
     object SettingsToolBtn: TToolButton
       Action = ActionFilterGroupBy

@@ -95,6 +95,7 @@ object MainForm: TMainForm
     Align = alTop
     Height = 30
     BevelOuter = bvNone
+    AutoSize = True
   end
   object BottomPanel: TPanel
     Align = alBottom
