@@ -695,6 +695,9 @@ public class ChartFormsTests
 		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
 		// The property pages show the J2EE frame for the config's kind.
 		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
+		// The window fits a 1024x740 screen, the tree above the pages, which are as tall as the frame.
+		Assert.True(Form.Width <= 1024 && Form.Height <= 740);
+		Assert.True(Form.OnlineMsrsTree.Height > 100 && Form.OnlineMsrsTree.Top + Form.OnlineMsrsTree.Height <= Form.PagesProps.Top);
 		// Expand Only Red: no measurement of the config is flagged red, so the opened tree folds up.
 		Tree.Nodes[0].Expanded = true;
 		Form.OnlineMsrsTree.ExpandOnlyRed();

@@ -2,101 +2,15 @@ object MsrsTreeFrm: TMsrsTreeFrm
   Left = 0
   Top = 0
   Caption = ''
-  ClientWidth = 1132
-  ClientHeight = 1299
+  ClientWidth = 1000
+  ClientHeight = 680
   OnCreate = FormCreate
   OnDestroy = FormDestroy
   OnKeyDown = FormKeyDown
   OnShow = FormShow
-  object PanelMain: TPanel
-    Left = 8
-    Top = 37
-    Width = 200
-    Height = 100
-  end
-  object OnlineMsrsTree: TOnlineMsrsTree
-    Left = 8
-    Top = 141
-  end
-  object BtnClose: TButton
-    Caption = 'Close'
-    Left = 8
-    Top = 415
-    OnClick = BtnCloseClick
-  end
-  object ActionList: TActionList
-    object ActionShowItemProps: TAction
-      Caption = 'Show Item Props'
-      OnExecute = ActionShowItemPropsExecute
-    end
-  end
-  object PagesProps: TPageControl
-    Left = 8
-    Top = 444
-    OnChange = PagesPropsChange
-    Width = 240
-    Height = 160
-    object PageProps: TTabSheet
-      Caption = 'Page Props'
-      Width = 232
-      Height = 132
-      object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
-        Left = 8
-        Top = 8
-      end
-    end
-    object PageSQL: TTabSheet
-      Width = 200
-      Height = 100
-    end
-  end
-  object PanelMsrsTreeProps: TPanel
-    Left = 8
-    Top = 608
-    Width = 187
-    Height = 364
-    object FrmMsrsTreeProps: TFrmMsrsTreeProps
-      Left = 8
-      Top = 8
-    end
-    object BtnCloseMsrsTreeProps: TButton
-      Caption = 'Close Msrs Tree Props'
-      Left = 8
-      Top = 331
-      OnClick = BtnCloseMsrsTreePropsClick
-      Width = 171
-    end
-  end
-  object PanelRangeMoved: TPanel
-    Left = 8
-    Top = 976
-    Width = 159
-    Height = 126
-    object Image1: TImage
-      Left = 8
-      Top = 8
-    end
-    object lblRangeMoved: TLabel
-      Caption = 'Range Moved'
-      Left = 8
-      Top = 44
-    end
-    object CheckBoxRangeMoved: TCheckBox
-      Caption = 'Range Moved'
-      Left = 8
-      Top = 65
-      Width = 109
-    end
-    object BtnRangeMovedClose: TButton
-      Caption = 'Range Moved Close'
-      Left = 8
-      Top = 93
-      OnClick = BtnRangeMovedCloseClick
-      Width = 143
-    end
-  end
   object ToolBar1: TToolBar
     Align = alTop
+    AutoSize = True
     object SwitchCallType: TToolButton
       Caption = 'Switch Call Type'
     end
@@ -108,6 +22,7 @@ object MsrsTreeFrm: TMsrsTreeFrm
     end
     object ShowItemProps: TToolButton
       Caption = 'Show Item Props'
+      Action = ActionShowItemProps
     end
     object ToolButton6: TToolButton
       Style = tbsSeparator
@@ -129,29 +44,110 @@ object MsrsTreeFrm: TMsrsTreeFrm
     end
   end
   object CoolBar1: TCoolBar
-    Left = 8
-    Top = 1106
+    Align = alTop
+    object ToolBar4: TToolBar
+      Width = 900
+      Height = 29
+      object edtTreeInfoText: TEdit
+        Width = 780
+      end
+      object edtTreeInfo: TButton
+        Caption = 'Tree Info'
+        OnClick = edtTreeInfoButtonClick
+        Width = 87
+      end
+    end
+    object BtnClose: TButton
+      Caption = 'Close'
+      OnClick = BtnCloseClick
+      Width = 75
+    end
+    object ToolBar2: TToolBar
+      Width = 0
+      Height = 0
+    end
+    object ToolBar3: TToolBar
+      Width = 0
+      Height = 0
+    end
   end
-  object ToolBar2: TToolBar
-    Left = 8
-    Top = 1139
+  object PanelMain: TPanel
+    Align = alClient
+    object PagesProps: TPageControl
+      Align = alBottom
+      OnChange = PagesPropsChange
+      Width = 1000
+      Height = 240
+      object PageProps: TTabSheet
+        Caption = 'Page Props'
+        Width = 992
+        Height = 214
+        object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
+          Align = alClient
+        end
+      end
+      object PageSQL: TTabSheet
+        Width = 992
+        Height = 214
+      end
+    end
+    object OnlineMsrsTree: TOnlineMsrsTree
+      Align = alClient
+    end
   end
-  object ToolBar3: TToolBar
-    Left = 8
-    Top = 1172
+  object ActionList: TActionList
+    object ActionShowItemProps: TAction
+      Caption = 'Show Item Props'
+      OnExecute = ActionShowItemPropsExecute
+    end
   end
-  object ToolBar4: TToolBar
+  object PanelMsrsTreeProps: TPanel
+    Visible = False
     Left = 8
-    Top = 1205
+    Top = 8
+    Width = 516
+    Height = 208
+    object FrmMsrsTreeProps: TFrmMsrsTreeProps
+      Left = 8
+      Top = 8
+    end
+    object BtnCloseMsrsTreeProps: TButton
+      Caption = 'Close Msrs Tree Props'
+      Left = 8
+      Top = 172
+      OnClick = BtnCloseMsrsTreePropsClick
+      Width = 171
+    end
   end
-  object edtTreeInfoText: TEdit
+  object PanelRangeMoved: TPanel
+    Visible = False
     Left = 8
-    Top = 1238
-  end
-  object edtTreeInfo: TButton
-    Caption = 'Tree Info'
-    Left = 8
-    Top = 1266
-    Width = 87
+    Top = 8
+    Width = 300
+    Height = 90
+    object Image1: TImage
+      Left = 8
+      Top = 8
+      Width = 32
+      Height = 32
+    end
+    object lblRangeMoved: TLabel
+      Caption = 'Range Moved'
+      Left = 48
+      Top = 16
+    end
+    object CheckBoxRangeMoved: TCheckBox
+      Caption = 'Range Moved'
+      Left = 8
+      Top = 56
+      Width = 150
+    end
+    object BtnRangeMovedClose: TButton
+      Caption = 'Range Moved Close'
+      Left = 160
+      Top = 52
+      OnClick = BtnRangeMovedCloseClick
+      Width = 132
+    end
   end
 end

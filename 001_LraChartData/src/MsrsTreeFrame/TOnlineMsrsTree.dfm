@@ -54,6 +54,7 @@ object OnlineMsrsTree: TOnlineMsrsTree
   object SaveDialogXML: TSaveDialog
   end
   object PanelTimeWasMoved: TPanel
+    Visible = False
     Left = 8
     Top = 8
     OnExit = PanelTimeWasMovedExit
@@ -62,9 +63,6 @@ object OnlineMsrsTree: TOnlineMsrsTree
     Height = 100
   end
   object ImpTreeListWrapper1: TImpTreeListWrapper
-    Left = 8
-    Top = 112
-    Width = 300
-    Height = 150
+    Align = alClient
   end
 end

@@ -6,10 +6,7 @@ object FrameMsrsTreeItemProps: TFrameMsrsTreeItemProps
   ClientWidth = 260
   ClientHeight = 116
   object ScrollBoxProps: TScrollBox
-    Left = 8
-    Top = 8
+    Align = alClient
     OnResize = ScrollBoxPropsResize
-    Width = 200
-    Height = 100
   end
 end
