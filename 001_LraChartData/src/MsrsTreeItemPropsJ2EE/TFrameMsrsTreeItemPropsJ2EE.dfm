@@ -2,185 +2,199 @@ object FrameMsrsTreeItemPropsJ2EE: TFrameMsrsTreeItemPropsJ2EE
   Left = 0
   Top = 0
   Width = 894
-  Height = 214
+  Height = 236
   ClientWidth = 894
-  ClientHeight = 214
+  ClientHeight = 236
   object ScrollBoxProps: TScrollBox
-    Left = 8
-    Top = 8
-    Width = 200
-    Height = 100
-  end
-  object PanelMethodProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 878
-    Height = 198
-    object Label1: TLabel
+    Align = alClient
+    object PanelMethodProps: TPanel
       Left = 8
       Top = 8
-      Caption = 'Method Props'
+      Width = 878
+      Height = 198
+      object Label1: TLabel
+        Left = 8
+        Top = 8
+        Caption = 'Method Props'
+      end
+      object Label2: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Pct Trans'
+      end
+      object Bevel1: TBevel
+        Left = 8
+        Top = 60
+      end
+      object lblPctTrans: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblPctCaller: TLabel
+        Left = 8
+        Top = 112
+      end
+      object LblMethodVal: TLabel
+        Left = 8
+        Top = 138
+      end
+      object lblMethodSum: TLabel
+        Left = 8
+        Top = 164
+      end
+      object lblMethodCount: TLabel
+        Left = 298
+        Top = 8
+      end
+      object Label3: TLabel
+        Left = 298
+        Top = 34
+        Caption = 'Method Name'
+      end
+      object edtMethodName: TEdit
+        Left = 298
+        Top = 60
+        Width = 280
+      end
+      object edtClassName: TEdit
+        Left = 298
+        Top = 86
+        Width = 280
+      end
+      object edtPctTrans: TEdit
+        Left = 298
+        Top = 112
+        Width = 280
+      end
+      object edtCount: TEdit
+        Left = 298
+        Top = 138
+        Width = 280
+      end
+      object edtAvg: TEdit
+        Left = 298
+        Top = 164
+        Width = 280
+      end
+      object edtPackageName: TEdit
+        Left = 588
+        Top = 8
+        Width = 280
+      end
+      object edtPctCaller: TEdit
+        Left = 588
+        Top = 34
+        Width = 280
+      end
+      object edtSum: TEdit
+        Left = 588
+        Top = 60
+        Width = 280
+      end
+      object LblLayerName: TLabel
+        Left = 588
+        Top = 86
+        Caption = 'Layer Name'
+      end
+      object EdtLayerName: TEdit
+        Left = 588
+        Top = 112
+        Width = 280
+      end
     end
-    object Label2: TLabel
-      Left = 8
-      Top = 34
-      Caption = 'Pct Trans'
-    end
-    object Bevel1: TBevel
-      Left = 8
-      Top = 60
-    end
-    object lblPctTrans: TLabel
-      Left = 8
-      Top = 86
-    end
-    object lblPctCaller: TLabel
-      Left = 8
-      Top = 112
-    end
-    object LblMethodVal: TLabel
-      Left = 8
-      Top = 138
-    end
-    object lblMethodSum: TLabel
-      Left = 8
-      Top = 164
-    end
-    object lblMethodCount: TLabel
-      Left = 298
-      Top = 8
-    end
-    object Label3: TLabel
-      Left = 298
-      Top = 34
-      Caption = 'Method Name'
-    end
-    object edtMethodName: TEdit
-      Left = 298
-      Top = 60
-    end
-    object edtClassName: TEdit
-      Left = 298
-      Top = 86
-    end
-    object edtPctTrans: TEdit
-      Left = 298
-      Top = 112
-    end
-    object edtCount: TEdit
-      Left = 298
-      Top = 138
-    end
-    object edtAvg: TEdit
-      Left = 298
-      Top = 164
-    end
-    object edtPackageName: TEdit
-      Left = 588
-      Top = 8
-    end
-    object edtPctCaller: TEdit
-      Left = 588
-      Top = 34
-    end
-    object edtSum: TEdit
-      Left = 588
-      Top = 60
-    end
-  end
-  object PanelTransProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 588
-    Height = 198
-    object Bevel2: TBevel
-      Left = 8
-      Top = 8
-    end
-    object Label9: TLabel
-      Left = 8
-      Top = 34
-      Caption = 'Trx Name'
-    end
-    object edtTrxName: TEdit
-      Left = 8
-      Top = 60
-    end
-    object lblTrxVal: TLabel
-      Left = 8
-      Top = 86
-    end
-    object lblTrxSum: TLabel
-      Left = 8
-      Top = 112
-    end
-    object lblTrxCount: TLabel
-      Left = 8
-      Top = 138
-    end
-    object edtTrxCount: TEdit
-      Left = 8
-      Top = 164
-    end
-    object edtTrxVal: TEdit
-      Left = 298
-      Top = 8
-    end
-    object edtTrxSum: TEdit
-      Left = 298
-      Top = 34
-    end
-  end
-  object PanelRequestProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 588
-    Height = 198
-    object Bevel3: TBevel
+    object PanelTransProps: TPanel
       Left = 8
       Top = 8
+      Width = 588
+      Height = 198
+      object Bevel2: TBevel
+        Left = 8
+        Top = 8
+      end
+      object Label9: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Trx Name'
+      end
+      object edtTrxName: TEdit
+        Left = 8
+        Top = 60
+        Width = 280
+      end
+      object lblTrxVal: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblTrxSum: TLabel
+        Left = 8
+        Top = 112
+      end
+      object lblTrxCount: TLabel
+        Left = 8
+        Top = 138
+      end
+      object edtTrxCount: TEdit
+        Left = 8
+        Top = 164
+        Width = 280
+      end
+      object edtTrxVal: TEdit
+        Left = 298
+        Top = 8
+        Width = 280
+      end
+      object edtTrxSum: TEdit
+        Left = 298
+        Top = 34
+        Width = 280
+      end
     end
-    object LblReqName: TLabel
+    object PanelRequestProps: TPanel
       Left = 8
-      Top = 34
-      Caption = 'Req Name'
-    end
-    object LblReqVal: TLabel
-      Left = 8
-      Top = 60
-    end
-    object LblReqSum: TLabel
-      Left = 8
-      Top = 86
-    end
-    object LblReqCount: TLabel
-      Left = 8
-      Top = 112
-    end
-    object EdtReqName: TEdit
-      Left = 8
-      Top = 138
-    end
-    object EdtReqCount: TEdit
-      Left = 8
-      Top = 164
-    end
-    object EdtReqVal: TEdit
-      Left = 298
       Top = 8
-    end
-    object EdtReqSum: TEdit
-      Left = 298
-      Top = 34
-    end
-    object LblLayerName: TLabel
-      Left = 298
-      Top = 60
-      Caption = 'Layer Name'
-    end
-    object EdtLayerName: TEdit
-      Left = 298
-      Top = 86
+      Width = 588
+      Height = 198
+      object Bevel3: TBevel
+        Left = 8
+        Top = 8
+      end
+      object LblReqName: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Req Name'
+      end
+      object LblReqVal: TLabel
+        Left = 8
+        Top = 60
+      end
+      object LblReqSum: TLabel
+        Left = 8
+        Top = 86
+      end
+      object LblReqCount: TLabel
+        Left = 8
+        Top = 112
+      end
+      object EdtReqName: TEdit
+        Left = 8
+        Top = 138
+        Width = 280
+      end
+      object EdtReqCount: TEdit
+        Left = 8
+        Top = 164
+        Width = 280
+      end
+      object EdtReqVal: TEdit
+        Left = 298
+        Top = 8
+        Width = 280
+      end
+      object EdtReqSum: TEdit
+        Left = 298
+        Top = 34
+        Width = 280
+      end
     end
   end
 end

@@ -1,186 +1,200 @@
 object FrameMsrsTreeItemPropsJ2EE_SR: TFrameMsrsTreeItemPropsJ2EE_SR
   Left = 0
   Top = 0
-  Width = 320
-  Height = 1164
-  ClientWidth = 266
-  ClientHeight = 1279
+  Width = 894
+  Height = 236
+  ClientWidth = 894
+  ClientHeight = 236
   object ScrollBoxProps: TScrollBox
-    Left = 8
-    Top = 8
-    Width = 200
-    Height = 100
-  end
-  object PanelMethodProps: TPanel
-    Left = 8
-    Top = 112
-    Width = 200
-    Height = 100
-  end
-  object Label1: TLabel
-    Caption = 'Method Props'
-    Left = 8
-    Top = 216
-  end
-  object Label2: TLabel
-    Caption = 'Pct Trans'
-    Left = 8
-    Top = 237
-  end
-  object Bevel1: TBevel
-    Left = 8
-    Top = 258
-  end
-  object lblPctTrans: TLabel
-    Left = 8
-    Top = 264
-  end
-  object lblPctCaller: TLabel
-    Left = 8
-    Top = 285
-  end
-  object LblMethodVal: TLabel
-    Left = 8
-    Top = 306
-  end
-  object lblMethodSum: TLabel
-    Left = 8
-    Top = 327
-  end
-  object lblMethodCount: TLabel
-    Left = 8
-    Top = 348
-  end
-  object Label3: TLabel
-    Caption = 'Method Name'
-    Left = 8
-    Top = 369
-  end
-  object edtMethodName: TEdit
-    Left = 8
-    Top = 390
-  end
-  object edtClassName: TEdit
-    Left = 8
-    Top = 418
-  end
-  object edtPctTrans: TEdit
-    Left = 8
-    Top = 446
-  end
-  object edtCount: TEdit
-    Left = 8
-    Top = 474
-  end
-  object edtAvg: TEdit
-    Left = 8
-    Top = 502
-  end
-  object edtPackageName: TEdit
-    Left = 8
-    Top = 530
-  end
-  object PanelTransProps: TPanel
-    Left = 8
-    Top = 558
-    Width = 200
-    Height = 100
-  end
-  object Bevel2: TBevel
-    Left = 8
-    Top = 662
-  end
-  object Label9: TLabel
-    Caption = 'Trx Name'
-    Left = 8
-    Top = 668
-  end
-  object edtTrxName: TEdit
-    Left = 8
-    Top = 689
-  end
-  object lblTrxVal: TLabel
-    Left = 8
-    Top = 717
-  end
-  object lblTrxSum: TLabel
-    Left = 8
-    Top = 738
-  end
-  object lblTrxCount: TLabel
-    Left = 8
-    Top = 759
-  end
-  object edtTrxCount: TEdit
-    Left = 8
-    Top = 780
-  end
-  object edtTrxVal: TEdit
-    Left = 8
-    Top = 808
-  end
-  object edtTrxSum: TEdit
-    Left = 8
-    Top = 836
-  end
-  object edtPctCaller: TEdit
-    Left = 8
-    Top = 864
-  end
-  object edtSum: TEdit
-    Left = 8
-    Top = 892
-  end
-  object PanelRequestProps: TPanel
-    Left = 8
-    Top = 920
-    Width = 200
-    Height = 100
-  end
-  object Bevel3: TBevel
-    Left = 8
-    Top = 1024
-  end
-  object LblReqName: TLabel
-    Caption = 'Req Name'
-    Left = 8
-    Top = 1030
-  end
-  object LblReqVal: TLabel
-    Left = 8
-    Top = 1051
-  end
-  object LblReqSum: TLabel
-    Left = 8
-    Top = 1072
-  end
-  object LblReqCount: TLabel
-    Left = 8
-    Top = 1093
-  end
-  object EdtReqName: TEdit
-    Left = 8
-    Top = 1114
-  end
-  object EdtReqCount: TEdit
-    Left = 8
-    Top = 1142
-  end
-  object EdtReqVal: TEdit
-    Left = 8
-    Top = 1170
-  end
-  object EdtReqSum: TEdit
-    Left = 8
-    Top = 1198
-  end
-  object LblLayerName: TLabel
-    Caption = 'Layer Name'
-    Left = 8
-    Top = 1226
-  end
-  object EdtLayerName: TEdit
-    Left = 8
-    Top = 1247
+    Align = alClient
+    object PanelMethodProps: TPanel
+      Left = 8
+      Top = 8
+      Width = 878
+      Height = 198
+      object Label1: TLabel
+        Left = 8
+        Top = 8
+        Caption = 'Method Props'
+      end
+      object Label2: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Pct Trans'
+      end
+      object Bevel1: TBevel
+        Left = 8
+        Top = 60
+      end
+      object lblPctTrans: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblPctCaller: TLabel
+        Left = 8
+        Top = 112
+      end
+      object LblMethodVal: TLabel
+        Left = 8
+        Top = 138
+      end
+      object lblMethodSum: TLabel
+        Left = 8
+        Top = 164
+      end
+      object lblMethodCount: TLabel
+        Left = 298
+        Top = 8
+      end
+      object Label3: TLabel
+        Left = 298
+        Top = 34
+        Caption = 'Method Name'
+      end
+      object edtMethodName: TEdit
+        Left = 298
+        Top = 60
+        Width = 280
+      end
+      object edtClassName: TEdit
+        Left = 298
+        Top = 86
+        Width = 280
+      end
+      object edtPctTrans: TEdit
+        Left = 298
+        Top = 112
+        Width = 280
+      end
+      object edtCount: TEdit
+        Left = 298
+        Top = 138
+        Width = 280
+      end
+      object edtAvg: TEdit
+        Left = 298
+        Top = 164
+        Width = 280
+      end
+      object edtPackageName: TEdit
+        Left = 588
+        Top = 8
+        Width = 280
+      end
+      object edtPctCaller: TEdit
+        Left = 588
+        Top = 34
+        Width = 280
+      end
+      object edtSum: TEdit
+        Left = 588
+        Top = 60
+        Width = 280
+      end
+      object LblLayerName: TLabel
+        Left = 588
+        Top = 86
+        Caption = 'Layer Name'
+      end
+      object EdtLayerName: TEdit
+        Left = 588
+        Top = 112
+        Width = 280
+      end
+    end
+    object PanelTransProps: TPanel
+      Left = 8
+      Top = 8
+      Width = 588
+      Height = 198
+      object Bevel2: TBevel
+        Left = 8
+        Top = 8
+      end
+      object Label9: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Trx Name'
+      end
+      object edtTrxName: TEdit
+        Left = 8
+        Top = 60
+        Width = 280
+      end
+      object lblTrxVal: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblTrxSum: TLabel
+        Left = 8
+        Top = 112
+      end
+      object lblTrxCount: TLabel
+        Left = 8
+        Top = 138
+      end
+      object edtTrxCount: TEdit
+        Left = 8
+        Top = 164
+        Width = 280
+      end
+      object edtTrxVal: TEdit
+        Left = 298
+        Top = 8
+        Width = 280
+      end
+      object edtTrxSum: TEdit
+        Left = 298
+        Top = 34
+        Width = 280
+      end
+    end
+    object PanelRequestProps: TPanel
+      Left = 8
+      Top = 8
+      Width = 588
+      Height = 198
+      object Bevel3: TBevel
+        Left = 8
+        Top = 8
+      end
+      object LblReqName: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Req Name'
+      end
+      object LblReqVal: TLabel
+        Left = 8
+        Top = 60
+      end
+      object LblReqSum: TLabel
+        Left = 8
+        Top = 86
+      end
+      object LblReqCount: TLabel
+        Left = 8
+        Top = 112
+      end
+      object EdtReqName: TEdit
+        Left = 8
+        Top = 138
+        Width = 280
+      end
+      object EdtReqCount: TEdit
+        Left = 8
+        Top = 164
+        Width = 280
+      end
+      object EdtReqVal: TEdit
+        Left = 298
+        Top = 8
+        Width = 280
+      end
+      object EdtReqSum: TEdit
+        Left = 298
+        Top = 34
+        Width = 280
+      end
+    end
   end
 end

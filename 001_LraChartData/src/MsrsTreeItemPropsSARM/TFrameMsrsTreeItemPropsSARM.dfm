@@ -2,187 +2,184 @@ object FrameMsrsTreeItemPropsSARM: TFrameMsrsTreeItemPropsSARM
   Left = 0
   Top = 0
   Width = 894
-  Height = 260
+  Height = 280
   ClientWidth = 894
-  ClientHeight = 260
+  ClientHeight = 280
   object ScrollBoxProps: TScrollBox
-    Left = 8
-    Top = 8
-    Width = 200
-    Height = 100
-  end
-  object PanelMethodProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 878
-    Height = 198
-    object LabelLayerName: TLabel
+    Align = alClient
+    object PanelMethodProps: TPanel
       Left = 8
       Top = 8
-      Caption = 'Layer Name'
+      Width = 878
+      Height = 198
+      object LabelLayerName: TLabel
+        Left = 8
+        Top = 8
+        Caption = 'Layer Name'
+      end
+      object LabelAreaName: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Area Name'
+      end
+      object Bevel1: TBevel
+        Left = 8
+        Top = 60
+      end
+      object lblPctTrans: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblPctCaller: TLabel
+        Left = 8
+        Top = 112
+      end
+      object lblMethodVal: TLabel
+        Left = 8
+        Top = 138
+      end
+      object lblMethodSum: TLabel
+        Left = 8
+        Top = 164
+      end
+      object lblMethodCount: TLabel
+        Left = 298
+        Top = 8
+      end
+      object LabelSubAreaName: TLabel
+        Left = 298
+        Top = 34
+        Caption = 'Sub Area Name'
+      end
+      object edtLayerName: TEdit
+        Left = 298
+        Top = 60
+      end
+      object edtAreaName: TEdit
+        Left = 298
+        Top = 86
+      end
+      object edtPctTrans: TEdit
+        Left = 298
+        Top = 112
+      end
+      object edtCount: TEdit
+        Left = 298
+        Top = 138
+      end
+      object edtAvg: TEdit
+        Left = 298
+        Top = 164
+      end
+      object edtSubAreaName: TEdit
+        Left = 588
+        Top = 8
+      end
+      object edtPctCaller: TEdit
+        Left = 588
+        Top = 34
+      end
+      object edtSum: TEdit
+        Left = 588
+        Top = 60
+      end
     end
-    object LabelAreaName: TLabel
-      Left = 8
-      Top = 34
-      Caption = 'Area Name'
-    end
-    object Bevel1: TBevel
-      Left = 8
-      Top = 60
-    end
-    object lblPctTrans: TLabel
-      Left = 8
-      Top = 86
-    end
-    object lblPctCaller: TLabel
-      Left = 8
-      Top = 112
-    end
-    object lblMethodVal: TLabel
-      Left = 8
-      Top = 138
-    end
-    object lblMethodSum: TLabel
-      Left = 8
-      Top = 164
-    end
-    object lblMethodCount: TLabel
-      Left = 298
-      Top = 8
-    end
-    object LabelSubAreaName: TLabel
-      Left = 298
-      Top = 34
-      Caption = 'Sub Area Name'
-    end
-    object edtLayerName: TEdit
-      Left = 298
-      Top = 60
-    end
-    object edtAreaName: TEdit
-      Left = 298
-      Top = 86
-    end
-    object edtPctTrans: TEdit
-      Left = 298
-      Top = 112
-    end
-    object edtCount: TEdit
-      Left = 298
-      Top = 138
-    end
-    object edtAvg: TEdit
-      Left = 298
-      Top = 164
-    end
-    object edtSubAreaName: TEdit
-      Left = 588
-      Top = 8
-    end
-    object edtPctCaller: TEdit
-      Left = 588
-      Top = 34
-    end
-    object edtSum: TEdit
-      Left = 588
-      Top = 60
-    end
-  end
-  object PanelTransProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 588
-    Height = 198
-    object Bevel2: TBevel
-      Left = 8
-      Top = 8
-    end
-    object Label9: TLabel
-      Left = 8
-      Top = 34
-      Caption = 'Trx Name'
-    end
-    object edtTrxName: TEdit
-      Left = 8
-      Top = 60
-    end
-    object lblTrxVal: TLabel
-      Left = 8
-      Top = 86
-    end
-    object lblTrxSum: TLabel
-      Left = 8
-      Top = 112
-    end
-    object lblTrxCount: TLabel
-      Left = 8
-      Top = 138
-    end
-    object edtTrxCount: TEdit
-      Left = 8
-      Top = 164
-    end
-    object edtTrxVal: TEdit
-      Left = 298
-      Top = 8
-    end
-    object edtTrxSum: TEdit
-      Left = 298
-      Top = 34
-    end
-  end
-  object PanelURLProps: TPanel
-    Left = 8
-    Top = 8
-    Width = 606
-    Height = 244
-    object Bevel3: TBevel
+    object PanelTransProps: TPanel
       Left = 8
       Top = 8
+      Width = 588
+      Height = 198
+      object Bevel2: TBevel
+        Left = 8
+        Top = 8
+      end
+      object Label9: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'Trx Name'
+      end
+      object edtTrxName: TEdit
+        Left = 8
+        Top = 60
+      end
+      object lblTrxVal: TLabel
+        Left = 8
+        Top = 86
+      end
+      object lblTrxSum: TLabel
+        Left = 8
+        Top = 112
+      end
+      object lblTrxCount: TLabel
+        Left = 8
+        Top = 138
+      end
+      object edtTrxCount: TEdit
+        Left = 8
+        Top = 164
+      end
+      object edtTrxVal: TEdit
+        Left = 298
+        Top = 8
+      end
+      object edtTrxSum: TEdit
+        Left = 298
+        Top = 34
+      end
     end
-    object LblURLShortName: TLabel
+    object PanelURLProps: TPanel
       Left = 8
-      Top = 34
-      Caption = 'URL Short Name'
-    end
-    object LblURLVal: TLabel
-      Left = 8
-      Top = 60
-    end
-    object LblURLSum: TLabel
-      Left = 8
-      Top = 86
-    end
-    object LblURLCount: TLabel
-      Left = 8
-      Top = 112
-    end
-    object EdtURLShortName: TEdit
-      Left = 8
-      Top = 138
-    end
-    object EdtURLCount: TEdit
-      Left = 8
-      Top = 164
-    end
-    object EdtURLVal: TEdit
-      Left = 298
       Top = 8
-    end
-    object EdtURLSum: TEdit
-      Left = 298
-      Top = 34
-    end
-    object LblURLName: TLabel
-      Left = 298
-      Top = 60
-      Caption = 'URL Name'
-    end
-    object memoURLName: TMemo
-      Left = 298
-      Top = 86
-      Width = 300
-      Height = 150
+      Width = 606
+      Height = 244
+      object Bevel3: TBevel
+        Left = 8
+        Top = 8
+      end
+      object LblURLShortName: TLabel
+        Left = 8
+        Top = 34
+        Caption = 'URL Short Name'
+      end
+      object LblURLVal: TLabel
+        Left = 8
+        Top = 60
+      end
+      object LblURLSum: TLabel
+        Left = 8
+        Top = 86
+      end
+      object LblURLCount: TLabel
+        Left = 8
+        Top = 112
+      end
+      object EdtURLShortName: TEdit
+        Left = 8
+        Top = 138
+      end
+      object EdtURLCount: TEdit
+        Left = 8
+        Top = 164
+      end
+      object EdtURLVal: TEdit
+        Left = 298
+        Top = 8
+      end
+      object EdtURLSum: TEdit
+        Left = 298
+        Top = 34
+      end
+      object LblURLName: TLabel
+        Left = 298
+        Top = 60
+        Caption = 'URL Name'
+      end
+      object memoURLName: TMemo
+        Left = 298
+        Top = 86
+        Width = 300
+        Height = 150
+      end
     end
   end
 end
