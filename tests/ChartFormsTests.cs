@@ -698,9 +698,10 @@ public class ChartFormsTests
 		// The window fits a 1024x740 screen, the tree above the pages, which are as tall as the frame.
 		Assert.True(Form.Width <= 1024 && Form.Height <= 740);
 		Assert.True(Form.OnlineMsrsTree.Height > 100 && Form.OnlineMsrsTree.Top + Form.OnlineMsrsTree.Height <= Form.PagesProps.Top);
-		// Expand Only Red: no measurement of the config is flagged red, so the opened tree folds up.
-		Tree.Nodes[0].Expanded = true;
-		Form.OnlineMsrsTree.ExpandOnlyRed();
+		// The tool bar's Expand All opens the tree; Expand Only Red folds it up again, as no measurement is flagged red.
+		Form.ExpandAll.Click();
+		Assert.True(Tree.Nodes[0].Expanded);
+		Form.ExpandOnlyRed.Click();
 		Assert.False(Tree.Nodes[0].Expanded);
 	}
 

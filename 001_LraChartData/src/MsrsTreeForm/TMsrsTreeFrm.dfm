@@ -13,12 +13,15 @@ object MsrsTreeFrm: TMsrsTreeFrm
     AutoSize = True
     object SwitchCallType: TToolButton
       Caption = 'Switch Call Type'
+      Action = OnlineMsrsTree.ActionSwitchCallType
     end
     object WhoItemCalled: TToolButton
       Caption = 'Who Item Called'
+      Action = OnlineMsrsTree.ActionWhoItemCalled
     end
     object WhoCalledItem: TToolButton
       Caption = 'Who Called Item'
+      Action = OnlineMsrsTree.ActionWhoCalledItem
     end
     object ShowItemProps: TToolButton
       Caption = 'Show Item Props'
@@ -29,18 +32,23 @@ object MsrsTreeFrm: TMsrsTreeFrm
     end
     object ChooseFields: TToolButton
       Caption = 'Choose Fields'
+      Action = OnlineMsrsTree.ActionChooseFields
     end
     object ExpandAll: TToolButton
       Caption = 'Expand All'
+      Action = OnlineMsrsTree.ActionExpandAll
     end
     object CollapseAll: TToolButton
       Caption = 'Collapse All'
+      Action = OnlineMsrsTree.ActionCollapseAll
     end
     object ExpandOnlyRed: TToolButton
       Caption = 'Expand Only Red'
+      Action = OnlineMsrsTree.ActionExpandOnlyRed
     end
     object SaveToXML: TToolButton
       Caption = 'Save To XML'
+      Action = OnlineMsrsTree.ActionSaveToXML
     end
   end
   object CoolBar1: TCoolBar
