@@ -528,8 +528,13 @@ public class ChartFormsTests
 			var Bf = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
 			Func<Chart.TChart, string> Shown = C => string.Join("; ", Enumerable.Range(0, C.SeriesCount()).Select(i => C.get_Series(i)).Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture)))));
 			Assert.Equal("logo.gif 0.5; style.css 0.25", Shown(Bf.MainChart));
-			// The graph below holds the same values, as bars and, on the second radio, as lines.
-			Assert.Equal("logo.gif 0.5; style.css 0.25", Shown(Bf.m_SecChart));
+			// The bar view below: a row a component (name, bar, average time, size), and on the second radio lines.
+			Func<string> Rows = () => string.Join("; ", Bf.ScrollBox1.WinControl.Controls.Cast<System.Windows.Forms.Control>().GroupBy(L => L.Top).OrderBy(R => R.Key).Select(R => string.Join("|", R.OrderBy(L => L.Left).Select(L => L.Text))));
+			Assert.Equal("logo.gif||0.5|0.5; style.css||0.25|0.25", Rows());
+			// Back from the radio that lists the components in the legend pane, the rows stand where they stood.
+			Bf.Radio4.Checked = true;
+			Bf.Radio1.Checked = true;
+			Assert.Equal("20,20 logo.gif||0.5|0.5; style.css||0.25|0.25", Bf.ScrollBox1.Left + "," + Bf.ScrollBox1.Top + " " + Rows());
 			Bf.Radio2.Checked = true;
 			Assert.Equal("TLineSeries logo.gif 0.5; style.css 0.25", Bf.m_SecChart.get_Series(0).GetType().Name + " " + Shown(Bf.m_SecChart));
 			// Add As Tab: the graph below as a tab of its own, of the page's components.
