@@ -170,8 +170,19 @@ namespace Borland.Vcl
         /// <summary>Whether the Font is saved with the control: when it is not the parent's.</summary>
         public virtual bool stored_Font() { return !ParentFont; }
         public void SetBounds(int ALeft, int ATop, int AWidth, int AHeight) { FControl.SetBounds(ALeft, ATop, AWidth, AHeight); }
-        /// <summary>The control's own visibility (true even while its parent is hidden).</summary>
-        public virtual bool Visible { get { return FVisible; } set { FVisible = value; FControl.Visible = value; } }
+        /// <summary>The control's own visibility (true even while its parent is hidden). A child control that is shown keeps
+        /// its place, as in the VCL: Mono takes a hidden window's bounds back from the native window as it last showed it.</summary>
+        public virtual bool Visible
+        {
+            get { return FVisible; }
+            set
+            {
+                FVisible = value;
+                System.Drawing.Rectangle B = FControl.Bounds;
+                FControl.Visible = value;
+                if (value && FControl.Parent != null && FControl.Dock == DockStyle.None && !FControl.AutoSize && FControl.Bounds != B) FControl.Bounds = B;
+            }
+        }
         /// <summary>The control's own enabled state (true even while its parent is disabled); a window with no parent answers for itself.</summary>
         public virtual bool Enabled { get { return FControl.Parent == null ? FControl.Enabled : FEnabled; } set { FEnabled = value; FControl.Enabled = value; } }
         public TAlign Align
