@@ -30,9 +30,6 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
       object ShowTree1: TMenuItem
         Action = ActionShowTree
       end
-      object WebPagesBreakdown1: TMenuItem
-        Action = ActionWebPagesBreakdown
-      end
     end
   end
   inherited ChartPopupMenu: TPopupMenu
@@ -46,6 +43,9 @@ inherited Lra_SingleChartForm: TLra_SingleChartForm
     end
     object ShowTransactionBreakdownTree1: TMenuItem
       Action = ActionShowTree
+    end
+    object WebPagesBreakdown1: TMenuItem
+      Action = ActionWebPagesBreakdown
     end
   end
 end

@@ -324,12 +324,13 @@ namespace MainUnit
 		}
 
 		/// <summary>
-		/// Shows the active view's tool bar on the view panel again after it changed; a tool bar freed with its view
-		/// (the summary's, as the workspace is cleared) is no longer merged.
+		/// Shows the active view's tool bar on the view panel again after it changed (Sender, the view); a tool bar freed
+		/// with its view (the summary's, as the workspace is cleared) is no longer merged. UpdateViews, which calls it with
+		/// no view, places the new view's bar itself.
 		/// </summary>
 		public void dxBarsMerge(object Sender)
 		{
-			if (m_ChildToolBar != null && (m_ChildToolBar.ComponentState & TComponentState.csDestroying) == 0)
+			if (m_ChildToolBar != null && Sender != null && Sender == (object)m_CurrentTab && (m_ChildToolBar.ComponentState & TComponentState.csDestroying) == 0)
 			{
 				m_ChildToolBar.Parent = ViewPanel;
 				m_ChildToolBar.Visible = true;
