@@ -15,7 +15,9 @@ CREATE TABLE Monitor_meter ([Event Instance ID] DOUBLE, [Event ID] INTEGER, [End
 CREATE TABLE Breakdown_map ([Event ID] INTEGER, [Event Type] TEXT, [Event Name] TEXT, [Event Full Name] TEXT);
 CREATE TABLE BreakDown_meter ([Event Instance ID] DOUBLE, [Event ID] INTEGER, [End Time] DOUBLE, [Value] DOUBLE, [Status1] INTEGER,
   [Tree Path ID] INTEGER, [Group ID] INTEGER, [Vuser ID] INTEGER, [Host ID] INTEGER, [Script ID] INTEGER, [Father ID] INTEGER,
-  [Result ID] INTEGER, [Think Time] DOUBLE, [Wasted Time] DOUBLE, [Father Instance ID] DOUBLE);
+  [Result ID] INTEGER, [Think Time] DOUBLE, [Wasted Time] DOUBLE, [Father Instance ID] DOUBLE, [DNS Resolution] DOUBLE, [Connection] DOUBLE,
+  [Network] DOUBLE, [Server] DOUBLE, [First Buffer] DOUBLE, [Receive] DOUBLE, [SSL Handshaking] DOUBLE, [FTP Authentication] DOUBLE,
+  [Size] DOUBLE, [Error] DOUBLE, [Client] DOUBLE);
 CREATE TABLE VuserEvent_meter ([Event Instance ID] DOUBLE, [Vuser ID] INTEGER, [Group ID] INTEGER, [Host ID] INTEGER, [Vuser Status ID] INTEGER,
   [Vuser End Status ID] INTEGER, [InOut Flag] INTEGER, [End Time] DOUBLE, [Result ID] INTEGER, [Script ID] INTEGER);
 CREATE TABLE Script ([Script ID] INTEGER, [Script Name] TEXT);
@@ -72,6 +74,17 @@ INSERT INTO MetaData VALUES ('Breakdown_meter', 'Host ID', 'Host', NULL, NULL);
 INSERT INTO MetaData VALUES ('Breakdown_meter', 'Result ID', 'Result', NULL, NULL);
 INSERT INTO MetaData VALUES ('Breakdown_meter', 'End Time', NULL, 'continuous', 'nil');
 INSERT INTO MetaData VALUES ('Breakdown_meter', 'Value', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'DNS Resolution', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Connection', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Network', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Server', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'First Buffer', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Receive', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'SSL Handshaking', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'FTP Authentication', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Size', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Error', NULL, 'continuous', 'Event Name');
+INSERT INTO MetaData VALUES ('Breakdown_meter', 'Client', NULL, 'continuous', 'Event Name');
 INSERT INTO MetaData VALUES ('Breakdown_meter', 'Tree Path ID', NULL, 'disc_ids', 'Breakdown_path');
 INSERT INTO MetaData VALUES ('Breakdown_map', 'Event Name', NULL, 'discrete', 'nil');
 INSERT INTO MetaData VALUES ('Breakdown_map', 'Event Type', NULL, 'discrete', 'nil');

@@ -506,12 +506,12 @@ public class ChartFormsTests
 	[Fact]
 	public void WebPageBreakdownOfATransactionOpensItsComponentsAndAddsOneAsATab()
 	{
-		const string Bd = "INSERT INTO BreakDown_meter ([Event Instance ID],[Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID]) VALUES ";
+		const string Bd = "INSERT INTO BreakDown_meter ([Event Instance ID],[Event ID],[End Time],[Value],[First Buffer],[Receive],[Size],[Tree Path ID],[Host ID],[Result ID]) VALUES ";
 		var Sql = new System.Collections.Generic.List<string> { "INSERT INTO Breakdown_map VALUES (10, 'Page', 'p1 (main URL)', 'http://h/p1')",
 			"INSERT INTO Breakdown_map VALUES (11, 'Image', 'logo.gif', 'http://h/logo.gif')", "INSERT INTO Breakdown_map VALUES (12, 'Text', 'style.css', 'http://h/style.css')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 1, 10)",
 			"INSERT INTO MsrsTreePath VALUES (3, 2, 1, 11)", "INSERT INTO MsrsTreePath VALUES (4, 2, 1, 12)" };
-		for (int t = 0; t < 600; t += 5) { Sql.Add(Bd + "(" + (t * 2) + ", 11, " + t + ", 0.5, 3, 1, 0)"); Sql.Add(Bd + "(" + (t * 2 + 1) + ", 12, " + t + ", 0.25, 4, 1, 0)"); }
+		for (int t = 0; t < 600; t += 5) { Sql.Add(Bd + "(" + (t * 2) + ", 11, " + t + ", 0.5, 0.3, 0.2, 2, 3, 1, 0)"); Sql.Add(Bd + "(" + (t * 2 + 1) + ", 12, " + t + ", 0.25, 0.15, 0.1, 1, 4, 1, 0)"); }
 		WithWindow(Main =>
 		{
 			// Average Transaction Response Time opens the transaction breakdown tree beside it: trx has a web page.
@@ -528,13 +528,14 @@ public class ChartFormsTests
 			var Bf = Assert.IsType<LraBreakdownForm.TLra_BreakdownForm>(((System.Windows.Forms.Control)Main.ActiveGraph).Tag);
 			Func<Chart.TChart, string> Shown = C => string.Join("; ", Enumerable.Range(0, C.SeriesCount()).Select(i => C.get_Series(i)).Select(S => S.Title + " " + string.Join(",", Values(S).Select(v => v.ToString(CultureInfo.InvariantCulture)))));
 			Assert.Equal("logo.gif 0.5; style.css 0.25", Shown(Bf.MainChart));
-			// The bar view below: a row a component (name, bar, average time, size), and on the second radio lines.
-			Func<string> Rows = () => string.Join("; ", Bf.ScrollBox1.WinControl.Controls.Cast<System.Windows.Forms.Control>().GroupBy(L => L.Top).OrderBy(R => R.Key).Select(R => string.Join("|", R.OrderBy(L => L.Left).Select(L => L.Text))));
-			Assert.Equal("logo.gif||0.5|0.5; style.css||0.25|0.25", Rows());
+			// The bar view below: a row a component (name, a segment a download-time part, their total, size) over a legend of the parts, and on the second radio lines.
+			Func<string> Rows = () => string.Join("; ", Bf.ScrollBox1.WinControl.Controls.Cast<System.Windows.Forms.Control>().GroupBy(L => L.Top).OrderBy(R => R.Key).Select(R => string.Join("|", R.OrderBy(L => L.Left).Select(L => L.Text).Where(T => T != ""))));
+			Assert.Equal("logo.gif|0.5|2; style.css|0.25|1", Rows());
+			Assert.Equal("DNS Resolution,Connection,SSL Handshaking,FTP Authentication,First Buffer,Receive,Client,Error", string.Join(",", Bf.TChartPanel.WinControl.Controls.Cast<System.Windows.Forms.Control>().Where(L => L.Top > Bf.ScrollBox1.Top + Bf.ScrollBox1.Height && L.Text != "").OrderBy(L => L.Left).Select(L => L.Text)));
 			// Back from the radio that lists the components in the legend pane, the rows stand where they stood.
 			Bf.Radio4.Checked = true;
 			Bf.Radio1.Checked = true;
-			Assert.Equal("20,20 logo.gif||0.5|0.5; style.css||0.25|0.25", Bf.ScrollBox1.Left + "," + Bf.ScrollBox1.Top + " " + Rows());
+			Assert.Equal("20,20 logo.gif|0.5|2; style.css|0.25|1", Bf.ScrollBox1.Left + "," + Bf.ScrollBox1.Top + " " + Rows());
 			Bf.Radio2.Checked = true;
 			Assert.Equal("TLineSeries logo.gif 0.5; style.css 0.25", Bf.m_SecChart.get_Series(0).GetType().Name + " " + Shown(Bf.m_SecChart));
 			// Add As Tab: the graph below as a tab of its own, of the page's components.
