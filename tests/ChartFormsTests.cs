@@ -532,8 +532,9 @@ public class ChartFormsTests
 			Func<string> Rows = () => string.Join("; ", Bf.ScrollBox1.WinControl.Controls.Cast<System.Windows.Forms.Control>().GroupBy(L => L.Top).OrderBy(R => R.Key).Select(R => string.Join("|", R.OrderBy(L => L.Left).Select(L => L.Text).Where(T => T != ""))));
 			Assert.Equal("logo.gif|0.5|2; style.css|0.25|1", Rows());
 			Assert.Equal("DNS Resolution,Connection,SSL Handshaking,FTP Authentication,First Buffer,Receive,Client,Error", string.Join(",", Bf.TChartPanel.WinControl.Controls.Cast<System.Windows.Forms.Control>().Where(L => L.Top > Bf.ScrollBox1.Top + Bf.ScrollBox1.Height && L.Text != "").OrderBy(L => L.Left).Select(L => L.Text)));
-			// Back from the radio that lists the components in the legend pane, the rows stand where they stood.
+			// Back from the radio that lists the components in the legend pane (each component's download-time parts over time), the rows stand where they stood.
 			Bf.Radio4.Checked = true;
+			Assert.Equal("logo.gif; style.css", Rows());
 			Bf.Radio1.Checked = true;
 			Assert.Equal("20,20 logo.gif|0.5|2; style.css|0.25|1", Bf.ScrollBox1.Left + "," + Bf.ScrollBox1.Top + " " + Rows());
 			Bf.Radio2.Checked = true;
