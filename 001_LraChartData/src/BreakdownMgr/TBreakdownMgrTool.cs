@@ -1002,18 +1002,22 @@ namespace BreakdownMgr
                 return null;
             if (FromChartData == null || Series == null)
                 return null;
-            if (MsrsTree.Units.MsrsTree.GMsrsTree != null)
-                TI = MsrsTree.Units.MsrsTree.GMsrsTree.PathIDToMsrTreeItem.get_MsrTreeItem(Series.GetValuePathId(ValueIndex));
-            while (TI != null && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode && TI.MsrTypeCode != MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode)
+            MsrsTree.TMsrsTree Tree = MsrsTree.Units.MsrsTree.GMsrsTree;
+            Predicate<MsrsTree.TMsrTreeItem> Diagnosed = It => It.MsrTypeCode == MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode || It.MsrTypeCode == MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode;
+            if (Tree != null)
+                TI = Tree.PathIDToMsrTreeItem.get_MsrTreeItem(Series.GetValuePathId(ValueIndex));
+            while (TI != null && !Diagnosed(TI))
                 TI = TI.Parent;
             TreeProps.OriginFilter = FromChartData.GetFilterObject();
             TreeProps.OriginMsrDimVals.Clear();
             FromChartData.GetDimensionValueList(Series, ValueIndex, TreeProps.OriginMsrDimVals, true, false);
             if (MsrsTreeBuild != null)
                 TreeProps.TrxName = TreeProps.OriginMsrDimVals.get_Values(MsrsGroupsData.Units.MsrsGroupsData.TranslateDimName(MsrsTreeBuild.TrxDimName));
-            for (MsrsTree.TMsrTreeItem It = TI == null && MsrsTree.Units.MsrsTree.GMsrsTree != null ? MsrsTree.Units.MsrsTree.GMsrsTree.TopItem() : null; It != null && TI == null; It = It.GetNext())
-                if ((It.MsrTypeCode == MsrsTree.TMsrTypeCode.J2EEConnIdsTypeCode || It.MsrTypeCode == MsrsTree.TMsrTypeCode.SARMConnIdsTypeCode) && It.BuildPath(false).StartsWith(TreeProps.TrxName + "/"))
-                    TI = It;
+            // A transaction's series carries no path: the transaction's first J2EE or SARM item.
+            if (TI == null && Tree != null)
+                for (MsrsTree.TMsrTreeItem It = Tree.TopItem(); It != null && TI == null; It = It.GetNext())
+                    if (Diagnosed(It) && It.BuildPath(false).StartsWith(TreeProps.TrxName + "/"))
+                        TI = It;
             if (TI == null)
                 return null;
             LraChartData.TLra_ChartData[] ChartDatas = { new LraChartData.TLra_SingleChartData(FromChartData.GetResultObj(), Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MsrsTree" + LraConstants.Units.LraConstants.GRAPH_EXTENSION, true) };
