@@ -670,11 +670,7 @@ public class ChartFormsTests
 			Sarm ? "INSERT INTO SARM_Areas VALUES (300, 'Cart')" : "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, " + (Sarm ? 4 : 2) + ", 300)",
 			Row + "(100, 5, 2, 2, 1, 1, 2, 2, 4)", Row + "(100, 7, 4, 2, 1, 1, 4, 4, 16)");
-		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ChartFormsTest_J2EE" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
-		File.WriteAllLines(Def, new[] { "[BasicInfo]", "Title=J2EE", "TemplateName=ChartFormsTest_J2EE", "ChartGroup=Transactions",
-			"[Graph Definitions]", "MainFactTableName=Event_meter", "DefaultDisplayType=dtBar", "NumSelectStrings=1", "BasicGroupBy=Tree Path ID",
-			"HasGranularity=0", "TimeBasedXAxis=0", "RawDataDimension=End Time",
-			"[SelectString0]", "Dimension=Value", "AggregateFunction=Avg", "ResultSetAggregateFunction=Sum", "CountField=Acount" });
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MsrsTree" + LraConstants.Units.LraConstants.GRAPH_EXTENSION;
 		var Cd = new LraChartData.TLra_SingleChartData(Res, Def, true);
 		Cd.Refresh();
 		var S = Cd.UpdateSeriesInfo(Cd.BaseDisplayOptions).GetSeries(0);
@@ -693,13 +689,14 @@ public class ChartFormsTests
 	public void MeasurementTreeFormShowsTheJ2EEConfigOfAGraphPoint()
 	{
 		var Form = J2EETree();
-		// The tree: the transaction T1 over its method's class Cart, with Cart's columns (average 3 s, all of T1's time).
+		// The tree: the transaction T1 (no figures of its own) over its method's class Cart, with Cart's columns (average 3 s of 2 calls, 2 s to 4 s).
 		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
 		Assert.Equal(1, Tree.Nodes.Count);
-		Assert.Equal("T1", Tree.Nodes[0].GetValue(0));
+		Assert.Equal(new object[] { "T1", null }, new[] { Tree.Nodes[0].GetValue(0), Tree.Nodes[0].GetValue(2) });
 		var Cart = Tree.Nodes[0].Nodes[0];
 		Assert.Equal("Cart", Cart.GetValue(0));
 		Assert.Equal(3.0.ToString("0.000"), Cart.GetValue(1)); // the second column: the average
+		Assert.Equal(new[] { "2", 2.0.ToString("0.000"), 4.0.ToString("0.000") }, new[] { Cart.GetValue(2), Cart.GetValue(3), Cart.GetValue(4) });
 		// The property pages show the J2EE frame for the config's kind.
 		Assert.IsType<MsrsTreeItemPropsJ2EE.TFrameMsrsTreeItemPropsJ2EE>(Form.FrameMsrsTreeItemProps.FrameShowing);
 		// The window fits a 1024x740 screen, the tree above the pages, which are as tall as the frame.

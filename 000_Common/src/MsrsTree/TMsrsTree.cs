@@ -103,7 +103,7 @@ namespace MsrsTree
         public string GetPropFmt(int PropId)
         {
             MsrInfo.IMsrDataProps P = MsrData2 as MsrInfo.IMsrDataProps;
-            return (P != null ? P.GetPropFmt(PropId) : null) ?? Name;
+            return (P != null ? P.GetPropFmt(PropId) : null) ?? (PropId == (int)MsrInfo.TMsrProp.mpMsr ? Name : null);
         }
 
         /// <summary>The name shown for the item in a tree.</summary>
