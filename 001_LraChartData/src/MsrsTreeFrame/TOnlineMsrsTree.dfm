@@ -7,13 +7,13 @@ object OnlineMsrsTree: TOnlineMsrsTree
   ClientHeight = 270
   object PopupMenu: TPopupMenu
     object menuChooseFields: TMenuItem
-      Caption = 'Choose Fields'
+      Action = ActionChooseFields
     end
     object menuShowWhoICalled: TMenuItem
-      Caption = 'Show Who I Called'
+      Action = ActionWhoItemCalled
     end
     object menuShowWhoCalledMe: TMenuItem
-      Caption = 'Show Who Called Me'
+      Action = ActionWhoCalledItem
     end
   end
   object ActionList: TActionList
@@ -64,5 +64,6 @@ object OnlineMsrsTree: TOnlineMsrsTree
   end
   object ImpTreeListWrapper1: TImpTreeListWrapper
     Align = alClient
+    PopupMenu = PopupMenu
   end
 end

@@ -73,7 +73,20 @@ namespace Borland.Vcl
         protected override Control CreateControl() { return new TabPage(); }
         public TPageControl PageControl { get { return FPageControl; } set { if (value != null) Parent = value; } }
         public int PageIndex { get { return FPageControl == null ? -1 : FPageControl.FPages.IndexOf(this); } }
-        public bool TabVisible = true;
+        bool FTabVisible = true;
+        /// <summary>A hidden sheet's tab leaves the tab row, the sheet stays in the page control's Pages; shown again, the tab goes back to its place, as in the VCL.</summary>
+        public bool TabVisible
+        {
+            get { return FTabVisible; }
+            set
+            {
+                TabControl T = FParent?.FControl as TabControl;
+                if (FTabVisible == value || T == null) { FTabVisible = value; return; }
+                FTabVisible = value;
+                if (!value) T.TabPages.Remove((TabPage)FControl);
+                else T.TabPages.Insert(FParent.FControls.GetRange(0, FParent.FControls.IndexOf(this)).FindAll(c => c is TTabSheet && c.FControl.Parent == T).Count, (TabPage)FControl);
+            }
+        }
         internal void SetPageControl(TPageControl P) { FPageControl = P; }
     }
 
@@ -92,7 +105,7 @@ namespace Borland.Vcl
         void Sync()
         {
             FPages.Clear();
-            for (int i = 0; i < ControlCount; i++) { TTabSheet T = get_Controls(i) as TTabSheet; if (T != null && T.FControl.Parent == FControl) { FPages.Add(T); T.SetPageControl(this); } }
+            for (int i = 0; i < ControlCount; i++) { TTabSheet T = get_Controls(i) as TTabSheet; if (T != null && (T.FControl.Parent == FControl || !T.TabVisible)) { FPages.Add(T); T.SetPageControl(this); } }
         }
         public int PageCount { get { Sync(); return FPages.Count; } }
         public TTabSheet get_Pages(int Index) { Sync(); return FPages[Index]; }

@@ -141,13 +141,15 @@ namespace Borland.Vcl
             FControl.MouseMove += (s, e) => OnMouseMove?.Invoke(this, TCursorHelper.Shift(Control.ModifierKeys, e.Button), e.X, e.Y);
             FControl.MouseEnter += (s, e) => OnMouseEnter?.Invoke(this);
             FControl.MouseLeave += (s, e) => OnMouseLeave?.Invoke(this);
-            FControl.MouseClick += (s, e) =>
-            {
-                if (e.Button != MouseButtons.Right) return;
-                bool Handled = false;
-                OnContextPopup?.Invoke(this, new TPoint(e.X, e.Y), ref Handled);
-                if (!Handled && PopupMenu != null) PopupMenu.Popup(FControl.PointToScreen(e.Location).X, FControl.PointToScreen(e.Location).Y);
-            };
+            FControl.MouseClick += (s, e) => { if (e.Button == MouseButtons.Right) ContextPopup(e.Location); };
+        }
+        /// <summary>A right click at the client point P: OnContextPopup, then the PopupMenu unless the handler took it; false when neither did.</summary>
+        internal bool ContextPopup(System.Drawing.Point P)
+        {
+            bool Handled = false;
+            OnContextPopup?.Invoke(this, new TPoint(P.X, P.Y), ref Handled);
+            if (!Handled && PopupMenu != null) PopupMenu.Popup(FControl.PointToScreen(P).X, FControl.PointToScreen(P).Y);
+            return Handled || PopupMenu != null;
         }
         /// <summary>Makes the Win Forms control this VCL control shows.</summary>
         protected virtual Control CreateControl() { return new Control(); }

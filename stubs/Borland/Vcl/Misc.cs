@@ -462,7 +462,19 @@ namespace Borland.Vcl
         Control FHosted;
         /// <summary>Controls placed on it lie over the hosted control, as a child window put in is on top.</summary>
         public TNetControlContainer(Component AOwner) : base(AOwner) { FControl.ControlAdded += (s, e) => e.Control.BringToFront(); }
-        protected override Control CreateControl() { return new Panel(); }
+        protected override Control CreateControl() { return new THostPanel(); }
+        /// <summary>A right click in the hosted control that shows no menu of its own comes up to here as WM_CONTEXTMENU
+        /// (a window hands it to its parent), and the container's PopupMenu shows, as in the VCL.</summary>
+        sealed class THostPanel : Panel
+        {
+            protected override void WndProc(ref Message m)
+            {
+                TNetControlContainer C = Tag as TNetControlContainer;
+                Control From = m.Msg == 0x7B ? Control.FromChildHandle(m.WParam) : null;
+                if (From == null || C?.FHosted == null || !(From == C.FHosted || C.FHosted.Contains(From))
+                    || !C.ContextPopup(PointToClient(new Point((short)m.LParam.ToInt32(), m.LParam.ToInt32() >> 16)))) base.WndProc(ref m);
+            }
+        }
         /// <summary>The Win Forms control shown, filling this control.</summary>
         public Control HostedControl
         {
