@@ -600,6 +600,27 @@ public class ChartFormsTests
 		}, Sql.ToArray());
 	}
 
+	// Issue 31: trx calls the J2EE method Cart.add; after its measurements tree was opened and closed, File > Close
+	// ("No" to saving) closes the session.
+	[Fact]
+	public void FileCloseClosesTheSessionAfterAMeasurementsTreeWasOpened()
+	{
+		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
+		var Sql = new System.Collections.Generic.List<string> { "UPDATE Event_meter SET [Tree Path ID] = 1 WHERE [Event ID] = 1",
+			"INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')", "INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)" };
+		for (int t = 0; t < 600; t += 10) Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)");
+		WithWindow(Main =>
+		{
+			var Rt = AddGraph(Main, "ResponseTime");
+			Rt.ChartClickSeries(Rt.MainChart, Rt.MainChart.get_Series(0), 10, TMouseButton.mbRight, new TShiftState(), 0, 0);
+			Rt.ChartPopupMenuPopup(Rt);
+			Enumerable.Range(0, Rt.ChartPopupMenu.Items.Count).Select(i => Rt.ChartPopupMenu.Items[i]).SelectMany(M => Enumerable.Range(0, M.Count).Select(i => M[i])).Single(M => M.Caption == "Show Measurements Tree").Click();
+			System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last().BtnClose.Click();
+			using (new Answers(Answers.Click("No"))) Main.mnuFileClose.Click();
+			Assert.Equal(0, Main.ResultManager.GetResultCount());
+		}, Sql.ToArray());
+	}
+
 	[Fact]
 	public void TaskPaneRunsItsRules()
 	{

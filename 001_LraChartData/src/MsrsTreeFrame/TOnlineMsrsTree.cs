@@ -756,7 +756,7 @@ namespace MsrsTreeFrame
 				}
 				ClearMsrs();
 				dxTreeList.DestroyCustomization();
-				m_FieldChooserFrm.Free();
+				TObjectHelper.Free(m_FieldChooserFrm);
 				base.Destroy();
 				Disposed_ = true;
 			}
