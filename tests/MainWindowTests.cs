@@ -304,6 +304,32 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(0, R.ResultsAfterCancel);
 	}
 
+	// JOBS.md 7 (issue 31): on a session with two graphs, Move Graph Up in the graphs tree puts the picked second graph
+	// before the first, in the tree and in the order of the views.
+	[Fact]
+	public void MoveGraphUpPutsThePickedGraphBeforeTheOneAboveIt()
+	{
+		string Ws = Path.Combine(Path.GetTempPath(), "MainWindowTests_" + Guid.NewGuid().ToString("N"), "s.lra");
+		MainWindowRun.MakeSession(Ws);
+		var Main = FlowTests.OpenWindow(Ws);
+		try
+		{
+			foreach (string T in new[] { "ResponseTime", "TransactionResponseTimePercentile" })
+				Main.CreateView(new LraChart.TLra_ChartTemplate(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + T + LraConstants.Units.LraConstants.GRAPH_EXTENSION), Main.GetResultArrayForCreateView());
+			var Tree = (GraphsTreeViewForm.TGraphsTreeViewForm)typeof(MainUnit.TMainForm).GetField("GraphsTreeViewForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Main);
+			var Graphs = Tree.GetSpecificRoot(GraphsTreeViewForm.TGraphsTreeViewParts.GRAPH);
+			object First = Graphs.get_Item(0).Data, Second = Graphs.get_Item(1).Data;
+			Graphs.get_Item(1).Selected = true;
+			bool Done = true;
+			Main.ApplicationIdleHandler(Main, ref Done);
+			Assert.True(Tree.btnMoveGraphUp.Enabled);
+			Tree.btnMoveGraphUp.Click();
+			Assert.Equal("Transaction Response Time (Percentile),Average Transaction Response Time", string.Join(",", Enumerable.Range(0, Graphs.Count).Select(i => Graphs.get_Item(i).Text)));
+			Assert.Equal(new[] { Second, First }, Main.AllGraphs.Cast<object>().Skip(Main.AllGraphs.Count - 2));
+		}
+		finally { FlowTests.CloseMainWindow(Main); }
+	}
+
 	// Closing: a pane that is left to the finalizer once the main window is gone finalizes without it.
 	[Fact]
 	public void APaneLeftToTheFinalizerFinalizesWithoutTheMainWindow()

@@ -112,6 +112,8 @@ namespace MainUnit
 			btnMoveGraphDownGraphsTree = GraphsTreeViewForm.btnMoveGraphDown;
 			lblDeleteGraphGraphsTree.Action = ActionDeleteGraph;
 			lblRenameGraphGraphsTree.OnClick = RnameGraphTreeItem;
+			btnMoveGraphUpGraphsTree.OnClick = btnMoveGraphUpGraphsTreeClick;
+			btnMoveGraphDownGraphsTree.OnClick = btnMoveGraphDownGraphsTreeClick;
 			lblDuplicateGraphGraphsTree.Action = ActionDuplicateGraph;
 			GraphsTreeViewForm.btnAddNewGraph.Action = ActionAddGraph;
 			GraphsTreeViewForm.btnAddNewFlow.Action = ActionStartFlow;
@@ -300,6 +302,19 @@ namespace MainUnit
 			{
 				m_MovingGraph_IsInProgress = false;
 			}
+		}
+
+		/// <summary>Move Graph Up: the picked graph goes before the graph above it, as a drop on that graph puts it.</summary>
+		public void btnMoveGraphUpGraphsTreeClick(object Sender)
+		{
+			MoveViews(GraphsTreeView.Selected.AbsoluteIndex, GraphsTreeView.Selected.GetPrev().AbsoluteIndex);
+		}
+
+		/// <summary>Move Graph Down: the picked graph goes after the graph below it (before the one after that, or last).</summary>
+		public void btnMoveGraphDownGraphsTreeClick(object Sender)
+		{
+			TTreeNode After = GraphsTreeView.Selected.GetNext().getNextSibling();
+			MoveViews(GraphsTreeView.Selected.AbsoluteIndex, After == null ? Int32.MaxValue : After.AbsoluteIndex);
 		}
 
 		/// <summary>
