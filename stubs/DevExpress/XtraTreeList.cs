@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
@@ -65,7 +66,8 @@ namespace DevExpress.XtraTreeList.Columns
         public int AbsoluteIndex { get { return FTree == null ? -1 : FTree.Columns.IndexOf(this); } }
         public string Caption { get { return FCaption; } set { FCaption = value ?? ""; FTree?.RefreshView(); } }
         public int Width { get { return FWidth; } set { FWidth = value; FTree?.RefreshView(); } }
-        public bool Visible { get { return FVisibleIndex >= 0; } set { FVisibleIndex = value ? Math.Max(0, FVisibleIndex) : -1; FTree?.RefreshView(); } }
+        /// <summary>A column shown goes after the columns already shown.</summary>
+        public bool Visible { get { return FVisibleIndex >= 0; } set { if (value != Visible) FVisibleIndex = value ? (FTree == null ? 0 : FTree.VisibleColumns().Select(c => c.RawVisibleIndex + 1).DefaultIfEmpty(0).Max()) : -1; FTree?.RefreshView(); } }
         public int VisibleIndex { get { return FTree == null ? FVisibleIndex : FTree.VisibleColumns().IndexOf(this); } set { FVisibleIndex = value; FTree?.RefreshView(); } }
         internal int RawVisibleIndex { get { return FVisibleIndex; } }
         public void BestFit() { if (FTree != null) FTree.BestFit(this); }
