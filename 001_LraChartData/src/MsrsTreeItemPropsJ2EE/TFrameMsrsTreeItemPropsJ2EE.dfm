@@ -14,91 +14,93 @@ object FrameMsrsTreeItemPropsJ2EE: TFrameMsrsTreeItemPropsJ2EE
       Height = 198
       object Label1: TLabel
         Left = 8
-        Top = 8
-        Caption = 'Method Props'
+        Top = 128
+        Caption = 'Package Name'
       end
       object Label2: TLabel
         Left = 8
-        Top = 34
-        Caption = 'Pct Trans'
+        Top = 68
+        Caption = 'Class Name'
       end
       object Bevel1: TBevel
         Left = 8
-        Top = 60
+        Top = 192
+        Width = 862
+        Height = 2
       end
       object lblPctTrans: TLabel
-        Left = 8
-        Top = 86
-      end
-      object lblPctCaller: TLabel
-        Left = 8
-        Top = 112
-      end
-      object LblMethodVal: TLabel
-        Left = 8
-        Top = 138
-      end
-      object lblMethodSum: TLabel
-        Left = 8
-        Top = 164
-      end
-      object lblMethodCount: TLabel
         Left = 298
         Top = 8
       end
-      object Label3: TLabel
+      object lblPctCaller: TLabel
         Left = 298
-        Top = 34
+        Top = 68
+      end
+      object LblMethodVal: TLabel
+        Left = 588
+        Top = 8
+      end
+      object lblMethodSum: TLabel
+        Left = 588
+        Top = 68
+      end
+      object lblMethodCount: TLabel
+        Left = 588
+        Top = 128
+      end
+      object Label3: TLabel
+        Left = 8
+        Top = 8
         Caption = 'Method Name'
       end
       object edtMethodName: TEdit
-        Left = 298
-        Top = 60
+        Left = 8
+        Top = 26
         Width = 280
       end
       object edtClassName: TEdit
-        Left = 298
+        Left = 8
         Top = 86
         Width = 280
       end
       object edtPctTrans: TEdit
         Left = 298
-        Top = 112
+        Top = 26
         Width = 280
       end
       object edtCount: TEdit
-        Left = 298
-        Top = 138
+        Left = 588
+        Top = 146
         Width = 280
       end
       object edtAvg: TEdit
-        Left = 298
-        Top = 164
+        Left = 588
+        Top = 26
         Width = 280
       end
       object edtPackageName: TEdit
-        Left = 588
-        Top = 8
+        Left = 8
+        Top = 146
         Width = 280
       end
       object edtPctCaller: TEdit
-        Left = 588
-        Top = 34
+        Left = 298
+        Top = 86
         Width = 280
       end
       object edtSum: TEdit
         Left = 588
-        Top = 60
+        Top = 86
         Width = 280
       end
       object LblLayerName: TLabel
-        Left = 588
-        Top = 86
+        Left = 298
+        Top = 128
         Caption = 'Layer Name'
       end
       object EdtLayerName: TEdit
-        Left = 588
-        Top = 112
+        Left = 298
+        Top = 146
         Width = 280
       end
     end
@@ -109,43 +111,45 @@ object FrameMsrsTreeItemPropsJ2EE: TFrameMsrsTreeItemPropsJ2EE
       Height = 198
       object Bevel2: TBevel
         Left = 8
-        Top = 8
+        Top = 192
+        Width = 572
+        Height = 2
       end
       object Label9: TLabel
         Left = 8
-        Top = 34
+        Top = 8
         Caption = 'Trx Name'
       end
       object edtTrxName: TEdit
         Left = 8
-        Top = 60
+        Top = 26
         Width = 280
       end
       object lblTrxVal: TLabel
-        Left = 8
-        Top = 86
+        Left = 298
+        Top = 8
       end
       object lblTrxSum: TLabel
-        Left = 8
-        Top = 112
+        Left = 298
+        Top = 68
       end
       object lblTrxCount: TLabel
         Left = 8
-        Top = 138
+        Top = 68
       end
       object edtTrxCount: TEdit
         Left = 8
-        Top = 164
+        Top = 86
         Width = 280
       end
       object edtTrxVal: TEdit
         Left = 298
-        Top = 8
+        Top = 26
         Width = 280
       end
       object edtTrxSum: TEdit
         Left = 298
-        Top = 34
+        Top = 86
         Width = 280
       end
     end
@@ -156,43 +160,45 @@ object FrameMsrsTreeItemPropsJ2EE: TFrameMsrsTreeItemPropsJ2EE
       Height = 198
       object Bevel3: TBevel
         Left = 8
-        Top = 8
+        Top = 192
+        Width = 572
+        Height = 2
       end
       object LblReqName: TLabel
         Left = 8
-        Top = 34
+        Top = 8
         Caption = 'Req Name'
       end
       object LblReqVal: TLabel
-        Left = 8
-        Top = 60
+        Left = 298
+        Top = 8
       end
       object LblReqSum: TLabel
-        Left = 8
-        Top = 86
+        Left = 298
+        Top = 68
       end
       object LblReqCount: TLabel
         Left = 8
-        Top = 112
+        Top = 68
       end
       object EdtReqName: TEdit
         Left = 8
-        Top = 138
+        Top = 26
         Width = 280
       end
       object EdtReqCount: TEdit
         Left = 8
-        Top = 164
+        Top = 86
         Width = 280
       end
       object EdtReqVal: TEdit
         Left = 298
-        Top = 8
+        Top = 26
         Width = 280
       end
       object EdtReqSum: TEdit
         Left = 298
-        Top = 34
+        Top = 86
         Width = 280
       end
     end
