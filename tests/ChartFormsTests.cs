@@ -589,15 +589,22 @@ public class ChartFormsTests
 				Assert.Equal(2, P.cbBreakdown.Properties.Items.Count);
 			}
 			// Average Transaction Response Time: a right click on trx's point offers its measurements tree, which opens on trx over its J2EE class Cart.
-			var Rt = AddGraph(Main, "ResponseTime");
-			Rt.ChartClickSeries(Rt.MainChart, Rt.MainChart.get_Series(0), 10, TMouseButton.mbRight, new TShiftState(), 0, 0);
-			Rt.ChartPopupMenuPopup(Rt);
-			var Item = Enumerable.Range(0, Rt.ChartPopupMenu.Items.Count).Select(i => Rt.ChartPopupMenu.Items[i]).Where(M => M.Count > 0).SelectMany(M => Enumerable.Range(0, M.Count).Select(i => M[i])).Single(M => M.Caption == "Show Measurements Tree");
-			Assert.True(Item.Visible && Item.Parent.Visible);
-			Item.Click();
-			var Tree = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last().OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+			var Tree = ShowMeasurementsTree(Main).OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
 			Assert.Equal("trx > Cart", Tree.Nodes[0].GetValue(0) + " > " + Tree.Nodes[0].Nodes[0].GetValue(0));
 		}, Sql.ToArray());
+	}
+
+	/// Average Transaction Response Time, a right click on its first series and Diagnostics > Show Measurements Tree, as a
+	/// user opens the tree (TLra_ChartForm.MsrsTreeShowExecute): the tree form it opened.
+	static MsrsTreeForm.TMsrsTreeFrm ShowMeasurementsTree(MainUnit.TMainForm Main)
+	{
+		var Rt = AddGraph(Main, "ResponseTime");
+		Rt.ChartClickSeries(Rt.MainChart, Rt.MainChart.get_Series(0), 10, TMouseButton.mbRight, new TShiftState(), 0, 0);
+		Rt.ChartPopupMenuPopup(Rt);
+		var Item = Enumerable.Range(0, Rt.ChartPopupMenu.Items.Count).Select(i => Rt.ChartPopupMenu.Items[i]).Where(M => M.Count > 0).SelectMany(M => Enumerable.Range(0, M.Count).Select(i => M[i])).Single(M => M.Caption == "Show Measurements Tree");
+		Assert.True(Item.Visible && Item.Parent.Visible);
+		Item.Click();
+		return System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last();
 	}
 
 	// Issue 31: trx calls the J2EE method Cart.add; after its measurements tree was opened and closed, File > Close
@@ -611,11 +618,7 @@ public class ChartFormsTests
 		for (int t = 0; t < 600; t += 10) Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)");
 		WithWindow(Main =>
 		{
-			var Rt = AddGraph(Main, "ResponseTime");
-			Rt.ChartClickSeries(Rt.MainChart, Rt.MainChart.get_Series(0), 10, TMouseButton.mbRight, new TShiftState(), 0, 0);
-			Rt.ChartPopupMenuPopup(Rt);
-			Enumerable.Range(0, Rt.ChartPopupMenu.Items.Count).Select(i => Rt.ChartPopupMenu.Items[i]).SelectMany(M => Enumerable.Range(0, M.Count).Select(i => M[i])).Single(M => M.Caption == "Show Measurements Tree").Click();
-			System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last().BtnClose.Click();
+			ShowMeasurementsTree(Main).BtnClose.Click();
 			using (new Answers(Answers.Click("No"))) Main.mnuFileClose.Click();
 			Assert.Equal(0, Main.ResultManager.GetResultCount());
 		}, Sql.ToArray());
