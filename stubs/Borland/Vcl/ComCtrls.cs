@@ -80,9 +80,10 @@ namespace Borland.Vcl
             get { return FTabVisible; }
             set
             {
-                TabControl T = FParent?.FControl as TabControl;
-                if (FTabVisible == value || T == null) { FTabVisible = value; return; }
+                if (FTabVisible == value) return;
                 FTabVisible = value;
+                TabControl T = FParent?.FControl as TabControl;
+                if (T == null) return;
                 if (!value) T.TabPages.Remove((TabPage)FControl);
                 else T.TabPages.Insert(FParent.FControls.GetRange(0, FParent.FControls.IndexOf(this)).FindAll(c => c is TTabSheet && c.FControl.Parent == T).Count, (TabPage)FControl);
             }
