@@ -746,11 +746,11 @@ public class ChartFormsTests
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(J.PanelTransProps.Visible);
 		Assert.Equal("T1", J.edtTrxName.Text);
-		// Then its method Cart.add: the method panel with its name.
+		// Then its method Cart.add: the method panel with its row's method, class and layer names.
 		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(J.PanelMethodProps.Visible);
-		Assert.Equal("Cart", J.edtMethodName.Text);
+		Assert.Equal(new[] { "add", "Cart", "EJB", "" }, new[] { J.edtMethodName.Text, J.edtClassName.Text, J.EdtLayerName.Text, J.edtPackageName.Text });
 	}
 
 	[Fact]
@@ -759,10 +759,11 @@ public class ChartFormsTests
 		var Form = J2EETree("SARM Transaction", true);
 		var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
 		var P = (MsrsTreeItemPropsSARM.TFrameMsrsTreeItemPropsSARM)Form.FrameMsrsTreeItemProps.FrameShowing;
-		// The user clicks T1's SARM area Cart: the SARM frame shows its method panel.
+		// The user clicks T1's SARM area Cart: the SARM frame shows its method panel with the area's name.
 		Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
 		Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
 		Assert.True(P.PanelMethodProps.Visible);
+		Assert.Equal("Cart", P.edtAreaName.Text);
 	}
 
 	/// Acts on the next modal form of class T once it shows.

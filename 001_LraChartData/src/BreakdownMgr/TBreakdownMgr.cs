@@ -144,6 +144,21 @@ using System.Drawing.Design;
 					}
 					ProcessTable(TMsrTypeCode.URL2ConnIdsTypeCode, 1, "URL_map", "[URL ID]");
 					ProcessTable(TMsrTypeCode.SARMConnIdsTypeCode, -1, "SARM_Areas", "[Area ID]");
+					// A J2EE method's data takes its row's layer, class and method names; a SARM
+					// area's data its area name.
+					for (TMsrTreeItem Item = FMsrsTree.Root.GetNext(); Item != null; Item = Item.GetNext())
+					{
+						J2EEMsrInfo.TJ2EEMsrData J2EEData = Item.MsrData2 as J2EEMsrInfo.TJ2EEMsrData;
+						SARMMsrInfo.TSARMMsrData SARMData = Item.MsrData2 as SARMMsrInfo.TSARMMsrData;
+						if (Item.MsrTypeCode == TMsrTypeCode.J2EEConnIdsTypeCode && J2EEData != null && Item.MsrData.Count >= 3)
+						{
+							J2EEData.FLayerName = Item.MsrData.get_Strings(0);
+							J2EEData.FAppClassName = Item.MsrData.get_Strings(1);
+							J2EEData.FAppMethodName = Item.MsrData.get_Strings(2);
+						}
+						else if (Item.MsrTypeCode == TMsrTypeCode.SARMConnIdsTypeCode && SARMData != null && Item.MsrData.Count >= 1)
+							SARMData.AreaName = Item.MsrData.get_Strings(0);
+					}
 					// Elements need a seven-slot map array in which only position 6, the extend
 					// ids, is set. All slots are nulled first because the resized array may still
 					// hold the J2EE maps.

@@ -38,12 +38,12 @@ namespace J2EEMsrInfo
     /// <summary>
     /// Property ids of a J2EE measurement, as the J2EE config numbers its tree columns
     /// (mdIdPropNum, mdValPropNum, mdCountPropNum, mdCallerPercentPropNum, mdPercentPropNum,
-    /// mdCallerTotalValPropNum).
+    /// mdCallerTotalValPropNum); JEP_APP_METHODNAME, no column, is the method's name.
     /// </summary>
     [TUnitNameAttribute("J2EEMsrInfo")]
     public enum TJ2EEProp
     {
-        JEP_NAME = 0, JEP_APP_METHODNAME = 0, JEP_AVG = 2, JEP_COUNT = 3, JEP_PCT_CALLER = 7,
+        JEP_NAME = 0, JEP_APP_METHODNAME = 1, JEP_AVG = 2, JEP_COUNT = 3, JEP_PCT_CALLER = 7,
         JEP_PCT_TRANS = 8, JEP_SUM = 9,
     }
 

@@ -43,11 +43,13 @@ namespace J2EEMsrInfo
     {
         public object GetProp(int PropId)
         {
+            if (PropId == (int)TJ2EEProp.JEP_APP_METHODNAME) return FAppMethodName;
             return TMsrDataProps.GetProp(PropId, FVal.Val, FVal.Count, FVal.Min, FVal.Max, FVal.Std, FVal.Sum, FVal.PercentParent, FVal.PercentRoot);
         }
 
         public string GetPropFmt(int PropId)
         {
+            if (PropId == (int)TJ2EEProp.JEP_APP_METHODNAME) return FAppMethodName;
             return TMsrDataProps.Fmt(PropId, GetProp(PropId));
         }
     }
