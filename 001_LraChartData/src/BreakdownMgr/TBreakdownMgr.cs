@@ -150,13 +150,13 @@ using System.Drawing.Design;
 					{
 						J2EEMsrInfo.TJ2EEMsrData J2EEData = Item.MsrData2 as J2EEMsrInfo.TJ2EEMsrData;
 						SARMMsrInfo.TSARMMsrData SARMData = Item.MsrData2 as SARMMsrInfo.TSARMMsrData;
-						if (Item.MsrTypeCode == TMsrTypeCode.J2EEConnIdsTypeCode && J2EEData != null && Item.MsrData.Count >= 3)
+						if (Item.MsrTypeCode == TMsrTypeCode.J2EEConnIdsTypeCode && J2EEData != null)
 						{
 							J2EEData.FLayerName = Item.MsrData.get_Strings(0);
 							J2EEData.FAppClassName = Item.MsrData.get_Strings(1);
 							J2EEData.FAppMethodName = Item.MsrData.get_Strings(2);
 						}
-						else if (Item.MsrTypeCode == TMsrTypeCode.SARMConnIdsTypeCode && SARMData != null && Item.MsrData.Count >= 1)
+						else if (Item.MsrTypeCode == TMsrTypeCode.SARMConnIdsTypeCode && SARMData != null)
 							SARMData.AreaName = Item.MsrData.get_Strings(0);
 					}
 					// Elements need a seven-slot map array in which only position 6, the extend
