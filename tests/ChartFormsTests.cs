@@ -624,6 +624,33 @@ public class ChartFormsTests
 		}, Sql.ToArray());
 	}
 
+	// Issue 37: trx calls the server request /cart (4 s), which calls the J2EE method Cart.add (3 s), twice each at 10 s, in the clicked point's time.
+	[Fact]
+	public void MeasurementsTreeOfAServerRequestShowsItsRequestAndMethodPanels()
+	{
+		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
+		var Sql = new System.Collections.Generic.List<string> { "UPDATE Event_meter SET [Tree Path ID] = 1 WHERE [Event ID] = 1",
+			"INSERT INTO J2EE_Methods VALUES (301, 'Server Request', '/cart', 'GET')", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (8, 1, 2, 301)", "INSERT INTO MsrsTreePath VALUES (5, 8, 2, 300)" };
+		for (int i = 0; i < 2; i++) { Sql.Add(Row + "(1, 10, 4, 8, 1, 0, 1, 4, 4, 16)"); Sql.Add(Row + "(1, 10, 3, 5, 1, 0, 1, 3, 3, 9)"); }
+		WithWindow(Main =>
+		{
+			var Form = ShowMeasurementsTree(Main);
+			var Tree = Form.OnlineMsrsTree.ImpTreeListWrapper1.GetTreeList();
+			var P = (MsrsTreeItemPropsJ2EE_SR.TFrameMsrsTreeItemPropsJ2EE_SR)Form.FrameMsrsTreeItemProps.FrameShowing;
+			// The user clicks /cart: the request panel; then Cart under it: the method panel with its row's names.
+			Tree.FocusedNode = Tree.Nodes[0].Nodes[0];
+			Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+			Assert.True(P.PanelRequestProps.Visible);
+			Assert.Equal(new[] { "/cart", "2" }, new[] { P.EdtReqName.Text, P.EdtReqCount.Text });
+			Tree.FocusedNode = Tree.Nodes[0].Nodes[0].Nodes[0];
+			Form.OnlineMsrsTree.dxTreeListClick(Tree, EventArgs.Empty);
+			Assert.True(P.PanelMethodProps.Visible);
+			Assert.Equal(new[] { "add", "Cart", "EJB" }, new[] { P.edtMethodName.Text, P.edtClassName.Text, P.EdtLayerName.Text });
+			Form.BtnClose.Click();
+		}, Sql.ToArray());
+	}
+
 	[Fact]
 	public void TaskPaneRunsItsRules()
 	{

@@ -985,7 +985,8 @@ namespace BreakdownMgr
         /// Builds the measurement-tree config for the selected series or point of MsrsTreeBuild.
         /// The measurement type comes from the series' path in the session tree (walked up to the
         /// first J2EE or SARM item), or, for a series of a transaction, from the transaction's
-        /// first J2EE or SARM item; the config gets a graph of the source's result by tree path
+        /// first J2EE or SARM item (a J2EE item holding a server request's data gives a server-request
+        /// tree); the config gets a graph of the source's result by tree path
         /// (dat/MsrsTree.def), which it owns and frees. Returns null when the source is not a
         /// single chart or no type applies.
         /// </summary>
@@ -1025,6 +1026,11 @@ namespace BreakdownMgr
             {
                 TreeProps.MsrType = MsrInfo.TMsrType.MSRT_SARM;
                 return SARMMsrInfo.Units.SARMMsrInfo.CreateSARMMsrInfosCfg(TreeProps, ChartDatas);
+            }
+            if (TI.MsrData2 != null && TI.MsrData2.GetMsrType() == MsrInfo.TMsrType.mtJ2EE_SR)
+            {
+                TreeProps.MsrType = MsrInfo.TMsrType.MSRT_J2EE_SR;
+                return J2EE_SR_MsrInfo.Units.J2EE_SR_MsrInfo.CreateJ2EE_SR_MsrInfosCfg(TreeProps, ChartDatas);
             }
             TreeProps.MsrType = MsrInfo.TMsrType.MSRT_J2EE;
             return J2EEMsrInfo.Units.J2EEMsrInfo.CreateJ2EEMsrInfosCfg(TreeProps, ChartDatas);

@@ -9,12 +9,12 @@ namespace J2EE_SR_MsrInfo
     
     /// <summary>
     /// Property ids of a J2EE server-request measurement: the TMsrProp ids its config gives its
-    /// tree columns. spTrx (the method name) is the measurement-name column, as no other is shown.
+    /// tree columns, and spTrx, no column, the method's name (JEP_APP_METHODNAME).
     /// </summary>
     [TUnitNameAttribute("J2EE_SR_MsrInfo")]
     public enum TStatProperty
     {
-        spName = TMsrProp.mpMsr, spTrx = TMsrProp.mpMsr, spVal = TMsrProp.mpAvgCallerValid,
+        spName = TMsrProp.mpMsr, spTrx = TJ2EEProp.JEP_APP_METHODNAME, spVal = TMsrProp.mpAvgCallerValid,
         spCount = TMsrProp.mpCountCallerValid, spSum = TMsrProp.mpTotalValCallerValid,
         spAllPct = TMsrProp.mpPercentInValid, spWholeTreePct = TMsrProp.mpPercentInParentValid,
     }

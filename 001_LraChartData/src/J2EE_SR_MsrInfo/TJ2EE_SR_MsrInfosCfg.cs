@@ -794,7 +794,7 @@ namespace J2EE_SR_MsrInfo
         {
             TJ2EE_SR_MsrData J2EE_SR_Data;
             
-            if ((inMsrTreeItem != null) && (inMsrTreeItem.MsrData2 != null) && (inMsrTreeItem.MsrData2.GetMsrType() == MsrInfo.TMsrType.mtMsr))
+            if ((inMsrTreeItem != null) && (inMsrTreeItem.MsrData2 != null) && (inMsrTreeItem.MsrData2.GetMsrType() == MsrInfo.TMsrType.mtJ2EE))
             {
                 J2EEMsrInfo.IJ2EEMsrData J2EE_Data = (J2EEMsrInfo.IJ2EEMsrData)(inMsrTreeItem.MsrData2);
                 if ((J2EE_Data.Meaning >= J2EEMsrInfo.TJ2EEValMeaning.j2emSrMethodTotExcl) && (J2EE_Data.Meaning < J2EEMsrInfo.TJ2EEValMeaning.j2emVal1))
