@@ -550,15 +550,17 @@ public class ChartFormsTests
 		}, Sql.ToArray());
 	}
 
+	/// An Event_meter row at a tree path, with its count, minimum, maximum and sum of squares: the measurements-tree tests' rows.
+	const string TreePathRow = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
+
 	// JOBS.md 15 (issue 24): trx calls the J2EE method Cart.add and trx2 the SARM area Cart, each measured 3 s every 5 s.
 	[Fact]
 	public void DiagnosticsGraphsOfTheAddGraphTreeShowTheTransactionsAndTheirTaskPane()
 	{
-		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
 		var Sql = new System.Collections.Generic.List<string> { "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')", "INSERT INTO SARM_Areas VALUES (400, 'Cart')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)",
 			"INSERT INTO MsrsTreePath VALUES (3, 0, 0, 2)", "INSERT INTO MsrsTreePath VALUES (4, 3, 4, 400)" };
-		for (int t = 0; t < 600; t += 5) { Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)"); Sql.Add(Row + "(2, " + t + ", 3, 4, 1, 0, 1, 3, 3, 9)"); }
+		for (int t = 0; t < 600; t += 5) { Sql.Add(TreePathRow + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)"); Sql.Add(TreePathRow + "(2, " + t + ", 3, 4, 1, 0, 1, 3, 3, 9)"); }
 		// The transactions' own rows are at their own paths.
 		Sql.Add("UPDATE Event_meter SET [Tree Path ID] = 2 * [Event ID] - 1 WHERE [Tree Path ID] IS NULL AND [Event ID] < 3");
 		WithWindow(Main =>
@@ -612,10 +614,9 @@ public class ChartFormsTests
 	[Fact]
 	public void FileCloseClosesTheSessionAfterAMeasurementsTreeWasOpened()
 	{
-		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
 		var Sql = new System.Collections.Generic.List<string> { "UPDATE Event_meter SET [Tree Path ID] = 1 WHERE [Event ID] = 1",
 			"INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')", "INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (2, 1, 2, 300)" };
-		for (int t = 0; t < 600; t += 10) Sql.Add(Row + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)");
+		for (int t = 0; t < 600; t += 10) Sql.Add(TreePathRow + "(1, " + t + ", 3, 2, 1, 0, 1, 3, 3, 9)");
 		WithWindow(Main =>
 		{
 			ShowMeasurementsTree(Main).BtnClose.Click();
@@ -628,11 +629,10 @@ public class ChartFormsTests
 	[Fact]
 	public void MeasurementsTreeOfAServerRequestShowsItsRequestAndMethodPanels()
 	{
-		const string Row = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
 		var Sql = new System.Collections.Generic.List<string> { "UPDATE Event_meter SET [Tree Path ID] = 1 WHERE [Event ID] = 1",
 			"INSERT INTO J2EE_Methods VALUES (301, 'Server Request', '/cart', 'GET')", "INSERT INTO J2EE_Methods VALUES (300, 'EJB', 'Cart', 'add')",
 			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 1)", "INSERT INTO MsrsTreePath VALUES (8, 1, 2, 301)", "INSERT INTO MsrsTreePath VALUES (5, 8, 2, 300)" };
-		for (int i = 0; i < 2; i++) { Sql.Add(Row + "(1, 10, 4, 8, 1, 0, 1, 4, 4, 16)"); Sql.Add(Row + "(1, 10, 3, 5, 1, 0, 1, 3, 3, 9)"); }
+		for (int i = 0; i < 2; i++) { Sql.Add(TreePathRow + "(1, 10, 4, 8, 1, 0, 1, 4, 4, 16)"); Sql.Add(TreePathRow + "(1, 10, 3, 5, 1, 0, 1, 3, 3, 9)"); }
 		WithWindow(Main =>
 		{
 			var Form = ShowMeasurementsTree(Main);
