@@ -235,6 +235,7 @@ namespace DiagAlerts
                 int startTime = Buckets[bucketIndex].StartTime;
                 for (int msrIndex = 0; msrIndex < msrCount; msrIndex++)
                 {
+                    foundIndexes[msrIndex] = -1;
                     try
                     {
                         // searchStarts keeps a cursor for each measurement across buckets, so each
@@ -620,9 +621,9 @@ namespace DiagAlerts
                                     bool allViews = VCLHack.Units.VCLHack.IsStringsEqu(m_rules[ruleIndex].View, "All");
                                     bool allSeries = VCLHack.Units.VCLHack.IsStringsEqu(m_rules[ruleIndex].Series, "All");
                                     bool seriesMatches = CheckSeriesName(valTypeStr, dimVals, m_rules[ruleIndex].Series);
-                                    // In regular context a rule applies when its View or Series
-                                    // matches, and only if its View or Series is also "All".
-                                    relevant = (viewMatches | seriesMatches) && (allViews | allSeries);
+                                    // In regular context a rule applies when its View matches or
+                                    // is "All", and its Series matches or is "All".
+                                    relevant = (viewMatches | allViews) && (seriesMatches | allSeries);
                                 }
                                 else
                                 {
@@ -1084,7 +1085,7 @@ namespace DiagAlerts
             for (int index = 0; index < count; index++)
             {
                 string dimName = context.get_Names(index);
-                ApplyContextToDimension(chartData, dimName, context.get_Values(dimName), resultMgr);
+                ApplyContextToDimension(chartData, dimName, context.get_ValueFromIndex(index), resultMgr);
             }
         }
 
