@@ -75,7 +75,10 @@ public sealed class DiagAlerts
               if (string.CompareOrdinal(alert1.AlertReportInstance.name, alert2.AlertReportInstance.name) < 0)
               CompareAlerts = -1;
             else
+              if (string.CompareOrdinal(alert1.AlertReportInstance.name, alert2.AlertReportInstance.name) > 0)
               CompareAlerts = 1;
+            else
+              CompareAlerts = 0;
         }
         return CompareAlerts;
         }
