@@ -217,7 +217,7 @@ namespace DiagAlertsCalculator
 						rowsCount = serverDim.DimensionValuesCount > 1 ? (serverDim.DimensionValuesCount + 1) : serverDim.DimensionValuesCount;
 						Array.Resize(ref m_ServersAlertsBuckets, rowsCount);
 						// Note!!! bottom line set length: general sum + .DimensionValuesCount
-						txRowsCount = m_TxAlertsBuckets != null ? m_TxAlertsBuckets.Length : 0;
+						txRowsCount = rowsCount;
 						for (j = 0; j <= (txRowsCount - 2); j++)
 						{
 
@@ -444,9 +444,9 @@ namespace DiagAlertsCalculator
 		{
 			if (m_Initialized)
 			{
-				// The order of steps matters here. Server alerts read the size of the transaction
-				// table, regular alerts are added before the special alerts, and sorting has to
-				// come before merging, since merging joins neighbouring records.
+				// The order of steps matters here. Regular alerts are added before the special
+				// alerts, and sorting has to come before merging, since merging joins neighbouring
+				// records.
 				CalcTxAlerts();
 				CalcServerAlerts();
 				AddAllRegularAlerts();
