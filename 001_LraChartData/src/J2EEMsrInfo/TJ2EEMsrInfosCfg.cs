@@ -399,13 +399,13 @@ namespace J2EEMsrInfo
                                     {
                                         do
                                         {
-                                            if (itm.Parent.MsrData2 == null)
+                                            if (parentItm.MsrData2 == null)
                                                 break;
 
-                                            parentData = (IJ2EEMsrData)itm.Parent.MsrData2;
+                                            parentData = (IJ2EEMsrData)parentItm.MsrData2;
                                             parentMltVal = parentData.Val;
 
-                                            if (!parentMltVal.HasMaxFromParent)
+                                            if (parentMltVal.HasMaxFromParent)
                                                 break;
 
                                             parentMltVal.HasMaxFromParent = true;
