@@ -361,15 +361,15 @@ namespace J2EE_SR_MsrInfo
                                     if (ParentItem != null)
                                     {
                                         // Walks up the ancestors setting HasMaxFromParent. The
-                                        // loop stops at the first ancestor whose flag is still
-                                        // false.
+                                        // loop stops at the first ancestor whose flag is already
+                                        // true.
                                         do
                                         {
-                                            if (MsrTreeItem.Parent.MsrData2 != null)
+                                            if (ParentItem.MsrData2 != null)
                                             {
-                                                ParentData = (IJ2EE_SR_MsrData)(MsrTreeItem.Parent.MsrData2);
+                                                ParentData = (IJ2EE_SR_MsrData)(ParentItem.MsrData2);
                                                 ParentVal = ParentData.Val;
-                                                if (!ParentVal.HasMaxFromParent)
+                                                if (ParentVal.HasMaxFromParent)
                                                     break;
                                                 ParentVal.HasMaxFromParent = true;
                                                 ParentData.Val = ParentVal;
@@ -667,7 +667,7 @@ namespace J2EE_SR_MsrInfo
                                                             {
                                                                 pMsrTreeItem = pMsrTreeItem.Parent;
                                                                 MsrTreeItem = FMsrInfosForMsrsTree.MsrsTree.PathIDToMsrTreeItem.get_MsrTreeItem(pMsrTreeItem.PathId);
-                                                                ConvertTreeItemFromJ2EEToJ2EE_SR(ClassType() as TJ2EE_SR_MsrInfosCfg.MetaClass, MsrTreeItem);
+                                                                ConvertTreeItemFromJ2EEToJ2EE_SR(ClassType() as TJ2EE_SR_MsrInfosCfg.MetaClass, pMsrTreeItem);
                                                                 StackBU.Add(pMsrTreeItem);
                                                                 StackCG.Add(MsrTreeItem);
                                                             }
