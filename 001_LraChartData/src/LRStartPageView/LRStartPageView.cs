@@ -54,8 +54,11 @@ public class TLra_StartPageView : LRHTMLView.TLra_HtmlView
   /// </summary>
   internal void CatchUrl(object Sender, DWebBrowserEvents2_BeforeNavigate2Event BefNav)
   {
-    // Every navigation is cancelled, including link clicks, and the URI is handed to the manager
-    // as a command; the browser itself never leaves the page.
+    // Every navigation other than to the generated page is cancelled, including link clicks, and
+    // the URI is handed to the manager as a command; the browser itself never leaves the page.
+    if ((BefNav.uRL as string) == CurrentURL) {
+      return;
+    }
     BefNav.cancel = true;
     try {
       // A command that fails is only logged; the user sees no error.
