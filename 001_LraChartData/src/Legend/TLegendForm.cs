@@ -2141,7 +2141,7 @@ namespace Legend
 
         public override TReturnCodes SetDocument(TLra_Document Document)
         {
-            TLog.Log(TLog.Default, "LEGEND - SetDocument for " + Document.ChartTitle);
+            TLog.Log(TLog.Default, "LEGEND - SetDocument for " + (Document != null ? Document.ChartTitle : "<null>"));
             TReturnCodes Result = TReturnCodes.SUCCESS_RC;
             m_SetDocumentActive = true;
             try
