@@ -253,6 +253,7 @@ namespace LraChart
 			IniFile.WriteString("Graph Definitions", "ChartFile", SysUtils.ChangeFileExt(IniFile.FileName, ".cfg"));
 			IniFile.WriteBool("Graph Definitions", "View3D", View3D);
 			IniFile.WriteBool("Graph Definitions", "IntLegendVisible", bInternalLegendVisible);
+			IniFile.WriteBool("Graph Definitions", "TimeBasedXAxis", m_TimeBasedXAxis);
 			IniFile.WriteInteger("Graph Definitions", "Chart3dPercent", Chart3dPercent);
 			IniFile.WriteString("BasicInfo", "TemplateName", m_TemplateName);
 			IniFile.WriteString("BasicInfo", "ChartType", global::LraConstants.Units.LraConstants.ChartTypeStrings[(int)(m_ChartType)]);
