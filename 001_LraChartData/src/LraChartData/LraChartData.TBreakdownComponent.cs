@@ -307,7 +307,7 @@ namespace LraChartData
 					Array.Copy(oldSons, newSons, copyCount);
 				}
 			}
-			this.m_Sons = newSons;
+			this.m_Sons = null;
 			int count = newSons.Length;
 			for (int index = 0; index < count; index++)
 			{
