@@ -66,7 +66,8 @@ public override LRTypes.TReturnCodes Refresh() {
       }
 
     if(SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager != null 
-    && SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager.AlertsNeeded == true)
+    && SessionMgr.Units.SessionMgr.GSessionMgr.AlertManager.AlertsNeeded == true
+    && AlertsDataDoc != null)
     {
         // Alerts from each child are appended in data object order. They are sorted before being
         // merged, because the merge only joins alerts that sit next to each other.
