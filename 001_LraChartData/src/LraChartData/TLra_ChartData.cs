@@ -2361,7 +2361,7 @@ namespace LraChartData
             bool Exit = false;
             for (I = 0; I <= this.SeriesInfoCount - 1; I++) {
                 for (j = 0; j <= GetOneSeriesInfo(I).GetSeriesCount() - 1; j++) {
-                    if (LoopIndex == SmartCorrBase) {
+                    if (LoopIndex == inSmartCorrBase) {
                         m_CorrData.SmartCorrBaseTitle = GetOneSeriesInfo(I).GetSeries(j).Title;
                         Exit = true;
                         break;
