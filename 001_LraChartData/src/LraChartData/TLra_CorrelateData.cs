@@ -224,7 +224,8 @@ namespace LraChartData
 				LraSeries.TLra_SeriesInfo BaseSeriesInfo;
 				if (this.m_DataObjects[0].SeriesInfoCorrespondsToLatestRefresh() && this.m_DataObjects[0][0].GetSeriesCount() > 0)
 				{
-					BaseSeriesInfo = this.m_DataObjects[0][0];
+					BaseSeriesInfo = new LraSeries.TLra_SeriesInfo();
+					BaseSeriesInfo.Assign(this.m_DataObjects[0][0]);
 				}
 				else
 				{
@@ -255,7 +256,8 @@ namespace LraChartData
 				result = null;
 				if (this.m_DataObjects[1].SeriesInfoCorrespondsToLatestRefresh() && this.m_DataObjects[1][0].GetSeriesCount() > 0)
 				{
-					SourceAddSeries = this.m_DataObjects[1][0];
+					SourceAddSeries = new LraSeries.TLra_SeriesInfo();
+					SourceAddSeries.Assign(this.m_DataObjects[1][0]);
 				}
 				else
 				{
