@@ -450,9 +450,8 @@ namespace LraChartData
                             if ((Dim != null) && Dim is dimension.TLra_RelatedContinuousDimension)
                             {
                                 RelDim = Dim as dimension.TLra_RelatedContinuousDimension;
-                                // The range is keyed by the first group-by field of this group-by
-                                // (index 0), not by item i.
-                                DimensionInfo = GroupBy.GetGroupByStatement(0);
+                                // The range is keyed by the group-by field of item i.
+                                DimensionInfo = GroupBy.GetGroupByStatement(i);
                                 FieldName = DimensionInfo.Dimension;
                                 DimName = Dim.GetEncodeDimensionName();
                                 DRange = new analysis_server_driver.TDimensionRanges(FieldName);
