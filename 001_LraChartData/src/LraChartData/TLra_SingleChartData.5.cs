@@ -296,7 +296,7 @@ namespace LraChartData
 				case groupbydata.TTimeScaleType.tsMillisecond:
 					// Whole seconds are kept for tsValue and tsSecond, while the other scales are
 					// converted to seconds, so 3 minutes gives 180 and 2 hours gives 7200.
-					nGranularity = nGran / 1000;
+					nGranularity = nGran / 1000.0f;
 					break;
 				case groupbydata.TTimeScaleType.tsMinute:
 					nGranularity = nGran * 60;
@@ -414,7 +414,7 @@ namespace LraChartData
 				}
 				else if (Dim is dimension.TLra_IdsDimension)
 				{
-					AddOnlyVal = ((Dim as dimension.TLra_IdsDimension).IdsCount() == 1 && (Dim as dimension.TLra_IdsDimension).IdExists(Convert.ToInt32(Value)));
+					AddOnlyVal = ((Dim as dimension.TLra_IdsDimension).IdsCount() == 1 && Borland.Vcl.Units.Variants.VarType(Value) != StringVarType && (Dim as dimension.TLra_IdsDimension).IdExists(Convert.ToInt32(Value)));
 					if (OnlyThisVal && !AddOnlyVal)
 					{
 						Dim.ClearAll();
