@@ -68,9 +68,8 @@ public sealed class LraChartData
                         CurrDimObj = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.GlobalMetadata.GetDimensionObj(DimName);
                         Dims[i] = CurrDimObj;
                     }
-                    // Only id dimensions translate the value. For any other dimension ValStr is
-                    // not assigned here and keeps the text from the previous iteration, or "" on
-                    // the first.
+                    // Only id dimensions translate the value. For any other dimension the value
+                    // is shown as its string form.
                     if (CurrDimObj is global::dimension.TLra_IdsDimension) {
                         IdsDim = CurrDimObj as global::dimension.TLra_IdsDimension;
                         // Tree dimensions are shown as a path. Flat ones are shown by short name
@@ -82,6 +81,8 @@ public sealed class LraChartData
                         else
                           IdsDim.GetPathStr(DimVals[i], ref ValStr);
                     }
+                    else
+                      ValStr = Borland.Vcl.Units.Variants.VarToStr(DimVals[i]);
                 }
                 else
                   ValStr = Borland.Vcl.Units.Variants.VarToStr(DimVals[i]);
