@@ -849,8 +849,14 @@ namespace LraChartForm
 		{
 			bool formEnabled = (MainUnitInf.Units.MainUnitInf.MainFormObj as LraBaseForm.TAForm).Enabled;
 			(MainUnitInf.Units.MainUnitInf.MainFormObj as LraBaseForm.TAForm).Enabled = false;
-			ChangeCorrMeasurement(m_LinesForSmartCorr.IndexOf(MeasurementCombo.Items.get_Strings(MeasurementCombo.ItemIndex)), true);
-			(MainUnitInf.Units.MainUnitInf.MainFormObj as LraBaseForm.TAForm).Enabled = formEnabled;
+			try
+			{
+				ChangeCorrMeasurement(m_LinesForSmartCorr.IndexOf(MeasurementCombo.Items.get_Strings(MeasurementCombo.ItemIndex)), true);
+			}
+			finally
+			{
+				(MainUnitInf.Units.MainUnitInf.MainFormObj as LraBaseForm.TAForm).Enabled = formEnabled;
+			}
 		}
 	}
 }
