@@ -696,8 +696,9 @@ namespace LraChartForm
         public int GetSeriesIndexInListByTitle(string Title, int SuggestedIndex)
         {
             int result = default(int);
-            // The UI title is converted to the measurement title for the comparison, but the
-            // fallback lookup below uses the unconverted Title.
+            // The UI title is converted to the measurement title for the comparison and for the
+            // fallback lookup below. The conversion looks in one filter's titles only, so a title
+            // it does not find is looked up as given.
             string MsrTitle = m_ChartForm.UIInfos.ConvertUITitleToMsrTitle(SuggestedIndex, Title);
             var __with1 = m_ChartForm;
             if ((SuggestedIndex >= 0) && (SuggestedIndex < __with1.m_PIndexToMsrAndSeries.Count))
@@ -715,7 +716,11 @@ namespace LraChartForm
             // The map is built once and then cached, so series added or reordered after the first
             // fallback are not reflected in later lookups.
             CheckTitleToSeries();
-            result = m_TitleToInd.get_Inds(Title);
+            result = m_TitleToInd.get_Inds(MsrTitle);
+            if (result < 0)
+            {
+                result = m_TitleToInd.get_Inds(Title);
+            }
             return result;
         }
         
