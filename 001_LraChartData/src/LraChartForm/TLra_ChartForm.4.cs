@@ -525,7 +525,7 @@ namespace LraChartForm
                 // series stay visible. The selected measurement is counted among them.
                 bool localVisible = indexArray[(long)corrMatCol] <= SmartCorrTopMeasurements;
                 if ( i < NumOfSeriesInfosInSmartCorrBaseGraph 
-                     && !UseBaseGraph && !ChartData[ (int)i].EnableHostMonitor && j != SelectedMeasurementIndex )
+                     && !UseBaseGraph && !ChartData[ (int)i].EnableHostMonitor && corrMatCol != SelectedMeasurementIndex )
                   localVisible = false;
                 // Both the data series and the chart series are set, so the stored state and the
                 // drawn state agree.
