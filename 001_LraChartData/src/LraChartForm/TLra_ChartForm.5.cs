@@ -186,8 +186,8 @@ namespace LraChartForm
 					actualObject = this.Chart.GetChartDataObject();
 					// i3 becomes the flat position of the selected title, counted across all
 					// series of all series infos in order. For example, with two infos of 3 and 2
-					// series, the second series of the second info gives 4. The count includes
-					// state-line series, so it can differ from the m_LinesForSmartCorr index.
+					// series, the second series of the second info gives 4. The count skips
+					// state-line series, so it matches the m_LinesForSmartCorr index.
 					i3 = -1;
 					OldSelectedIndex = 0;
 					seriesInfos = actualObject.SeriesInfoArray;
@@ -203,7 +203,10 @@ namespace LraChartForm
 								i3 = OldSelectedIndex;
 								break;
 							}
-							OldSelectedIndex++;
+							if (seriesInfos[i2].GetSeries(i1).DisplayType != LRTypes.TDisplayType.dtStateLine)
+							{
+								OldSelectedIndex++;
+							}
 						}
 						if (i3 != -1)
 						{
