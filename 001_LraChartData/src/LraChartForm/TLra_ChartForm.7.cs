@@ -46,7 +46,7 @@ namespace LraChartForm
                 if (bOpIsUndo)
                 {
                     // use the old details to update the current data
-                    ActionDataToWorkOn = CurActionData;
+                    ActionDataToWorkOn = CurActionData ?? NewActionData;
                 }
                 else
                 {
