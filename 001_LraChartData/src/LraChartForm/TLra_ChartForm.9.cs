@@ -110,7 +110,9 @@ namespace LraChartForm {
 								}
 							}
 							//Save and set back to original
+							try {
 							m_TChartSaveManager.SaveChart(MainChart, TCFGFileName, bForcedSave);
+							} finally {
 							for (int i = 0; i <= MainChart.Tools.Count - 1; i++) {
 								if (MainChart.Tools.get_Items(i) is TDrawLineTool) {
 									TDrawLineTool cur = (TDrawLineTool)(MainChart.Tools.get_Items(i));
@@ -141,12 +143,13 @@ namespace LraChartForm {
 									MainChart.get_Series(i).VertAxis = AxisList[i];
 								}
 							}
+							}
 						}
 					} finally {
 						TempChart.Free();
+						if (XSelectLineColor != null)
+							XSelectLineColor.OnEndDragLine = m_DefaultXSelectLineColor.OnEndDragLine;
 					}
-					if (XSelectLineColor != null)
-						XSelectLineColor.OnEndDragLine = m_DefaultXSelectLineColor.OnEndDragLine;
 				} finally {
 					//Restore Original Tag fields:
 					for (int i = 0; i <= MainChart.SeriesCount() - 1; i++) {
@@ -158,6 +161,7 @@ namespace LraChartForm {
 					SeriesInfoIndex.Free();
 				}
 			} catch {
+				throw;
 			} finally {
 				(MainChart as TChart).AutoRepaint = true;
 			}
@@ -278,8 +282,8 @@ namespace LraChartForm {
 					try {
 						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAB, MainChart.BottomAxis.Title.Caption);
 						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAT, MainChart.TopAxis.Title.Caption);
-						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAR, MainChart.LeftAxis.Title.Caption);
-						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAL, MainChart.RightAxis.Title.Caption);
+						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAR, MainChart.RightAxis.Title.Caption);
+						GetDocument().GetChartDataObject().SetAxisTitle(TDocAxes.TWOAL, MainChart.LeftAxis.Title.Caption);
 
 						//Actualize LRA serieses information
 						for (int i = 0; i <= GetTChartControlsCount() - 1; i++) {
