@@ -145,6 +145,7 @@ namespace LraChartViewFactory
             SysUtils_Format_Arr[0] = Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS");
             SysUtils_Format_Arr[1] = "...";
             UIGeneralClasses.Units.UIGeneralClasses.ShowWaitDialog(SysUtils.Format(FormatStr, SysUtils_Format_Arr), "", Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:CAP_CR_DEF_GRAPHS"));
+            try {
             Charts = m_ChartFactory.CreateDefaultCharts(LraResult);
             CurrIndex = 0;
             for (i = 0, Limit = (Charts != null ? Charts.Length : 0) - 1; i <= Limit; i++) {
@@ -182,9 +183,15 @@ namespace LraChartViewFactory
             // Only the local array reference is dropped here. Charts that were kept are now owned
             // by their windows, and the others were already freed in the loop.
             Charts = null;
-            // This close runs only on the normal path. If CreateView throws inside the loop, the
-            // exception leaves the wait dialog open.
-            UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
+            } catch {
+                for (int j = i + 1; j <= Limit; j++) {
+                    Charts[j].Free();
+                }
+                throw;
+            } finally {
+                // This close runs on the normal path and also when an exception leaves the loop.
+                UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
+            }
             return CreateDefaultCharts_result;
         }
 
