@@ -73,9 +73,9 @@ string S;
       Lra_Functions.Units.Lra_Functions.MyMessageBox(S, Borland.Vcl.Units.Forms.Application.Title, Borland.Vcl.Units.Windows.MB_OK + Borland.Vcl.Units.Windows.MB_ICONWARNING);
       this.GranularityEdit.Text = SysUtils.IntToStr(m_OriginalPosition);
       this.GranularityEdit.SetFocus();
+      return;
     }
-    // This runs even after the catch has reset the text, so the restored original position is what
-    // gets stored.
+    // Reached only when the entry lies within the limits.
     ChartData = this.Chart.GetChartDataObject();
     GranData = ChartData.GetGranularityObject();
     GranData.GetGranularityItem(0, ref DimName, ref GranValue, ref Type);
