@@ -341,7 +341,7 @@ namespace LraGraphSettings
         {
             // Cancel restores the filter and group-by from the snapshots taken in the last
             // GetData.
-            TLra_ChartData ChartData = Chart.GetChartDataObject();
+            TLra_ChartData ChartData = Chart.GetChartDataObject().GetDataObject();
             ChartData.GetFilterObject().Assign(m_OldFilterObj);
             ChartData.GetGroupByObject().Assign(m_OldGroupByObj);
         }
