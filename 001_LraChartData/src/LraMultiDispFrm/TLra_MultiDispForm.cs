@@ -1679,7 +1679,7 @@ namespace LraMultiDispFrm
 			TempLabel.Visible = false;
 			TempLabel.Font.Name = "Arial";
 
-			for (i2 = 0; i2 <= m_Lines[1].Count - 1; i2++) {
+			for (i2 = 0; m_Lines[1] != null && i2 <= m_Lines[1].Count - 1; i2++) {
 
 				TempLabel.Caption = (m_Lines[1].get_Items(i2) as TEjbMethodLine).ClassName + ":" + (m_Lines[1].get_Items(i2) as TEjbMethodLine).MethodName + ":" + (m_Lines[1].get_Items(i2) as TEjbMethodLine).HostName;
 				if (StrCmp((m_Lines[1].get_Items(i2) as TEjbMethodLine).Res, "") != 0) {
@@ -1758,7 +1758,7 @@ namespace LraMultiDispFrm
 
 					}
 
-					for (Ind1 = 0; Ind1 <= m_Labels[i2].Count - 1; Ind1++) {
+					for (Ind1 = 0; m_Labels[i2] != null && Ind1 <= m_Labels[i2].Count - 1; Ind1++) {
 
 						TempLabel2 = m_Labels[i2].get_Items(Ind1) as TLabel;
 
