@@ -106,19 +106,19 @@ namespace LraOverlayForm
                 // ignored, not clamped.
                 if ((tmpPercent < 99) && (tmpPercent > 1))
                 {
-                    // The left axis's end and the overlay axis's start are set to the same
+                    // The left axis's start and the right axis's end are set to the same
                     // percentage, so the two panes always meet at the divider with no gap or
                     // overlap.
-                    tmpChart.LeftAxis.EndPosition = tmpPercent;
-                    ((TeEngine.TCustomAxisPanel)tmpChart).get_Series(m_OverlayIndex).CustomVertAxis.StartPosition = tmpChart.LeftAxis.EndPosition;
+                    tmpChart.LeftAxis.StartPosition = tmpPercent;
+                    tmpChart.RightAxis.EndPosition = tmpChart.LeftAxis.StartPosition;
                 }
             }
             else
             {
                 // The splitter cursor appears only in granularity mode, within 4 pixels of the
-                // left axis's end position. That is where TileGraph places the boundary between
+                // left axis's start position. That is where TileGraph places the boundary between
                 // the two panes.
-                if ((((LraChart.TLra_ChartTemplate)this.Chart).GetChartType() == TLra_ChartType.CT_GRANULARITY) && (System.Math.Abs(Y - MainChart.LeftAxis.IEndPos) < 4))
+                if ((((LraChart.TLra_ChartTemplate)this.Chart).GetChartType() == TLra_ChartType.CT_GRANULARITY) && (System.Math.Abs(Y - MainChart.LeftAxis.IStartPos) < 4))
                 {
                     // The hint is stopped and hidden while over the divider so it does not cover
                     // the drag target.
