@@ -1049,6 +1049,7 @@ namespace LraResult
 			LraResult.TLra_Result Result;
 			int ResNum;
 			m_DirsCollection = DirsCollection;
+			m_DBHandle = DBHandle;
 			ResNum = m_ResultList.Add(ResultObject);
 			m_ResultNames.Add(ResultObject.ResultName);
 			m_Metadata = new metadata_info.TGalratra_MetadataInfo(m_DBHandle);
