@@ -1811,7 +1811,7 @@ namespace LraSeries
                 {
                   try
                   {
-                    if ((TheSeries.SeriesScale.StdForScale1 > 0.0F))
+                    if ((Scale.StdForScale1 > 0.0F))
                     {
                       TheSeries.YValues[i] = ((TheSeries.YValues[i] - Scale.AvgForScale1) / Scale.StdForScale1);
                     }
