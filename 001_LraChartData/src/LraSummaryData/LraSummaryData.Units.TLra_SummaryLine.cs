@@ -156,8 +156,10 @@ namespace LraSummaryData
                             // The copies go only into FAllFields and FFieldsForResults, so the
                             // template list and FieldsCount still show one entry per template
                             // field.
-                            if (AddField(aFieldName, aFieldType, ref Field))
+                            Field = CreateField(ClassType() as TLra_SummaryLineMeta, this, aFieldName, aFieldType);
+                            if (Field != null)
                             {
+                                FAllFields.Add(Field);
                                 Field.ReadFormFile(aIniFile, aFieldSection);
                                 Field.SpecificResult = m_Owner.ResultManager.GetResult(i);
                                 FFieldsForResults.AddForResult(Field.SpecificResult, Field);
