@@ -1298,11 +1298,11 @@ namespace LraSummaryData
 						tempTable = string.Concat("TempForSummaryRep", SysUtils.IntToStr(a));
 						((metadata.TLra_AdoNet_MetadataDataModule)(this.m_MetadataDataModule)).RemoveTableFromDatabase(tempTable);
 						tempTableSQL = this.m_TemporaraySelects.get_Strings(a);
-						b = 0;
-						int ___1 = this.m_TemplateNames.Count - 1;
-						if (b <= ___1)
+						b = this.m_TemplateNames.Count - 1;
+						int ___1 = 0;
+						if (b >= ___1)
 						{
-							___1++;
+							___1--;
 							do
 							{
 								tabPlaceHolder = string.Concat("Table", SysUtils.IntToStr(b));
@@ -1311,7 +1311,7 @@ namespace LraSummaryData
 								// more charts, "Table1" also matches inside "Table10", so higher
 								// numbers have to be replaced first.
 								tempTableSQL = SysUtils.StringReplace(tempTableSQL, tabPlaceHolder, tabReal, rflags);
-								++b;
+								--b;
 							}
 							while(b != ___1);
 						}
@@ -1320,11 +1320,11 @@ namespace LraSummaryData
 					}
 					while(a != __1);
 				}
-				a = 0;
-				int __2 = this.m_TemplateNames.Count - 1;
-				if (a <= __2)
+				a = this.m_TemplateNames.Count - 1;
+				int __2 = 0;
+				if (a >= __2)
 				{
-					__2++;
+					__2--;
 					do
 					{
 						tabPlaceHolder = string.Concat("Table", SysUtils.IntToStr(a));
@@ -1332,7 +1332,7 @@ namespace LraSummaryData
 						this.m_GraphsTableNames.set_Strings(a, tabReal);
 						selectString = SysUtils.StringReplace(joinedSelect, tabPlaceHolder, tabReal, rflags);
 						joinedSelect = selectString;
-						++a;
+						--a;
 					}
 					while(a != __2);
 				}
