@@ -304,11 +304,11 @@ namespace LraSummaryData
                                                 _Title = Lra_Functions.Units.Lra_Functions.MyStringReplaceAll(_Title, "//", "###@###");
                                                 _Title = Lra_Functions.Units.Lra_Functions.MyStringReplaceAll(_Title, "?", "@*$*@");
                                                 string _String2 = Lra_Functions.Units.Lra_Functions.MyStringReplaceAll(_Title, "/", "<#SLASH#>");
-                                                if (LorderCol < LinkStringHeadStringList.Count)
+                                                if (ColIndx1 < LinkStringHeadStringList.Count)
                                                     LRslt.Add2Str("<a href=\"", LinkStringHeadStringList.get_Strings(ColIndx1));
                                                 else
                                                     LRslt.Add2Str("<a href=\"", m_LinkStringHead);
-                                                if (LorderCol < LinkStringTailStringList.Count)
+                                                if (ColIndx1 < LinkStringTailStringList.Count)
                                                     LRslt.Add2Str(_String2, LinkStringTailStringList.get_Strings(ColIndx1));
                                                 else
                                                     LRslt.Add2Str(_String2, m_LinkStringTail);
