@@ -175,9 +175,8 @@ namespace LraSummaryData
                     }
                 }
 
-                // j advances only when the key changes from the previous row. Row j must match
-                // mNames[j], so the source rows are expected to be grouped by key in the same
-                // sorted order.
+                // j is the position of the row's key in mNames, so row j matches mNames[j]
+                // whatever the order of the source rows.
                 j = -1;
                 s = "";
                 for (var p = 1; p < m_SelectData.Length; p++)
@@ -189,11 +188,8 @@ namespace LraSummaryData
                         if (q < EndIndexOfSpan)
                             mName = mName + ":";
                     }
-                    if (mName != s)
-                    {
-                        j = j + 1;
-                        s = mName;
-                    }
+                    j = mNames.IndexOf(mName);
+                    s = mName;
 
                     for (var q = 0; q <= m_SpanTitles.Count - 1; q++)
                     {
