@@ -211,7 +211,7 @@ namespace LraSummaryData
 					// Shifted data column: Col 3 with m_SLAColumn 2 shows SelectData column 2.
 					// Thousand separators are stripped before parsing so "1,234.5" parses as
 					// 1234.5; text that does not parse becomes NaN.
-					if ((Col > this.m_SLAColumn && !string.IsNullOrEmpty(m_SLARuleMeasurement)))
+					if ((this.m_SLAColumn >= 0 && Col > this.m_SLAColumn && !string.IsNullOrEmpty(m_SLARuleMeasurement)))
 					{
 						if (Row == 0)
 						{
