@@ -76,7 +76,7 @@ namespace LraSummaryData
                 m_Lra_Data.SelectStringObj.BasicSelectString.AddSelectStringItem(FMainDimension, FMethod, "", ActiveState, FResultSetMethod, FTitle, selectstring.TSelectDefinedIn.stdInFormat);
             };
             s = Section + " " + "SQL Definitions";
-            NumOfFilters = IniFile.ReadInteger(s, "NumAdditionalFilters", 0);
+            NumOfFilters = IniFile.ReadInteger(s, "NumBasicFilters", 0);
             OneFilter = new MyIniFiles.TMyMemIniFile("", false);
             OneFilterStringList = new TStringList();
             ReadData = new TStringList();
@@ -85,11 +85,11 @@ namespace LraSummaryData
                 int LastFilter = NumOfFilters - 1;
                 for (d = 0; d <= LastFilter; d++)
                 {
-                    IniFile.ReadSectionValues(Section + " " + "BasicFilter" + SysUtils.IntToStr(d), ReadData);
+                    IniFile.ReadSectionValues(Section + " " + "BasicFilter_" + SysUtils.IntToStr(d), ReadData);
                     // Each filter section's lines are collected under their own bracketed section
                     // header, so the merged list can be loaded as a standalone settings file
                     // holding every BasicFilter section read here.
-                    ReadData.Insert(0, "[" + Section + " " + "BasicFilter" + SysUtils.IntToStr(d) + "]");
+                    ReadData.Insert(0, "[" + Section + " " + "BasicFilter_" + SysUtils.IntToStr(d) + "]");
                     OneFilterStringList.AddStrings(ReadData);
                 };
                 OneFilter.SetStrings(OneFilterStringList);
@@ -186,9 +186,13 @@ namespace LraSummaryData
             if (m_Lra_Data.DriverDataModule.GraphTable.IsOpened() && m_Lra_Data.DriverDataModule.GraphTable.Data.Rows.Count > 0)
             {
                 ConvertDataToArray();
-                // Only the string value is refreshed here. m_dValue does not change, so a field
-                // with m_bValueIsNumber set still shows and saves the number it had before.
+                // The string value is refreshed here, and m_dValue is refreshed from it for a
+                // field with m_bValueIsNumber set.
                 m_sValue = m_SelectData[0][0];
+                if (m_bValueIsNumber)
+                {
+                    m_dValue = SysUtils.StrToFloatDef(m_sValue, 0.0);
+                }
                 Result = LRTypes.TReturnCodes.NO_ERROR;
             }
             else
