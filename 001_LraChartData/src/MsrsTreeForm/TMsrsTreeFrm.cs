@@ -189,7 +189,10 @@ namespace MsrsTreeForm
 
 		public void FormKeyDown(object Sender, ref ushort Key, TShiftState Shift)
 		{
-			OnlineMsrsTree.PanelTimeWasMoved.SetFocus();
+			if (OnlineMsrsTree.PanelTimeWasMoved.Visible)
+			{
+				OnlineMsrsTree.PanelTimeWasMoved.SetFocus();
+			}
 		}
 
 		public void BtnRangeMovedCloseClick(object Sender)
