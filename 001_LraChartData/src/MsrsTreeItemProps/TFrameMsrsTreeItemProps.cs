@@ -45,9 +45,8 @@ namespace MsrsTreeItemProps {
 			    FMsrInfos = FMsrInfosCfg.GetMsrInfos();
 		    else
 			    FMsrInfos = null;
-		    // FMsrInfosCfg is dereferenced here without a null check, so the branch above does not
-		    // make a null Value usable.
-		    if (FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_J2EE)
+		    // A null Value matches no measurement type, so every sub-frame is freed below.
+		    if (FMsrInfosCfg != null && FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_J2EE)
 		    {
                 if (FFrameJ2EE == null) {
 				    FFrameJ2EE = new TFrameMsrsTreeItemPropsJ2EE(this);
@@ -71,7 +70,7 @@ namespace MsrsTreeItemProps {
 			    SysUtils.FreeAndNil(ref FrameObj);
 			    FFrameJ2EE = FrameObj as TFrameMsrsTreeItemPropsJ2EE;
 		    }
-		    if (FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_J2EE_SR)
+		    if (FMsrInfosCfg != null && FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_J2EE_SR)
 		    {
                 if (FFrameJ2EE_SR == null) {
 				    FFrameJ2EE_SR = new TFrameMsrsTreeItemPropsJ2EE_SR(this);
@@ -91,7 +90,7 @@ namespace MsrsTreeItemProps {
 			    SysUtils.FreeAndNil(ref FrameObj);
 			    FFrameJ2EE_SR = FrameObj as TFrameMsrsTreeItemPropsJ2EE_SR;
 		    }
-		    if (FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_SARM)
+		    if (FMsrInfosCfg != null && FMsrInfosCfg.GetTreeProps().MsrType == TMsrType.MSRT_SARM)
 		    {
                 if (FFrameSARM == null) {
 				    FFrameSARM = new TFrameMsrsTreeItemPropsSARM(this);
