@@ -346,7 +346,11 @@ namespace RangeDlg
 					else
 					{
 						FromEdit.Text = Borland.Vcl.Units.SysUtils.FloatToStrF((double)(m_MinValue), TFloatFormat.ffGeneral, 6, 2);
+						Start = m_MinValue;
 					}
+				}
+				if (!result)
+				{
 				}
 				else if (End > m_MaxValue)
 				{
