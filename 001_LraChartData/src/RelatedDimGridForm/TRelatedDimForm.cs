@@ -61,8 +61,8 @@ namespace RelatedDimGridForm
                 {
                     TRelatedContinuousDimensionValue dimVal = default;
                     m_DimValueObj.GetDimensionValue(Index, ref dimVal);
-                    min = SysUtils.StrToFloat(DimensionGrid.get_Cells(1, Index + 1));
-                    max = SysUtils.StrToFloat(DimensionGrid.get_Cells(2, Index + 1));
+                    min = global::System.Math.Round(SysUtils.StrToFloat(DimensionGrid.get_Cells(1, Index + 1)) * 10000.0, 4);
+                    max = global::System.Math.Round(SysUtils.StrToFloat(DimensionGrid.get_Cells(2, Index + 1)) * 10000.0, 4);
                     // Limits are compared as truncated whole numbers, so fractional differences
                     // below the stored resolution neither fail the range check nor count as
                     // narrowing.
