@@ -314,10 +314,10 @@ namespace SeqDimDlg
 						// Any StrToInt failure, such as an overflow, is caught below. The result
 						// then stays BAD_SYNTAX if it fails before it is set to OK, or OK if it
 						// fails after.
-						int lastVu = Borland.Vcl.Units.SysUtils.StrToInt(sTo);
-						for (int j = Borland.Vcl.Units.SysUtils.StrToInt(sFrom); j <= lastVu && State != States.S_MIXED; ++j)
+						int lastVu = Math.Min(Borland.Vcl.Units.SysUtils.StrToInt(sTo), Math.Max(Borland.Vcl.Units.SysUtils.StrToInt(sFrom), maxVu + 1));
+						for (long j = Borland.Vcl.Units.SysUtils.StrToInt(sFrom); j <= lastVu && State != States.S_MIXED; ++j)
 						{
-							vu = j;
+							vu = (int)j;
 							inList = !(vu < minVu || vu > maxVu || !VUsersArr[vu]) ? true : false;
 
 							switch (State)
