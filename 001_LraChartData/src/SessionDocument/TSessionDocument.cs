@@ -90,9 +90,13 @@ namespace SessionDocument
             edDBNameN = DataSource.DataBaseConfigInfo.sDataBaseLocation;
         }
 
-        // AllResultNames[0] is read before the count is checked, so at least one result must be
-        // loaded or this throws.
-        s = Borland.Vcl.Units.SysUtils.ExtractFileName( DataSource.AllResultNames[0] );
+        // AllResultNames[0] is read only when at least one result is loaded; otherwise the name
+        // stays empty.
+        s = Borland.Vcl.Units.SysUtils.EmptyStr;
+        if (DataSource.GetResultCount() > 0)
+        {
+            s = Borland.Vcl.Units.SysUtils.ExtractFileName( DataSource.AllResultNames[0] );
+        }
 
         // Joins the remaining file names with COMM_CONST; with three results this yields a, b and
         // c separated by two separators.
