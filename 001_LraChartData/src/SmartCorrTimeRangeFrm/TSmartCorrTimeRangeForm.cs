@@ -639,8 +639,8 @@ namespace SmartCorrTimeRangeFrm
             }
             // Only the first running-Vusers series is used for the suggestion, even when several
             // are shown.
-            Vusers = m_RunningVUsersSeriesList[0] as TChartSeries;
-            for (I = 0; I <= Vusers.Count() - 1; I++)
+            Vusers = (m_RunningVUsersSeriesList != null && m_RunningVUsersSeriesList.Count > 0) ? m_RunningVUsersSeriesList[0] as TChartSeries : null;
+            for (I = 0; Vusers != null && I <= Vusers.Count() - 1; I++)
             {
               VUsersCORR.AddXY(Vusers.XValues[I], Vusers.YValues[I]);
             }
