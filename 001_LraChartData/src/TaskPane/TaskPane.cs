@@ -477,9 +477,9 @@ namespace TaskPane
     internal TTaskPaneContrl mFilterCntrl;
     protected internal override void GetValList(ref TStringList ValList, ref string ValPrefix)
     {
-      // mFilterCntrl is read before the supplier check, so a rule built without a filter control
-      // raises here even when mDataSupplier is null.
-      string FilterVal = mFilterCntrl.GetValue();
+      // A rule built without a filter control has an empty filter value, so it gets the
+      // unfiltered list.
+      string FilterVal = mFilterCntrl != null ? mFilterCntrl.GetValue() : "";
       ValPrefix = DimName + "=";
       if(mDataSupplier != null)
       {
