@@ -40,8 +40,8 @@ namespace TaskPane
                 mDefaultFormatStr = mBaseString;
             mNonDefaultStates = NonDefaultStates;
             mDimViewString = new TStringList();
-            // Entries are "display text=group-by constant" pairs, looked up by name through
-            // get_Values in GetString.
+            // Entries are "grouped dimension name=display text" pairs, looked up by the grouped
+            // dimension name through get_Values in GetString.
             mDimViewString.Add("SAP Server Name=" +
                 LraConstants.Units.LraConstants.SAP_TASKPANE_GROUP_BY_SERVER);
             mDimViewString.Add("SAP Transaction Name=" +
@@ -415,7 +415,7 @@ namespace TaskPane
             if (mSeriesDependent)
             {
                 SetDefault(Series);
-                if (Cntrl == null)
+                if (Cntrl != null)
                     mOwnerTaskPane.GetNotify(Cntrl);
             } // if
         }
