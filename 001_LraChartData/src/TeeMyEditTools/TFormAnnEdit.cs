@@ -283,16 +283,29 @@ namespace TeeMyEditTools
 				}
 				while (num3 != num2);
 			}
-			// Enabled by the total tool count, not by listed annotations, so the button can be
-			// enabled with an empty list.
-			btnDelete.Enabled = Chart.Tools.Count > 0;
+			// Enabled by the count of listed annotations, so the button is disabled with an empty
+			// list.
+			btnDelete.Enabled = LBTools.Items.Count > 0;
 		}
 		internal void SwapTool(int A, int B)
 		{
-			// The same indexes are applied to the list and to Chart.Tools, which only match while
-			// every tool is an annotation.
+			// The list indexes are mapped to the Chart.Tools indexes of the same tools, since the
+			// list holds only annotations.
+			TTeeCustomTool ToolA = (TTeeCustomTool)LBTools.Items.get_Objects(A);
+			TTeeCustomTool ToolB = (TTeeCustomTool)LBTools.Items.get_Objects(B);
 			LBTools.Items.Exchange(A, B);
 			TCustomChart chart = Chart;
+			for (int i = 0; i < chart.Tools.Count; i++)
+			{
+				if (object.ReferenceEquals(chart.Tools.get_Items(i), ToolA))
+				{
+					A = i;
+				}
+				else if (object.ReferenceEquals(chart.Tools.get_Items(i), ToolB))
+				{
+					B = i;
+				}
+			}
 			chart.Tools.Exchange(A, B);
 			// Also swap the component indexes, so the stored order matches the new display order.
 			int componentIndex = TComponentHelper.get_ComponentIndex(chart.Tools.get_Items(A));
