@@ -29,8 +29,8 @@ namespace UIInfoMsr
 
       /// <summary>
       /// Returns the smallest CountStamp present, or int.MaxValue when the table is empty. IsMore
-      /// is set only when a larger stamp was seen before the minimum, so it can stay false even
-      /// when larger stamps follow; with stamps 5,3,7 it is true, with 3,5,7 false.
+      /// is set when any stamp larger than the minimum is present, wherever it occurs; with stamps
+      /// 5,3,7 or 3,5,7 it is true, with 3,3 false.
       /// </summary>
       protected internal int FindMinCountStamp(ref bool IsMore)
       {
@@ -45,6 +45,10 @@ namespace UIInfoMsr
             {
                IsMore = Result != int.MaxValue;
                Result = d.CountStamp;
+            }
+            else if (d.CountStamp > Result)
+            {
+               IsMore = true;
             }
          }
          return Result;
