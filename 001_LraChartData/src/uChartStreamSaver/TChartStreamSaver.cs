@@ -245,7 +245,15 @@ namespace uChartStreamSaver
 		/// </summary>
 		internal void SaveTools()
 		{
-			this.FStreamReaderWriter.WriteInteger(this.FChart.Tools.Count);
+			int WCount = 0;
+			for (int i = 0; i < this.FChart.Tools.Count; i++)
+			{
+				if (TChartToolsHandlerList.Global(TChartToolsHandlerList.MetaTChartToolsHandlerList.Instance)[TObjectHelper.ClassName(TObjectHelper.ClassType(this.FChart.Tools.get_Items(i)))] != null)
+				{
+					WCount++;
+				}
+			}
+			this.FStreamReaderWriter.WriteInteger(WCount);
 			int _for = 0;
 			int _forTemp = this.FChart.Tools.Count - 1;
 			if (_for <= _forTemp)
@@ -465,6 +473,7 @@ namespace uChartStreamSaver
 		public static void LoadFromStream(co Self, TStream aStream, Chart.TChart aChart)
 		{
 			TChartStreamSaver CS = new TChartStreamSaver();
+			long Position_ = aStream.Position;
 			try
 			{
 				// When the header is not accepted, loading falls back to the charting library's
@@ -486,6 +495,7 @@ namespace uChartStreamSaver
 				}
 				else
 				{
+					aStream.Position = Position_;
 					TCustomChart CONT0 = aChart;
 					TeeStore.Units.TeeStore.LoadChartFromStreamCheck(ref CONT0, aStream,
 						null, true);
