@@ -123,7 +123,7 @@ namespace AUTErrorsSupplier
 						int absStartTime = SessionMgr.Units.SessionMgr.GSessionMgr.ResultMgr.getRealAbsStartTime();
 						// The start of the selected range is added to the absolute start,
 						// truncated to whole seconds, so times are counted from the range start.
-						int absStartTimeWithOffset = absStartTime + Convert.ToInt32(RangePair.min);
+						int absStartTimeWithOffset = absStartTime + (int)RangePair.min;
 						TDateTime absStartTime2 = LraTime.Units.LraTime.GetTimeStructure(0.0, absStartTimeWithOffset, false);
 						errorFactory.AbsStartTime = absStartTime2;
 
