@@ -118,7 +118,7 @@ namespace UIGeneralClasses
 		{
 			if (IsProgressFormAvailableSafe())
 			{
-				Windows.PostMessage(m_ProgressForm.Handle, 0x0400 + 1, (IntPtr) UIGeneralClasses.Units.UIGeneralClasses.SMProgress, IntPtr.Zero);
+				Windows.PostMessage(m_ProgressForm.Handle, 0x0400 + 1, (IntPtr) iPos, IntPtr.Zero);
 			}
 			else if (m_StatusBar != null)
 			{
