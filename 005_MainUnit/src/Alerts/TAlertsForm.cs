@@ -43,6 +43,7 @@ namespace Alerts
 		internal global::cxGridCustomTableView.TcxGridDataController alertsDataController;
 		internal System.String regularAlertString;
 		internal System.String specialAlertString;
+		private System.Collections.ArrayList alertRecordIndexes = new System.Collections.ArrayList();
 		
 		public TAlertsForm(global::System.ComponentModel.Component AOwner) : 
 				base(AOwner)
@@ -69,7 +70,7 @@ namespace Alerts
 		public void alertsActionGetProperties(global::cxGridCustomTableView.TcxCustomGridTableItem Sender, global::cxGridCustomTableView.TcxCustomGridRecord ARecord, ref global::cxEdit.TcxCustomEditProperties AProperties)
 		{
 			if((ARecord) != null){
-				if(this.IsActionAvailable(ARecord.RecordIndex)){
+				if(this.IsActionAvailable((int)this.alertRecordIndexes[ARecord.RecordIndex])){
 					AProperties = this.alertsRepositoryHyperLinkItem.Properties;
 					((TcxCustomGridTableItemOptions)this.alertsAction.Options).Editing = true;
 				}
@@ -86,6 +87,7 @@ namespace Alerts
 		protected internal override void GetData()
 		{
 			this.alertsDataController.RecordCount = 0;
+			this.alertRecordIndexes.Clear();
 			TLra_ChartData chartDataObj;
 			System.String fromTime = null, toTime = null;
 			int resIdx;
@@ -95,13 +97,14 @@ namespace Alerts
 				chartDataObj = this.m_Document.GetChartDataObject();
 				if(this.IsValidChartDataAlertsDoc(chartDataObj)){
 					// Skipped records get no grid row, so grid row numbers follow the collection
-					// index only while every record has a report instance. IsActionAvailable and
-					// the click handler take a grid index and look it up in the collection.
+					// index only while every record has a report instance. The collection index of
+					// each grid row is kept in alertRecordIndexes for the cell and click handlers.
 					for(int alertIdx = 0; alertIdx <= (chartDataObj.AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection.Count - 1); ++alertIdx){
 						alertDataObj = chartDataObj.AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection.get_Items(alertIdx) as TFullAlertDataRec;
 						contextString = "";
 						if(((alertDataObj) != null) && ((alertDataObj.AlertReportInstance) != null)){
 							resIdx = this.alertsDataController.AppendRecord();
+							this.alertRecordIndexes.Add(alertIdx);
 							// Column 0 holds the bitmap text built in FormCreate. RuleIndicator
 							// zero selects the regular icon, and any other value selects the
 							// special one.
@@ -121,8 +124,8 @@ namespace Alerts
 							}
 							this.alertsDataController.set_Values(resIdx, 3, alertDataObj.AlertReportInstance.description);
 							this.alertsDataController.set_Values(resIdx, 4, alertDataObj.AlertReportInstance.recommendedStep);
-							// IsActionAvailable takes the collection index here. In the cell and
-							// click handlers it gets a grid record index instead.
+							// IsActionAvailable takes the collection index here. The cell and
+							// click handlers map the grid record index to it first.
 							if(this.IsActionAvailable(alertIdx)){
 								this.alertsDataController.set_Values(resIdx, 5, "Open Graph");
 							}
@@ -134,9 +137,9 @@ namespace Alerts
 		
 		public void cxEditRepository1HyperLinkItem1PropertiesStartClick(System.Object Sender)
 		{
-			// The clicked link belongs to the focused row. That row's index is used as the
+			// The clicked link belongs to the focused row. That row's index is mapped to its
 			// position in the alert collection.
-			int actionResultIdx = this.alertsDataController.FocusedRecordIndex;
+			int actionResultIdx = (int)this.alertRecordIndexes[this.alertsDataController.FocusedRecordIndex];
 			TLra_ChartData chartDataObj;
 			System.String reportToOpen;
 			global::LraResult.TLra_Result[] resultObjsList = null;
