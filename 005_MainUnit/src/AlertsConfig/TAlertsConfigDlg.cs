@@ -32,6 +32,18 @@ namespace AlertsConfig {
         /// are added.
         /// </summary>
         public void cmdLoadClick(object Sender) {
+            TEditNodePair[] shownRows = AlertsConfig.Units.AlertsConfig.mapEditsAndNodes;
+            if (shownRows != null) {
+                for (int row = 0; row < shownRows.Length; ++row) {
+                    removeRowControl(shownRows[row].lblBefore);
+                    removeRowControl(shownRows[row].txtEdit);
+                    removeRowControl(shownRows[row].lblAfter);
+                    removeRowControl(shownRows[row].chkEnabled);
+                    removeRowControl(shownRows[row].lineSeparator);
+                }
+            }
+            AlertsConfig.Units.AlertsConfig.mapEditsAndNodes = null;
+            AlertsConfig.Units.AlertsConfig.lastHorizontalSeparatorLineTop = lineHorizontalSeparator.Top;
             AlertsConfig.Units.AlertsConfig.xmlDocument = Borland.Vcl.Units.XmlDoc.NewXMLDocument("1.0");
             try {
                 AlertsConfig.Units.AlertsConfig.xmlDocument.LoadFromFile(m_XMLFileName);
@@ -41,7 +53,7 @@ namespace AlertsConfig {
             Borland.Vcl.IXMLNode Node = AlertsConfig.Units.AlertsConfig.xmlDocument.GetDocumentElement();
             // Only a root named "alerts" is treated as a rule list. The comparison is ordinal and
             // case-sensitive.
-            if (string.CompareOrdinal(Node.GetNodeName(), "alerts") == 0) {
+            if ((Node != null) && (string.CompareOrdinal(Node.GetNodeName(), "alerts") == 0)) {
                 try {
                     int count = AlertsConfig.Units.AlertsConfig.xmlDocument.GetDocumentElement().GetChildNodes().GetCount();
                     // The map is resized to one slot per child node. Existing entries are copied
@@ -59,11 +71,20 @@ namespace AlertsConfig {
                         IXMLNode childNodeAlert = AlertsConfig.Units.AlertsConfig.xmlDocument.GetDocumentElement().GetChildNodes().Get(index);
                         // The row index doubles as the map slot and as the numeric suffix of the
                         // checkbox name that onClick_EnableRuleCheckbox parses back.
-                        addRuleToUI(childNodeAlert, index);
+                        try {
+                            addRuleToUI(childNodeAlert, index);
+                        }
+                        catch {}
                     }
                 }
                 catch {}
             }
+        }
+
+        private void removeRowControl(Borland.Vcl.TControl ctrl) {
+            if (ctrl == null) return;
+            boxAlertsArea.RemoveControl(ctrl);
+            RemoveComponent(ctrl);
         }
         
         /// <summary>
@@ -294,7 +315,8 @@ namespace AlertsConfig {
             int i;
             int iLimit = (AlertsConfig.Units.AlertsConfig.mapEditsAndNodes != null ) ? AlertsConfig.Units.AlertsConfig.mapEditsAndNodes.Length : 0;
             for(i=0; i<iLimit; i++) {
-                AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].lineSeparator.Width = maxSectionRight - AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].lineSeparator.Left;
+                if (AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].lineSeparator != null)
+                    AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].lineSeparator.Width = maxSectionRight - AlertsConfig.Units.AlertsConfig.mapEditsAndNodes[i].lineSeparator.Left;
             }
         
         }
