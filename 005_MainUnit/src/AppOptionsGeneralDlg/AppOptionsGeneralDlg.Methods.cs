@@ -407,8 +407,8 @@ namespace AppOptionsGeneralDlg {
 			catch (System.Exception) {
 			}
 			// If the constructor threw, inifile is still null at this point.
-			inifile.UpdateFile();
-			inifile.Free();
+			inifile?.UpdateFile();
+			inifile?.Free();
 			GenTabAppDataRec.bGenErrLog = cbGenLog.@Checked;
 			GenTabAppDataRec.bShowStartPageOnStartUp = chkShowStartPageOnStartUp.Checked;
 		}
