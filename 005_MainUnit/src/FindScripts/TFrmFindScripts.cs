@@ -131,10 +131,10 @@ public class TFrmFindScripts : TForm
 		}
 		else
 		{
-			// The focused row index also serves as the script id, so grid rows and m_Result
-			// entries are matched by row position.
-			AddNewScriptPath(newPath, ((cxCustomData.TcxCustomDataController)MainDataController).FocusedRowIndex);
-			UpdateGrid(newPath, ((cxCustomData.TcxCustomDataController)MainDataController).FocusedRowIndex);
+			// The focused record index also serves as the script id, so grid records and m_Result
+			// entries are matched by record position.
+			AddNewScriptPath(newPath, ((cxCustomData.TcxCustomDataController)MainDataController).FocusedRecordIndex);
+			UpdateGrid(newPath, ((cxCustomData.TcxCustomDataController)MainDataController).FocusedRecordIndex);
 		}
 	}
 	public void FormActivate(object Sender)
