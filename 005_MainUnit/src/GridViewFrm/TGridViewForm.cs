@@ -572,7 +572,7 @@ namespace GridViewFrm
                 if (m_SeriesInfoArray[0].HasTimeBasedXAxis)
                     this[J + 1, 0] = Workarounds.Units.Workarounds.FormatDateTimeInterop(TimeStr, LraTime.Units.LraTime.GetTimeStructure(((double)J) * XGran + XMin, AbsTimeInSeconds, false));
                 else if (XGran < 1)
-                    this[J + 1, 0] = Borland.Vcl.Units.SysUtils.FloatToStrF(((double)J) * XGran + XMin, TFloatFormat.ffFixed, 3, 2);
+                    this[J + 1, 0] = Borland.Vcl.Units.SysUtils.FloatToStrF(((double)J) * XGran + XMin, TFloatFormat.ffFixed, 15, 2);
                 else
                     this[J + 1, 0] = Borland.Vcl.Units.SysUtils.FloatToStr(((double)J) * XGran + XMin);
             }
