@@ -172,16 +172,15 @@ namespace ImpAdvOpDlg
 				SrcImputSettings.sDecimalPoint = SysUtils.DecimalSeparator.ToString();
 			}
 			// Date modes 0 and 3 build a month-first pattern and every other mode builds a
-			// day-first one, with "/" as separator giving "mm/dd/yy" or "dd/mm/yy". The untrimmed
-			// edit text is used here, so a blank separator gives "mmddyy" even though sSecDateSep
-			// was replaced by the OS default above.
+			// day-first one, with "/" as separator giving "mm/dd/yy" or "dd/mm/yy". The stored
+			// separator is used here, so the pattern always matches sDateSep.
 			if ((SrcImputSettings.iDateMode == 0) || (SrcImputSettings.iDateMode == 3))
 			{
-				SrcImputSettings.sShortDateFmt = "mm" + edDateSep.Text + "dd" + edDateSep.Text + "yy";
+				SrcImputSettings.sShortDateFmt = "mm" + SrcImputSettings.sDateSep + "dd" + SrcImputSettings.sDateSep + "yy";
 			}
 			else
 			{
-				SrcImputSettings.sShortDateFmt = "dd" + edDateSep.Text + "mm" + edDateSep.Text + "yy";
+				SrcImputSettings.sShortDateFmt = "dd" + SrcImputSettings.sDateSep + "mm" + SrcImputSettings.sDateSep + "yy";
 			}
 			SrcImputSettings.bUseOSOverrides = rbCustom.Checked;
 			// The advanced server options are written only when that dialog was closed with OK at
