@@ -281,6 +281,7 @@ namespace ImpExtDataDlg
 						// The file deleted is the data directory path plus the graph name plus
 						// GRAPH_EXTENSION.
 						Lra_Functions.Units.Lra_Functions.LRASafeDeleteFile(CustomeMonitorsPath + CustGraphsNameList.get_Strings(i) + Borland.Delphi.Units.System.StringToLocalStr(LraConstants.Units.LraConstants.GRAPH_EXTENSION, typeof(LraConstants.Units.LraConstants)));
+						WasFileModified = true;
 					}
 				}
 				// Whatever is left in ChartsNames is a template not listed before. Its template is
@@ -308,7 +309,7 @@ namespace ImpExtDataDlg
 				((Borland.Vcl.TCustomIniFile) ChartsGroupIniFile).Free();
 				if (WasFileModified)
 				{
-					// The cached settings files are reloaded only if a monitor was created.
+					// The cached settings files are reloaded only if a monitor was created or a graph file was deleted.
 					Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
 					Lra_Functions.Units.Lra_Functions.CheckGChartGroupsFile(true);
 				}
