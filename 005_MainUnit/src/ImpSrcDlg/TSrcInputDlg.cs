@@ -353,6 +353,7 @@ namespace ImpSrcDlg
 						// A zero offset is shown as the third entry rather than as a custom
 						// offset.
 						cmbTimeZone.ItemIndex = 2;
+						cmbTimeZoneClick(null);
 						return;
 					}
 					
@@ -419,6 +420,7 @@ namespace ImpSrcDlg
 					// offset as unset with -1.
 					cmbTimeZone.ItemIndex = 0;
 					m_TimeBaisInSec = -1;
+					m_TimeAttribMode = 0;
 				}
 				TimeRangeDlg.Free();
 			}
@@ -449,7 +451,7 @@ namespace ImpSrcDlg
 						// anything other than digits remains.
 						tmpStr = CopyStr(tmpStr, (global::LraConstants.Units.LraConstants.CAP_SUB_TIME1?.Length ?? 0) + 1, (tmpStr?.Length ?? 0) - ((global::LraConstants.Units.LraConstants.CAP_SUB_TIME1?.Length ?? 0) + (global::LraConstants.Units.LraConstants.CAP_SUB_TIME2?.Length ?? 0)));
 						
-						m_TimeBaisInSec = global::Borland.Vcl.Units.SysUtils.StrToInt(tmpStr);
+						m_TimeBaisInSec = -global::Borland.Vcl.Units.SysUtils.StrToInt(tmpStr);
 					}
 					else if (global::Lra_Functions.Units.Lra_Functions.StrHead(cmbTimeZone.Text, global::LraConstants.Units.LraConstants.CAP_ADD_TIME1))
 					{
