@@ -36,8 +36,8 @@ namespace ImportWrapper
 
         internal void Init()
         {
-            // m_bNeedInit is never cleared here, so every import call rebinds the delegates and
-            // calls CreateImportObject again.
+            // m_bNeedInit is cleared here, so the delegates are bound and CreateImportObject is
+            // called only on the first import call.
             if (m_bNeedInit)
             {
                 m_pCrImportObject = new TCreateImportObjProc(global::anaextimp_main.Units.anaextimp_main.CreateImportObject);
@@ -46,6 +46,7 @@ namespace ImportWrapper
                 m_pGetImpProgFunc = new TGetImpProgFunc(global::anaextimp_main.Units.anaextimp_main.GetImpProgress);
                 m_pGetErrPerFileFunc = new TGetFileErrorsFunc(global::anaextimp_main.Units.anaextimp_main.GetFileErrors);
                 m_pCrImportObject(true, Borland.Vcl.Units.Forms.Application.Handle);
+                m_bNeedInit = false;
             }
         }
 
@@ -115,8 +116,8 @@ namespace ImportWrapper
         {
             if (!Disposed_)
             {
-                // The import object is freed only when m_bNeedInit is false, which no shown code
-                // sets.
+                // The import object is freed only when m_bNeedInit is false, which Init sets
+                // once the object is created.
                 if (!m_bNeedInit)
                 {
                     m_pFreeImportObject();

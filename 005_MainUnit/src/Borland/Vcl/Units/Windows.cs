@@ -28,7 +28,7 @@ namespace Borland.Vcl.Units
 		internal static extern LongBool Win32DeleteFile(string lpFileName);
 		
 		[DllImport("kernel32.dll", EntryPoint = "FreeLibrary", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
-		internal static extern LongBool FreeLibrary([THandle] IntPtr hLibModule);
+		internal static extern LongBool Win32FreeLibrary([THandle] IntPtr hLibModule);
 		
 		/// <summary>
 		/// Computes nNumber times nNumerator over nDenominator using a 64-bit intermediate, so the
