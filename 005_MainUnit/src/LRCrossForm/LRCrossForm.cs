@@ -104,11 +104,12 @@ namespace LRCrossForm {
                                 // A path of length 20 with a file name of length 7 gives 13.
                                 int iDirLen = (((sLocalPathe == null) ? 0 : sLocalPathe.Length) - ((sFileName == null) ? 0 : sFileName.Length));
                                 string sNewPathe = (CopyStr(sLocalPathe, 1, iDirLen) + this.m_ResultsData[iCounter].sNewResName);
-                                Borland.Vcl.Units.SysUtils.RenameFile(this.m_ResultsData[iCounter].sLocalPathe, sNewPathe);
-                                this.m_ResultsData[iCounter].sLocalPathe = sNewPathe;
-                                // Clear the pending name so that the rename is not applied again
-                                // on a later confirm.
-                                this.m_ResultsData[iCounter].sNewResName = "";
+                                if (Borland.Vcl.Units.SysUtils.RenameFile(this.m_ResultsData[iCounter].sLocalPathe, sNewPathe)) {
+                                    this.m_ResultsData[iCounter].sLocalPathe = sNewPathe;
+                                    // Clear the pending name so that the rename is not applied again
+                                    // on a later confirm.
+                                    this.m_ResultsData[iCounter].sNewResName = "";
+                                }
                             }
                         }
                         else {
