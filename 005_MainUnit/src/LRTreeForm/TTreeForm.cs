@@ -92,7 +92,7 @@ namespace LRTreeForm
             {
                 // Section nodes have no Data, so the cast yields null and both open buttons are
                 // disabled.
-                TLra_ChartTemplate tmpTempl = NodeTree.Selected.Data as TLra_ChartTemplate;
+                TLra_ChartTemplate tmpTempl = NodeTree.Selected != null ? NodeTree.Selected.Data as TLra_ChartTemplate : null;
                 if (tmpTempl != null)
                 {
                     memoDescription.Text = tmpTempl.GetDescription();
