@@ -455,10 +455,10 @@ namespace LraReportGen {
             try {
                 string sLine;
                 string fileName = Borland.Vcl.Units.SysUtils.ExtractFileName(HtmlReportFile);
-                // Drops the last four characters of the file name, which are taken to be the
-                // extension. For example, "C:\R\Res.htm" gives "Res", and the summary is then
-                // looked for at "C:\R\Res\summary.html".
-                fileName = fileName.Substring(0, (fileName != null) ? (fileName.Length - 4) : -4);
+                // Drops the extension of the file name, from its last dot onward. For example,
+                // "C:\R\Res.html" gives "Res", and the summary is then looked for at
+                // "C:\R\Res\summary.html".
+                fileName = System.IO.Path.GetFileNameWithoutExtension(fileName);
                 string path = Borland.Vcl.Units.SysUtils.ExtractFilePath(HtmlReportFile) + fileName;
                 path = path + "\\summary.html";
                 if (!Borland.Vcl.Units.SysUtils.FileExists(path)) {
