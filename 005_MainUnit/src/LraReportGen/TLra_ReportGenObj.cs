@@ -770,9 +770,9 @@ namespace LraReportGen {
             // The HTML view's report is a plain copy of the file at its current URL, so CurrentURL
             // must be a local file path.
             S = _LHtml.CurrentURL;
-            // The third argument of the Win32 CopyFile is bFailIfExists. With true, an existing
-            // file at fileName is left in place.
-            Borland.Vcl.Units.Windows.CopyFile(S, fileName, true);
+            // The third argument of the Win32 CopyFile is bFailIfExists. With false, an existing
+            // file at fileName is overwritten.
+            Borland.Vcl.Units.Windows.CopyFile(S, fileName, false);
             Result = true;
             return Result;
         }
