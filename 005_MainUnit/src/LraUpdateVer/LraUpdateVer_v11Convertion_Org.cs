@@ -389,11 +389,12 @@ namespace LraUpdateVer
                                         sWhere = sWhere + " and ";
                                     }
 
-                                    // The join is an inner equality on the original text. A fact
-                                    // row whose text is NULL, or has no match in the lookup table,
-                                    // is not copied and is lost when the original table is
-                                    // dropped.
-                                    sWhere = sWhere + QuoteName(ConvertDimToIds.FromTableName) + "." + QuoteName(ConvertDimToIds.FromColName) + "=" + QuoteName(ConvertDimToIds.ToTableName) + "." + QuoteName(ConvertDimToIds.ToColName);
+                                    // The join is an inner equality on the original text, where a
+                                    // NULL text matches the lookup row holding NULL. A fact row with
+                                    // no match in the lookup table is not copied and is lost when
+                                    // the original table is dropped.
+                                    sWhere = sWhere + "(" + QuoteName(ConvertDimToIds.FromTableName) + "." + QuoteName(ConvertDimToIds.FromColName) + "=" + QuoteName(ConvertDimToIds.ToTableName) + "." + QuoteName(ConvertDimToIds.ToColName)
+                                        + " or (" + QuoteName(ConvertDimToIds.FromTableName) + "." + QuoteName(ConvertDimToIds.FromColName) + " IS NULL and " + QuoteName(ConvertDimToIds.ToTableName) + "." + QuoteName(ConvertDimToIds.ToColName) + " IS NULL))";
                                 }
                             }
 
