@@ -83,6 +83,7 @@ namespace MainUnit
               CurrentNode = CurrentNode.getNextSibling();
             }
           }
+          if (CurrentNode == null) return;
           tnSession = CurrentNode;
           tnGraph = tnSession.getFirstChild();
           if (tnGraph != null)
@@ -245,6 +246,7 @@ namespace MainUnit
           {
             m_DataCollectionMode = iPrevDataCollectionMode;
             UIGeneralClasses.Units.UIGeneralClasses.CloseProgress();
+            m_SessionMgr.AfterResultChanged();
             return;
           }
 
