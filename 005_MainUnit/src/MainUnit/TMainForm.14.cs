@@ -396,7 +396,10 @@ namespace MainUnit
 			// The last argument is nonzero, so an existing temp summary file is not overwritten.
 			// The filter is then saved into that file.
 			Borland.Vcl.Units.Windows.CopyFile(LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, ResultManager), GetTempSummaryFileName(), unchecked((Borland.Delphi.LongBool)(-1)));
-			m_SummaryReport.GetSummaryData().SaveFilterToFile(GetTempSummaryFileName());
+			if (m_SummaryReport != null)
+			{
+				m_SummaryReport.GetSummaryData().SaveFilterToFile(GetTempSummaryFileName());
+			}
 			ResultManager.CreateFullData(threadDataExecRec);
 			return true;
 		}
@@ -524,7 +527,7 @@ namespace MainUnit
 						resultMgr.DeleteResult(0, false);
 						resultMgr.Free();
 						((Borland.Vcl.TCustomIniFile)iniFile).Free();
-						Lra_Functions.Units.Lra_Functions.DeleteAllFilesInDir(sessionPath, false);
+						Lra_Functions.Units.Lra_Functions.DeleteAllFilesInDir(sessionDir, false);
 					}
 					else
 					{
