@@ -97,6 +97,8 @@ public void  RefreshAfterLoadTemplate()
 								ANode = ANode.GetNext();
 								continue;
 							}
+							ANode = ANode.GetNext();
+							continue;
 						}
 						// Capture the current look before ApplyGlobalFilter and Refresh replace
 						// the series.
