@@ -395,10 +395,10 @@ namespace MainUnit
             {
               case LRTypes.TDiagnosticsType.dtJmeter:
                 
-                m_SupportedTestTypes[0] = TtestType.ttLoadRUNTest;
+                m_SupportedTestTypes[0] = TtestType.ttJMRUNTest;
                 m_SupportedTestTypes[1] = TtestType.ttHPSilkRUNTest;
                 m_SupportedTestTypes[2] = TtestType.ttUserRUNTest;
-                m_SupportedTestTypes[3] = TtestType.ttJMRUNTest;
+                m_SupportedTestTypes[3] = TtestType.ttLoadRUNTest;
                 m_SupportedTestTypes[4] = TtestType.ttGenTabRUNTest;
                 break;
               case LRTypes.TDiagnosticsType.dtHPSilk:
@@ -411,8 +411,8 @@ namespace MainUnit
                 break;
               case LRTypes.TDiagnosticsType.dtLoadRunner:
                 
-                m_SupportedTestTypes[0] = TtestType.ttJMRUNTest;
-                m_SupportedTestTypes[1] = TtestType.ttLoadRUNTest;
+                m_SupportedTestTypes[0] = TtestType.ttLoadRUNTest;
+                m_SupportedTestTypes[1] = TtestType.ttJMRUNTest;
                 m_SupportedTestTypes[2] = TtestType.ttHPSilkRUNTest;
                 m_SupportedTestTypes[3] = TtestType.ttUserRUNTest;
                 m_SupportedTestTypes[4] = TtestType.ttGenTabRUNTest;
