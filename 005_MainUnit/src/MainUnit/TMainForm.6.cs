@@ -517,7 +517,7 @@ namespace MainUnit
                                 // The correlation data is copied from the source document into the
                                 // new view's data object.
                                 D.GetChartDataObject().CopyCorrDataToTraget(V.GetDocument().GetChartDataObject());
-                                D.GetChartDataObject().CopyCorrMatToSeriesInfos();
+                                V.GetDocument().GetChartDataObject().CopyCorrMatToSeriesInfos();
                                 if (IsChart)
                                 {
                                     F.GetChartDocument().AddSmartCorrColumnsToLegendColumns();
