@@ -136,6 +136,7 @@ public class TRG_MeasurementDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGenera
                                     if (smDim != null)
                                     {
 
+                                        nGraphName = seriesInfo[i].GetSeriesNameNoGroupBys(measure);
                                         id = measure.SQLId;
                                         if (id >= 0)
                                         {
@@ -144,7 +145,7 @@ public class TRG_MeasurementDescIP : RG_IPBase.TRG_IPChartBase, RCW_ReportGenera
                                             smDim.CheckVals();
                                             // nGraphName is passed by ref and keeps its previous
                                             // value when the lookup fails, so a failed or negative
-                                            // id reuses the last name.
+                                            // id uses the series name.
                                             if (!smDim.GetShortNameAndMemo(smDim.ItFind(id), ref nGraphName, ref adescribe))
                                             {
                                                 adescribe = "";
