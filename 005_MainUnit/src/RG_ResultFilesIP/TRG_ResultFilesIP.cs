@@ -150,9 +150,8 @@ public class TRG_ResultFilesIP : RG_IPBase.TRG_IPBase, RCW_ReportGeneratorLib.IR
            // vIndex is 1-based, matching the ByteType position.
            vIndex += i;
        }
-       // Strictly less than the length, so when exactly one byte is left after a full piece, that
-       // byte is not written.
-       while (Values.Data != null && vIndex < Values.Data.Length)
+       // Continues while any byte remains, including a single byte left after a full piece.
+       while (Values.Data != null && vIndex <= Values.Data.Length)
        {
            _r.Row = _r.Tgroup.Tbody.Add();
            // Two entries are added: the first is the empty label cell, the second is reassigned
