@@ -125,9 +125,8 @@ namespace RG_RunTimeSettingsIP
                       // WinRunner has no RTS file..
                       if (ScType == "WINRUNNER")
                           {
-                              // This return ends the whole method, not just this script, so any
-                              // WINRUNNER entry stops all later script types from being written.
-                              return;
+                              // Only this script is skipped; later script types are still written.
+                              continue;
                           } // endif
 
                       RG_XMLTree.IXMLReportType report;
