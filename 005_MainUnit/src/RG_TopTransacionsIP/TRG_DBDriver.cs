@@ -33,6 +33,8 @@ namespace RG_TopTransacionsIP
       tmpTableCols = IniFile.ReadString(Section, "TableCols", "");
       if (FTableCols != null)
         FTableCols.Clear();
+      else
+        FTableCols = new Borland.Vcl.TStringList();
 
       Lra_Functions.Units.Lra_Functions.CharIniDelimitedStringtoStringList(
         tmpTableCols
