@@ -91,6 +91,7 @@ namespace RG_Wizard
       // A fresh document root replaces any loaded tree, so every section below is rebuilt from the
       // dialog state and nothing is merged.
       ReportTree.SetDocRoot(RG_XMLTree.Units.RG_XMLTree.NewReport());
+      FReportBody = null;
 
       // Report info comes first and always, because SetDlgData reads these fields back from the
       // root on the next run.
@@ -777,8 +778,8 @@ namespace RG_Wizard
         }
         Lra_Functions.Units.Lra_Functions.CombDelimitedStringtoStringList(txtStr, Objectives, "\n", false);
         DlgParam.ExecSummaryDlg.SetObjectives(Objectives);
-        // Because txtStr is not reset, a conclusions para with no children reuses the objectives
-        // text.
+        // txtStr is reset, so a conclusions para with no children gives empty conclusions.
+        txtStr = null;
         SelectedNodes = ReportTree.selectNodes(".//*[@role=\"Conclusions\"]/para", null);
         if(SelectedNodes.length == 0)
         {
