@@ -179,13 +179,16 @@ public class TRtsInfo {
                 }
                 // Searches sibling nodes for the section whose role is rts_vip. A node that cannot
                 // be cast to a section is skipped.
+                lElement = null;
                 lNode = lReport.GetChildNodes().First();
                 if (lNode != null) {
                   do {
                     try {
-                      lElement = (IXMLSectionType)lNode;
-                      if (lElement.Role == "rts_vip")
+                      IXMLSectionType lSection = (IXMLSectionType)lNode;
+                      if (lSection.Role == "rts_vip") {
+                        lElement = lSection;
                         break;
+                      }
                     }
                     catch (Exception) {
                     }
@@ -193,9 +196,9 @@ public class TRtsInfo {
                   }
  while (lNode != null);
                 }
-                // lElement keeps the last node cast, so if no rts_vip section is found the last
-                // section read, possibly from an earlier script, is used.
-                Results.Add(CreateItemFromNode(lElement));
+                // lElement is set only for an rts_vip section, so a script without one is skipped.
+                if (lElement != null)
+                  Results.Add(CreateItemFromNode(lElement));
               }
             }
             finally {
