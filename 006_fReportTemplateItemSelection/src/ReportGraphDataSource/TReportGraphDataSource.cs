@@ -277,8 +277,8 @@ public class TReportGraphDataSource : IReportGraphDataSource {
                 try {
                   MetafileObj.SaveToStream(Stream);
                   Result = new ReportImage();
-                  // The stream's whole Memory buffer is encoded as base64 metafile bytes.
-                  Result.ImageData = Convert.ToBase64String(Stream.Memory);
+                  // The written part of the stream's Memory buffer is encoded as base64 metafile bytes.
+                  Result.ImageData = Convert.ToBase64String(Stream.Memory, 0, (int) Stream.Size);
                   Result.ImageWidth = MetafileObj.Width;
                   Result.ImageHeight = MetafileObj.Height;
                 } finally {
