@@ -262,9 +262,10 @@ namespace eReportRTFTextForm
         
         public void tbtnAddTagClick(object Sender)
         {
-            // Opens the tag menu just below the Add Tag button, using the button's position in its
-            // toolbar.
-            ppmAddTag.Popup(tbtnAddTag.Left,tbtnAddTag.Top + tbtnAddTag.Height);
+            // Opens the tag menu just below the Add Tag button, using the button's position
+            // converted to screen coordinates.
+            var lPoint = tbtnAddTag.ClientToScreen(new TPoint(0, tbtnAddTag.Height));
+            ppmAddTag.Popup(lPoint.X, lPoint.Y);
         }
         
         /// <summary>
