@@ -396,12 +396,12 @@ namespace eReportTemplateBusinessObject
 				{
 					try
 					{
-						if ((Item.Data != null))
+						if ((Selected == false && Item.Data != null))
 						{
 							// The form being hidden first writes its edits back to the item that
-							// raised the event. That item is the one being deselected when
-							// Selected is false, so the edits reach the right object before a new
-							// form is shown.
+							// raised the event, but only on a deselect event, when that item is
+							// the one being deselected, so the edits reach the right object before
+							// a new form is shown.
 							fLastVisibleRIForm.SaveToObj(Item.Data as Analysis.Reporting.ReportItems.ReportItem);
 						}
 					}
