@@ -174,12 +174,12 @@ namespace ColumnWidthForm
 					{
 						SelectableItem Item = aObj.SelectedItems[I];
 						ReportItemElementInfo Infos;
-						// A selected item with no element info gets no column.
-						if(aObj.ElementsInfo.TryGetValue(Item.Item, out Infos))
+						// Every selected item gets a column; one with no element info gets an empty caption.
+						bool HasInfo = aObj.ElementsInfo.TryGetValue(Item.Item, out Infos);
 						{
 							Column = aView.CreateColumn();
 							Column.Name = "Column" + Borland.Vcl.Units.SysUtils.IntToStr(Item.Item);
-							Column.Caption = Infos.Title;
+							Column.Caption = HasInfo ? Infos.Title : "";
 							Column.Options.Editing = false;
 							Column.PropertiesClass = cxTextEdit.TcxTextEditProperties.MetaClass.Instance;
 							Column.Properties.Alignment.Horz = Borland.Vcl.TAlignment.taLeftJustify;
