@@ -115,11 +115,11 @@ namespace AdwEngine
                     // once the row has at least four cells; a row whose cells from index 2 are all
                     // empty leaves i at Count - 2 and the check below rejects it unless that cell
                     // is a number.
-                    while (aStringList[i] == "" && i < aStringList.Count - 2)
+                    while (i < aStringList.Count - 2 && aStringList[i] == "")
                         i++;
 
                     // the row's name must not be a number, and the column after it must be one
-                    if (AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i])
+                    if (aStringList.Count < 4 || AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i])
                         || !AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i + 1]))
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
@@ -167,12 +167,12 @@ namespace AdwEngine
                 }
                 
                 // Step 3: open datapoints
-                for (i = 3; i <= aStringList.Count - 1; i++)
+                for (i = 3; i <= System.Math.Min(aStringList.Count, aLocationsList.Count) - 1; i++)
                 {
                     // The datapoint key is built from the header's third cell, the row name in
                     // column 2 and the header cell of column i, so the same row name under the
-                    // same location header always maps to the same datapoint across rows. A data
-                    // row with more cells than the header would index past aLocationsList here.
+                    // same location header always maps to the same datapoint across rows. Cells of
+                    // a data row beyond the header's columns are not read.
                     AString = LocationName + " " + SysUtils.Trim(aStringList[2]) + " (" + SysUtils.Trim(aLocationsList[i]) + ")";
                     K = m_MIndexMap.FindStringID(AString);
                     if (K < 0)
@@ -355,7 +355,7 @@ namespace AdwEngine
                 }
 
                 // Step 3: open datapoints
-                for (i = 3; i <= aStringList.Count - 1; i++)
+                for (i = 3; i <= System.Math.Min(aStringList.Count, aHeaderStringList.Count) - 1; i++)
                 {
                     // Same key rule as the file import, so a datapoint is identified the same way
                     // in both paths.
