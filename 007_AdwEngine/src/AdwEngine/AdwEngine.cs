@@ -387,10 +387,11 @@ namespace AdwEngine {
 						int iDstBias = 0;
 						_TIME_ZONE_INFORMATION TimeZoneInfo;
 						//windows internal struct
-						if( Windows.GetTimeZoneInformation(out TimeZoneInfo) != uint.MaxValue ) {
-							// A daylight bias applies only when the zone defines daylight or
-							// standard transition dates (month non-zero).
-							if( ( TimeZoneInfo.DaylightDate.wMonth != 0 ) || ( TimeZoneInfo.StandardDate.wMonth != 0 ) ) {
+						uint iTimeZoneId = Windows.GetTimeZoneInformation(out TimeZoneInfo);
+						if( iTimeZoneId != uint.MaxValue ) {
+							// A daylight bias applies only when daylight time is currently in
+							// effect and the zone defines daylight or standard transition dates (month non-zero).
+							if( ( iTimeZoneId == 2 ) && ( ( TimeZoneInfo.DaylightDate.wMonth != 0 ) || ( TimeZoneInfo.StandardDate.wMonth != 0 ) ) ) {
 								iDstBias = TimeZoneInfo.DaylightBias;
 							}
 							// Bias is in minutes, converted to seconds; e.g. Bias -120 with
