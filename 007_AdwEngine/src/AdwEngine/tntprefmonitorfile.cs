@@ -77,7 +77,14 @@ namespace AdwEngine
 							m_DPMeasurements[m_DPCount].Machine = m_MachineName;
 							// Example: counter "% Processor Time" with row name "_Total" gives "%
 							// Processor Time (_Total)".
-							m_DPMeasurements[m_DPCount].MeName = string.Concat(SysUtils.Trim(Strs.get_Strings(I)), " (", RowNames.get_Strings(I), ")");
+							if (I < RowNames.Count)
+							{
+								m_DPMeasurements[m_DPCount].MeName = string.Concat(SysUtils.Trim(Strs.get_Strings(I)), " (", RowNames.get_Strings(I), ")");
+							}
+							else 
+							{
+								m_DPMeasurements[m_DPCount].MeName = SysUtils.Trim(Strs.get_Strings(I));
+							}
 							m_DPMeasurements[m_DPCount].DPType = m_MonitorType;
 							// Names are numbered past GDPCount so they do not clash with data
 							// points already loaded.
