@@ -310,8 +310,8 @@ namespace LraCrystalReport
                         if (this.ChangeLogInfo() == false)
                         {
                             // In these two location branches and the output failures that follow,
-                            // m_EmptyReport stays false, so GetErrorText reports the engine's
-                            // error string instead of the reason code.
+                            // m_EmptyReport is set, so GetErrorText reports the reason code.
+                            m_EmptyReport = true;
                             m_empty_rep_reason = 3;  /* rs_Location_Error */
                             m_CRDynamicCom.CoPEClosePrintJob(m_PrintJob);
                             m_PrintJob = 0;
@@ -321,6 +321,7 @@ namespace LraCrystalReport
                     }
                     else if (this.ChangeTablesLocation() == false)
                     {
+                        m_EmptyReport = true;
                         m_empty_rep_reason = 3; /* rs_Location_Error */
                         m_CRDynamicCom.CoPEClosePrintJob(m_PrintJob);
                         m_PrintJob = 0;
@@ -331,6 +332,7 @@ namespace LraCrystalReport
                     SetPrinterOrientation(m_PrintJob);
                     if (!m_CRDynamicCom.CoPEOutputToWindow(m_PrintJob, ReportTitle, leftX, topY, rightX, bottomY))
                     {
+                        m_EmptyReport = true;
                         m_empty_rep_reason = 4; /* rs_Report_Failed */
                         m_CRDynamicCom.CoPEClosePrintJob(m_PrintJob);
                         m_PrintJob = 0;
@@ -342,6 +344,7 @@ namespace LraCrystalReport
                         b = true;
                         if (!m_CRDynamicCom.CoPEStartPrintJob(m_PrintJob, b))
                         {
+                            m_EmptyReport = true;
                             m_empty_rep_reason = 4; /* rs_Report_Failed */
                             m_CRDynamicCom.CoPEClosePrintJob(m_PrintJob);
                             m_PrintJob = 0;
