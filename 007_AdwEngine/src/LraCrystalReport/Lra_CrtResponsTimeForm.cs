@@ -52,7 +52,7 @@ namespace LraCrystalReport
 			string TransName = (ResponseTimes.m_TransName ?? "").Replace("'", "''");
 			// The index is 0.9*(n-1) truncated, so 11 values give index 9. The value is taken in
 			// the order it was stored.
-			string SQLStr = "UPDATE TransSummary SET [90% time] = " + SysUtils.FloatToStr(ResponseTimes.m_Values[(int)(0.9 * (ResponseTimes.m_Values.Length - 1))]) + " WHERE [TransactionName] = '" + TransName + "';";
+			string SQLStr = "UPDATE TransSummary SET [90% time] = " + ResponseTimes.m_Values[(int)(0.9 * (ResponseTimes.m_Values.Length - 1))].ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE [TransactionName] = '" + TransName + "';";
 			try
 			{
 				((TLra_AdoNet_MetadataDataModule)MetadataDataModule).DatabaseDataModule.ExecuteNonQuery(SQLStr);
