@@ -30,9 +30,8 @@ namespace TelraVia
    GeneralClasses.TNumbersHashTable pathCache;
    GeneralClasses.TNumbersVal cachedPath;
    dimension.TLra_Dimension dim;
-   // Holds 101 slots indexed by column, so the per-column lookup below assumes the table has no
-   // more than 101 columns.
-   dimension.TLra_IdsDimension[] idsDims = new dimension.TLra_IdsDimension[101];
+   // Holds one slot per table column, indexed by column, for the per-column lookup below.
+   dimension.TLra_IdsDimension[] idsDims;
    // Caches path id to built path string so each distinct tree path is resolved only once across
    // all rows.
    pathCache = new GeneralClasses.TNumbersHashTable(256);
@@ -131,6 +130,7 @@ namespace TelraVia
       break;
      };
     }
+    idsDims = new dimension.TLra_IdsDimension[m_RawData.Length];
     lastDim = m_RawData.Length - 1;
     // Non-tree id dimensions are kept per column so their ids can be turned into short names;
     // CheckVals runs once per column here rather than once per cell.
@@ -335,7 +335,7 @@ namespace TelraVia
   /// <summary>
   /// Requests m_MaxRecordCount + 1 rows so that GetRawDataFromDataSet can tell an over-limit result
   /// from one that exactly fits. The row cap and the current table name are restored after the
-  /// load. An exception during the load skips that restore.
+  /// load, also when the load throws.
   /// </summary>
   public void SetRawDataMinMax(double FromValue, double ToValue)
   {
@@ -344,15 +344,21 @@ namespace TelraVia
     throw new ERawDataException(Borland.Delphi.Units.System.LoadResString(typeof(LraConstants.Units.LraConstants), "LraConstants:NO_RAW_DATA"));
    };
    string oldTable = m_Lra_Data.CurrentTable;
-   m_Lra_Data.SetTableName(m_TableName, false);
-   m_Lra_Data.TopRecords = m_MaxRecordCount + 1;
-   m_Lra_Data.DriverDataModule.DeleteGraphTable();
-   m_FromVal = FromValue;
-   m_ToVal = ToValue;
-   m_Lra_Data.GetRawData(FromValue, ToValue, true, null);
-   GetRawDataFromDataSet();
-   m_Lra_Data.TopRecords = -1;
-   m_Lra_Data.SetTableName(oldTable, false);
+   try
+   {
+    m_Lra_Data.SetTableName(m_TableName, false);
+    m_Lra_Data.TopRecords = m_MaxRecordCount + 1;
+    m_Lra_Data.DriverDataModule.DeleteGraphTable();
+    m_FromVal = FromValue;
+    m_ToVal = ToValue;
+    m_Lra_Data.GetRawData(FromValue, ToValue, true, null);
+    GetRawDataFromDataSet();
+   }
+   finally
+   {
+    m_Lra_Data.TopRecords = -1;
+    m_Lra_Data.SetTableName(oldTable, false);
+   };
   }
   
   public string[][] GetRawData()
