@@ -248,16 +248,12 @@ namespace ValdeRio
                         try
                         {
                             // Offsets are reset on every call so a changed
-                            // GridFirstLineIsColumnHeaders or raw-data setting takes effect.
-                            m_GridColOffset = 0;
+                            // GridFirstLineIsColumnHeaders setting takes effect.
+                            m_GridColOffset = 1;
                             m_GridRowOffset = 0;
                             if (!m_GridFirstLineIsColumnHeaders)
                             {
                                 m_GridRowOffset = 1;
-                            }
-                            if (!m_bIsRawData)
-                            {
-                                m_GridColOffset = 1;
                             }
                             try
                             {
@@ -265,9 +261,9 @@ namespace ValdeRio
                                 {
                                     Grid.Options = (TDBGridOptions) ((int) Grid.Options & ~4);
                                 }
-                                // Raw data starts at column 0. Otherwise the loop starts at column
-                                // 1, skipping the grid's first column. Field names carry the grid
-                                // column number either way.
+                                // Every grid column is exported from column 0, raw data or not, as
+                                // UseExcelOleAutomation does. Field names carry the grid column
+                                // number.
                                 for (int L = 1 - m_GridColOffset; L <= Count - 1; L++)
                                 {
                                     TStringField Field = new TStringField(DataSet);
@@ -282,9 +278,9 @@ namespace ValdeRio
                                     Field.DataSet = DataSet;
                                 }
                                 DataSet.CreateDataSet();
-                                // One empty record per grid data row, excluding row 0. Example:
-                                // RowCount 11 gives 10 records.
-                                for (int Row = 1, LastRow = GridRowCount() - 1; Row <= LastRow; Row++)
+                                // One empty record per grid data row, excluding row 0 when it holds
+                                // headers. Example: RowCount 11 gives 10 records.
+                                for (int Row = 1 - m_GridRowOffset, LastRow = GridRowCount() - 1; Row <= LastRow; Row++)
                                 {
                                     DataSet.Append();
                                     DataSet.Post();
