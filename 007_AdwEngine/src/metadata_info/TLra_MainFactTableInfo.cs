@@ -186,11 +186,11 @@ namespace metadata_info
                             break;
                     }
 
-                    // Leaving on cancel returns early with m_DimensionsCount still holding the
-                    // read count while fewer slots are filled, so later loops over the count can
-                    // meet null entries.
+                    // Leaving on cancel returns early with m_DimensionsCount set to the number of
+                    // filled slots, so later loops over the count meet no null entries.
                     if (((TLra_AdoNet_MetadataDataModule)m_MetadataModule).DBCanceled)
                     {
+                        m_DimensionsCount = ct;
                         return;
                     }
 
@@ -574,7 +574,7 @@ namespace metadata_info
             bool Result = false;
 
             HostDim = GetDimensionObj("Host Name");
-            if (HostDim != null)
+            if (HostDim != null && EventData != null)
             {
                 var list = new TStringList();
                 Lra_Functions.Units.Lra_Functions.CommaDelimitedStringtoStringList(EventData.AddInfoRec.MachineName, list, true);
