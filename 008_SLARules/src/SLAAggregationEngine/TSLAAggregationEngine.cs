@@ -683,9 +683,8 @@ namespace SLAAggregationEngine
                             if (result != null)
                             {
                                 timeBuckets = result.GetTimeRangeCollection();
-                                // The counter restarts for each rule. If a run reaches a rule's
-                                // last bucket, the values it set remain assigned while the next
-                                // rules are scanned.
+                                // The counter restarts for each rule. A run that reaches a rule's
+                                // last bucket also ends the search.
                                 buckets_fail_counter = 0;
                                 for (int k = 0; k <= timeBuckets.Count - 1; k++)
                                 {
@@ -718,6 +717,10 @@ namespace SLAAggregationEngine
                                             return;
                                         }
                                     }
+                                }
+                                if ((buckets_fail_counter != 0))
+                                {
+                                    return;
                                 }
                             }
                         }
