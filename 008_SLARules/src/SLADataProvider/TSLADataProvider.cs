@@ -158,9 +158,9 @@ namespace SLADataProvider {
                     // The edge end is capped at the metadata end time, so an edge filter reaching
                     // past the recorded data does not stretch the frame.
                     toRelative = Math.Min(filterInfo.FEEndTime, chartDataObject.GetResultObj().GetMetadataHandle().EndTime);
-                    // Only the edge filter set the frame so far; this span is not floored at 1, so
-                    // an edge end before its start can give zero or a negative frame.
-                    timeFrame = (toRelative - fromRelative);
+                    // Only the edge filter set the frame so far; this span is floored at 1, so
+                    // an edge end at or before its start still gives a positive frame.
+                    timeFrame = Math.Max((toRelative - fromRelative), 1);
                     wasFilter = true;
                 }
                 TLra_FilterData filterData = filter as TLra_FilterData;
