@@ -330,9 +330,9 @@ namespace SLARules
                 m_AggFunction = (AggregationTypeEnum)Enum.Parse(typeof(AggregationTypeEnum), ruleDef["AggFunction"].InnerText);
                 try
                 {
-                    // double.Parse uses the current thread culture, so a value like "1.5" may fail
-                    // or read differently on machines with a comma decimal separator.
-                    m_GoalValue = double.Parse(ruleDef["Value"].InnerText);
+                    // double.Parse uses the invariant culture, so a value like "1.5" reads the
+                    // same on machines with a comma decimal separator.
+                    m_GoalValue = double.Parse(ruleDef["Value"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception e)
                 {
