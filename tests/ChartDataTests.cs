@@ -382,4 +382,20 @@ public class ChartDataTests
 		Assert.Equal(3.0.ToString("0.000"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_AVG));
 		Assert.Equal(100.0.ToString("0.00"), Method.GetPropFmt((int)J2EEMsrInfo.TJ2EEProp.JEP_PCT_TRANS));
 	}
+	[Fact]
+	public void AlertRuleOfANamedGraphAndSeriesFiresOnlyWhereItsValuesMeetIt()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// HighCpu for the series CPU of the monitors graph, above 12; the monitors stopped after 16 s.
+		var Res = NewResult(HighCpuRule().Replace("<series>All</series>", "<series>CPU</series>").Replace("<value>45</value>", "<value>12</value>"),
+			"DELETE FROM Monitor_meter WHERE [End Time] >= 16");
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_Monitors", MonitorTemplate), true);
+		Cd.ChangeGranularity(1);
+		Series(Cd);
+		// The graph's alerts, second by second: CPU's 13 s to 16 s alone; the rest of the minute holds no CPU value.
+		var L = Cd.AlertsDataDoc.AlertsDataCollection.AlertDataRecCollection;
+		Assert.Equal(1, L.Count);
+		var R = (DiagAlerts.TFullAlertDataRec)L[0];
+		Assert.Equal("HighCpu CPU 13-16", R.AlertReportInstance.name + " " + R.SeriesTitle + " " + R.BucketStartTime + "-" + R.BucketEndTime);
+	}
 }
