@@ -398,4 +398,18 @@ public class ChartDataTests
 		var R = (DiagAlerts.TFullAlertDataRec)L[0];
 		Assert.Equal("HighCpu CPU 13-16", R.AlertReportInstance.name + " " + R.SeriesTitle + " " + R.BucketStartTime + "-" + R.BucketEndTime);
 	}
+	[Fact]
+	public void DuplicatedGraphHoldsEachItemOfItsTransactionBreakdownTreeOnce()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)",
+			"INSERT INTO Breakdown_map VALUES (200, 'Page', 'p1 (main URL)', 'http://h/p1')",
+			"INSERT INTO MsrsTreePath VALUES (1, 0, 0, 100)", "INSERT INTO MsrsTreePath VALUES (2, 1, 1, 200)");
+		var Cd = new TLra_SingleChartData(Res, Template("ChartDataTests_Trx", MonitorTemplate.Replace("Monitor_meter", "Event_meter").Replace("Monitors", "Transactions")), true);
+		Assert.True(Cd.CheckWebPageBreakdownForTransaction("T1:host1"));
+		// Graph > Duplicate Graph copies the graph's data, its breakdown tree with it.
+		var Copy = new TLra_SingleChartData(Cd);
+		Assert.Equal(1, Copy.BDTree.Root.NumOfSons);
+		Assert.Equal("T1", Copy.BDTree.Root.GetSon(0).Name);
+	}
 }
