@@ -338,7 +338,7 @@ namespace Borland.Vcl.Units
                 case TypeCode.Double: return varDouble;
                 case TypeCode.Decimal: return varCurrency;
                 case TypeCode.DateTime: return varDate;
-                case TypeCode.String: return varString;
+                case TypeCode.String: return varOleStr;
                 case TypeCode.Boolean: return varBoolean;
                 case TypeCode.SByte: return varShortInt;
                 case TypeCode.Byte: return varByte;
