@@ -804,4 +804,44 @@ public class ChartFormsTests
 		};
 		Tm.Start();
 	}
+
+	// JOBS.md 8: in a tiled overlay the user drags the divider between the two panes, where the upper pane ends and the
+	// lower one starts, up to a third of the plot's height: both panes follow it.
+	[Fact]
+	public void OverlayDividerIsDraggedBetweenTheTwoPanes()
+	{
+		WithWindow(Main =>
+		{
+			AddGraph(Main, "ResponseTime");
+			var Ov = Overlay(Main, AddGraph(Main, "ExternalMonitor"), D => D.RadioTile.Checked = true);
+			var C = Controls((System.Windows.Forms.Control)Main.ActiveGraph).Single(c => c.Tag == Ov.MainChart);
+			using (var B = new System.Drawing.Bitmap(C.Width, C.Height)) C.DrawToBitmap(B, C.ClientRectangle);
+			int X = C.Width / 2, Divider = Ov.MainChart.LeftAxis.IStartPos, To = Ov.MainChart.ChartRect.Top + (int)Math.Round(Ov.MainChart.ChartHeight * 0.3);
+			Action<string, int> Mouse = (Kind, Y) => typeof(System.Windows.Forms.Control).GetMethod(Kind, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(C, new object[] { new System.Windows.Forms.MouseEventArgs(Kind == "OnMouseMove" ? System.Windows.Forms.MouseButtons.None : System.Windows.Forms.MouseButtons.Left, 1, X, Y, 0) });
+			Mouse("OnMouseMove", Divider);
+			Mouse("OnMouseDown", Divider);
+			Mouse("OnMouseMove", To);
+			Mouse("OnMouseUp", To);
+			Assert.Equal("30-100 0-30", Ov.MainChart.LeftAxis.StartPosition + "-" + Ov.MainChart.LeftAxis.EndPosition + " " + Ov.MainChart.RightAxis.StartPosition + "-" + Ov.MainChart.RightAxis.EndPosition);
+		});
+	}
+
+	// Set Granularity: minutes with a value beyond the limits is refused and the dialog stays open; Cancel then leaves
+	// the graph as it was, so after filtering to CPU it still shows a point a second.
+	[Fact]
+	public void GranularityRefusedThenCancelledLeavesTheGraphsGranularity()
+	{
+		var View = OpenGraph(OpenSession());
+		OnModal<LraGranularityFrm.TGranularityForm>(Dlg =>
+		{
+			Dlg.TimeCombo.ItemIndex = 1;
+			Dlg.GranularityEdit.Text = "100000";
+			Dlg.BtnOk.Click();
+			Dlg.BtnCancel.Click();
+		});
+		View.ActionGranularity.Execute();
+		FilterToCpu(View);
+		Assert.Equal(60, View.MainChart.get_Series(0).Count());
+	}
 }
