@@ -15,6 +15,7 @@ object RelatedDimForm: TRelatedDimForm
     Caption = 'OK'
     Left = 8
     Top = 162
+    ModalResult = 1
     OnClick = BtnOKClick
   end
   object BtnCancel: TBitBtn
