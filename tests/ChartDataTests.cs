@@ -412,4 +412,28 @@ public class ChartDataTests
 		Assert.Equal(1, Copy.BDTree.Root.NumOfSons);
 		Assert.Equal("T1", Copy.BDTree.Root.GetSon(0).Name);
 	}
+	[Fact]
+	public void SummarySqlFieldShowsTheValueOfItsFilteredQueryAndKeepsTheFilterWhenSaved()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult();
+		// A layout line of one SQL field, as SaveToFile writes it: CPU's highest value, 7 when it was last saved.
+		string Asc = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "SqlField.asc");
+		File.WriteAllText(Asc, "[SummaryData]\r\nNumberOfLine=1\r\n[Line0]\r\nFieldCount=1\r\n[Line0_Field0]\r\nFieldType=1\r\nFieldName=CPU\r\n" +
+			"FValue=7\r\nValueIsNumber=1\r\n[Line0_Field0 SQL Definitions]\r\nMainFactTableName=Monitor_meter\r\nChartGroup=Monitors\r\nNumSelectStrings=1\r\n" +
+			"NumBasicFilters=1\r\n[Line0_Field0 SelectString0]\r\nDimension=Value\r\nAggregateFunction=Max\r\nResultSetAggregateFunction=Max\r\n" +
+			"[Line0_Field0 BasicFilter_0]\r\nDimensionType=Discrete\r\nDimensionName=Event Name\r\nTableName=Event_map\r\nValuesCount=1\r\nValue0=CPU\r\n");
+		for (int Pass = 0; Pass < 2; Pass++)
+		{
+			var Sum = new LraSummaryData.TLra_SummaryData(Res, Asc);
+			Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+			Sum.SetDataSource();
+			Sum.Refresh();
+			string[] Cells = null;
+			Sum[0][0].GetXLFormat(ref Cells);
+			// Memory's values (up to 100) are filtered out; the saved 7 gives way to the query's 59.
+			Assert.Equal(59, Lra_Functions.Units.Lra_Functions.MyStrToFloat(Cells[0], double.NaN));
+			Sum.SaveToFile(Asc, true);
+		}
+	}
 }

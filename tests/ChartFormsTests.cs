@@ -844,4 +844,30 @@ public class ChartFormsTests
 		FilterToCpu(View);
 		Assert.Equal(60, View.MainChart.get_Series(0).Count());
 	}
+	[Fact]
+	public void RelatedDimensionDialogClosesOnOkAndKeepsANarrowedRangeInTheDimensionsUnits()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// T1's range as the dimension holds it, shown in the grid divided by 10000: 1.2345 to 9.8765.
+		var Dim = new dimension.TLra_RelatedContinuousDimension("Range", "RangeTable", (metadata.TLra_MetadataDataModule)null);
+		var V = new LRTypes.TRelatedContinuousDimensionValue { BaseDimensionValue = "T1" };
+		V.Value.min = 12345;
+		V.Value.max = 98765;
+		Dim.AddDimensionValue(V);
+		var Dlg = new RelatedDimGridForm.TRelatedDimForm(null);
+		Dlg.SetGridData(Dim, null);
+		// The range left as shown closes the dialog with OK and filters nothing.
+		Dlg.BtnOK.Click();
+		Assert.Equal(Borland.Vcl.TModalResult.mrOk, Dlg.ModalResult);
+		Assert.Equal(0, Dlg.GetFilteredDimension().DimensionValuesCount);
+		// A start moved up to 2.0000 is kept as the dimension's 20000.
+		Dlg.ModalResult = Borland.Vcl.TModalResult.mrNone;
+		Dlg.DimensionGrid.set_Cells(1, 1, "2.0000");
+		Dlg.BtnOK.Click();
+		Assert.Equal(Borland.Vcl.TModalResult.mrOk, Dlg.ModalResult);
+		var F = new LRTypes.TRelatedContinuousDimensionValue();
+		Assert.True(Dlg.GetFilteredDimension().GetDimensionValue(0, ref F));
+		Assert.Equal(20000, F.Value.min);
+		Dlg.Free();
+	}
 }
