@@ -436,4 +436,20 @@ public class ChartDataTests
 			Sum.SaveToFile(Asc, true);
 		}
 	}
+	[Fact]
+	public void ChartLookWithACursorLoadsBackItsNote()
+	{
+		// A graph's look kept in memory (as a graph is switched away from), with a note and the cursor.
+		var Src = new Chart.TChart(null);
+		var Note = new TeeTools.TAnnotationTool(null);
+		Note.Text = "peak";
+		Src.Tools.Add(Note);
+		Src.Tools.Add(new TeeTools.TCursorTool(null));
+		var Mgr = new TChartSaveManager.TTChartSaveManager();
+		Mgr.SaveChart(Src, "ChartDataTests_Look", false);
+		var Dst = new Chart.TChart(null);
+		Mgr.LoadChart(Dst, "ChartDataTests_Look");
+		Assert.Equal(1, Dst.Tools.Count);
+		Assert.Equal("peak", ((TeeTools.TAnnotationTool)Dst.Tools.get_Items(0)).Text);
+	}
 }

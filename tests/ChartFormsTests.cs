@@ -870,4 +870,31 @@ public class ChartFormsTests
 		Assert.Equal(20000, F.Value.min);
 		Dlg.Free();
 	}
+	[Fact]
+	public void VuserRangeUpToTheLargestNumberIsCheckedAtOnce()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		// The filter grid's sequential dialog on Vusers 1 and 2: the range 5 to the largest number names none of them.
+		var Dlg = new SeqDimDlg.TSequentialDimDlg(App);
+		Dlg.VUsersArr = new[] { false, true, true };
+		Dlg.rbRange.Checked = true;
+		Dlg.edFrom.Text = "5";
+		Dlg.edTo.Text = "2147483647";
+		Dlg.ModalResult = TModalResult.mrOk;
+		// OK answers at once (no walk over every number up to the largest) and keeps the dialog open.
+		Assert.True(System.Threading.Tasks.Task.Run(() => Dlg.btnOkClick(Dlg.btnOk)).Wait(10000));
+		Assert.Equal(TModalResult.mrNone, Dlg.ModalResult);
+	}
+
+	[Fact]
+	public void NotesEditorOfAGraphWithAnArrowAndNoNoteOffersNoDelete()
+	{
+		// A graph with an arrow drawn on it and no note: Edit Notes lists no note, so there is none to delete.
+		var View = OpenGraph(OpenSession());
+		View.MainChart.Tools.Add(new TeeTools.TDrawLineTool(null));
+		bool DeleteOffered = true;
+		OnModal<TeeMyEditTools.TFormAnnEdit>(Dlg => { DeleteOffered = Dlg.btnDelete.Enabled; Dlg.btnClose.Click(); });
+		View.pmnuNotesEditClick(View.pmnuNotesEdit);
+		Assert.False(DeleteOffered);
+	}
 }

@@ -243,6 +243,25 @@ public class SessionTests
 		}
 		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
 	}
+
+	// The session's description (the graph tree's root) after its only result was taken out of it.
+	[Fact]
+	public void SessionWithNoResultLeftShowsItsDescription()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Dir;
+		string Lrr = ImportedResult(out Dir);
+		try
+		{
+			var Mgr = NewSession(Dir);
+			Mgr.AddResult(Lrr.Replace('/', '\\'));
+			Mgr.DeleteResult(0, true);
+			var Doc = new SessionDocument.TSessionDocument(Mgr);
+			Assert.Equal("", Doc.ResultName);
+			Mgr.Free();
+		}
+		finally { Lra_Functions.Units.Lra_Functions.COMServerMode = false; }
+	}
 }
 
 // Issue 11, tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
