@@ -697,4 +697,33 @@ public class MainDialogsTests
 			Assert.Contains("<td><img src=\"data:image/", Text);
 		})), Ini, Tree);
 	}
+
+	// JOBS.md 15: alerts configuration on a session whose alert rules file is gone: the dialog opens with no rule rows.
+	[Fact]
+	public void AlertsConfigurationOfASessionWithoutItsRulesFileShowsNoRows()
+	{
+		WithSession(Main =>
+		{
+			File.Delete(Main.ResultManager.AlertsPath);
+			int Rows = -1;
+			bool SaveShown = true;
+			Exception Shown = null;
+			System.Threading.ThreadExceptionEventHandler H = (o, e) => Shown = Shown ?? e.Exception;
+			System.Windows.Forms.Application.ThreadException += H;
+			try
+			{
+				OnModal<AlertsConfig.TAlertsConfigDlg>(D =>
+				{
+					Rows = AlertsConfig.Units.AlertsConfig.mapEditsAndNodes == null ? 0 : AlertsConfig.Units.AlertsConfig.mapEditsAndNodes.Length;
+					SaveShown = D.cmdSave.Visible;
+					D.cmdCancel.Click();
+				});
+				Main.mnuSAPDiagAalertscfgClick(null);
+			}
+			finally { System.Windows.Forms.Application.ThreadException -= H; }
+			Assert.Null(Shown);
+			Assert.Equal(0, Rows);
+			Assert.False(SaveShown);
+		});
+	}
 }
