@@ -220,6 +220,33 @@ public class DialogsTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// JOBS.md 29: a custom format whose times are an hour ahead (a fixed offset that subtracts 3600 seconds): picked in the
+	// import wizard, its times are moved back by that hour.
+	[Fact]
+	public void CustomFormatWithASubtractedOffsetMovesTheTimesBack()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string FormatsIni = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "MyFormats.ini";
+		File.WriteAllText(FormatsIni, "[Shifted]\r\nFieldSep=@;@\r\nDate_Col_Num=0\r\nTime_Col_Num=1\r\nTimeAttrib=2\r\nTimeZoneInfo=-3600\r\n");
+		try
+		{
+			var Dlg = new ImpExtDataDlg.TMainImpDlg(App);
+			Dlg.SetSettings(new TSrcImputSetRec { iFortmatMode = 2, iTimeMode = 1, sDateSep = "/", sTimeSep = ":", sDecimalPoint = "." });
+			var Src = (ImpSrcDlg.TSrcInputDlg)Dlg.pnlMain.get_Controls(0);
+			Assert.Equal("Shifted", Src.cmbFormats.Items[8]);
+			Src.cmbFormats.ItemIndex = 8;
+			Src.cmbFormatsClick(Src.cmbFormats);
+			Assert.Equal(2, Src.iTimeAttribMode);
+			Assert.Equal(-3600, Src.iTimeBais);
+			Dlg.Free();
+		}
+		finally
+		{
+			File.Delete(FormatsIni);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
 }
 
 /// The main window with a new session made from an imported result (New session: CreatNewWorkSpace, then the summary),
