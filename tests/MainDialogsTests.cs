@@ -726,4 +726,34 @@ public class MainDialogsTests
 			Assert.False(SaveShown);
 		});
 	}
+	// JOBS.md 23: the Word report's wizard opens with the executive summary of the last report: objectives given and
+	// conclusions left empty come back as they were, and the conclusions do not take the objectives' text.
+	[Fact]
+	public void WordReportWizardBringsBackTheLastExecutiveSummary()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default);
+		string Tree = LraConfigUtils.TConstUtil.GetConfigFolderName(LraConfigUtils.TConstUtil.TResType.rtConfig, true) + "ReportTemplate.xml";
+		Keeping(() => WithSession(Main =>
+		{
+			Assert.True(Main.CreateSummary(""));
+			string Doc = Path.Combine(NewDir(), "Load.doc"), Shown = null;
+			OnModal<ReportsDlg.TReportDlg>(D =>
+			{
+				D.edLocation.Text = Doc.Replace('/', '\\');
+				D.cbScenConfig.Checked = false;
+				D.cbExecSummary.Checked = true;
+				D.ExecSummaryDlg.memObjectives.Lines.Text = "Check the login";
+				D.ExecSummaryDlg.memConclusions.Lines.Clear();
+				D.ButtonOK.Click();
+			});
+			Main.mnuMSWordRepClick(null);
+			OnModal<ReportsDlg.TReportDlg>(D =>
+			{
+				Shown = D.ExecSummaryDlg.memObjectives.Lines.Text.Trim() + "|" + D.ExecSummaryDlg.memConclusions.Lines.Text.Trim();
+				D.ButtonCancel.Click();
+			});
+			Main.mnuMSWordRepClick(null);
+			Assert.Equal("Check the login|", Shown);
+		}), Ini, Tree);
+	}
 }
