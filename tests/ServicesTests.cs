@@ -150,4 +150,37 @@ public class ServicesTests
 			Lra_Functions.Units.Lra_Functions.CheckGGeneralSettingsFile(true);
 		}
 	}
+
+	// Without Excel automation (COM server mode) the grid goes out through the Jet driver: a grid whose first line is
+	// no header row (the summary's and the flow's exports) keeps every row and its first column.
+	[Fact]
+	public void GridToExcelThroughTheDriverKeepsEveryRowAndTheFirstColumn()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Form = new Borland.Vcl.TForm(Borland.Vcl.Units.Forms.Application);
+		try
+		{
+			var Grid = new TStringGrid(Form);
+			Grid.ColCount = 2;
+			Grid.RowCount = 3;
+			Grid.set_Cells(0, 0, "Transaction"); Grid.set_Cells(1, 0, "Average");
+			Grid.set_Cells(0, 1, "login"); Grid.set_Cells(1, 1, "1.25");
+			Grid.set_Cells(0, 2, "logout"); Grid.set_Cells(1, 2, "0.5");
+			string File1 = Path.Combine(NewDir(), "grid.xls");
+			var ToExcel = new ValdeRio.TGalratra_GridToExcel(Grid, false);
+			ToExcel.GridFirstLineIsColumnHeaders = false;
+			ToExcel.ExportExcel(File1, false);
+			var Excel = new RCW_Excel9.ApplicationClass();
+			var Sheet = (RCW_Excel9.WorksheetClass)Excel.Workbooks.Open(File1).Worksheets[1];
+			Assert.Equal("Transaction", Sheet.Rows[0][0]);
+			Assert.Equal("logout", Sheet.Rows[2][0]);
+			Assert.Equal("0.5", Sheet.Rows[2][1]);
+			Excel.Quit();
+		}
+		finally
+		{
+			Form.Free();
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
 }
