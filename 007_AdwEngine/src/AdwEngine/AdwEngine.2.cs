@@ -310,11 +310,11 @@ namespace AdwEngine
                     // skip the empty cells up to the row's name
                     i = 2;
                     
-                    while (aStringList[i] == "" && i < aStringList.Count - 2)
+                    while (i < aStringList.Count - 2 && aStringList[i] == "")
                         i++;
 
                     // the row's name must not be a number, and the column after it must be one
-                    if(AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i])
+                    if(aStringList.Count < 4 || AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i])
                        || !AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(aStringList[i + 1]))
                     {
                         m_Errors.Add(LraConstants.Units.LraConstants.ELM_IN_COR_FMT);
