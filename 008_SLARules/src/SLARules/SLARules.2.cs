@@ -133,9 +133,9 @@ namespace SLARules
                 // Read the goal value
                 try
                 {
-                    // Value is parsed with the current culture's number format, so the decimal
-                    // separator in the XML must match the machine settings.
-                    GoalValue = double.Parse(ruleDef["Value"].InnerText);
+                    // Value is parsed with the invariant culture, so a value like "1.5" reads
+                    // the same on machines with a comma decimal separator.
+                    GoalValue = double.Parse(ruleDef["Value"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
