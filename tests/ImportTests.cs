@@ -164,4 +164,15 @@ public class ImportTests
 		Assert.Equal(13.5, Convert.ToDouble(Db.ExecuteScalar("SELECT max(T1.[Value]) FROM Monitor_meter T1")));
 		Db.Free();
 	}
+
+	// A master-column CSV whose data rows end in a comma (one cell more than the header) still imports.
+	[Fact]
+	public void MasterCsvWithATrailingCommaOnItsRowsImports()
+	{
+		bool Ok;
+		string Dir = Import(4, "master.csv", "Date,Time,Server,Hits,Errors\n04/22/2005,10:00:00,web1,100,2,\n04/22/2005,10:00:05,web1,90,1,\n", out Ok);
+		Assert.True(Ok);
+		Assert.Contains("Server web1 (Errors)", Defs(Dir));
+		Imp.FreeImportObject();
+	}
 }
