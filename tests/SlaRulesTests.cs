@@ -419,4 +419,23 @@ public class SlaRulesTests
 		Assert.Contains("transaction_response_time_Login", Results);
 		Assert.Contains("errors_per_second", Results);
 	}
+
+	// Goal values are xs:double in the rules' schema: a decimal point reads the same on a machine whose culture
+	// writes a decimal comma.
+	[Fact]
+	public void GoalValuesReadTheSameUnderACommaDecimalCulture()
+	{
+		var Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			var Sup = Load(Rules.Replace("<Value>1000</Value>", "<Value>1000.5</Value>").Replace("<Value>3</Value>", "<Value>2.5</Value>"));
+			Assert.Equal(1000.5, ((SLARules.SLASimpleRuleDef)Sup.GetRuleDefinitionByName("total_hits")).GoalValue);
+			Assert.Equal(2.5, ((SLARules.SLAPercentileRuleDef)Sup.GetRuleDefinitionByName("transaction_response_time_percentile_Search")).GoalValue);
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = Culture;
+		}
+	}
 }
