@@ -183,4 +183,32 @@ public class ServicesTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// A raw data load that finds no rows leaves the shared data object's table and row cap as they were, for the
+	// graphs that query it next.
+	[Fact]
+	public void RawDataLoadWithNoRowsRestoresTheTableAndRowCap()
+	{
+		metadata.TLra_MetadataDataModule Md;
+		var Db = SessionDatabaseTests.NewSession(out Md);
+		try
+		{
+			var Info = new metadata_info.TGalratra_MetadataInfo(Db);
+			var Raw = new data.TLra_Data(Db);
+			foreach (string N in new[] { "Event Name", "End Time", "Value" }) Raw.NamesMapObj.AddStringPair(N, N);
+			var Mft = Info.GetMainFactTableInfoObj("Monitor_meter");
+			Raw.InitGraphMetaDataInfoObj(Info, Mft, "Monitor");
+			foreach (string N in new[] { "End Time", "Value", "Event Name" }) Raw.GraphMetaDataInfoObj.RawDataDimes.Add(N);
+			Raw.RawDataDimension = Mft.GetDimensionObj("End Time");
+			string Table = Raw.CurrentTable;
+			var View = new TelraVia.TLra_RawData(Raw);
+			Assert.Throws<TelraVia.ERawDataException>(() => View.SetRawDataMinMax(1000, 2000));
+			Assert.Equal(-1, Raw.TopRecords);
+			Assert.Equal(Table, Raw.CurrentTable);
+		}
+		finally
+		{
+			Db.Free();
+		}
+	}
 }
