@@ -6,7 +6,7 @@ using Borland.Vcl;
 using Xunit;
 using Answers = ReportTemplateTests.Answers;
 
-// JOBS.md 7-16 (issue 9): 001's chart forms, legend, filter dialogs and trees.
+// JOBS.md 7-16: 001's chart forms, legend, filter dialogs and trees.
 [Collection("Import")]
 public class ChartFormsTests
 {
@@ -502,7 +502,7 @@ public class ChartFormsTests
 		Assert.Equal(60, F.MainChart.get_Series(1).Count());
 	}
 
-	// JOBS.md 10 (issue 24): trx's web page p1 downloads logo.gif (0.5 s) and style.css (0.25 s) every 5 s.
+	// JOBS.md 10: trx's web page p1 downloads logo.gif (0.5 s) and style.css (0.25 s) every 5 s.
 	[Fact]
 	public void WebPageBreakdownOfATransactionOpensItsComponentsAndAddsOneAsATab()
 	{
@@ -553,7 +553,7 @@ public class ChartFormsTests
 	/// An Event_meter row at a tree path, with its count, minimum, maximum and sum of squares: the measurements-tree tests' rows.
 	const string TreePathRow = "INSERT INTO Event_meter ([Event ID],[End Time],[Value],[Tree Path ID],[Host ID],[Result ID],[Acount],[Aminimum],[Amaximum],[AsumSq]) VALUES ";
 
-	// JOBS.md 15 (issue 24): trx calls the J2EE method Cart.add and trx2 the SARM area Cart, each measured 3 s every 5 s.
+	// JOBS.md 15: trx calls the J2EE method Cart.add and trx2 the SARM area Cart, each measured 3 s every 5 s.
 	[Fact]
 	public void DiagnosticsGraphsOfTheAddGraphTreeShowTheTransactionsAndTheirTaskPane()
 	{
@@ -609,7 +609,7 @@ public class ChartFormsTests
 		return System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(F => F.Tag).OfType<MsrsTreeForm.TMsrsTreeFrm>().Last();
 	}
 
-	// Issue 31: trx calls the J2EE method Cart.add; after its measurements tree was opened and closed, File > Close
+	// trx calls the J2EE method Cart.add; after its measurements tree was opened and closed, File > Close
 	// ("No" to saving) closes the session.
 	[Fact]
 	public void FileCloseClosesTheSessionAfterAMeasurementsTreeWasOpened()
@@ -625,7 +625,7 @@ public class ChartFormsTests
 		}, Sql.ToArray());
 	}
 
-	// Issue 37: trx calls the server request /cart (4 s), which calls the J2EE method Cart.add (3 s), twice each at 10 s, in the clicked point's time.
+	// trx calls the server request /cart (4 s), which calls the J2EE method Cart.add (3 s), twice each at 10 s, in the clicked point's time.
 	[Fact]
 	public void MeasurementsTreeOfAServerRequestShowsItsRequestAndMethodPanels()
 	{

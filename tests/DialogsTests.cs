@@ -5,7 +5,7 @@ using Borland.Vcl;
 using LRTypes;
 using Xunit;
 
-// Issue 10 (JOBS.md 4-6, 14, 22-30): 005's dialogs created as the main window creates them, driven through their
+// JOBS.md 4-6, 14, 22-30: 005's dialogs created as the main window creates them, driven through their
 // own handlers (no ShowModal); COMServerMode keeps message boxes away.
 [Collection("Forms")]
 public class DialogsTests
@@ -285,7 +285,7 @@ public class MainWindowSession : IDisposable
 	}
 }
 
-// Issue 10: the dialogs the main window opens on a session.
+// The dialogs the main window opens on a session.
 [Collection("Forms")]
 public class SessionDialogsTests : IClassFixture<MainWindowSession>
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using Borland.Vcl;
 using Xunit;
 
-// Issue 10 (JOBS.md 5-7, 9, 14-16, 22, 23, 26, 28, 33): the main window's dialogs and reports, each run from the main
+// JOBS.md 5-7, 9, 14-16, 22, 23, 26, 28, 33: the main window's dialogs and reports, each run from the main
 // window's own handler; modal ones answered from a timer.
 [Collection("Forms")]
 public class MainDialogsTests

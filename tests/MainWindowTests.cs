@@ -304,7 +304,7 @@ public class MainWindowTests : IClassFixture<MainWindowRun>
 		Assert.Equal(0, R.ResultsAfterCancel);
 	}
 
-	// JOBS.md 7 (issue 31): on a session with two graphs, Move Graph Up in the graphs tree puts the picked second graph
+	// JOBS.md 7: on a session with two graphs, Move Graph Up in the graphs tree puts the picked second graph
 	// before the first, in the tree and in the order of the views.
 	[Fact]
 	public void MoveGraphUpPutsThePickedGraphBeforeTheOneAboveIt()

@@ -6,7 +6,7 @@ using dimension;
 using LRTypes;
 using Xunit;
 
-// JOBS.md 2, 7, 9, 12 and issue 11: the session database (SQLite behind the ADO names), a result loaded into it
+// JOBS.md 2, 7, 9, 12: the session database (SQLite behind the ADO names), a result loaded into it
 // from 007's offline files, and the graph query built from filter, group-by and granularity.
 [Collection("Import")]
 public class SessionDatabaseTests

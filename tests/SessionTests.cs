@@ -6,7 +6,7 @@ using LRTypes;
 using Xunit;
 using Imp = anaextimp_main.Units.anaextimp_main;
 
-// JOBS.md 2, 3, 4, 12, 14 and issue 11: a result directory made by the import becomes a new session whose graphs,
+// JOBS.md 2, 3, 4, 12, 14: a result directory made by the import becomes a new session whose graphs,
 // summary and raw data show its values; the session is saved, closed and opened again with the same values.
 [Collection("Import")]
 public class SessionTests
@@ -264,7 +264,7 @@ public class SessionTests
 	}
 }
 
-// Issue 11, tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
+// Tried as a new user from the main window: a result made by 007's import becomes a new session (File > New
 // opens it through CreatNewWorkSpace); Add Graph offers the dat folder's graph template of its monitors and opens it;
 // the summary and the raw data show its values; the session is saved (Save As writes it through
 // SaveWorkSpaceToLocation), closed (File > Close) and opened again (File > 1, the recent session) with the same values.

@@ -761,7 +761,7 @@ public partial class TLra_SingleChartData : TLra_ChartData {
 			else
 				GetDefaultTimeGranularity(ref GranularityPeriod, ref TTSType);
 
-			//fix the issue of 17082 - Counters: no seconds in x axis
+			//Counters: no seconds in x axis
 			if (m_StandradMonitor)
 			{
 				if (m_Result.GetDefaultTimeFormat(-1)!= defaultTimeFormat && GranularityPeriod < 60)
@@ -784,7 +784,7 @@ public partial class TLra_SingleChartData : TLra_ChartData {
 			timeFormat = "hh:nn:ss";
 
 			GetGranularity(ref GranularityPeriod, ref TTSType);
-			//fix the issue of 17417 - SLA: There is no seconds time informtaion on Absolute X axis if filter <60 seconds Dur
+			//SLA: There is no seconds time informtaion on Absolute X axis if filter <60 seconds Dur
 			//if any of the followings is true then display the time with seconds
 			if (((m_MaxXVal - m_MinXVal) < 180 && m_MaxXVal != -1) || ((TTSType == groupbydata.TTimeScaleType.tsSeconds) && GranularityPeriod < 60))
 			{
