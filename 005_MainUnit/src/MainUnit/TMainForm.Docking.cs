@@ -29,7 +29,7 @@ namespace MainUnit
 			public const int ttGenTabRUNTest = 4;
 		}
 
-		/// <summary>m_MutexMode values: 0 = no collate wait (TMainForm.13's "m_MutexMode != 0" test).</summary>
+		/// <summary>m_MutexMode values: 0 = no collate wait (TMainForm.CreatNewWorkSpace's "m_MutexMode != 0" test).</summary>
 		public static class TLra_MutexMode
 		{
 			public const int TD_NO_MUTEX = 0;

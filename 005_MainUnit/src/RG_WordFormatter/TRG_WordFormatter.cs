@@ -1,5 +1,5 @@
 // The Word formatter (unit RG_WordFormatter), written from its callers (TMainForm.CreateWordReport,
-// TMainForm.10 intrusion answer): it hands the finished report tree to the report library's
+// TMainForm.RGIntrusionMessage): it hands the finished report tree to the report library's
 // report manager, which writes the document FullName.
 namespace RG_WordFormatter
 {

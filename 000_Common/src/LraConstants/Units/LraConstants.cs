@@ -235,7 +235,7 @@ namespace LraConstants.Units
         public static string GRAPH_DETAILS_FILTER { get { return Res("GRAPH_DETAILS_FILTER"); } }
         public static string GRAPH_DETAILS_GROUP_BY { get { return Res("GRAPH_DETAILS_GROUP_BY"); } }
         /// <summary>The graph template files' extension: the callers that open the same dat templates by a literal name
-        /// use ".def" (TMainForm.14's GetDatDirectoryPath() + TemplateName + ".def", TChartSupplier, FindFirst "*.def").</summary>
+        /// use ".def" (TMainForm's GetDatDirectoryPath() + TemplateName + ".def", TChartSupplier, FindFirst "*.def").</summary>
         public const string GRAPH_EXTENSION = ".def";
         public static string GranularityToLargr { get { return Res("GranularityToLargr"); } }
         public static string HED_SELECT_FB_DIR { get { return Res("HED_SELECT_FB_DIR"); } }
