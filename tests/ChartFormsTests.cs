@@ -844,6 +844,7 @@ public class ChartFormsTests
 		FilterToCpu(View);
 		Assert.Equal(60, View.MainChart.get_Series(0).Count());
 	}
+
 	[Fact]
 	public void RelatedDimensionDialogClosesOnOkAndKeepsANarrowedRangeInTheDimensionsUnits()
 	{
@@ -870,6 +871,7 @@ public class ChartFormsTests
 		Assert.Equal(20000, F.Value.min);
 		Dlg.Free();
 	}
+
 	[Fact]
 	public void VuserRangeUpToTheLargestNumberIsCheckedAtOnce()
 	{

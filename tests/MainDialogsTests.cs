@@ -726,6 +726,7 @@ public class MainDialogsTests
 			Assert.False(SaveShown);
 		});
 	}
+
 	// JOBS.md 23: the Word report's wizard opens with the executive summary of the last report: objectives given and
 	// conclusions left empty come back as they were, and the conclusions do not take the objectives' text.
 	[Fact]
