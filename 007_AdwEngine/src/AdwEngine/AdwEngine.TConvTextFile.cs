@@ -119,13 +119,13 @@ namespace AdwEngine
 						{
 							// Step past empty measurement cells to the first filled one, stopping
 							// at the last column so t stays a valid index. If every cell is empty,
-							// the last column is the one tested.
-							for(t = 2; Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
+							// the last column is the one tested; a row of fewer than three cells is rejected.
+							for(t = 2; t < Strings.Count - 1 && Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0; t++)
 							{
 							}
 							// Only the first data row is checked like this. A non-numeric first
 							// value rejects the whole file before any record is written.
-							if(!AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
+							if(Strings.Count < 3 || !AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
 							{
 								m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
 								CloseOutputFile();
@@ -279,10 +279,10 @@ namespace AdwEngine
 							ParseCommaStringToStringList(wstr, ref Strings);
 							if(FirstTime)
 							{
-								for(t = 2; Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0 && t < Strings.Count - 1; t++)
+								for(t = 2; t < Strings.Count - 1 && Borland.Delphi.Units.System.CompareStr(Strings.get_Strings(t), "") == 0; t++)
 								{
 								}
-								if(!AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
+								if(Strings.Count < 3 || !AdwGeneral.Units.AdwGeneral.IsAvalidNumberString(Strings.get_Strings(t)))
 								{
 									m_Errors.Add(Borland.Delphi.Units.System.LoadResString( typeof(LraConstants.Units.LraConstants), "LraConstants:ELM_IN_COR_FMT"));
 									Borland.Delphi.Units.System.CloseFile(tf);
