@@ -295,17 +295,8 @@ namespace TeeMyEditTools
 			TTeeCustomTool ToolB = (TTeeCustomTool)LBTools.Items.get_Objects(B);
 			LBTools.Items.Exchange(A, B);
 			TCustomChart chart = Chart;
-			for (int i = 0; i < chart.Tools.Count; i++)
-			{
-				if (object.ReferenceEquals(chart.Tools.get_Items(i), ToolA))
-				{
-					A = i;
-				}
-				else if (object.ReferenceEquals(chart.Tools.get_Items(i), ToolB))
-				{
-					B = i;
-				}
-			}
+			A = chart.Tools.IndexOf(ToolA);
+			B = chart.Tools.IndexOf(ToolB);
 			chart.Tools.Exchange(A, B);
 			// Also swap the component indexes, so the stored order matches the new display order.
 			int componentIndex = TComponentHelper.get_ComponentIndex(chart.Tools.get_Items(A));
