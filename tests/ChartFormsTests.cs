@@ -899,4 +899,22 @@ public class ChartFormsTests
 		View.pmnuNotesEditClick(View.pmnuNotesEdit);
 		Assert.False(DeleteOffered);
 	}
+
+	[Fact]
+	public void ImageOfABarGraphIsExportedFromItsDynamicAndBreakdownViews()
+	{
+		// The monitors graph shown as bars, under a dynamic and a breakdown view: each view's image (as the Word report asks for it).
+		var Results = OpenSession();
+		string Dat = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath(), Ext = LraConstants.Units.LraConstants.GRAPH_EXTENSION;
+		File.WriteAllText(Dat + "ChartFormsTest" + Ext, File.ReadAllText(Dat + "ChartFormsTest" + Ext).Replace("dtLine", "dtBar"));
+		foreach (string Type in new[] { "Dynamic", "Breakdown" })
+		{
+			File.WriteAllLines(Dat + "ChartFormsTest_Img" + Ext, new[] { "[BasicInfo]", "Title=Img", "TemplateName=ChartFormsTest_Img", "ChartGroup=Monitors",
+				"ChartType=ct" + Type, "TemplateGraphs=ChartFormsTest,ChartFormsTest" });
+			var View = (LraChartForm.TLra_ChartForm)new LraChartViewFactory.TLra_ChartViewFactory().CreateChartView(new LraChart.TLra_ChartTemplate(Dat + "ChartFormsTest_Img" + Ext), Results);
+			View.Show();
+			Assert.IsType<Series.TBarSeries>(View.MainChart.get_Series(0));
+			Assert.NotNull(View.GetImgAsJPEG(-1, -1).img);
+		}
+	}
 }

@@ -1205,10 +1205,13 @@ namespace LraBreakdownForm {
 			for (i = 0; i <= MainChart.SeriesCount() - 1; i++) {
 				newSeries = new TLineSeries(aChart);
 				newSeries.Assign(MainChart.SeriesList.get_Items(i));
-				(newSeries as TCustomSeries).Pointer.Style = (MainChart.get_Series(i) as TCustomSeries).Pointer.Style;
 				(newSeries as TCustomSeries).Pointer.Visible = true;
-				(newSeries as TCustomSeries).Pointer.HorizSize = (MainChart.get_Series(i) as TCustomSeries).Pointer.HorizSize;
-				(newSeries as TCustomSeries).Pointer.VertSize = (MainChart.get_Series(i) as TCustomSeries).Pointer.VertSize;
+				// Bar and pie series have no pointer: their copies keep the line's own.
+				if (MainChart.get_Series(i) is TCustomSeries) {
+					(newSeries as TCustomSeries).Pointer.Style = (MainChart.get_Series(i) as TCustomSeries).Pointer.Style;
+					(newSeries as TCustomSeries).Pointer.HorizSize = (MainChart.get_Series(i) as TCustomSeries).Pointer.HorizSize;
+					(newSeries as TCustomSeries).Pointer.VertSize = (MainChart.get_Series(i) as TCustomSeries).Pointer.VertSize;
+				}
 				newSeries.ParentChart = aChart;
 			}
 			aChart.Repaint();

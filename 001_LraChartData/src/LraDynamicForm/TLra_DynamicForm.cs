@@ -1275,10 +1275,14 @@ namespace LraDynamicForm
 					// whatever its original type.
 					tempSeries = (TeEngine.TChartSeries) new Series.TLineSeries(tempChart);
 					tempSeries.Assign(MainChart.SeriesList[i]);
-					(tempSeries as Series.TCustomSeries).Pointer.Style = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.Style;
 					(tempSeries as Series.TCustomSeries).Pointer.Visible = true;
-					(tempSeries as Series.TCustomSeries).Pointer.HorizSize = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.HorizSize;
-					(tempSeries as Series.TCustomSeries).Pointer.VertSize = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.VertSize;
+					// Bar and pie series have no pointer: their copies keep the line's own.
+					if (MainChart.get_Series(i) is Series.TCustomSeries)
+					{
+						(tempSeries as Series.TCustomSeries).Pointer.Style = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.Style;
+						(tempSeries as Series.TCustomSeries).Pointer.HorizSize = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.HorizSize;
+						(tempSeries as Series.TCustomSeries).Pointer.VertSize = ((Series.TCustomSeries) MainChart.get_Series(i)).Pointer.VertSize;
+					}
 					tempSeries.ParentChart = tempChart;
 				}
 			}
