@@ -452,4 +452,15 @@ public class ChartDataTests
 		Assert.Equal(1, Dst.Tools.Count);
 		Assert.Equal("peak", ((TeeTools.TAnnotationTool)Dst.Tools.get_Items(0)).Text);
 	}
+	[Fact]
+	public void UncheckingOnePointOfASeriesWithPointFlagsLeavesTheOthersActive()
+	{
+		// A series of one point a measurement, each point with its own active flag; the legend unchecks Memory: CPU stays on the chart.
+		var S = new LraSeries.TLra_Series();
+		S.Add(10, "CPU", Borland.Vcl.TColor.clDefault, -2, -1);
+		S.Add(30, "Memory", Borland.Vcl.TColor.clDefault, -2, -1);
+		S.ValActivesUsed = true;
+		S.set_ValActives(1, false);
+		Assert.Equal(new[] { true, false }, new[] { S.get_ValActives(0), S.get_ValActives(1) });
+	}
 }

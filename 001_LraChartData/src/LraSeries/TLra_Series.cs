@@ -249,7 +249,10 @@ namespace LraSeries
 				RefSeriesList[Index].Active = Value;
 			else if (Index < Capacity)
 			{
+				int I = (m_ValActives != null) ? m_ValActives.Length : 0;
 				Array.Resize(ref m_ValActives, Capacity);
+				// The new slots take an unset point's default, active.
+				for (; I < Capacity; I++) m_ValActives[I] = true;
 				m_ValActives[Index] = Value;
 			} 
 			else throw new Exception("TLra_Series.SetValActives failed");
