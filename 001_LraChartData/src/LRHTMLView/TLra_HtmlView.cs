@@ -97,7 +97,7 @@ namespace LRHTMLView
 						}
 						// The fixed id is the one RemoveNotes looks up, so both methods must keep
 						// using the same id.
-						HTML = SysUtils.Format(Units.LRHTMLView.UserNotesHTML, new object[]{"UserNotesSection", Notes});
+						HTML = SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(Units.LRHTMLView), Units.LRHTMLView.UserNotesHTML), new object[]{"UserNotesSection", Notes});
 						// Adds the notes at the end of the body; a page with no body element gets
 						// no notes.
 						HTMLElement.insertAdjacentHTML("beforeEnd", HTML);
