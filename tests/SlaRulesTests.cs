@@ -438,4 +438,20 @@ public class SlaRulesTests
 			System.Threading.Thread.CurrentThread.CurrentCulture = Culture;
 		}
 	}
+
+	// A result's saved supervisor is taken when it reads back; one whose filter file can't be read (a range that is
+	// no number) is dropped, so the session builds a fresh supervisor from its own rules.
+	[Fact]
+	public void SavedSupervisorWhoseFilterCannotBeReadIsDropped()
+	{
+		var Res = ChartDataTests.NewResult();
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		Mgr.WorkSpacePath = Mgr.WorkSpacePath.Replace('/', '\\');
+		string Saved = Path.Combine(Path.GetDirectoryName(Mgr.WorkSpacePath.Replace('\\', '/')), "SLASupervisor0.xml");
+		new SLAEnginePersistency.TSLAPersistencyHelper().PersistSupervisor(Load(Rules), Saved);
+		var Restore = typeof(LraResult.TLra_Result).GetMethod("LoadSupervisorFromFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.Equal(4, ((SLASupervisorInf.TSLaSupervisorAbstract)Restore.Invoke(Res, new object[] { 0 })).GetNumOfDefinedRules());
+		File.WriteAllText(Path.ChangeExtension(Saved, ".def"), "[SLASupervisor_BasicInfo]\r\nNumFilters=1\r\n[AdditionalFilter_0]\r\nDimensionType=Continuous\r\nValuesCount=1\r\nValue0=a;b\r\n");
+		Assert.Null(Restore.Invoke(Res, new object[] { 0 }));
+	}
 }

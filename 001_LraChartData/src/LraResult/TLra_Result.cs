@@ -141,12 +141,12 @@ namespace LraResult
                 }
                 catch (Exception ex)
                 {
-                    // Errors while reading the saved supervisor are logged and swallowed.
-                    // pSLASupervisor then stays null or keeps whatever DepersistSupervisor
-                    // returned before ReadFromFile failed.
+                    // Errors while reading the saved supervisor are logged and swallowed, and
+                    // a supervisor half read is dropped, so the caller builds a fresh one.
                     object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
                     Borland.Delphi.Units.System.ExceptObject = oException;
                     this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.LoadSupervisorFromFile while loading the SLASupervisor for result: " + this.m_ResultName + ". Setting the result SLA Supervisor to nil.", "", -1);
+                    pSLASupervisor = null;
                     Borland.Delphi.Units.System.ExceptObject = null;
                 }
 
