@@ -463,4 +463,20 @@ public class ChartDataTests
 		S.set_ValActives(1, false);
 		Assert.Equal(new[] { true, false }, new[] { S.get_ValActives(0), S.get_ValActives(1) });
 	}
+
+	[Fact]
+	public void SavedErrorsSupervisorWhoseFilterCannotBeReadIsDropped()
+	{
+		// A result's saved errors supervisor is taken when it reads back; one whose filter file can't be read (a range
+		// that is no number) is dropped, so the session builds a fresh one.
+		var Res = NewResult();
+		var Mgr = (LraResult.TLra_ResultMgr)Res.Father;
+		Mgr.WorkSpacePath = Mgr.WorkSpacePath.Replace('/', '\\');
+		string Saved = Path.Combine(Path.GetDirectoryName(Mgr.WorkSpacePath.Replace('\\', '/')), "ErrorsDataSupervisor0.xml");
+		File.WriteAllText(Saved, "");
+		var Restore = typeof(LraResult.TLra_Result).GetMethod("LoadErrorsSupervisorFromFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.NotNull(Restore.Invoke(Res, new object[] { 0 }));
+		File.WriteAllText(Path.ChangeExtension(Saved, ".def"), "[ErrorsSupervisor_BasicInfo]\r\nNumFilters=1\r\n[AdditionalFilter_0]\r\nDimensionType=Continuous\r\nValuesCount=1\r\nValue0=a;b\r\n");
+		Assert.Null(Restore.Invoke(Res, new object[] { 0 }));
+	}
 }

@@ -212,11 +212,12 @@ namespace LraResult
                 }
                 catch (Exception ex)
                 {
-                    // Read failures are logged and the supervisor is left as it stands, so the
-                    // caller decides whether to build a new one.
+                    // Read failures are logged and a supervisor half read is dropped, so the
+                    // caller builds a new one.
                     object oException = (ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
                     Borland.Delphi.Units.System.ExceptObject = oException;
                     this.m_pLogger.Log(RCW_PCLogger.LogLevel.LogError, "Exception caught within TLra_Result.LoadErrorsSupervisorFromFile while loading the ErrorsDataSupervisor for result: " + this.m_ResultName + ". Setting the result Errors data supervisor to nil.", "", -1);
+                    pErrorsSupervisor = null;
                     Borland.Delphi.Units.System.ExceptObject = null;
                 }
 
