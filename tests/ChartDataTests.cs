@@ -479,4 +479,25 @@ public class ChartDataTests
 		File.WriteAllText(Path.ChangeExtension(Saved, ".def"), "[ErrorsSupervisor_BasicInfo]\r\nNumFilters=1\r\n[AdditionalFilter_0]\r\nDimensionType=Continuous\r\nValuesCount=1\r\nValue0=a;b\r\n");
 		Assert.Null(Restore.Invoke(Res, new object[] { 0 }));
 	}
+	[Fact]
+	public void SummaryOfAResultWithoutAnSlaSupervisorShowsItsTransactionsWithNoSlaData()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Res = NewResult(null, "INSERT INTO Event_map VALUES (100, 'Transaction', 'T1', -1)",
+			"INSERT INTO Event_meter ([Event ID], [End Time], [Value], [Result ID], [Acount]) VALUES (100, 5, 2, 1, 1)");
+		// As the load constructors leave a result whose rules could not be read.
+		Res.SLASupervisor = null;
+		var Sum = new LraSummaryData.TLra_SummaryData(Res, LraSummaryData.TLra_SummaryData.GetTemplateSummaryASCFile(LraSummaryData.TLra_SummaryData.hg.Instance, (LraResult.TLra_ResultMgr)Res.Father));
+		Sum.ChartFactory = new LraChartFactory.TLra_ChartFactory();
+		Sum.SetDataSource();
+		Sum.Refresh();
+		string Html = Path.Combine(Path.GetDirectoryName(Res.ResultDBName), "FD.html");
+		Sum.WriteToHTML(Html, null, "IE", false);
+		string Page = File.ReadAllText(Html);
+		// The transactions' table with its SLA status, and the worst transactions' message row.
+		Assert.DoesNotContain("Error: ", Page);
+		Assert.Contains("led_no_data.gif", Page);
+		string[][] Grid = null;
+		Sum.ExportToGridLayOut(ref Grid);
+	}
 }

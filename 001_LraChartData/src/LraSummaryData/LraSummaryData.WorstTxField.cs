@@ -697,10 +697,10 @@ namespace LraSummaryData
             bool hasTransactions = false;
             lvar_ResultObject = this.GetResultObject();
             SLASupervisor = lvar_ResultObject.SLASupervisor;
-            SLAAggregationEngine = SLASupervisor.GetAggregationEngine();
+            SLAAggregationEngine = SLASupervisor == null ? null : SLASupervisor.GetAggregationEngine();
             // Only the m_NumProblematicTx worst transactions are requested, so the table never
             // lists more than that.
-            SLAPerformanceContainer = SLASupervisor.GetXMostProblematicTransactions(this.m_NumProblematicTx) as SLAPerformanceSummaryInf.ISLATxPerformanceContainer;
+            SLAPerformanceContainer = SLASupervisor == null ? null : SLASupervisor.GetXMostProblematicTransactions(this.m_NumProblematicTx) as SLAPerformanceSummaryInf.ISLATxPerformanceContainer;
 
             // Check if there is no valid transactions
             if (((SLAAggregationEngine == null) || (SLAAggregationEngine.GetNumberOfValidTransactionsRules() <= 0)))
@@ -788,9 +788,9 @@ namespace LraSummaryData
             string[][] result = null;
             LraResult.TLra_Result lvar_ResultObject = GetResultObject();
             SLASupervisorInf.TSLaSupervisorAbstract SLASupervisor = lvar_ResultObject.SLASupervisor;
-            SLAAggregationEngineInf.ISLAAggregationEngine SLAAggregationEngine = SLASupervisor.GetAggregationEngine();
+            SLAAggregationEngineInf.ISLAAggregationEngine SLAAggregationEngine = SLASupervisor == null ? null : SLASupervisor.GetAggregationEngine();
             // The grid requests the 5 worst transactions, independent of the numTx setting.
-            SLAPerformanceSummaryInf.ISLATxPerformanceContainer SLAPerformanceContainer = SLASupervisor.GetXMostProblematicTransactions(5) as SLAPerformanceSummaryInf.ISLATxPerformanceContainer;
+            SLAPerformanceSummaryInf.ISLATxPerformanceContainer SLAPerformanceContainer = SLASupervisor == null ? null : SLASupervisor.GetXMostProblematicTransactions(5) as SLAPerformanceSummaryInf.ISLATxPerformanceContainer;
             ArrayList TxDataCollection;
             string[][] subResult;
             // Check if there is no valid transactions

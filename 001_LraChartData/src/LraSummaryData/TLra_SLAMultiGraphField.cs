@@ -39,8 +39,8 @@ namespace LraSummaryData
 			SLASupervisorInf.TSLaSupervisorAbstract sup = res.SLASupervisor;
 
 			SLARulesInf.ISLARuleResult rs;
-			// A missing rule result is shown as no data rather than failure.
-			rs = sup.GetRuleResultByName(msrName);
+			// A missing supervisor or rule result is shown as no data rather than failure.
+			rs = sup == null ? null : sup.GetRuleResultByName(msrName);
 			if (null == rs)
 			{
 				st = SLAState.rsNoData;
@@ -65,7 +65,7 @@ namespace LraSummaryData
 			sup = res.SLASupervisor;
 
 			SLARulesInf.ISLARuleResult rs;
-			rs = sup.GetRuleResultByName(ruleMsr);
+			rs = sup == null ? null : sup.GetRuleResultByName(ruleMsr);
 			if (null == rs)
 			{
 				slaRuleState = SLAState.rsNoData;
@@ -119,9 +119,9 @@ namespace LraSummaryData
 			res = InternalGetResultObj(aRow);
 			sup = res.SLASupervisor;
 
-			// Only the first aggregated rule supplies the measurement; with none, the configured
-			// measurement is used.
-			rules = sup.GetAggregationEngine().GetTxAvailableAggregatedRules();
+			// Only the first aggregated rule supplies the measurement; with none, or no supervisor,
+			// the configured measurement is used.
+			rules = sup == null ? new ArrayList() : sup.GetAggregationEngine().GetTxAvailableAggregatedRules();
 			if (rules.Count > 0)
 			{
 				rule = (SLARulesInf.ISLARuleInfo)rules[0];
