@@ -278,9 +278,17 @@ namespace LoaderThread
 			m_EndExecCalled = false;
 			Init();
 			// Init clears m_NeedToCallInit only when it succeeds, so a value still true here means
-			// the loader manager could not be created, and the load is skipped.
+			// the loader manager could not be created, and the load is skipped and fails with the
+			// fatal end mode Init recorded.
 			System.Boolean bFatalError = m_NeedToCallInit;
-			rLoadInfo.EndLoadMode = LRTypes.TEndLoadMode.lmUnknown;
+			if (bFatalError)
+			{
+				m_Success = false;
+			}
+			else
+			{
+				rLoadInfo.EndLoadMode = LRTypes.TEndLoadMode.lmUnknown;
+			}
 			rLoadInfo.bInCOMServerMode = Lra_Functions.Units.Lra_Functions.COMServerMode;
 			if (!(Terminated || bFatalError)) 
 			{
