@@ -546,4 +546,23 @@ public class FlowTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// JOBS.md 21: a flow document file that names a type outside those a flow document holds (here in an
+	// observation's dimension values: a range pair of the program's own and a hash table of the runtime's) is
+	// refused as it loads, not built.
+	[Fact]
+	public void FlowDocumentNamingATypeItDoesNotHoldIsRefused()
+	{
+		var Fs = FlowSettingsFactory.TFlowSettingsFactory.CreateFlowSettings(FlowSettingsFactory.TFlowSettingsFactory.ClassRefTypes.Instance);
+		Fs.AnalyzeCorrelations = false;
+		var Doc = new FlowDocument.TFlowDocument { ChartTitle = "t" };
+		Doc.Inputs = new FlowAnalysisInputs.TFlowAnalysisInputs { SelectedTransaction = "trx", RelevantFlowSettings = Fs };
+		Doc.Findings = new FlowFindings.TFlowFindings { Observations = new FlowObservations.TObservations() };
+		Doc.Findings.Observations.Add(new FlowObservation.TObservation { DimensionValues = new object[] { new LRTypes.TRangePair(), new System.Collections.Hashtable() } });
+		Doc.ChartLegend = new FlowLegendItems.TFlowLegendItems();
+		string Prefix = Path.Combine(NewDir(), "flow1");
+		new FlowPersistency.TFlowPersistencyHelper().PersistDocument(Doc, Prefix);
+		var E = Assert.Throws<FlowException.TFlowException>(() => new FlowPersistency.TFlowPersistencyHelper().DepersistDocument(Prefix));
+		Assert.IsType<System.Runtime.Serialization.SerializationException>(E.InnerException);
+	}
 }

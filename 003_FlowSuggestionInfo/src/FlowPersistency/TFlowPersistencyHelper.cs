@@ -194,9 +194,10 @@ public class TFlowPersistencyHelper
         {
             Serializer.TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString;
             Serializer.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
-            System.Runtime.Serialization.SurrogateSelector Selector = new System.Runtime.Serialization.SurrogateSelector();
+            System.Runtime.Serialization.SurrogateSelector Selector = new TFlowDocumentSelector();
             Selector.AddSurrogate(typeof(System.DateTime), new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All), new TDateTimeSurrogate());
             Serializer.SurrogateSelector = Selector;
+            Serializer.Binder = new TFlowDocumentBinder();
 
             System.AppDomain.CurrentDomain.AssemblyResolve += AssemblyResolve;
             try
@@ -351,5 +352,59 @@ internal class TDateTimeSurrogate : System.Runtime.Serialization.ISerializationS
     public object SetObjectData(object Obj, System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Context, System.Runtime.Serialization.ISurrogateSelector Selector)
     {
         return Info == null ? Obj : new System.DateTime(Info.GetInt64("ticks"));
+    }
+}
+
+/// <summary>
+/// Admits only the types that SaveToStreamSOAP writes for a flow document (the document, its inputs, findings and
+/// legend with their items and lists, the notes list, the chart image, a finding's problem cause); any other type
+/// that the file names is refused before an object of it is made.
+/// </summary>
+internal class TFlowDocumentBinder : System.Runtime.Serialization.SerializationBinder
+{
+    internal static readonly System.Type[] DocumentTypes =
+    {
+        typeof(FlowDocument.TFlowDocument), typeof(FlowAnalysisInputs.TFlowAnalysisInputs), typeof(FlowSettings.TFlowSettings),
+        typeof(FlowFindings.TFlowFindings), typeof(FlowObservations.TObservations), typeof(FlowObservation.TObservation),
+        typeof(ScenarioSummaryErrors.TScenarioSummaryErrors), typeof(ScenarioSummaryError.TScenarioSummaryError),
+        typeof(ScenarioErrors.TScenarioErrors), typeof(ScenarioError.TScenarioError), typeof(AUTSummaryErrors.TAUTSummaryErrors),
+        typeof(AUTSummaryError.TAUTSummaryError), typeof(AUTErrors.TAUTErrors), typeof(AUTError.TAUTError),
+        typeof(FlowLegendItems.TFlowLegendItems), typeof(FlowLegendItem.TFlowLegendItem), typeof(Borland.Vcl.TStringList),
+        typeof(System.Drawing.Bitmap), typeof(System.Collections.ArrayList), typeof(System.Exception)
+    };
+
+    public override System.Type BindToType(string AssemblyName, string TypeName)
+    {
+        foreach (System.Type T in DocumentTypes)
+        {
+            if ((T.FullName == TypeName) && (T.Assembly.GetName().Name == new System.Reflection.AssemblyName(AssemblyName).Name))
+            {
+                return T;
+            }
+        }
+        throw new System.Runtime.Serialization.SerializationException("The type " + TypeName + " is not one that a flow document holds.");
+    }
+}
+
+/// <summary>
+/// Mono's SOAP reader resolves a type that the file names without an assembly (one of the runtime's own) without
+/// asking the binder; such a type is checked here, where the reader asks for its surrogate before the object is
+/// filled: only the values, arrays and lists a flow document holds pass.
+/// </summary>
+internal class TFlowDocumentSelector : System.Runtime.Serialization.SurrogateSelector
+{
+    public override System.Runtime.Serialization.ISerializationSurrogate GetSurrogate(System.Type Type, System.Runtime.Serialization.StreamingContext Context, out System.Runtime.Serialization.ISurrogateSelector Selector)
+    {
+        System.Type T = Type;
+        while (T.IsArray)
+        {
+            T = T.GetElementType();
+        }
+        if ((T.Assembly == typeof(object).Assembly) && !T.IsPrimitive && (T != typeof(object)) && (T != typeof(string))
+            && (T != typeof(System.DateTime)) && (System.Array.IndexOf(TFlowDocumentBinder.DocumentTypes, T) < 0))
+        {
+            throw new System.Runtime.Serialization.SerializationException("The type " + Type.FullName + " is not one that a flow document holds.");
+        }
+        return base.GetSurrogate(Type, Context, out Selector);
     }
 }
