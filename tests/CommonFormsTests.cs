@@ -113,4 +113,14 @@ public class CommonFormsTests
 		Form.Close();
 		Form.Free();
 	}
+
+	// The memo message form takes the title it is given (the import's error list gives "Errors").
+	[Fact]
+	public void MemoMessageFormTakesTheGivenTitle()
+	{
+		var Form = new MemoMsg.TMemoMsgForm(App);
+		Form.Init("Errors", "Errors were found", "", null);
+		Assert.Equal("Errors", Form.Caption);
+		Form.Free();
+	}
 }

@@ -41,15 +41,18 @@ namespace MemoMsg
 		}
 		
 		/// <summary>
-		/// The default caption is set only when the title is empty; a non-empty title leaves the
-		/// designed caption as it is. Memo lines are copied, so MemoLines stays owned by the
-		/// caller. A null list leaves the memo empty.
+		/// An empty title gives the default caption; a non-empty one is the caption. Memo lines are
+		/// copied, so MemoLines stays owned by the caller. A null list leaves the memo empty.
 		/// </summary>
 		public void Init(string FormTitile, string FirstLineText, string SecondLineText, Borland.Vcl.TStringList MemoLines)
 		{
 			if (string.IsNullOrEmpty(FormTitile))
 			{
 				Caption = LraConstants.Units.LraConstants.INFORMATION_STR;
+			}
+			else
+			{
+				Caption = FormTitile;
 			}
 			Label1.Caption = FirstLineText;
 			Label2.Caption = SecondLineText;
