@@ -176,7 +176,7 @@ public class FlowTests
 	}
 
 	/// The controls under a window, at any depth.
-	static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control Parent)
+	internal static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control Parent)
 	{
 		foreach (System.Windows.Forms.Control C in Parent.Controls)
 		{

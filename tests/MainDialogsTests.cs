@@ -757,4 +757,36 @@ public class MainDialogsTests
 			Assert.Equal("Check the login|", Shown);
 		}), Ini, Tree);
 	}
+
+	// JOBS.md 16: the errors view of a session with the controller's errors database beside it: the click shows the
+	// viewer, and the background load fills it with the database's messages through the window's own thread (with
+	// WinForms' cross-thread check on, as under a debugger, a worker that drives the viewer itself fails).
+	[Fact]
+	public void ErrorsViewLoadsTheSessionsErrorsDatabaseIntoTheViewer()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		var Main = FlowTests.OpenSession();
+		bool Check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+		try
+		{
+			var E = View<ErrorsViewForm.TErrorsViewForm>(Main);
+			System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+			E.lblRetrieveErrorsClick(E.lblRetrieveErrors);
+			Assert.Equal("ErrorsRetrieved", E.Notebook1.ActivePage);
+			var Grid = FlowTests.Controls(E.Form).OfType<System.Windows.Forms.DataGridView>().Single();
+			var Clock = System.Diagnostics.Stopwatch.StartNew();
+			while (Grid.RowCount == 0 && Clock.ElapsedMilliseconds < 10000)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			Assert.Equal(1, Grid.RowCount);
+		}
+		finally
+		{
+			System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = Check;
+			FlowTests.CloseMainWindow(Main);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
 }

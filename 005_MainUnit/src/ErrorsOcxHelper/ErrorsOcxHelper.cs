@@ -219,7 +219,8 @@ namespace ErrorsOcxHelper
       {
         m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground was entered.", "");
         m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground loading DB.", "");
-        LoadDatabaseInBackground();
+        // The viewer is a control of the main thread, so the load runs there through Synchronize.
+        Synchronize(LoadDatabaseInBackground);
         m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "ErrorLoadingThread.LoadDatabaseInBackground ended.", "");
       }
       catch (Exception exc)
