@@ -102,7 +102,7 @@ namespace ErrorsOcxHelper
         // error rather than sent to the viewer.
         if ((startTime > 0) && (endTime >= startTime))
         {
-          pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, SysUtils.Format("TErrorsOcxHelper.SetTimeFilter: setting time filter. (iStartTime, iEndTime) = (%n, %n); (StartTime, EndTime) = (%.7f, %.7f).", new object[] { stime, etime, (double)(startTime), (double)(endTime) }), "");
+          pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, SysUtils.Format("TErrorsOcxHelper.SetTimeFilter: setting time filter. (iStartTime, iEndTime) = (%d, %d); (StartTime, EndTime) = (%.7f, %.7f).", new object[] { stime, etime, (double)(startTime), (double)(endTime) }), "");
           try
           {
             OutputUI.SetTimeFilter((double)(startTime), (double)(endTime));
