@@ -548,24 +548,22 @@ namespace LraSummary
 					string TxName;
 					string TimeMarkerAStart;
 					string TimeMarkerAEnd;
-					// These length checks are off by one from the index they guard. Length > 1
-					// reads TmpParams[2], so a URL with fewer parts than the index used raises an
-					// out-of-range exception instead of falling back to "".
-					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 1 )
+					// A part the URL lacks falls back to "".
+					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 2 )
 					{
 						TxName = TmpParams[2];
 					}
 					else {
 						TxName = "";
 					}
-					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 2 )
+					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 3 )
 					{
 						TimeMarkerAStart = TmpParams[3];
 					}
 					else {
 						TimeMarkerAStart = "";
 					}
-					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 3 )
+					if ( ( TmpParams != null ? TmpParams.Length : 0 ) > 4 )
 					{
 						TimeMarkerAEnd = TmpParams[4];
 					}
