@@ -789,4 +789,29 @@ public class MainDialogsTests
 			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
 		}
 	}
+
+	// JOBS.md 23: the Word report's wizard with a location in a folder that cannot be made (a file's name stands in its
+	// path) and no process description: OK says so and keeps the wizard open.
+	[Fact]
+	public void WordReportWizardKeepsOpenOnALocationThatCannotBeWritten()
+	{
+		string Ini = LraConfigUtils.TConstUtil.Get_Ini_FileName(LraConfigUtils.TConstUtil.Default);
+		string Tree = LraConfigUtils.TConstUtil.GetConfigFolderName(LraConfigUtils.TConstUtil.TResType.rtConfig, true) + "ReportTemplate.xml";
+		Keeping(() => WithSession(Main =>
+		{
+			string NotAFolder = Path.Combine(NewDir(), "file.txt");
+			File.WriteAllText(NotAFolder, "");
+			TModalResult AfterOK = TModalResult.mrOk;
+			OnModal<ReportsDlg.TReportDlg>(D =>
+			{
+				D.edLocation.Text = Path.Combine(NotAFolder, "Load.doc").Replace('/', '\\');
+				D.cbBPDesc.Checked = false;
+				D.ButtonOK.Click();
+				AfterOK = D.ModalResult;
+				D.ButtonCancel.Click();
+			});
+			Main.mnuMSWordRepClick(null);
+			Assert.Equal(TModalResult.mrNone, AfterOK);
+		}), Ini, Tree);
+	}
 }

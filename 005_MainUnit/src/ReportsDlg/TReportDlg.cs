@@ -289,8 +289,7 @@ namespace ReportsDlg {
 				// still run.
 				ModalResult =Borland.Vcl.TModalResult.mrNone;
 			}
-			// The invalid-script warning and all output-file checks run only when cbBPDesc is
-			// checked.
+			// The invalid-script warning runs only when cbBPDesc is checked.
 			if (cbBPDesc.Checked) {
 				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: cbBPDesc.Checked is true.", "", -1);
 				Borland.Vcl.TList invalidScriptList = LraGlobals.Units.LraGlobals.GLra_ResultManager.GetInvalidScripts();
@@ -320,32 +319,31 @@ namespace ReportsDlg {
 					m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: invalidScriptsStr is --> " + invalidScriptsStr, "", -1);
 					
 				}
-				if (Borland.Vcl.Units.SysUtils.FileExists(edLocation.Text)) {
-					// An existing file asks for overwrite confirmation. Cancel keeps the dialog
-					// open.
-					if(Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileExists, new object[] { edLocation.Text }), Borland.Vcl.TMsgDlgType.mtWarning, (Borland.Vcl.TMsgDlgButtons.mbOK | Borland.Vcl.TMsgDlgButtons.mbCancel), -1) == (int)System.Windows.Forms.DialogResult.Cancel) {
-						ModalResult = Borland.Vcl.TModalResult.mrNone;
-					}
-				}
-				else {
-					// A missing folder is created first. The error appears only if it neither
-					// exists nor can be created.
-					if ((!Borland.Vcl.Units.SysUtils.DirectoryExists(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text)) &&
-						(!Lra_Functions.Units.Lra_Functions.CreatePath(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text))))) {
-						Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgDirectoryNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
-						ModalResult = Borland.Vcl.TModalResult.mrNone;
-						return;
-					}
-					// Touch checks that the file name can actually be written before the dialog
-					// closes.
-					if (!Lra_Functions.Units.Lra_Functions.Touch(edLocation.Text)) {
-						Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileNameNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFileName(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
-						ModalResult = Borland.Vcl.TModalResult.mrNone;
-						return;
-					}
-				}
-			
 				m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick: There are no invalid scripts.", "", -1);
+			}
+			if (Borland.Vcl.Units.SysUtils.FileExists(edLocation.Text)) {
+				// An existing file asks for overwrite confirmation. Cancel keeps the dialog
+				// open.
+				if(Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileExists, new object[] { edLocation.Text }), Borland.Vcl.TMsgDlgType.mtWarning, (Borland.Vcl.TMsgDlgButtons.mbOK | Borland.Vcl.TMsgDlgButtons.mbCancel), -1) == (int)System.Windows.Forms.DialogResult.Cancel) {
+					ModalResult = Borland.Vcl.TModalResult.mrNone;
+				}
+			}
+			else {
+				// A missing folder is created first. The error appears only if it neither
+				// exists nor can be created.
+				if ((!Borland.Vcl.Units.SysUtils.DirectoryExists(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text)) &&
+					(!Lra_Functions.Units.Lra_Functions.CreatePath(Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text))))) {
+					Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgDirectoryNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFilePath(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
+					ModalResult = Borland.Vcl.TModalResult.mrNone;
+					return;
+				}
+				// Touch checks that the file name can actually be written before the dialog
+				// closes.
+				if (!Lra_Functions.Units.Lra_Functions.Touch(edLocation.Text)) {
+					Lra_Functions.Units.Lra_Functions.MyMessageDlg(Borland.Vcl.Units.SysUtils.Format(RG_AnalysisInterfaces.Units.RG_AnalysisInterfaces.rgFileNameNotValid, new object[] { Borland.Vcl.Units.SysUtils.ExtractFileName(edLocation.Text) }), Borland.Vcl.TMsgDlgType.mtError, Borland.Vcl.TMsgDlgButtons.mbOK, -1);
+					ModalResult = Borland.Vcl.TModalResult.mrNone;
+					return;
+				}
 			}
 			
 			m_pLogger.Log(RCW_PCLogger.LogLevel.LogDebug, "TReportDlg.ButtonOKClick has ended.", "", -1);
