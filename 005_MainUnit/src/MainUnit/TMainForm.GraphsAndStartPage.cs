@@ -29,15 +29,16 @@ namespace MainUnit
     {
 
         /// <summary>
-        /// Runs after a closed tab is gone. If the start page is the active view it is only freed,
-        /// so the tab-removal, breakdown-window and help-context steps are skipped for that close.
+        /// Runs after a closed tab is gone. If the closed tab is the start page and it is the active
+        /// view, it is only freed, so the tab-removal, breakdown-window and help-context steps are
+        /// skipped for that close.
         /// </summary>
         public void DoAfterDelete(TDockContentWrapper DeletedGraph)
         {
             TLog.Log(TLog.MetaTLog.Instance, "MainForm.DoAfterDelete - start");
             TLra_StartPageView aStartPage = GetStartPageIfActive();
 
-            if (aStartPage != null)
+            if (aStartPage != null && DeletedGraph.Tag == aStartPage)
             {
                 aStartPage.Free();
                 TLog.Log(TLog.MetaTLog.Instance, "MainForm.DoAfterDelete - exit");
