@@ -615,8 +615,8 @@ namespace MainUnit
 
 			m_ThreadRunning = false;
 			TLog.Log(TLog.MetaTLog.Instance, "finishing...");
-			// This runs even when ChartView is null or InserTab threw.
-			Menu.Merge(((TLra_ChartView)ChartView).GetMenu());
+			if (ChartView != null)
+				Menu.Merge(((TLra_ChartView)ChartView).GetMenu());
 			HandleMenuEnabling();
 			UIGeneralClasses.Units.UIGeneralClasses.CloseWaitDialog();
 			m_bDataChanged = true;
