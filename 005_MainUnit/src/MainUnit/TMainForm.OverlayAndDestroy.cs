@@ -103,6 +103,7 @@ namespace MainUnit
 			{
 				granularity = chartData.GetGranularityDimension(0);
 				global::OverlayDialog.TOverlayDlg dialog = new global::OverlayDialog.TOverlayDlg((Component)this);
+				Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
 				try
 				{
 					// An overlay graph can only be overlaid again. Tiling and correlating are
@@ -176,7 +177,6 @@ namespace MainUnit
 					string newTitle = activeChart.ChartTitle + " - " + dialog.OverlayCombo.Items[dialog.OverlayCombo.ItemIndex];
 					dialog.SetNewTitleEdit(newTitle);
 					ownsSecondChart = false;
-					Lra_Functions.Units.Lra_Functions.NumOfOpenDialogsThroughShowModal++;
 					if (dialog.ShowModal() == 1)
 					{
 						charts = new global::LraChart.TLra_Chart[2];
