@@ -454,4 +454,13 @@ public class SlaRulesTests
 		File.WriteAllText(Path.ChangeExtension(Saved, ".def"), "[SLASupervisor_BasicInfo]\r\nNumFilters=1\r\n[AdditionalFilter_0]\r\nDimensionType=Continuous\r\nValuesCount=1\r\nValue0=a;b\r\n");
 		Assert.Null(Restore.Invoke(Res, new object[] { 0 }));
 	}
+
+	// The total SLA result (the report's SLA status item) passes over the rules set aside and still fails on Search.
+	[Fact]
+	public void TotalResultPassesOverRulesSetAside()
+	{
+		var Sup = Evaluate(Rules.Replace("<StartLoadValue>10</StartLoadValue>", "<StartLoadValue>12</StartLoadValue>"));
+		Assert.Null(Sup.GetRuleDefinitionByName("transaction_response_time_Login"));
+		Assert.Equal(SLARulesInf.TRulesStatusEnum.rsFail, Sup.GetTotalSLAResult());
+	}
 }

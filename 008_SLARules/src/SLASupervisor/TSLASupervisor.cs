@@ -726,14 +726,14 @@ namespace SLASupervisor
 		}
 		public override SLARulesInf.TRulesStatusEnum GetTotalSLAResult()
 		{
-			// The total is a pass unless some rule reports a failure. The loop stops at the first
-			// failure.
+			// The total is a pass unless some valid rule reports a failure; a rule set aside (no
+			// definition or no result) is passed over. The loop stops at the first failure.
 			var result = SLARulesInf.TRulesStatusEnum.rsPass;
 			foreach (object item in SLARulesInfos)
 			{
 				SLARules.SLARuleInfo ruleInfo = item as SLARules.SLARuleInfo;
-				var ruleResult = GetRuleResultByName(ruleInfo.RuleDef.GetRuleName());
-				if (ruleResult.GetStatus() == SLARulesInf.TRulesStatusEnum.rsFail) {
+				var ruleResult = GetRuleResultByName(ruleInfo.RuleDef?.GetRuleName());
+				if (ruleResult?.GetStatus() == SLARulesInf.TRulesStatusEnum.rsFail) {
 					result = SLARulesInf.TRulesStatusEnum.rsFail;
 					break;
 				}
