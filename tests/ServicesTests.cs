@@ -211,4 +211,14 @@ public class ServicesTests
 			Db.Free();
 		}
 	}
+
+	// A Crystal report that printed its rows does not count as a report without data.
+	[Fact]
+	public void CrystalReportThatPrintedHasData()
+	{
+		var Reports = new LraCrystalReport.CReports();
+		Reports.InitReports(Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "NewAna_Eng", Path.Combine(NewDir(), "ws.lra"));
+		Assert.True(Reports.PrintReport(8));
+		Assert.False(Reports.NoDataInReport());
+	}
 }

@@ -457,9 +457,8 @@ namespace LraCrystalReport
 
         public bool NoDataInReport()
         {
-            // Despite its name, this returns false only when the reason is 0, the no data state;
-            // after InitReports it is 2 and returns true.
-            return this.m_empty_rep_reason != 0;
+            // True only when the reason is 0, the no data state; after InitReports it is 2.
+            return this.m_empty_rep_reason == 0;
         }
 
         public bool IsPrintJobInProgres()
