@@ -725,4 +725,32 @@ public class ReportTemplateTests
 		}
 		finally { Form.Free(); }
 	}
+
+	// A report graph asked with one side only (800 by 0) is drawn at the chart's own size, as with no size at all.
+	[Fact]
+	public void ReportGraphWithOneSideOnlyTakesTheChartsSize()
+	{
+		Lra_Functions.Units.Lra_Functions.COMServerMode = true;
+		string Def = Lra_Functions.Units.Lra_Functions.GetDatDirectoryPath() + "ReportTemplateTests_Graph.def";
+		File.WriteAllText(Def, GraphTemplate.Replace("\n", "\r\n"));
+		string ResDir;
+		var Main = new MainUnit.TMainForm(null);
+		try
+		{
+			Assert.True(Main.CreatNewWorkSpace(SessionTests.ImportedResult(out ResDir).Replace('/', '\\'), false));
+			var Src = new ReportGraphDataSource.TReportGraphDataSource(new List<LRView.TLra_TabView>()) { GraphName = "ReportTemplateTests_Graph" };
+			var Own = Src.DrawGraph(0, 0);
+			var Img = Src.DrawGraph(800, 0);
+			Assert.Equal(Own.ImageWidth, Img.ImageWidth);
+			Assert.Equal(Own.ImageHeight, Img.ImageHeight);
+		}
+		finally
+		{
+			Main.Form.Dispose();
+			MainUnitInf.Units.MainUnitInf.MainFormObj = null;
+			uCommonAnalysisAPI.TCommonAnalysisAPI.Global(uCommonAnalysisAPI.TCommonAnalysisAPI.TClass.Instance).Detach();
+			File.Delete(Def);
+			Lra_Functions.Units.Lra_Functions.COMServerMode = false;
+		}
+	}
 }

@@ -259,10 +259,9 @@ public class TReportGraphDataSource : IReportGraphDataSource {
           if (TempChartTab.HasMainChart()) {
             TChart? MainChart = TempChartTab.GetMainChart();
             if (MainChart != null) {
-              // A size is used when either side is positive. For example, 800 by 0 gives a
-              // rectangle 800 wide and 0 high. Only when both are zero or less is the chart's own
-              // rectangle used.
-              if ((aHeight > 0) || (aWidth > 0)) {
+              // A size is used when both sides are positive. Otherwise, as for 800 by 0, the
+              // chart's own rectangle is used.
+              if ((aHeight > 0) && (aWidth > 0)) {
                 R.Left = 0;
                 R.Top = 0;
                 R.Right = aWidth;
