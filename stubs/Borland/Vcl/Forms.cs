@@ -23,7 +23,7 @@ namespace Borland.Vcl
         /// <summary>How a form is made (the CreateNew constructor's last parameter).</summary>
         public enum __n0be0df517a220723ab663310 { wpDefault = 0 }
 
-        TModalResult FModalResult;
+        internal TModalResult FModalResult;
         bool FModal;
         TCloseAction FCloseAction;
         TPosition FPosition;

@@ -158,11 +158,15 @@ namespace Borland.Vcl
         void ActionChanged() { TCustomAction A = (TCustomAction)FAction; Caption = A.Caption; Enabled = A.Enabled; Visible = A.Visible; if (A.Hint != "") Hint = A.Hint; }
         public override void Click()
         {
-            // As the VCL: the form's modal result is set before OnClick, which may take it back (ModalResult := 0).
+            // As the VCL: the form's modal result is set before OnClick, which may take it back (ModalResult := 0). The
+            // modal form is handed it after OnClick: Mono closes a modal form that holds a result when a message box
+            // that OnClick shows closes.
+            TCustomForm Form = null;
             if (FModalResult != TModalResult.mrNone)
                 for (TWinControl P = Parent; P != null; P = P.Parent)
-                    if (P is TCustomForm) { ((TCustomForm)P).ModalResult = FModalResult; break; }
+                    if (P is TCustomForm) { Form = (TCustomForm)P; Form.FModalResult = FModalResult; break; }
             if (FAction != null) FAction.Execute(); else base.Click();
+            if (Form != null) Form.ModalResult = Form.ModalResult;
         }
         internal void HookForm()
         {
