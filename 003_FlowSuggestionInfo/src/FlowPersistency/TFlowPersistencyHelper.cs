@@ -375,9 +375,10 @@ internal class TFlowDocumentBinder : System.Runtime.Serialization.SerializationB
 
     public override System.Type BindToType(string AssemblyName, string TypeName)
     {
+        string Assembly = new System.Reflection.AssemblyName(AssemblyName).Name;
         foreach (System.Type T in DocumentTypes)
         {
-            if ((T.FullName == TypeName) && (T.Assembly.GetName().Name == new System.Reflection.AssemblyName(AssemblyName).Name))
+            if ((T.FullName == TypeName) && (T.Assembly.GetName().Name == Assembly))
             {
                 return T;
             }
