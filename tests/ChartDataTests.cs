@@ -500,4 +500,21 @@ public class ChartDataTests
 		string[][] Grid = null;
 		Sum.ExportToGridLayOut(ref Grid);
 	}
+
+	[Fact]
+	public void ChartLookSavedToItsFileReplacesTheOneKeptInMemoryUnderItsName()
+	{
+		// A graph's look kept in memory as the graph is switched away from, then saved to its file with the session.
+		string Cfg = Path.Combine(Path.GetTempPath(), "ChartDataTests_" + Guid.NewGuid().ToString("N") + ".cfg");
+		var Src = new Chart.TChart(null);
+		Src.Title.Caption = "Old";
+		var Mgr = new TChartSaveManager.TTChartSaveManager();
+		Mgr.SaveChart(Src, Cfg, false);
+		Src.Title.Caption = "New";
+		Mgr.SaveChart(Src, Cfg, true);
+		var Dst = new Chart.TChart(null);
+		Mgr.LoadChart(Dst, Cfg);
+		Assert.Equal("New", Dst.Title.Caption);
+	}
+
 }

@@ -426,11 +426,13 @@ namespace TChartSaveManager
 			LogUtils.TLog.Log(LogUtils.TLog.MetaTLog.Instance,"  ...saving chart - start");
 			try
 			{
-				// A forced save writes straight to the file; otherwise the layout is kept in
-				// memory under AName and the file is not touched.
+				// A forced save writes straight to the file and drops a layout kept in memory under
+				// AName, which LoadChart would otherwise prefer; else the layout is kept in memory
+				// under AName and the file is not touched.
 				if (bForcedSave)
 				{
 					uChartStreamSaver.TChartStreamSaver.SaveToFile(uChartStreamSaver.TChartStreamSaver.co.Instance, AName, (Chart.TChart) AChart);
+					CFGList.Remove(AName);
 				}
 				else
 				{
