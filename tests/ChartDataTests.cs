@@ -517,4 +517,28 @@ public class ChartDataTests
 		Assert.Equal("New", Dst.Title.Caption);
 	}
 
+	[Fact]
+	public void SeriesLooksCapCountsOnlyTheLooksTheTableHolds()
+	{
+		// With room for two looks: looks cleared or purged as old no longer count, so the cap keeps the newer ones.
+		var Ui = new UIInfoMsr.TUIInfos();
+		Ui.MaxCount = 2;
+		bool IsNew = false;
+		Ui.FindOrCreate("A", ref IsNew).CountStamp = 1;
+		Ui.FindOrCreate("B", ref IsNew).CountStamp = 1;
+		Ui.Clear();
+		Ui.FindOrCreate("C", ref IsNew).CountStamp = 1;
+		Ui.FindOrCreate("D", ref IsNew).CountStamp = 2;
+		Ui.EnforceMaxCount();
+		Assert.NotNull(Ui.Find("C"));
+		Ui.DeleteOldCountStamps(2);
+		Ui.FindOrCreate("E", ref IsNew).CountStamp = 1;
+		Ui.EnforceMaxCount();
+		Assert.NotNull(Ui.Find("E"));
+		// A third look goes over the cap: only the oldest is evicted.
+		Ui.FindOrCreate("F", ref IsNew).CountStamp = 3;
+		Ui.EnforceMaxCount();
+		Assert.Null(Ui.Find("E"));
+		Assert.NotNull(Ui.Find("D"));
+	}
 }

@@ -195,6 +195,7 @@ namespace UIInfoMsr
 		{
 			m_UITitleHash.Clear(); 
 			base.Clear();
+			m_Count = 0;
 		}
 		public TUIInfo FindByUITitle(String aUITitle)
 		{
@@ -256,8 +257,9 @@ namespace UIInfoMsr
 				if (MI.CountStamp < aCountStamp)
 				{
 					// Entries are removed straight from the underlying dictionary, so m_Count is
-					// not lowered here.
+					// lowered here.
 					Data.Remove(MI.Title);
+					m_Count--;
 					// When no UI title is set, UITitle returns Title and Remove on a missing key
 					// does nothing, so this call is harmless.
 					DeleteUITitle(MI.UITitle);
@@ -289,6 +291,7 @@ namespace UIInfoMsr
 			{
 				DeleteUITitle(Item.UITitle);
 				Result = this.Delete(Key, true);
+				m_Count--;
 			}
 			else
 			{
