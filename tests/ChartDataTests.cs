@@ -540,5 +540,7 @@ public class ChartDataTests
 		Ui.EnforceMaxCount();
 		Assert.Null(Ui.Find("E"));
 		Assert.NotNull(Ui.Find("D"));
+		// A table made without a size finds no look by a display title it doesn't hold.
+		Assert.Null(new UIInfoMsr.TUIInfosByTitle().FindByUITitle("CPU"));
 	}
 }

@@ -300,7 +300,7 @@ namespace UIInfoMsr
 			return Result;
 		}
 
-		public TUIInfosByTitle()
+		public TUIInfosByTitle() : this(0)
 		{
 		}
 }
