@@ -917,4 +917,27 @@ public class ChartFormsTests
 			Assert.NotNull(View.GetImgAsJPEG(-1, -1).img);
 		}
 	}
+
+	[Fact]
+	public void NotesClearedInTheNotesPaneAreClearedFromTheirGraph()
+	{
+		// The Notes pane shows the active graph's notes; all its lines deleted, a move to another graph and back shows none.
+		WithWindow(Main =>
+		{
+			AddGraph(Main, "ResponseTime");
+			var First = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
+			AddGraph(Main, "ExternalMonitor");
+			var Second = (WeifenLuo.WinFormsUI.Docking.DockContent)Main.ActiveGraph;
+			var Notes = (UserNotes.TNotesForm)Main.NotesView;
+			PickTab(First);
+			Notes.NotesMemo.Text = "slow after 400 s";
+			PickTab(Second);
+			PickTab(First);
+			Assert.Equal("slow after 400 s", Notes.NotesMemo.Text.Trim());
+			Notes.NotesMemo.Text = "";
+			PickTab(Second);
+			PickTab(First);
+			Assert.Equal("", Notes.NotesMemo.Text.Trim());
+		});
+	}
 }

@@ -40,9 +40,9 @@ public class TNotesForm : LRView.TLra_ChartView
   {
     if ( m_Document != null )
     {
-      // An empty memo never saves, so clearing every line leaves the document's old notes in
-      // place.
-      if (NotesMemo.Lines.Count > 0)
+      // An empty memo saves only over notes the document already has, so a document without
+      // notes gets none, and clearing every line clears them.
+      if (NotesMemo.Lines.Count > 0 || m_Document.GetUserNotes != null)
         m_Document.SetUserNotes( NotesMemo.Lines );
     }
   }
